@@ -1,0 +1,30 @@
+namespace Solmeren.Common
+{
+    public enum ErrorLevels
+    {
+        None = -1,
+        Info = 0,
+        Warning = 50,
+        Error = 100
+    }
+
+    /// <summary>
+    /// Win311 through Win8 take 0 to 8, clear of the explicit values.
+    /// </summary>
+    public enum WindowsVersion
+    {
+        Win311,
+        Win95,
+        Win98,
+        WinME,
+        Win2000,
+        WinXP,
+        WinVista,
+        Win7,
+        Win8,
+        WinNT31 = 31,
+        WInNT40 = 40,
+        WinCE = 200,
+        Unknown = -1,
+    }
+}

@@ -1,0 +1,22 @@
+namespace Solmeren.Common.Enumerations
+{
+    using Attributes;
+
+    /// <summary>
+    /// Ważność numeracji.
+    /// </summary>
+    public enum SuperiorityType
+    {
+        /// <summary>
+        /// Nadrzędny
+        /// </summary>
+        [ElementName("master")]
+        Master = 0,
+
+        /// <summary>
+        /// Podrzędny
+        /// </summary>
+        [ElementName("slave")]
+        Slave = 1
+    }
+}

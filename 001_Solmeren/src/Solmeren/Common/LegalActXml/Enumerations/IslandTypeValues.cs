@@ -1,0 +1,26 @@
+using System.ComponentModel;
+
+namespace Solmeren.Common.LegalActXml.Enumerations {
+    /// <summary>
+    /// Wartości dla atrybutu: TYP
+    /// </summary>
+    public enum IslandTypeValues {
+        [Description("xhtml")]
+        XHtml,
+        [Description("odf")]
+        Odf,
+        /// <summary>
+        /// Member name and Description differ here: WordML pairs with "ooxml", not "wordml".
+        /// </summary>
+        [Description("ooxml")]
+        WordML,
+        [Description("latex")]
+        Latex,
+        [Description("rtf")]
+        Rtf,
+        [Description("docx")]
+        Docx,
+        [Description("doc")]
+        Doc
+    }
+}

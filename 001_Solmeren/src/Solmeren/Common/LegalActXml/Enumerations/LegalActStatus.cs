@@ -1,0 +1,33 @@
+using System.ComponentModel;
+
+namespace Solmeren.Common.LegalActXml.Enumerations {
+    /// <summary>
+    /// Stany aktu prawnego.
+    /// </summary>
+    public enum LegalActStatus {
+        /// <summary>
+        /// Projekt.
+        /// </summary>
+        [Category("Projekt")]
+        [Description("projekt")]
+        Project,
+        /// <summary>
+        /// Uchwalony.
+        /// </summary>
+        [Category("Uchwalony")]
+        [Description("uchwalony")]
+        Passed,
+        /// <summary>
+        /// Przyjęty
+        /// </summary>
+        [Description("przyjety")]
+        [Category("Przyjęty")]
+        Accepted,
+        /// <summary>
+        /// Ogłoszony.
+        /// </summary>
+        [Category("Ogłoszony")]
+        [Description("ogloszony")]
+        Published,
+    }
+}

@@ -1,0 +1,93 @@
+using System.ComponentModel;
+
+namespace System.IO {
+    /// <summary>
+    /// Numbers are explicit and not contiguous, so declaration order does not matter. No member
+    /// equals 0, so default(ExportSaveFormat) has no name. Image formats occupy 100 to 104.
+    /// </summary>
+    public enum ExportSaveFormat {
+        [Description("Dokument XML programu Word")]
+        [Category("xml")]
+        WORDML = 31,
+
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        DOCX = 20,
+
+        [Description("Plik tekstowy OpenDocument")]
+        [Category("odt")]
+        ODT = 60,
+
+        [Description("Portable Document Format")]
+        [Category("pdf")]
+        PDF = 40,
+
+        [Description("Tekst sformatowany RTF")]
+        [Category("rtf")]
+        RTF = 30,
+
+        [Description("Dokument XPS")]
+        [Category("xps")]
+        XPS = 41,
+
+        [Description("Dokument programu Word 97-2003")]
+        [Category("doc")]
+        DOC = 10,
+
+        [Description("Szablon programu Word 97-2003")]
+        [Category("dot")]
+        DOT = 11,
+
+        [Description("Dokument programu Word 97-2003 z makrami")]
+        [Category("docm")]
+        DOCM = 21,
+
+        [Description("Publikacja elektroniczna")]
+        [Category("epub")]
+        EPUB = 52,
+
+        [Description("Document XAML")]
+        [Category("xaml")]
+        XAML = 42,
+
+        [Description("Adobe Shockwave Flash")]
+        [Category("swf")]
+        SWF = 43,
+
+        [Description("Strona sieci Web")]
+        [Category("html")]
+        HTML = 50,
+
+        [Description("Obraz TIFF")]
+        [Category("tiff")]
+        TIFF = 100,
+
+        [Description("Obraz PNG")]
+        [Category("png")]
+        PNG = 101,
+
+        [Description("Obraz BMP")]
+        [Category("bmp")]
+        BMP = 102,
+
+        [Description("Obraz Emf")]
+        [Category("emf")]
+        EMF = 103,
+
+        [Description("Obraz Jpeg")]
+        [Category("jpg")]
+        JPEG = 104,
+
+        [Description("Plik tekstowy")]
+        [Category("txt")]
+        TXT = 70,
+
+        /// <summary>
+        /// Has the same Description and Category as PDF, and only the number (200 against 40) tells
+        /// them apart. A lookup by Category "pdf" finds two members.
+        /// </summary>
+        [Description("Portable Document Format")]
+        [Category("pdf")]
+        FULL_PDF = 200,
+    }
+}

@@ -1,0 +1,5 @@
+using System.Security.Cryptography;
+using Solmeren.Common;
+
+namespace Solmeren.CommonClasses.Licensing {
+}

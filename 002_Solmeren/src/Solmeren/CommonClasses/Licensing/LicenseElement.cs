@@ -1,0 +1,2 @@
+namespace Solmeren.CommonClasses.Licensing {
+}

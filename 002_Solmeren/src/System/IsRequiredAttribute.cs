@@ -1,0 +1,13 @@
+using System;
+
+namespace System {
+    /// <summary>
+    /// Marker attribute with no data; only its presence matters.
+    /// </summary>
+    [AttributeUsageAttribute(AttributeTargets.All)]
+    public class IsRequiredAttribute : Attribute {
+        public IsRequiredAttribute() {
+            
+        }
+    }
+}

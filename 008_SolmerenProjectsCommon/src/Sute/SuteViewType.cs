@@ -1,0 +1,28 @@
+namespace Solmeren.ProjectsCommon.Sute
+{
+    /// <summary>
+    /// Typ wyświetlania monitora tekstu jednolitego.
+    /// </summary>
+    public enum SuteViewType
+    {
+        /// <summary>
+        /// Tytuł i suteUnifiedLetter
+        /// </summary>
+        Unified,
+
+        /// <summary>
+        /// Akt bazowy i suteHistoryLetter
+        /// </summary>
+        Historic,
+
+        /// <summary>
+        /// Tytuł, akt bazowy i suteUnifiedLetter + suteHistoryLetter
+        /// </summary>
+        Comparative,
+
+        /// <summary>
+        /// Treść aktu bez adnotacji tekstu jednolitego lub zmian
+        /// </summary>
+        Normal,
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using Solmeren.Zipx.Package;
+using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
+
+namespace Solmeren.Zipx.Common
+{
+    public partial class XmlInfo : IXmlInfo
+    {
+        private string number;
+
+        public XElement Xml { get; set; }
+
+        public static IEnumerable<XmlInfo> GetInfos(XElement x, bool generateJustificationWithMainDocument)
+        {
+            return getInfos(x, generateJustificationWithMainDocument);
+        }
+
+        public static IEnumerable<XmlInfo> GetInfos(string xmlText, bool generateJustificationWithMainDocument)
+        {
+            // Null or empty text returns null, not an empty sequence, and callers must check for
+            // that.
+            if (!string.IsNullOrEmpty(xmlText))
+            {
+                // Malformed XML throws an XmlException from Parse and is not caught here.
+                XElement el = XElement.Parse(xmlText.Trim());
+                if (el.IsNotNull())
+                {
+                    return getInfos(el, generateJustificationWithMainDocument);
+                }
+                return null;
+            }
+            return null;
+        }
+
+        #region IXmlInfo Members
+        public string Number
+        {
+            set { number = value; }
+        }
+
+        public bool DrawBinaryHeader
+        {
+            get; private set;
+        }
+        #endregion
+
+        public IXmlInfo Parent
+        {
+            get; private set;
+        }
+
+        public InternalRelationType RelationType
+        {
+            get; set;
+        }
+
+        //Implementacja dla załączników: AttachmentDescriptive
+        //Implementacja formularza: AttachmentBinary - DrawBinaryHeader
+        public IEnumerable<IXmlInfo> GetAllParts(string xmlText, InternalRelations relations, bool generateJustificationWithMainDocument)
+        {
+            List<IXmlInfo> allInfos = new List<IXmlInfo>();
+            IEnumerable<XmlInfo> specialInfos = GetInfos(xmlText, generateJustificationWithMainDocument);
+
+            // If GetInfos returns null, an empty list is returned rather than null.
+            if (specialInfos.IsNotNull())
+            {
+                foreach (var info in specialInfos)
+                {
+                    //załączniki
+                    if (info.RelationType == InternalRelationType.AttachmentDescriptive)
+                    {
+                        // Relations are matched by file name, and only the first match supplies
+                        // the number.
+                        IEnumerable<InternalRelation> ir = relations.Where(xe => xe.FileName == info.FileName);
+                        if (ir.Count() > 0)
+                        {
+                            string attachmentNumber = ir.First().Number;
+                            // An existing "nr" attribute is never overwritten, and an empty
+                            // relation number adds nothing.
+                            if (!string.IsNullOrEmpty(attachmentNumber) && info.Xml.Attribute("nr").IsNull())
+                            {
+                                info.Xml.Add(new XAttribute("nr", attachmentNumber));
+                            }
+                        }
+                    }
+
+                    //formularze
+                    if (info.RelationType == InternalRelationType.AttachmentBinary && info.DrawBinaryHeader == false)
+                    {
+                        // With no matching relation FirstOrDefault gives null, and the flag stays
+                        // unchanged.
+                        InternalRelation ir = relations.Where(xe => xe.FileName == info.FileName).FirstOrDefault();
+                        if (ir.IsNotNull() && ir.DrawBinaryHeader == true)
+                        {
+                            // The header flag is only ever raised here, never cleared.
+                            info.DrawBinaryHeader = true;
+                        }
+                    }
+
+                    // Every info is kept in input order, whatever its relation type.
+                    allInfos.Add(info);
+                }
+            }
+
+
+            return allInfos;
+        }
+    }
+
+    public static class XmlInfoEx
+    {
+        /// <summary>
+        /// Pobiera XmlInfo z główną częścią dokumentu tzn.: XmlInfoEx.RelationType = InternalRelationType.Main lub z null (gdy brak takiego przypadku )
+        /// </summary>
+        public static XmlInfo GetMainInfo(this IEnumerable<XmlInfo> infos)
+        {
+            if (infos.IsNotNull())
+            {
+                // When several parts are Main, only the first is returned. It is null when there
+                // are none.
+                return infos.Where(x => x.RelationType == InternalRelationType.Main).FirstOrDefault();
+            }
+            return null;
+        }
+    }
+
+}

@@ -1,0 +1,32 @@
+using System.ComponentModel;
+
+using Solmeren.Common.Attributes;
+namespace Solmeren.Zipx.Package.Properties.AmendmentElements
+{
+    /// <summary>
+    /// ElementName gives the XML element name for each item. Category holds the label text, with
+    /// parentheses for repeal and omission. Values are explicit from 0.
+    /// </summary>
+    public enum AmendmentsItemType
+    {
+        [ElementName("adding")]
+        [Category("dodany")]
+        [Description("Dodanie")]
+        Adding = 0,
+
+        [ElementName("change")]
+        [Category("zmieniony")]
+        [Description("Zmiana")]
+        Change = 1,
+
+        [ElementName("repeal")]
+        [Category("(uchylony)")]
+        [Description("Uchylenie")]
+        Repeal = 2,
+
+        [ElementName("omission")]
+        [Category("(pominięty)")]
+        [Description("Pominięcie")]
+        Omission = 3
+    }
+}

@@ -1,0 +1,16 @@
+using Solmeren.Common.Xml;
+using Solmeren.Common;
+using Solmeren.Common.Attributes;
+
+namespace Solmeren.Zipx.Package.Properties.FootnotesElements
+{
+    /// <summary>
+    /// Explicit values; Normal at 0 is the default.
+    /// </summary>
+    public enum FootnoteType
+    {
+        Normal = 0,
+        LegislativeBody = 1,
+        Title = 2
+    }
+}

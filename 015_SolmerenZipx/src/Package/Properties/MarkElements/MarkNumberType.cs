@@ -1,0 +1,17 @@
+using Solmeren.Common.Attributes;
+namespace Solmeren.Zipx.Package.Properties.MarkElements
+{
+    /// <summary>
+    /// Explicit values; Default at 0 is what an unset field holds.
+    /// </summary>
+    public enum MarkNumberType
+    {
+        Default = 0,
+
+        CaseMark = 1,
+
+        FilesSignature = 2,
+
+        Thesis = 3
+    }
+}

@@ -1,0 +1,41 @@
+using Solmeren.Common.Xml;
+using Solmeren.Common;
+using System.ComponentModel;
+
+namespace Solmeren.Zipx.Package.Properties.RelationsElements
+{
+    /// <summary>
+    /// Values start at 1, so a default 0 is not a named relation type. Category holds the genitive
+    /// form for messages; AttachmentDescriptive is described as an island.
+    /// </summary>
+    public enum InternalRelationType
+    {
+        [Description("Format")]
+        [Category("formatu")]
+        Format = 1,        
+
+        [Description("Część")]
+        [Category("części")]
+        Part = 2,
+        
+        [Description("Załącznik")]
+        [Category("załącznika")]
+        Attachment = 3,
+
+        [Description("Załącznik binarny")]
+        [Category("załącznika binarnego")]
+        AttachmentBinary = 4,
+
+        [Description("Wyspa")]
+        [Category("wyspy")]
+        AttachmentDescriptive = 5,
+
+        [Description("Uzasadnienie")]
+        [Category("uzasadnienia")]
+        Justification = 6,
+
+        [Description("Dokument główny")]
+        [Category("dokumentu głównego")]
+        Main = 7
+    }
+}

@@ -1,0 +1,25 @@
+using System.Xml.Linq;
+using Solmeren.Common.Attributes;
+using Solmeren.Common.Handlers;
+using VELVENEX.Project.ObjectModel.Documents.BlockLevelElements;
+
+namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
+{
+    [ElementName("tbody")]
+    internal sealed class TBodyElement : DocumentElement 
+    {
+        public TBodyElement(XElement element, EditData data) : base(element, data)
+        {
+        }
+
+        /// <summary>
+        /// Passes its rows straight to the table, adding no element.
+        /// </summary>
+        public override DocumentElement Execute()
+        {            
+            this.ExecuteElements();
+
+            return this;
+        }        
+    }
+}

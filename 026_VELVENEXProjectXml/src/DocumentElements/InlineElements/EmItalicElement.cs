@@ -1,0 +1,18 @@
+using System.Xml.Linq;
+using Solmeren.Common.Attributes;
+using Solmeren.Common.Handlers;
+using VELVENEX.Project.ObjectModel.Documents.InlineElements;
+
+namespace VELVENEX.Project.Xml.DocumentElements.InlineElements
+{
+    /// <summary>
+    /// em maps to "kursywa", the same element as i.
+    /// </summary>
+    [ElementName("em")]
+    internal class EmItalicElement : BaseInlineDocumentElement
+    {        
+        public EmItalicElement(XElement element, EditData data) : base("kursywa", element, data)
+        {
+        }        
+    }
+}

@@ -1,0 +1,13 @@
+namespace VELVENEX.Editor.Services.RestApi
+{
+    /// <summary>
+    /// Shared literals for REST requests.
+    /// </summary>
+    public class Consts
+    {
+        /// <summary>
+        /// Media type of JSON request bodies.
+        /// </summary>
+        public const string MetiaTypeApplicationJson = "application/json";
+    }
+}

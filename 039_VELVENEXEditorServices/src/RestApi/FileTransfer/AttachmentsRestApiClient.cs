@@ -1,0 +1,141 @@
+using Solmeren.Common.Responses;
+using System;
+using System.ComponentModel;
+using CommonShared.Extensions;
+using System.Threading.Tasks;
+using ServiceStack.Text;
+
+namespace VELVENEX.Editor.Services.RestApi.FileTransfer
+{
+    /// <summary>
+    /// Reads attachment information and content from the server's file-transfer controller. Every
+    /// URL includes the session token.
+    /// </summary>
+    public class AttachmentsRestApiClient : IAttachmentsRestApiClient
+    {
+        #region Constituctors
+
+        public AttachmentsRestApiClient(IHttpClientProvider httpClientProvider, ServerAddresManager addresManager, Guid _token)
+        {
+            this.addresManager = addresManager;
+            this.httpClientProvider = httpClientProvider;
+            this._token = _token;
+        }
+
+        #endregion
+
+        #region Interface Methodes
+
+        public FileDescriptionResult GetZipxInfo(int legalActId)
+        {
+            return GetUnifiedZipxInfo(legalActId, AttachmentsRestApiClient.ActionName.GetZipxInfo);
+        }
+
+        public FileDescriptionResult GetUnifiedZipxInfo(int legalActId)
+        {
+            return GetUnifiedZipxInfo(legalActId, AttachmentsRestApiClient.ActionName.GetUnifiedZipxInfo);
+        }
+
+        public FileDescriptionResult GetUnifiedZipxInfo(int legalActId, AttachmentsRestApiClient.ActionName methodname)
+        {
+            var clinetC = httpClientProvider.GetClient();
+            // Example: "Api/LegislatorFileTransfer/GetZipxInfo/{token}/{legalActId}". The action
+            // segment comes from the Description attribute, so the enum member and its description
+            // must stay in step.
+            var url = $"{ControllerNameAttachment}/{methodname.GetDescription()}/{_token}/{legalActId}";
+
+            var Task = clinetC.GetAsync(url);
+            Task.Wait();
+
+            if (Task.Result.IsSuccessStatusCode)
+            {
+                var responsTask = Task.Result.Content.ReadAsStringAsync();
+                var resposString = responsTask.Result;
+                var zipxInfo = resposString.FromJson<FileDescriptionResult>();
+                return zipxInfo;
+            }
+            else
+            {
+                if (Task.Exception == null)
+                    throw new Exception($"Nie uddało się pobrać informacji o pliku");
+                var ex = Task.Exception.Flatten();
+                throw new Exception(ex.ToString());
+            }
+        }
+
+
+        /// <summary>
+        /// Downloads the whole attachment in one response and keeps it in memory.
+        /// </summary>
+        public async Task<byte[]> GetAttachmentStream(int attachmentId)
+        {
+            var clinetC = httpClientProvider.GetClient();
+            var url = $"{ControllerNameAttachment}/GetZipxAsStream/{_token}/{attachmentId}";
+
+            var responsMessage = await clinetC.GetAsync(url);
+
+            if (responsMessage.IsSuccessStatusCode)
+            {
+                var respons = await responsMessage.Content.ReadAsByteArrayAsync();
+                return respons;
+            }
+            else
+                throw new Exception($"Nie uddało się pobrać informacji o pliku");
+
+        }
+
+        /// <summary>
+        /// Gets the chunk that starts at the given byte offset. The server decides how large the
+        /// chunk is. Errors come back as an error result instead of being thrown.
+        /// </summary>
+        public ActionResult<byte[]> GetFileChank(int attachmentId, int offset)
+        {
+            var clinetC = httpClientProvider.GetClient();
+            var url = $"{ControllerNameAttachment}/{"GetFileChank"}/{_token}/{attachmentId}/{offset}";
+
+            var Task = clinetC.GetAsync(url);
+            Task.Wait();
+
+            if (Task.Result.IsSuccessStatusCode)
+            {
+                var responsTask = Task.Result.Content.ReadAsStreamAsync();
+                var privatebufer = responsTask.Result;
+                // ToArray on a Stream is an extension from the project's own namespaces, not a
+                // method of Stream itself.
+                var buf = privatebufer.ToArray();
+                var result = ActionResult<byte[]>.CreateSuccess(buf);
+                return result;
+            }
+            else
+            {
+                if (Task.Exception == null)
+                    return ActionResult<byte[]>.CreateError("Nie uddało się pobrać częśći pliku");
+                var ex = Task.Exception.Flatten();
+                return ActionResult<byte[]>.CreateError(ex.ToString());
+            }
+        }
+
+        #endregion
+
+        #region Constants
+
+        private ServerAddresManager addresManager;
+
+        private IHttpClientProvider httpClientProvider;
+        private Guid _token;
+
+        private const string ControllerNameAttachment = "Api/LegislatorFileTransfer";
+
+        /// <summary>
+        /// The values are used only through their Description text, which becomes a segment of the
+        /// URL.
+        /// </summary>
+        public enum ActionName
+        {
+            [Description("GetZipxInfo")] GetZipxInfo = 0,
+            [Description("GetUnifiedZipxInfo")] GetUnifiedZipxInfo = 1,
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using VELVENEX.Editor.Plugins.Core;
+
+namespace VELVENEX.Editor.Plugins.Managment
+{
+    public class PluginActionInfo
+    {
+        public IPluginLegislatorAction Action { get; set; }
+
+        public IPluginLegislatorInfo PluginInfo { get; set; }
+    }
+}

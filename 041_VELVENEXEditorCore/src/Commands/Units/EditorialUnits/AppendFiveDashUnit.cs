@@ -1,0 +1,63 @@
+using Solmeren.Common.Attributes;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Common.Extensions;
+using Solmeren.Zipx.Package.Properties.Formatting;
+using CommonShared.Extensions;
+using VELVENEX.Editor.Common.Commands;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl;
+using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits;
+using DevExpress.XtraRichEdit.API.Native;
+
+namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
+{
+    public sealed class AppendFiveDashUnit : AppendUnit
+    {
+        public override EditorCommandId Id => EditorCommandId.AppendFiveDashUnitEditorCommandId;
+
+        public override UnitAlignment UnitAlign => UnitAlignment.Left;
+
+        public override string UnitName =>  Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.FiveDash.GetDescription();
+
+        public AppendFiveDashUnit(EditorControl control)
+            : base(control)
+        {
+
+        }
+
+        /// <summary>
+        /// If applying the PopiatneTiret settings throws, a hanging indent of 0.3 with a left
+        /// indent of 1 is used instead.
+        /// </summary>
+        protected override void FormatParagraph(Paragraph paragraph)
+        {
+            base.FormatParagraph(paragraph);
+            try
+            {
+                FormatParagraph(paragraph, Control.ZipxConf.DocumentOptions.PopiatneTiret);
+            }
+            catch
+            {
+                paragraph.LineSpacingType = ParagraphLineSpacing.Single;
+                paragraph.FirstLineIndentType = ParagraphFirstLineIndent.Hanging;
+                paragraph.FirstLineIndent = 0.3f;
+                paragraph.LeftIndent = 1f;
+            }
+        }
+
+        /// <summary>
+        /// Five-dash units are not counted, so each one gets the same fixed marker from the
+        /// FiveDash number format.
+        /// </summary>
+        public override string GetNewNumber()
+        {
+            return RedactionalUnit.FiveDash.GetNumberFormat().Value;
+        }
+
+        public override void Execute(params EditorCommandParameter[] parameters)
+        {
+            base.Execute(parameters);
+            ExecuteUnit(string.Empty, string.Empty, false);
+        }
+    }
+}

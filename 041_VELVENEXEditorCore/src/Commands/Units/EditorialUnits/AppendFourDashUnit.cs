@@ -1,0 +1,62 @@
+using Solmeren.Common.Attributes;
+using Solmeren.Common.Extensions;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx.Package.Properties.Formatting;
+using CommonShared.Extensions;
+using VELVENEX.Editor.Common.Commands;
+using VELVENEX.Editor.Core.Controls;
+using DevExpress.XtraRichEdit.API.Native;
+using System;
+
+namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
+{
+    public sealed class AppendFourDashUnit : AppendUnit
+    {
+        public override EditorCommandId Id => EditorCommandId.AppendFourDashUnitEditorCommandId;
+
+        public override UnitAlignment UnitAlign => UnitAlignment.Left;
+
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.FourDash.GetDescription();
+
+        public AppendFourDashUnit(EditorControl control)
+            : base(control)
+        {
+
+        }
+
+        /// <summary>
+        /// If applying the PoczworneTiret settings throws, a hanging indent of 0.3 with a left
+        /// indent of 1 is used instead.
+        /// </summary>
+        protected override void FormatParagraph(Paragraph paragraph)
+        {
+            base.FormatParagraph(paragraph);
+            try
+            {
+                FormatParagraph(paragraph, Control.ZipxConf.DocumentOptions.PoczworneTiret);
+            }
+            catch
+            {
+                paragraph.LineSpacingType = ParagraphLineSpacing.Single;
+                paragraph.FirstLineIndentType = ParagraphFirstLineIndent.Hanging;
+                paragraph.FirstLineIndent = 0.3f;
+                paragraph.LeftIndent = 1f;
+            }
+        }
+
+        /// <summary>
+        /// Four-dash units are not counted, so each one gets the same fixed marker from the
+        /// FourDash number format.
+        /// </summary>
+        public override string GetNewNumber()
+        {
+            return RedactionalUnit.FourDash.GetNumberFormat().Value;
+        }
+
+        public override void Execute(params EditorCommandParameter[] parameters)
+        {
+            base.Execute(parameters);
+            ExecuteUnit(string.Empty, string.Empty, false);
+        }
+    }
+}

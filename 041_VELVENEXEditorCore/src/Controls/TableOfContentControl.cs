@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Xml.Linq;
+using VELVENEX.Editor.Core.Data;
+using Solmeren.Core.TreeFramework;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.CommonClasses;
+using System.Windows.Forms;
+
+namespace VELVENEX.Editor.Core.Controls
+{
+	/// <summary>
+	/// Control wyswietla kontrolke drzewa struktury aktu.
+	/// Posiada zdarzenie prowadzace do treści wybranego elementu
+	/// </summary>
+	public class TableOfContentControl : DevExpress.XtraEditors.XtraUserControl
+	{
+		private System.ComponentModel.IContainer components;
+		private TableOfContentTreeControl treeView;
+
+		/// <summary>
+		/// Konstruktor.
+		/// </summary>
+		public TableOfContentControl()
+		{
+			this.InitializeComponent();
+			// The tree is built after InitializeComponent. Populate and the properties dereference
+			// treeView, so it must exist once construction ends.
+			this.IntializeTreeView();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+
+		/// <summary>
+		/// Wyswietla drzewo na podstawie xmla
+		/// </summary>
+		/// <param name="xml">Dokument xml</param>
+		public void Populate(XElement xml)
+		{
+			List<TableOfContentTreeElement> elements = new List<TableOfContentTreeElement>();
+
+			if (xml != null)
+			{
+                // Body units are added first. The explanation parts are appended after them, so
+                // they follow the body in the list.
+                AddUnits(xml.Elements(), elements, null, null);
+
+                //dodanie części '<uzasadnienie>'
+                var explanationPartElements = xml.Elements().Where(x => x.Name.LocalName == "uzasadnienie");
+                if (explanationPartElements.Count() > 0)
+                {
+                    AddTabUnits(explanationPartElements, elements, null);
+                }
+
+			}
+
+
+            // Assigning replaces the previous tree. With null xml the list is empty and the tree
+            // is cleared. Hierarchy comes from the parent links set in each element's constructor,
+            // not from list order.
+            this.treeView.Entities = elements.OfType<ITree<TableOfContentTreeElement, TableOfContentTreeElement>>().ToList(); 
+		
+			this.treeView.ExpandAll();
+		}
+
+        void treeView_AfterTreePopulate(object sender, EventArgs e)
+        {
+
+        }
+
+
+		#region --Metody----
+		#region --Publiczne--
+
+		/// <summary>
+		/// Pobiera pierwszy element ze struktury drzewa o podanym id
+		/// </summary>
+		/// <param name="unitId"></param>
+		/// <returns></returns>
+		public TableOfContentTreeElement GetTableOfContentTreeElement(String unitId)
+		{
+			if (this.treeView.Entities != null)
+			{
+				// Because the list is in pre-order, this returns the outermost, earliest unit with
+				// that id, or null when none matches.
+				return this.treeView.Entities.Find(x => x is TableOfContentTreeElement &&
+					(x as TableOfContentTreeElement).UnitId == unitId) as TableOfContentTreeElement;
+			}
+			else
+				return null;
+		}
+
+		#endregion
+
+		#region --Prywatne--
+
+        private static void AddTabUnits(IEnumerable<XElement> elements, List<TableOfContentTreeElement> entities,
+         TableOfContentTreeElement parent)
+        {
+            foreach (var item in elements)
+            {
+                var name = item.Name.LocalName;
+                if (name == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.uzasadnienie.GetElementName() ||
+                    name == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.cz.GetElementName() ||
+                    name == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.akapit.GetElementName())
+                {
+                    // Each tab unit takes its own id attribute and hands it down. AddUnits passes
+                    // the id on unchanged, so every unit below carries the id of its nearest
+                    // enclosing tab unit, or null outside one.
+                    string id = XElementExtensions.Value(item.Attribute("id"));
+                    var element = new TableOfContentTreeElement(parent, item, id);
+                    entities.Add(element);
+                    if (item.HasElements)
+                    {
+                        AddUnits(item.Elements(), entities, element, id);
+                    }
+                }
+
+            }
+        }
+
+		private static void AddUnits(IEnumerable<XElement> elements, List<TableOfContentTreeElement> entities,
+			TableOfContentTreeElement parent, string id)
+		{
+			foreach (var item in elements)
+			{
+				var name = item.Name.LocalName;
+                // Elements whose names are not listed here are not descended into, so units nested
+                // inside them never reach the tree.
+                if (name == RedactionalUnit.ust.GetElementName()||
+					name == RedactionalUnit.pkt.GetElementName() ||
+					name == RedactionalUnit.lit.GetElementName() ||
+					name == RedactionalUnit.tir.GetElementName() ||
+                    name == RedactionalUnit.akapit.GetElementName() ||
+                    name == RedactionalUnit.czesc.GetElementName() ||
+                    name == RedactionalUnit.dzial.GetElementName() ||
+                    name == RedactionalUnit.rozdzial.GetElementName() ||
+                    name == RedactionalUnit.oddzial.GetElementName() ||
+                    name == RedactionalUnit.paragraf.GetElementName() ||
+                    name == RedactionalUnit.artykul.GetElementName() ||
+                    name == RedactionalUnit.rozdzial.GetElementName() ||
+                    name == RedactionalUnit.jednostkaRedakcyjnaWyliczenia.GetElementName() ||
+                    name == RedactionalUnit.rozdzial.GetElementName() ||
+                    name == RedactionalUnit.rozdzial.GetElementName() ||
+                    name == RedactionalUnit.statdef.GetElementName() ||
+                    name == RedactionalUnit.statobj.GetElementName() ||
+                    name == RedactionalUnit.redakcjaUzasadnienia.GetElementName()||
+                    (parent!=null && name == RedactionalUnit.tabela.GetElementName()) ||
+                    name==RedactionalUnit.zalacznik.GetElementName() )
+
+
+				{
+					// The element is added before its children are walked, so the flat list is in
+					// pre-order and a parent always precedes its descendants.
+					var element = new TableOfContentTreeElement(parent, item, id);
+					entities.Add(element);
+					if (item.HasElements)
+					{
+						AddUnits(item.Elements(), entities, element, id);
+					}
+				}
+                else if (name == "zalaczniki" && item.HasElements)
+                    AddTabUnits(item.Elements(), entities, parent);
+			}
+		}
+
+		#region --Metody----
+
+		/// <summary>
+		/// Inicjalizuje TreeView
+		/// </summary>
+		private void IntializeTreeView()
+		{
+			this.treeView = new TableOfContentTreeControl();
+
+
+			this.treeView.Dock = DockStyle.Fill;
+            // Editing and drag-and-drop are turned off so the tree only mirrors the act's
+            // structure.
+            this.treeView.IsEditable = false;
+            this.treeView.ShowFilter = false;
+            treeView.ShowPlusMinus = true;
+            this.treeView.AllowDragAndDrop = false;
+            this.treeView.AllowDragAndDropRoots = false;
+			
+            this.treeView.NodeMouseClick += new EventHandler<System.Windows.Forms.TreeNodeMouseClickEventArgs>(this.treeView_NodeMouseClick);
+			this.treeView.RefreshContent += new EventHandler<EventArgs>(this.treeView_RefreshContent);
+			this.treeView.AfterTreePopulate += new EventHandler(this.treeView_AfterTreePopulate);
+			this.treeView.AfterSelect += new EventHandler<TreeViewEventArgs>(this.treeView_AfterSelect);
+            this.treeView.AfterChecked += this.treeView_AfterChecked;
+
+			this.Controls.Add(this.treeView);
+		}
+		#endregion
+
+		#endregion
+		#region --Eventy--
+
+		/// <summary>
+		/// Zdarzenie nawigacji po drzewie
+		/// </summary>
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> Navigate;
+
+		/// <summary>
+		/// Zdarzenie odswiezenia zawartosci drzewa
+		/// </summary>
+		public event EventHandler<EventArgs> RefreshContent;
+		#endregion
+
+		#region --Zdarzenia--
+		
+        [Browsable(true), EditorBrowsable(EditorBrowsableState.Always)]
+		public bool CheckBoxes
+		{
+			get { return this.treeView.CheckBoxes; }
+			set { this.treeView.CheckBoxes = value; }
+		}
+
+		/// <summary>
+		/// Pobiera wszystkie elementy drzewa
+		/// </summary>
+		public List<ITree<TableOfContentTreeElement, TableOfContentTreeElement>> Entities
+		{
+			get
+			{
+				return this.treeView.Entities;
+			}
+		}
+
+		
+		/// <summary>
+		/// Pobiera zaznaczone elementy drzewa
+		/// </summary>
+		public IEnumerable<TableOfContentTreeElement> CheckedEntities
+		{
+			get
+			{
+				return this.treeView.CheckedEntities;
+			}
+		}
+		
+
+		#endregion
+
+        private void treeView_NodeMouseClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
+        {
+
+        }
+
+        void treeView_RefreshContent(object sender, EventArgs e)
+        {
+            if (this.RefreshContent != null)
+            {
+                // The sender is replaced with this control, so subscribers see the table of
+                // contents rather than the inner tree.
+                RefreshContent(this, e);
+            }
+        }
+
+        void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            if (e.Node != null)
+            {
+                // element is null when the node's Tag is not a TableOfContentTreeElement, and
+                // Navigate is still raised with it.
+                TableOfContentTreeElement element = e.Node.Tag as TableOfContentTreeElement;
+
+                if (this.Navigate != null)
+                {
+                    Navigate(this, new EventArgs<TableOfContentTreeElement>(element));
+                }
+
+            }
+        }
+        
+		#endregion
+
+        private void treeView_AfterChecked(object sender, TreeViewEventArgs e)
+        {
+        }
+    }
+}

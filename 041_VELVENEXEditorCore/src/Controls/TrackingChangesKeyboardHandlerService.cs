@@ -1,0 +1,592 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.Services;
+using System.Drawing;
+using System.Linq;
+using DevExpress.XtraRichEdit.API.Native;
+using System.Collections.Generic;
+
+namespace VELVENEX.Editor.Core.Controls
+{
+/// <summary>
+/// Wraps the editor's default keyboard handler. Backspace, Delete, paste and cut are intercepted so
+/// original text is struck through in red rather than removed, while typed or pasted text is
+/// coloured green.
+/// </summary>
+public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapper
+    {
+
+        // Reference to editor
+        private TrackingChangesEditorControl control;
+        public TrackingChangesEditorControl Control
+        {
+            get { return control; }
+            private set { control = value; }
+        }
+
+        IServiceProvider provider;
+
+        // Current key mode
+        TrackingChangesType type;
+
+        /// <summary>
+        /// Set on key up after Return, because on key down the new paragraph does not exist yet.
+        /// </summary>
+        int currentParIndex = -1;
+
+        /// <summary>
+        /// When set, the next Backspace or Delete goes to the default handler once and the flag is
+        /// cleared. Nothing shown here sets it.
+        /// </summary>
+        bool forceKey = false;
+
+        /// <summary>
+        /// Filled by OnKeyPress, which follows OnKeyDown. The symbol check in AppendCharacter
+        /// therefore sees the character of the current key on key up.
+        /// </summary>
+        char currentKey;
+
+        // Keyboard handler service is used to handle pressed keys.
+        public TrackingChangesKeyboardHandlerService(IServiceProvider provider, IKeyboardHandlerService service)
+            : base(service)
+        {
+            this.provider = provider;
+            // Null when the provider is not a TrackingChangesEditorControl.
+            // TrackingChangesKeybordsHandle then does nothing, but OnKeyDown would fail reading
+            // the caret.
+            this.control = provider as TrackingChangesEditorControl;
+        }
+
+        object thisLock = new object();
+
+        // OnKeyDown is called when key is down.
+        public override void OnKeyDown(KeyEventArgs e)
+        {
+            // Get caret position.
+            int pos = control.Document.CaretPosition.ToInt();
+
+            // Captured before any change, so the handler sees the selection as it was when the key
+            // went down.
+            DocumentRange range = control.Document.Selection;
+
+            if (e.KeyCode == Keys.Back)
+            {
+                // Set current mode as Backspace.
+                type = TrackingChangesType.Backspace;
+
+                if (!forceKey)
+                {
+                    // Suppresses the default removal; TrackingChangesKeybordsHandle recolours or
+                    // deletes instead.
+                    e.Handled = true;
+                    TrackingChangesKeybordsHandle(e, pos, range);
+                }
+                else
+                {
+                    forceKey = false;
+                    base.OnKeyDown(e);
+                }
+            }
+            else if (e.KeyCode == Keys.Delete)
+            {
+                // Set current mode as Delete
+                type = TrackingChangesType.Delete;
+
+                if (!forceKey)
+                {
+                    e.Handled = true;
+                    TrackingChangesKeybordsHandle(e, pos, range);
+                }
+                else
+                {
+                    forceKey = false;
+                    base.OnKeyDown(e);
+                }
+            }
+            else if (e.KeyCode == Keys.V && e.Control) // Paste
+            {
+                // The default paste is suppressed so OnPaste can turn the clipboard content green
+                // first.
+                e.Handled = true;
+
+                OnPaste(e);
+            }
+            else if (e.KeyCode == Keys.X && e.Control) // Cut
+            {
+                e.Handled = true;
+
+                OnCut(e);
+            }
+            else if (control != null
+                && control.Document.Selection != null
+                && control.Document.Selection.Length > 0)
+            {
+                // For any keys with selected text, mark it as handled!
+                e.Handled = true;
+                // Typing over a selection is swallowed, so selected original text can never be
+                // replaced without being marked.
+                return;
+            }
+            else // Any other key pressed
+            {
+                // Set current mode as Append
+                type = TrackingChangesType.Append;
+                // The default handler inserts the character now, and OnKeyUp colours it
+                // afterwards.
+                base.OnKeyDown(e);
+            }
+        }
+
+        // OnKeyUp is called when key is up.
+        public override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+
+            // If key up event records a return key, record the paragraph index.
+            //
+            // Unfortunately Keydown didnt work since when enter is pressed the paragraph in not
+            // created yet
+            try
+            {
+                if (e.KeyCode == Keys.Return)
+                {
+                    // Errors here are ignored, so a failed lookup leaves currentParIndex
+                    // unchanged.
+                    currentParIndex = ((SubDocument)control.Document).GetParagraph(control.Document.CaretPosition).Index;
+                }
+            }
+            catch
+            {
+            }
+
+            // Get caret position.
+            if (type == TrackingChangesType.Append)
+            {
+                // Reads the caret after the default handler has inserted the character, so the
+                // character lies just before it.
+                int pos = control.Document.CaretPosition.ToInt();
+
+                DocumentRange range = control.Document.Selection;
+
+                TrackingChangesKeybordsHandle(e, pos, range);
+            }
+        }
+
+        public override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+
+            currentKey = e.KeyChar;
+        }
+
+        // Handle the keyboards events
+        private void TrackingChangesKeybordsHandle(KeyEventArgs e, int position, DocumentRange selection)
+        {
+            if (control != null)
+            {
+                try
+                {
+                    // The wait cursor is reset in finally, even when the handling throws.
+                    System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
+
+                    if (type == TrackingChangesType.Backspace)
+                    {
+                        // Handle Backspace key events
+                        if (selection.Length > 0)
+                        {
+                            RemoveSelection(selection);
+                        }
+                        else
+                        {
+                            RemoveCharacter(false);
+                        }
+                    }
+                    else if (type == TrackingChangesType.Delete)
+                    {
+                        // Handle Delete key events
+                        if (selection.Length > 0)
+                        {
+                            RemoveSelection(selection);
+                        }
+                        else
+                        {
+                            RemoveCharacter(true);
+                        }
+
+                    }
+                    else if (type == TrackingChangesType.Append)
+                    {
+                        // Handle Any other key event
+                        AppendCharacter(e, position);
+                    }
+                }
+                finally
+                {
+                    System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                }
+            }
+        }
+
+        private void AppendCharacter(KeyEventArgs e, int position)
+        {
+            bool found = false;
+
+            // Keys held with Control never match by key code, but can still match on the last
+            // pressed character below.
+            if (!e.Control)
+            {
+                if (e.KeyCode == Keys.D0 ||
+                    e.KeyCode == Keys.D1 ||
+                    e.KeyCode == Keys.D2 ||
+                    e.KeyCode == Keys.D3 ||
+                    e.KeyCode == Keys.D4 ||
+                    e.KeyCode == Keys.D5 ||
+                    e.KeyCode == Keys.D6 ||
+                    e.KeyCode == Keys.D7 ||
+                    e.KeyCode == Keys.D8 ||
+                    e.KeyCode == Keys.D9 ||
+                    e.KeyCode == Keys.NumPad0 ||
+                    e.KeyCode == Keys.NumPad1 ||
+                    e.KeyCode == Keys.NumPad2 ||
+                    e.KeyCode == Keys.NumPad3 ||
+                    e.KeyCode == Keys.NumPad4 ||
+                    e.KeyCode == Keys.NumPad5 ||
+                    e.KeyCode == Keys.NumPad6 ||
+                    e.KeyCode == Keys.NumPad7 ||
+                    e.KeyCode == Keys.NumPad8 ||
+                    e.KeyCode == Keys.NumPad9 ||
+                    e.KeyCode == Keys.Z ||
+                    e.KeyCode == Keys.X ||
+                    e.KeyCode == Keys.C ||
+                    e.KeyCode == Keys.V ||
+                    e.KeyCode == Keys.B ||
+                    e.KeyCode == Keys.N ||
+                    e.KeyCode == Keys.M ||
+                    e.KeyCode == Keys.A ||
+                    e.KeyCode == Keys.S ||
+                    e.KeyCode == Keys.D ||
+                    e.KeyCode == Keys.F ||
+                    e.KeyCode == Keys.G ||
+                    e.KeyCode == Keys.H ||
+                    e.KeyCode == Keys.J ||
+                    e.KeyCode == Keys.K ||
+                    e.KeyCode == Keys.L ||
+                    e.KeyCode == Keys.Q ||
+                    e.KeyCode == Keys.W ||
+                    e.KeyCode == Keys.E ||
+                    e.KeyCode == Keys.R ||
+                    e.KeyCode == Keys.T ||
+                    e.KeyCode == Keys.Y ||
+                    e.KeyCode == Keys.U ||
+                    e.KeyCode == Keys.I ||
+                    e.KeyCode == Keys.O ||
+                    e.KeyCode == Keys.P ||
+                    e.KeyCode == Keys.Separator ||
+                    e.KeyCode == Keys.Subtract ||
+                    e.KeyCode == Keys.Decimal ||
+                    e.KeyCode == Keys.Divide ||
+                    e.KeyCode == Keys.Return)
+                {
+                    found = true;
+                }
+            }
+
+            if (!found)
+            {
+                // Symbols depend on the keyboard layout, so they are matched by the typed
+                // character rather than by key code.
+                switch (currentKey)
+                {
+                    case '-':
+                    case '_':
+                    case '=':
+                    case '+':
+                    case '[':
+                    case '{':
+                    case ']':
+                    case '}':
+                    case ';':
+                    case ':':
+                    case '\'':
+                    case '"':
+                    case '\\':
+                    case '|':
+                    case ',':
+                    case '<':
+                    case '.':
+                    case '>':
+                    case '/':
+                    case '?':
+                    case '!':
+                    case '@':
+                    case '#':
+                    case '$':
+                    case '%':
+                    case '^':
+                    case '&':
+                    case '*':
+                    case '(':
+                    case ')':
+                        found = true;
+                        break;
+                }
+            }
+
+            // A caret at 0 has nothing before it to colour; start would become -1.
+            if (found && position != 0)
+            {
+                // Lets pending messages run so the inserted text is in the document before the
+                // caret is read.
+                System.Windows.Forms.Application.DoEvents();
+
+                // Add our character
+                lock (thisLock)
+                {
+                    int lastPos = control.Document.CaretPosition.ToInt();
+
+                    DocumentRange range = null;
+                    int start = position - 1;
+
+                    // If the caret moved more than one step, everything from the character before
+                    // the key-up position to the caret is coloured. Example: position 10, lastPos
+                    // 12, range starts at 9 with length 3.
+                    if (lastPos > position)
+                    {
+                        var len = lastPos - start;
+
+                        range = ((SubDocument)control.Document).CreateRange(start, len);
+                    }
+                    else
+                    {
+                        range = ((SubDocument)control.Document).CreateRange(start, 1);
+                    }
+
+                    CharacterProperties cp = ((SubDocument)control.Document).BeginUpdateCharacters(range);
+
+                    // A null ForeColor means the range has mixed colours, and then nothing is
+                    // recoloured.
+                    if (cp.ForeColor != null)
+                    {
+                        if (!cp.ForeColor.Value.CompareColors(Color.Green))
+                        {
+                            // Set as added in our selected color...
+                            cp.ForeColor = Color.Green;
+                            cp.Strikeout = StrikeoutType.None;
+                        }
+                    }
+
+                    ((SubDocument)control.Document).EndUpdateCharacters(cp);
+                }
+
+                System.Windows.Forms.Application.DoEvents();
+            }
+        }
+
+        private char GetChar(KeyEventArgs e)
+        {
+            var val = e.KeyCode.ToString();
+
+            var ret = (char)0;
+
+            if (val.Length == 1)
+            {
+                ret = val[0];
+            }
+            else if (val.StartsWith("NumPad"))
+            {
+                ret = val[val.Length - 1];
+            }
+
+            return ret;
+        }
+
+        // Remove the character forward or backward.
+        private void RemoveCharacter(bool forward)
+        {
+            var position = control.Document.CaretPosition;
+
+            // Backspace at the start of the document does nothing. Delete at the end is not
+            // checked here.
+            if (position.ToInt() == 0 && forward == false)
+            {
+                return;
+            }
+
+            // Create a range to remove
+            var s = forward ? position.ToInt() : position.ToInt() - 1;
+
+            DocumentRange range = ((SubDocument)control.Document).CreateRange(s, 1);
+
+            var cp = ((SubDocument)control.Document).BeginUpdateCharacters(range);
+
+            if (cp.ForeColor != null)
+            {
+                // Original text stays and is struck through in red. The caret moves past it so
+                // repeated presses go on to the next character.
+                if (!cp.ForeColor.Value.CompareColors(Color.Green))
+                {
+                    cp.ForeColor = Color.Red;
+                    cp.Strikeout = StrikeoutType.Single;
+
+                    if (forward)
+                    {
+                        control.Document.CaretPosition = ((SubDocument)control.Document).CreatePosition(position.ToInt() + 1);
+                    }
+                    else
+                    {
+                        control.Document.CaretPosition = ((SubDocument)control.Document).CreatePosition(position.ToInt() - 1);
+                    }
+                }
+                else
+                {
+                    // Delete our added character, since it's green,
+                    // that means it was added and never part of the original text...
+                    ((SubDocument)control.Document).Delete(range);
+                }
+            }
+
+            ((SubDocument)control.Document).EndUpdateCharacters(cp);
+        }
+
+        // Remove the selected words.
+        private void RemoveSelection(DocumentRange selection)
+        {
+            // Check if all the chars are added only... 
+            // If so, then we can just erase them, otherwise, 
+            // we need to mark the ones that are actully in the doc
+            // (those staying green as red and striking out...)
+
+            int len = selection.Length;
+            // Records each character's colour before the selection is turned red, because the
+            // recolouring hides which ones were green.
+            int st = selection.Start.ToInt();
+
+            var list = new List<RangeInfo>();
+            for (int i = 0; i < len; i++)
+            {
+                DocumentRange range = ((SubDocument)control.Document).CreateRange(st + i, 1);
+
+                var cp1 = ((SubDocument)control.Document).BeginUpdateCharacters(range);
+
+                // Each single-character range has one colour, so a null colour is unexpected here.
+                // Such characters are skipped and never deleted.
+                if (cp1.ForeColor != null)
+                {
+                    list.Add(new RangeInfo
+                    {
+                        Start = st + i,
+                        Length = 1,
+                        ForeColor = cp1.ForeColor.Value
+                    });
+                }
+                ((SubDocument)control.Document).EndUpdateCharacters(cp1);
+            }
+
+            // Flag our selected characters as deleted...
+            var cp = ((SubDocument)control.Document).BeginUpdateCharacters(selection);
+
+            // The whole selection is marked first, and the originally green characters are then
+            // removed from it.
+            cp.ForeColor = Color.Red;
+            cp.Strikeout = StrikeoutType.Single;
+
+            ((SubDocument)control.Document).EndUpdateCharacters(cp);
+
+            // Delete all the added chars
+
+            var listToDelete = list
+                .Where(xe => xe.ForeColor.CompareColors(Color.Green))
+                .OrderByDescending(xe => xe.Start);
+
+            // Deleting from the highest start downward keeps the stored offsets of the earlier
+            // characters valid.
+            if(listToDelete.Count() > 0)
+            {
+                foreach(var x in listToDelete)
+                {
+                    var doc = ((SubDocument)control.Document).CreateRange(x.Start, x.Length);
+
+                    if(doc != null)
+                    {
+                        ((SubDocument)control.Document).Delete(doc);
+                    }
+                }
+            }
+        }
+
+        private void OnPaste(KeyEventArgs e)
+        {
+            var control = provider as TrackingChangesEditorControl;
+
+            if (control != null)
+            {
+                // A hidden editor turns the clipboard content green without touching the target
+                // document, then copies it back to the clipboard.
+                using (var rec = new DevExpress.XtraRichEdit.RichEditControl())
+                {
+                    rec.CreateNewDocument();
+                    rec.Document.Paste();
+
+                    ((SubDocument)rec.Document).SelectAll();
+
+                    var range = ((SubDocument)rec.Document).Range;
+
+                    var cp = ((SubDocument)rec.Document).BeginUpdateCharacters(range);
+
+                    cp.ForeColor = Color.Green;
+                    cp.Strikeout = StrikeoutType.None;
+
+                    ((SubDocument)rec.Document).EndUpdateCharacters(cp);
+
+                    ((SubDocument)rec.Document).SelectAll();
+                    // Replaces the clipboard content with the green copy.
+                    rec.Document.Copy();
+                }
+
+                // The caret is collapsed to the selection end so the paste adds text after the
+                // selection without overwriting it.
+                if (control.Document.Selection != null
+                    && control.Document.Selection.Length > 0)
+                {
+                    var end = control.Document.Selection.End;
+
+                    control.Document.CaretPosition = end;
+                    control.Document.Selection = ((SubDocument)control.Document).CreateRange(end, 0);
+                }
+
+                control.Document.Paste();
+            }
+        }
+
+        private void OnCut(KeyEventArgs e)
+        {
+            var control = provider as TrackingChangesEditorControl;
+
+            if (control != null)
+            {
+                var selection = control.Document.Selection;
+
+                if (selection.Length > 0)
+                {
+                    control.Document.Copy();
+
+                    // Goes through OnKeyDown as Delete, so the copied selection is marked or
+                    // removed under the same rules. SendKeys queues the key, so it runs after this
+                    // method returns.
+                    SendKeys.Send("{DELETE}");
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// One entry per selected character with its colour, used by RemoveSelection.
+    /// </summary>
+    class RangeInfo
+    {
+        public int Start { get; set; }
+
+        public int Length { get; set; }
+
+        public Color ForeColor { get; set; }
+    }
+}

@@ -1,0 +1,203 @@
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Core.TreeFramework;
+using VELVENEX.Editor.Core.Controls;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+namespace VELVENEX.Editor.Core.Data
+{
+    public partial class TableOfContentTreeElement : ITree<TableOfContentTreeElement, TableOfContentTreeElement>
+    {
+        #region fields
+        protected System.Collections.Generic.List<TableOfContentTreeElement> m_Children;
+        #endregion
+        #region propertys
+        public string Name
+        {
+            get;
+            private set;
+        }
+        public string UnitId
+        {
+            get;
+            private set;
+        }
+        public string UnitNumber
+        {
+            get;
+            private set;
+        }
+        public string UnitFullNumber
+        {
+            get;
+            private set;
+        }
+        public TableOfContentTreeElement GetParent
+        {
+            get;
+            private set;
+        }
+        public System.Collections.Generic.IEnumerable<TableOfContentTreeElement> GetChildren
+        {
+            get { return m_Children; }
+        }
+        public TableOfContentTreeElement Tag
+        {
+            get;
+            private set;
+        }
+        public RedactionalUnit Unit
+        {
+            get;
+            private set;
+        }
+        public string Id
+        {
+            get;
+            private set;
+        }
+        public XElement Xml
+        {
+            get;
+            private set;
+        }
+        public bool Enabled
+        {
+            get;
+            set;
+        }
+        public int ConsolidationPointNumber
+        {
+            get;
+            set;
+        }
+        public int ParagraphIndex
+        {
+            get;
+            private set;
+        }
+        #endregion
+        #region constructors
+        /// <summary>
+        /// Every element starts enabled with an empty child list, so GetChildren never returns null
+        /// for elements built here.
+        /// </summary>
+        private TableOfContentTreeElement()
+        {
+            Enabled = true;
+            m_Children = new System.Collections.Generic.List<TableOfContentTreeElement>();
+        }
+        /// <summary>
+        /// Attaching to the parent happens in the constructor, so creation order sets sibling
+        /// order. That order is what GetNext walks. A null parent makes this a root.
+        /// </summary>
+        public TableOfContentTreeElement(TableOfContentTreeElement parent, XElement xml, string id)
+            : this(xml)
+        {
+            GetParent = parent;
+            Id = id;
+            if (GetParent != null)
+            {
+                GetParent.m_Children.Add(this);
+            }
+        }
+        #endregion
+        public TableOfContentTreeElement GetParentTabUnit()
+        {
+            return GetParentTabUnit(this);
+        }
+        /// <summary>
+        /// Returns the next sibling after this element. If there is none, it returns the next root
+        /// after this one in the control's entities. The root search only matches when this element
+        /// is itself a root. It returns null when nothing follows.
+        /// </summary>
+        public TableOfContentTreeElement GetNext(TableOfContentControl parent)
+        {
+            bool b = false;
+            if (this.GetParent != null && this.GetParent.GetChildren != null)
+            {
+                foreach (var item in this.GetParent.GetChildren)
+                {
+                    if (item == this)
+                    {
+                        b = true;
+                    }
+                    else
+                    {
+                        if (b)
+                        {
+                            return item;
+                        }
+                    }
+                }
+            }
+            if (parent != null)
+            {
+                b = false;
+                foreach (var item in parent.Entities.Where(xe => xe.GetParent == null))
+                {
+                    var e = item as TableOfContentTreeElement;
+                    if (e == this)
+                    {
+                        b = true;
+                    }
+                    else
+                    {
+                        if (b)
+                        {
+                            return e;
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+        #region ITree<TableOfContentTreeElement,TableOfContentTreeElement>
+        /// <summary>
+        /// Always reports elements as equal, so any tree ordering keeps insertion order.
+        /// </summary>
+        public int CompareTo(ITree<TableOfContentTreeElement, TableOfContentTreeElement> other)
+        {
+            return 0;
+        }
+        #endregion
+        /// <summary>
+        /// Builds the path from the root down to this element, inclusive. Example: for root A &gt;
+        /// B &gt; this, it yields [A, B, this].
+        /// </summary>
+        public IEnumerable<TableOfContentTreeElement> GetTreeElements()
+        {
+            var l = new List<TableOfContentTreeElement>();
+            var e = this;
+            while (e.GetParent != null)
+            {
+                l.Insert(0, e.GetParent);
+                e = e.GetParent;
+            }
+            l.Add(this);
+            return l;
+        }
+        /// <summary>
+        /// Walks upward to the nearest Chapter, LongTitle, Part or Appendix, including e itself. It
+        /// returns null if no ancestor has one of these types.
+        /// </summary>
+        private TableOfContentTreeElement GetParentTabUnit(TableOfContentTreeElement e)
+        {
+            if (e != null)
+            {
+                if (e.Unit == RedactionalUnit.Chapter ||
+                    e.Unit == RedactionalUnit.LongTitle ||
+                    e.Unit == RedactionalUnit.Part ||
+                    e.Unit == RedactionalUnit.Appendix)
+                {
+                    return e;
+                }
+                else
+                {
+                    return GetParentTabUnit(e.GetParent);
+                }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Xml.Linq;
+using Solmeren.CommonClasses;
+using Solmeren.Zipx.Package;
+
+namespace VELVENEX.Editor.Core.Forms
+{
+    public interface IEditForm
+    {
+        /// <summary>
+        /// Raised with the loaded package as its payload.
+        /// </summary>
+        event EventHandler<EventArgs<IZipxFile>> ZipxLoaded;
+
+        /// <summary>
+        /// Raised with the changed XML element as its payload.
+        /// </summary>
+        event EventHandler<EventArgs<XElement>> XmlChanged;
+    }
+}

@@ -1,0 +1,72 @@
+using System.Xml.Linq;
+using Solmeren.Zipx.Package.Properties.Formatting;
+using PropCommonShared = CommonShared;
+using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
+using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
+using CommonShared.Attributes;
+using CommonShared.Enumerations;
+
+namespace VELVENEX.Export.DocumentElements.HigherOrderUnits
+{
+    /// <summary>
+    /// Handles "czesc" headings. Configured formatting is used, with a built-in fallback.
+    /// </summary>
+    [ElementName("czesc")]
+    public sealed class Czesc : HigherOrderElement
+    {
+        #region Constructor
+
+        public Czesc(XElement element, Aspose.Words.LegalActBuilder builder)
+            : base("czesc", element, builder)
+        {
+        }
+
+        #endregion
+
+        public override void SetElementFormatting()
+        {
+            // Options from the configuration take precedence. The default applies only when no
+            // Czesc options are set at all, never per field.
+            HigherOrderElementFormatting format = Builder.Options.Czesc;
+            if(format.IsNull())
+                format = this.DefaultFormatting;
+
+            ApplyElementFormatting(format);
+        }
+
+        /// <summary>
+        /// A new instance is built on each access, so callers can change it without affecting other
+        /// headings.
+        /// </summary>
+        public override HigherOrderElementFormatting DefaultFormatting
+        {
+            get
+            {
+                // The number is bold capitals in Roman numerals with the "Część " prefix. The
+                // title goes on its own centred line with 1.5 spacing.
+                return new HigherOrderElementFormatting()
+                {
+                    NumberOptions = new HigherOrderNumberOptions()
+                        {
+                            IsBold = true,
+                            IsCaps = true,
+                            VisualType = NumberVisualType.Roman,
+                            Prefix = "Część ",
+                            Postfix = ".",
+                            LineSpacing = LineSpacingValue.OneAndHalf
+                        },
+                    TitleOptions = new TitleOptions()
+                        {
+                            IsInNewLine = true,
+                            Alignment = TextAlignment.Center,
+                            IsBold = true,
+                            IsCaps = false,
+                            LineSpacing = LineSpacingValue.OneAndHalf,
+                            SpaceAfter = 0,
+                            SpaceBefore = 0
+                        }
+                };
+            }
+        }
+    }
+}

@@ -1,0 +1,96 @@
+namespace VELVENEX.Export.DocumentElements.RedactionUnits {
+    using System.Xml.Linq;
+    using Aspose.Words;
+    using Solmeren.Common.Extensions;
+    using Solmeren.Common.LegalActXml.Enumerations;
+    using CommonShared.Attributes;
+    using CommonShared.Enumerations;
+    using Solmeren.Xml.Linq;
+    using Solmeren.Zipx.Package.Properties.Formatting;
+    using Solmeren.Zipx.Logs;
+    using Solmeren.Xml.Linq.LINQToXSD;
+
+    /// <summary>
+    /// Maps the "podwojne-tiret" XML element; its marker is two hyphens followed by a no-break
+    /// space.
+    /// </summary>
+    [ElementName("podwojne-tiret")]
+    public sealed class PodwojneTiret : RedactionElement {
+        #region Konstruktory
+
+        /// <summary>
+        /// A new instance is built on every read; the first line hangs 0.35 left of the 0.4 indent,
+        /// leaving 0.05.
+        /// </summary>
+        public override RedactionElementFormatting DefaultFormatting {
+            get {
+                return new RedactionElementFormatting {
+                    Alignment = TextAlignment.JustifyBothSides,
+                    FirstLineIndent = -0.35,
+                    IsBold = false,
+                    IsCaps = false,
+                    KeepTogether = true,
+                    KeepWithNext = false,
+                    LeftIndent = 0.4,
+                    RightIndent = 0,
+                    LeftIndentWithPrior = true,
+                    NrPosition = NumberPosition.InDocumentRedactionBefore,
+                    NrIsBold = false,
+                    NrPrefix = string.Empty,
+                    NrPostfix = string.Empty,
+                    LineSpacing = LineSpacingValue.OnLine,
+                    SpaceAfter = 0,
+                    SpaceBefore = 0
+                };
+            }
+        }
+
+        public PodwojneTiret(XElement element, LegalActBuilder builder)
+            : base("podwojne-tiret", element, builder) {
+        }
+        #endregion
+
+        #region Metody
+        public override void SetElementFormatting() {
+            this.SetElementFormatting(true);
+        }
+
+        /// <summary>
+        /// Options win unless they are null or ProbablyEmpty; then the built-in defaults apply.
+        /// </summary>
+        public override void SetElementFormatting(bool useApplyFormatting) {
+            var redactionElementFormatting = this.Builder.Options.PodwojneTiret;
+            if (redactionElementFormatting.IsNull() || redactionElementFormatting.ProbablyEmpty) {
+                redactionElementFormatting = this.DefaultFormatting;
+            }
+            // When false, the formatting is only stored in Format and not yet applied to the
+            // paragraph.
+            if (useApplyFormatting) {
+                this.ApplyElementFormatting(redactionElementFormatting);
+            } else {
+                this.Format = redactionElementFormatting;
+            }
+        }
+
+        public override void ExecuteNumber(Paragraph refChild) {
+            var number = this.GetNumber();
+            if (number.IsNotNull()) {
+                this.ExecuteNumber(refChild, number);
+            }
+        }
+
+        protected override Node[] GetNumber(string prefix = null, string postfix = null, bool? isBold = null, NumberPosition? position = null) {
+            if (this.Builder.IsLegislatorApplyFormatingMode) {
+                // In legislator formatting mode the marker comes from the Czterokatiret number
+                // format, not from hyphens.
+                return new Node[] { new Run(this.Builder.Document, RedactionalUnitExtensions.GetNumberFormat(RedactionalUnit.Czterokatiret).Value + '\u00A0') };
+            }
+
+            // Marker is two hyphens and a no-break space, keeping the text attached to the dashes.
+            return new Node[] { new Run(this.Builder.Document, string.Format("{0}{1}{2}", "-", "-", '\u00A0')) };
+        }
+
+        #endregion
+    }
+
+}

@@ -1,0 +1,14 @@
+using System;
+using EventArgs = Solmeren.Common.Interfeces.EventArgs<string, string>;
+
+namespace VELVENEX.Editor.Common.Forms
+{
+    /// <summary>
+    /// BeginProgress carries two strings, and EndProgress carries plain EventArgs.
+    /// </summary>
+    public interface IProgressTrack : IDisposable
+    {
+        event EventHandler<EventArgs> BeginProgress;
+        event EventHandler<System.EventArgs> EndProgress;
+    }
+}

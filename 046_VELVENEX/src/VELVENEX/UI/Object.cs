@@ -1,0 +1,3 @@
+namespace VELVENEX.UI
+{
+}

@@ -1,0 +1,8 @@
+namespace VELVENEX.Editor.Plugins.Core.API
+{
+    public enum DocumentBreakType
+    {
+        PageBreak,
+        SectionBreak
+    }
+}

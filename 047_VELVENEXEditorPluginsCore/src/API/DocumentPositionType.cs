@@ -1,0 +1,9 @@
+namespace VELVENEX.Editor.Plugins.Core.API
+{
+    public enum DocumentPositionType
+    {
+        DocumentStart,
+        CaretPosition,
+        DocumentEnd
+    }
+}
