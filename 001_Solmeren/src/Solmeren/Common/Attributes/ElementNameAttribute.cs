@@ -1,13 +1,13 @@
 using System;
 using System.Reflection;
 
-namespace VELVENEX.Editor.Jaltavel.DocBuilder.Common
+namespace Solmeren.Common.Attributes
 {
     /// <summary>
     /// Ties a document element class to the XML element name it handles.
     /// </summary>
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    class ElementNameAttribute : System.Attribute
+    public class ElementNameAttribute : System.Attribute
     {
         public static readonly ElementNameAttribute Default = new ElementNameAttribute();
 

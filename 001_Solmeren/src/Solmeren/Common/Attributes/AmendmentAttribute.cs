@@ -1,0 +1,25 @@
+using System;
+
+namespace Solmeren.Common.Attributes
+{
+    [AttributeUsage(AttributeTargets.All)]
+    public class AmendmentAttribute : Attribute
+    {
+        public string Name { get; set; }
+        public string PluralName { get; set; }
+        public string GenitiveName { get; set; }
+        public string AblativeName { get; set; }
+        public string VerbName { get; set; }
+        public string BindingFrom { get; set; }
+        public string MultipleFootnotesText { get; set; }
+
+        public AmendmentAttribute()
+        {
+        }
+
+        public AmendmentAttribute(string name)
+        {
+            Name = name;
+        }
+    }
+}

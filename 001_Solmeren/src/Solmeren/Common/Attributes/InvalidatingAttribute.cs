@@ -1,0 +1,10 @@
+using System;
+
+namespace Solmeren.Common.Attributes
+{
+    [AttributeUsage(AttributeTargets.All)]
+    public class InvalidatingAttribute : Attribute
+    {
+
+    }
+}
