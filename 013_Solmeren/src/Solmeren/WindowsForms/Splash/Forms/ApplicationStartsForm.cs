@@ -335,9 +335,9 @@ namespace Solmeren.WindowsForms.Splash.Forms
             Version entryVersion = Assembly.GetEntryAssembly().GetName().Version;
             Version productVersion;
 
-            // ApplicationDeployment is only read when IsNetworkDeployed is true. Any exception is
-            // swallowed, leaving the label empty so the plain "Wersja" text follows.
-            try
+            // Mono's System.Deployment has no ApplicationDeployment. Read in a local function, the
+            // failed type load comes at its call inside the try below, not when this method compiles.
+            void ReadClickOnceVersion()
             {
                 if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
                 {
@@ -352,6 +352,13 @@ namespace Solmeren.WindowsForms.Splash.Forms
                         lblVersionNumber.Text = "ClickOnce ";
                     }
                 }
+            }
+
+            // ApplicationDeployment is only read when IsNetworkDeployed is true. Any exception is
+            // swallowed, leaving the label empty so the plain "Wersja" text follows.
+            try
+            {
+                ReadClickOnceVersion();
             }
             catch
             {

@@ -1,0 +1,39 @@
+using Solmeren.WindowsForms.Splash.Common;
+
+namespace Solmeren.WindowsForms.Splash
+{
+    /// <summary>
+    /// Splash screen shown while a program starts. Nothing is shown when the program's config
+    /// sets SplashDisabled.
+    /// </summary>
+    public static class MetroSplashForm
+    {
+        /// <summary>
+        /// Shows the splash in the given theme with the program logo coloured as given.
+        /// </summary>
+        public static void Initialize(MetroSplashTheme theme, LogoColorType colorType)
+        {
+            if (Utils.IsSplashDisabled()) return;
+            ApplicationStartsFormController.SetTheme(theme);
+            ApplicationStartsFormController.SetProgramLogo(colorType);
+        }
+
+        /// <summary>
+        /// Shows the splash with the message in its footer.
+        /// </summary>
+        public static void Show(string message)
+        {
+            if (Utils.IsSplashDisabled()) return;
+            ApplicationStartsFormController.SetMessageText(message);
+        }
+
+        /// <summary>
+        /// Shows the edition of the program under its name, optionally with the year and CTP/RTM.
+        /// </summary>
+        public static void ShowApplicationType(string text, bool addYear, bool addVerInfo)
+        {
+            if (Utils.IsSplashDisabled()) return;
+            ApplicationStartsFormController.SetProgramVersion(text, addYear, addVerInfo);
+        }
+    }
+}
