@@ -1,4 +1,4 @@
-using Solmeren.Licensing;
+using Solmeren.CommonClasses.Licensing;
 using System;
 
 namespace VELVENEX.Security

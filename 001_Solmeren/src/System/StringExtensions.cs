@@ -842,6 +842,15 @@ namespace System
         }
 
         /// <summary>
+        /// Files the get ext; removeDot false puts the dot back in front (".pdf").
+        /// </summary>
+        public static string FileGetExt(this string text, bool removeDot)
+        {
+            string ext = text.FileGetExt();
+            return removeDot || ext.IsNullOrEmpty() ? ext : "." + ext;
+        }
+
+        /// <summary>
         /// Files the get short name.
         /// </summary>
         /// <param name="text">The text.</param>

@@ -57,7 +57,7 @@ internal partial class ProtonRegisterFormDialog
 				// Must run before RegisterApi, which is expected to read the freshly written temp
 				// file.
 				createConfig(controller, tempConfigFilePath, f);
-                object obj = controller.Invoker.InvokeMethod("VELVENEX.UI.exe", "RegistrationForm", createIfNotExists: true, "RegisterApi", Array.Empty<object>());
+                object obj = controller.Invoker.InvokeMethod("VELVENEX.UI.exe", "RegistrationForm", isStaticClass: true, "RegisterApi", Array.Empty<object>());
                 // A null result skips both copying and deleting, so configFilePath is left as it
                 // was.
                 if (obj != null)
@@ -151,7 +151,7 @@ internal partial class ProtonRegisterFormDialog
 	{
 		string encryptedPassword = string.Empty;
 		// If Encrypt returns null, the Password attribute is written as an empty string.
-		object obj = Controller.Invoker.InvokeMethod("Solmeren.Common.Cryptography", "CryptographyProvider", createIfNotExists: true, "Encrypt", Password.Text);
+		object obj = Controller.Invoker.InvokeMethod("Solmeren.Common.Cryptography", "CryptographyProvider", isStaticClass: true, "Encrypt", Password.Text);
 		if (obj != null)
 		{
 			encryptedPassword = obj.ToString();
@@ -181,6 +181,6 @@ internal partial class ProtonRegisterFormDialog
 
 	private void btnProxy_Click(object sender, EventArgs e)
 	{
-		Controller.Invoker.InvokeMethod("VELVENEX.UI.exe", "RegistrationForm", createIfNotExists: true, "SetProxySettings", this);
+		Controller.Invoker.InvokeMethod("VELVENEX.UI.exe", "RegistrationForm", isStaticClass: true, "SetProxySettings", this);
 	}
 }

@@ -4,8 +4,15 @@ namespace Solmeren.Common
     {
         None = -1,
         Info = 0,
+        Debug = 10,
+        Log = 20,
+        Saved = 30,
         Warning = 50,
-        Error = 100
+        Error = 100,
+        ERROR = Error,
+        Critical = 150,
+        CRITICAL_ERROR = Critical,
+        Fatal = 200
     }
 
     /// <summary>

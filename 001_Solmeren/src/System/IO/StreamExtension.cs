@@ -67,7 +67,7 @@ namespace System.IO
         /// <summary>
         /// Returns the SHA-1 of the bytes as hyphen-separated hex pairs, e.g. "0A-1B-...".
         /// </summary>
-        public static string GetHash(byte[] b)
+        public static string GetHash(this byte[] b)
         {
             string x = "";
             using (HashAlgorithm sha1 = new SHA1CryptoServiceProvider())
@@ -118,7 +118,7 @@ namespace System.IO
         /// </summary>
         /// <param name="path">Ścieżka do pliku.</param>
         /// <returns>tablicę bajtów.</returns>
-        public static byte[] FromFile(string path)
+        public static byte[] FromFile(this string path)
         {
             // Forcing collection and finalizers releases file handles held by unreferenced streams
             // before the file is opened.

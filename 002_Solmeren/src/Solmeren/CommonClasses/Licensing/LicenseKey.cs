@@ -76,6 +76,33 @@ namespace Solmeren.CommonClasses.Licensing
             this.Key = key;
         }
 
+        #region Legislator keys (VELVENEX.Security.Licensing)
+
+        // Key templates of the program and of its plugins: t - tax number (NIP), v - version,
+        // d - expiry date (YYMMDD), l - license type, u - user limit. A plugin key holds a
+        // two-digit license type.
+        private const string LEGISLATOR_TEMPLATE = "xxxl-tttt-tttt-ttvd-dddd-duuu-cccc";
+        private const string PLUGIN_TEMPLATE = "xxll-tttt-tttt-ttvd-dddd-duuu-cccc";
+
+        public const char TAXNUMBER_INDEX = 't';
+        public const char VERSION_INDEX = 'v';
+        public const char DATE_INDEX = 'd';
+        public const char LICENSETYPE_INDEX = 'l';
+        public const char USERLIMIT_INDEX = 'u';
+
+        public LicenseKey(bool isPlugin, ChecksumTypes checksumAlgorithmType, String key)
+            : this(true, true, isPlugin ? PLUGIN_TEMPLATE : LEGISLATOR_TEMPLATE, checksumAlgorithmType, key)
+        {
+        }
+
+        public Boolean IsValid(string key)
+        {
+            Key = key;
+            return IsValid();
+        }
+
+        #endregion
+
 
 
         /// <summary>

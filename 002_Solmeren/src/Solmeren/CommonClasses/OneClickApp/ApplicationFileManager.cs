@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using System.Linq;
+using Solmeren.Common;
 
 namespace Solmeren.CommonClasses.OneClickApp {
     /// <summary>

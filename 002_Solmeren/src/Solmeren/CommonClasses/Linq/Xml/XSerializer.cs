@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Xml.Linq;
 using System.Reflection;
 using System.IO;
+using System.Text;
 
 namespace Solmeren.CommonClasses.Linq.Xml
 {

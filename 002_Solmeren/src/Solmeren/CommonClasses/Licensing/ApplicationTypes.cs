@@ -1,0 +1,7 @@
+namespace Solmeren.CommonClasses.Licensing {
+    /// <summary>
+    /// Application types named by MemebershipAttribute.
+    /// </summary>
+    public enum ApplicationTypes {
+    }
+}

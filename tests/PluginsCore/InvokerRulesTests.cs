@@ -1,0 +1,55 @@
+using VELVENEX.Editor.Plugins.Core.API;
+using Xunit;
+
+namespace Tests.PluginsCore
+{
+    /// <summary>
+    /// How the plugin invoker picks the method it calls by name.
+    /// </summary>
+    public class InvokerRulesTests
+    {
+        public enum Mode { First, Second }
+
+        public class Target
+        {
+            public string Call(string text) { return "string:" + text; }
+            public string Call(int number) { return "int:" + number; }
+            public string Call(Mode mode) { return "mode:" + mode; }
+            protected string Hidden() { return "hidden"; }
+            protected string Secret { get { return "secret"; } }
+        }
+
+        [Fact]
+        public void OverloadIsChosenByTheArgumentTypes()
+        {
+            using (var invoker = new InvokerBase())
+            {
+                Assert.Equal("string:a", invoker.InvokeMethod<string>(new Target(), "Call", "a"));
+                Assert.Equal("int:2", invoker.InvokeMethod<string>(new Target(), "Call", 2));
+                Assert.Equal("mode:Second", invoker.InvokeMethod<string>(new Target(), "Call", Mode.Second));
+            }
+        }
+
+        [Fact]
+        public void NonPublicMembersAreReached()
+        {
+            using (var invoker = new InvokerBase())
+            {
+                Assert.Equal("hidden", invoker.InvokeMethod(new Target(), "Hidden"));
+                Assert.Equal("secret", invoker.GetPropertyValue(new Target(), "Secret"));
+            }
+        }
+
+        [Fact]
+        public void NoFittingMethodOrInstanceGivesNull()
+        {
+            using (var invoker = new InvokerBase())
+            {
+                Assert.Null(invoker.InvokeMethod(new Target(), "Call", "a", "b"));
+                Assert.Null(invoker.InvokeMethod(new Target(), "Missing"));
+                Assert.Null(invoker.InvokeMethod(null, "Call", "a"));
+                Assert.False(invoker.SetPropertyValue(new Target(), "Missing", 1));
+            }
+        }
+    }
+}
