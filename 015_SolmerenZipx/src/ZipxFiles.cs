@@ -9,7 +9,7 @@ using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Common;
 namespace Solmeren.Zipx
 {
-    public static class ZipxFiles
+    public static partial class ZipxFiles
     {
         public const string PROPERTIES = "Properties";
 

@@ -8,6 +8,7 @@ namespace DALDADOR.Common
     using Ionic.Zip;
     using Ionic.Zlib;
     using Solmeren.Common;
+    using Solmeren.Common.Responses;
 
     /// <summary>
     /// Has two modes. The path constructor reads an existing archive, and the parameterless one

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Solmeren.Common;
+using Solmeren.Common.Responses;
 using Ionic.Zip;
 using Ionic.Zlib;
 

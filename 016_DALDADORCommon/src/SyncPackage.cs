@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
 using Solmeren.Common;
+using Solmeren.Common.Responses;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.CommonClasses;
 using Ionic.Zip;

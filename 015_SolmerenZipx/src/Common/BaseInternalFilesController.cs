@@ -8,8 +8,13 @@ using ICSharpCode.SharpZipLib.Zip;
 
 namespace Solmeren.Zipx.Common
 {
-    public class BaseInternalFilesController : IInternalFilesController, IDisposable
+    public abstract class BaseInternalFilesController : IInternalFilesController, IDisposable
     {
+        /// <summary>
+        /// Adds the internal files of a package during conversion; each controller supplies its own.
+        /// </summary>
+        public abstract void CreateInternalFiles(IZipxFile zipx);
+
         /// <summary>
         /// Pobiera wartość atrybutów dla parametrów dokumentu
         /// </summary>

@@ -119,7 +119,10 @@ namespace Solmeren.Zipx.Common
         [Description("MELBEREL")]
         MELBEREL,
         [Description("Edicta")]
-        Edicta
+        Edicta,
+
+        [Description("MSWIA")]
+        MSWIA
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ using Solmeren.Zipx.Package.Properties.SettingsElements;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
+using Solmeren.Common.Responses;
 
 namespace Solmeren.Zipx.Package
 {

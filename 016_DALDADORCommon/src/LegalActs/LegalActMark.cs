@@ -3,7 +3,6 @@ namespace DALDADOR.Common.LegalActs
     using Solmeren.Common;
     using Solmeren.Common.Enumerations.LegalAct;
 	using DALDADOR.Common.Base;
-	using DALDADOR.Common.Extensions;
 	using DALDADOR.Common.LegalActs.LegalActSections;
 	using System;
     using System.Collections.Generic;

@@ -342,11 +342,11 @@ namespace Ionic.Zip
                         {
                             //Określam ścieżkę wewnętrzna, względem katalogu źródłowego
                             DecomposedPath = dirToCompress;
-                            if (!DecomposedPath.EndsWith(WINDOWS_SEPARATOR))
+                            if (!DecomposedPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                             {
-                                DecomposedPath += WINDOWS_SEPARATOR;
+                                DecomposedPath += Path.DirectorySeparatorChar;
                             }
-                            // Removes the source root with its trailing backslash: root C:\src and
+                            // Removes the source root with its trailing separator: root C:\src and
                             // subfolder C:\src\img give "img". This only works when dirToCompress
                             // is written the same way as DirectoryInfo.FullName.
                             InternalPath = diInfo.FullName.Replace(DecomposedPath, string.Empty);

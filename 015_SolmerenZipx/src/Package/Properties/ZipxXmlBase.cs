@@ -11,13 +11,13 @@ namespace Solmeren.Zipx.Package.Properties
     /// through N, and GetXml turns its readable public properties into child elements or attributes
     /// by reflection.
     /// </summary>
-    public abstract class ZipxXmlBase
+    public abstract partial class ZipxXmlBase
     {
         protected const String NAMESPACE_ROOT = "http://zipx.org.pl/";
 
         protected abstract XName N(String localName);
 
-        protected abstract void ImportPreviousVersionXml(XElement xml);
+        protected virtual void ImportPreviousVersionXml(XElement xml) { }
         
         [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public String Id { get; set; }

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Linq;
 using DALDADOR.Common.Base;
-using DALDADOR.Common.LegalActs.Extensions;
 using DALDADOR.Common.LegalActs.Model;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Xml.Linq;
 using DALDADOR.Common.Base;
-using DALDADOR.Common.LegalActs.Extensions;
 using DALDADOR.Common.LegalActs.Model;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections
@@ -33,7 +32,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     protected override void Parse()
     {
       // Without an "entries" collection the history is empty rather than null.
-      XElement collection = this.Xml.GetCollection("entries");
+      XElement collection = GetCollection(this.Xml, "entries");
       if (collection != null)
       {
         this.LoadEntries(collection);
@@ -62,7 +61,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
       if (this.Xml == null)
         this.Xml = new XElement(LegalActSection.History.GetElementName());
 
-      XElement collection = this.Xml.GetCollection("entries", true);
+      XElement collection = GetCollection(this.Xml, "entries", true);
 
       // When there is no stored history yet, a single entry with no changes is written, marking
       // the record's creation.
@@ -124,7 +123,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         // the Value property; ToNullableDateTime yields a nullable date.
         entry.UserName = item.Attribute("user").Value();
         entry.Date = item.Attribute("date").Value().ToNullableDateTime();
-        XElement col = item.GetCollection("changes");
+        XElement col = GetCollection(item, "changes");
         if (col != null)
         {
           LoadEntryChanges(entry, col);

@@ -6,12 +6,10 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     using System.Xml.Linq;
 
     using Solmeren.Common.Attributes;
-    using Solmeren.Common.DataLib.MSSql;
     using Solmeren.Common.Enumerations;
     using Solmeren.Common.Enumerations.LegalAct;
 
     using DALDADOR.Common.Attributes;
-    using DALDADOR.Common.Helpers;
     using DALDADOR.Common.LegalActs.Model;
 
     /// <summary>

@@ -9,7 +9,6 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     using Solmeren.Common.Enumerations;
     using Solmeren.Common.Enumerations.LegalAct;
 
-    using DALDADOR.Common.Helpers;
     using DALDADOR.Common.LegalActs.Model;
 
     /// <summary>
@@ -504,8 +503,8 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 
                 int type = int.Parse(item.Attribute("id").Value);
                 SuperiorityType superiority = nodeName == "master"
-                                                  ? SuperiorityType.MasterRelation
-                                                  : SuperiorityType.SlaveRelation;
+                                                  ? SuperiorityType.Master
+                                                  : SuperiorityType.Slave;
                 int actId = int.Parse(item.Element("legal-act").Attribute("id").Value);
                 int? actInstitutionId = item.Element("legal-act").Attribute("institution-id") != null
                                             ? int.Parse(item.Element("legal-act").Attribute("institution-id").Value)

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using Solmeren.Common;
 using Solmeren.Common.Enumerations.LegalAct;
 using DALDADOR.Common.Base;
-using DALDADOR.Common.Enumerations;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections
 {

@@ -1,10 +1,7 @@
 namespace DALDADOR.Common.LegalActs.LegalActSections
 {
     using Solmeren.Common.Attributes;
-    using Solmeren.Common.Attributes.CommandLine;
-    using Solmeren.Common.Attributes.CommandMapping;
     using DALDADOR.Common.Attributes;
-    using DALDADOR.Common.LegalActs.Mapping;
     using System;
     using System.Xml.Linq;
 

@@ -7,7 +7,6 @@ namespace DALDADOR.Common.LegalActs.Model
     using Solmeren.Common.Enumerations.LegalAct;
 
     using DALDADOR.Common.Attributes;
-    using DALDADOR.Common.Helpers;
 
     /// <summary>
     /// One link to another act as read from the relations XML. Superiority records whether it came
@@ -43,9 +42,9 @@ namespace DALDADOR.Common.LegalActs.Model
             {
                 switch (this.Superiority)
                 {
-                    case SuperiorityType.MasterRelation: 
+                    case SuperiorityType.Master: 
                         return this.Type.GetMasterName(); 
-                    case SuperiorityType.SlaveRelation: 
+                    case SuperiorityType.Slave: 
                         return this.Type.GetSlaveName();
                 }
 

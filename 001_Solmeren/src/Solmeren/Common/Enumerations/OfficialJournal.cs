@@ -811,6 +811,8 @@ namespace Solmeren.Common.Enumerations
         Symbol("DZIENNIK_USTAW"),
         Description("Dziennik Ustaw"),
         PublishAddress("")]
-        DZIENNIK_USTAW = 236
+        DZIENNIK_USTAW = 236,
+
+        NoneSelected = 237
     }
 }

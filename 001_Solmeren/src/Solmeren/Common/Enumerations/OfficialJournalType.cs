@@ -47,5 +47,7 @@ namespace Solmeren.Common.Enumerations
         [EnumMember(Value = "WOJEWODZKI_DZIENNIK_URZEDOWY")]
         [Description("Wojewódzki Dziennik Urzędowy")]
         WOJEWODZKI_DZIENNIK_URZEDOWY = OfficialJournalType.DZIENNIK_URZEDOWY_URZEDOW_CENTRALNYCH + 1,
+
+        NONE,
     }
 }

@@ -15,7 +15,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
 
         public String SimpleText { get; private set; }
 
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public String PreviousText
         {
             get

@@ -9,7 +9,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
     /// </summary>
     public class AmendmentWorkingFolder : ZipxXmlBaseCollection<AmendmentWorkingFolderItem>
     {
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         protected override Boolean IsMainElement
         {
             get { return true; }

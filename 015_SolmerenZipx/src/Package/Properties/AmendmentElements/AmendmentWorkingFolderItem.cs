@@ -9,7 +9,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
     /// A folder item is itself a list of AmendmentsItem. Its scalar properties therefore become
     /// attributes of the element.
     /// </summary>
-    [Common.Attributes.IdPropertyVisibilityAttribute(true)]
+    [Solmeren.Common.Attributes.IdPropertyVisibilityAttribute(true)]
     public class AmendmentWorkingFolderItem : ZipxXmlBaseCollection<AmendmentsItem>
     {
         public Int32 LegalActId { get; set; }

@@ -6,7 +6,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
     /// <summary>
     /// The Id attribute is written even when this item is serialized as a nested object.
     /// </summary>
-    [Common.Attributes.IdPropertyVisibilityAttribute(true)]
+    [Solmeren.Common.Attributes.IdPropertyVisibilityAttribute(true)]
     public class AmendmentsItem : ZipxXmlBase
     {
         public String SourceElementId { get; set; }

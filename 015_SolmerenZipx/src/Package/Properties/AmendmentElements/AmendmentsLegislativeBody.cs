@@ -14,7 +14,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
 
         public String Genetive { get; set; }
 
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public Boolean IsEmpty
         {
             // IsEmpty is true only when both grammatical forms are null or empty.

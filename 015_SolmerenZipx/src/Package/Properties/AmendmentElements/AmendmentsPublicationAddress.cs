@@ -23,7 +23,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
 
         public Int32 Position { get; set; }
 
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public Boolean IsEmpty
         {
             // IsEmpty checks only Year. Number and Position are ignored.

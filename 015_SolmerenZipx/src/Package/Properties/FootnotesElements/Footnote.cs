@@ -3,7 +3,7 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
     using System;
     using System.Xml.Linq;
 
-    [Common.Attributes.IdPropertyVisibilityAttribute(true)]
+    [Solmeren.Common.Attributes.IdPropertyVisibilityAttribute(true)]
     public class Footnote : ZipxXmlBase
     {
         /// <summary>
@@ -17,7 +17,7 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
 
         public FootnoteType Type { get; set; }
 
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public String FullId
         {
             get { return String.Format("{0}{1}", URL_PREFIX, this.Id);  }
@@ -26,10 +26,10 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
         /// <summary>
         /// The working position fields are hidden from the XML. A value of -1 means unset.
         /// </summary>
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public Int32 TempStartIndex { get; set; }
 
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         public Int32 TempLength { get; set; }
 
         public Footnote() : base()

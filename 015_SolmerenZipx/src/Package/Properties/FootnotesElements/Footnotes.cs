@@ -7,7 +7,7 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
 
     public class Footnotes : ZipxXmlBaseCollection<Footnote>
     {
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         protected override Boolean IsMainElement
         {
             get { return true; }

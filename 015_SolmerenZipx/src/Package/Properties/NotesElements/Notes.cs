@@ -8,7 +8,7 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
     /// </summary>
     public class Notes : ZipxXmlBaseCollection<Note>
     {
-        [Common.Attributes.PropertyVisibilityAttribute(false)]
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
         protected override Boolean IsMainElement
         {
             get { return true; }

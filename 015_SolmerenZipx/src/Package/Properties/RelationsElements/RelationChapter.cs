@@ -81,7 +81,7 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
             {
                 // True when at least one link is an IsConsolidated relation on the master side.
                 // Links on the slave side do not count.
-                return this.Where(x => x.Name == LegalActRelationType.IsConsolidated
+                return this.Where(x => x.Name == LegalActRelationType.Unified
                                     && x.Type == SuperiorityType.Master).Count() > 0;
             }
         }
@@ -94,7 +94,7 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
             get
             {
                 // True when at least one HaveChangesIn relation exists on the master side.
-                return this.Where(x => x.Name == LegalActRelationType.HaveChangesIn
+                return this.Where(x => x.Name == LegalActRelationType.Change
                                     && x.Type == SuperiorityType.Master).Count() > 0;
             }
         }

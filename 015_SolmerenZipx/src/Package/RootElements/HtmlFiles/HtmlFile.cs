@@ -3,15 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using Solmeren.Common.Data;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Zipx.Package.RootElements.Common;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
-using Solmeren.Zipx.Package.RootElements.XmlFiles.FileScheme;
 using Solmeren.Common.Enumerations;
 using System.Xml.Linq;
 using System.IO;
 using Solmeren.Zipx;
+using Solmeren.Common.Xml;
 
 namespace Solmeren.Zipx.Package.RootElements.HtmlFiles
 {

@@ -225,7 +225,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
         private LegalActType SetType(string type)
         {
             // Underscores become hyphens before matching on description or element name. A null
-            // type throws here, and no match gives Undefined.
+            // type throws here, and no match gives the default type.
             type = type.Replace("_", "-");
             
             foreach (LegalActType actType in Enum.GetValues(typeof(LegalActType)))
@@ -239,7 +239,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 
         private LegalActStatus SetStatus(string status)
         {
-            // An unknown status falls back to Actual rather than failing.
+            // An unknown status falls back to Published rather than failing.
             foreach (LegalActStatus actType in Enum.GetValues(typeof(LegalActStatus)))
             {
                 if (actType.GetDescription() == status)

@@ -1,6 +1,6 @@
 namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 {
-	public class LegalActXmlAttachment
+	public partial class LegalActXmlAttachment
 	{
 		#region Properties
 

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
+using System.Text;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Common;
+using Solmeren.Common.Xml;
 
 namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 {
@@ -121,7 +123,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
             var atrZablokowany = XmlDocument.Attribute("zablokowany");
 
             if (atrZablokowany != null)
-                atrZablokowany.Value = LockedAttribute.GetValue(BooleanValues.no);
+                atrZablokowany.Value = LockedAttribute.GetValue(BooleanValues.False);
 
             // signature
             var signatures = XmlDocument.Elements().Where(xe => xe.Name.LocalName == LegalActXmlFile.SIGNATURE);
@@ -135,9 +137,9 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
             return new XElement(
                 Package.RootElements.Common.NamespaceHelper.N(mark.Type.GetElementName()),
                 new XAttribute("id", "".GenerateId()),
-                new XAttribute("uchylony", AnnulledAttribute.GetValue(BooleanValues.no)),
+                new XAttribute("uchylony", AnnulledAttribute.GetValue(BooleanValues.False)),
                 new XAttribute("status", mark.Status.GetDescription()),
-                new XAttribute("widoczny", VisibilityAttribute.GetValue(BooleanValues.yes)),
+                new XAttribute("widoczny", VisibilityAttribute.GetValue(BooleanValues.True)),
                 // Definicja metryki - uzupełniona dane
                 mark.GetXmlMetric());
         }

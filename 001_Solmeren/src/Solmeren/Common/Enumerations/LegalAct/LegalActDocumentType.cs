@@ -6,6 +6,8 @@ namespace Solmeren.Common.Enumerations.LegalAct
     public enum LegalActDocumentType
     {
         LegalAct = 0,
-        Comment = 1
+        Comment = 1,
+        Projekt = 2,
+        Akt_prawny = 3
     }
 }

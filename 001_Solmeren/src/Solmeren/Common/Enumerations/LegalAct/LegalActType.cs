@@ -864,6 +864,8 @@ namespace Solmeren.Common.Enumerations.LegalAct
             BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku"
             )]
         [EnumMember(Value = "zarzadzenie_porzadkowe")]
-        zarzadzenie_porzadkowe
+        zarzadzenie_porzadkowe,
+
+        Undefined
 	}
 }

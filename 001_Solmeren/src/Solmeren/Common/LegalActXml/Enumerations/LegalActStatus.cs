@@ -29,5 +29,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Category("Ogłoszony")]
         [Description("ogloszony")]
         Published,
+        Empty,
+        Actual,
     }
 }
