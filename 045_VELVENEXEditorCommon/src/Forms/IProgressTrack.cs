@@ -1,5 +1,5 @@
 using System;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs<string, string>;
+using EventArgs = Solmeren.CommonClasses.EventArgs<string, string>;
 
 namespace VELVENEX.Editor.Common.Forms
 {
