@@ -20,7 +20,6 @@ namespace DevExpress.Data.Filtering
         public UnaryOperator IsNull() => new UnaryOperator(UnaryOperatorType.IsNull, this);
         public UnaryOperator IsNotNull() => new UnaryOperator(UnaryOperatorType.Not, new UnaryOperator(UnaryOperatorType.IsNull, this));
         public InOperator In(params object[] values) => new InOperator(this, values.Select(v => (CriteriaOperator)new OperandValue(v)));
-        public static bool ReferenceEqualsNull(CriteriaOperator c) => ReferenceEquals(c, null);
 
         public static CriteriaOperator operator &(CriteriaOperator a, CriteriaOperator b) => new GroupOperator(GroupOperatorType.And, a, b);
         public static CriteriaOperator operator |(CriteriaOperator a, CriteriaOperator b) => new GroupOperator(GroupOperatorType.Or, a, b);

@@ -55,12 +55,6 @@ namespace DevExpress.LookAndFeel
         public void SetSkinStyle(string skinName) { this.skinName = skinName; style = LookAndFeelStyle.Skin; useDefault = false; OnStyleChanged(); }
         public void SetStyle(LookAndFeelStyle style, bool useXP, bool useDefault) { this.style = style; useWindowsXP(useXP); this.useDefault = useDefault; OnStyleChanged(); }
         public void SetStyle(LookAndFeelStyle style, bool useXP, bool useDefault, string skinName) { skinName = skinName ?? this.skinName; this.skinName = skinName; SetStyle(style, useXP, useDefault); }
-        public void SetDefaultStyle() { useDefault = true; OnStyleChanged(); }
-        public void SetFlatStyle() => SetStyle(LookAndFeelStyle.Flat, false, false);
-        public void SetUltraFlatStyle() => SetStyle(LookAndFeelStyle.UltraFlat, false, false);
-        public void SetStyle3D() => SetStyle(LookAndFeelStyle.Style3D, false, false);
-        public void SetOffice2003Style() => SetStyle(LookAndFeelStyle.Office2003, false, false);
-        public void SetWindowsXPStyle() => SetStyle(LookAndFeelStyle.WindowsXP, true, false);
         void useWindowsXP(bool v) => useXP = v;
 
         public void Assign(UserLookAndFeel source)
@@ -72,7 +66,6 @@ namespace DevExpress.LookAndFeel
 
         public Color GetForeColor() => Skins.CommonSkins.GetSkin(this).GetSystemColor(SystemColors.ControlText);
         public Color GetBackColor() => Skins.CommonSkins.GetSkin(this).GetSystemColor(SystemColors.Control);
-        public Color GetMaskColor() => SystemColors.Highlight;
 
         public UserLookAndFeel ActiveLookAndFeel => Source == this ? this : Source.ActiveLookAndFeel;
 
@@ -92,14 +85,8 @@ namespace DevExpress.LookAndFeel
         public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) : this() { container?.Add(this); }
         public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
-        public bool EnableBonusSkins { get; set; }
     }
 
-    public static class LookAndFeelHelper
-    {
-        public static void ForceDefaultLookAndFeelChanged() { }
-        public static UserLookAndFeel GetLookAndFeel(object obj) => (obj as ISupportLookAndFeel)?.LookAndFeel ?? UserLookAndFeel.Default;
-    }
 }
 
 namespace DevExpress.Skins
@@ -113,7 +100,6 @@ namespace DevExpress.Skins
         public SkinImage() { }
         public SkinImage(Image image) { Image = image; }
         public Image Image { get; set; }
-        public int ImageCount { get; set; } = 1;
     }
 
     public class SkinColors : Dictionary<string, Color>
@@ -124,8 +110,6 @@ namespace DevExpress.Skins
 
     public class SkinProperties : Dictionary<string, object>
     {
-        public int GetInteger(string name) => TryGetValue(name, out var v) && v is int i ? i : 0;
-        public bool GetBoolean(string name) => TryGetValue(name, out var v) && v is bool b && b;
         public object GetObject(string name) => TryGetValue(name, out var v) ? v : null;
     }
 
@@ -135,7 +119,6 @@ namespace DevExpress.Skins
         public string ElementName { get; }
         public SkinImage Image { get; set; }
         public SkinImage Glyph { get; set; }
-        public SkinColors Properties2 { get; } = new SkinColors();
         public SkinProperties Properties { get; } = new SkinProperties();
         public Utils.AppearanceDefault Color { get; } = new Utils.AppearanceDefault();
         public Color GetForeColor(Color defaultColor) => Color.ForeColor.IsEmpty ? defaultColor : Color.ForeColor;
@@ -178,12 +161,7 @@ namespace DevExpress.Skins
         static SkinManager defaultManager;
         public static SkinManager Default => defaultManager ?? (defaultManager = new SkinManager());
         public static bool AllowFormSkins { get; private set; }
-        public static bool AllowArrowDragIndicators { get; set; }
-        public static bool AllowWindowGhosting { get; set; }
         public static void EnableFormSkins() => AllowFormSkins = true;
-        public static void DisableFormSkins() => AllowFormSkins = false;
-        public static void EnableFormSkinsIfNotVista() => AllowFormSkins = true;
-        public static void EnableMdiFormSkins() { }
 
         public const string DefaultSkinName = "DevExpress Style";
 
@@ -213,12 +191,10 @@ namespace DevExpress.Skins
                 }
             }
         }
-        public void RegisterSkin(SkinContainer skin) { if (Skins[skin.SkinName] == null) Skins.Add(skin); }
 
         public Skin GetSkin(string product, string skinName) => (Skins[skinName ?? DefaultSkinName] ?? Skins[DefaultSkinName]).GetSkin(product);
         public Skin GetSkin(string product, ISkinProvider provider) => GetSkin(product, provider?.SkinName);
         public SkinContainer GetValidSkinContainer(string name) => Skins[name] ?? Skins[DefaultSkinName];
-        public string GetValidSkinName(string name) => GetValidSkinContainer(name).SkinName;
     }
 
     public class CommonSkins
@@ -226,11 +202,6 @@ namespace DevExpress.Skins
         public const string SkinButton = "Button", SkinForm = "Form", SkinLabel = "Label", SkinGroupPanel = "GroupPanel", SkinTextBorder = "TextBorder";
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Common", provider);
         public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Common", (ISkinProvider)lookAndFeel);
-    }
-    public class EditorsSkins
-    {
-        public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Editors", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Editors", (ISkinProvider)lookAndFeel);
     }
     public class GridSkins
     {
@@ -242,11 +213,6 @@ namespace DevExpress.Skins
         public const string SkinQuickToolbarButtonGlyph = "QuickToolbarButtonGlyph", SkinFormApplicationButton = "FormApplicationButton";
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Ribbon", provider);
         public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Ribbon", (ISkinProvider)lookAndFeel);
-    }
-    public class BarSkins
-    {
-        public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Bars", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Bars", (ISkinProvider)lookAndFeel);
     }
     public class TabSkins
     {

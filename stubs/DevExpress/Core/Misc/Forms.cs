@@ -29,9 +29,6 @@ namespace DevExpress.XtraWaitForm
         public string Description { get => description; set { description = value; Invalidate(); } }
         public bool ShowCaption { get; set; } = true;
         public bool ShowDescription { get; set; } = true;
-        public int AnimationSpeed { get => bar.MarqueeAnimationSpeed; set => bar.MarqueeAnimationSpeed = Math.Max(1, value); }
-        public int ImageHorzOffset { get; set; }
-        public int LineAnimationElementHeight { get; set; }
         public WaitAnimationType WaitAnimationType { get; set; }
 
         protected override void OnLayout(LayoutEventArgs levent)
@@ -83,7 +80,6 @@ namespace DevExpress.XtraSplashScreen
     }
 
     public enum SplashFormStartPosition { Default, Manual }
-    public enum ParentFormState { Locked, Unlocked }
 
     /// <summary>
     /// Shows one splash or wait form at a time. The form runs on the calling (UI) thread and is refreshed by the
@@ -103,7 +99,6 @@ namespace DevExpress.XtraSplashScreen
 
         public Form ParentForm { get; set; }
         public Type SplashFormType { get; set; }
-        public Type ActiveSplashFormTypeInfo => form?.GetType();
         public bool IsSplashFormVisible => form != null && !form.IsDisposed && form.Visible;
         public SplashFormStartPosition SplashFormStartPosition { get; set; }
         public Point SplashFormLocation { get; set; }
@@ -166,7 +161,6 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : DevExpress.XtraEditors.BaseControl
     {
         public LayoutControlGroup Root { get; set; } = new LayoutControlGroup();
-        public bool AllowCustomizationMenu { get; set; }
         public void BeginUpdate() => SuspendLayout();
         public void EndUpdate() => ResumeLayout(true);
     }
@@ -175,11 +169,9 @@ namespace DevExpress.XtraLayout
     {
         public string Text { get; set; }
         public string Name { get; set; }
-        public bool TextVisible { get; set; } = true;
         public Size Size { get; set; }
         public Point Location { get; set; }
         public DevExpress.XtraLayout.Utils.LayoutVisibility Visibility { get; set; }
-        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
     }
 
     public class LayoutControlItem : BaseLayoutItem
@@ -190,8 +182,6 @@ namespace DevExpress.XtraLayout
     public class LayoutControlGroup : BaseLayoutItem
     {
         public System.Collections.Generic.List<BaseLayoutItem> Items { get; } = new System.Collections.Generic.List<BaseLayoutItem>();
-        public bool EnableIndentsWithoutBorders { get; set; }
-        public bool GroupBordersVisible { get; set; } = true;
         public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }
     }
 

@@ -26,13 +26,6 @@ namespace DevExpress.Services
         public virtual void OnKeyPress(KeyPressEventArgs e) => Service?.OnKeyPress(e);
     }
 
-    public interface IMouseHandlerService
-    {
-        void OnMouseDown(MouseEventArgs e);
-        void OnMouseUp(MouseEventArgs e);
-        void OnMouseMove(MouseEventArgs e);
-        void OnMouseWheel(MouseEventArgs e);
-    }
 }
 
 namespace DevExpress.Utils

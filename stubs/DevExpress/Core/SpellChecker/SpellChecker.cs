@@ -226,9 +226,4 @@ namespace DevExpress.XtraSpellChecker.Parser
 
 namespace DevExpress.XtraSpellChecker.Native
 {
-    /// <summary>Default options of spell checkers.</summary>
-    public static class SpellCheckerDefaults
-    {
-        public static SpellCheckMode SpellCheckMode = SpellCheckMode.AsYouType;
-    }
 }

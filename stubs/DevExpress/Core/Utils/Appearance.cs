@@ -17,19 +17,15 @@ namespace DevExpress.Utils
 
     public class TextOptions
     {
-        public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
-        public Trimming Trimming { get; set; }
-        public HKeyPrefix HotkeyPrefix { get; set; }
-        public void Assign(TextOptions o) { HAlignment = o.HAlignment; VAlignment = o.VAlignment; WordWrap = o.WordWrap; Trimming = o.Trimming; HotkeyPrefix = o.HotkeyPrefix; }
-
-        public ContentAlignment ToContentAlignment()
-        {
-            int v = VAlignment == VertAlignment.Bottom ? 2 : VAlignment == VertAlignment.Top ? 0 : 1;
-            int h = HAlignment == HorzAlignment.Far ? 2 : HAlignment == HorzAlignment.Center ? 1 : 0;
-            return (ContentAlignment)(1 << (v * 4 + h));
-        }
+        HorzAlignment h; VertAlignment v; WordWrap wrap; Trimming trimming; HKeyPrefix prefix;
+        readonly Action changed;
+        public TextOptions() { }
+        internal TextOptions(Action changed) { this.changed = changed; }
+        public HorzAlignment HAlignment { get => h; set { h = value; changed?.Invoke(); } }
+        public VertAlignment VAlignment { get => v; set { v = value; changed?.Invoke(); } }
+        public WordWrap WordWrap { get => wrap; set { wrap = value; changed?.Invoke(); } }
+        public Trimming Trimming { get => trimming; set { trimming = value; changed?.Invoke(); } }
+        public void Assign(TextOptions o) { h = o.h; v = o.v; wrap = o.wrap; trimming = o.trimming; prefix = o.prefix; changed?.Invoke(); }
 
         public StringFormat GetStringFormat()
         {
@@ -45,14 +41,18 @@ namespace DevExpress.Utils
 
     public class AppearanceOptions
     {
-        public bool UseFont { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseBackColor { get; set; }
-        public bool UseBorderColor { get; set; }
-        public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
-        public void Assign(AppearanceOptions o) { UseFont = o.UseFont; UseForeColor = o.UseForeColor; UseBackColor = o.UseBackColor; UseBorderColor = o.UseBorderColor; UseTextOptions = o.UseTextOptions; UseImage = o.UseImage; }
-        public void Reset() { UseFont = UseForeColor = UseBackColor = UseBorderColor = UseTextOptions = UseImage = false; }
+        bool font, fore, back, border, text, image;
+        readonly Action changed;
+        public AppearanceOptions() { }
+        internal AppearanceOptions(Action changed) { this.changed = changed; }
+        public bool UseFont { get => font; set { font = value; changed?.Invoke(); } }
+        public bool UseForeColor { get => fore; set { fore = value; changed?.Invoke(); } }
+        public bool UseBackColor { get => back; set { back = value; changed?.Invoke(); } }
+        public bool UseBorderColor { get => border; set { border = value; changed?.Invoke(); } }
+        public bool UseTextOptions { get => text; set { text = value; changed?.Invoke(); } }
+        public bool UseImage { get => image; set { image = value; changed?.Invoke(); } }
+        public void Assign(AppearanceOptions o) { font = o.font; fore = o.fore; back = o.back; border = o.border; text = o.text; image = o.image; changed?.Invoke(); }
+        public void Reset() { font = fore = back = border = text = image = false; changed?.Invoke(); }
     }
 
     /// <summary>Holds the look of one element; setting a value also marks its Use* option, and Changed tells the owner.</summary>
@@ -64,7 +64,9 @@ namespace DevExpress.Utils
         Image image;
         LinearGradientMode gradientMode = LinearGradientMode.Horizontal;
 
-        public AppearanceObject() { TextOptions = new TextOptions(); Options = new AppearanceOptions(); }
+        public AppearanceObject() { TextOptions = new TextOptions(OnSubChanged); Options = new AppearanceOptions(OnSubChanged); }
+        int lockSub;
+        void OnSubChanged() { if (lockSub == 0) OnChanged(); }
         public AppearanceObject(string name) : this() { Name = name; }
         public AppearanceObject(AppearanceObject parent) : this() { ParentAppearance = parent; }
 
@@ -74,15 +76,13 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; }
         public AppearanceOptions Options { get; }
         public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
-        public int FontSizeDelta { get; set; }
-        public FontStyle FontStyleDelta { get; set; }
 
-        public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
+        public Color BackColor { get => backColor; set { backColor = value; lockSub++; Options.UseBackColor = !value.IsEmpty; lockSub--; OnChanged(); } }
         public Color BackColor2 { get => backColor2; set { backColor2 = value; OnChanged(); } }
-        public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = !value.IsEmpty; OnChanged(); } }
-        public Color BorderColor { get => borderColor; set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
-        public Font Font { get => font ?? ParentAppearance?.Font ?? DefaultFont; set { font = value; Options.UseFont = value != null; OnChanged(); } }
-        public Image Image { get => image; set { image = value; Options.UseImage = value != null; OnChanged(); } }
+        public Color ForeColor { get => foreColor; set { foreColor = value; lockSub++; Options.UseForeColor = !value.IsEmpty; lockSub--; OnChanged(); } }
+        public Color BorderColor { get => borderColor; set { borderColor = value; lockSub++; Options.UseBorderColor = !value.IsEmpty; lockSub--; OnChanged(); } }
+        public Font Font { get => font ?? ParentAppearance?.Font ?? DefaultFont; set { font = value; lockSub++; Options.UseFont = value != null; lockSub--; OnChanged(); } }
+        public Image Image { get => image; set { image = value; lockSub++; Options.UseImage = value != null; lockSub--; OnChanged(); } }
         public LinearGradientMode GradientMode { get => gradientMode; set { gradientMode = value; OnChanged(); } }
 
         public static Font DefaultFont { get; set; } = SystemFonts.DefaultFont;
@@ -98,14 +98,15 @@ namespace DevExpress.Utils
             if (source == null) return;
             backColor = source.backColor; backColor2 = source.backColor2; foreColor = source.foreColor; borderColor = source.borderColor;
             font = source.font; image = source.image; gradientMode = source.gradientMode; ImageAlign = source.ImageAlign;
-            TextOptions.Assign(source.TextOptions); Options.Assign(source.Options);
+            lockSub++;
+            try { TextOptions.Assign(source.TextOptions); Options.Assign(source.Options); } finally { lockSub--; }
             OnChanged();
         }
 
         public virtual void Reset()
         {
             backColor = backColor2 = foreColor = borderColor = Color.Empty; font = null; image = null;
-            Options.Reset(); OnChanged();
+            lockSub++; Options.Reset(); lockSub--; OnChanged();
         }
 
         public AppearanceObject Clone() { var a = new AppearanceObject(); a.Assign(this); return a; }
@@ -124,7 +125,6 @@ namespace DevExpress.Utils
             if (c.IsEmpty) return;
             using (var b = new SolidBrush(c)) g.FillRectangle(b, bounds);
         }
-        public SizeF CalcTextSize(Graphics g, string text, int width) => g.MeasureString(text ?? "", Font, width);
 
         protected virtual void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
         public void Dispose() { }

@@ -75,7 +75,6 @@ namespace DevExpress.Utils.Drawing
         public ObjectPainter() : this(e => { }) { }
         internal ObjectPainter(Action<ObjectInfoArgs> draw) { this.draw = draw; }
         public virtual void DrawObject(ObjectInfoArgs e) { if (e?.Cache != null) draw(e); }
-        public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) => Rectangle.Inflate(e.Bounds, -2, -2);
     }
 
     /// <summary>The painters of a look and feel.</summary>
@@ -229,22 +228,12 @@ namespace DevExpress.XtraEditors.Container
     public class EditorContainer : DevExpress.XtraEditors.BaseControl
     {
         public Repository.RepositoryItemCollection RepositoryItems { get; } = new Repository.RepositoryItemCollection();
-        public Repository.PersistentRepository ExternalRepository { get; set; }
-        public BaseEdit ActiveEditor { get; protected set; }
     }
     public class ComponentEditorContainer : EditorContainer { }
 }
 
 namespace DevExpress.XtraEditors.Helpers
 {
-    public static class ControlHelper
-    {
-        public static void ApplyLookAndFeel(System.Windows.Forms.Control control, DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel)
-        {
-            if (control is DevExpress.LookAndFeel.ISupportLookAndFeel s) s.LookAndFeel.Assign(lookAndFeel);
-            foreach (System.Windows.Forms.Control c in control.Controls) ApplyLookAndFeel(c, lookAndFeel);
-        }
-    }
 }
 
 namespace DevExpress.XtraEditors.Calendar

@@ -56,7 +56,6 @@ namespace DevExpress.Utils
         public DXMouseEventArgs(MouseButtons buttons, int clicks, int x, int y, int delta) : base(buttons, clicks, x, y, delta) { }
         public DXMouseEventArgs(MouseButtons buttons, int clicks, int x, int y, int delta, bool handled) : this(buttons, clicks, x, y, delta) { Handled = handled; }
         public bool Handled { get; set; }
-        public bool IsHMouseWheel { get; set; }
         public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e) => e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
         public static DXMouseEventArgs GetMouseArgs(Control control, EventArgs e)
         {
@@ -66,7 +65,6 @@ namespace DevExpress.Utils
         }
     }
 
-    public enum PopupMenuStyle { Classic, RadialMenu, Default }
 
     /// <summary>A control that pops up a drop-down (e.g. a PopupMenu) for a DropDownButton.</summary>
     public interface IDXDropDownControl
@@ -76,7 +74,6 @@ namespace DevExpress.Utils
         bool Visible { get; }
     }
     public interface IDXMenuManager { }
-    public interface IDXMenuManagerProvider { IDXMenuManager MenuManager { get; } }
 
     public interface IToolTipControlClient
     {
@@ -84,28 +81,7 @@ namespace DevExpress.Utils
         bool ShowToolTips { get; }
     }
 
-    public class ResourceImageHelper
-    {
-        public static ImageCollection CreateImageCollectionFromResources(string name, System.Reflection.Assembly asm, Size size)
-        {
-            var ic = new ImageCollection { ImageSize = size };
-            using (var s = asm.GetManifestResourceStream(name)) if (s != null) ic.AddImageStrip(Image.FromStream(s));
-            return ic;
-        }
-        public static Image CreateImageFromResources(string name, System.Reflection.Assembly asm)
-        {
-            using (var s = asm.GetManifestResourceStream(name)) return s == null ? null : new Bitmap(Image.FromStream(s));
-        }
-    }
 
-    public class WindowsFormsSettings
-    {
-        public static Font DefaultFont { get => AppearanceObject.DefaultFont; set => AppearanceObject.DefaultFont = value; }
-        public static bool AllowFormSkins => Skins.SkinManager.AllowFormSkins;
-        public static void EnableFormSkins() => Skins.SkinManager.EnableFormSkins();
-        public static DefaultBoolean AllowDpiScale { get; set; }
-        public static void SetDPIAware() { }
-    }
 
     /// <summary>A modal-less "please wait" window with a caption, shown on creation and closed by the caller.</summary>
     public class WaitDialogForm : Form

@@ -48,7 +48,6 @@ namespace DevExpress.Utils
         public void Clear() { list.Clear(); keys.Clear(); }
         public bool Contains(Image image) => list.Contains(image);
         public int IndexOf(Image image) => list.IndexOf(image);
-        public int IndexOfKey(string key) => keys.IndexOf(key);
         public Image[] ToArray() => list.ToArray();
         public string GetKey(int index) => keys[index];
 
@@ -87,7 +86,6 @@ namespace DevExpress.Utils
         public Images Images { get; }
         public Size ImageSize { get; set; } = new Size(16, 16);
         public Color TransparentColor { get; set; } = Color.Transparent;
-        public bool IsDpiAware { get; set; }
         public int Count => Images.Count;
         public Image this[int index] => Images[index];
 
@@ -118,13 +116,6 @@ namespace DevExpress.Utils
         }
         public void Clear() => Images.Clear();
 
-        /// <summary>A WinForms ImageList with the same images, for WinForms controls that take one.</summary>
-        public ImageList ToImageList()
-        {
-            var il = new ImageList { ImageSize = ImageSize, ColorDepth = ColorDepth.Depth32Bit };
-            for (int i = 0; i < Images.Count; i++) if (Images[i] != null) il.Images.Add(Images.GetKey(i), Images[i]);
-            return il;
-        }
 
         public static Image GetImageListImage(object images, int index)
         {
@@ -134,7 +125,6 @@ namespace DevExpress.Utils
             return null;
         }
         public static Size GetImageListSize(object images) => images is ImageCollection ic ? ic.ImageSize : images is ImageList il ? il.ImageSize : Size.Empty;
-        public static bool IsImageListImageExists(object images, int index) => GetImageListImage(images, index) != null;
 
         public IEnumerator<Image> GetEnumerator() => Images.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => Images.GetEnumerator();

@@ -28,13 +28,11 @@ namespace DevExpress.Utils.Menu
         public Image LargeImage { get; set; }
         public object Tag { get; set; }
         public Keys Shortcut { get; set; }
-        public DXMenuItemPriority Priority { get; set; } = DXMenuItemPriority.Normal;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public SuperToolTip SuperTip { get; set; }
         public DXSubMenuItem Collection { get; internal set; }
 
         /// <summary>Raises Click as choosing the item does.</summary>
-        public virtual void GenerateClickEvent() => OnClick();
         protected virtual void OnClick() => Click?.Invoke(this, EventArgs.Empty);
 
         internal virtual ToolStripItem CreateToolStripItem()
@@ -135,11 +133,4 @@ namespace DevExpress.Utils.Menu
         bool IDXDropDownControl.Visible => strip != null && strip.Visible;
     }
 
-    /// <summary>Shows DXPopupMenus (a menu manager may show them its own way; the stand-in uses ContextMenuStrips).</summary>
-    public static class MenuManagerHelper
-    {
-        public static void ShowMenu(DXPopupMenu menu, DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, IDXMenuManager manager, Control control, Point pos) => menu.ShowPopup(control, pos);
-        public static IDXMenuManager GetMenuManager(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel) => null;
-        public static IDXMenuManager GetMenuManager(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, IDXMenuManager manager) => manager;
-    }
 }

@@ -57,7 +57,6 @@ namespace DevExpress.Utils
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
         public DefaultBoolean AllowHtmlText { get; set; }
         public int MaxWidth { get; set; }
-        public int FixedTooltipWidth { get; set; }
         public bool IsEmpty => Items.Count == 0;
 
         public void Setup(SuperToolTipSetupArgs args)
@@ -93,7 +92,6 @@ namespace DevExpress.Utils
         public ToolTipType ToolTipType { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
         public ToolTipIconType IconType { get; set; }
-        public bool ImmediateToolTip { get; set; }
         public DefaultBoolean AllowHtmlText { get; set; }
     }
 
@@ -118,7 +116,6 @@ namespace DevExpress.Utils
         public ToolTipLocation ToolTipLocation { get; set; }
         public ToolTipIconType IconType { get; set; }
         public bool ShowBeak { get; set; }
-        public bool AutoHide { get; set; } = true;
         public object SelectedObject { get; set; }
         public Control SelectedControl { get; set; }
         public DefaultBoolean AllowHtmlText { get; set; }
@@ -142,35 +139,26 @@ namespace DevExpress.Utils
         public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
         public bool AllowHtmlText { get; set; }
         public bool Active { get => tip.Active; set => tip.Active = value; }
         public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
         public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
         public int ReshowDelay { get => tip.ReshowDelay; set => tip.ReshowDelay = value; }
-        public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
-        public bool ShowShadow { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
         public ToolTipIconType IconType { get; set; }
-        public ToolTipIconSize IconSize { get; set; }
-        public bool CloseOnClick { get; set; }
-        public bool KeepWhileHovered { get; set; }
 
         public void SetToolTip(Control control, string text) { texts[control] = text; tip.SetToolTip(control, text); }
-        public string GetToolTip(Control control) => texts.TryGetValue(control, out var t) ? t : null;
-        public void SetSuperTip(Control control, SuperToolTip superTip) => SetToolTip(control, superTip?.ToString());
-        public void SetTitle(Control control, string title) { }
 
         /// <summary>Lets a control ask GetActiveObjectInfo as the mouse moves over it.</summary>
         public void AddClientControl(Control control)
         {
             if (control == null || !hooked.Add(control)) return;
-            control.MouseMove += (s, e) => AskActiveObject(control, e.Location);
-            control.MouseLeave += (s, e) => { lastObject = null; tip.Hide(control); };
+            control.MouseMove += (s, e) => { if (hooked.Contains(control)) AskActiveObject(control, e.Location); };
+            control.MouseLeave += (s, e) => { if (hooked.Contains(control)) { lastObject = null; tip.Hide(control); } };
         }
-        public void RemoveClientControl(Control control) { hooked.Remove(control); }
+        public void RemoveClientControl(Control control) { if (control != null) hooked.Remove(control); }
 
         void AskActiveObject(Control control, Point p)
         {
@@ -199,8 +187,6 @@ namespace DevExpress.Utils
         public void ShowHint(string text) => ShowHint(new ToolTipControllerShowEventArgs { ToolTip = text });
         public void ShowHint(string text, Point location) => ShowHint(new ToolTipControllerShowEventArgs { ToolTip = text }, location);
         public void ShowHint(string text, string title, Control control) => ShowHint(new ToolTipControllerShowEventArgs { ToolTip = text, Title = title, SelectedControl = control });
-        public void HideHint() { foreach (var c in hooked) tip.Hide(c); if (Form.ActiveForm != null) tip.Hide(Form.ActiveForm); }
-        public ToolTipControllerShowEventArgs CreateShowArgs() => new ToolTipControllerShowEventArgs();
 
         public void BeginInit() { }
         public void EndInit() { }

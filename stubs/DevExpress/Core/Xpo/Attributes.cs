@@ -41,7 +41,6 @@ namespace DevExpress.Xpo
         public AssociationAttribute(Type elementType) { ElementType = elementType; }
         public string Name { get; }
         public Type ElementType { get; }
-        public bool UseAssociationNameAsIntermediateTableName { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)] public class AggregatedAttribute : Attribute { }
@@ -88,8 +87,6 @@ namespace DevExpress.Xpo.Metadata
         public string Name => property.Name;
         public Type MemberType => property.PropertyType;
         public bool IsPersistent => XPClassInfo.IsPersistentProperty(property);
-        public bool IsCollection => typeof(XPBaseCollection).IsAssignableFrom(property.PropertyType);
-        public int MappingFieldSize => (property.GetCustomAttribute<SizeAttribute>()?.Size) ?? SizeAttribute.DefaultStringMappingFieldSize;
         public string DisplayName => property.GetCustomAttribute<DisplayNameAttribute>()?.DisplayName ?? property.Name;
         public object GetValue(object obj) => property.GetValue(obj, null);
         public void SetValue(object obj, object value) { if (property.CanWrite) property.SetValue(obj, value, null); }
@@ -107,11 +104,9 @@ namespace DevExpress.Xpo.Metadata
 
         public Type ClassType { get; }
         public string FullName => ClassType.FullName;
-        public string TableName => ClassType.GetCustomAttribute<PersistentAttribute>(false)?.MapTo ?? ClassType.Name;
         public bool IsPersistent => !ClassType.IsDefined(typeof(NonPersistentAttribute), false) && typeof(XPBaseObject).IsAssignableFrom(ClassType);
         public bool IsAbstract => ClassType.IsAbstract;
         public XPClassInfo BaseClass => ClassType.BaseType != null && typeof(XPBaseObject).IsAssignableFrom(ClassType.BaseType) ? Get(ClassType.BaseType) : null;
-        public XPMemberInfo KeyProperty => FindMember("Oid");
         public XPDictionary Dictionary => XPDictionary.Default;
 
         public IList<XPMemberInfo> Members
@@ -127,8 +122,6 @@ namespace DevExpress.Xpo.Metadata
         public IEnumerable<XPMemberInfo> PersistentProperties => Members.Where(m => m.IsPersistent);
         public XPMemberInfo FindMember(string name) => Members.FirstOrDefault(m => m.Name == name);
         public XPMemberInfo GetMember(string name) => FindMember(name);
-        public bool IsAssignableTo(XPClassInfo other) => other.ClassType.IsAssignableFrom(ClassType);
-        public object CreateNewObject(Session session) => Activator.CreateInstance(ClassType, session);
 
         /// <summary>Read/write public properties not marked [NonPersistent] and not declared by the XPO base classes.</summary>
         internal static bool IsPersistentProperty(PropertyInfo p)
@@ -157,7 +150,6 @@ namespace DevExpress.Xpo.Metadata
     {
         public static XPDictionary Default { get; } = new XPDictionary();
         public XPClassInfo GetClassInfo(Type type) => XPClassInfo.Get(type);
-        public XPClassInfo QueryClassInfo(Type type) => XPClassInfo.Get(type);
     }
 
     public class ReflectionDictionary : XPDictionary { }

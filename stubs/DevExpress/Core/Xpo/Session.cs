@@ -60,10 +60,8 @@ namespace DevExpress.Xpo
     }
 
     public interface IDataLayer : IDisposable { }
-    public interface IObjectLayer { }
     public enum AutoCreateOption { None, SchemaOnly, DatabaseAndSchema, SchemaAlreadyExists }
     public enum SortingDirection { Ascending, Descending }
-    public enum IsolationLevel { ReadCommitted }
 
     public class SortProperty
     {
@@ -119,8 +117,6 @@ namespace DevExpress.Xpo
         public string ConnectionString { get; set; }
         public AutoCreateOption AutoCreateOption { get; set; }
         public bool IsConnected => true;
-        public bool TrackPropertiesModifications { get; set; }
-        public bool LockingOption { get; set; }
 
         public virtual bool InTransaction => inTransaction;
         protected virtual bool DelaysWrites => InTransaction;
@@ -155,11 +151,7 @@ namespace DevExpress.Xpo
         }
         public void Delete(ICollection objects) { foreach (var o in objects.Cast<object>().ToList()) Delete(o); }
 
-        public bool IsNewObject(object obj) => obj is XPBaseObject o && o.StoreOid <= 0;
-        public bool IsObjectToSave(object obj) => obj is XPBaseObject o && toSave.Contains(o);
-        public bool IsObjectToDelete(object obj) => obj is XPBaseObject o && toDelete.Contains(o);
         public ICollection GetObjectsToSave() => toSave.ToList();
-        public ICollection GetObjectsToDelete() => toDelete.ToList();
 
         /// <summary>Writes pending saves and deletes (handlers may queue more while this runs).</summary>
         protected void Flush()
@@ -169,7 +161,7 @@ namespace DevExpress.Xpo
                 if (toDelete.Count > 0)
                 {
                     var d = toDelete[0]; toDelete.RemoveAt(0); toSave.Remove(d);
-                    if (d.StoreOid > 0 || d.ClassInfo.IsPersistent) { if (d.GCRecord == null) d.GCRecord = ObjectStore.NewGCRecord(); Write(d); }
+                    if (d.StoreOid > 0) { if (d.GCRecord == null) d.GCRecord = ObjectStore.NewGCRecord(); Write(d); }
                     d.RaiseDeleted();
                     continue;
                 }
@@ -278,7 +270,6 @@ namespace DevExpress.Xpo
         public T FindObject<T>(CriteriaOperator criteria, bool selectDeleted) => (T)FindObject(typeof(T), criteria, selectDeleted);
 
         public XPQuery<T> Query<T>() => new XPQuery<T>(this);
-        public int GetObjectsCount(XPClassInfo classInfo, CriteriaOperator criteria) => GetObjects(classInfo, criteria, null, 0, false, false).Count;
         public object GetKeyValue(object obj) => (obj as XPBaseObject)?.StoreOid;
 
         public virtual void BeginTransaction() => inTransaction = true;
@@ -299,10 +290,7 @@ namespace DevExpress.Xpo
         }
         public void Connect() { }
         public void Disconnect() { }
-        public void DropIdentityMap() => identity.Clear();
         public void DropChanges() { toSave.Clear(); toDelete.Clear(); }
-        public void UpdateSchema(params Type[] types) { }
-        public void CreateObjectTypeRecords() { }
     }
 
     /// <summary>A Session that keeps all saves and deletes (and new objects) until CommitChanges.</summary>
@@ -318,7 +306,6 @@ namespace DevExpress.Xpo
 
         public void CommitChanges() => CommitTransaction();
         public override void BeginTransaction() { }
-        public void ReloadChangedObjects() { foreach (XPBaseObject o in GetObjectsToSave()) Reload(o); DropChanges(); }
         public event EventHandler<EventArgs> Committed;
         public override void CommitTransaction() { base.CommitTransaction(); Committed?.Invoke(this, EventArgs.Empty); }
     }
@@ -485,7 +472,6 @@ namespace DevExpress.Xpo
         public Session Session { get; }
         public Type ObjectType { get; }
         public XPClassInfo GetObjectClassInfo() => XPClassInfo.Get(ObjectType);
-        public XPClassInfo ObjectClassInfo => GetObjectClassInfo();
         public bool LoadingEnabled { get; set; }
         public bool IsLoaded => loaded;
         public bool SelectDeleted { get; set; }
@@ -587,14 +573,6 @@ namespace DevExpress.Xpo
         public XPQuery(Session session) : base(Read(session)) { Session = session; }
         public Session Session { get; }
         static IEnumerable<T> Read(Session session) { foreach (var o in session.Load(typeof(T), false)) yield return (T)(object)o; }
-        public static XPQuery<T> TransformExpression(Session session) => new XPQuery<T>(session);
     }
 
-    public static class XpoDefault
-    {
-        public static IDataLayer DataLayer { get; set; }
-        public static Session Session { get => Session.DefaultSession; set => Session.DefaultSession = value; }
-        public static string ConnectionString { get; set; }
-        public static IDataLayer GetDataLayer(string connectionString, AutoCreateOption option) => null;
-    }
 }

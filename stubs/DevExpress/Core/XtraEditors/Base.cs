@@ -18,7 +18,6 @@ namespace DevExpress.XtraEditors
     public enum LineStyle { Solid, Dash, Dot }
     public enum DropDownArrowStyle { Default, Show, Hide, SplitButton }
     public enum CaptionLocation { Default, Left, Top, Right, Bottom }
-    public enum MarqueeProgressBarStyle { Default }
 
     /// <summary>Tooltip and look-and-feel settings shared by the stand-in's controls, whatever WinForms control they derive from.</summary>
     internal sealed class ControlExtras
@@ -30,7 +29,9 @@ namespace DevExpress.XtraEditors
 
         public ControlExtras(Control owner) { this.owner = owner; LookAndFeel = new UserLookAndFeel(owner); }
         public UserLookAndFeel LookAndFeel { get; }
-        public ToolTipController ToolTipController { get; set; }
+        ToolTipController controller;
+        /// <summary>A controller set here is asked (GetActiveObjectInfo) while the mouse moves over the control.</summary>
+        public ToolTipController ToolTipController { get => controller; set { controller?.RemoveClientControl(owner); controller = value; controller?.AddClientControl(owner); Apply(); } }
         public string ToolTip { get => toolTip; set { toolTip = value; Apply(); } }
         public string ToolTipTitle { get => toolTipTitle; set { toolTipTitle = value; Apply(); } }
         public SuperToolTip SuperTip { get => superTip; set { superTip = value; Apply(); } }
@@ -69,7 +70,6 @@ namespace DevExpress.XtraEditors
         public virtual string ToolTipTitle { get => extras.ToolTipTitle; set => extras.ToolTipTitle = value; }
         public virtual SuperToolTip SuperTip { get => extras.SuperTip; set => extras.SuperTip = value; }
         public ToolTipIconType ToolTipIconType { get; set; }
-        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
         public bool ShowToolTips { get; set; } = true;
         public virtual BorderStyles BorderStyle { get; set; }
         public bool IsInitializing => initCount > 0;
@@ -247,9 +247,7 @@ namespace DevExpress.XtraEditors
 
         public object OldEditValue { get; private set; }
         public bool IsModified { get => modified; set => modified = value; }
-        public virtual bool IsEditorActive => ContainsFocus;
         public bool ReadOnly { get => Properties.ReadOnly; set => Properties.ReadOnly = value; }
-        public bool InplaceType => false;
         public IDXMenuManager MenuManager { get; set; }
 
         public event ConvertEditValueEventHandler ParseEditValue { add => Properties.ParseEditValue += value; remove => Properties.ParseEditValue -= value; }
@@ -292,16 +290,11 @@ namespace DevExpress.XtraEditors
             }
         }
         public DXErrorProvider.ErrorType ErrorType { get; set; }
-        public Image ErrorIcon { get; set; }
 
         public virtual bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (!e.Cancel) OnValidated(EventArgs.Empty); return !e.Cancel; }
         public virtual bool DoValidate(PopupCloseMode mode) => DoValidate();
         public virtual void Reset() => EditValue = null;
         public virtual void SelectAll() { }
-        public virtual void SendKey(object message, KeyPressEventArgs e) { }
-        public virtual void SendMouse(MouseEventArgs e) { }
-        public bool IsNeedFocus => CanFocus;
-        public bool IsNullValue => EditValue == null || EditValue == DBNull.Value;
 
         protected internal void RaiseInvalidValue(InvalidValueExceptionEventArgs e) => InvalidValue?.Invoke(this, e);
     }
@@ -322,13 +315,9 @@ namespace DevExpress.XtraEditors
         bool ISupportLookAndFeel.IgnoreChildren => false;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get; }
-        public bool AllowFormSkin { get; set; } = true;
         public bool AllowMdiBar { get; set; }
-        public DefaultBoolean ShowMdiChildCaptionInParentTitle { get; set; }
-        public DefaultBoolean FormBorderEffect { get; set; }
         public bool AllowFormGlass { get; set; }
         public string HtmlText { get => Text; set => Text = value; }
-        public static bool ProgressMode { get; set; }
     }
 
     /// <summary>A UserControl with DevExpress look-and-feel settings.</summary>
@@ -372,9 +361,6 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel => extras.LookAndFeel;
         bool ISupportLookAndFeel.IgnoreChildren => false;
         public AppearanceObject Appearance { get; }
-        public bool FireScrollEventOnMouseWheel { get; set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
-        public bool ScrollBarSmallChange { get; set; }
         public new event XtraScrollEventHandler Scroll;
         protected override void OnScroll(ScrollEventArgs se)
         {

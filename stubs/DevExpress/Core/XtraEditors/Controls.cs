@@ -24,7 +24,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ShowDropDown { Never, SingleClick, DoubleClick }
     public enum EditValueChangedFiringMode { Default, Buffered }
     public enum HighlightStyle { Default, Standard, Skinned }
-    public enum CheckBoxOptions { Default }
 
     /// <summary>A button beside the text of a ButtonEdit (and its descendants).</summary>
     public class EditorButton
@@ -51,7 +50,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Visible { get => visible; set { visible = value; OnChanged(); } }
         public int Width { get; set; } = -1;
         public bool IsLeft { get; set; }
-        public bool IsDefaultButton { get; set; }
         public ImageLocation ImageLocation { get; set; }
         public KeyShortcut Shortcut { get; set; }
         public AppearanceObject Appearance { get; } = new SerializableAppearanceObject();
@@ -199,7 +197,6 @@ namespace DevExpress.XtraEditors.Controls
         public Exception Exception { get; }
         public object Value { get; }
         public ExceptionMode ExceptionMode { get; set; }
-        public string WindowCaption { get; set; }
         public string WindowText { get; set; }
     }
     public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);

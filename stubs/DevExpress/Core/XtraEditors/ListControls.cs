@@ -131,12 +131,10 @@ namespace DevExpress.XtraEditors
         public object GetItem(int index) => index >= 0 && index < box.Items.Count ? ((Entry)box.Items[index]).Item : null;
         public string GetItemText(int index) => index >= 0 && index < box.Items.Count ? ((Entry)box.Items[index]).Text : "";
         public object GetItemValue(int index) { var item = GetItem(index); return string.IsNullOrEmpty(valueMember) ? (item is ListBoxItem li ? li.Value : item) : Repository.RepositoryItemLookUpEditBase.GetMemberValue(item, valueMember); }
-        public object GetDisplayItemValue(int index) => GetItemText(index);
         public int IndexFromPoint(Point p) => box.IndexFromPoint(p);
         public Rectangle GetItemRectangle(int index) => box.GetItemRectangle(index);
         public int FindString(string s) => box.FindString(s);
         public int FindStringExact(string s) => box.FindStringExact(s);
-        public void MakeItemVisible(int index) { if (index >= 0 && index < box.Items.Count) box.TopIndex = index; }
 
         public int SelectedIndex { get => box.SelectedIndex; set => box.SelectedIndex = value < box.Items.Count ? value : -1; }
         public object SelectedItem { get => GetItem(box.SelectedIndex); set => box.SelectedIndex = IndexOf(value); }
@@ -149,7 +147,6 @@ namespace DevExpress.XtraEditors
         public IList<int> SelectedIndices => box.SelectedIndices.Cast<int>().ToList();
         public void SetSelected(int index, bool value) => box.SetSelected(index, value);
         public bool IsSelected(int index) => box.GetSelected(index);
-        public void UnSelectAll() => box.ClearSelected();
         public void SelectAll() { for (int i = 0; i < box.Items.Count; i++) box.SetSelected(i, true); }
         public void BeginUpdate() => box.BeginUpdate();
         public void EndUpdate() => box.EndUpdate();
@@ -185,7 +182,6 @@ namespace DevExpress.XtraEditors
         object imageList;
         protected override ListBox CreateListBox() => new ListBox { DrawMode = DrawMode.OwnerDrawFixed, ItemHeight = 18 };
         public object ImageList { get => imageList; set { imageList = value; var sz = ImageCollection.GetImageListSize(value); if (sz.Height > 0) ItemHeight = Math.Max(sz.Height + 2, Font.Height + 2); box.Invalidate(); } }
-        public string ImageIndexMember { get; set; }
         protected override void DrawItemContent(DrawItemEventArgs e, ListBoxDrawItemEventArgs args)
         {
             int x = e.Bounds.X + 2;
@@ -224,7 +220,6 @@ namespace DevExpress.XtraEditors
         public event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
         public event ItemCheckingEventHandler ItemChecking;
         public bool CheckOnClick { get => ((CheckedListBox)box).CheckOnClick; set => ((CheckedListBox)box).CheckOnClick = value; }
-        public string CheckMember { get; set; }
 
         protected override void OnItemsRefreshed()
         {
@@ -242,7 +237,6 @@ namespace DevExpress.XtraEditors
         public void UnCheckAll() { for (int i = 0; i < ItemCount; i++) SetItemChecked(i, false); }
         public IList<object> CheckedItems => Enumerable.Range(0, ItemCount).Where(GetItemChecked).Select(GetItem).ToList();
         public IList<int> CheckedIndices => Enumerable.Range(0, ItemCount).Where(GetItemChecked).ToList();
-        public int CheckedItemsCount => CheckedIndices.Count;
     }
 
     /// <summary>Message boxes (the WinForms MessageBox does the work).</summary>
@@ -269,7 +263,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 
     /// <summary>Shows error icons beside controls (a WinForms ErrorProvider does the work).</summary>
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         readonly Dictionary<Control, KeyValuePair<string, ErrorType>> errors = new Dictionary<Control, KeyValuePair<string, ErrorType>>();
@@ -280,7 +274,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public ContainerControl ContainerControl { get => provider.ContainerControl; set => provider.ContainerControl = value; }
         public object DataSource { get => provider.DataSource; set => provider.DataSource = value; }
         public string DataMember { get => provider.DataMember; set => provider.DataMember = value; }
-        public bool HasErrors => errors.Values.Any(v => !string.IsNullOrEmpty(v.Key) && v.Value != ErrorType.None);
 
         public void SetError(Control control, string errorText) => SetError(control, errorText, ErrorType.Default);
         public void SetError(Control control, string errorText, ErrorType errorType)
@@ -288,11 +281,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             if (string.IsNullOrEmpty(errorText) || errorType == ErrorType.None) errors.Remove(control); else errors[control] = new KeyValuePair<string, ErrorType>(errorText, errorType);
             provider.SetError(control, errorType == ErrorType.None ? "" : errorText ?? "");
         }
-        public string GetError(Control control) => errors.TryGetValue(control, out var e) ? e.Key : "";
-        public ErrorType GetErrorType(Control control) => errors.TryGetValue(control, out var e) ? e.Value : ErrorType.None;
-        public void ClearErrors() { foreach (var c in errors.Keys.ToList()) provider.SetError(c, ""); errors.Clear(); }
         public void SetIconAlignment(Control control, ErrorIconAlignment value) => provider.SetIconAlignment(control, value);
-        public Control[] GetControlsWithError() => errors.Keys.ToArray();
+        public void BeginInit() { }
+        public void EndInit() { }
         protected override void Dispose(bool disposing) { if (disposing) provider.Dispose(); base.Dispose(disposing); }
     }
 }

@@ -44,7 +44,6 @@ namespace DevExpress.XtraEditors.Repository
         public virtual string EditorTypeName => GetType().Name.StartsWith("RepositoryItem") ? GetType().Name.Substring("RepositoryItem".Length) : GetType().Name;
         public string Name { get; set; }
         public object Tag { get; set; }
-        public bool IsDesignMode => DesignMode;
         public bool IsLoading => initCount > 0;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public AppearanceObject Appearance { get; }
@@ -62,12 +61,8 @@ namespace DevExpress.XtraEditors.Repository
         public virtual string NullText { get => nullText; set { nullText = value ?? ""; OnPropertiesChanged(); } }
         public virtual BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; OnPropertiesChanged(); } }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public DefaultBoolean AllowMouseWheel { get; set; }
         public ExportMode ExportMode { get; set; }
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
-        public int EditValueChangedDelay { get; set; }
-        public bool UseParentBackground { get; set; }
-        public bool ShowFocusRect { get; set; }
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -180,10 +175,7 @@ namespace DevExpress.XtraEditors.Repository
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public MaskProperties Mask { get; } = new MaskProperties();
         public string NullValuePrompt { get; set; }
         public bool NullValuePromptShowForEmptyValue { get; set; }
-        public bool ShowNullValuePromptWhenFocused { get; set; }
-        public bool ValidateOnEnterKey { get; set; }
         public bool HideSelection { get; set; } = true;
-        public DefaultBoolean AllowNullInput { get; set; }
         public HorzAlignment TextAlignment { get => hAlign; set { hAlign = value; OnPropertiesChanged(); } }
         public bool ShowCaretInReadOnly { get; set; } = true;
         public AutoCompleteMode AutoComplete { get; set; }
@@ -233,11 +225,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         protected override void AddDefaultButtons() => Buttons.Add(new EditorButton(ButtonPredefines.Combo));
         public ShowDropDown ShowDropDown { get; set; } = ShowDropDown.SingleClick;
-        public Size PopupFormSize { get; set; }
-        public Size PopupFormMinSize { get; set; }
         public bool CloseOnOuterMouseClick { get; set; } = true;
-        public bool ImmediatePopup { get; set; }
-        public bool ShowPopupShadow { get; set; }
         public event CancelEventHandler QueryPopUp;
         public event CancelEventHandler QueryCloseUp;
         public event CloseUpEventHandler CloseUp;
@@ -261,10 +249,7 @@ namespace DevExpress.XtraEditors.Repository
         protected virtual ComboBoxItemCollection CreateItemCollection() => new ComboBoxItemCollection(this);
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public ComboBoxItemCollection Items { get; }
         public int DropDownRows { get => dropDownRows; set { dropDownRows = value; OnPropertiesChanged(); } }
-        public int DropDownItemHeight { get; set; }
         public bool Sorted { get; set; }
-        public bool CycleOnDblClick { get; set; } = true;
-        public bool UseCtrlScroll { get; set; }
         public HighlightStyle HighlightedItemStyle { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -296,16 +281,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             try { foreach (var f in FontFamily.Families) Items.Add(f.Name); } catch (Exception) { }
         }
-        public bool ShowSymbolFontPreview { get; set; }
-        public int RecentlyUsedItemCount { get; set; }
         public override BaseEdit CreateEditor() => new FontEdit();
     }
 
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
         public bool ShowWebColors { get; set; } = true;
-        public bool ShowSystemColors { get; set; } = true;
-        public bool ShowCustomColors { get; set; } = true;
         public bool StoreColorAsInteger { get; set; }
         protected override string FormatValue(FormatInfo format, object value) => value is Color c ? (c.IsNamedColor ? c.Name : $"{c.R}, {c.G}, {c.B}") : base.FormatValue(format, value);
         public override BaseEdit CreateEditor() => new ColorEdit();
@@ -352,7 +333,6 @@ namespace DevExpress.XtraEditors.Repository
             try { return Equals(a, Convert.ChangeType(b, a.GetType(), CultureInfo.InvariantCulture)); } catch { return false; }
         }
         public object GetKeyValue(int index) { var rows = GetRows(); return index >= 0 && index < rows.Count ? GetMemberValue(rows[index], ValueMember) : null; }
-        public object GetDisplayValueByKeyValue(object keyValue) { var r = GetRowByKeyValue(keyValue); return r == null ? null : GetMemberValue(r, DisplayMember); }
         public object GetKeyValueByDisplayValue(object displayValue)
         {
             foreach (var r in GetRows()) if (ValuesEqual(GetMemberValue(r, DisplayMember), displayValue)) return GetMemberValue(r, ValueMember);
@@ -373,18 +353,9 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowLines { get; set; } = true;
         public int DropDownRows { get; set; } = 7;
         public int SortColumnIndex { get; set; }
-        public int AutoSearchColumnIndex { get; set; }
         public bool HotTrackItems { get; set; } = true;
-        public bool ThrowExceptionOnInvalidLookUpEditValueType { get; set; }
         public event GetNotInListValueEventHandler GetNotInListValue;
         internal object RaiseGetNotInListValue(object sender, string field, int row) { if (GetNotInListValue == null) return null; var e = new GetNotInListValueEventArgs(field, row); GetNotInListValue(sender, e); return e.Value; }
-        public object GetDataSourceValue(string fieldName, int rowIndex) { var rows = GetRows(); return rowIndex >= 0 && rowIndex < rows.Count ? GetMemberValue(rows[rowIndex], fieldName) : null; }
-        public int GetDataSourceRowIndex(string fieldName, object value)
-        {
-            var rows = GetRows();
-            for (int i = 0; i < rows.Count; i++) if (ValuesEqual(GetMemberValue(rows[i], fieldName), value)) return i;
-            return -1;
-        }
         public void PopulateColumns()
         {
             Columns.Clear();
@@ -407,20 +378,13 @@ namespace DevExpress.XtraEditors.Repository
         string caption = ""; bool allowGrayed; CheckStyles checkStyle; HorzAlignment glyphAlignment;
         public string Caption { get => caption; set { caption = value ?? ""; OnPropertiesChanged(); } }
         public bool AllowGrayed { get => allowGrayed; set { allowGrayed = value; OnPropertiesChanged(); } }
-        public CheckStyles CheckStyle { get => checkStyle; set { checkStyle = value; OnPropertiesChanged(); } }
         public HorzAlignment GlyphAlignment { get => glyphAlignment; set { glyphAlignment = value; OnPropertiesChanged(); } }
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
         public object ValueGrayed { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
-        public bool FullFocusRect { get; set; }
         public bool AutoWidth { get; set; }
-        public Image PictureChecked { get; set; }
-        public Image PictureUnchecked { get; set; }
-        public Image PictureGrayed { get; set; }
         public object Images { get; set; }
-        public int ImageIndexChecked { get; set; } = -1;
-        public int ImageIndexUnchecked { get; set; } = -1;
         public event EventHandler CheckedChanged;
         public event EventHandler CheckStateChanged;
         internal void RaiseCheckedChanged(object sender) => CheckedChanged?.Invoke(sender, EventArgs.Empty);
@@ -472,16 +436,9 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get => minValue; set { minValue = value; OnPropertiesChanged(); } }
         public DateTime MaxValue { get => maxValue; set { maxValue = value; OnPropertiesChanged(); } }
         public DateTime NullDate { get; set; } = DateTime.MinValue;
-        public bool ShowToday { get; set; } = true;
-        public bool ShowClear { get; set; } = true;
-        public bool ShowWeekNumbers { get; set; }
         public DateOnError DateOnError { get; set; }
-        public DefaultBoolean ShowTime { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
-        public DefaultBoolean VistaDisplayMode { get; set; }
-        public DefaultBoolean VistaEditTime { get; set; }
-        public DefaultBoolean CalendarTimeEditing { get; set; }
         public CalendarView CalendarView { get; set; }
         protected override string FormatValue(FormatInfo format, object value)
         {
@@ -512,7 +469,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool WordWrap { get => wordWrap; set { wordWrap = value; OnPropertiesChanged(); } }
         public bool AcceptsReturn { get => acceptsReturn; set { acceptsReturn = value; OnPropertiesChanged(); } }
         public bool AcceptsTab { get => acceptsTab; set { acceptsTab = value; OnPropertiesChanged(); } }
-        public int LinesCount { get; set; }
         public override BaseEdit CreateEditor() => new MemoEdit();
     }
 
@@ -530,10 +486,8 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The format of the cell values (a DevExpress.XtraRichEdit.DocumentFormat value).</summary>
         public Enum DocumentFormat { get; set; }
         public string EncodingWebName { get; set; }
-        public int EncodingCodePage { get; set; }
         public bool CustomHeight { get; set; }
         public int MaxHeight { get; set; }
-        public HorzAlignment HorizontalIndent { get; set; }
         public override BaseEdit CreateEditor() => new MemoEdit();
         protected override string FormatValue(FormatInfo format, object value)
         {
@@ -553,7 +507,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool SingleClick { get; set; }
         public KeyShortcut StartKey { get; set; } = KeyShortcut.Empty;
         public Image Image { get; set; }
-        public HorzAlignment ImageAlignment { get; set; }
         public event OpenLinkEventHandler OpenLink;
         internal void RaiseOpenLink(object sender, OpenLinkEventArgs e) => OpenLink?.Invoke(sender, e);
         protected override string FormatValue(FormatInfo format, object value) => string.IsNullOrEmpty(Caption) ? base.FormatValue(format, value) : Caption;
@@ -566,11 +519,7 @@ namespace DevExpress.XtraEditors.Repository
         public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; OnPropertiesChanged(); } }
         public bool ShowMenu { get; set; } = true;
         public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
-        public DefaultBoolean ShowZoomSubMenu { get; set; }
         public PictureStoreMode PictureStoreMode { get; set; }
-        public Image ErrorImage { get; set; }
-        public Image InitialImage { get; set; }
-        public int ZoomPercent { get; set; } = 100;
         public override BaseEdit CreateEditor() => new PictureEdit();
         protected override string FormatValue(FormatInfo format, object value) => "";
     }
@@ -581,11 +530,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool ShowTitle { get; set; }
         public bool PercentView { get; set; } = true;
-        public Color StartColor { get; set; }
-        public Color EndColor { get; set; }
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public ProgressKind ProgressKind { get; set; }
-        public BorderStyles ProgressPadding { get; set; }
     }
     public enum ProgressViewStyle { Broken, Solid }
     public enum ProgressKind { Horizontal, Vertical }
@@ -596,7 +542,6 @@ namespace DevExpress.XtraEditors.Repository
         public int Minimum { get => min; set { min = value; OnPropertiesChanged(); } }
         public int Maximum { get => max; set { max = value; OnPropertiesChanged(); } }
         public int Step { get => step; set { step = value; OnPropertiesChanged(); } }
-        public bool FlowAnimationEnabled { get; set; }
         protected override string FormatValue(FormatInfo format, object value)
         {
             if (!ShowTitle) return "";
@@ -611,7 +556,6 @@ namespace DevExpress.XtraEditors.Repository
         public int MarqueeAnimationSpeed { get; set; } = 100;
         public bool Stopped { get; set; }
         public DevExpress.Utils.Drawing.ProgressAnimationMode ProgressAnimationMode { get; set; }
-        public int MarqueeWidth { get; set; }
         public override BaseEdit CreateEditor() => new MarqueeProgressBarControl();
     }
 
@@ -621,7 +565,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemRadioGroup() { Items.CollectionChanged += (s, e) => OnPropertiesChanged(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
         public int Columns { get => columns; set { columns = value; OnPropertiesChanged(); } }
-        public bool EnableFocusRect { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public ItemVertAlignment ItemVertAlignment { get; set; }
         public ItemHorzAlignment ItemHorzAlignment { get; set; }

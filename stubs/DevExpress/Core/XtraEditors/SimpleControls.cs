@@ -53,7 +53,6 @@ namespace DevExpress.XtraEditors
         public LineStyle LineStyle { get; set; }
         public Color LineColor { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
-        public int IndentBetweenImageAndText { get; set; }
 
         /// <summary>Default/Horizontal size to the text; Vertical keeps the width and grows the height; None keeps the size.</summary>
         public LabelAutoSizeMode AutoSizeMode
@@ -67,7 +66,12 @@ namespace DevExpress.XtraEditors
             ControlExtras.ApplyAppearance(this, Appearance);
             if (Appearance.Image != null) Image = Appearance.Image;
             var t = Appearance.TextOptions;
-            TextAlign = t.ToContentAlignment();
+            if (Appearance.Options.UseTextOptions)
+            {
+                int v = t.VAlignment == VertAlignment.Center ? 1 : t.VAlignment == VertAlignment.Bottom ? 2 : 0;
+                int h = t.HAlignment == HorzAlignment.Center ? 1 : t.HAlignment == HorzAlignment.Far ? 2 : 0;
+                TextAlign = (ContentAlignment)(1 << (v * 4 + h));
+            }
             AdjustSize();
             Invalidate();
         }
@@ -107,6 +111,7 @@ namespace DevExpress.XtraEditors
             var h = Appearance.TextOptions.HAlignment;
             if (h == HorzAlignment.Far) flags |= TextFormatFlags.Right; else if (h == HorzAlignment.Center) flags |= TextFormatFlags.HorizontalCenter;
             if (Appearance.TextOptions.VAlignment == VertAlignment.Center) flags |= TextFormatFlags.VerticalCenter;
+            else if (Appearance.TextOptions.VAlignment == VertAlignment.Bottom) flags |= TextFormatFlags.Bottom;
             string text = ShownText;
             TextRenderer.DrawText(e.Graphics, text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, flags);
             if (lineVisible)
@@ -157,9 +162,7 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get => extras.ToolTipController; set => extras.ToolTipController = value; }
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
-        public DefaultBoolean ShowFocusRectangle { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool AutoWidthInLayoutControl { get; set; }
         public PaintStyles PaintStyle { get; set; }
 
         public ImageLocation ImageLocation
@@ -208,7 +211,6 @@ namespace DevExpress.XtraEditors
         public IDXMenuManager MenuManager { get; set; }
         public event EventHandler ArrowButtonClick;
         public event EventHandler ShowDropDownControl;
-        public bool IsOpened => dropDown != null && dropDown.Visible;
 
         const int ArrowWidth = 16;
         bool InArrow(Point p) => DropDownArrowStyle != DropDownArrowStyle.Hide && p.X >= Width - ArrowWidth;
@@ -230,7 +232,6 @@ namespace DevExpress.XtraEditors
             ShowDropDownControl?.Invoke(this, EventArgs.Empty);
             dropDown.Show(MenuManager, this, new Point(0, Height));
         }
-        public void HideDropDown() => dropDown?.Hide();
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
@@ -261,10 +262,6 @@ namespace DevExpress.XtraEditors
         bool ISupportLookAndFeel.IgnoreChildren => false;
         public SuperToolTip SuperTip { get => extras.SuperTip; set => extras.SuperTip = value; }
         public ToolTipController ToolTipController { get => extras.ToolTipController; set => extras.ToolTipController = value; }
-        public Image ContentImage { get => BackgroundImage; set => BackgroundImage = value; }
-        public ContentAlignment ContentImageAlignment { get; set; }
-        public bool AllowTouchScroll { get; set; }
-        public bool UseCompatibleStatusBarFrame { get; set; }
 
         public new BorderStyles BorderStyle
         {
@@ -301,7 +298,6 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public ButtonsPanelControl.BaseButtonCollection CustomHeaderButtons { get; }
         public bool ShowCaption { get => showCaption; set { showCaption = value; UpdatePadding(); Invalidate(); } }
         public Locations CaptionLocation { get; set; }
-        public HorzAlignment CaptionImageLocation { get; set; }
         public Image CaptionImage { get; set; }
         public GroupElementLocation CustomHeaderButtonsLocation { get; set; }
         public event DevExpress.XtraBars.Docking2010.BaseButtonEventHandler CustomButtonClick;
@@ -426,9 +422,7 @@ namespace DevExpress.XtraEditors
             }
         }
         public bool ShowCaption { get; set; }
-        public Rectangle SplitterBounds => horizontal ? new Rectangle(split.SplitterDistance, 0, split.SplitterWidth, Height) : new Rectangle(0, split.SplitterDistance, Width, split.SplitterWidth);
 
-        public SplitGroupPanel GetPanel(int index) => index == 1 ? Panel1 : Panel2;
 
         void ApplyPosition()
         {
@@ -458,7 +452,6 @@ namespace DevExpress.XtraEditors
         public SplitterControl() { extras = new ControlExtras(this); }
         public UserLookAndFeel LookAndFeel => extras.LookAndFeel;
         bool ISupportLookAndFeel.IgnoreChildren => false;
-        public DefaultBoolean ShowSplitGlyph { get; set; }
     }
 }
 

@@ -18,13 +18,6 @@ namespace DevExpress.XtraEditors
         internal TextEdit OwnerEdit;
         public TextBoxMaskBox() { }
         public object EditValue { get => OwnerEdit?.EditValue; set { if (OwnerEdit != null) OwnerEdit.EditValue = value; } }
-        public string MaskBoxText { get => Text; set => Text = value; }
-        public void MaskBoxSelectAll() => SelectAll();
-        public void MaskBoxScrollToCaret() => ScrollToCaret();
-        public int MaskBoxSelectionStart { get => SelectionStart; set => SelectionStart = value; }
-        public int MaskBoxSelectionLength { get => SelectionLength; set => SelectionLength = value; }
-        public string MaskBoxSelectedText { get => SelectedText; set => SelectedText = value; }
-        public void MaskBoxDeselectAll() => DeselectAll();
     }
 
     /// <summary>A one-line text editor hosting a TextBox (or, for combo-like editors, a ComboBox); EditValue follows the text.</summary>
@@ -44,7 +37,6 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>The hosted text box, or null when the editor hosts another control.</summary>
-        public TextBoxMaskBox MaskBox => InnerControl as TextBoxMaskBox;
         protected TextBoxBase InnerTextBox => InnerControl as TextBoxBase;
         protected ComboBox InnerCombo => InnerControl as ComboBox;
 
@@ -231,10 +223,8 @@ namespace DevExpress.XtraEditors
         public event CloseUpEventHandler CloseUp;
         public event EventHandler Closed;
 
-        public virtual bool IsPopupOpen => InnerControl is ComboBox c && c.DroppedDown;
         public virtual void ShowPopup() { if (InnerControl is ComboBox c && !c.DroppedDown) c.DroppedDown = true; }
         public virtual void ClosePopup() { if (InnerControl is ComboBox c && c.DroppedDown) c.DroppedDown = false; }
-        public void CancelPopup() => ClosePopup();
 
         protected override bool IsButtonBuiltIn(EditorButton b) => InnerControl is ComboBox && (b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown);
 

@@ -460,11 +460,6 @@ namespace DevExpress.XtraEditors
             set => EditValue = value;
         }
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); ImageChanged?.Invoke(this, EventArgs.Empty); }
-        public void LoadImage()
-        {
-            using (var d = new OpenFileDialog { Filter = "Images|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.ico;*.emf;*.wmf;*.tif;*.tiff|All files|*.*" })
-                if (d.ShowDialog(FindForm()) == DialogResult.OK) Image = Image.FromFile(d.FileName);
-        }
     }
 
     public class BaseProgressBarControl : BaseEdit
@@ -499,8 +494,6 @@ namespace DevExpress.XtraEditors
             set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value));
         }
         public void Increment(int value) => Position += value;
-        public void PerformStep() => Position += Properties.Step;
-        public void Decrement(int value) => Position -= value;
         protected override void OnEditValueChanged() { base.OnEditValueChanged(); PositionChanged?.Invoke(this, EventArgs.Empty); }
     }
 

@@ -1,0 +1,337 @@
+// Stand-in for DevExpress XtraBars (written for this project, not DevExpress code): the item kinds.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Helpers;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars
+{
+    public class BarButtonItem : BarItem
+    {
+        private BarButtonStyle buttonStyle;
+        private bool down;
+
+        public BarButtonItem() { }
+        public BarButtonItem(BarManager manager, string caption) : this(manager, caption, -1) { }
+        public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption, imageIndex, null) { }
+        public BarButtonItem(BarManager manager, string caption, int imageIndex, BarShortcut shortcut)
+        {
+            Caption = caption;
+            ImageIndex = imageIndex;
+            ItemShortcut = shortcut;
+            if (manager != null) manager.Items.Add(this);
+        }
+
+        internal override BarItemLink CreateLink(BarItemLinkCollection links) { return new BarButtonItemLink(this, links); }
+
+        public event ItemClickEventHandler DownChanged;
+
+        public virtual BarButtonStyle ButtonStyle { get { return buttonStyle; } set { buttonStyle = value; UpdateViews(); } }
+        public bool AllowAllUp { get; set; }
+        public int GroupIndex { get; set; }
+        public bool ActAsDropDown { get; set; }
+        public bool DropDownEnabled { get; set; } = true;
+        /// <summary>Menu or popup container dropped down by the arrow of a DropDown-style button.</summary>
+        public IPopupControl DropDownControl { get; set; }
+
+        /// <summary>Pressed state of a Check-style button; buttons with the same GroupIndex release each other.</summary>
+        public bool Down
+        {
+            get { return down; }
+            set
+            {
+                if (down == value) return;
+                down = value;
+                if (down && GroupIndex != 0 && Manager != null)
+                    foreach (BarButtonItem other in Manager.Items.OfType<BarButtonItem>())
+                        if (other != this && other.GroupIndex == GroupIndex && other.Down) other.Down = false;
+                UpdateViews();
+                var handler = DownChanged;
+                if (handler != null) handler(this, new ItemClickEventArgs(this, null));
+            }
+        }
+
+        public override void PerformClick(BarItemLink link)
+        {
+            if (!Enabled) return;
+            if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown)
+            {
+                if (!down) Down = true;
+                else if (GroupIndex == 0 || AllowAllUp) Down = false;
+            }
+            if (ActAsDropDown && DropDownControl != null) { ShowDropDown(link); return; }
+            OnClick(link);
+        }
+
+        private void ShowDropDown(BarItemLink link)
+        {
+            Rectangle bounds = link != null ? link.ScreenBounds : Rectangle.Empty;
+            DropDownControl.ShowPopup(new Point(bounds.Left, bounds.Bottom));
+        }
+
+        protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
+        {
+            var popup = DropDownControl as PopupMenuBase;
+            if (ButtonStyle == BarButtonStyle.DropDown && popup != null && !inMenu)
+            {
+                var split = new ToolStripSplitButton();
+                split.ButtonClick += (s, e) => PerformClick(link);
+                split.DropDownOpening += (s, e) => popup.FillDropDown(split.DropDown);
+                split.DropDownItems.Add(new ToolStripMenuItem());
+                return split;
+            }
+            if (ButtonStyle == BarButtonStyle.DropDown && popup != null)
+            {
+                var menu = new ToolStripMenuItem();
+                menu.Click += (s, e) => PerformClick(link);
+                menu.DropDownOpening += (s, e) => popup.FillDropDown(menu.DropDown);
+                menu.DropDownItems.Add(new ToolStripMenuItem());
+                return menu;
+            }
+            return base.CreateViewCore(link, inMenu);
+        }
+
+        protected override void UpdateView(ToolStripItem view)
+        {
+            base.UpdateView(view);
+            var button = view as ToolStripButton;
+            if (button != null) button.Checked = down;
+            var menu = view as ToolStripMenuItem;
+            if (menu != null) menu.Checked = down;
+        }
+    }
+
+    public class BarCheckItem : BarItem
+    {
+        private bool isChecked;
+        public BarCheckItem() { }
+        public BarCheckItem(BarManager manager, bool isChecked) { this.isChecked = isChecked; if (manager != null) manager.Items.Add(this); }
+        public event ItemClickEventHandler CheckedChanged;
+        public int GroupIndex { get; set; }
+        public bool Checked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value) return;
+                isChecked = value;
+                UpdateViews();
+                var handler = CheckedChanged;
+                if (handler != null) handler(this, new ItemClickEventArgs(this, null));
+            }
+        }
+        public bool BindableChecked { get { return Checked; } set { Checked = value; } }
+
+        public override void PerformClick(BarItemLink link)
+        {
+            if (!Enabled) return;
+            Checked = !Checked;
+            OnClick(link);
+        }
+
+        protected override void UpdateView(ToolStripItem view)
+        {
+            base.UpdateView(view);
+            var button = view as ToolStripButton;
+            if (button != null) button.Checked = isChecked;
+            var menu = view as ToolStripMenuItem;
+            if (menu != null) menu.Checked = isChecked;
+        }
+    }
+
+    public class BarToggleSwitchItem : BarCheckItem { }
+
+    public class BarStaticItem : BarItem
+    {
+        public bool AutoSize { get; set; } = true;
+        public StringAlignment TextAlignment { get; set; }
+        public bool ShowImageInToolbar { get; set; } = true;
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+        public bool AllowHtmlText { get; set; }
+        public int LeftIndent { get; set; }
+        public int RightIndent { get; set; }
+
+        protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
+        {
+            var label = new ToolStripLabel();
+            label.Click += (s, e) => PerformClick(link);
+            return label;
+        }
+
+        protected override void UpdateView(ToolStripItem view)
+        {
+            base.UpdateView(view);
+            view.TextAlign = TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight
+                : TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
+        }
+    }
+
+    /// <summary>An editor in a bar: holds EditValue and shows it next to the caption.</summary>
+    public class BarEditItem : BarItem
+    {
+        private object editValue;
+        public BarEditItem() { }
+        public BarEditItem(BarManager manager, RepositoryItem edit) { Edit = edit; if (manager != null) manager.Items.Add(this); }
+        public event EventHandler EditValueChanged;
+        public RepositoryItem Edit { get; set; }
+        public int EditWidth { get; set; }
+        public int EditHeight { get; set; }
+        public bool CanOpenEdit { get; set; } = true;
+        public bool AutoFillWidth { get; set; }
+        public bool AutoFillWidthInMenu { get; set; }
+        public object EditValue
+        {
+            get { return editValue; }
+            set
+            {
+                if (Equals(editValue, value)) return;
+                editValue = value;
+                UpdateViews();
+                var handler = EditValueChanged;
+                if (handler != null) handler(this, EventArgs.Empty);
+            }
+        }
+
+        protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
+        {
+            if (editValue is int || editValue is decimal || editValue is double)
+                return new ToolStripProgressBar { Width = EditWidth > 0 ? EditWidth : 100 };
+            return new ToolStripLabel();
+        }
+
+        protected override void UpdateView(ToolStripItem view)
+        {
+            base.UpdateView(view);
+            var bar = view as ToolStripProgressBar;
+            if (bar != null)
+            {
+                int value = 0;
+                try { value = Convert.ToInt32(editValue); } catch (Exception) { }
+                bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value));
+                return;
+            }
+            if (editValue != null) view.Text = (string.IsNullOrEmpty(Caption) ? string.Empty : Caption + " ") + editValue;
+        }
+    }
+
+    /// <summary>A drop-down holding other items' links.</summary>
+    public class BarSubItem : BarItem
+    {
+        public BarSubItem()
+        {
+            ItemLinks = new BarItemLinkCollection(this);
+            LinksPersistInfo = new LinksInfo(ItemLinks);
+        }
+        public BarSubItem(BarManager manager, string caption) : this()
+        {
+            Caption = caption;
+            if (manager != null) manager.Items.Add(this);
+        }
+
+        /// <summary>Raised before the sub menu opens, so handlers may fill it.</summary>
+        public event EventHandler Popup;
+        public event EventHandler CloseUp;
+
+        public BarItemLinkCollection ItemLinks { get; private set; }
+        public LinksInfo LinksPersistInfo { get; private set; }
+        public MenuAppearance MenuAppearance { get; } = new MenuAppearance();
+        public bool ShowNavigationHeader { get; set; }
+
+        public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
+        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
+
+        public override void PerformClick(BarItemLink link)
+        {
+            if (!Enabled) return;
+            OnClick(link);
+        }
+
+        protected virtual void OnPopup()
+        {
+            var handler = Popup;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
+        {
+            ToolStripDropDownItem view = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+            view.DropDownItems.Add(new ToolStripMenuItem());
+            view.DropDownOpening += (s, e) =>
+            {
+                OnClick(link);
+                OnPopup();
+                FillSubMenu(view.DropDownItems);
+            };
+            view.DropDownClosed += (s, e) => { var h = CloseUp; if (h != null) h(this, EventArgs.Empty); };
+            return view;
+        }
+
+        protected virtual void FillSubMenu(ToolStripItemCollection items)
+        {
+            BarItemLinkView.Clear(items);
+            ItemLinks.FillViews(items, true);
+        }
+    }
+
+    /// <summary>Links shown in place inside the menu that holds this item.</summary>
+    public class BarLinkContainerItem : BarSubItem { }
+
+    /// <summary>Lists the MDI children of the form that holds the bars; choosing one activates it.</summary>
+    public class BarMdiChildrenListItem : BarSubItem
+    {
+        protected override void FillSubMenu(ToolStripItemCollection items)
+        {
+            BarItemLinkView.Clear(items);
+            Form form = Manager != null ? Manager.Form as Form : null;
+            if (form == null) return;
+            foreach (Form child in form.MdiChildren)
+            {
+                Form target = child;
+                var entry = new ToolStripMenuItem(child.Text) { Checked = child == form.ActiveMdiChild };
+                entry.Click += (s, e) => target.Activate();
+                items.Add(entry);
+            }
+        }
+    }
+
+    public class MenuAppearance
+    {
+        public DevExpress.Utils.AppearanceObject HeaderItem { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject Menu { get; } = new DevExpress.Utils.AppearanceObject();
+        public BarItemAppearance AppearanceMenu { get; } = new BarItemAppearance();
+    }
+
+    /// <summary>Gallery of items in a bar (skins gallery and the like); a click on an entry raises the gallery's ItemClick.</summary>
+    public class RibbonGalleryBarItem : BarItem
+    {
+        public RibbonGalleryBarItem() { Gallery = new InRibbonGallery(); }
+        public RibbonGalleryBarItem(BarManager manager) : this() { if (manager != null) manager.Items.Add(this); }
+        public InRibbonGallery Gallery { get; private set; }
+        public event GalleryItemClickEventHandler GalleryItemClick { add { Gallery.ItemClick += value; } remove { Gallery.ItemClick -= value; } }
+
+        protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
+        {
+            ToolStripDropDownItem view = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+            view.DropDownItems.Add(new ToolStripMenuItem());
+            view.DropDownOpening += (s, e) => Gallery.FillDropDown(view.DropDownItems);
+            return view;
+        }
+    }
+}
+
+namespace DevExpress.XtraBars.Helpers
+{
+    /// <summary>Disposes the old views of a holder before it is filled again.</summary>
+    internal static class BarItemLinkView
+    {
+        internal static void Clear(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem old in items.Cast<ToolStripItem>().ToArray()) old.Dispose();
+            items.Clear();
+        }
+    }
+}
