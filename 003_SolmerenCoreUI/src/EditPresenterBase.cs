@@ -1,11 +1,9 @@
 using System;
 using Solmeren.Core.DictionaryFramework;
-using Solmeren.Core.RecordsFramework;
 using Solmeren.Core.RepositoryFramework;
 using Solmeren.Core.UI.Views;
 using Solmeren.Core.UI.Properties;
 using Solmeren.Core.ActivityLogs;
-using Solmeren.Core.UI.Services;
 
 namespace Solmeren.Core.UI
 {

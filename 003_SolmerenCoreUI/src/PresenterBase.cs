@@ -3,8 +3,6 @@ using Solmeren.Core.UI.Views;
 using System;
 using Solmeren.CommonClasses;
 using System.Reflection;
-using Solmeren.Core.RecordsFramework;
-using Solmeren.Core.Reports.DataSource;
 
 namespace Solmeren.Core.UI
 {

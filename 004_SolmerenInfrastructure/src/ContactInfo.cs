@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Core.RepositoryFramework;
 using Solmeren.CommonClasses.Validation;
 using DevExpress.Xpo;

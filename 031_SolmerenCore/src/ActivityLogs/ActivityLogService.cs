@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Solmeren.Core.Helper;
 using Solmeren.Core.RepositoryFramework;
 using DevExpress.Data.Filtering;
 

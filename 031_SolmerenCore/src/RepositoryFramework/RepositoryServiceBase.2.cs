@@ -5,7 +5,6 @@ using System.Text;
 using Solmeren.Common;
 using Solmeren.Common.Attributes;
 using Solmeren.Core.ActivityLogs;
-using Solmeren.Core.Helper;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
