@@ -54,7 +54,7 @@ namespace Solmeren.ProjectsCommon
                 this.FileName = filePath;
                 // Entry names are decoded with code page 852, so non-ASCII names inside the
                 // package read correctly.
-                this.zip = ZipFile.Read(FileName, System.Text.Encoding.GetEncoding(852));
+                this.zip = ZipFile.Read(FileName, new ReadOptions { Encoding = System.Text.Encoding.GetEncoding(852) });
                 var positionEntries = from xe in this.zip
                                       where xe.FileName.Contains(METADANE_XML)
                                       select xe;

@@ -159,7 +159,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
                     files.Add(f.FullName);
                     metadata.Add(string.Format("{0}{1}", 
                                                         Path.Combine(this.PathDic[MainDirectoriesName.Metadata].FullName, f.Name),
-                                                        FileFormats.xml.GetDescription()));
+                                                        FileFormats.Xml.GetDescription()));
                     // Strips the extension text wherever it occurs, so for "a.pdf" the name is
                     // "a".
                     string docName = f.Name.Replace(f.Extension, "");
@@ -232,7 +232,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
             {
                 FileInfo fi =
                     new FileInfo(Path.Combine(PathDic[MainDirectoriesName.Action].FullName,
-                                              name + FileFormats.xml.GetDescription()));
+                                              name + FileFormats.Xml.GetDescription()));
                 doc.Action.CopyTo(fi.FullName, true);
             }
         }
@@ -257,13 +257,13 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
                     string docname = f.Name;
                     // A file without an xml extension gets the suffix appended; for "a.pdf.xml"
                     // the inner ".pdf" remains, so no suffix is added.
-                    if( !Path.GetExtension( docname).ToLower().Contains( FileFormats.xml.GetCategory()))
-                        docname += FileFormats.xml.GetDescription();
-                    else if( !docname.ToLower().Contains(FileFormats.xml.GetDescription() + FileFormats.xml.GetDescription()))
+                    if( !Path.GetExtension( docname).ToLower().Contains( FileFormats.Xml.GetCategory()))
+                        docname += FileFormats.Xml.GetDescription();
+                    else if( !docname.ToLower().Contains(FileFormats.Xml.GetDescription() + FileFormats.Xml.GetDescription()))
                     {
                         string withOutEx = Path.GetFileNameWithoutExtension( docname);
                         if( string.IsNullOrEmpty( Path.GetExtension( withOutEx)))
-                            docname += FileFormats.xml.GetDescription();
+                            docname += FileFormats.Xml.GetDescription();
                     }
                     FileInfo mt =
                         new FileInfo(Path.Combine(dir.FullName,

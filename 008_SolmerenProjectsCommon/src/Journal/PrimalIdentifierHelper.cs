@@ -56,7 +56,7 @@ namespace Solmeren.ProjectsCommon.Journal
             t.Columns.Add("Oid", enumType);
             t.Columns.Add("Name", typeof(string));
 
-            IOrderedEnumerable<PrimalIdentifier> pris = from PrimalIdentifier xe in Enum.GetValues(enumType)
+            IEnumerable<PrimalIdentifier> pris = from PrimalIdentifier xe in Enum.GetValues(enumType)
                                                         let xe2 = xe.GetDescription()
                                                         orderby xe2
                                                         select xe;

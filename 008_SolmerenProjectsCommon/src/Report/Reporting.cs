@@ -6,6 +6,7 @@ using Solmeren.ProjectsCommon.SupportServices;
 using Solmeren.ProjectsCommon.Services;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.Common;
+using Solmeren.Common.Responses;
 using Solmeren.CommonClasses.Validation;
 
 namespace Solmeren.ProjectsCommon.Report
@@ -148,7 +149,7 @@ namespace Solmeren.ProjectsCommon.Report
         private void Validate(string email)
         {
             if (Header == null) throw new ValidationException("Nie utowrzono nagłówka wiadomości!");
-            if (!string.IsNullOrEmpty(email) && !Validator.ValidateEmailAddress(email).Success) throw new ValidationException("Adres e-mail jest nieprawidłowy!");
+            if (!string.IsNullOrEmpty(email) && !Validator.ValidateEmailAddress(email, out string message)) throw new ValidationException("Adres e-mail jest nieprawidłowy!");
         }
 
         private void ValidateHeader(NotifyHeaders header)

@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using Solmeren.Common;
+using Solmeren.Common.Responses;
 
 namespace Solmeren.ProjectsCommon.Services
 {

@@ -26,7 +26,7 @@ namespace Solmeren.ProjectsCommon.Sute
                 if (legalAct == null)
                     throw new Exception("Plik bazowy nie posiada aktu w wersji xml!");
                 // pobranie xmla aktu bazowego
-                xml = XElementExtensions.Clone(legalAct.XmlDocument);
+                xml = legalAct.XmlDocument.Clone();
                 // wypakowanie wszystkich załączników do ścieżki dirPath
                 zipxFile.ExtractAttachments(dirPath);
             }

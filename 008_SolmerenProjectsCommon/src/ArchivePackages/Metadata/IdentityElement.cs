@@ -52,8 +52,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata
             if (type != null)
                 Type = new TypeSubElement(type);
 
-            // The value is read from the dostep child, not from one named for the value.
-            var value = xml.Elements().Where(x => x.Name.LocalName == "dostep").FirstOrDefault();
+            var value = xml.Elements().Where(x => x.Name.LocalName == ValueElement.NAME).FirstOrDefault();
             if (value != null)
                 ValueElement = new ValueElement(value);
         }

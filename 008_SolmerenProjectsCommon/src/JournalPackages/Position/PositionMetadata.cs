@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Xml.Linq;
+using Ionic.Zip;
 using Solmeren.Common.Enumerations.LegalAct;
 
 namespace Solmeren.ProjectsCommon.JournalPackages.Position
@@ -70,6 +74,29 @@ namespace Solmeren.ProjectsCommon.JournalPackages.Position
         {
             get;
             private set;
+        }
+
+        /// <summary>
+        /// Reads a position's metadata entry of a journal package ("12/metadane.xml"): the folder
+        /// holding the entry is the position number and the folder of the position's files.
+        /// </summary>
+        public PositionMetadata(ZipEntry entry)
+        {
+            string name = entry.FileName.Replace('\\', '/');
+            this.Path = name.Contains("/") ? name.Substring(0, name.LastIndexOf('/')) : string.Empty;
+            this.Position = this.Path.Substring(this.Path.LastIndexOf('/') + 1).ToInt();
+            XElement xml;
+            using (var ms = new MemoryStream())
+            {
+                entry.Extract(ms);
+                ms.Position = 0;
+                xml = XElement.Load(ms);
+            }
+            this.Mark = new PositionMark(xml);
+            this.Dictionary = new PositionDictionary(xml);
+            this.Relations = new PositionRelation(xml);
+            this.Institution = new PositionInstitution(xml);
+            this.Files = new PositionFiles(xml, this.Position);
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Xml;
 using System.Xml.Linq;
 using Solmeren.Common;
 using Solmeren.Common.Security;
+using Solmeren.Common.Cryptography;
 using Solmeren.CommonClasses.Networking;
 
 namespace Solmeren.ProjectsCommon.LegalAct.Lic
@@ -111,13 +112,13 @@ namespace Solmeren.ProjectsCommon.LegalAct.Lic
             if (!File.Exists(FileName))
             {
                 
-                xml = new XElement("LicenseFile", new XElement("Maximum", new XText(CryptographyProvider.Encrypt(StringExtensions.GenerateId(string.Empty) + "|" + Maximum.ToString()))));
+                xml = new XElement("LicenseFile", new XElement("Maximum", new XText(CryptographyProvider.Encrypt(System.StringExtensions.GenerateId(string.Empty) + "|" + Maximum.ToString()))));
             }
             else
             {
                 xml = XElement.Load(FileName);
                 var maximumElement = xml.Descendants().Where(xe => xe.Name.LocalName == "Maximum").First();
-                maximumElement.Value = CryptographyProvider.Encrypt(StringExtensions.GenerateId(string.Empty) + "|" + Maximum.ToString());
+                maximumElement.Value = CryptographyProvider.Encrypt(System.StringExtensions.GenerateId(string.Empty) + "|" + Maximum.ToString());
             }
             xml.Save(FileName);
         }
@@ -171,7 +172,7 @@ namespace Solmeren.ProjectsCommon.LegalAct.Lic
                     XElement xml = null;
                     if (!File.Exists(FileName))
                     {
-                        xml = new XElement("LicenseFile", new XElement("Maximum", new XText(CryptographyProvider.Encrypt(StringExtensions.GenerateId(string.Empty) + "|" + Maximum.ToString()))));
+                        xml = new XElement("LicenseFile", new XElement("Maximum", new XText(CryptographyProvider.Encrypt(System.StringExtensions.GenerateId(string.Empty) + "|" + Maximum.ToString()))));
                         xml.Save(FileName);
                     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 
@@ -6,16 +7,15 @@ namespace Solmeren.CommonClasses.Networking
 {
     /// <summary>
     /// Current time from a network time server (SNTP, RFC 4330), used where the local clock must
-    /// not be trusted.
+    /// not be trusted. The server is named by the application setting NtpServer.
     /// </summary>
     public static class NTPClientHelper
     {
-        private const string SERVER = "pool.ntp.org";
         private const int PORT = 123;
         private const int TIMEOUT = 3000;
 
         /// <summary>
-        /// Local time given by the time server; throws when the server does not answer.
+        /// Local time given by the time server; throws when no server is set or it does not answer.
         /// </summary>
         public static DateTime Get()
         {
@@ -26,7 +26,7 @@ namespace Solmeren.CommonClasses.Networking
             {
                 client.Client.ReceiveTimeout = TIMEOUT;
                 client.Client.SendTimeout = TIMEOUT;
-                client.Connect(SERVER, PORT);
+                client.Connect(ConfigurationManager.AppSettings["NtpServer"], PORT);
                 client.Send(data, data.Length);
                 IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
                 data = client.Receive(ref remote);

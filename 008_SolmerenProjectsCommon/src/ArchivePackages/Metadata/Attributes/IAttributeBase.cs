@@ -1,4 +1,3 @@
-using Solmeren.ProjectsCommon.ArchivePackages.Metadata.Dictionaries;
 using System.Xml.Linq;
 
 namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata.Attributes
