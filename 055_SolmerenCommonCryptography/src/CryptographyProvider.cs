@@ -121,7 +121,9 @@ namespace Solmeren.Common.Cryptography
                 long u, lParse;
                 u = lParse = 0;
                 // Convert the message to a byte array
-                System.Text.Encoding objEncoding = System.Text.Encoding.Default;
+                // The Polish ANSI code page, which is Encoding.Default on the Windows systems the text was
+                // written on; every byte maps to a char and back, unlike UTF-8 (Mono's default).
+                System.Text.Encoding objEncoding = System.Text.Encoding.GetEncoding(1250);
                 byte[] bInClearText = objEncoding.GetBytes(m_sInClearText);
                 // Crypted Message
                 byte[] bCryptedText = new byte[bInClearText.Length];
