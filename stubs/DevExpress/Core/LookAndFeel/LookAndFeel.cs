@@ -214,6 +214,12 @@ namespace DevExpress.Skins
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Ribbon", provider);
         public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Ribbon", (ISkinProvider)lookAndFeel);
     }
+    public class DockingSkins
+    {
+        public const string SkinDockWindow = "DockWindow";
+        public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Docking", provider);
+        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Docking", (ISkinProvider)lookAndFeel);
+    }
     public class TabSkins
     {
         public const string SkinTabPane = "TabPane", SkinTabHeader = "TabHeader";

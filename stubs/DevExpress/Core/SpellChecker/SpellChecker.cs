@@ -226,4 +226,9 @@ namespace DevExpress.XtraSpellChecker.Parser
 
 namespace DevExpress.XtraSpellChecker.Native
 {
+    /// <summary>Default options of spell checkers (the namespace is imported by callers).</summary>
+    public static class SpellCheckerDefaults
+    {
+        public static SpellCheckMode SpellCheckMode = SpellCheckMode.AsYouType;
+    }
 }

@@ -234,6 +234,15 @@ namespace DevExpress.XtraEditors.Container
 
 namespace DevExpress.XtraEditors.Helpers
 {
+    /// <summary>Applies a look and feel to a control tree (the namespace is imported by callers).</summary>
+    public static class ControlHelper
+    {
+        public static void ApplyLookAndFeel(System.Windows.Forms.Control control, DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel)
+        {
+            if (control is DevExpress.LookAndFeel.ISupportLookAndFeel s) s.LookAndFeel.Assign(lookAndFeel);
+            foreach (System.Windows.Forms.Control c in control.Controls) ApplyLookAndFeel(c, lookAndFeel);
+        }
+    }
 }
 
 namespace DevExpress.XtraEditors.Calendar

@@ -65,7 +65,6 @@ namespace DevExpress.Utils
         }
     }
 
-
     /// <summary>A control that pops up a drop-down (e.g. a PopupMenu) for a DropDownButton.</summary>
     public interface IDXDropDownControl
     {
@@ -80,8 +79,6 @@ namespace DevExpress.Utils
         ToolTipControlInfo GetObjectInfo(Point point);
         bool ShowToolTips { get; }
     }
-
-
 
     /// <summary>A modal-less "please wait" window with a caption, shown on creation and closed by the caller.</summary>
     public class WaitDialogForm : Form

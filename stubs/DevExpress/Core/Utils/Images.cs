@@ -116,7 +116,6 @@ namespace DevExpress.Utils
         }
         public void Clear() => Images.Clear();
 
-
         public static Image GetImageListImage(object images, int index)
         {
             if (images is ImageCollection ic) return ic.Images[index];

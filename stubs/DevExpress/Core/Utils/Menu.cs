@@ -32,7 +32,6 @@ namespace DevExpress.Utils.Menu
         public SuperToolTip SuperTip { get; set; }
         public DXSubMenuItem Collection { get; internal set; }
 
-        /// <summary>Raises Click as choosing the item does.</summary>
         protected virtual void OnClick() => Click?.Invoke(this, EventArgs.Empty);
 
         internal virtual ToolStripItem CreateToolStripItem()

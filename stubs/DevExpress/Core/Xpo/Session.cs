@@ -563,7 +563,7 @@ namespace DevExpress.Xpo
         public void CopyTo(T[] array, int arrayIndex) => ((ICollection)this).CopyTo(array, arrayIndex);
         public T Lookup(object key) => this.FirstOrDefault(o => Equals((o as XPBaseObject)?.StoreOid, Convert.ToInt32(key, System.Globalization.CultureInfo.InvariantCulture)));
         bool ICollection<T>.IsReadOnly => false;
-        public new IEnumerator<T> GetEnumerator() { foreach (var o in (IEnumerable)(XPBaseCollection)this) yield return (T)o; }
+        public new IEnumerator<T> GetEnumerator() { var e = base.GetEnumerator(); while (e.MoveNext()) yield return (T)e.Current; }
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 

@@ -299,7 +299,6 @@ namespace DevExpress.XtraEditors
         protected internal void RaiseInvalidValue(InvalidValueExceptionEventArgs e) => InvalidValue?.Invoke(this, e);
     }
 
-
     /// <summary>A Form with DevExpress look-and-feel settings.</summary>
     public class XtraForm : Form, ISupportLookAndFeel
     {

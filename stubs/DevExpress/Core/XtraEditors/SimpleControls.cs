@@ -423,7 +423,6 @@ namespace DevExpress.XtraEditors
         }
         public bool ShowCaption { get; set; }
 
-
         void ApplyPosition()
         {
             int ext = Extent;

@@ -36,10 +36,6 @@ namespace DevExpress.XtraEditors
             return tb;
         }
 
-        /// <summary>The hosted text box, or null when the editor hosts another control.</summary>
-        protected TextBoxBase InnerTextBox => InnerControl as TextBoxBase;
-        protected ComboBox InnerCombo => InnerControl as ComboBox;
-
         protected virtual void OnInnerTextChanged()
         {
             if (IsInnerLocked) return;
