@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml.Linq;
 using Solmeren.Common.Enumerations;
 using Solmeren.Zipx.Package.Properties;

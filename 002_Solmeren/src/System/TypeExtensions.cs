@@ -204,7 +204,7 @@ namespace System
         /// <summary>
         /// Pobiera wyliczenie na podstawie opisu
         /// </summary>
-        public static T GetEnumByDescriptionAttributeString<T>(string value)
+        public static T GetEnumByDescriptionAttributeString<T>(this string value)
             where T : struct, IConvertible
         {
             // upewnienie się, że nie ma wyjątków dla wartości typu Enum 

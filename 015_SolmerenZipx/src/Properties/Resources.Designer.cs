@@ -112,5 +112,13 @@ namespace Solmeren.Zipx.Properties
         {
             get { return ResourceManager.GetString("stylesheet", resourceCulture); }
         }
+
+        /// <summary>
+        /// Domyślne opcje formatowania dokumentu (DocumentOptionsData zapisane jako XML).
+        /// </summary>
+        internal static string Default
+        {
+            get { return ResourceManager.GetString("Default", resourceCulture); }
+        }
     }
 }

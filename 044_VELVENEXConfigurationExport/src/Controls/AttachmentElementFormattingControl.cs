@@ -9,10 +9,8 @@ using CommonShared.Extensions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using Solmeren.Zipx.Package.Definition.DronGatunki_20140220;
 using Solmeren.Zipx.Package.Properties.Formatting;
 
-using Solmeren.Zipx.Package.Properties.Attachments;
 
 using System.Resources;
 using System.Xml.XPath;

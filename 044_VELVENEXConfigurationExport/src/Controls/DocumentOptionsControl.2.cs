@@ -10,7 +10,6 @@ using CommonShared.Extensions;
 using System.IO;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using CommonShared.Enumerations;
-using Solmeren.Extensions.NuGet;
 
 namespace VELVENEX.Configuration.Export.Controls
 {

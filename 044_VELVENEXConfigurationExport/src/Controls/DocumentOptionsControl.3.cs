@@ -6,12 +6,9 @@ namespace VELVENEX.Configuration.Export.Controls
 	using System.Reflection;
 	using System.Xml.Linq;
 
-	using Solmeren.Common.Properties;
-	using Solmeren.Controls;
 	using Solmeren.Zipx.Package.Properties.Formatting;
 	using DevExpress.XtraBars;
 	using DevExpress.XtraEditors;
-	using VELVENEX.Configuration.Export.Controls.Elements;
 
 	using global::CommonShared;
 	using global::CommonShared.Enumerations;

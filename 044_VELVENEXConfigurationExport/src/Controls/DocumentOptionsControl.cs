@@ -19,7 +19,6 @@ namespace VELVENEX.Configuration.Export.Controls
 {
     public partial class DocumentOptionsControl : ElementFormatingControlBase
     {
-        private System.ComponentModel.IContainer components;
         private FontEdit LegalActFormatting_FontFamily;
         private LabelControl labelControl5;
         private ComboBoxEdit LegalActFormatting_Alignment;

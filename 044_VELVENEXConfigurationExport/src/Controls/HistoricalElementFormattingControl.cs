@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Solmeren.Common;
-using Solmeren.Zipx.Addons;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Solmeren.Zipx.Package.Properties.Formatting;

@@ -3,9 +3,10 @@ namespace VELVENEX.Configuration.ConfigFileElements
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text;
     using System.IO;
     using System.Xml.Linq;
-using Solmeren.ProjectsCommon.AppSettings;
+using Solmeren.Security;
 using Solmeren.Common.Cryptography;
 using CommonShared.Enumerations;
 
@@ -705,6 +706,11 @@ using CommonShared.Enumerations;
             SimpleSigningSignNextDocument = false;
             SimpleSigningUseCurrentDate = false;
             SimpleSigningTypesThatNotRequiredNumber = new List<LegalActType>();
+        }
+
+        public IConfigFileElement[] LoadAll(string configFilePath)
+        {
+            return new IConfigFileElement[] { Load(configFilePath) };
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml.Linq;
 
 namespace VELVENEX.Configuration.ConfigFileElements
@@ -101,13 +102,13 @@ namespace VELVENEX.Configuration.ConfigFileElements
                     return;
                 try
                 {
-                    // A missing or unreadable AddressType falls back to None. Parsing ignores
+                    // A missing or unreadable AddressType falls back to Invalid. Parsing ignores
                     // case.
                     this.AddressType = (InstitutionAddressType)Enum.Parse(typeof(InstitutionAddressType), element.Attribute("AddressType").Value, true);
                 }
                 catch
                 {
-                    this.AddressType = InstitutionAddressType.None;
+                    this.AddressType = InstitutionAddressType.Invalid;
                 }
                 if (element.Attribute("Street") != null)
                     this.Street = element.Attribute("Street").Value;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using CommonShared.Enumerations;
 using System.IO;
 using System.Xml.Linq;

@@ -1,10 +1,9 @@
-using Solmeren.Common.Interfeces.Networking;
-using Solmeren.Common.Queries;
 using Solmeren.CommonClasses.Networking;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Net;
 using System.Xml.Linq;
 

@@ -1,8 +1,8 @@
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Queries;
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Reflection;
 using System.Xml.Linq;
 
@@ -101,7 +101,7 @@ namespace VELVENEX.Configuration.ConfigFileElements
             // The root element is named Register, and it is also the element that Save and Load
             // read attributes from.
             new XElement(RegistrationData.NAME,
-                    new XAttribute("Journal", (int)OfficialJournal.DZ),
+                    new XAttribute("Journal", (int)OfficialJournal.MAZOWIECKI),
                     new XAttribute("SplashDisabled", false),
                     new XAttribute("ApplicationPath", Path.GetDirectoryName(Assembly.GetEntryAssembly().Location)),
                     new XElement("Autologin",
@@ -132,7 +132,7 @@ namespace VELVENEX.Configuration.ConfigFileElements
                     // missing.
                     if (!string.IsNullOrEmpty(this.DbName) && string.IsNullOrEmpty(xRes.Attribute("Journal").Value()))
                     {
-                        this.Journal = this.GetOfficialJournalByDbName(this.DbName);
+                        this.Journal = OfficialJournalExtensions.GetOfficialJournalByDbName(this.DbName);
                     }
                     else
                     {
@@ -157,101 +157,6 @@ namespace VELVENEX.Configuration.ConfigFileElements
             return null;
         }
 
-        /// <summary>
-        /// Gets OfficialJournal by database name
-        /// </summary>
-        /// <param name="dbName">Database name</param>
-        /// <returns>Location in OfficialJournal enumeration</returns>
-        private OfficialJournal GetOfficialJournalByDbName(string dbName)
-        {
-            OfficialJournal result = OfficialJournal.DZ;
-            // The comparison ignores case through ToLower, and any unknown name maps to DZ.
-            switch (dbName.ToLower())
-            {
-                case "epoczta3_muw":
-                    result = OfficialJournal.DZ;
-                    break;
-
-                case "epoczta3_puw":
-                    result = OfficialJournal.DzUrz;
-                    break;
-
-                case "epoczta3_ouw":
-                    result = OfficialJournal.DzMp;
-                    break;
-
-                case "epoczta3_luw":
-                    result = OfficialJournal.DzUrzWm;
-                    break;
-
-                case "epoczta3_duw":
-                    result = OfficialJournal.DzUrzWd;
-                    break;
-
-                case "epoczta3_uwl":
-                    result = OfficialJournal.DzUrzWl;
-                    break;
-
-                case "epoczta3_uwb":
-                    result = OfficialJournal.DzUrzWp;
-                    break;
-
-                case "epoczta3_suw":
-                    result = OfficialJournal.DzUrzWs;
-                    break;
-
-                case "epoczta3_zuw":
-                    result = OfficialJournal.DzUrzWz;
-                    break;
-
-                case "epoczta3_kuw":
-                    result = OfficialJournal.DzUrzWk;
-                    break;
-
-                case "epoczta3_uwk":
-                    result = OfficialJournal.DzUrzWko;
-                    break;
-
-                case "epoczta3_uwm":
-                    result = OfficialJournal.DzUrz2Wm;
-                    break;
-
-                case "epoczta3_uwp":
-                    result = OfficialJournal.DzUrz2Wp;
-                    break;
-
-                case "epoczta3_lub":
-                    result = OfficialJournal.DzUrzLu;
-                    break;
-
-                case "epoczta3_uww":
-                    result = OfficialJournal.DzUrzWa;
-                    break;
-
-                case "epoczta3_uwo":
-                    result = OfficialJournal.DzUrzWn;
-                    break;
-
-                case "epoczta3_nbp":
-                    result = OfficialJournal.P;
-                    break;
-
-                case "epoczta3_minrol":
-                    result = OfficialJournal.Piano;
-                    break;
-
-                default:
-                    result = OfficialJournal.DZ;
-                    break;
-            }
-            return result;
-        }
-
-        /// <summary>
-        /// Loads data
-        /// </summary>
-        /// <param name="configFilePath">Configuration file name including path</param>
-        /// <returns>Array of IConfigFileElement instance</returns>
         public IConfigFileElement[] LoadAll(string configFilePath)
         {
             // Registration data is a single set of attributes on the root, so loading a list is

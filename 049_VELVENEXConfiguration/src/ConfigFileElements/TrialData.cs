@@ -1,8 +1,8 @@
-using Solmeren.Common.Queries;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml.Linq;
 
 namespace VELVENEX.Configuration.ConfigFileElements

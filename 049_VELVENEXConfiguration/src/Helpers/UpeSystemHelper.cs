@@ -220,7 +220,7 @@ namespace VELVENEX.Configuration.Helpers
         {
             // The journal title comes from the OfficialJournal value mapped to dbName. No
             // exception handling is done here, unlike in GetPMJournalPageUrl.
-            OfficialJournal officialJournal = dbName.GetOfficialJournalByDbName();
+            OfficialJournal officialJournal = OfficialJournalExtensions.GetOfficialJournalByDbName(dbName);
 
             return officialJournal.GetDescription();
         }
@@ -239,7 +239,7 @@ namespace VELVENEX.Configuration.Helpers
                 // The symbol is checked before dbName is tested for null or empty, so any
                 // exception thrown on that path ends in the catch block and keeps the default
                 // browse address.
-                OfficialJournal officialJournal = dbName.GetOfficialJournalByDbName();
+                OfficialJournal officialJournal = OfficialJournalExtensions.GetOfficialJournalByDbName(dbName);
                 // A symbol with the "WDU_" prefix selects the browse page for that journal. For
                 // example, a symbol written as "WDU_" followed by a code gives the base address
                 // with that whole symbol appended after "ID=".

@@ -174,7 +174,7 @@ namespace Solmeren.Common.Enumerations
         /// <summary>
         /// Zwraca wartość wyliczeniową OfficialJournal na podstawie wartości DatabaseName przypisanej za pomocą atrybutów VoivodeshipAttribute.
         /// </summary>
-        public static OfficialJournal GetOfficialJournalByDbName(string dbName)
+        public static OfficialJournal GetOfficialJournalByDbName(this string dbName)
         {
             OfficialJournal result = OfficialJournal.MAZOWIECKI;
 

@@ -288,5 +288,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [NumberPattern("(^–)")]
         [NumberFormat(Value = "–", AmendmentName = "pauza", AmendmentShortName = "pauza")]
         Pauza,
+
+        Typing,
     }
 }

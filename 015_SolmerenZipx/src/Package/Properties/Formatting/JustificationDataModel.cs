@@ -1,6 +1,7 @@
 using System;
+using CommonShared.Enumerations;
 
-namespace VELVENEX.Configuration.Export
+namespace Solmeren.Zipx.Package.Properties.Formatting
 {
     [Serializable]
     public class AttachmentElementFormatting
@@ -18,6 +19,17 @@ namespace VELVENEX.Configuration.Export
         public bool RestartPageNumbering { get; set; }
         public bool MinistryAutoHeader { get; set; }
         public int MinistryAutoHeaderFontSize { get; set; }
+        /// <summary>
+        /// Body and header fonts; an empty family or a zero size means the document font.
+        /// </summary>
+        public string FontFamily { get; set; }
+        public int FontSize { get; set; }
+        public string HeaderFontFamily { get; set; }
+        public int HeaderFontSize { get; set; }
+        /// <summary>
+        /// When set, the act type in "Załącznik do ..." starts with a capital letter.
+        /// </summary>
+        public bool UpperFirstLetterLegalActType { get; set; }
     }
 
     [Serializable]

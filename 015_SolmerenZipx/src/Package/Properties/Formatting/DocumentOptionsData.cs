@@ -5,8 +5,9 @@ using System.Reflection;
 using System.Xml.Linq;
 using Solmeren.CommonClasses;
 using Solmeren.CommonClasses.Linq.Xml;
+using CommonShared.Enumerations;
 
-namespace VELVENEX.Configuration.Export
+namespace Solmeren.Zipx.Package.Properties.Formatting
 {
     [Serializable]
     public sealed class DocumentOptionsData : ICloneable<DocumentOptionsData>, ICloneable
@@ -23,8 +24,12 @@ namespace VELVENEX.Configuration.Export
         public LegalActHeaderOptions LegalActHeader { get; set; }
         public TitleOptions Title { get; set; }
         public ElementFormatting Preambula { get; set; }
-        public ElementFormatting PodstawaPrawna { get; set; }
+        public LegalBasisElementFormatting PodstawaPrawna { get; set; }
         public RedactionElementFormatting Tiret { get; set; }
+        public RedactionElementFormatting PodwojneTiret { get; set; }
+        public RedactionElementFormatting PotrojneTiret { get; set; }
+        public RedactionElementFormatting PoczworneTiret { get; set; }
+        public RedactionElementFormatting PopiatneTiret { get; set; }
         public RedactionElementFormatting Punkt { get; set; }
         public RedactionElementFormatting Litera { get; set; }
         public RedactionElementFormatting WielkaLitera { get; set; }
@@ -210,7 +215,7 @@ namespace VELVENEX.Configuration.Export
             {
                 DocumentOptionsData result = new DocumentOptionsData();
                 XSerializer serializer = new XSerializer();
-                serializer.Deserialize(XElement.Parse(Properties.Resources.Default), result);
+                serializer.Deserialize(XElement.Parse(Solmeren.Zipx.Properties.Resources.Default), result);
                 // ShowLine is forced to true after loading, whatever the resource says.
                 result.Footer.ShowLine = true;
                 return result;
@@ -324,6 +329,16 @@ namespace VELVENEX.Configuration.Export
         }
     }
 
+    /// <summary>
+    /// Legal basis formatting: an empty font family or a zero size means the document font.
+    /// </summary>
+    [Serializable]
+    public sealed class LegalBasisElementFormatting : ElementFormatting
+    {
+        public string FontFamily { get; set; }
+        public int FontSize { get; set; }
+    }
+
     [Serializable]
     public sealed class FooterOptions
     {
@@ -335,8 +350,10 @@ namespace VELVENEX.Configuration.Export
         public int FontSize { get; set; }
         public int PageStartingNumber { get; set; }
         public bool ShowPageTotal { get; set; }
+        public bool ShowPageTotalText { get; set; }
         public bool DifferentOddAndEvenPages { get; set; }
         public bool ShowLine { get; set; }
+        public bool RestartPageNumberingForAttachments { get; set; }
     }
 
     [Serializable]
@@ -433,6 +450,8 @@ namespace VELVENEX.Configuration.Export
         public bool NlAsNewParagraph { get; set; }
 
         public bool EmptyDateAndNumberInProjectStatus { get; set; }
+
+        public bool ShowCommentsInPDF { get; set; }
     }
 
     [Serializable]
@@ -446,7 +465,15 @@ namespace VELVENEX.Configuration.Export
         public DateOptions Date { get; set; }
         public EmptySpaceType EmptySpace { get; set; }
         public int EmptySpaceCount { get; set; }
+        /// <summary>
+        /// Placeholders written in place of a missing number and a missing date.
+        /// </summary>
+        public EmptySpaceType NumberEmptySpace { get; set; }
+        public int NumberEmptySpaceCount { get; set; }
+        public EmptySpaceType DateEmptySpace { get; set; }
+        public int DateEmptySpaceCount { get; set; }
         public string CityName { get; set; }
+        public string Concerned { get; set; }
         public bool ShowEmblem { get; set; }
         public StampSettings Stamp { get; set; }
         public bool ShowJournalHeader { get; set; }
@@ -458,6 +485,8 @@ namespace VELVENEX.Configuration.Export
         {
             public bool IsBold { get; set; }
             public bool IsCaps { get; set; }
+            public string FontFamily { get; set; }
+            public int FontSize { get; set; }
         }
 
         [Serializable]
@@ -471,13 +500,15 @@ namespace VELVENEX.Configuration.Export
             /// Pozycja wyświetlania numeru: domyślnie - Pomiędzy typem aktu a datą aktu,
             /// lub - Nad (Powyżej i z lewej strony) metryką
             /// </summary>
-            public LegaActNumberPosition NumberPosition { get; set; }
+            public LegalActNumberPosition NumberPosition { get; set; }
 
             /// <summary>
             /// Jeżeli ustawione jest na true to flaga wyłącza pokazywanie przedrostka zdefiniowanego w
             /// TypeAlias nalezącym do typu aktu
             /// </summary>
             public bool DontShowPrefix { get; set; }
+            public string FontFamily { get; set; }
+            public int FontSize { get; set; }
         }
 
         [Serializable]
@@ -491,6 +522,8 @@ namespace VELVENEX.Configuration.Export
 
             public bool AdditionalBreakLine { get; set; }
 
+            public string FontFamily { get; set; }
+            public int FontSize { get; set; }
         }
 
         [Serializable]
@@ -504,6 +537,8 @@ namespace VELVENEX.Configuration.Export
 
             public bool WithoutYearShortcut{ get; set; }
             public bool WithoutYearWhenDateIsEmpty { get; set; }
+            public string FontFamily { get; set; }
+            public int FontSize { get; set; }
         }
 
         [Serializable]
@@ -546,7 +581,7 @@ namespace VELVENEX.Configuration.Export
     [Serializable]
     public sealed class PageSetupOptions
     {
-        public PaperSizeOptions PaperSize { get; set; }
+        public PaperKindSize PaperSize { get; set; }
 
         public PageOrientationOptions Orientation { get; set; }
 
@@ -582,6 +617,10 @@ namespace VELVENEX.Configuration.Export
         public string NrPrefix { get; set; }
         public string NrPostfix { get; set; }
         public bool NrIsBold { get; set; }
+        /// <summary>
+        /// Number text used instead of the counted one when not empty.
+        /// </summary>
+        public string CustomNumber { get; set; }
 
         /// <summary>
         /// Hides ElementFormatting.Default. ForceAlign is not set here and stays false.
@@ -655,6 +694,18 @@ namespace VELVENEX.Configuration.Export
 
         public bool HideSignatures { get; set; }
 
+        public bool FirstAndSurnameIsItalic { get; set; }
+
+        public string CounterSignatureText { get; set; }
+        public bool CounterSignatureIsBold { get; set; }
+        public bool CounterSignatureIsItalic { get; set; }
+
+        public bool LegislativeBodyItemCenterAlign { get; set; }
+
+        public bool InsteadOfUnderFunction { get; set; }
+
+        public bool AddComaSeparatorInSimpleSignature { get; set; }
+
     }
 
     [Serializable]
@@ -690,6 +741,8 @@ namespace VELVENEX.Configuration.Export
         public double SpaceBefore { get; set; }
         public double SpaceAfter { get; set; }
         public LineSpacingValue LineSpacing { get; set; }
+        public string FontFamily { get; set; }
+        public int FontSize { get; set; }
     }
 
 }

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using CommonShared.Enumerations;
+
+namespace Solmeren.Security
+{
+    /// <summary>
+    /// Settings of the simple (XAdES) signing read by the package signer; the administrative data
+    /// of the configuration file holds them.
+    /// </summary>
+    public interface ISigningDataSettings
+    {
+        bool UseSimpleSigning { get; }
+        bool SimpleSigningAutoStatus { get; }
+        bool SimpleSigningUseCurrentDate { get; }
+        /// <summary>
+        /// Act types whose number may stay empty when signing.
+        /// </summary>
+        List<LegalActType> SimpleSigningTypesThatNotRequiredNumber { get; }
+    }
+}
