@@ -16,12 +16,44 @@ namespace DevExpress.XtraRichEdit
 
 namespace DevExpress.XtraRichEdit.Commands
 {
-    public enum RichEditCommandId
+    /// <summary>Names a built-in command by number; callers also make one from a stored number.</summary>
+    public struct RichEditCommandId : IEquatable<RichEditCommandId>
     {
-        None, BackSpaceKey, CheckSpelling, ClearFormatting, CopySelection, CutSelection, PasteSelection, EditHyperlink, InsertPageBreak,
-        InsertParagraph, InsertTableColumnToTheRight, InsertTableRowBelow, MergeTableCells, ShowFontForm, ShowHyperlinkForm, ShowParagraphForm,
-        ToggleFontBold, ToggleFontItalic, ToggleFontUnderline, ToggleTableAutoFitWindow, ToggleTableFixedColumnWidth, ViewComments,
-        Undo, Redo, SelectAll, DeleteForward
+        readonly int value;
+        public RichEditCommandId(int value) { this.value = value; }
+        public static readonly RichEditCommandId None = new RichEditCommandId(0);
+        public static readonly RichEditCommandId BackSpaceKey = new RichEditCommandId(1);
+        public static readonly RichEditCommandId CheckSpelling = new RichEditCommandId(2);
+        public static readonly RichEditCommandId ClearFormatting = new RichEditCommandId(3);
+        public static readonly RichEditCommandId CopySelection = new RichEditCommandId(4);
+        public static readonly RichEditCommandId CutSelection = new RichEditCommandId(5);
+        public static readonly RichEditCommandId PasteSelection = new RichEditCommandId(6);
+        public static readonly RichEditCommandId EditHyperlink = new RichEditCommandId(7);
+        public static readonly RichEditCommandId InsertPageBreak = new RichEditCommandId(8);
+        public static readonly RichEditCommandId InsertParagraph = new RichEditCommandId(9);
+        public static readonly RichEditCommandId InsertTableColumnToTheRight = new RichEditCommandId(10);
+        public static readonly RichEditCommandId InsertTableRowBelow = new RichEditCommandId(11);
+        public static readonly RichEditCommandId MergeTableCells = new RichEditCommandId(12);
+        public static readonly RichEditCommandId ShowFontForm = new RichEditCommandId(13);
+        public static readonly RichEditCommandId ShowHyperlinkForm = new RichEditCommandId(14);
+        public static readonly RichEditCommandId ShowParagraphForm = new RichEditCommandId(15);
+        public static readonly RichEditCommandId ToggleFontBold = new RichEditCommandId(16);
+        public static readonly RichEditCommandId ToggleFontItalic = new RichEditCommandId(17);
+        public static readonly RichEditCommandId ToggleFontUnderline = new RichEditCommandId(18);
+        public static readonly RichEditCommandId ToggleTableAutoFitWindow = new RichEditCommandId(19);
+        public static readonly RichEditCommandId ToggleTableFixedColumnWidth = new RichEditCommandId(20);
+        public static readonly RichEditCommandId ViewComments = new RichEditCommandId(21);
+        public static readonly RichEditCommandId Undo = new RichEditCommandId(22);
+        public static readonly RichEditCommandId Redo = new RichEditCommandId(23);
+        public static readonly RichEditCommandId SelectAll = new RichEditCommandId(24);
+        public static readonly RichEditCommandId DeleteForward = new RichEditCommandId(25);
+        public int ToInt() { return value; }
+        public bool Equals(RichEditCommandId other) { return value == other.value; }
+        public override bool Equals(object obj) { return obj is RichEditCommandId && Equals((RichEditCommandId)obj); }
+        public override int GetHashCode() { return value; }
+        public override string ToString() { return value.ToString(); }
+        public static bool operator ==(RichEditCommandId a, RichEditCommandId b) { return a.value == b.value; }
+        public static bool operator !=(RichEditCommandId a, RichEditCommandId b) { return a.value != b.value; }
     }
 
     public interface ICommandUIState

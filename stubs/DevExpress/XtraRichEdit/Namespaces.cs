@@ -96,4 +96,11 @@ namespace DevExpress.XtraRichEdit.SpellChecker
     {
         string GetText();
     }
+
+    /// <summary>Ties a spell checker to one editor; callers register this type for their editor controls.</summary>
+    public class RichEditSpellCheckController
+    {
+        public RichEditSpellCheckController(RichEditControl control) { Control = control; }
+        public RichEditControl Control { get; private set; }
+    }
 }

@@ -7,6 +7,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Services;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraSpellChecker;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.API.Native.Implementation;
 using DevExpress.XtraRichEdit.Commands;
@@ -28,8 +31,8 @@ namespace DevExpress.XtraRichEdit
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(ContextMenuStrip menu, RichEditMenuType menuType) { Menu = menu; MenuType = menuType; }
-        public ContextMenuStrip Menu { get; set; }
+        public PopupMenuShowingEventArgs(DXPopupMenu menu, RichEditMenuType menuType) { Menu = menu; MenuType = menuType; }
+        public DXPopupMenu Menu { get; set; }
         public RichEditMenuType MenuType { get; private set; }
     }
 
@@ -61,6 +64,8 @@ namespace DevExpress.XtraRichEdit
         public event EventHandler ContentChanged;
 
         public void CreateNewDocument() { model.Clear(); Modified = false; }
+        /// <summary>Empties the document; the flag asks for a DocumentClosing event, which a server without a window has no handler for.</summary>
+        public bool CreateNewDocument(bool raiseDocumentClosing) { CreateNewDocument(); return true; }
         public bool LoadDocument(string fileName) { return LoadDocument(fileName, DocumentFormat.Undefined); }
         public bool LoadDocument(string fileName, DocumentFormat format) { document.LoadDocument(fileName, format); Modified = false; return true; }
         public bool LoadDocument(Stream stream, DocumentFormat format) { document.LoadDocument(stream, format); Modified = false; return true; }
@@ -77,7 +82,7 @@ namespace DevExpress.XtraRichEdit
     /// IKeyboardHandlerService first, then to the editing this control does itself.
     /// </summary>
     [ToolboxItem(true)]
-    public class RichEditControl : Control, IRichEditControl, IServiceProvider, SpellChecker.IRichEditSpellCheckTarget
+    public class RichEditControl : Control, IRichEditControl, IServiceProvider, DevExpress.XtraRichEdit.SpellChecker.IRichEditSpellCheckTarget
     {
         readonly ModelDocument model = new ModelDocument();
         readonly NativeDocument document;
@@ -87,6 +92,10 @@ namespace DevExpress.XtraRichEdit
         int scrollY;
         int updateCount;
         bool layoutValid;
+        ISpellChecker spellChecker;
+        List<Tuple<int, int>> misspelled;
+        readonly ToolTip linkTip = new ToolTip();
+        string linkTipText;
 
         public RichEditControl()
         {
@@ -121,13 +130,37 @@ namespace DevExpress.XtraRichEdit
         public string WordMLText { get { return document.WordMLText; } set { document.WordMLText = value; } }
         [Browsable(false)]
         public byte[] OpenXmlBytes { get { return document.OpenXmlBytes; } set { document.OpenXmlBytes = value; } }
-        public RichEditRulerVisibility HorizontalRulerVisibility { get; set; }
-        public RichEditRulerVisibility VerticalRulerVisibility { get; set; }
+        [Browsable(false)]
+        public RichEditControlOptions Options { get; } = new RichEditControlOptions();
+
+        /// <summary>A border of the control's edge, drawn unless NoBorder.</summary>
+        public BorderStyles BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
+        BorderStyles borderStyle;
+
+        /// <summary>
+        /// The spell checker of the editor. In its as-you-type mode the words it finds wrong are underlined;
+        /// the CheckSpelling command selects the next such word after the caret.
+        /// </summary>
+        [Browsable(false)]
+        public ISpellChecker SpellChecker
+        {
+            get { return spellChecker; }
+            set
+            {
+                if (spellChecker != null) { spellChecker.SpellCheckModeChanged -= OnSpellCheckerChanged; spellChecker.WordAdded -= OnSpellCheckerWordAdded; spellChecker.CustomDictionaryChanged -= OnSpellCheckerChanged; }
+                spellChecker = value;
+                if (spellChecker != null) { spellChecker.SpellCheckModeChanged += OnSpellCheckerChanged; spellChecker.WordAdded += OnSpellCheckerWordAdded; spellChecker.CustomDictionaryChanged += OnSpellCheckerChanged; }
+                OnSpellCheckerChanged(this, EventArgs.Empty);
+            }
+        }
+
+        void OnSpellCheckerChanged(object sender, EventArgs e) { misspelled = null; Invalidate(); }
+        void OnSpellCheckerWordAdded(object sender, WordAddedEventArgs e) { OnSpellCheckerChanged(sender, e); }
         public float ZoomFactor { get; set; } = 1f;
         public DevExpress.XtraRichEdit.Controls.RichEditViewType ActiveViewType { get; set; }
         public API.Layout.DocumentLayout DocumentLayout { get { return new API.Layout.DocumentLayout(this); } }
         internal int LineCount { get { EnsureLayout(); return lines.Count; } }
-        string SpellChecker.IRichEditSpellCheckTarget.GetText() { return document.Text; }
+        string DevExpress.XtraRichEdit.SpellChecker.IRichEditSpellCheckTarget.GetText() { return document.Text; }
 
         /// <summary>Where a position is shown, in client pixels.</summary>
         public Layout.CaretPositionInfo GetPositionBounds(DocumentPosition pos)
@@ -148,6 +181,7 @@ namespace DevExpress.XtraRichEdit
         void OnModelChanged(object sender, EventArgs e)
         {
             layoutValid = false;
+            misspelled = null;
             bool wasModified = Modified;
             Modified = true;
             if (updateCount == 0) Invalidate();
@@ -166,6 +200,8 @@ namespace DevExpress.XtraRichEdit
         public void CreateNewDocument()
         {
             model.Clear();
+            Options.DocumentSaveOptions.CurrentFileName = null;
+            Options.DocumentSaveOptions.CurrentFormat = Options.DocumentSaveOptions.DefaultFormat;
             document.CaretPosition = document.CreatePosition(0);
             Modified = false;
             layoutValid = false;
@@ -174,10 +210,31 @@ namespace DevExpress.XtraRichEdit
         }
 
         public bool LoadDocument(string fileName) { return LoadDocument(fileName, DocumentFormat.Undefined); }
-        public bool LoadDocument(string fileName, DocumentFormat format) { document.LoadDocument(fileName, format); Modified = false; return true; }
-        public bool LoadDocument(Stream stream, DocumentFormat format) { document.LoadDocument(stream, format); Modified = false; return true; }
-        public void SaveDocument(string fileName, DocumentFormat format) { document.SaveDocument(fileName, format); Modified = false; }
+        public bool LoadDocument(string fileName, DocumentFormat format)
+        {
+            document.LoadDocument(fileName, format);
+            Remember(fileName, Formats.DocumentIO.Detect(fileName, format));
+            return true;
+        }
+        public bool LoadDocument(Stream stream, DocumentFormat format) { document.LoadDocument(stream, format); Remember(null, format); return true; }
+        public void SaveDocument(string fileName, DocumentFormat format) { document.SaveDocument(fileName, format); Remember(fileName, Formats.DocumentIO.Detect(fileName, format)); }
         public void SaveDocument(Stream stream, DocumentFormat format) { document.SaveDocument(stream, format); Modified = false; }
+
+        /// <summary>Saves to the file last loaded or saved, in its format; without such a file nothing is written and false comes back.</summary>
+        public bool SaveDocument()
+        {
+            var o = Options.DocumentSaveOptions;
+            if (string.IsNullOrEmpty(o.CurrentFileName)) return false;
+            SaveDocument(o.CurrentFileName, o.CurrentFormat != DocumentFormat.Undefined ? o.CurrentFormat : o.DefaultFormat);
+            return true;
+        }
+
+        void Remember(string fileName, DocumentFormat format)
+        {
+            Options.DocumentSaveOptions.CurrentFileName = fileName;
+            Options.DocumentSaveOptions.CurrentFormat = format;
+            Modified = false;
+        }
 
         public void Undo() { model.History.Undo(); document.CaretPosition = document.CreatePosition(document.CaretPosition.ToInt()); }
         public void Redo() { model.History.Redo(); document.CaretPosition = document.CreatePosition(document.CaretPosition.ToInt()); }
@@ -201,67 +258,44 @@ namespace DevExpress.XtraRichEdit
         public void ExecuteCommand(RichEditCommandId id)
         {
             var sel = document.Selection;
-            switch (id)
+            if (id == RichEditCommandId.CopySelection) Copy();
+            else if (id == RichEditCommandId.CutSelection) Cut();
+            else if (id == RichEditCommandId.PasteSelection) Paste();
+            else if (id == RichEditCommandId.SelectAll) SelectAll();
+            else if (id == RichEditCommandId.Undo) Undo();
+            else if (id == RichEditCommandId.Redo) Redo();
+            else if (id == RichEditCommandId.BackSpaceKey) Backspace();
+            else if (id == RichEditCommandId.DeleteForward) DeleteForward();
+            else if (id == RichEditCommandId.InsertParagraph) TypeText("\r");
+            else if (id == RichEditCommandId.InsertPageBreak) TypeText("\f");
+            else if (id == RichEditCommandId.ToggleFontBold) { var cp = document.BeginUpdateCharacters(sel); cp.Bold = !(cp.Bold ?? false); document.EndUpdateCharacters(cp); }
+            else if (id == RichEditCommandId.ToggleFontItalic) { var cp = document.BeginUpdateCharacters(sel); cp.Italic = !(cp.Italic ?? false); document.EndUpdateCharacters(cp); }
+            else if (id == RichEditCommandId.ToggleFontUnderline) { var cp = document.BeginUpdateCharacters(sel); cp.Underline = (cp.Underline ?? UnderlineType.None) == UnderlineType.None ? UnderlineType.Single : UnderlineType.None; document.EndUpdateCharacters(cp); }
+            else if (id == RichEditCommandId.ClearFormatting) { var cp = document.BeginUpdateCharacters(sel); cp.Reset(); document.EndUpdateCharacters(cp); }
+            else if (id == RichEditCommandId.ToggleTableFixedColumnWidth || id == RichEditCommandId.ToggleTableAutoFitWindow)
             {
-                case RichEditCommandId.CopySelection: Copy(); break;
-                case RichEditCommandId.CutSelection: Cut(); break;
-                case RichEditCommandId.PasteSelection: Paste(); break;
-                case RichEditCommandId.SelectAll: SelectAll(); break;
-                case RichEditCommandId.Undo: Undo(); break;
-                case RichEditCommandId.Redo: Redo(); break;
-                case RichEditCommandId.BackSpaceKey: Backspace(); break;
-                case RichEditCommandId.DeleteForward: DeleteForward(); break;
-                case RichEditCommandId.InsertParagraph: TypeText("\r"); break;
-                case RichEditCommandId.InsertPageBreak: TypeText("\f"); break;
-                case RichEditCommandId.ToggleFontBold: { var cp = document.BeginUpdateCharacters(sel); cp.Bold = !(cp.Bold ?? false); document.EndUpdateCharacters(cp); break; }
-                case RichEditCommandId.ToggleFontItalic: { var cp = document.BeginUpdateCharacters(sel); cp.Italic = !(cp.Italic ?? false); document.EndUpdateCharacters(cp); break; }
-                case RichEditCommandId.ToggleFontUnderline: { var cp = document.BeginUpdateCharacters(sel); cp.Underline = (cp.Underline ?? UnderlineType.None) == UnderlineType.None ? UnderlineType.Single : UnderlineType.None; document.EndUpdateCharacters(cp); break; }
-                case RichEditCommandId.ClearFormatting: { var cp = document.BeginUpdateCharacters(sel); cp.Reset(); document.EndUpdateCharacters(cp); break; }
-                case RichEditCommandId.ToggleTableFixedColumnWidth:
-                case RichEditCommandId.ToggleTableAutoFitWindow:
-                    {
-                        var cell = document.Tables.GetTableCell(document.CaretPosition);
-                        if (cell != null) cell.Table.TableLayout = id == RichEditCommandId.ToggleTableFixedColumnWidth ? TableLayoutType.Fixed : TableLayoutType.Autofit;
-                        break;
-                    }
-                case RichEditCommandId.InsertTableRowBelow:
-                    {
-                        var cell = document.Tables.GetTableCell(document.CaretPosition);
-                        if (cell != null) cell.Table.Rows.InsertAfter(cell.Row.Index);
-                        break;
-                    }
-                case RichEditCommandId.InsertTableColumnToTheRight:
-                    {
-                        var cell = document.Tables.GetTableCell(document.CaretPosition);
-                        if (cell != null) InsertColumnRight(cell);
-                        break;
-                    }
-                case RichEditCommandId.MergeTableCells:
-                    {
-                        var a = document.Tables.GetTableCell(sel.Start);
-                        var b = document.Tables.GetTableCell(document.CreatePosition(Math.Max(sel.Start.ToInt(), sel.End.ToInt() - 1)));
-                        if (a != null && b != null && a.Table.Equals(b.Table)) a.Table.MergeCells(a, b);
-                        break;
-                    }
+                var cell = document.Tables.GetTableCell(document.CaretPosition);
+                if (cell != null) cell.Table.TableLayout = id == RichEditCommandId.ToggleTableFixedColumnWidth ? TableLayoutType.Fixed : TableLayoutType.Autofit;
             }
-        }
-
-        void InsertColumnRight(API.Native.TableCell cell)
-        {
-            var pt = document.PieceTable;
-            pt.BeforeChange();
-            int column = cell.Index;
-            foreach (var row in cell.Inner.Table.rows)
+            else if (id == RichEditCommandId.InsertTableRowBelow)
             {
-                if (column >= row.cells.Count) continue;
-                var left = row.cells[column];
-                var added = left.Clone(row);
-                row.cells.Insert(column + 1, added);
-                var after = pt.paragraphs.FindLastIndex(p => p.cell == left);
-                var source = pt.paragraphs[after];
-                pt.paragraphs.Insert(after + 1, new Model.Paragraph(pt, source.info, source.runs[0].info) { cell = added });
+                var cell = document.Tables.GetTableCell(document.CaretPosition);
+                if (cell != null) cell.Table.Rows.InsertAfter(cell.Row.Index);
             }
-            pt.Changed();
+            else if (id == RichEditCommandId.InsertTableColumnToTheRight)
+            {
+                var cell = document.Tables.GetTableCell(document.CaretPosition);
+                if (cell != null) Tables.Native.TableEditing.InsertColumnRight(document.PieceTable, cell.Inner);
+            }
+            else if (id == RichEditCommandId.MergeTableCells)
+            {
+                var a = document.Tables.GetTableCell(sel.Start);
+                var b = document.Tables.GetTableCell(document.CreatePosition(Math.Max(sel.Start.ToInt(), sel.End.ToInt() - 1)));
+                if (a != null && b != null && a.Table.Equals(b.Table)) a.Table.MergeCells(a, b);
+            }
+            else if (id == RichEditCommandId.ViewComments)
+                Options.Comments.Visibility = Options.Comments.Visibility == RichEditCommentVisibility.Visible ? RichEditCommentVisibility.Hidden : RichEditCommentVisibility.Visible;
+            else if (id == RichEditCommandId.CheckSpelling) SelectNextMisspelling();
         }
 
         public bool CanExecuteCommand(RichEditCommandId id) { return !ReadOnly || id == RichEditCommandId.CopySelection || id == RichEditCommandId.SelectAll; }
@@ -412,27 +446,45 @@ namespace DevExpress.XtraRichEdit
                 MoveCaret(pos, (ModifierKeys & Keys.Shift) != 0);
                 selectionAnchor = pos;
                 var link = document.Hyperlinks.FirstOrDefault(h => pos >= h.Range.Start.ToInt() && pos < h.Range.End.ToInt());
-                if (link != null && (ModifierKeys & Keys.Control) != 0)
+                if (link != null && (ModifierKeys & Keys.Modifiers) == Options.Hyperlinks.ModifierKeys)
                 {
                     var args = new HyperlinkClickEventArgs(link, ModifierKeys);
                     HyperlinkClick?.Invoke(this, args);
                 }
             }
-            else if (e.Button == MouseButtons.Right)
+            else if (e.Button == MouseButtons.Right && BehaviorOptions.Allowed(Options.Behavior.ShowPopupMenu))
             {
-                var menu = new ContextMenuStrip();
                 var type = document.Hyperlinks.Any(h => pos >= h.Range.Start.ToInt() && pos < h.Range.End.ToInt()) ? RichEditMenuType.Hyperlink
                     : document.Tables.GetTableCell(document.CreatePosition(pos)) != null ? RichEditMenuType.TableCell : RichEditMenuType.Text;
-                var args = new PopupMenuShowingEventArgs(menu, type);
+                var args = new PopupMenuShowingEventArgs(CreatePopupMenu(), type);
                 PopupMenuShowing?.Invoke(this, args);
-                if (args.Menu != null && args.Menu.Items.Count > 0) args.Menu.Show(this, e.Location);
+                if (args.Menu != null && args.Menu.Items.Count > 0) args.Menu.ShowPopup(this, e.Location);
             }
+        }
+
+        /// <summary>The editor's own menu: cut, copy and paste of the selection.</summary>
+        DXPopupMenu CreatePopupMenu()
+        {
+            var menu = new DXPopupMenu();
+            bool selected = document.Selection.Length > 0;
+            menu.Items.Add(new DXMenuItem("Wytnij", (s, a) => Cut()) { Enabled = selected && !ReadOnly });
+            menu.Items.Add(new DXMenuItem("Kopiuj", (s, a) => Copy()) { Enabled = selected });
+            menu.Items.Add(new DXMenuItem("Wklej", (s, a) => Paste()) { Enabled = !ReadOnly });
+            return menu;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
             if (e.Button == MouseButtons.Left && selectionAnchor >= 0) document.SetSelection(selectionAnchor, PositionAt(e.Location));
+            string tip = null;
+            if (Options.Hyperlinks.ShowToolTip)
+            {
+                int pos = PositionAt(e.Location);
+                var link = document.Hyperlinks.FirstOrDefault(h => pos >= h.Range.Start.ToInt() && pos < h.Range.End.ToInt());
+                if (link != null) tip = string.IsNullOrEmpty(link.ToolTip) ? link.NavigateUri : link.ToolTip;
+            }
+            if (tip != linkTipText) { linkTipText = tip; linkTip.SetToolTip(this, tip); }
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
@@ -573,6 +625,7 @@ namespace DevExpress.XtraRichEdit
             var g = e.Graphics;
             var sel = document.Selection;
             int s = sel.Start.ToInt(), t = sel.End.ToInt();
+            var wrong = spellChecker != null && spellChecker.SpellCheckMode == SpellCheckMode.AsYouType ? Misspelled() : null;
             foreach (var line in lines)
             {
                 int y = line.Y - scrollY;
@@ -590,7 +643,9 @@ namespace DevExpress.XtraRichEdit
                     TextRenderer.DrawText(g, p.Item2.Replace('\t', ' ').Replace('\v', ' '), p.Item3, new Point(x, y + line.Height - p.Item3.Height), color, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
                     x += Measure(p.Item2, p.Item3);
                 }
+                if (wrong != null) UnderlineMisspelled(g, line, y, wrong);
             }
+            if (borderStyle != BorderStyles.NoBorder) ControlPaint.DrawBorder(g, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
             if (Focused && sel.Length == 0)
             {
                 var caretLine = LineAt(document.CaretPosition.ToInt());
@@ -600,6 +655,56 @@ namespace DevExpress.XtraRichEdit
                     g.DrawLine(SystemPens.WindowText, cx, caretLine.Y - scrollY, cx, caretLine.Y - scrollY + caretLine.Height);
                 }
             }
+        }
+
+        /// <summary>A red wave under the parts of a line's text that the spell checker finds wrong.</summary>
+        static void UnderlineMisspelled(Graphics g, LayoutLine line, int y, List<Tuple<int, int>> wrong)
+        {
+            foreach (var w in wrong)
+            {
+                int a = Math.Max(w.Item1, line.Start), b = Math.Min(w.Item1 + w.Item2, line.End);
+                if (b <= a) continue;
+                int x1 = line.XOf(a), x2 = line.XOf(b), baseY = y + line.Height - 2;
+                var points = new List<Point>();
+                for (int x = x1, k = 0; x <= x2; x += 2, k++) points.Add(new Point(x, baseY + (k % 2 == 0 ? 0 : 2)));
+                if (points.Count > 1) g.DrawLines(Pens.Red, points.ToArray());
+            }
+        }
+
+        /// <summary>The stretches of the text the spell checker finds wrong (start, length), worked out once per change.</summary>
+        List<Tuple<int, int>> Misspelled()
+        {
+            if (misspelled != null) return misspelled;
+            var found = new List<Tuple<int, int>>();
+            string text = document.PieceTable.TextBuffer.ToString();
+            int i = 0;
+            while (i < text.Length)
+            {
+                var r = spellChecker.CheckText(this, text, i, spellChecker.Culture);
+                if (r == null || !r.HasError || r.Length <= 0 || r.Index < i) break;
+                found.Add(Tuple.Create(r.Index, r.Length));
+                i = r.Index + r.Length;
+            }
+            return misspelled = found;
+        }
+
+        /// <summary>Selects the first word after the caret that the spell checker finds wrong.</summary>
+        void SelectNextMisspelling()
+        {
+            if (spellChecker == null) return;
+            string text = document.PieceTable.TextBuffer.ToString();
+            var r = spellChecker.CheckText(this, text, document.CaretPosition.ToInt(), spellChecker.Culture);
+            if (r != null && r.HasError && r.Length > 0)
+            {
+                document.Selection = document.CreateRange(r.Index, r.Length);
+                ScrollToCaret();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) linkTip.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }

@@ -16,6 +16,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         SectionCollection Sections { get; }
         CommentCollection Comments { get; }
         NumberingListCollection NumberingLists { get; }
+        ParagraphStyleCollection ParagraphStyles { get; }
         CharacterPropertiesBase DefaultCharacterProperties { get; }
         string Text { get; set; }
         string RtfText { get; set; }
@@ -40,6 +41,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         void SelectAll();
         void RemoveHyperlink(Hyperlink hyperlink);
         DocumentRange[] GetSelectionRanges();
+        void ChangeActiveDocument(SubDocument document);
     }
 }
 
@@ -57,6 +59,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
             Sections = new SectionCollection(this);
             Comments = new CommentCollection(this);
             NumberingLists = new NumberingListCollection(this);
+            ParagraphStyles = new ParagraphStyleCollection(model);
             DefaultCharacterProperties = new DefaultCharacterProperties(model);
         }
 
@@ -65,6 +68,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         public SectionCollection Sections { get; private set; }
         public CommentCollection Comments { get; private set; }
         public NumberingListCollection NumberingLists { get; private set; }
+        public ParagraphStyleCollection ParagraphStyles { get; private set; }
         public CharacterPropertiesBase DefaultCharacterProperties { get; private set; }
         public bool IsEmpty { get { return PieceTable.DocumentEndLogPosition <= 1 && PieceTable.paragraphs.Count == 1; } }
 
@@ -101,7 +105,13 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         }
 
         public DocumentRange[] GetSelectionRanges() { return new[] { Selection }; }
-        public void SelectAll() { Selection = Range; }
+        public override void SelectAll() { Selection = Range; }
+
+        /// <summary>The editor shows and edits only the main document, so only it can be made the active one, and it always is.</summary>
+        public void ChangeActiveDocument(SubDocument document)
+        {
+            if (document != null && document != (SubDocument)this) throw new NotSupportedException("Only the main document can be edited in this editor.");
+        }
 
         public string Text
         {

@@ -113,16 +113,16 @@ namespace DevExpress.XtraRichEdit.API.Native
         /// <summary>Turns the text of a range into a link's text; the address is set afterwards through NavigateUri.</summary>
         public Hyperlink Create(DocumentRange range)
         {
-            int start = range.Start.ToInt();
+            int start = range.Start.ToInt(), length = range.Length;
             var pt = document.PieceTable;
             pt.DocumentModel.BeginUpdate();
             try
             {
-                var info = pt.RunsIn(start, Math.Max(1, range.Length), false).Select(r => r.info).FirstOrDefault();
+                var info = pt.RunsIn(start, Math.Max(1, length), false).Select(r => r.info).FirstOrDefault();
                 var startRun = (Model.FieldCodeStartRun)pt.InsertSpecialRun(start, new Model.FieldCodeStartRun(info));
                 int len = pt.InsertText(start + 1, "HYPERLINK \"\"", info);
                 var sep = (Model.FieldCodeEndRun)pt.InsertSpecialRun(start + 1 + len, new Model.FieldCodeEndRun(info));
-                var end = (Model.FieldResultEndRun)pt.InsertSpecialRun(start + 2 + len + range.Length, new Model.FieldResultEndRun(info));
+                var end = (Model.FieldResultEndRun)pt.InsertSpecialRun(start + 2 + len + length, new Model.FieldResultEndRun(info));
                 var field = new Model.Field(pt, startRun, sep, end);
                 pt.fields.Add(field);
                 pt.Changed();

@@ -40,11 +40,29 @@ namespace DevExpress.XtraRichEdit.API.Native
         void Reset();
     }
 
-    /// <summary>A paragraph style, known by name.</summary>
+    /// <summary>A paragraph style of the document: its name and the character formatting it sets, null where it sets none.</summary>
     public class ParagraphStyle
     {
-        public ParagraphStyle(string name) { Name = name; }
-        public string Name { get; set; }
+        internal ParagraphStyle(ParagraphStyleInfo style) { Inner = style; }
+        internal ParagraphStyleInfo Inner { get; private set; }
+        public string Name { get { return Inner.Name; } }
+        public string FontName { get { return Inner.FontName; } set { Inner.FontName = value; } }
+        public float? FontSize { get { return Inner.FontSize; } set { Inner.FontSize = value; } }
+        public bool? Bold { get { return Inner.Bold; } set { Inner.Bold = value; } }
+        public Color? ForeColor { get { return Inner.ForeColor; } set { Inner.ForeColor = value; } }
+        public override bool Equals(object obj) { var s = obj as ParagraphStyle; return s != null && s.Inner == Inner; }
+        public override int GetHashCode() { return Inner.GetHashCode(); }
+    }
+
+    public class ParagraphStyleCollection : IEnumerable<ParagraphStyle>
+    {
+        readonly DocumentModel model;
+        internal ParagraphStyleCollection(DocumentModel model) { this.model = model; }
+        public int Count { get { return model.paragraphStyles.Count; } }
+        public ParagraphStyle this[int index] { get { return new ParagraphStyle(model.paragraphStyles[index]); } }
+        public ParagraphStyle this[string name] { get { var s = model.paragraphStyles.FirstOrDefault(x => x.Name == name); return s != null ? new ParagraphStyle(s) : null; } }
+        public IEnumerator<ParagraphStyle> GetEnumerator() { return model.paragraphStyles.ToList().Select(s => new ParagraphStyle(s)).GetEnumerator(); }
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class ParagraphCollection : IEnumerable<Paragraph>
@@ -238,7 +256,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public Color? BackColor { get { return Get(i => i.BackColor); } set { if (value.HasValue) Set(i => i.BackColor = value.Value); } }
         public ParagraphStyle Style
         {
-            get { var v = Targets.Select(p => p.info.StyleName).Distinct().ToList(); return v.Count == 1 && v[0] != null ? new ParagraphStyle(v[0]) : null; }
+            get { var v = Targets.Select(p => p.info.StyleName).Distinct().ToList(); return v.Count == 1 ? new ParagraphStyle(document.DocumentModel.GetParagraphStyle(v[0])) : null; }
             set { Set(i => i.StyleName = value != null ? value.Name : null); }
         }
 
@@ -283,7 +301,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         public int OutlineLevel { get { return I.OutlineLevel; } set { Before(); I.OutlineLevel = value; Changed(); } }
         public bool PageBreakBefore { get { return I.PageBreakBefore; } set { Before(); I.PageBreakBefore = value; Changed(); } }
         public bool KeepLinesTogether { get { return I.KeepLinesTogether; } set { Before(); I.KeepLinesTogether = value; Changed(); } }
-        public ParagraphStyle Style { get { return I.StyleName != null ? new ParagraphStyle(I.StyleName) : null; } set { Before(); I.StyleName = value != null ? value.Name : null; Changed(); } }
+        public ParagraphStyle Style { get { return new ParagraphStyle(document.DocumentModel.GetParagraphStyle(I.StyleName)); } set { Before(); I.StyleName = value != null ? value.Name : null; Changed(); } }
         public void Reset() { Before(); InnerParagraph.info = new ParagraphFormattingInfo(); Changed(); }
 
         public override bool Equals(object obj) { var p = obj as NativeParagraph; return p != null && p.InnerParagraph == InnerParagraph; }

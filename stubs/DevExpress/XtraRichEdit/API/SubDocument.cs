@@ -47,6 +47,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         DocumentRange AppendDocumentContent(string fileName, DocumentFormat format);
         void Delete(DocumentRange range);
         void Replace(DocumentRange range, string text);
+        void SelectAll();
+        Hyperlink CreateHyperlink(DocumentRange range);
         DocumentRange[] FindAll(string text, SearchOptions options);
         DocumentRange[] FindAll(string text, SearchOptions options, DocumentRange range);
         DocumentRange[] FindAll(Regex regex);
@@ -178,6 +180,11 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         }
 
         public void Delete(DocumentRange range) { PieceTable.Delete(range.Start.ToInt(), range.Length); }
+
+        /// <summary>Selects the whole text; only the main document keeps a selection, so for others this does nothing.</summary>
+        public virtual void SelectAll() { }
+
+        public Hyperlink CreateHyperlink(DocumentRange range) { return Hyperlinks.Create(range); }
 
         public void Replace(DocumentRange range, string text)
         {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using DevExpress.XtraRichEdit.API.Native.Implementation;
-using DevExpress.XtraRichEdit.Tables.Native;
 using Model = DevExpress.XtraRichEdit.Model;
 
 namespace DevExpress.XtraRichEdit.API.Native
@@ -15,6 +14,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     public enum WidthType { None, Auto, Fixed, FiftiethsOfPercent }
     public enum HeightType { Auto, AtLeast, Exact }
     public enum TableLayoutType { Autofit, Fixed }
+    public delegate void TableCellProcessorDelegate(TableCell cell, int rowIndex, int cellIndex);
 
     public class TableCollection : IEnumerable<Table>
     {
@@ -307,5 +307,25 @@ namespace DevExpress.XtraRichEdit.Model
 
 namespace DevExpress.XtraRichEdit.Tables.Native
 {
-    public delegate void TableCellProcessorDelegate(DevExpress.XtraRichEdit.API.Native.TableCell cell, int rowIndex, int cellIndex);
+    /// <summary>Changes to a table's grid that the editor's commands make.</summary>
+    internal static class TableEditing
+    {
+        /// <summary>Adds a cell like the given one to its right in every row that has that column; each new cell gets an empty paragraph.</summary>
+        internal static void InsertColumnRight(Model.PieceTable pt, Model.TableCell cell)
+        {
+            pt.BeforeChange();
+            int column = cell.IndexInRow;
+            foreach (var row in cell.Table.rows)
+            {
+                if (column >= row.cells.Count) continue;
+                var left = row.cells[column];
+                var added = left.Clone(row);
+                row.cells.Insert(column + 1, added);
+                var after = pt.paragraphs.FindLastIndex(p => p.cell == left);
+                var source = pt.paragraphs[after];
+                pt.paragraphs.Insert(after + 1, new Model.Paragraph(pt, source.info, source.runs[0].info) { cell = added });
+            }
+            pt.Changed();
+        }
+    }
 }

@@ -151,6 +151,8 @@ namespace DevExpress.XtraRichEdit.Model
                 numberingLists.AddRange(other.numberingLists);
                 comments.Clear();
                 comments.AddRange(other.comments);
+                paragraphStyles.Clear();
+                paragraphStyles.AddRange(other.paragraphStyles);
                 DefaultCharacterFormatting = other.DefaultCharacterFormatting.Clone();
                 src.paragraphs.Clear();
                 src.paragraphs.Add(new Paragraph(src, null, null));

@@ -16,6 +16,7 @@ namespace DevExpress.XtraRichEdit.Model
         internal readonly List<NumberingList> numberingLists = new List<NumberingList>();
         internal readonly List<Section> sections = new List<Section>();
         internal readonly List<CommentInfo> comments = new List<CommentInfo>();
+        internal readonly List<ParagraphStyleInfo> paragraphStyles = new List<ParagraphStyleInfo> { new ParagraphStyleInfo(ParagraphStyleInfo.Normal) };
         internal CharacterFormattingInfo DefaultCharacterFormatting = new CharacterFormattingInfo();
         int updateLevel;
         bool changedInUpdate;
@@ -48,6 +49,15 @@ namespace DevExpress.XtraRichEdit.Model
             if (i >= 0) return i;
             colors.Add(color);
             return colors.Count - 1;
+        }
+
+        /// <summary>The paragraph style of a name (Normal when none is named); a name the document does not know yet is added.</summary>
+        internal ParagraphStyleInfo GetParagraphStyle(string name)
+        {
+            name = name ?? ParagraphStyleInfo.Normal;
+            var style = paragraphStyles.FirstOrDefault(s => s.Name == name);
+            if (style == null) paragraphStyles.Add(style = new ParagraphStyleInfo(name));
+            return style;
         }
 
         internal NumberingList GetNumberingList(int index) { return index >= 0 && index < numberingLists.Count ? numberingLists[index] : null; }
@@ -98,6 +108,8 @@ namespace DevExpress.XtraRichEdit.Model
             sections.Add(s);
             numberingLists.Clear();
             comments.Clear();
+            paragraphStyles.RemoveAll(x => x.Name != ParagraphStyleInfo.Normal);
+            paragraphStyles[0] = new ParagraphStyleInfo(ParagraphStyleInfo.Normal);
             EndUpdate();
             History.Suspended = false;
             History.Clear();
@@ -220,6 +232,18 @@ namespace DevExpress.XtraRichEdit.Model
         public int NumberingType;
         public int Start = 1;
         public string Format(int number) { return string.Format(NumberFormat, Start + number - 1); }
+    }
+
+    /// <summary>A paragraph style: its name and the character formatting it sets (null where it sets none).</summary>
+    public class ParagraphStyleInfo
+    {
+        internal const string Normal = "Normal";
+        internal ParagraphStyleInfo(string name) { Name = name; }
+        public string Name { get; private set; }
+        public string FontName;
+        public float? FontSize;
+        public bool? Bold;
+        public Color? ForeColor;
     }
 
     /// <summary>A comment: an anchored range of the main text and its own text.</summary>

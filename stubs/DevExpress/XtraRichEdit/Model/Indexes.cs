@@ -11,7 +11,7 @@ namespace DevExpress.XtraRichEdit.Model
         public static readonly RunIndex Zero = new RunIndex(0);
         public static readonly RunIndex MinValue = new RunIndex(0);
         public static readonly RunIndex MaxValue = new RunIndex(int.MaxValue);
-        int IConvertToInt<RunIndex>.ToInt() { return value; }
+        public int ToInt() { return value; }
         public int CompareTo(RunIndex other) { return value.CompareTo(other.value); }
         public override bool Equals(object obj) { return obj is RunIndex && ((RunIndex)obj).value == value; }
         public override int GetHashCode() { return value; }
@@ -37,7 +37,7 @@ namespace DevExpress.XtraRichEdit.Model
         public static readonly ParagraphIndex Zero = new ParagraphIndex(0);
         public static readonly ParagraphIndex MinValue = new ParagraphIndex(0);
         public static readonly ParagraphIndex MaxValue = new ParagraphIndex(int.MaxValue);
-        int IConvertToInt<ParagraphIndex>.ToInt() { return value; }
+        public int ToInt() { return value; }
         public int CompareTo(ParagraphIndex other) { return value.CompareTo(other.value); }
         public override bool Equals(object obj) { return obj is ParagraphIndex && ((ParagraphIndex)obj).value == value; }
         public override int GetHashCode() { return value; }
@@ -63,7 +63,7 @@ namespace DevExpress.XtraRichEdit.Model
         public static readonly SectionIndex Zero = new SectionIndex(0);
         public static readonly SectionIndex MinValue = new SectionIndex(0);
         public static readonly SectionIndex MaxValue = new SectionIndex(int.MaxValue);
-        int IConvertToInt<SectionIndex>.ToInt() { return value; }
+        public int ToInt() { return value; }
         public int CompareTo(SectionIndex other) { return value.CompareTo(other.value); }
         public override bool Equals(object obj) { return obj is SectionIndex && ((SectionIndex)obj).value == value; }
         public override int GetHashCode() { return value; }

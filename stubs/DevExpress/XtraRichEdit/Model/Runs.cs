@@ -119,6 +119,7 @@ namespace DevExpress.XtraRichEdit.Model
         readonly TextRunBase run;
         internal TextRunCharacterProperties(TextRunBase run) : base(run.PieceTable, run.startIndex, run.Length) { this.run = run; }
         public int DoubleFontSize { get { return run.info.DoubleFontSize; } }
+        public bool FontBold { get { return run.info.FontBold; } }
         internal override IEnumerable<TextRunBase> TargetRuns() { yield return run; }
     }
 
@@ -149,6 +150,10 @@ namespace DevExpress.XtraRichEdit.Model
         public int Length { get { PieceTable.EnsureLayout(); return length; } }
         public ParagraphAlignment Alignment { get { return info.Alignment; } set { info.Alignment = value; PieceTable.Changed(false); } }
         public ParagraphFormattingInfo ParagraphFormattingInfo { get { return info; } }
+        /// <summary>The paragraph's formatting; indents and spacing in document units.</summary>
+        public ParagraphFormattingInfo ParagraphProperties { get { return info; } }
+        public int SpacingBefore { get { return (int)System.Math.Round(info.SpacingBefore); } }
+        public int SpacingAfter { get { return (int)System.Math.Round(info.SpacingAfter); } }
         public TableCell GetCell() { return cell; }
         public bool IsInCell() { return cell != null; }
         public bool IsInList() { return info.NumberingListIndex >= 0; }
