@@ -34,7 +34,7 @@ namespace DevExpress.XtraBars
         public static readonly BarShortcut Empty = new BarShortcut(Keys.None);
         public BarShortcut(Keys key) { Key = key; }
         public Keys Key { get; private set; }
-        public bool IsExist { get { return Key != Keys.None; } }
+        internal bool IsExist { get { return Key != Keys.None; } }
         public override string ToString() { return Key == Keys.None ? string.Empty : new KeysConverter().ConvertToString(Key); }
     }
 
@@ -52,8 +52,6 @@ namespace DevExpress.XtraBars
         public BarItem() { Links = new List<BarItemLink>(); Tag = null; }
 
         public event ItemClickEventHandler ItemClick;
-        public event ItemClickEventHandler ItemPress;
-        public event ItemClickEventHandler ItemDoubleClick;
 
         public string Name { get; set; }
         public int Id { get; set; }
@@ -67,7 +65,6 @@ namespace DevExpress.XtraBars
         public BarItemLinkAlignment Alignment { get; set; }
         public BarItemAppearance ItemAppearance { get; } = new BarItemAppearance();
         public AppearanceObject Appearance { get { return ItemAppearance.Normal; } }
-        public bool AllowRightClickInMenu { get; set; }
         public int Width { get; set; }
         public MenuDrawMode MenuDrawMode { get; set; }
         public List<BarItemLink> Links { get; private set; }
@@ -84,9 +81,8 @@ namespace DevExpress.XtraBars
         public int ImageIndex { get { return imageIndex; } set { imageIndex = value; UpdateViews(); } }
         public int LargeImageIndex { get { return largeImageIndex; } set { largeImageIndex = value; UpdateViews(); } }
         public int ImageIndexDisabled { get; set; } = -1;
-        public ItemImageOptions ImageOptions { get { return new ItemImageOptions(this); } }
 
-        public bool IsVisibleAtRuntime { get { return visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime; } }
+        internal bool IsVisibleAtRuntime { get { return visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime; } }
 
         /// <summary>Raises ItemClick as a click on the item's first link does.</summary>
         public void PerformClick() { PerformClick(Links.Count > 0 ? Links[0] : null); }
@@ -100,12 +96,6 @@ namespace DevExpress.XtraBars
         protected virtual void OnClick(BarItemLink link)
         {
             var handler = ItemClick;
-            if (handler != null) handler(this, new ItemClickEventArgs(this, link));
-        }
-
-        protected void RaiseItemPress(BarItemLink link)
-        {
-            var handler = ItemPress;
             if (handler != null) handler(this, new ItemClickEventArgs(this, link));
         }
 
@@ -201,17 +191,6 @@ namespace DevExpress.XtraBars
             }
             base.Dispose(disposing);
         }
-    }
-
-    /// <summary>Glyph access through the ImageOptions object.</summary>
-    public class ItemImageOptions
-    {
-        private readonly BarItem item;
-        internal ItemImageOptions(BarItem item) { this.item = item; }
-        public Image Image { get { return item.Glyph; } set { item.Glyph = value; } }
-        public Image LargeImage { get { return item.LargeGlyph; } set { item.LargeGlyph = value; } }
-        public int ImageIndex { get { return item.ImageIndex; } set { item.ImageIndex = value; } }
-        public int LargeImageIndex { get { return item.LargeImageIndex; } set { item.LargeImageIndex = value; } }
     }
 
     public class BarItemAppearance

@@ -24,8 +24,8 @@ namespace DevExpress.XtraBars
         public bool MostRecentlyUsed { get; set; } = true;
         public int RecentIndex { get; set; }
         public object Data { get; set; }
-        public BarLinkUserDefines UserDefine { get; set; }
-        public BarItemPaintStyle UserPaintStyle { get; set; }
+        internal BarLinkUserDefines UserDefine { get; set; }
+        internal BarItemPaintStyle UserPaintStyle { get; set; }
         public int Width { get; set; }
 
         public bool BeginGroup { get { return beginGroup; } set { beginGroup = value; Changed(); } }
@@ -38,7 +38,7 @@ namespace DevExpress.XtraBars
         public bool Enabled { get { return Item.Enabled; } }
 
         /// <summary>Screen rectangle of this link's view when it is shown, else empty.</summary>
-        public Rectangle ScreenBounds
+        internal Rectangle ScreenBounds
         {
             get
             {
@@ -47,8 +47,6 @@ namespace DevExpress.XtraBars
                 return view.Owner.RectangleToScreen(view.Bounds);
             }
         }
-
-        public void Focus() { }
 
         private void Changed() { if (Links != null) Links.OnChanged(); }
     }
@@ -147,13 +145,6 @@ namespace DevExpress.XtraBars
             shownViews.RemoveAll(v => v.IsDisposed);
             foreach (BarItemLink link in list)
             {
-                var container = link.Item as BarLinkContainerItem;
-                if (container != null && inMenu)
-                {
-                    if (link.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
-                    container.ItemLinks.FillViews(target, true);
-                    continue;
-                }
                 if (link.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
                 ToolStripItem view = link.Item.CreateView(link, inMenu);
                 shownViews.Add(view);
@@ -169,12 +160,8 @@ namespace DevExpress.XtraBars
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
         public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle)
             : this(item, false) { UserDefine = userDefine; PaintStyle = paintStyle; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup, BarItemPaintStyle paintStyle)
-            : this(item, beginGroup) { UserDefine = userDefine; PaintStyle = paintStyle; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool mostRecentlyUsed, int width)
-            : this(item, beginGroup) { UserDefine = userDefine; Caption = caption; Width = width; }
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool mostRecentlyUsed, int width, string keyTip, BarItemPaintStyle paintStyle)
-            : this(userDefine, item, caption, beginGroup, visible, mostRecentlyUsed, width) { PaintStyle = paintStyle; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string caption, bool beginGroup, bool visible, bool mostRecentlyUsed, int width, Image glyph, BarItemPaintStyle paintStyle)
+            : this(item, beginGroup) { UserDefine = userDefine; Caption = caption; Width = width; PaintStyle = paintStyle; }
         public BarItem Item { get; private set; }
         public bool BeginGroup { get; private set; }
         public BarLinkUserDefines UserDefine { get; private set; }

@@ -31,14 +31,11 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler DownChanged;
 
         public virtual BarButtonStyle ButtonStyle { get { return buttonStyle; } set { buttonStyle = value; UpdateViews(); } }
-        public bool AllowAllUp { get; set; }
-        public int GroupIndex { get; set; }
         public bool ActAsDropDown { get; set; }
-        public bool DropDownEnabled { get; set; } = true;
         /// <summary>Menu or popup container dropped down by the arrow of a DropDown-style button.</summary>
         public IPopupControl DropDownControl { get; set; }
 
-        /// <summary>Pressed state of a Check-style button; buttons with the same GroupIndex release each other.</summary>
+        /// <summary>Pressed state of a Check-style button.</summary>
         public bool Down
         {
             get { return down; }
@@ -46,9 +43,6 @@ namespace DevExpress.XtraBars
             {
                 if (down == value) return;
                 down = value;
-                if (down && GroupIndex != 0 && Manager != null)
-                    foreach (BarButtonItem other in Manager.Items.OfType<BarButtonItem>())
-                        if (other != this && other.GroupIndex == GroupIndex && other.Down) other.Down = false;
                 UpdateViews();
                 var handler = DownChanged;
                 if (handler != null) handler(this, new ItemClickEventArgs(this, null));
@@ -58,11 +52,7 @@ namespace DevExpress.XtraBars
         public override void PerformClick(BarItemLink link)
         {
             if (!Enabled) return;
-            if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown)
-            {
-                if (!down) Down = true;
-                else if (GroupIndex == 0 || AllowAllUp) Down = false;
-            }
+            if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = !down;
             if (ActAsDropDown && DropDownControl != null) { ShowDropDown(link); return; }
             OnClick(link);
         }
@@ -111,7 +101,6 @@ namespace DevExpress.XtraBars
         public BarCheckItem() { }
         public BarCheckItem(BarManager manager, bool isChecked) { this.isChecked = isChecked; if (manager != null) manager.Items.Add(this); }
         public event ItemClickEventHandler CheckedChanged;
-        public int GroupIndex { get; set; }
         public bool Checked
         {
             get { return isChecked; }
@@ -124,7 +113,6 @@ namespace DevExpress.XtraBars
                 if (handler != null) handler(this, new ItemClickEventArgs(this, null));
             }
         }
-        public bool BindableChecked { get { return Checked; } set { Checked = value; } }
 
         public override void PerformClick(BarItemLink link)
         {
@@ -149,7 +137,6 @@ namespace DevExpress.XtraBars
     {
         public bool AutoSize { get; set; } = true;
         public StringAlignment TextAlignment { get; set; }
-        public bool ShowImageInToolbar { get; set; } = true;
         public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
         public bool AllowHtmlText { get; set; }
         public int LeftIndent { get; set; }
@@ -178,9 +165,6 @@ namespace DevExpress.XtraBars
         public BarEditItem(BarManager manager, RepositoryItem edit) { Edit = edit; if (manager != null) manager.Items.Add(this); }
         public event EventHandler EditValueChanged;
         public RepositoryItem Edit { get; set; }
-        public int EditWidth { get; set; }
-        public int EditHeight { get; set; }
-        public bool CanOpenEdit { get; set; } = true;
         public bool AutoFillWidth { get; set; }
         public bool AutoFillWidthInMenu { get; set; }
         public object EditValue
@@ -199,7 +183,7 @@ namespace DevExpress.XtraBars
         protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
         {
             if (editValue is int || editValue is decimal || editValue is double)
-                return new ToolStripProgressBar { Width = EditWidth > 0 ? EditWidth : 100 };
+                return new ToolStripProgressBar { Width = Width > 0 ? Width : 100 };
             return new ToolStripLabel();
         }
 
@@ -234,15 +218,12 @@ namespace DevExpress.XtraBars
 
         /// <summary>Raised before the sub menu opens, so handlers may fill it.</summary>
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
 
         public BarItemLinkCollection ItemLinks { get; private set; }
         public LinksInfo LinksPersistInfo { get; private set; }
         public MenuAppearance MenuAppearance { get; } = new MenuAppearance();
-        public bool ShowNavigationHeader { get; set; }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 
         public override void PerformClick(BarItemLink link)
         {
@@ -266,7 +247,6 @@ namespace DevExpress.XtraBars
                 OnPopup();
                 FillSubMenu(view.DropDownItems);
             };
-            view.DropDownClosed += (s, e) => { var h = CloseUp; if (h != null) h(this, EventArgs.Empty); };
             return view;
         }
 
@@ -276,9 +256,6 @@ namespace DevExpress.XtraBars
             ItemLinks.FillViews(items, true);
         }
     }
-
-    /// <summary>Links shown in place inside the menu that holds this item.</summary>
-    public class BarLinkContainerItem : BarSubItem { }
 
     /// <summary>Lists the MDI children of the form that holds the bars; choosing one activates it.</summary>
     public class BarMdiChildrenListItem : BarSubItem
@@ -300,8 +277,6 @@ namespace DevExpress.XtraBars
 
     public class MenuAppearance
     {
-        public DevExpress.Utils.AppearanceObject HeaderItem { get; } = new DevExpress.Utils.AppearanceObject();
-        public DevExpress.Utils.AppearanceObject Menu { get; } = new DevExpress.Utils.AppearanceObject();
         public BarItemAppearance AppearanceMenu { get; } = new BarItemAppearance();
     }
 
@@ -311,7 +286,6 @@ namespace DevExpress.XtraBars
         public RibbonGalleryBarItem() { Gallery = new InRibbonGallery(); }
         public RibbonGalleryBarItem(BarManager manager) : this() { if (manager != null) manager.Items.Add(this); }
         public InRibbonGallery Gallery { get; private set; }
-        public event GalleryItemClickEventHandler GalleryItemClick { add { Gallery.ItemClick += value; } remove { Gallery.ItemClick -= value; } }
 
         protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
         {

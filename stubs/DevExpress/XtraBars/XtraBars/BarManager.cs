@@ -33,7 +33,6 @@ namespace DevExpress.XtraBars
             return true;
         }
         public BarItem this[string name] { get { return Find(i => i.Name == name); } }
-        public BarItem FindById(int id) { return Find(i => i.Id == id); }
     }
 
     public class BarAndDockingController : Component
@@ -48,7 +47,6 @@ namespace DevExpress.XtraBars
     public class BarManagerPropertiesCollection
     {
         public bool AllowLinkLighting { get; set; }
-        public bool ScaleIcons { get; set; }
         public Size DefaultGlyphSize { get; set; } = new Size(16, 16);
         public Size DefaultLargeGlyphSize { get; set; } = new Size(32, 32);
     }
@@ -87,9 +85,7 @@ namespace DevExpress.XtraBars
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
         public bool AllowMoveBarOnToolbar { get; set; } = true;
-        public bool CloseButtonAffectAllTabs { get; set; }
         public bool ShowScreenTipsInToolbars { get; set; } = true;
-        public bool ShowFullMenus { get; set; }
         public bool ShowShortcutInScreenTips { get; set; } = true;
         public bool IsLoading { get { return initCount > 0; } }
         public Bar MainMenu { get; set; }
@@ -117,7 +113,6 @@ namespace DevExpress.XtraBars
         public void BeginUpdate() { initCount++; }
         public void EndUpdate() { EndInit(); }
         public void ForceInitialize() { Bars.Rebuild(); }
-        public void ForceLinkCreate() { }
 
         /// <summary>Right click on the control shows the popup menu at the mouse.</summary>
         public void SetPopupContextMenu(Control control, PopupMenuBase menu)
@@ -242,21 +237,18 @@ namespace DevExpress.XtraBars
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public Point FloatLocation { get; set; }
-        public Size FloatSize { get; set; }
         public int Offset { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
         public BarItemLinkCollection ItemLinks { get; private set; }
         public LinksInfo LinksPersistInfo { get; private set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
-        public bool IsStatusBar { get { return Manager != null && Manager.StatusBar == this; } }
+        internal bool IsMainMenu { get { return Manager != null && Manager.MainMenu == this; } }
 
         public BarDockStyle DockStyle { get { return dockStyle; } set { dockStyle = value; Rebuild(); } }
         public StandaloneBarDockControl StandaloneBarDockControl { get { return standalone; } set { standalone = value; Rebuild(); } }
         public bool Visible { get { return visible; } set { visible = value; strip.Visible = value; } }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 
         /// <summary>Puts this bar's tool strip into its dock control, filled with views of its links.</summary>
         internal void Rebuild()
@@ -313,9 +305,5 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class StandaloneBarDockControl : BarDockControl
-    {
-        public bool AutoSizeInLayoutControl { get; set; }
-        public bool IsVertical { get; set; }
-    }
+    public class StandaloneBarDockControl : BarDockControl { }
 }

@@ -30,7 +30,6 @@ namespace DevExpress.XtraBars
 
         public event CancelEventHandler BeforePopup;
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
 
         public BarItemLinkCollection ItemLinks { get; private set; }
         public LinksInfo LinksPersistInfo { get; private set; }
@@ -42,7 +41,6 @@ namespace DevExpress.XtraBars
         public bool Opened { get { return Visible; } }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
-        public void AddItems(BarItem[] items) { ItemLinks.AddRange(items); }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -61,11 +59,6 @@ namespace DevExpress.XtraBars
             var popup = Popup;
             if (popup != null) popup(this, EventArgs.Empty);
             FillDropDown(menu);
-            menu.Closed += (s, e) =>
-            {
-                var closeUp = CloseUp;
-                if (closeUp != null) closeUp(this, EventArgs.Empty);
-            };
             shown = menu;
             menu.Show(point);
         }
@@ -104,7 +97,6 @@ namespace DevExpress.XtraBars
         public PopupMenu(BarManager manager) { Manager = manager; }
         public string MenuCaption { get; set; }
         public bool ShowCaption { get; set; }
-        public bool ShowNavigationHeader { get; set; }
         public MenuAppearance MenuAppearance { get; } = new MenuAppearance();
     }
 
@@ -117,13 +109,11 @@ namespace DevExpress.XtraBars
         public PopupControlContainer(IContainer container) : this() { if (container != null) container.Add(this); }
 
         public event EventHandler Popup;
-        public event EventHandler CloseUp;
 
         public BarManager Manager { get; set; }
         public RibbonControl Ribbon { get; set; }
         public bool ShowCloseButton { get; set; }
         public bool ShowSizeGrip { get; set; }
-        public bool CloseOnOuterMouseClick { get; set; } = true;
 
         public void ShowPopup(Point point) { ShowPopup(Manager, point); }
 
@@ -131,14 +121,9 @@ namespace DevExpress.XtraBars
         {
             HidePopup();
             Visible = true;
-            host = new ToolStripDropDown { AutoClose = CloseOnOuterMouseClick, Padding = Padding.Empty };
+            host = new ToolStripDropDown { Padding = Padding.Empty };
             var holder = new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = Size };
             host.Items.Add(holder);
-            host.Closed += (s, e) =>
-            {
-                var handler = CloseUp;
-                if (handler != null) handler(this, EventArgs.Empty);
-            };
             var popup = Popup;
             if (popup != null) popup(this, EventArgs.Empty);
             host.Show(point);

@@ -18,7 +18,6 @@ namespace DevExpress.XtraTab
     public enum TabHeaderLocation { Top, Bottom, Left, Right }
     public enum TabOrientation { Default, Horizontal, Vertical }
     public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InTabControlHeader, InAllTabPagesAndTabControlHeader, InActiveTabPageAndTabControlHeader, InActiveTabPageHeaderAndOnMouseHover }
-    public enum TabButtonShowMode { Default, Always, Never, WhenNeeded }
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
     public class TabPageChangedEventArgs : EventArgs
@@ -33,12 +32,6 @@ namespace DevExpress.XtraTab
     {
         public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
         public bool Cancel { get; set; }
-    }
-
-    public class TabPageEventArgs : EventArgs
-    {
-        public TabPageEventArgs(XtraTabPage page) { Page = page; }
-        public XtraTabPage Page { get; private set; }
     }
 
     public class PageAppearance
@@ -102,7 +95,6 @@ namespace DevExpress.XtraTab
         private XtraTabPage selected;
         private TabHeaderLocation headerLocation;
         private DefaultBoolean showTabHeader = DefaultBoolean.Default;
-        private ClosePageButtonShowMode closeMode;
         private bool updating;
 
         public XtraTabControl()
@@ -110,31 +102,22 @@ namespace DevExpress.XtraTab
             TabPages = new XtraTabPageCollection(this);
             header = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, CanOverflow = true, RenderMode = ToolStripRenderMode.System };
             Controls.Add(header);
-            ViewInfo = new XtraTabViewInfo(this);
         }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
-        public event EventHandler CloseButtonClick;
 
         public XtraTabPageCollection TabPages { get; private set; }
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public XtraTabViewInfo ViewInfo { get; private set; }
         public object Images { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public BorderStyles BorderStylePage { get; set; }
         public TabOrientation HeaderOrientation { get; set; }
-        public DefaultBoolean MultiLine { get; set; }
-        public DefaultBoolean HeaderAutoFill { get; set; }
-        public int TabPageWidth { get; set; }
-        public TabButtonShowMode HeaderButtonsShowMode { get; set; }
-        public bool ShowToolTips { get; set; } = true;
 
         public TabHeaderLocation HeaderLocation { get { return headerLocation; } set { headerLocation = value; RefreshHeaders(); } }
         public DefaultBoolean ShowTabHeader { get { return showTabHeader; } set { showTabHeader = value; RefreshHeaders(); } }
-        public ClosePageButtonShowMode ClosePageButtonShowMode { get { return closeMode; } set { closeMode = value; RefreshHeaders(); } }
 
         public XtraTabPage SelectedTabPage
         {
@@ -154,8 +137,6 @@ namespace DevExpress.XtraTab
         public void EndUpdate() { EndInit(); }
 
         public void ShowTabHeaders() { ShowTabHeader = DefaultBoolean.True; }
-
-        public void MakePageVisible(XtraTabPage page) { }
 
         private bool SelectPage(XtraTabPage page, bool raiseChanging)
         {
@@ -234,83 +215,37 @@ namespace DevExpress.XtraTab
                 var button = new ToolStripButton(page.Text, page.Image ?? DevExpress.XtraBars.BarManager.ImageOf(Images, page.ImageIndex))
                 {
                     Checked = page == selected,
-                    Enabled = page.PageEnabled,
-                    ToolTipText = page.Tooltip,
                     Tag = page,
                     Font = page == selected ? new Font(header.Font, FontStyle.Bold) : header.Font
                 };
                 button.Click += (s, e) => SelectPage(target, true);
                 header.Items.Add(button);
-                if (ShowsCloseButton(page))
-                {
-                    var close = new ToolStripButton("\u00D7") { Tag = page, Margin = new Padding(0, 1, 6, 2) };
-                    close.Click += (s, e) => OnCloseButtonClick(target);
-                    header.Items.Add(close);
-                }
-            }
-            if (closeMode == ClosePageButtonShowMode.InTabControlHeader || closeMode == ClosePageButtonShowMode.InAllTabPagesAndTabControlHeader || closeMode == ClosePageButtonShowMode.InActiveTabPageAndTabControlHeader)
-            {
-                var close = new ToolStripButton("\u00D7") { Alignment = ToolStripItemAlignment.Right };
-                close.Click += (s, e) => { if (selected != null) OnCloseButtonClick(selected); };
-                header.Items.Add(close);
             }
             bool vertical = headerLocation == TabHeaderLocation.Left || headerLocation == TabHeaderLocation.Right;
             header.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
-            header.Dock = headerLocation == TabHeaderLocation.Bottom ? DockStyle.Bottom : headerLocation == TabHeaderLocation.Left ? DockStyle.Left : headerLocation == TabHeaderLocation.Right ? DockStyle.Right : DockStyle.Top;
+            header.Dock = TabHeaderLayout.DockOf(headerLocation);
             header.Visible = showTabHeader != DefaultBoolean.False;
             header.ResumeLayout();
             header.SendToBack();
         }
-
-        private bool ShowsCloseButton(XtraTabPage page)
-        {
-            if (page.ShowCloseButton == DefaultBoolean.False) return false;
-            if (page.ShowCloseButton == DefaultBoolean.True) return true;
-            switch (closeMode)
-            {
-                case ClosePageButtonShowMode.InAllTabPageHeaders:
-                case ClosePageButtonShowMode.InAllTabPagesAndTabControlHeader:
-                    return true;
-                case ClosePageButtonShowMode.InActiveTabPageHeader:
-                case ClosePageButtonShowMode.InActiveTabPageAndTabControlHeader:
-                case ClosePageButtonShowMode.InActiveTabPageHeaderAndOnMouseHover:
-                    return page == selected;
-                default:
-                    return false;
-            }
-        }
-
-        protected virtual void OnCloseButtonClick(XtraTabPage page)
-        {
-            var handler = CloseButtonClick;
-            if (handler != null) handler(this, new ClosePageButtonEventArgs(page, page));
-        }
-
-        internal Rectangle HeaderBounds { get { return header.Visible ? header.Bounds : Rectangle.Empty; } }
     }
 
     /// <summary>One page: a panel shown while it is the selected page.</summary>
     public class XtraTabPage : Panel
     {
-        private bool pageVisible = true, pageEnabled = true;
+        private bool pageVisible = true;
         private Image image;
         private int imageIndex = -1;
-        private DefaultBoolean showCloseButton = DefaultBoolean.Default;
 
         public XtraTabPage() { }
 
         public PageAppearance Appearance { get; } = new PageAppearance();
         public XtraTabControl TabControl { get; internal set; }
-        public string Tooltip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public int TabPageWidth { get; set; }
 
         public override string Text { get { return base.Text; } set { base.Text = value; Refresh(); } }
         public bool PageVisible { get { return pageVisible; } set { if (pageVisible == value) return; pageVisible = value; if (TabControl != null) TabControl.OnPageVisibleChanged(this); } }
-        public bool PageEnabled { get { return pageEnabled; } set { pageEnabled = value; Refresh(); } }
         public Image Image { get { return image; } set { image = value; Refresh(); } }
         public int ImageIndex { get { return imageIndex; } set { imageIndex = value; Refresh(); } }
-        public DefaultBoolean ShowCloseButton { get { return showCloseButton; } set { showCloseButton = value; Refresh(); } }
 
         public override void Refresh()
         {
@@ -318,23 +253,22 @@ namespace DevExpress.XtraTab
             if (TabControl != null) TabControl.RefreshHeaders();
         }
     }
-
-    public class ClosePageButtonEventArgs : EventArgs
-    {
-        public ClosePageButtonEventArgs(object prevPage, object page) { PrevPage = prevPage; Page = page; }
-        public object Page { get; private set; }
-        public object PrevPage { get; private set; }
-    }
 }
 
 namespace DevExpress.XtraTab.ViewInfo
 {
-    /// <summary>Header layout of a tab control, read from its header strip.</summary>
-    public class XtraTabViewInfo
+    /// <summary>Where a tab header strip docks for a header location.</summary>
+    internal static class TabHeaderLayout
     {
-        private readonly XtraTabControl control;
-        internal XtraTabViewInfo(XtraTabControl control) { this.control = control; }
-        public Rectangle HeaderBounds { get { return control.HeaderBounds; } }
-        public Rectangle Bounds { get { return control.ClientRectangle; } }
+        internal static DockStyle DockOf(TabHeaderLocation location)
+        {
+            switch (location)
+            {
+                case TabHeaderLocation.Bottom: return DockStyle.Bottom;
+                case TabHeaderLocation.Left: return DockStyle.Left;
+                case TabHeaderLocation.Right: return DockStyle.Right;
+                default: return DockStyle.Top;
+            }
+        }
     }
 }

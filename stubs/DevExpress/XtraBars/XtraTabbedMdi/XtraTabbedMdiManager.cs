@@ -12,6 +12,7 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
+using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTabbedMdi
 {
@@ -32,7 +33,6 @@ namespace DevExpress.XtraTabbedMdi
 
         public Form MdiChild { get; private set; }
         public object Tag { get; set; }
-        public string Tooltip { get; set; }
         public DefaultBoolean ShowCloseButton { get; set; }
         public string Text { get { return text; } set { text = value; manager.RefreshHeaders(); } }
         public Image Image { get { return image; } set { image = value; manager.RefreshHeaders(); } }
@@ -73,8 +73,6 @@ namespace DevExpress.XtraTabbedMdi
         public DefaultBoolean FloatOnDoubleClick { get; set; }
         public DefaultBoolean FloatOnDrag { get; set; }
         public DefaultBoolean AllowDragDrop { get; set; }
-        public DefaultBoolean ShowHeaderFocus { get; set; }
-        public object Images { get; set; }
 
         public TabHeaderLocation HeaderLocation { get { return headerLocation; } set { headerLocation = value; RefreshHeaders(); } }
 
@@ -183,7 +181,7 @@ namespace DevExpress.XtraTabbedMdi
             foreach (XtraMdiTabPage page in Pages)
             {
                 XtraMdiTabPage target = page;
-                var button = new ToolStripButton(page.Text, page.Image) { Checked = page == selected, ToolTipText = page.Tooltip, Tag = page };
+                var button = new ToolStripButton(page.Text, page.Image) { Checked = page == selected, Tag = page };
                 button.Click += (s, e) => SelectedPage = target;
                 header.Items.Add(button);
                 bool showClose = page.ShowCloseButton == DefaultBoolean.True || page.ShowCloseButton == DefaultBoolean.Default
@@ -202,7 +200,7 @@ namespace DevExpress.XtraTabbedMdi
                 close.Click += (s, e) => { if (selected != null) selected.MdiChild.Close(); };
                 header.Items.Add(close);
             }
-            header.Dock = headerLocation == TabHeaderLocation.Bottom ? DockStyle.Bottom : headerLocation == TabHeaderLocation.Left ? DockStyle.Left : headerLocation == TabHeaderLocation.Right ? DockStyle.Right : DockStyle.Top;
+            header.Dock = TabHeaderLayout.DockOf(headerLocation);
             header.LayoutStyle = header.Dock == DockStyle.Left || header.Dock == DockStyle.Right ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
             header.Visible = Pages.Count > 0;
         }

@@ -99,6 +99,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
         public OfficeImage Image { get; internal set; }
         public Size OriginalSize { get; internal set; }
+        public DevExpress.XtraPrinting.ImageSizeMode Sizing { get; set; }
         public float ScaleX { get; set; }
         public float ScaleY { get; set; }
         public Size ActualSize
