@@ -8,6 +8,7 @@ namespace VELVENEX.Project.Doc
 {
     public enum WordVersion
     {
+        Word2003,
         Word2007,
         Word2010,
         NotInstalled,

@@ -1,9 +1,7 @@
 using System;
 using System.Xml.Linq;
 using System.Xml;
-using VELVENEX.Project.Internals.Helper;
 using System.Windows.Forms;
-using VELVENEX.Project.Xml.DataSets;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.LegalActXml;
 using System.Collections.ObjectModel;

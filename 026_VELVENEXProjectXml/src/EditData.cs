@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using System.Collections.ObjectModel;
 using Solmeren.Zipx.Package;
-using Solmeren.ProjectsCommon.Wpf.Splash;
 
 namespace VELVENEX.Project.Xml
 {
@@ -76,7 +75,7 @@ namespace VELVENEX.Project.Xml
         public Solmeren.Common.Enumerations.LegalAct.LegalActType GetLegalActType()
         {
             return Body != null ? (Solmeren.Common.Enumerations.LegalAct.LegalActType)typeof(Solmeren.Common.Enumerations.LegalAct.LegalActType).GetEnumByName(Body.Attribute("class").Value("uchwala"), true) :
-                Solmeren.Common.Enumerations.LegalAct.LegalActType.Uchwala;
+                Solmeren.Common.Enumerations.LegalAct.LegalActType.uchwala;
         }
 
         /// <summary>

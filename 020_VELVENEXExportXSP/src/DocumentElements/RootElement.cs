@@ -26,6 +26,8 @@ namespace VELVENEX.Export.XSP.DocumentElements
                 // The source root is published statically before any child runs, because children
                 // look up oids and footnotes in LapxXml.
                 DocumentElement.LapxXml = this.Element;
+                // Footnotes of an earlier converted document must not follow into this one.
+                DocumentElement.SetFootnotes = null;
 
                 // Only a direct child named "metryczka" or "metryka" counts. Without one, no
                 // "ustawa" element is produced at all.

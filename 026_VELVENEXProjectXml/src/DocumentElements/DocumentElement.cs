@@ -176,7 +176,7 @@ namespace VELVENEX.Project.Xml.DocumentElements
         /// T; subclasses do not count. A null argument starts from this element's parent. Returns
         /// null when no ancestor matches.
         /// </summary>
-        protected DocumentElement GetParentDocumentElement<T>(DocumentElement parent) where T : DocumentElement
+        protected DocumentElement GetParentDocumentElement<T>(DocumentElement parent = null) where T : DocumentElement
         {
             if (parent.IsNull())
             {

@@ -6,7 +6,6 @@ namespace VELVENEX.Project.Xml.Generators
     using System.Xml.Linq;
     using System.Collections.Generic;
     using Solmeren.Common.Attributes;
-    using Solmeren.Zipx.Actx;
     using VELVENEX.Project.Xml.DocumentElements;
     using VELVENEX.Project.Xml.DocumentElements.BlockLevelElements;
 

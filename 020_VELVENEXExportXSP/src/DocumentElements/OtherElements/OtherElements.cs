@@ -30,7 +30,7 @@ namespace VELVENEX.Export.XSP.DocumentElements.OtherElements
             var title = this.CreateElement("tytul");
 
             // Called with false, so a registry number goes first in the title. A plain number is
-            // emitted here and again from createLegalActTypeFragment.
+            // emitted only from createLegalActTypeFragment.
             this.createNumberFragment(title, false);
             // Fragment order is the order in the title: number, act type, issuing body, date.
             this.createLegalActTypeFragment(title);
@@ -70,6 +70,11 @@ namespace VELVENEX.Export.XSP.DocumentElements.OtherElements
                 }
                 else
                 {
+                    if (!withType)
+                    {
+                        // A plain number is placed by the withType call.
+                        return;
+                    }
                     // For example, "12" becomes the text " NR 12". The leading space separates it
                     // from what precedes it in the title.
                     fragment.Add(new XText(" NR " + number));

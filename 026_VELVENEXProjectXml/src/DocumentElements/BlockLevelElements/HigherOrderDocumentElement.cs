@@ -3,8 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common;
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Handlers;
-using VELVENEX.Project.ObjectModel.Documents.BlockLevelElements;
 
 namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
 {

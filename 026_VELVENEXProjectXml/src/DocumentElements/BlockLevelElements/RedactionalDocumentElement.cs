@@ -1,5 +1,6 @@
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
+using Enumerations = Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Attributes;
 using System;
 
@@ -59,17 +60,17 @@ namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
                         switch (sets)
                         {
                             case "left":
-                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Leweja);
+                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Left);
                                 break;
                             case "right":
-                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Prawa);
+                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Right);
                                 break;
                             case "justify":
-                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Obustronna);
+                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Justify);
                                 break;
                             case "center":
                             case "middle":
-                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Srodkowa);
+                                atrValue = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Center);
                                 break;
                         }
 

@@ -1,6 +1,7 @@
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
 using System;
+using System.Text;
 
 namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
 {
@@ -26,7 +27,7 @@ namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
             if (Data.SchemaVersion == SchemaVersion.NORDARIA2010)
             {
                 Element = new XElement(N(ElementName),
-                                   new XAttribute("id", StringExtensions.GetRandomString(string.Empty, 25, StringCase.LowerCase, true, null, 5)),
+                                   new XAttribute("id", string.Empty.GetRandomString(25, StringCase.Lower, true, null, 5)),
                                    new XAttribute("uchylony", AttributeValues.ToBooleanValueDescription(false)),
                                    new XAttribute("status", Data.Status.GetDescription()),
                                    new XAttribute("zablokowany", AttributeValues.ToBooleanValueDescription(Data.IsFrozen)),

@@ -1,5 +1,6 @@
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
+using Enumerations = Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Attributes;
 namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
 {
@@ -25,7 +26,7 @@ namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
             // from this element.
             AddToParent();
             // The default border value is used when the cell has no enclosing table container.
-            var borderValue = TableBorderAttribute.GetValue(Enumerations.BooleanValues.Nie);
+            var borderValue = TableBorderAttribute.GetValue(Enumerations.BooleanValues.False);
             var table = GetParentDocumentElement<TableContainerElement>();
             if (table.IsNotNull())
             {
@@ -74,17 +75,17 @@ namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
             switch (value)
             {
                 case "left":
-                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Leweja);
+                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Left);
                     break;
                 case "right":
-                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Prawa);
+                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Right);
                     break;
                 case "justify":
-                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Obustronna);
+                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Justify);
                     break;
                 case "center":
                 case "middle":
-                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Srodkowa);
+                    sets = HorizontalJustificationAttribute.GetValue(Enumerations.HorizontalJustificationValues.Center);
                     break;
             }
 
@@ -112,14 +113,14 @@ namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
             switch (value)
             {
                 case "top":
-                    sets = VerticalJustificationAttribute.GetValue(Enumerations.VerticalJustificationValues.Gora);
+                    sets = VerticalJustificationAttribute.GetValue(Enumerations.VerticalJustificationValues.Top);
                     break;
                 case "bottom":
-                    sets = VerticalJustificationAttribute.GetValue(Enumerations.VerticalJustificationValues.Dol);
+                    sets = VerticalJustificationAttribute.GetValue(Enumerations.VerticalJustificationValues.Bottom);
                     break;
                 case "center":
                 case "middle":
-                    sets = VerticalJustificationAttribute.GetValue(Enumerations.VerticalJustificationValues.Srodek);
+                    sets = VerticalJustificationAttribute.GetValue(Enumerations.VerticalJustificationValues.Center);
                     break;
             }
 

@@ -2,10 +2,8 @@ using System;
 using System.Xml.Linq;
 using Solmeren.Common;
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Handlers;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
-using VELVENEX.Project.ObjectModel.Documents.BlockLevelElements;
 using Solmeren.Zipx;
 
 namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Linq;
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Handlers;
-using VELVENEX.Project.ObjectModel.Documents.BlockLevelElements;
 
 namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
 {

@@ -1,7 +1,5 @@
 using System.Xml.Linq;
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Handlers;
-using VELVENEX.Project.ObjectModel.Documents.InlineElements;
 
 namespace VELVENEX.Project.Xml.DocumentElements.InlineElements
 {

@@ -1,7 +1,5 @@
 using System.Xml.Linq;
 using Solmeren.Common.Attributes;
-using VELVENEX.Project.ObjectModel.Documents.InlineElements;
-using Solmeren.Common.Handlers;
 
 namespace VELVENEX.Project.Xml.DocumentElements.InlineElements
 {

@@ -1,11 +1,10 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Handlers;
-using VELVENEX.Project.ObjectModel.Documents.InlineElements;
 
 namespace VELVENEX.Project.Xml.DocumentElements.InlineElements
 {
