@@ -1,4 +1,5 @@
 using System;
+using Solmeren.Common.Cryptography;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

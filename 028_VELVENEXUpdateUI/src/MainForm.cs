@@ -1,6 +1,7 @@
 using VELVENEX.Update.UI.Properties;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
+using Solmeren.Common.Cryptography;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
