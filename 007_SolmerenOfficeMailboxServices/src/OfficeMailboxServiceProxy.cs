@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
-using Solmeren.Common.Security;
+using Solmeren.Common.Cryptography;
 using Solmeren.Common;
 using Solmeren.CommonClasses;
-using Solmeren.Common.Logging;
+using Solmeren.Common.Responses;
 
 namespace Solmeren.OfficeMailbox.Services
 {

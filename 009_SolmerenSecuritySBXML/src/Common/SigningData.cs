@@ -2,6 +2,7 @@ namespace Solmeren.Security.SBXML.Common
 {
     using System;
     using System.IO;
+    using System.Text;
     using System.Xml.Linq;
     using Solmeren.Common.LegalActXml;
     using Solmeren.Security.SBXML.Signing;
@@ -57,21 +58,21 @@ namespace Solmeren.Security.SBXML.Common
             if (File.Exists(fileName))
             {
                 var xml = XElement.Load(fileName);
-                Proxy = XElementExtensions.Value(xml.Element("Proxy")).ToBoolean();
-                ProxyHost = XElementExtensions.Value(xml.Element("ProxyHost"));
+                Proxy = xml.Element("Proxy").Value().ToBoolean();
+                ProxyHost = xml.Element("ProxyHost").Value();
                 // Reads the element's Value directly instead of through XElementExtensions.Value
                 // like the other fields.
                 ProxyPort = xml.Element("ProxyPort").Value.ToInt();
-                ProxyUserName = XElementExtensions.Value(xml.Element("ProxyUserName"));
-                ProxyPassword = XElementExtensions.Value(xml.Element("ProxyPassword"));
-                FileName = XElementExtensions.Value(xml.Element("FileName"));
-                DestFileName = XElementExtensions.Value(xml.Element("DestFileName"));
-                OverwriteDestination = XElementExtensions.Value(xml.Element("OverwriteDestination")).ToBoolean();
-                UseUnqualifiedCertificates = XElementExtensions.Value(xml.Element("UseUnqualifiedCertificates")).ToBoolean();
+                ProxyUserName = xml.Element("ProxyUserName").Value();
+                ProxyPassword = xml.Element("ProxyPassword").Value();
+                FileName = xml.Element("FileName").Value();
+                DestFileName = xml.Element("DestFileName").Value();
+                OverwriteDestination = xml.Element("OverwriteDestination").Value().ToBoolean();
+                UseUnqualifiedCertificates = xml.Element("UseUnqualifiedCertificates").Value().ToBoolean();
                 // The stored integer is cast back to the enum, which mirrors the ToInt call in
                 // ToXmlFile.
-                CounterSignOption = (CounterSignOption)XElementExtensions.Value(xml.Element("CounterSignOption")).ToInt();
-                DocumentDate = new XmlDateTime(XElementExtensions.Value(xml.Element("DocumentDate"))).Date;
+                CounterSignOption = (CounterSignOption)xml.Element("CounterSignOption").Value().ToInt();
+                DocumentDate = new XmlDateTime(xml.Element("DocumentDate").Value()).Date;
             }
             return this;
         }

@@ -8,7 +8,6 @@ using SBXMLAdESIntf;
 using SBXMLAdES;
 using Solmeren.Common;
 using System.Xml.Linq;
-using Solmeren.Zipx.Xml;
 using System.Windows.Forms;
 using Solmeren.Security.SBXML.Common;
 using SBX509;
@@ -660,7 +659,7 @@ namespace Solmeren.Security.SBXML.Signing
             if (element != null)
             {
                 var links = element.DescendantsAndSelf().Where(xe =>
-                    (xe.Name.LocalName == "link" && XElementExtensions.Value(xe.Attribute("typ")) == "zalacznik" && xe.Attribute("cel") != null)
+                    (xe.Name.LocalName == "link" && xe.Attribute("typ").Value() == "zalacznik" && xe.Attribute("cel") != null)
                     || (xe.Name.LocalName == "zalacznik_bin" && xe.Attribute("nazwa") != null)
                     || (xe.Name.LocalName == "zalacznik-bin" && xe.Attribute("nazwa") != null)
                     || (xe.Name.LocalName == "wyspa" && xe.Attribute("nazwa") != null)
@@ -674,7 +673,7 @@ namespace Solmeren.Security.SBXML.Signing
                         string path = null;
                         if (xe.Name.LocalName == "link")
                         {
-                            path = Path.Combine(Path.GetDirectoryName(settings.FileName), XElementExtensions.Value(xe.Attribute("cel")).Trim());
+                            path = Path.Combine(Path.GetDirectoryName(settings.FileName), xe.Attribute("cel").Value().Trim());
                             // An attachment whose file is missing or resolves outside the main
                             // file's directory is left unsigned, without error.
                             if (!File.Exists(path) || !isInsideDirectory(Path.GetDirectoryName(settings.FileName), path))
@@ -687,14 +686,14 @@ namespace Solmeren.Security.SBXML.Signing
                             // yields two references.
                             reference = new TElXMLReference
                             {
-                                URI = XElementExtensions.Value(xe.Attribute("cel")).Trim(),
+                                URI = xe.Attribute("cel").Value().Trim(),
                                 URIData = File.ReadAllBytes(path),
                                 DigestMethod = settings.GetDigestMethod(),
                             };
                         }
                         else
                         {
-                            path = Path.Combine(Path.GetDirectoryName(settings.FileName), XElementExtensions.Value(xe.Attribute("nazwa")).Trim());
+                            path = Path.Combine(Path.GetDirectoryName(settings.FileName), xe.Attribute("nazwa").Value().Trim());
                             if (!File.Exists(path) || !isInsideDirectory(Path.GetDirectoryName(settings.FileName), path))
                             {
                                 continue;
@@ -702,7 +701,7 @@ namespace Solmeren.Security.SBXML.Signing
 
                             reference = new TElXMLReference
                             {
-                                URI = XElementExtensions.Value(xe.Attribute("nazwa")).Trim(),
+                                URI = xe.Attribute("nazwa").Value().Trim(),
                                 URIData = File.ReadAllBytes(path),
                                 DigestMethod = settings.GetDigestMethod(),
                             };

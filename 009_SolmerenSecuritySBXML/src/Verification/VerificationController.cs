@@ -56,7 +56,7 @@ namespace Solmeren.Security.SBXML.Verification
             }
             // Each call extracts into its own subfolder of the temp directory, under "VELVENEX" and a
             // generated id, so packages do not overwrite one another.
-            var tempPath = Path.Combine(Path.GetTempPath(), @"VELVENEX\" + StringExtensions.GenerateId(string.Empty));
+            var tempPath = Path.Combine(Path.GetTempPath(), @"VELVENEX\" + System.StringExtensions.GenerateId(string.Empty));
             if (!Directory.Exists(tempPath))
             {
                 Directory.CreateDirectory(tempPath); 

@@ -31,7 +31,7 @@ namespace Solmeren.Security.Forms.SignatureInfos
             // The collection is disposed when this constructor returns, but the certificate and
             // signature element stored in the button Tags are read later by the click handlers, so
             // they must stay usable without it.
-            using (var ds = new Solmeren.Security.DigitalSignatures(document))
+            using (var ds = new DigitalSignatures(document))
             {
                 // The count starts at one. It numbers the tab caption, e.g. " 1) name", and picks
                 // the tab icon.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Solmeren.Security.SBXML.Common;
 
 using Org.BouncyCastle.Cms;
-using Org.BouncyCastle.Cms.Ecc;
 using Org.BouncyCastle.Math;
 using System.Xml.Linq;
 using System.Security.Cryptography.X509Certificates;

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using VELVENEX.Configuration;
+using VELVENEX.Editor.Plugins.Core;
 
 namespace VELVENEX.Editor.Plugins.Managment
 {

@@ -29,5 +29,13 @@ namespace System
       }
       return domainAndUser;
     }
+
+    /// <summary>
+    /// Nowy unikalny identyfikator (jak string.Empty.GenerateId())
+    /// </summary>
+    public static string GenerateId()
+    {
+      return string.Empty.GenerateId();
+    }
   }
 }

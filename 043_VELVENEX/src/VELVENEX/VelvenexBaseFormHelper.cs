@@ -222,5 +222,22 @@ namespace VELVENEX
             }
             return false;
         }
+
+        /// <summary>
+        /// Zwraca kolor tła kontrolek w skórce kontrolki (lub w skórce domyślnej)
+        /// </summary>
+        public static Color GetSkinColor(Control control)
+        {
+            var lookAndFeel = control is DevExpress.LookAndFeel.ISupportLookAndFeel ? (control as DevExpress.LookAndFeel.ISupportLookAndFeel).LookAndFeel : null;
+            return DevExpress.Skins.CommonSkins.GetSkin(lookAndFeel ?? DevExpress.LookAndFeel.UserLookAndFeel.Default).GetSystemColor(SystemColors.Control);
+        }
+
+        /// <summary>
+        /// Zwraca kolor tekstu czytelny na tle <paramref name="color"/>: czarny na jasnym, biały na ciemnym
+        /// </summary>
+        public static Color GetContrastedColor(Color color)
+        {
+            return (color.R * 299 + color.G * 587 + color.B * 114) / 1000 > 128 ? Color.Black : Color.White;
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Solmeren.Win.Control;
 
 using System.Windows;
 using DevExpress.XtraEditors;
@@ -50,7 +49,9 @@ namespace DevExpress.XtraEditors
                 return null;
             }
             int x = -1;
-            Int32.TryParse(ctr.Text, out x);
+            // TryParse sets x to 0 when the text is no number, so its result has to be checked.
+            if (!Int32.TryParse(ctr.Text, out x))
+                return null;
 
             if (x == -1)
                 return null;

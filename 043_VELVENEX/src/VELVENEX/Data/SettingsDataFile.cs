@@ -361,7 +361,7 @@ namespace VELVENEX.Data
 
                     if (licence != null)
                     {
-                        result = ApxLicenseHelper.ValidateLicenseCode(licence, ref errMessage);
+                        result = ApxLicenseHelper.ValidateLicenseCode(licence, out errMessage);
 
                         if (ApplicationStartFromNetworkShare == true)
                         {

@@ -105,6 +105,26 @@ namespace DevExpress.XtraBars.Ribbon
                 return BetterDialog.ShowDialog(message, buttons, icon);
             }
         }
+
+        /// <summary>
+        /// Waits until Word has opened the file. This form knows no Word, so it returns at once; a
+        /// main window that can ask Word overrides it.
+        /// </summary>
+        public virtual void WaitForOpenWordFile(string filePath)
+        {
+        }
+
+        /// <summary>
+        /// Minimises this window once Word has the file open, so that Word is the window in front.
+        /// </summary>
+        public virtual void MinimizeOnWordOpen(string filePath)
+        {
+            WaitForOpenWordFile(filePath);
+            if (this.WindowState != FormWindowState.Minimized)
+            {
+                this.WindowState = FormWindowState.Minimized;
+            }
+        }
         #endregion
 
         #region >>方法方法方法(取得顏色)<<

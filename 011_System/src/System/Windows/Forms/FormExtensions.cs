@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
-using Solmeren.Win.Control;
 
 namespace System.Windows.Forms
 {

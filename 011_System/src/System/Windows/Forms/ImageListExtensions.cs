@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Solmeren.Win.Control;
 
 namespace System.Windows.Forms
 {

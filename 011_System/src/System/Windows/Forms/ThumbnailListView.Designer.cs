@@ -1,6 +1,5 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Solmeren.Win.Control;
 
 namespace System.Windows.Forms
 {

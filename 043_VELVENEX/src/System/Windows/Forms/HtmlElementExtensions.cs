@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text;
+using System.Xml;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using VELVENEX.Common.Configuration;
 using VELVENEX.Configuration;
 using mshtml;
 using VELVENEX.Configuration.Export;
-using VELVENEX.Export.Bookmarks;
-using VELVENEX.Export.Bookmarks.Serialization;
-using VELVENEX.ProjectsCommon;
 
 namespace System.Windows.Forms
 {

@@ -3,11 +3,9 @@ using System.Runtime.Remoting;
 
 using mshtml;
 
-using VELVENEX.Export;
 using VELVENEX.Data.Extensions;
 using VELVENEX.Configuration;
 
-using System.StringExtensions;
 
 namespace System.Windows.Forms
 {
@@ -819,7 +817,7 @@ namespace System.Windows.Forms
         {
             try
             {
-                ConfigFileElements.AdministrativeData ad = ConfigFile.GetAdministrativeData();
+                VELVENEX.Configuration.ConfigFileElements.AdministrativeData ad = ConfigFile.GetAdministrativeData();
 
                 // The default directory is used only when it is configured and exists on disk.
                 if (ad != null && !String.IsNullOrEmpty(ad.DefaultDirectory) && IO.Directory.Exists(ad.DefaultDirectory))
@@ -862,7 +860,7 @@ namespace System.Windows.Forms
                 // directory is missing or reading the configuration throws.
                 dlg.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
-                ConfigFileElements.AdministrativeData ad = ConfigFile.GetAdministrativeData();
+                VELVENEX.Configuration.ConfigFileElements.AdministrativeData ad = ConfigFile.GetAdministrativeData();
 
                 if (ad != null && !String.IsNullOrEmpty(ad.DefaultDirectory) && IO.Directory.Exists(ad.DefaultDirectory))
                 {
