@@ -138,7 +138,7 @@ namespace DevExpress.XtraBars
         public bool AutoSize { get; set; } = true;
         public StringAlignment TextAlignment { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
-        public bool AllowHtmlText { get; set; }
+        public DevExpress.Utils.DefaultBoolean AllowHtmlText { get; set; }
         public int LeftIndent { get; set; }
         public int RightIndent { get; set; }
 
@@ -166,7 +166,7 @@ namespace DevExpress.XtraBars
         public event EventHandler EditValueChanged;
         public RepositoryItem Edit { get; set; }
         public bool AutoFillWidth { get; set; }
-        public bool AutoFillWidthInMenu { get; set; }
+        public DevExpress.Utils.DefaultBoolean AutoFillWidthInMenu { get; set; }
         public object EditValue
         {
             get { return editValue; }
