@@ -21,7 +21,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder {
         /// </summary>
         /// <param name="destinationDocFilePath">Ścietzka plikju docelowego DOCX</param>
         /// <param name="inputXmlFilePath">Ścieżka do pliku XML opisującego d reprezentacji</param>
-        public static void Execute(string destinationDocFilePath, string inputXmlFilePath, string baseDirectory, IRClLegalActMetadata actMetadata) {
+        public static void Execute(string destinationDocFilePath, string inputXmlFilePath, string baseDirectory, IJaltavelLegalActMetadata actMetadata) {
             if (destinationDocFilePath.IsNullOrEmpty())
                 throw new ArgumentException("Nie przekazano ściezki docelowe do pliku DOCX!", "destinationDocFilePath");
 
@@ -52,7 +52,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder {
             Execute(destinationDocFilePath, xml, baseDirectory, actMetadata );
         }
 
-        public static void Execute(string destinationDocFilePath, XElement inputXml, string tempFolder, IRClLegalActMetadata actMetadata) {
+        public static void Execute(string destinationDocFilePath, XElement inputXml, string tempFolder, IJaltavelLegalActMetadata actMetadata) {
             if (destinationDocFilePath.IsNullOrEmpty())
                 throw new ArgumentException("Nie przekazano ściezki docelowe do pliku DOCX!", "destinationDocFilePath");
 
@@ -64,7 +64,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder {
             License aspose_license = new Aspose.Words.License();
             aspose_license.SetLicense(new MemoryStream(Resources.Aspose_Total));
 
-            DocumentElementBuilder builder = new DocumentElementBuilder(inputXml, actMetadata);
+            DocumentElementBuilder builder = new DocumentElementBuilder(inputXml, actMetadata, new Plugins.PluginConfiguration());
             builder.BasePath = tempFolder;
             builder.Execute();
 

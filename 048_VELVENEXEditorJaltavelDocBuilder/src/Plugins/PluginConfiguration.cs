@@ -29,7 +29,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.Plugins
                 var retValue = new PluginConfiguration();
                 // UsePlugin is read without a presence check, while AddCharacterAfterCitation
                 // keeps its default of false when its element is absent.
-                retValue.UsePlugin = XElementExtensions.Value(xml.Element("UsePlugin")).ToBool();
+                retValue.UsePlugin = xml.Element("UsePlugin").Value().ToBool();
                 if (xml.HasElement("AddCharacterAfterCitation")) { retValue.AddCharacterAfterCitation = xml.Element("AddCharacterAfterCitation").Value.ToBool(); }
                 return retValue;
             }

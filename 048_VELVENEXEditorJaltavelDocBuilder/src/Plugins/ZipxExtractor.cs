@@ -1,6 +1,5 @@
 using VELVENEX.Editor.Jaltavel.DocBuilder.Common;
 using VELVENEX.Editor.Jaltavel.DocBuilder.Extensions;
-using VELVENEX.Editor.Jaltavel.DocBuilder.Plugins.Languages;
 using VELVENEX.Editor.Jaltavel.DocBuilder.Properties;
 using System;
 using System.IO;
@@ -8,7 +7,6 @@ using System.Xml.Linq;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using VELVENEX.Editor.Jaltavel.DocBuilder.Extensions.NumerationExtensions;
 using VELVENEX.Editor.Plugins.Core.API;
 using VELVENEX.Editor.Jaltavel.DocBuilder.Plugins.Actions;
 

@@ -7,7 +7,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
     /// Renders a "true copy" signature block; the model must be set before base.Execute, which
     /// loads and writes it.
     /// </summary>
-    [Common.ElementName("zgodnosc-z-oryginalem")]
+    [ElementName("zgodnosc-z-oryginalem")]
     public class AccordanceElement : SignatureBaseElement
     {
         public AccordanceElement(XElement xmlElement, DocumentElementBuilder builder) :

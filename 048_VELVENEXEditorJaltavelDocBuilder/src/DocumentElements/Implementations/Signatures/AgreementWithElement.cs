@@ -7,7 +7,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
     /// Renders an "in agreement" signature block; the model is set first because base.Execute reads
     /// it.
     /// </summary>
-    [Common.ElementName("w-porozumieniu")]
+    [ElementName("w-porozumieniu")]
     public class AgreementWithElement : SignatureBaseElement
     {
         public AgreementWithElement(XElement xmlElement, DocumentElementBuilder builder) :

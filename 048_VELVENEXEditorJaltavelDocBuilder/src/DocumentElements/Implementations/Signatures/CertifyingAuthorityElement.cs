@@ -8,7 +8,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
     /// Writes the certifying body as a borderless one-column table: first row body and date, then
     /// one row per signature.
     /// </summary>
-    [Common.ElementName("organ-poswiadczajacy")]
+    [ElementName("organ-poswiadczajacy")]
     public class CertifyingAuthorityElement : DocumentElement
     {
         public CertifyingAuthorityElement(XElement xmlElement, DocumentElementBuilder builder) :

@@ -6,7 +6,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
     /// <summary>
     /// Renders a countersignature block; the model is set before base.Execute, which reads it.
     /// </summary>
-    [Common.ElementName("kontrasygnata")]
+    [ElementName("kontrasygnata")]
     public class KontrasygnataElement : SignatureBaseElement
     {
         public KontrasygnataElement(XElement xmlElement, DocumentElementBuilder builder) :

@@ -62,7 +62,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
             Builder.CurrentParagraph.ParagraphFormat.SpaceBefore = 5;
             // An authorisation caption takes priority; the kind description line appears only when
             // there is no authorisation.
-            if (sigDate.AuthorizationKind != Signatures.AuthorizationKind.none)
+            if (sigDate.AuthorizationKind != Signatures.AuthorizationKind.brak)
             {
                 // Reads the property, which is the same object as the parameter here.
                 string authText = SignatureDate.GetAuthorisationKindWithPersonText();

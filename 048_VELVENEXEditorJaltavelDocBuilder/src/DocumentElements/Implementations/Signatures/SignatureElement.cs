@@ -5,7 +5,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
     /// <summary>
     /// Renders a plain signature block, creating the default model before base.Execute loads it.
     /// </summary>
-    [Common.ElementName("podpis")]
+    [ElementName("podpis")]
     internal class SignatureElement : SignatureBaseElement
     {
         public SignatureElement(XElement xmlElement, DocumentElementBuilder builder) :

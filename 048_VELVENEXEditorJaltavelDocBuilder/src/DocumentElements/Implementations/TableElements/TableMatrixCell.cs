@@ -178,7 +178,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 
                         Size size = TextRenderer.MeasureText(
                             valueToMeasureFinal,
-                            new Font(format.FontFamily, (float)format.FontSize),
+                            new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
                             new Size(short.MaxValue, short.MaxValue), flags);
 
                         // Pixels are converted to points at 96 DPI; for example 91 px plus a
@@ -219,7 +219,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 
                     Size size = TextRenderer.MeasureText(
                         valueToMeasure,
-                        new Font(format.FontFamily, (float)format.FontSize),
+                        new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
                         new Size(short.MaxValue, short.MaxValue), flags);
 
                     return (size.Width + MARGIN).ToDouble() * 72 / 96;
@@ -260,7 +260,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 
                         Size size = TextRenderer.MeasureText(
                             valueToMeasureFinal,
-                            new Font(format.FontFamily, (float)format.FontSize),
+                            new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
                             new Size(short.MaxValue, short.MaxValue), flags);
 
                         this.MinimumWidth = (size.Width + MARGIN).ToDouble() * 72 / 96;
@@ -304,7 +304,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 
                     Size size = TextRenderer.MeasureText(
                         valueToMeasure,
-                        new Font(format.FontFamily, (float)format.FontSize),
+                        new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
                         new Size(short.MaxValue, short.MaxValue), flags);
 
                     if(this.Width == 0)

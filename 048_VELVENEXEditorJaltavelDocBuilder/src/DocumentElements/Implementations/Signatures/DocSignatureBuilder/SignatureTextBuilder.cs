@@ -31,7 +31,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.S
             }
             Builder.CurrentParagraph.ParagraphFormat.FirstLineIndent = 0;
             Builder.CurrentParagraph.ParagraphFormat.SpaceBefore = 5;
-            if (sigDate.AuthorizationKind != Signatures.AuthorizationKind.none)
+            if (sigDate.AuthorizationKind != Signatures.AuthorizationKind.brak)
             {
                 string authText = sigDate.GetAuthorisationKindWithPersonText();
                 Builder.Write(authText);
