@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Solmeren.OfficeMailbox.Services;
+using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
 namespace Solmeren.OfficeMailbox.Models
 {

@@ -109,11 +109,11 @@ namespace Solmeren.OfficeMailbox.Package
                 // A path whose extension does not mention xml gets the XML format suffix appended,
                 // so the request file "Sprawa" becomes a separate metadata file beside it instead
                 // of overwriting anything.
-                destinationPath += FileFormats.XML.GetDescription();
+                destinationPath += FileFormats.Xml.GetDescription();
             }
-            else if (!destinationPath.Contains(FileFormats.XML.GetDescription() + FileFormats.XML.GetDescription()))
+            else if (!destinationPath.Contains(FileFormats.Xml.GetDescription() + FileFormats.Xml.GetDescription()))
             {
-                destinationPath = destinationPath + FileFormats.XML.GetDescription();
+                destinationPath = destinationPath + FileFormats.Xml.GetDescription();
             }
 
             //dodaj metadane
@@ -132,7 +132,7 @@ namespace Solmeren.OfficeMailbox.Package
                     //dodaj twórcę - sender z request
                     metadata.AddCreator(new CreatorElement()
                     {
-                        Function = new FunctionElement() { Function = FunctionElement.Functions.CR },
+                        Function = new FunctionElement() { Function = FunctionElement.Functions.Created },
                         Entity = new EntityElement()
                         {
                             Institution = new InstitutionElement()
@@ -193,7 +193,7 @@ namespace Solmeren.OfficeMailbox.Package
                     {
                         metadata.AddRelationship(new RelationshipElement()
                         {
-                            Type = new TypeOfRelationshipElement() { Type = TypeOfRelationshipElement.Types.Attachment },
+                            Type = new TypeOfRelationshipElement() { Type = TypeOfRelationshipElement.Types.HasPart },
                             Identity = new IdentityElement()
                             {
                                 Type = new TypeSubElement() { Value = "Nazwa pliku" },
@@ -232,11 +232,11 @@ namespace Solmeren.OfficeMailbox.Package
             metadata.Title = new TitleElement().AddOrginalTitle(new OrginalTitleElement() { Language = new LanguageAttribute() { Value = "pl-PL" }, Value = request.DocumentDescription.DocumentDescription.First() });
             metadata.Type = new TypeElement()
             {
-                Category = new CategoryOfTypeElement() { Category = CategoryOfTypeElement.Categories.Document }
+                Category = new CategoryOfTypeElement() { Category = CategoryOfTypeElement.Categories.Text }
             };
             metadata.Access = new AccessElement()
             {
-                Accessibility = new AccessibilityElement() { Type = AccessibilityElement.Types.Public }
+                Accessibility = new AccessibilityElement() { Type = AccessibilityElement.Types.All }
             };
             metadata.Format = new FormatElement()
             {
@@ -266,11 +266,11 @@ namespace Solmeren.OfficeMailbox.Package
             }
             else if (!Path.GetExtension(destinationPath).ToLower().Contains("xml"))
             {
-                destinationPath += FileFormats.XML.GetDescription();
+                destinationPath += FileFormats.Xml.GetDescription();
             }
-            else if (!destinationPath.Contains(FileFormats.XML.GetDescription() + FileFormats.XML.GetDescription()))
+            else if (!destinationPath.Contains(FileFormats.Xml.GetDescription() + FileFormats.Xml.GetDescription()))
             {
-                destinationPath = destinationPath + FileFormats.XML.GetDescription();
+                destinationPath = destinationPath + FileFormats.Xml.GetDescription();
             }
 
             //dodaj metadane
@@ -298,8 +298,8 @@ namespace Solmeren.OfficeMailbox.Package
         private static void AddMetadataProperties(XAttachment attachment, Metadata metadata)
         {
             metadata.Title = new TitleElement().AddOrginalTitle(new OrginalTitleElement() { Language = new LanguageAttribute() { Value = "pl-PL" }, Value = attachment.Description.Title });
-            metadata.Type = new TypeElement() { Category = new CategoryOfTypeElement() { Category = CategoryOfTypeElement.Categories.Document } };
-            metadata.Access = new AccessElement() { Accessibility = new AccessibilityElement() { Type = AccessibilityElement.Types.Public } };
+            metadata.Type = new TypeElement() { Category = new CategoryOfTypeElement() { Category = CategoryOfTypeElement.Categories.Text } };
+            metadata.Access = new AccessElement() { Accessibility = new AccessibilityElement() { Type = AccessibilityElement.Types.All } };
             metadata.Format = new FormatElement()
             {
                 Type = new TypeSubElement() { Value = string.IsNullOrEmpty(attachment.FileName) ? "XML" : Path.GetExtension(attachment.FileName).ToUpper().Remove(".") }
@@ -323,7 +323,7 @@ namespace Solmeren.OfficeMailbox.Package
                         {
                             metadata.AddRelationship(new RelationshipElement()
                             {
-                                Type = new TypeOfRelationshipElement() { Type = TypeOfRelationshipElement.Types.Attachment },
+                                Type = new TypeOfRelationshipElement() { Type = TypeOfRelationshipElement.Types.HasPart },
                                 Identity = new IdentityElement()
                                 {
                                     Type = new TypeSubElement() { Value = "Nazwa pliku" },
@@ -351,7 +351,7 @@ namespace Solmeren.OfficeMailbox.Package
 
                     metadata.AddRelationship(new RelationshipElement()
                     {
-                        Type = new TypeOfRelationshipElement() { Type = TypeOfRelationshipElement.Types.Primary },
+                        Type = new TypeOfRelationshipElement() { Type = TypeOfRelationshipElement.Types.IsPart },
                         Identity = new IdentityElement()
                         {
                             Type = new TypeSubElement() { Value = "Nazwa pliku" },
@@ -398,7 +398,7 @@ namespace Solmeren.OfficeMailbox.Package
         {
             metadata.AddCreator(new CreatorElement()
             {
-                Function = new FunctionElement() { Function = FunctionElement.Functions.CR },
+                Function = new FunctionElement() { Function = FunctionElement.Functions.Created },
                 Entity = new EntityElement()
                 {
                     Institution = new InstitutionElement()

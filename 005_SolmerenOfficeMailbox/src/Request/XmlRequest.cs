@@ -53,11 +53,11 @@ namespace Solmeren.OfficeMailbox.Request
                         // The ".zipx" check has to run before the ".zip" check, because the two
                         // extensions are tested with EndsWith. Files with any other extension add
                         // nothing.
-                        if (Path.GetExtension(filePath).ToLower().EndsWith(FileFormats.ZIPX.GetDescription()))
+                        if (Path.GetExtension(filePath).ToLower().EndsWith(FileFormats.Zipx.GetDescription()))
                         {
                             AddAttachmentToContent(legalAct, XAttachmentFormat.ZIPX, legalAct.MainFile);
                         }
-                        else if (Path.GetExtension(filePath).ToLower().EndsWith(FileFormats.ZIP.GetDescription()))
+                        else if (Path.GetExtension(filePath).ToLower().EndsWith(FileFormats.Zip.GetDescription()))
                         {
                             AddZipAttachment(legalAct, filePath);
                         }

@@ -24,7 +24,7 @@ namespace Solmeren.OfficeMailbox.Providers.LegalActs
             this.FileName = attachment.FileName;
             // Both XML and non-XML main formats count as main.
             this.IsMain = 
-                attachment.Format == XAttachmentFormat.XmlMain ||
+                attachment.Format == XAttachmentFormat.ZIPX ||
                 attachment.Format == XAttachmentFormat.NonXmlMain;
         }
     }

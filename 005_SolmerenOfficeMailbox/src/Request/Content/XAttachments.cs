@@ -64,9 +64,14 @@ namespace Solmeren.OfficeMailbox.Request.Content
 
 
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<XAttachment> GetEnumerator()
         {
             return this.attachments.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
         }
 
         internal int Count()

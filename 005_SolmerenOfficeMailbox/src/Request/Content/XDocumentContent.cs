@@ -1,6 +1,7 @@
 namespace Solmeren.OfficeMailbox.Request.Content
 {
     using Solmeren.OfficeMailbox.Request;
+    using System;
     using System.Collections.Generic;
     using System.Xml.Linq;
 

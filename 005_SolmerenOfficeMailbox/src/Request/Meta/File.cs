@@ -128,21 +128,21 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 			if(Value == null) Value = string.Empty;
 
 			var el = new XElement(A("Ulica"), new XText(Value));
-			// The attribute is written for every street kind except SkrytkaPocztowa, so that value
-			// round-trips only as an element with no rodzajUlicy attribute. Reading such an
-			// element back leaves Type at the enum's default rather than SkrytkaPocztowa.
-			if(Type != Services.OfficeMailboxService.StreetSymbol.SkrytkaPocztowa) el.Add(new XAttribute("rodzajUlicy", Type.ToString()));
+			// The attribute is written for every street kind except none (no street symbol), so that
+			// value round-trips as an element with no rodzajUlicy attribute, read back as the
+			// enum's default, none.
+			if(Type != Services.OfficeMailboxService.StreetSymbol.none) el.Add(new XAttribute("rodzajUlicy", Type.ToString()));
 			L.Add(el);
 			return L;
 		}
 
 		public BaseElement SetXml(XElement e)
 		{
-			// An unrecognised rodzajUlicy name falls back to Rondo instead of failing the whole
+			// An unrecognised rodzajUlicy name falls back to rondo instead of failing the whole
 			// read. A missing attribute leaves Type untouched.
 			if(ea(e, "rodzajUlicy"))
-				try { Type = (Services.OfficeMailboxService.StreetSymbol)TypeExtensions.GetEnumByName(typeof(Services.OfficeMailboxService.StreetSymbol), ga(e, "rodzajUlicy").Value(Services.OfficeMailboxService.StreetSymbol.Rondo.ToString())); }
-				catch { Type = Services.OfficeMailboxService.StreetSymbol.Rondo; }
+				try { Type = (Services.OfficeMailboxService.StreetSymbol)TypeExtensions.GetEnumByName(typeof(Services.OfficeMailboxService.StreetSymbol), ga(e, "rodzajUlicy").Value(Services.OfficeMailboxService.StreetSymbol.rondo.ToString())); }
+				catch { Type = Services.OfficeMailboxService.StreetSymbol.rondo; }
 			
 			// The whole text content of the element becomes the street name, whatever kind was
 			// read above.
@@ -191,16 +191,16 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 				case Services.OfficeMailboxService.ContactType.Email: 
 					this.Email.Add(value);
 					break;
-				case Services.OfficeMailboxService.ContactType.PhoneNo: 
+				case Services.OfficeMailboxService.ContactType.PhoneNumber: 
 					this.Phone.Add(value);
 					break;
-				case Services.OfficeMailboxService.ContactType.FaxNo: 
+				case Services.OfficeMailboxService.ContactType.Fax: 
 					this.Fax.Add(value);
 					break;
-				case Services.OfficeMailboxService.ContactType.URI: 
+				case Services.OfficeMailboxService.ContactType.Uri: 
 					this.URI.Add(value);
 					break;
-				case Services.OfficeMailboxService.ContactType.Any: 
+				case Services.OfficeMailboxService.ContactType.Other: 
 					this.Other.Add(value);
 					break;
 			}

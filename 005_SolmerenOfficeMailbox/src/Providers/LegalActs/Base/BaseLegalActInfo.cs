@@ -106,12 +106,25 @@ namespace Solmeren.OfficeMailbox.Providers.LegalActs.Base
                 if (requiredAttachment != null)
                 {
                     // IndexOf finds the first occurrence, so the same object listed twice gets one
-                    // number.
+                    // number. The name is cleaned as the main file's is, since the act number may
+                    // hold characters such as '/'.
                     return 
                         string.Format("{0}_{1}_{2}",
                         this.FileNamePrefix.Trim(),
                         allAttachments.IndexOf(requiredAttachment) + 2,
-                        requiredAttachment.FileName.Trim());
+                        requiredAttachment.FileName.Trim())
+                        .Remove("\"")
+                        .Remove("*")
+                        .Remove("/")
+                        .Remove(":")
+                        .Remove("<")
+                        .Remove(">")
+                        .Remove("?")
+                        .Remove("\\")
+                        .Remove("|")
+                        .RemovePolishChars()
+                        .Replace(" ", "_")
+                        .Replace('\u00A0', '_');
                 }
                 else
                 {
