@@ -50,7 +50,6 @@ namespace DevExpress.XtraBars.Ribbon
     public class BackstageViewButtonItem : BackstageViewItemBase
     {
         public event BackstageViewItemEventHandler ItemClick;
-        public bool CloseBackstageOnClick { get; set; } = true;
 
         internal void RaiseItemClick()
         {
@@ -164,10 +163,8 @@ namespace DevExpress.XtraBars.Ribbon
         public BackstageViewStyle Style { get; set; }
         public object Images { get; set; }
         public object Controller { get; set; }
-        public bool IsFullScreenMode { get; set; }
         public int LeftPaneMinWidth { get { return leftPane.Width; } set { leftPane.Width = Math.Max(value, 60); } }
         public bool ShowBackButton { get { return showBackButton; } set { showBackButton = value; backButton.Visible = value; } }
-        public bool Showing { get { return Visible; } }
 
         public BackstageViewTabItem SelectedTab
         {
@@ -204,7 +201,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         /// <summary>Shows this view over its form, in front of everything but the ribbon.</summary>
-        public void ShowView()
+        internal void ShowView()
         {
             Form form = Ribbon != null ? Ribbon.FindForm() : FindForm();
             if (form != null && Parent == null) form.Controls.Add(this);
@@ -216,7 +213,7 @@ namespace DevExpress.XtraBars.Ribbon
             if (handler != null) handler(this, EventArgs.Empty);
         }
 
-        public void HideView()
+        internal void HideView()
         {
             if (!Visible) return;
             Visible = false;
@@ -293,7 +290,7 @@ namespace DevExpress.XtraBars.Ribbon
             if (button != null)
             {
                 button.RaiseItemClick();
-                if (button.CloseBackstageOnClick && Ribbon != null && Ribbon.ApplicationButtonDropDownControl == this) HideView();
+                if (Ribbon != null && Ribbon.ApplicationButtonDropDownControl == this) HideView();
             }
         }
 

@@ -26,7 +26,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Description { get; set; }
         public string Hint { get; set; }
         public Image Image { get; set; }
-        public Image HoverImage { get; set; }
         public int ImageIndex { get; set; } = -1;
         public object Tag { get; set; }
         public object Value { get; set; }
@@ -34,32 +33,21 @@ namespace DevExpress.XtraBars.Ribbon
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
         public SuperToolTip SuperTip { get; set; }
-        public GalleryItemGroup GalleryGroup { get; internal set; }
-    }
-
-    public class GalleryItemCollection : List<GalleryItem>
-    {
-        private readonly GalleryItemGroup group;
-        internal GalleryItemCollection(GalleryItemGroup group) { this.group = group; }
-        public new void Add(GalleryItem item) { base.Add(item); item.GalleryGroup = group; }
-        public new void AddRange(IEnumerable<GalleryItem> items) { foreach (GalleryItem item in items) Add(item); }
     }
 
     public class GalleryItemGroup
     {
-        public GalleryItemGroup() { Items = new GalleryItemCollection(this); }
+        public GalleryItemGroup() { Items = new List<GalleryItem>(); }
         public string Caption { get; set; }
         public string Name { get; set; }
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
-        public GalleryItemCollection Items { get; private set; }
+        public List<GalleryItem> Items { get; private set; }
     }
 
     public class GalleryAppearance
     {
         public AppearanceStates ItemCaptionAppearance { get; } = new AppearanceStates();
-        public AppearanceStates ItemDescriptionAppearance { get; } = new AppearanceStates();
-        public AppearanceObject GroupCaption { get; } = new AppearanceObject();
     }
 
     public class AppearanceStates
@@ -72,7 +60,6 @@ namespace DevExpress.XtraBars.Ribbon
     public class BaseGallery
     {
         public event GalleryItemClickEventHandler ItemClick;
-        public event GalleryItemClickEventHandler ItemCheckedChanged;
 
         public List<GalleryItemGroup> Groups { get; } = new List<GalleryItemGroup>();
         public GalleryAppearance Appearance { get; } = new GalleryAppearance();
@@ -82,23 +69,12 @@ namespace DevExpress.XtraBars.Ribbon
         public Locations ItemImageLocation { get; set; }
         public bool FixedHoverImageSize { get; set; } = true;
         public bool AllowHoverImages { get; set; }
-        public bool ShowItemText { get; set; }
         public object Images { get; set; }
 
-        public List<GalleryItem> GetAllItems() { return Groups.SelectMany(g => g.Items).ToList(); }
-        public List<GalleryItem> GetCheckedItems() { return GetAllItems().Where(i => i.Checked).ToList(); }
-
         /// <summary>Checks the clicked item alone and raises ItemClick.</summary>
-        public void PerformItemClick(GalleryItem item)
+        private void PerformItemClick(GalleryItem item)
         {
-            foreach (GalleryItem other in GetAllItems())
-            {
-                bool check = other == item;
-                if (other.Checked == check) continue;
-                other.Checked = check;
-                var changed = ItemCheckedChanged;
-                if (changed != null) changed(this, new GalleryItemClickEventArgs(this, other));
-            }
+            foreach (GalleryItem other in Groups.SelectMany(g => g.Items)) other.Checked = other == item;
             var handler = ItemClick;
             if (handler != null) handler(this, new GalleryItemClickEventArgs(this, item));
         }
@@ -122,19 +98,4 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     public class InRibbonGallery : BaseGallery { }
-
-    /// <summary>A popup menu holding a gallery.</summary>
-    public class GalleryDropDown : PopupMenu
-    {
-        public GalleryDropDown() { }
-        public GalleryDropDown(System.ComponentModel.IContainer container) : base(container) { }
-        public BaseGallery Gallery { get; } = new BaseGallery();
-
-        public override void ShowPopup(BarManager manager, Point point)
-        {
-            var menu = new ContextMenuStrip();
-            Gallery.FillDropDown(menu.Items);
-            menu.Show(point);
-        }
-    }
 }

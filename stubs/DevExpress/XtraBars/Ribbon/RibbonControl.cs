@@ -38,11 +38,11 @@ namespace DevExpress.XtraBars.Ribbon
         public bool ShowScreenTipsInMenus { get; set; } = true;
         public override Control Form { get { return Ribbon; } set { } }
 
-        protected override bool OwnsForm(Form active)
+        protected override bool OwnsForm(Form target)
         {
             if (!Ribbon.IsHandleCreated || Ribbon.MergeOwner != null) return false;
             Form own = Ribbon.FindForm();
-            return own != null && (active == own || own.MdiParent == active && active.ActiveMdiChild == own);
+            return own != null && (target == own || target.MdiParent == own);
         }
 
         internal override bool RunShortcut(Keys keys)
@@ -53,6 +53,12 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         internal void Attach() { base.Form = Ribbon; }
+    }
+
+    /// <summary>Key tips (keyboard access letters); the stand-in shows none, so hiding them leaves nothing on screen.</summary>
+    public class RibbonKeyTipManager
+    {
+        public void HideKeyTips() { }
     }
 
     /// <summary>Quick access toolbar.</summary>
@@ -119,7 +125,6 @@ namespace DevExpress.XtraBars.Ribbon
         public event RibbonPageChangingEventHandler SelectedPageChanging;
         public event EventHandler MinimizedChanged;
         public event EventHandler ApplicationButtonClick;
-        public event EventHandler ApplicationButtonDoubleClick;
         public event CancelEventHandler BeforeApplicationButtonContentControlShow;
         public event EventHandler AfterApplicationButtonContentControlHidden;
         public event RibbonMergeEventHandler Merge;
@@ -135,7 +140,6 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPageCollection Pages { get; private set; }
         public RibbonPageCategoryCollection PageCategories { get; private set; }
         public RibbonPageCategoryCollection Categories { get { return PageCategories; } }
-        public RibbonPageCategory DefaultPageCategory { get { return TotalPageCategory; } }
         /// <summary>All pages the ribbon shows (own, in categories and merged), refreshed on each rebuild.</summary>
         public RibbonPageCategory TotalPageCategory { get; private set; }
         public RibbonPageCollection MergedPages { get; private set; }
@@ -150,9 +154,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         public SuperToolTip ApplicationButtonSuperTip { get; set; }
         public string ApplicationCaption { get; set; }
-        public string ApplicationDocumentCaption { get; set; }
         public Image ApplicationIcon { get; set; }
-        public Image ApplicationButtonImage { get; set; }
         /// <summary>Backstage view, application menu or popup shown by the application button; a control is hidden until then.</summary>
         public object ApplicationButtonDropDownControl
         {
@@ -173,7 +175,6 @@ namespace DevExpress.XtraBars.Ribbon
         public DefaultBoolean ShowDisplayOptionsMenuButton { get; set; }
         public bool ShowToolbarCustomizeItem { get; set; } = true;
         public bool ShowQatLocationSelector { get; set; } = true;
-        public bool ShowCategoryInCaption { get; set; } = true;
         public bool AllowKeyTips { get; set; } = true;
         public bool AllowMinimizeRibbon { get; set; } = true;
         public bool AutoSizeItems { get; set; }
@@ -182,7 +183,7 @@ namespace DevExpress.XtraBars.Ribbon
         public int GalleryAnimationLength { get; set; }
         public int ApplicationButtonAnimationLength { get; set; }
         public BarAndDockingController Controller { get { return manager.Controller; } set { manager.Controller = value; } }
-        public object KeyTipManager { get { return null; } }
+        public RibbonKeyTipManager KeyTipManager { get; } = new RibbonKeyTipManager();
 
         public string ApplicationButtonText { get { return applicationButtonText; } set { applicationButtonText = value; RequestRebuild(); } }
         public DefaultBoolean ShowApplicationButton { get { return showApplicationButton; } set { showApplicationButton = value; RequestRebuild(); } }
@@ -235,8 +236,6 @@ namespace DevExpress.XtraBars.Ribbon
             }
             return null;
         }
-
-        public RibbonPage GetPageByName(string name) { return AllPages().FirstOrDefault(p => p.Name == name); }
 
         // ---------- application button ----------
 
@@ -382,7 +381,6 @@ namespace DevExpress.XtraBars.Ribbon
             header.Items.Remove(appButton);
             BarItemLinkView.Clear(header.Items);
             appButton.Text = string.IsNullOrEmpty(applicationButtonText) ? "File" : applicationButtonText;
-            appButton.Image = ApplicationButtonImage;
             appButton.ToolTipText = ApplicationCaption;
             bool showApp = showApplicationButton != DefaultBoolean.False;
             if (showApp) header.Items.Add(appButton);
@@ -404,7 +402,7 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (TabPage old in tabs.TabPages.Cast<TabPage>().ToArray()) { tabs.TabPages.Remove(old); old.Dispose(); }
             foreach (RibbonPage page in pages)
             {
-                var tab = new TabPage(page.Category != null && !string.IsNullOrEmpty(page.Category.Text) && ShowCategoryInCaption ? page.Text + " (" + page.Category.Text + ")" : page.Text) { Tag = page, Name = page.Name };
+                var tab = new TabPage(page.Category != null && !string.IsNullOrEmpty(page.Category.Text) ? page.Text + " (" + page.Category.Text + ")" : page.Text) { Tag = page, Name = page.Name };
                 tab.Controls.Add(BuildPagePanel(page));
                 shownPages.Add(page);
                 tabs.TabPages.Add(tab);

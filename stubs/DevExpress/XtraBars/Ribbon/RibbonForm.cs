@@ -18,7 +18,6 @@ namespace DevExpress.XtraBars.Ribbon
         private RibbonStatusBar statusBar;
 
         public DefaultBoolean AllowFormGlass { get; set; }
-        public bool AllowMdiBar { get; set; }
 
         public RibbonControl Ribbon
         {
@@ -72,7 +71,6 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar MergedStatusBar { get; private set; }
         public RibbonStatusBar MergeOwner { get; private set; }
-        public bool ShowSizeGrip { get { return strip.SizingGrip; } set { strip.SizingGrip = value; } }
 
         /// <summary>Shows the other status bar's links after this one's and hides the other.</summary>
         public void MergeStatusBar(RibbonStatusBar bar)
@@ -123,8 +121,6 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public ApplicationMenu() { }
         public ApplicationMenu(IContainer container) : base(container) { }
-        public bool ShowRightPane { get; set; }
-        public int RightPaneWidth { get; set; }
         public PopupControlContainer RightPaneControlContainer { get; set; }
         public PopupControlContainer BottomPaneControlContainer { get; set; }
     }

@@ -66,21 +66,18 @@ namespace DevExpress.XtraBars.Ribbon
     {
         /// <summary>Group by its Name.</summary>
         public RibbonPageGroup this[string name] { get { foreach (RibbonPageGroup g in this) if (g.Name == name) return g; return null; } }
-        public RibbonPageGroup GetGroupByName(string name) { return this[name]; }
     }
 
     public class RibbonPageCollection : RibbonCollection<RibbonPage>
     {
         /// <summary>Page by its Text.</summary>
         public RibbonPage this[string text] { get { foreach (RibbonPage p in this) if (p.Text == text) return p; return null; } }
-        public RibbonPage GetPageByName(string name) { foreach (RibbonPage p in this) if (p.Name == name) return p; return null; }
     }
 
     public class RibbonPageCategoryCollection : RibbonCollection<RibbonPageCategory>
     {
         /// <summary>Category by its Text.</summary>
         public RibbonPageCategory this[string text] { get { foreach (RibbonPageCategory c in this) if (c.Text == text) return c; return null; } }
-        public RibbonPageCategory GetCategoryByName(string name) { foreach (RibbonPageCategory c in this) if (c.Name == name) return c; return null; }
     }
 
     /// <summary>A ribbon tab holding page groups.</summary>
@@ -104,10 +101,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string KeyTip { get; set; }
         public Image Image { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public int MergeOrder { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public RibbonPageGroupCollection Groups { get; private set; }
@@ -119,7 +114,7 @@ namespace DevExpress.XtraBars.Ribbon
         public string Text { get { return text; } set { text = value ?? string.Empty; OnChildChanged(this, EventArgs.Empty); } }
         public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; OnChildChanged(this, EventArgs.Empty); } }
 
-        public RibbonPageGroup GetGroupByName(string name) { return Groups[name] ?? MergedGroups[name]; }
+        internal RibbonPageGroup GetGroupByName(string name) { return Groups[name] ?? MergedGroups[name]; }
 
         private void OnChildChanged(object sender, EventArgs e) { var h = Changed; if (h != null) h(this, e); }
 
@@ -145,13 +140,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string KeyTip { get; set; }
         public Image Glyph { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public bool AllowTextClipping { get; set; } = true;
-        public bool AllowMinimize { get; set; } = true;
         public SuperToolTip SuperTip { get; set; }
-        public int MergeOrder { get; set; }
         public BarItemLinkCollection ItemLinks { get; private set; }
         public RibbonPage Page { get; internal set; }
         public RibbonControl Ribbon { get { return Page != null ? Page.Ribbon : null; } }

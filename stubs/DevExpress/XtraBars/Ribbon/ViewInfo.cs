@@ -78,8 +78,6 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
             foreach (BarItemLink link in container.ItemLinks) Items.Add(new RibbonItemViewInfo(ViewInfo, new LinkRibbonItem(link)));
         }
 
-        public void CalcViewInfo() { CreateItems(); }
-
         private class LinkRibbonItem : IRibbonItem
         {
             internal LinkRibbonItem(BarItemLink link) { Link = link; }

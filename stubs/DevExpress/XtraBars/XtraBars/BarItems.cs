@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XtraBars (written for this project, not DevExpress code): the item kinds.
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -180,19 +181,88 @@ namespace DevExpress.XtraBars
             }
         }
 
+        /// <summary>A list editor (look-up or combo box) is shown as a drop-down list, a progress bar editor as a
+        /// progress bar, anything else as a label with the value.</summary>
         protected override ToolStripItem CreateViewCore(BarItemLink link, bool inMenu)
         {
-            if (editValue is int || editValue is decimal || editValue is double)
-                return new ToolStripProgressBar { Width = Width > 0 ? Width : 100 };
+            int width = link != null && link.Width > 0 ? link.Width : Width > 0 ? Width : 150;
+            if (Edit is RepositoryItemLookUpEditBase || Edit is RepositoryItemComboBox)
+            {
+                var combo = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList, AutoSize = false, Width = width };
+                combo.DropDown += (s, e) => FillChoices(combo);
+                combo.SelectedIndexChanged += (s, e) => { if (!filling && combo.SelectedIndex >= 0) EditValue = ValueAt(combo.SelectedIndex); };
+                return combo;
+            }
+            var progress = Edit as RepositoryItemBaseProgressBar;
+            if (progress != null)
+                return new ToolStripProgressBar { AutoSize = false, Width = width, Style = progress is RepositoryItemMarqueeProgressBar ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous };
             return new ToolStripLabel();
+        }
+
+        private bool filling;
+
+        private IList Choices
+        {
+            get
+            {
+                var lookUp = Edit as RepositoryItemLookUpEditBase;
+                if (lookUp != null) return lookUp.GetRows();
+                var combo = Edit as RepositoryItemComboBox;
+                return combo != null ? (IList)combo.Items : new object[0];
+            }
+        }
+
+        private object ValueAt(int index)
+        {
+            var lookUp = Edit as RepositoryItemLookUpEditBase;
+            return lookUp != null ? lookUp.GetKeyValue(index) : Choices[index];
+        }
+
+        private string DisplayOf(object choice)
+        {
+            var lookUp = Edit as RepositoryItemLookUpEditBase;
+            if (lookUp == null || string.IsNullOrEmpty(lookUp.DisplayMember) || choice == null) return Convert.ToString(choice);
+            PropertyDescriptor property = TypeDescriptor.GetProperties(choice).Find(lookUp.DisplayMember, true);
+            return property != null ? Convert.ToString(property.GetValue(choice)) : Convert.ToString(choice);
+        }
+
+        /// <summary>Refills the list from the editor's data (which may change after the view was made) and selects EditValue.</summary>
+        private void FillChoices(ToolStripComboBox combo)
+        {
+            filling = true;
+            try
+            {
+                IList choices = Choices;
+                combo.Items.Clear();
+                int selected = -1;
+                for (int i = 0; i < choices.Count; i++)
+                {
+                    combo.Items.Add(DisplayOf(choices[i]));
+                    object value = ValueAt(i);
+                    if (editValue != null && (Equals(value, editValue) || Equals(Convert.ToString(value), Convert.ToString(editValue)))) selected = i;
+                }
+                combo.SelectedIndex = selected;
+            }
+            finally { filling = false; }
         }
 
         protected override void UpdateView(ToolStripItem view)
         {
+            var combo = view as ToolStripComboBox;
+            if (combo != null)
+            {
+                combo.Enabled = Enabled;
+                combo.Visible = IsVisibleAtRuntime;
+                combo.ToolTipText = ToolTipText ?? Caption;
+                FillChoices(combo);
+                return;
+            }
             base.UpdateView(view);
             var bar = view as ToolStripProgressBar;
             if (bar != null)
             {
+                var edit = Edit as RepositoryItemProgressBar;
+                if (edit != null) { bar.Minimum = edit.Minimum; bar.Maximum = Math.Max(edit.Minimum, edit.Maximum); }
                 int value = 0;
                 try { value = Convert.ToInt32(editValue); } catch (Exception) { }
                 bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value));

@@ -146,19 +146,20 @@ namespace DevExpress.XtraBars
             return null;
         }
 
-        /// <summary>Forms whose key presses count as this manager's: its own form and, for a ribbon, the active MDI child.</summary>
-        protected virtual bool OwnsForm(Form active)
+        /// <summary>Forms whose key presses count as this manager's: its own form and that form's MDI children.</summary>
+        protected virtual bool OwnsForm(Form target)
         {
             Form own = form as Form ?? (form != null ? form.FindForm() : null);
-            return own != null && (active == own || own.MdiParent == active && active.ActiveMdiChild == own);
+            return own != null && (target == own || target.MdiParent == own);
         }
 
         bool IMessageFilter.PreFilterMessage(ref Message m)
         {
             const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
             if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) return false;
-            Form active = System.Windows.Forms.Form.ActiveForm;
-            if (active == null || !OwnsForm(active)) return false;
+            Control target = Control.FromChildHandle(m.HWnd);
+            Form targetForm = target != null ? target.FindForm() : null;
+            if (targetForm == null || !OwnsForm(targetForm)) return false;
             Keys keys = (Keys)(int)m.WParam & Keys.KeyCode | Control.ModifierKeys;
             if (keys == Keys.None) return false;
             return RunShortcut(keys);

@@ -32,7 +32,6 @@ namespace DevExpress.XtraNavBar
         public bool ShowExpandButton { get; set; } = true;
         public bool ShowOverflowButton { get; set; } = true;
         public bool ShowSplitter { get; set; } = true;
-        public bool ShowOverflowPanel { get; set; } = true;
     }
 
     public class NavBarAppearances
@@ -85,8 +84,7 @@ namespace DevExpress.XtraNavBar
         public Image SmallImage { get; set; }
         public NavBarImage GroupCaptionUseImage { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceBackground { get; } = new AppearanceObject();
-        public NavBarControl NavBar { get; internal set; }
+        internal NavBarControl NavBar { get; set; }
 
         public string Caption { get { return caption; } set { caption = value ?? string.Empty; Changed(); } }
         public bool Visible { get { return visible; } set { visible = value; Changed(); } }
@@ -99,11 +97,7 @@ namespace DevExpress.XtraNavBar
     }
 
     /// <summary>Holds the controls of a ControlContainer-style group.</summary>
-    public class NavBarGroupControlContainer : ScrollableControl
-    {
-        public NavBarGroupControlContainer() { }
-        public NavBarGroup OwnerGroup { get { var bar = Parent as NavBarControl; return bar != null ? bar.Groups.FirstOrDefault(g => g.ControlContainer == this) : null; } }
-    }
+    public class NavBarGroupControlContainer : ScrollableControl { }
 
     public class NavBarControl : Control, ISupportInitialize
     {
@@ -120,8 +114,6 @@ namespace DevExpress.XtraNavBar
         }
 
         public event NavBarGroupEventHandler ActiveGroupChanged;
-        public event NavBarGroupEventHandler GroupExpanded;
-        public event NavBarGroupEventHandler GroupCollapsed;
 
         public NavBarGroupCollection Groups { get; private set; }
         public NavPaneOptions OptionsNavPane { get; } = new NavPaneOptions();
@@ -245,8 +237,6 @@ namespace DevExpress.XtraNavBar
         {
             if (IsNavigationPane) { ActiveGroup = group; return; }
             group.Expanded = !group.Expanded;
-            var handler = group.Expanded ? GroupExpanded : GroupCollapsed;
-            if (handler != null) handler(this, new NavBarGroupEventArgs(group));
         }
     }
 }
@@ -256,11 +246,11 @@ namespace DevExpress.XtraNavBar.ViewInfo
     /// <summary>Names the look of a nav bar; the stand-in only tells pane views from stacked ones.</summary>
     public class BaseViewInfoRegistrator
     {
-        public virtual string ViewName { get { return "Base"; } }
+        internal virtual string ViewName { get { return "Base"; } }
     }
 
     public class SkinNavigationPaneViewInfoRegistrator : BaseViewInfoRegistrator
     {
-        public override string ViewName { get { return "SkinNavigationPane"; } }
+        internal override string ViewName { get { return "SkinNavigationPane"; } }
     }
 }

@@ -48,29 +48,21 @@ namespace DevExpress.XtraWizard
         public Direction Direction { get; private set; }
         public bool Valid { get; set; }
         public string ErrorText { get; set; }
-        public ErrorIconType ErrorIconType { get; set; }
     }
-
-    public enum ErrorIconType { Default, Information, Warning, Error }
 
     public abstract class BaseWizardPage : Panel
     {
-        private bool allowNext = true, allowBack = true, allowCancel = true, allowFinish = true, included = true;
+        private bool allowNext = true, allowCancel = true, included = true;
 
         protected BaseWizardPage() { base.Visible = false; }
 
         public event WizardPageValidatingEventHandler PageValidating;
-        public event EventHandler PageInit;
-        public event EventHandler PageCommit;
-        public event EventHandler PageRollback;
 
         public WizardControl Owner { get { return Parent as WizardControl; } }
 
         public override string Text { get { return base.Text; } set { base.Text = value; Changed(); } }
         public bool AllowNext { get { return allowNext; } set { allowNext = value; Changed(); } }
-        public bool AllowBack { get { return allowBack; } set { allowBack = value; Changed(); } }
         public bool AllowCancel { get { return allowCancel; } set { allowCancel = value; Changed(); } }
-        public bool AllowFinish { get { return allowFinish; } set { allowFinish = value; Changed(); } }
 
         /// <summary>Whether the page takes part in navigation (a hidden page is skipped).</summary>
         public new bool Visible { get { return included; } set { included = value; Changed(); } }
@@ -84,16 +76,9 @@ namespace DevExpress.XtraWizard
             var e = new WizardPageValidatingEventArgs(direction);
             handler(this, e);
             if (!e.Valid && !string.IsNullOrEmpty(e.ErrorText))
-                MessageBox.Show(FindForm(), e.ErrorText, Owner != null ? Owner.Text : string.Empty, MessageBoxButtons.OK,
-                    e.ErrorIconType == ErrorIconType.Information ? MessageBoxIcon.Information : e.ErrorIconType == ErrorIconType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Error);
+                MessageBox.Show(FindForm(), e.ErrorText, Owner != null ? Owner.Text : string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return e.Valid;
         }
-
-        internal void RaiseInit() { Raise(PageInit); }
-        internal void RaiseCommit() { Raise(PageCommit); }
-        internal void RaiseRollback() { Raise(PageRollback); }
-
-        private void Raise(EventHandler handler) { if (handler != null) handler(this, EventArgs.Empty); }
 
         private void Changed() { if (Owner != null) Owner.UpdateButtons(); }
     }
@@ -140,8 +125,7 @@ namespace DevExpress.XtraWizard
 
     public class WizardControl : Control, ISupportInitialize
     {
-        private const int ButtonBarHeight = 46;
-        private readonly Button backButton, nextButton, cancelButton, helpButton;
+        private readonly Button backButton, nextButton, cancelButton;
         private BaseWizardPage selected;
         private WizardStyle style;
         private WizardViewInfo viewInfo;
@@ -154,12 +138,10 @@ namespace DevExpress.XtraWizard
             backButton = new Button { Size = new Size(80, 26), TabIndex = 100 };
             nextButton = new Button { Size = new Size(80, 26), TabIndex = 101 };
             cancelButton = new Button { Size = new Size(80, 26), TabIndex = 102 };
-            helpButton = new Button { Size = new Size(80, 26), TabIndex = 103, Visible = false };
             backButton.Click += (s, e) => OnPrevClick();
             nextButton.Click += (s, e) => OnNextClick();
             cancelButton.Click += (s, e) => OnCancelClick();
-            helpButton.Click += (s, e) => { var h = HelpClick; if (h != null) h(this, new WizardButtonClickEventArgs(selected)); };
-            Controls.AddRange(new Control[] { backButton, nextButton, cancelButton, helpButton });
+            Controls.AddRange(new Control[] { backButton, nextButton, cancelButton });
             UpdateButtons();
         }
 
@@ -169,22 +151,16 @@ namespace DevExpress.XtraWizard
         public event WizardCommandButtonClickEventHandler PrevClick;
         public event CancelEventHandler FinishClick;
         public event CancelEventHandler CancelClick;
-        public event WizardButtonClickEventHandler HelpClick;
 
         public WizardPageCollection Pages { get; private set; }
         public Image Image { get; set; }
-        public Image HeaderImage { get; set; }
-        public ImageLayout ImageLayout { get; set; }
-        public bool AllowPagePadding { get; set; } = true;
-        public bool ShowHeaderImage { get; set; }
-        public int TitleImageIndex { get; set; } = -1;
 
         public string NextText { get { return nextText; } set { nextText = value; UpdateButtons(); } }
         public string PreviousText { get { return previousText; } set { previousText = value; UpdateButtons(); } }
         public string FinishText { get { return finishText; } set { finishText = value; UpdateButtons(); } }
         public string CancelText { get { return cancelText; } set { cancelText = value; UpdateButtons(); } }
-        public string HelpText { get { return helpText; } set { helpText = value; UpdateButtons(); } }
-        public bool HelpVisible { get { return helpButton.Visible; } set { helpButton.Visible = value; } }
+        /// <summary>Text of the help button, which the stand-in does not show.</summary>
+        public string HelpText { get { return helpText; } set { helpText = value; } }
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
 
         public WizardStyle WizardStyle
@@ -253,7 +229,7 @@ namespace DevExpress.XtraWizard
             if (page == prev) return false;
             selected = page;
             foreach (BaseWizardPage p in Pages) p.Shown = p == selected;
-            if (selected != null) { selected.RaiseInit(); selected.BringToFront(); }
+            if (selected != null) selected.BringToFront();
             UpdateButtons();
             PerformLayout();
             Invalidate();
@@ -286,9 +262,8 @@ namespace DevExpress.XtraWizard
             backButton.Text = previousText;
             nextButton.Text = last ? finishText : nextText;
             cancelButton.Text = cancelText;
-            helpButton.Text = helpText;
-            backButton.Enabled = selected != null && selected.AllowBack && Neighbour(Direction.Backward) != null && !(selected is CompletionWizardPage && !selected.AllowBack);
-            nextButton.Enabled = selected != null && (last ? selected.AllowFinish && selected.AllowNext : selected.AllowNext);
+            backButton.Enabled = selected != null && Neighbour(Direction.Backward) != null;
+            nextButton.Enabled = selected != null && selected.AllowNext;
             cancelButton.Enabled = selected == null || selected.AllowCancel;
         }
 
@@ -305,7 +280,6 @@ namespace DevExpress.XtraWizard
             }
             if (selected != page) return;
             if (!page.Validate(Direction.Forward)) return;
-            page.RaiseCommit();
             if (IsLastPage) { Finish(); return; }
             SetNextPage();
         }
@@ -323,7 +297,6 @@ namespace DevExpress.XtraWizard
             }
             if (selected != page) return;
             if (!page.Validate(Direction.Backward)) return;
-            page.RaiseRollback();
             SetPreviousPage();
         }
 
@@ -357,14 +330,14 @@ namespace DevExpress.XtraWizard
         {
             base.OnLayout(levent);
             if (backButton == null) return;
-            int y = ClientSize.Height - ButtonBarHeight + (ButtonBarHeight - cancelButton.Height) / 2;
+            int bar = WizardModelBase.ButtonBarHeight;
+            int y = ClientSize.Height - bar + (bar - cancelButton.Height) / 2;
             int x = ClientSize.Width - 12 - cancelButton.Width;
             cancelButton.Location = new Point(x, y);
             x -= 12 + nextButton.Width;
             nextButton.Location = new Point(x, y);
             x -= 4 + backButton.Width;
             backButton.Location = new Point(x, y);
-            helpButton.Location = new Point(12, y);
             ViewInfo.Calc();
         }
 
@@ -375,7 +348,8 @@ namespace DevExpress.XtraWizard
             Graphics g = e.Graphics;
             using (var pen = new Pen(SystemColors.ControlDark))
             {
-                g.DrawLine(pen, 0, ClientSize.Height - ButtonBarHeight, ClientSize.Width, ClientSize.Height - ButtonBarHeight);
+                int barTop = ClientSize.Height - WizardModelBase.ButtonBarHeight;
+                g.DrawLine(pen, 0, barTop, ClientSize.Width, barTop);
                 if (header.Height > 0) g.DrawLine(pen, 0, header.Bottom - 1, ClientSize.Width, header.Bottom - 1);
             }
             if (header.Height <= 0 || selected == null) return;
@@ -385,13 +359,6 @@ namespace DevExpress.XtraWizard
                 TextRenderer.DrawText(g, title, bold, new Rectangle(header.X + 12, header.Y + 8, header.Width - 24, 22), ForeColor, TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
             TextRenderer.DrawText(g, sub, Font, new Rectangle(header.X + 24, header.Y + 32, header.Width - 36, header.Height - 36), ForeColor, TextFormatFlags.WordBreak | TextFormatFlags.Left);
         }
-    }
-
-    public delegate void WizardButtonClickEventHandler(object sender, WizardButtonClickEventArgs e);
-    public class WizardButtonClickEventArgs : EventArgs
-    {
-        public WizardButtonClickEventArgs(BaseWizardPage page) { Page = page; }
-        public BaseWizardPage Page { get; private set; }
     }
 
     /// <summary>Layout of a wizard: where the header and the pages go; its model depends on the style.</summary>
@@ -448,7 +415,7 @@ namespace DevExpress.XtraWizard
         public WizardControl Wizard { get { return ViewInfo.WizardControl; } }
         protected abstract int HeaderHeight { get; }
 
-        public virtual Rectangle GetHeaderBounds()
+        internal Rectangle GetHeaderBounds()
         {
             return new Rectangle(0, 0, Wizard.ClientSize.Width, HeaderHeight);
         }
@@ -457,7 +424,7 @@ namespace DevExpress.XtraWizard
         public virtual Rectangle GetContentBounds()
         {
             Size client = Wizard.ClientSize;
-            int pad = Wizard.AllowPagePadding ? 12 : 0;
+            const int pad = 12;
             int top = HeaderHeight + pad;
             return new Rectangle(pad, top, Math.Max(0, client.Width - 2 * pad), Math.Max(0, client.Height - ButtonBarHeight - top - pad));
         }
