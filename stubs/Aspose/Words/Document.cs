@@ -29,7 +29,6 @@ namespace Aspose.Words
     public enum Orientation { Portrait = 1, Landscape = 2 }
     public enum ProtectionType { AllowOnlyRevisions, AllowOnlyComments, AllowOnlyFormFields, ReadOnly, NoProtection = -1 }
     public enum NumberStyle { Arabic, UppercaseRoman, LowercaseRoman, UppercaseLetter, LowercaseLetter, Ordinal, Bullet = 23, None = 255 }
-    public enum PageVerticalAlignment { Top, Center, Justify, Bottom }
 
     public abstract class DocumentBase : CompositeNode
     {
@@ -73,7 +72,6 @@ namespace Aspose.Words
 
         public Document(string fileName, LoadOptions loadOptions)
         {
-            OriginalFileName = fileName;
             using (var fs = File.OpenRead(fileName))
                 Load(fs, loadOptions, Path.GetExtension(fileName));
         }
@@ -108,7 +106,7 @@ namespace Aspose.Words
             if (d.Length > 4 && d[0] == 'P' && d[1] == 'K')
             {
                 var text = System.Text.Encoding.ASCII.GetString(d, 0, Math.Min(d.Length, 300));
-                return text.Contains("vnd.oasis.opendocument") ? LoadFormat.Odt : LoadFormat.Docx;
+                return text.Contains("vnd.oasis.opendocument") || text.Substring(0, Math.Min(text.Length, 60)).Contains("mimetype") ? LoadFormat.Odt : LoadFormat.Docx;
             }
             var head = System.Text.Encoding.UTF8.GetString(d, 0, Math.Min(d.Length, 512)).TrimStart('\ufeff', ' ', '\r', '\n', '\t');
             if (head.StartsWith("{\\rtf")) return LoadFormat.Rtf;
@@ -118,7 +116,6 @@ namespace Aspose.Words
         }
 
         public override NodeType NodeType => NodeType.Document;
-        public string OriginalFileName { get; }
         public LoadFormat OriginalLoadFormat { get; private set; } = LoadFormat.Docx;
         public SectionCollection Sections => new SectionCollection(this);
         public Section FirstSection => (Section)children.FirstOrDefault(n => n is Section);
@@ -129,8 +126,6 @@ namespace Aspose.Words
         public CompatibilityOptions CompatibilityOptions { get; } = new CompatibilityOptions();
         public ProtectionType ProtectionType { get; private set; } = ProtectionType.NoProtection;
         public string AttachedTemplate { get; set; } = "";
-        public bool HasMacros => false;
-        public Markup.CustomPartCollection CustomXmlParts { get; } = new Markup.CustomPartCollection();
         public Markup.CustomPartCollection PackageCustomParts { get; } = new Markup.CustomPartCollection();
         public VariableCollection Variables { get; } = new VariableCollection();
         public DigitalSignatureCollection DigitalSignatures { get; } = new DigitalSignatureCollection();
@@ -140,11 +135,7 @@ namespace Aspose.Words
 
         public void Protect(ProtectionType type) => ProtectionType = type;
         public void Protect(ProtectionType type, string password) => ProtectionType = type;
-        public void Unprotect() => ProtectionType = ProtectionType.NoProtection;
         public void RemoveMacros() { }
-        public void UpdateFields() { }
-        public void UpdatePageLayout() { }
-        public void UpdateListLabels() { }
         public void EnsureMinimum()
         {
             if (Sections.Count == 0) AppendChild(new Section(this));
@@ -153,7 +144,6 @@ namespace Aspose.Words
 
         public override string GetText() => base.GetText();
 
-        public Document Clone() => (Document)Clone(true);
 
         internal override void CopyState(Node source, bool deep)
         {
@@ -224,7 +214,6 @@ namespace Aspose.Words
     {
         internal int count;
         public int Count => count;
-        public bool IsValid => count > 0;
     }
 
     public class VariableCollection : Dictionary<string, string>
@@ -252,8 +241,8 @@ namespace Aspose.Words
         public override NodeType NodeType => NodeType.Section;
         public Body Body => (Body)children.FirstOrDefault(n => n is Body);
         public HeaderFooterCollection HeadersFooters => new HeaderFooterCollection(this);
+        public void ClearHeadersFooters() { foreach (var h in children.OfType<HeaderFooter>().ToList()) h.Remove(); }
         public PageSetup PageSetup => new PageSetup(pageBag);
-        public bool ProtectedForForms { get; set; }
 
         public void EnsureMinimum()
         {
@@ -261,11 +250,6 @@ namespace Aspose.Words
             Body.EnsureMinimum();
         }
 
-        public void ClearContent() { Body?.RemoveAllChildren(); Body?.EnsureMinimum(); }
-        public void ClearHeadersFooters() { foreach (var h in children.OfType<HeaderFooter>().ToList()) h.Remove(); }
-        public void AppendContent(Section src) { foreach (var n in src.Body.ToList()) Body.AppendChild(doc.ImportNode(n, true)); }
-        public void PrependContent(Section src) { int i = 0; foreach (var n in src.Body.ToList()) Body.Insert(i++, doc.ImportNode(n, true)); }
-        public new Section Clone() => (Section)Clone(true);
 
         internal override void CopyState(Node source, bool deep)
         {
@@ -284,8 +268,6 @@ namespace Aspose.Words
         public Tables.TableCollection Tables => new Tables.TableCollection(this);
         public Paragraph FirstParagraph => (Paragraph)children.FirstOrDefault(n => n is Paragraph);
         public Paragraph LastParagraph => (Paragraph)children.LastOrDefault(n => n is Paragraph);
-        public StoryType StoryType => this is Body ? StoryType.MainText : StoryType.Headers;
-        public void DeleteShapes() { foreach (var s in Descendants().OfType<Drawing.Shape>().ToList()) s.Remove(); }
 
         internal void EnsureMinimum()
         {
@@ -293,7 +275,6 @@ namespace Aspose.Words
         }
     }
 
-    public enum StoryType { None, MainText, Comments, Footnotes, Endnotes, Textbox, Headers }
 
     public class Body : Story
     {
@@ -309,7 +290,6 @@ namespace Aspose.Words
         public override NodeType NodeType => NodeType.HeaderFooter;
         public HeaderFooterType HeaderFooterType { get; }
         public bool IsHeader => HeaderFooterType == HeaderFooterType.HeaderPrimary || HeaderFooterType == HeaderFooterType.HeaderFirst || HeaderFooterType == HeaderFooterType.HeaderEven;
-        public bool IsLinkedToPrevious { get; set; }
         public Section ParentSection => ParentNode as Section;
     }
 
@@ -318,14 +298,6 @@ namespace Aspose.Words
         readonly Section section;
         internal HeaderFooterCollection(Section s) : base(s, NodeType.HeaderFooter, false) { section = s; }
         public HeaderFooter this[HeaderFooterType type] => Items.Cast<HeaderFooter>().FirstOrDefault(h => h.HeaderFooterType == type);
-        public void LinkToPrevious(bool isLinkToPrevious)
-        {
-            if (isLinkToPrevious) Clear();
-        }
-        public void LinkToPrevious(HeaderFooterType type, bool isLinkToPrevious)
-        {
-            if (isLinkToPrevious) this[type]?.Remove();
-        }
     }
 
     public class ParagraphCollection : NodeCollection<Paragraph>
@@ -339,7 +311,6 @@ namespace Aspose.Words
         internal TextColumnCollection(PropBag bag) { this.bag = bag; }
         public int Count => bag.TryGet("Columns", out var v) ? (int)v : 1;
         public double Spacing { get => bag.TryGet("ColumnSpacing", out var v) ? (double)v : 36d; set => bag.Set("ColumnSpacing", value); }
-        public bool EvenlySpaced { get; set; } = true;
         public bool LineBetween { get => bag.TryGet("ColumnLine", out var v) && (bool)v; set => bag.Set("ColumnLine", value); }
         public void SetCount(int newCount) => bag.Set("Columns", Math.Max(1, newCount));
     }
@@ -398,12 +369,8 @@ namespace Aspose.Words
         public bool RestartPageNumbering { get => Get("RestartPageNumbering", false); set => bag.Set("RestartPageNumbering", value); }
         public int PageStartingNumber { get => Get("PageStartingNumber", 1); set => bag.Set("PageStartingNumber", value); }
         public SectionStart SectionStart { get => Get("SectionStart", SectionStart.NewPage); set => bag.Set("SectionStart", value); }
-        public NumberStyle PageNumberStyle { get => Get("PageNumberStyle", NumberStyle.Arabic); set => bag.Set("PageNumberStyle", value); }
-        public PageVerticalAlignment VerticalAlignment { get => Get("VerticalAlignment", PageVerticalAlignment.Top); set => bag.Set("VerticalAlignment", value); }
-        public Notes.FootnoteOptions FootnoteOptions => new Notes.FootnoteOptions();
         public TextColumnCollection TextColumns => new TextColumnCollection(bag);
         public BorderCollection Borders => new BorderCollection(bag, "Borders.");
-        public bool BorderAlwaysInFront { get; set; }
         public void ClearFormatting() => bag.Clear();
     }
 }

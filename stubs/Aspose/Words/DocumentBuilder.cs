@@ -44,11 +44,9 @@ namespace Aspose.Words
         #region Cursor
 
         public Paragraph CurrentParagraph => para;
-        public Node CurrentNode => before;
         public Story CurrentStory => para?.ParentStory;
         public Section CurrentSection => (Section)para?.GetAncestor(NodeType.Section) ?? document.LastSection;
         public bool IsAtStartOfParagraph => para != null && (before == null ? para.Count == 0 : para.IndexOf(before) == 0);
-        public bool IsAtEndOfParagraph => before == null;
 
         void SetCursor(Paragraph p, Node b)
         {
@@ -71,6 +69,7 @@ namespace Aspose.Words
             body.EnsureMinimum();
             SetCursor(body.LastParagraph, null);
         }
+
 
         public void MoveToSection(int sectionIndex)
         {
@@ -103,28 +102,8 @@ namespace Aspose.Words
             if (anc != null) SetCursor(anc, null);
         }
 
-        public void MoveToParagraph(int paragraphIndex, int characterIndex)
-        {
-            var p = (Paragraph)CurrentStory.GetChildNodes(NodeType.Paragraph, true)[paragraphIndex];
-            MoveTo(p);
-            if (characterIndex == 0) before = p.FirstChild;
-        }
 
-        public bool MoveToBookmark(string bookmarkName)
-        {
-            var b = document.Descendants().OfType<BookmarkStart>().FirstOrDefault(x => string.Equals(x.Name, bookmarkName, StringComparison.OrdinalIgnoreCase));
-            if (b == null) return false;
-            MoveTo(b);
-            return true;
-        }
 
-        public void MoveToCell(int tableIndex, int rowIndex, int columnIndex, int characterIndex)
-        {
-            var t = (Table)CurrentStory.GetChildNodes(NodeType.Table, true)[tableIndex];
-            var c = t.Rows[rowIndex].Cells[columnIndex];
-            c.EnsureMinimum();
-            MoveTo(c.FirstParagraph);
-        }
 
         #endregion
 
@@ -190,13 +169,14 @@ namespace Aspose.Words
             }
         }
 
+        public void Writeln() => InsertParagraph();
+
         public void Writeln(string text)
         {
             Write(text);
             InsertParagraph();
         }
 
-        public void Writeln() => InsertParagraph();
 
         /// <summary>Ends the paragraph at the cursor; the text after the cursor goes to the new paragraph, which becomes current.</summary>
         public Paragraph InsertParagraph()
@@ -310,7 +290,6 @@ namespace Aspose.Words
         }
 
         public void InsertHtml(string html) => HtmlReader.Insert(this, html);
-        public void InsertHtml(string html, bool useBuilderFormatting) => HtmlReader.Insert(this, html);
 
         #endregion
 
@@ -343,7 +322,6 @@ namespace Aspose.Words
             return PlaceImage(s, width, height);
         }
 
-        public Shape InsertImage(byte[] imageBytes) => InsertImage(new MemoryStream(imageBytes));
 
         Shape PlaceImage(Shape s, double width, double height)
         {

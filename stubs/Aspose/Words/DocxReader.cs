@@ -13,6 +13,7 @@ using Aspose.Words.Markup;
 using Aspose.Words.Notes;
 using Aspose.Words.Tables;
 using DocumentFormat.OpenXml.Packaging;
+using CustomPart = Aspose.Words.Markup.CustomPart;
 
 namespace Aspose.Words
 {
@@ -50,6 +51,13 @@ namespace Aspose.Words
             props.Comments = cp.Description ?? ""; props.Category = cp.Category ?? ""; props.LastSavedBy = cp.LastModifiedBy ?? "";
             if (cp.Created.HasValue) props.CreatedTime = cp.Created.Value;
             doc.DigitalSignatures.count = pkg.DigitalSignatureOriginPart?.XmlSignatureParts.Count() ?? 0;
+            // Parts of the package outside the document body (such as a ribbon customization) are kept by name.
+            foreach (var rel in pkg.Parts.Where(p => !(p.OpenXmlPart is MainDocumentPart) && !(p.OpenXmlPart is CoreFilePropertiesPart) && !(p.OpenXmlPart is ExtendedFilePropertiesPart) && !(p.OpenXmlPart is DigitalSignatureOriginPart)))
+            {
+                var ms = new MemoryStream();
+                using (var s = rel.OpenXmlPart.GetStream(FileMode.Open, FileAccess.Read)) s.CopyTo(ms);
+                doc.PackageCustomParts.Add(new CustomPart { Name = rel.OpenXmlPart.Uri.ToString(), ContentType = rel.OpenXmlPart.ContentType, RelationshipType = rel.OpenXmlPart.RelationshipType, Data = ms.ToArray() });
+            }
             ReadStyles(Load(main.StyleDefinitionsPart));
             footnotes = Notes(Load(main.FootnotesPart), "footnote");
             endnotes = Notes(Load(main.EndnotesPart), "endnote");

@@ -45,6 +45,16 @@ namespace Aspose.Words
             {
                 var main = pkg.AddMainDocumentPart();
                 new DocxWriter(doc, main).WriteAll();
+                foreach (var cp in doc.PackageCustomParts)
+                {
+                    // A part the package model will not take as an extended part is left out.
+                    try
+                    {
+                        var part = pkg.AddExtendedPart(cp.RelationshipType, cp.ContentType, Path.GetExtension(cp.Name).TrimStart('.'));
+                        using (var ps = part.GetStream(FileMode.Create, FileAccess.Write)) ps.Write(cp.Data, 0, cp.Data.Length);
+                    }
+                    catch (Exception) { }
+                }
                 var p = doc.BuiltInDocumentProperties;
                 pkg.PackageProperties.Title = p.Title; pkg.PackageProperties.Subject = p.Subject; pkg.PackageProperties.Creator = p.Author;
                 pkg.PackageProperties.Keywords = p.Keywords; pkg.PackageProperties.Description = p.Comments; pkg.PackageProperties.Category = p.Category;
@@ -90,7 +100,10 @@ namespace Aspose.Words
             var styles = main.AddNewPart<StyleDefinitionsPart>();
             Feed(styles, Styles());
             var settings = main.AddNewPart<DocumentSettingsPart>();
+            var prot = doc.ProtectionType;
             Feed(settings, new XElement(W + "settings", new XAttribute(XNamespace.Xmlns + "w", W),
+                prot == ProtectionType.NoProtection ? null : new XElement(W + "documentProtection", new XAttribute(W + "edit",
+                    prot == ProtectionType.ReadOnly ? "readOnly" : prot == ProtectionType.AllowOnlyComments ? "comments" : prot == ProtectionType.AllowOnlyFormFields ? "forms" : "trackedChanges"), new XAttribute(W + "enforcement", "1")),
                 sections.Any(s => s.PageSetup.OddAndEvenPagesHeaderFooter) ? new XElement(W + "evenAndOddHeaders") : null,
                 new XElement(W + "defaultTabStop", new XAttribute(W + "val", "708")),
                 new XElement(W + "footnotePr", new XElement(W + "footnote", new XAttribute(W + "id", "-1")), new XElement(W + "footnote", new XAttribute(W + "id", "0"))),
@@ -287,7 +300,6 @@ namespace Aspose.Words
             var cols = ps.TextColumns;
             el.Add(new XElement(W + "cols", new XAttribute(W + "space", Tw(cols.Spacing)), cols.Count > 1 ? new XAttribute(W + "num", cols.Count) : null,
                 cols.LineBetween ? new XAttribute(W + "sep", "1") : null));
-            if (ps.VerticalAlignment != PageVerticalAlignment.Top) el.Add(new XElement(W + "vAlign", new XAttribute(W + "val", ps.VerticalAlignment.ToString().ToLowerInvariant() == "justify" ? "both" : ps.VerticalAlignment.ToString().ToLowerInvariant())));
             if (ps.DifferentFirstPageHeaderFooter) el.Add(new XElement(W + "titlePg"));
             return el;
         }
@@ -309,11 +321,11 @@ namespace Aspose.Words
 
         XElement Sdt(StructuredDocumentTag sdt, List<XElement> content)
         {
-            var pr = new XElement(W + "sdtPr",
+            var pr = new XElement(W + "sdtPr", RPr(sdt.contentsBag, "", null),
                 string.IsNullOrEmpty(sdt.Title) ? null : new XElement(W + "alias", new XAttribute(W + "val", sdt.Title)),
                 string.IsNullOrEmpty(sdt.Tag) ? null : new XElement(W + "tag", new XAttribute(W + "val", sdt.Tag)),
                 new XElement(W + "id", new XAttribute(W + "val", sdt.Id)),
-                sdt.LockContents || sdt.LockContentControl ? new XElement(W + "lock", new XAttribute(W + "val", sdt.LockContents && sdt.LockContentControl ? "sdtContentLocked" : sdt.LockContents ? "contentLocked" : "sdtLocked")) : null,
+                sdt.LockContents ? new XElement(W + "lock", new XAttribute(W + "val", "contentLocked")) : null,
                 sdt.IsShowingPlaceholderText ? new XElement(W + "showingPlcHdr") : null,
                 sdt.SdtType == SdtType.Date ? new XElement(W + "date", new XAttribute(W + "fullDate", sdt.FullDate.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'")),
                     new XElement(W + "dateFormat", new XAttribute(W + "val", sdt.DateDisplayFormat)), new XElement(W + "lid", new XAttribute(W + "val", "pl-PL")),

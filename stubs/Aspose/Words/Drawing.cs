@@ -7,10 +7,6 @@ namespace Aspose.Words.Drawing
 {
     public enum ShapeType { Image = 75, Rectangle = 1, OleObject = 201, TextBox = 202 }
     public enum HorizontalAlignment { None, Default = 0, Left, Center, Right, Inside, Outside }
-    public enum VerticalAlignment { None, Default = 0, Top, Center, Bottom, Inside, Outside }
-    public enum WrapType { None, Inline, TopBottom, Square, Tight, Through }
-    public enum RelativeHorizontalPosition { Margin, Page, Column, Character }
-    public enum RelativeVerticalPosition { Margin, Page, Paragraph, Line }
 
     /// <summary>A picture placed in a paragraph; it keeps the image bytes and its size in points.</summary>
     public class Shape : CompositeNode
@@ -20,23 +16,14 @@ namespace Aspose.Words.Drawing
         public override NodeType NodeType => NodeType.Shape;
         public ShapeType ShapeType { get; }
         public ImageData ImageData { get; private set; }
-        public OleFormat OleFormat { get; internal set; }
+        internal OleFormat OleFormat { get; set; }
         public bool HasImage => ImageData.HasImage;
         public double Width { get; set; }
         public double Height { get; set; }
-        public double Left { get; set; }
-        public double Top { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; }
-        public VerticalAlignment VerticalAlignment { get; set; }
-        public WrapType WrapType { get; set; } = WrapType.Inline;
-        public RelativeHorizontalPosition RelativeHorizontalPosition { get; set; } = RelativeHorizontalPosition.Column;
-        public RelativeVerticalPosition RelativeVerticalPosition { get; set; } = RelativeVerticalPosition.Paragraph;
-        public bool IsInline => WrapType == WrapType.Inline;
         public string Name { get; set; } = "";
         public string AlternativeText { get; set; } = "";
-        public string HRef { get; set; } = "";
         public Paragraph ParentParagraph => (Paragraph)GetAncestor(NodeType.Paragraph);
-        public Font Font => new Font(new PropBag(), null, doc);
 
         internal override void CopyState(Node source, bool deep)
         {
@@ -104,9 +91,7 @@ namespace Aspose.Words.Drawing
 
         public void SetImage(string fileName) { ImageBytes = File.ReadAllBytes(fileName); SourceFullName = fileName; }
 
-        public Image ToImage() => HasImage ? Image.FromStream(new MemoryStream(bytes)) : null;
 
-        public void Save(string fileName) => File.WriteAllBytes(fileName, bytes ?? new byte[0]);
 
         /// <summary>File extension that fits the image bytes.</summary>
         internal string Extension
@@ -127,8 +112,6 @@ namespace Aspose.Words.Drawing
         internal OleFormat(byte[] data, string progId) { Data = data; ProgId = progId; }
         public string ProgId { get; }
         internal byte[] Data { get; }
-        public string SuggestedExtension => ProgId != null && ProgId.StartsWith("AcroExch") ? ".pdf" : ".bin";
         public void Save(string fileName) => File.WriteAllBytes(fileName, Data ?? new byte[0]);
-        public void Save(Stream stream) => stream.Write(Data ?? new byte[0], 0, Data?.Length ?? 0);
     }
 }

@@ -13,8 +13,6 @@ namespace Aspose.Words.Fields
     {
         internal FieldChar(DocumentBase doc, string ch, FieldType type) : base(doc, ch) { FieldType = type; }
         public FieldType FieldType { get; internal set; }
-        public bool IsDirty { get; set; }
-        public bool IsLocked { get; set; }
 
         /// <summary>The field this character belongs to, found from its start.</summary>
         public Field GetField()
@@ -47,7 +45,6 @@ namespace Aspose.Words.Fields
     {
         internal FieldEnd(DocumentBase doc, FieldType type) : base(doc, "\u0015", type) { }
         public override NodeType NodeType => NodeType.FieldEnd;
-        public bool HasSeparator => GetField()?.Separator != null;
     }
 
     public class Field
@@ -68,8 +65,6 @@ namespace Aspose.Words.Fields
         public FieldSeparator Separator { get; }
         public FieldEnd End { get; }
         public FieldType Type => Start.FieldType;
-        public bool IsDirty { get => Start.IsDirty; set => Start.IsDirty = value; }
-        public bool IsLocked { get => Start.IsLocked; set => Start.IsLocked = value; }
 
         IEnumerable<Node> Between(Node from, Node to)
         {
@@ -92,7 +87,6 @@ namespace Aspose.Words.Fields
             }
         }
 
-        public string DisplayResult => Result;
 
         /// <summary>Page fields are worked out when the document is laid out; the others keep their result.</summary>
         public void Update() { }
@@ -103,12 +97,6 @@ namespace Aspose.Words.Fields
             End?.Remove(); Start.Remove();
         }
 
-        public bool Unlink()
-        {
-            foreach (var n in Between(Start, (Node)Separator ?? End).ToList()) n.Remove();
-            Separator?.Remove(); End?.Remove(); Start.Remove();
-            return true;
-        }
 
         internal static FieldType TypeOf(string code)
         {
@@ -131,14 +119,4 @@ namespace Aspose.Words.Fields
         }
     }
 
-    public class FieldCollection : IEnumerable<Field>
-    {
-        readonly List<Field> list;
-        internal FieldCollection(IEnumerable<FieldStart> starts) { list = starts.Select(s => new Field(s)).ToList(); }
-        public int Count => list.Count;
-        public Field this[int index] => list[index];
-        public void Clear() { foreach (var f in list) f.Remove(); }
-        public IEnumerator<Field> GetEnumerator() => list.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-    }
 }

@@ -14,13 +14,11 @@ namespace Aspose.Words
     public enum LineStyle { None, Single, Thick, Double, Hairline, Dot, DashLargeGap, DotDash, DotDotDash, Triple, ThinThickSmallGap, ThickThinSmallGap, Wave, DoubleWave, DashSmallGap, Outset, Inset }
     public enum BorderType { Bottom, Left, Right, Top, Horizontal, Vertical, DiagonalDown, DiagonalUp, None }
     public enum TextEffect { None, LasVegasLights, BlinkingBackground, SparkleText, MarchingBlackAnts, MarchingRedAnts, Shimmer }
-    public enum TextureIndex { TextureNone, TextureSolid, TextureNil }
     public enum OutlineLevel { Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, BodyText }
     public enum TabAlignment { Left, Center, Right, Decimal, Bar, List, Clear }
     public enum TabLeader { None, Dots, Dashes, Line, Heavy, MiddleDot }
     public enum HeightRule { AtLeast, Exactly, Auto }
     public enum TextOrientation { Horizontal, Downward, Upward, HorizontalRotatedFarEast, VerticalFarEast, VerticalRotatedFarEast }
-    public enum DropCapPosition { None, Normal, Margin }
 
     /// <summary>Named values with an optional bag every write also goes to (the builder writes through to the node).</summary>
     internal class PropBag
@@ -154,8 +152,6 @@ namespace Aspose.Words
         public ParagraphAlignment Alignment { get => Get("Alignment", ParagraphAlignment.Left); set => Set("Alignment", value); }
         public double SpaceBefore { get => Get("SpaceBefore", 0d); set => Set("SpaceBefore", value); }
         public double SpaceAfter { get => Get("SpaceAfter", 0d); set => Set("SpaceAfter", value); }
-        public bool SpaceBeforeAuto { get => Get("SpaceBeforeAuto", false); set => Set("SpaceBeforeAuto", value); }
-        public bool SpaceAfterAuto { get => Get("SpaceAfterAuto", false); set => Set("SpaceAfterAuto", value); }
         public double LineSpacing { get => Get("LineSpacing", 12d); set => Set("LineSpacing", value); }
         public LineSpacingRule LineSpacingRule { get => Get("LineSpacingRule", LineSpacingRule.Multiple); set => Set("LineSpacingRule", value); }
         public double LeftIndent { get => Get("LeftIndent", 0d); set => Set("LeftIndent", value); }
@@ -166,15 +162,11 @@ namespace Aspose.Words
         public bool PageBreakBefore { get => Get("PageBreakBefore", false); set => Set("PageBreakBefore", value); }
         public bool WidowControl { get => Get("WidowControl", true); set => Set("WidowControl", value); }
         public bool SuppressAutoHyphens { get => Get("SuppressAutoHyphens", false); set => Set("SuppressAutoHyphens", value); }
-        public bool SuppressLineNumbers { get => Get("SuppressLineNumbers", false); set => Set("SuppressLineNumbers", value); }
-        public bool NoSpaceBetweenParagraphsOfSameStyle { get => Get("NoSpaceBetweenParagraphsOfSameStyle", false); set => Set("NoSpaceBetweenParagraphsOfSameStyle", value); }
-        public bool Bidi { get => Get("Bidi", false); set => Set("Bidi", value); }
         public OutlineLevel OutlineLevel { get => Get("OutlineLevel", OutlineLevel.BodyText); set => Set("OutlineLevel", value); }
         public BorderCollection Borders => new BorderCollection(Bag, Prefix + "Borders.");
         public Shading Shading => new Shading(Bag, Prefix + "Shading.");
         public TabStopCollection TabStops => new TabStopCollection(this);
         public bool IsHeading => StyleIdentifier >= StyleIdentifier.Heading1 && StyleIdentifier <= StyleIdentifier.Heading9;
-        public bool IsListItem => false;
 
         public string StyleName
         {
@@ -254,7 +246,6 @@ namespace Aspose.Words
         T Get<T>(string k, T def) => bag.TryGet(p + k, out var v) && v is T ? (T)v : def;
         public Color BackgroundPatternColor { get => Get("BackgroundPatternColor", Color.Empty); set => bag.Set(p + "BackgroundPatternColor", value); }
         public Color ForegroundPatternColor { get => Get("ForegroundPatternColor", Color.Empty); set => bag.Set(p + "ForegroundPatternColor", value); }
-        public TextureIndex Texture { get => Get("Texture", TextureIndex.TextureNone); set => bag.Set(p + "Texture", value); }
         public void ClearFormatting() => bag.Clear(p);
     }
 
@@ -284,7 +275,6 @@ namespace Aspose.Words
         public void Add(TabStop tabStop) { List.Add(tabStop); List.Sort((a, b) => a.Position.CompareTo(b.Position)); }
         public TabStop Add(double position, TabAlignment alignment, TabLeader leader) { var t = new TabStop(position, alignment, leader); Add(t); return t; }
         public void Clear() => List.Clear();
-        public void RemoveByIndex(int index) => List.RemoveAt(index);
         public IEnumerator<TabStop> GetEnumerator() => List.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -403,7 +403,7 @@ namespace Aspose.Words
                     bs.LineStyle = Regex.IsMatch(sv, @"^\s*(0|0px|none)\b") ? LineStyle.None : LineStyle.Single;
                     if (Length(sv) is double lw && lw > 0) bs.LineWidth = lw;
                 }
-            if (css.TryGetValue("padding", out var pd) && Length(pd) is double pv) cf.SetPaddings(pv, pv, pv, pv);
+            if (css.TryGetValue("padding", out var pd) && Length(pd) is double pv) { cf.LeftPadding = cf.RightPadding = cf.TopPadding = cf.BottomPadding = pv; }
             if (rowspan > 1) { cf.VerticalMerge = CellMerge.First; tc.RowSpans[tc.Col] = rowspan - 1; if (pct >= 0) tc.SpanWidths[tc.Col] = pct; }
             if (colspan > 1) cf.HorizontalMerge = CellMerge.First;
             tc.Col++;
@@ -609,9 +609,8 @@ namespace Aspose.Words
                 var folder = string.IsNullOrEmpty(o.ImagesFolder) ? Path.GetDirectoryName(Path.GetFullPath(fileName)) : o.ImagesFolder;
                 Directory.CreateDirectory(folder);
                 var target = Path.Combine(folder, Path.GetFileName(args.ImageFileName));
-                if (args.ImageStream != null) { args.ImageStream.Write(s.ImageData.ImageBytes, 0, s.ImageData.ImageBytes.Length); if (!args.KeepImageStreamOpen) args.ImageStream.Dispose(); }
-                else File.WriteAllBytes(target, s.ImageData.ImageBytes);
-                src = string.IsNullOrEmpty(o.ImagesFolderAlias) ? (string.IsNullOrEmpty(o.ImagesFolder) ? Path.GetFileName(target) : target) : o.ImagesFolderAlias.TrimEnd('/') + "/" + Path.GetFileName(target);
+                File.WriteAllBytes(target, s.ImageData.ImageBytes);
+                src = string.IsNullOrEmpty(o.ImagesFolder) ? Path.GetFileName(target) : target;
             }
             sb.Append("<img src=\"").Append(WebUtility.HtmlEncode(src)).Append("\" width=\"").Append((int)(s.Width / 0.75)).Append("\" height=\"").Append((int)(s.Height / 0.75))
                 .Append("\" alt=\"").Append(WebUtility.HtmlEncode(s.AlternativeText)).Append("\" />");

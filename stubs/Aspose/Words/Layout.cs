@@ -230,7 +230,7 @@ namespace Aspose.Words
                 Text = f.AllCaps || f.SmallCaps ? text.ToUpperInvariant() : text,
                 Family = f.Name, Size = size, Bold = f.Bold, Italic = f.Italic,
                 Underline = f.Underline != Underline.None, Strike = f.StrikeThrough || f.DoubleStrikeThrough,
-                Color = f.Color, Highlight = f.HighlightColor,
+                Color = f.Color, Highlight = f.HighlightColor.IsEmpty ? f.Shading.BackgroundPatternColor : f.HighlightColor,
                 Rise = sup ? -f.Size * 0.35 : sub ? f.Size * 0.14 : -f.Position
             };
             p.Font = FontFiles.Get(p.Family, size, p.Bold, p.Italic);
@@ -487,16 +487,20 @@ namespace Aspose.Words
             double tx = t.LeftIndent + (t.Alignment == TableAlignment.Center ? (avail - tw) / 2 : t.Alignment == TableAlignment.Right ? avail - tw : 0);
 
             var grid = new List<List<CellPlace>>();
+            var byCount = new Dictionary<int, List<double>>();
             for (int ri = 0; ri < rows.Count; ri++)
             {
                 var cells = rows[ri].children.OfType<Cell>().ToList();
                 var widths = cells.Select(c => CellWidth(c, tw)).ToList();
+                // A row that gives no widths takes those of an earlier row with as many cells.
+                if (widths.All(double.IsNaN) && byCount.TryGetValue(cells.Count, out var earlier)) widths = earlier.ToList();
                 double known = widths.Where(v => !double.IsNaN(v)).Sum();
                 int unknown = widths.Count(double.IsNaN);
                 double share = unknown > 0 ? Math.Max(12, (tw - known) / unknown) : 0;
                 for (int i = 0; i < widths.Count; i++) if (double.IsNaN(widths[i])) widths[i] = share;
                 double total = widths.Sum();
                 if (total > tw + 0.5 || (unknown == 0 && total < tw - 0.5 && tp.Type == PreferredWidthType.Percent)) for (int i = 0; i < widths.Count; i++) widths[i] *= tw / total;
+                if (!byCount.ContainsKey(cells.Count)) byCount[cells.Count] = widths.ToList();
                 var placed = new List<CellPlace>();
                 double x = tx;
                 for (int i = 0; i < cells.Count; i++)

@@ -9,7 +9,6 @@ namespace Aspose.Words.Markup
     public enum SdtType { None, Bibliography, Citation, Equation, DropDownList, ComboBox, Date, BuildingBlockGallery, DocPartObj, Group, Picture, RichText, PlainText, Checkbox }
     public enum MarkupLevel { Unknown, Inline, Block, Row, Cell }
     public enum SdtCalendarType { Default, Gregorian }
-    public enum SdtDateStorageFormat { Date, DateTime, Text }
 
     /// <summary>A content control; block ones hold paragraphs and tables, inline ones hold runs.</summary>
     public class StructuredDocumentTag : CompositeNode
@@ -22,23 +21,30 @@ namespace Aspose.Words.Markup
         public string Title { get; set; } = "";
         public bool IsShowingPlaceholderText { get; set; }
         public bool LockContents { get; set; }
-        public bool LockContentControl { get; set; }
         public string DateDisplayFormat { get; set; } = "dd.MM.yyyy";
         public int DateDisplayLocale { get; set; } = 1045;
         public SdtCalendarType CalendarType { get; set; }
-        public SdtDateStorageFormat DateStorageFormat { get; set; }
         public DateTime FullDate { get; set; } = DateTime.Now;
         public int Id { get; } = Math.Abs(Guid.NewGuid().GetHashCode());
-        public Font ContentsFont => new Font(new PropBag(), null, doc);
+        internal PropBag contentsBag = new PropBag();
+
+        /// <summary>Character formatting the runs put into the control take where they set none of their own.</summary>
+        public Font ContentsFont => new Font(contentsBag, null, doc);
+
+        public override Node AppendChild(Node newChild)
+        {
+            if (newChild is Inline i)
+                foreach (var kv in contentsBag.Values) if (!i.fontBag.Values.ContainsKey(kv.Key)) i.fontBag.Values[kv.Key] = kv.Value;
+            return base.AppendChild(newChild);
+        }
     }
 
     public class CustomPart
     {
         public string Name { get; set; }
-        public string ContentType { get; set; }
-        public string RelationshipType { get; set; }
-        public bool IsExternal { get; set; }
         public byte[] Data { get; set; }
+        internal string ContentType { get; set; }
+        internal string RelationshipType { get; set; }
     }
 
     public class CustomPartCollection : IEnumerable<CustomPart>
@@ -48,7 +54,6 @@ namespace Aspose.Words.Markup
         public CustomPart this[int index] => list[index];
         public void Add(CustomPart part) => list.Add(part);
         public void RemoveAt(int index) => list.RemoveAt(index);
-        public void Clear() => list.Clear();
         public IEnumerator<CustomPart> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -9,18 +9,13 @@ namespace Aspose.Words.Loading
     public class LoadOptions
     {
         public LoadOptions() { }
-        public LoadOptions(LoadFormat loadFormat, string password, string baseUri) { LoadFormat = loadFormat; Password = password; BaseUri = baseUri; }
         public LoadFormat LoadFormat { get; set; } = LoadFormat.Auto;
-        public string Password { get; set; }
-        public string BaseUri { get; set; }
-        public System.Text.Encoding Encoding { get; set; }
     }
 }
 
 namespace Aspose.Words.Replacing
 {
     public enum ReplaceAction { Replace, Skip, Stop }
-    public enum FindReplaceDirection { Forward, Backward }
 
     public interface IReplacingCallback
     {
@@ -37,19 +32,13 @@ namespace Aspose.Words.Replacing
         public Node MatchNode { get; }
         public int MatchOffset { get; }
         public string Replacement { get; set; }
-        public int GroupIndex { get; set; }
-        public string GroupName { get; set; }
     }
 
     public class FindReplaceOptions
     {
         public FindReplaceOptions() { }
         public FindReplaceOptions(IReplacingCallback replacingCallback) { ReplacingCallback = replacingCallback; }
-        public FindReplaceOptions(FindReplaceDirection direction) { Direction = direction; }
         public IReplacingCallback ReplacingCallback { get; set; }
-        public bool MatchCase { get; set; }
-        public bool FindWholeWordsOnly { get; set; }
-        public FindReplaceDirection Direction { get; set; }
     }
 }
 

@@ -115,7 +115,6 @@ namespace Aspose.Words
 
         public string ToTxt() => ToString(SaveFormat.Text);
 
-        public virtual bool Accept(DocumentVisitor visitor) => true;
 
         public Node NextPreOrder(Node root)
         {
@@ -145,17 +144,7 @@ namespace Aspose.Words
 
         public NodeCollection GetChildNodes(NodeType type, bool isDeep) => new NodeCollection(this, type, isDeep);
 
-        public Node GetChild(NodeType type, int index, bool isDeep) => GetChildNodes(type, isDeep)[index];
 
-        public NodeList SelectNodes(string xpath)
-        {
-            // Only "//Name" and "Name" forms (node type names) are read.
-            string name = xpath.TrimStart('/', '.');
-            NodeType t;
-            bool deep = xpath.StartsWith("//") || xpath.StartsWith(".//");
-            if (!Enum.TryParse(name, out t)) t = NodeType.Any;
-            return new NodeList(GetChildNodes(t, deep).Cast<Node>().ToList());
-        }
 
         public int IndexOf(Node child) => children.IndexOf(child);
 
@@ -205,7 +194,6 @@ namespace Aspose.Words
             Touch();
         }
 
-        public void RemoveSmartTags() { }
 
         internal override void CopyState(Node source, bool deep)
         {
@@ -312,20 +300,7 @@ namespace Aspose.Words
         public new IEnumerator<T> GetEnumerator() => Items.Cast<T>().ToList().GetEnumerator();
     }
 
-    public class NodeList : IEnumerable<Node>
-    {
-        readonly List<Node> nodes;
-        internal NodeList(List<Node> nodes) { this.nodes = nodes; }
-        public int Count => nodes.Count;
-        public Node this[int index] => nodes[index];
-        public Node[] ToArray() => nodes.ToArray();
-        public IEnumerator<Node> GetEnumerator() => nodes.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
 
-    public abstract class DocumentVisitor
-    {
-    }
 
     public enum ImportFormatMode { UseDestinationStyles, KeepSourceFormatting, KeepDifferentStyles }
 

@@ -5,7 +5,6 @@ namespace Aspose.Words.Notes
 {
     public enum FootnoteType { Footnote, Endnote }
     public enum FootnoteNumberingRule { Continuous, RestartSection, RestartPage, Default }
-    public enum FootnotePosition { BottomOfPage, BeneathText }
 
     /// <summary>A note anchored in a paragraph; it holds its own paragraphs.</summary>
     public class Footnote : CompositeNode
@@ -17,7 +16,6 @@ namespace Aspose.Words.Notes
         public override NodeType NodeType => NodeType.Footnote;
         public FootnoteType FootnoteType { get; }
         public string ReferenceMark { get; set; } = "";
-        public bool IsAuto { get => string.IsNullOrEmpty(ReferenceMark); set { if (value) ReferenceMark = ""; } }
         public Font Font => new Font(fontBag, () => doc?.Styles[FootnoteType == FootnoteType.Footnote ? StyleIdentifier.FootnoteReference : StyleIdentifier.EndnoteReference].Font, doc);
         public Paragraph ParentParagraph => (Paragraph)GetAncestor(NodeType.Paragraph);
         public ParagraphCollection Paragraphs => new ParagraphCollection(this, false);
@@ -33,9 +31,7 @@ namespace Aspose.Words.Notes
     {
         public int StartNumber { get; set; } = 1;
         public FootnoteNumberingRule RestartRule { get; set; } = FootnoteNumberingRule.Continuous;
-        public FootnotePosition Position { get; set; } = FootnotePosition.BottomOfPage;
         public NumberStyle NumberStyle { get; set; } = NumberStyle.Arabic;
-        public int Columns { get; set; }
     }
 
     public class EndnoteOptions : FootnoteOptions

@@ -29,9 +29,7 @@ namespace Aspose.Words
         public bool IsInCell => ParentNode is Tables.Cell;
         public bool IsEndOfCell => ParentNode is Tables.Cell && ParentNode.LastChild == this;
         public bool IsEndOfSection => ParentNode is Body && ParentNode.LastChild == this;
-        public bool IsEndOfHeaderFooter => ParentNode is HeaderFooter && ParentNode.LastChild == this;
         public bool IsEndOfDocument => IsEndOfSection && ParentSection != null && ParentSection.NextSibling == null;
-        public bool IsListItem => false;
 
         public override string GetText()
         {
@@ -40,14 +38,7 @@ namespace Aspose.Words
             return t + (IsEndOfSection && ParentSection?.NextSibling == null ? "\f" : "\r");
         }
 
-        public Node[] GetChildNodes(NodeType[] types, bool isDeep) => GetChildNodes(NodeType.Any, isDeep).Where(n => types.Contains(n.NodeType)).ToArray();
 
-        public Field AppendField(string fieldCode, string fieldValue)
-        {
-            var b = new DocumentBuilder((Document)doc);
-            b.MoveTo(this);
-            return b.InsertField(fieldCode, fieldValue);
-        }
 
         internal override void CopyState(Node source, bool deep)
         {
@@ -111,7 +102,6 @@ namespace Aspose.Words
         public BookmarkStart(DocumentBase doc, string name) : base(doc) { Name = name; }
         public override NodeType NodeType => NodeType.BookmarkStart;
         public string Name { get; set; }
-        public Bookmark Bookmark => new Bookmark(this);
     }
 
     public class BookmarkEnd : Node
@@ -121,37 +111,7 @@ namespace Aspose.Words
         public string Name { get; set; }
     }
 
-    public class Bookmark
-    {
-        internal Bookmark(BookmarkStart start) { BookmarkStart = start; }
-        public BookmarkStart BookmarkStart { get; }
-        public BookmarkEnd BookmarkEnd => BookmarkStart.Document?.Descendants().OfType<BookmarkEnd>().FirstOrDefault(e => e.Name == BookmarkStart.Name);
-        public string Name { get => BookmarkStart.Name; set { var e = BookmarkEnd; BookmarkStart.Name = value; if (e != null) e.Name = value; } }
-        public string Text
-        {
-            get
-            {
-                var sb = new StringBuilder(); var end = BookmarkEnd;
-                for (var n = BookmarkStart.NextPreOrder(BookmarkStart.Document); n != null && n != end; n = n.NextPreOrder(BookmarkStart.Document))
-                    if (n is Run r) sb.Append(r.Text);
-                return sb.ToString();
-            }
-        }
-        public void Remove() { BookmarkEnd?.Remove(); BookmarkStart.Remove(); }
-    }
 
-    public class BookmarkCollection : IEnumerable<Bookmark>
-    {
-        readonly List<Bookmark> list;
-        internal BookmarkCollection(IEnumerable<BookmarkStart> starts) { list = starts.Select(s => s.Bookmark).ToList(); }
-        public int Count => list.Count;
-        public Bookmark this[int index] => list[index];
-        public Bookmark this[string name] => list.FirstOrDefault(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase));
-        public void Remove(string name) => this[name]?.Remove();
-        public void Clear() { foreach (var b in list) b.Remove(); }
-        public IEnumerator<Bookmark> GetEnumerator() => list.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-    }
 
     public class Comment : CompositeNode
     {
@@ -165,13 +125,7 @@ namespace Aspose.Words
         public string Author { get; set; }
         public string Initial { get; set; }
         public DateTime DateTime { get; set; }
-        public bool Done { get; set; }
         public ParagraphCollection Paragraphs => new ParagraphCollection(this, false);
-        public void SetText(string text)
-        {
-            RemoveAllChildren();
-            var p = new Paragraph(doc); p.AppendChild(new Run(doc, text)); AppendChild(p);
-        }
     }
 
     public class CommentRangeStart : Node

@@ -17,25 +17,10 @@ namespace Aspose.Words
 
         IEnumerable<Node> All => node is CompositeNode c ? new[] { node }.Concat(c.Descendants()) : new[] { node };
 
-        public BookmarkCollection Bookmarks => new BookmarkCollection(All.OfType<BookmarkStart>());
-        public FieldCollection Fields => new FieldCollection(All.OfType<FieldStart>());
 
-        public void Delete()
-        {
-            if (node is CompositeNode c) c.RemoveAllChildren();
-            else if (node is Run r) r.Text = "";
-        }
 
-        public void UpdateFields() { }
 
-        public int Replace(string pattern, string replacement) => Replace(pattern, replacement, new FindReplaceOptions());
 
-        public int Replace(string pattern, string replacement, FindReplaceOptions options)
-        {
-            var e = Regex.Escape(pattern);
-            var rx = new Regex(options.FindWholeWordsOnly ? "\\b" + e + "\\b" : e, options.MatchCase ? RegexOptions.None : RegexOptions.IgnoreCase);
-            return Replace(rx, replacement, options);
-        }
 
         public int Replace(Regex pattern, string replacement) => Replace(pattern, replacement, new FindReplaceOptions());
 

@@ -13,15 +13,11 @@ namespace Aspose.Words.Saving
     public enum PdfImageCompression { Auto, Jpeg }
     public enum TiffCompression { None, Rle, Lzw, Ccitt3, Ccitt4 }
     public enum ExportHeadersFootersMode { None, PerSection, FirstSectionHeaderLastSectionFooter, FirstPageHeaderFooterPerSection }
-    public enum CssStyleSheetType { Inline, Embedded, External }
 
     public abstract class SaveOptions
     {
         public virtual SaveFormat SaveFormat { get; set; }
         public bool UseHighQualityRendering { get; set; }
-        public bool PrettyFormat { get; set; }
-        public string TempFolder { get; set; }
-        public bool UpdateFields { get; set; } = true;
 
         public static SaveOptions CreateSaveOptions(SaveFormat saveFormat)
         {
@@ -35,7 +31,6 @@ namespace Aspose.Words.Saving
             }
         }
 
-        public static SaveOptions CreateSaveOptions(string fileName) => CreateSaveOptions(FormatFromExtension(fileName));
 
         internal static SaveFormat FormatFromExtension(string fileName)
         {
@@ -71,7 +66,6 @@ namespace Aspose.Words.Saving
         public OoxmlSaveOptions() : this(SaveFormat.Docx) { }
         public OoxmlSaveOptions(SaveFormat saveFormat) { SaveFormat = saveFormat; }
         public OoxmlCompliance Compliance { get; set; } = OoxmlCompliance.Ecma376_2006;
-        public string Password { get; set; }
     }
 
     public class PdfSaveOptions : SaveOptions
@@ -93,8 +87,6 @@ namespace Aspose.Words.Saving
     public class OutlineOptions
     {
         public BookmarksOutlineLevelCollection BookmarksOutlineLevels { get; } = new BookmarksOutlineLevelCollection();
-        public int HeadingsOutlineLevels { get; set; }
-        public int DefaultBookmarksOutlineLevel { get; set; }
     }
 
     /// <summary>Bookmark names the PDF writer turns into outline entries, with their levels.</summary>
@@ -107,8 +99,6 @@ namespace Aspose.Words.Saving
             if (list.Exists(p => p.Key == name)) throw new ArgumentException("The bookmark is already in the collection.");
             list.Add(new KeyValuePair<string, int>(name, outlineLevel));
         }
-        public int this[string name] => list.Find(p => p.Key == name).Value;
-        public void Clear() => list.Clear();
         public IEnumerator<KeyValuePair<string, int>> GetEnumerator() => list.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -117,7 +107,6 @@ namespace Aspose.Words.Saving
     public class PageSet
     {
         public PageSet(params int[] pages) { Pages = pages ?? new int[0]; }
-        public static PageSet All => new PageSet();
         internal int[] Pages { get; }
     }
 
@@ -136,11 +125,9 @@ namespace Aspose.Words.Saving
         public HtmlSaveOptions(SaveFormat saveFormat) { SaveFormat = saveFormat; }
         public bool ExportTextInputFormFieldAsText { get; set; }
         public string ImagesFolder { get; set; }
-        public string ImagesFolderAlias { get; set; }
         public bool ExportImagesAsBase64 { get; set; }
         public ExportHeadersFootersMode ExportHeadersFootersMode { get; set; } = ExportHeadersFootersMode.PerSection;
         public bool ExportXhtmlTransitional { get; set; }
-        public CssStyleSheetType CssStyleSheetType { get; set; }
         public IImageSavingCallback ImageSavingCallback { get; set; }
         public System.Text.Encoding Encoding { get; set; } = new System.Text.UTF8Encoding(false);
     }
@@ -155,9 +142,6 @@ namespace Aspose.Words.Saving
         internal ImageSavingArgs(Node shape, string fileName) { CurrentShape = shape; ImageFileName = fileName; }
         public Node CurrentShape { get; }
         public string ImageFileName { get; set; }
-        public Stream ImageStream { get; set; }
-        public bool KeepImageStreamOpen { get; set; }
-        public bool IsImageAvailable => true;
     }
 
     public class SaveOutputParameters

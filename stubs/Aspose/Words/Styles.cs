@@ -43,16 +43,12 @@ namespace Aspose.Words
         public ParagraphFormat ParagraphFormat { get; }
         public string BaseStyleName { get; set; } = "";
         public string NextParagraphStyleName { get; set; } = "";
-        public bool BuiltIn => StyleIdentifier != StyleIdentifier.User;
         public bool IsHeading => StyleIdentifier >= StyleIdentifier.Heading1 && StyleIdentifier <= StyleIdentifier.Heading9;
-        public bool IsQuickStyle { get; set; }
-        public string[] Aliases => new string[0];
         public DocumentBase Document => owner.doc;
         public StyleCollection Styles => owner;
 
         internal Style BaseStyle => string.IsNullOrEmpty(BaseStyleName) || BaseStyleName == name ? null : owner.Find(BaseStyleName);
 
-        public void Remove() => owner.list.Remove(this);
     }
 
     public class StyleCollection : IEnumerable<Style>

@@ -46,7 +46,6 @@ namespace Aspose.Words.Tables
         public double RightPadding { get => Get("RightPadding", 5.4); set => bag.Set("RightPadding", value); }
         public BorderCollection Borders => new BorderCollection(bag, "Borders.");
         public Shading Shading => new Shading(bag, "Shading.");
-        public void SetPaddings(double left, double top, double right, double bottom) { LeftPadding = left; TopPadding = top; RightPadding = right; BottomPadding = bottom; }
         public void ClearFormatting() => bag.Clear();
     }
 
@@ -83,11 +82,7 @@ namespace Aspose.Words.Tables
         public double RightPadding { get => Get("RightPadding", 5.4); set => bag.Set("RightPadding", value); }
         public double TopPadding { get => Get("TopPadding", 0d); set => bag.Set("TopPadding", value); }
         public double BottomPadding { get => Get("BottomPadding", 0d); set => bag.Set("BottomPadding", value); }
-        public double CellSpacing { get => Get("CellSpacing", 0d); set => bag.Set("CellSpacing", value); }
-        public bool Bidi { get => Get("Bidi", false); set => bag.Set("Bidi", value); }
         public string Title { get => Get("Title", ""); set => bag.Set("Title", value); }
-        public string Description { get => Get("Description", ""); set => bag.Set("Description", value); }
-        public StyleIdentifier StyleIdentifier { get => Get("StyleIdentifier", StyleIdentifier.Nil); set => bag.Set("StyleIdentifier", value); }
         public BorderCollection Borders => new BorderCollection(bag, "Borders.");
 
         public void AutoFit(AutoFitBehavior behavior)
@@ -105,15 +100,9 @@ namespace Aspose.Words.Tables
             { c.CellFormat.Borders.LineStyle = lineStyle; c.CellFormat.Borders.LineWidth = lineWidth; c.CellFormat.Borders.Color = color; }
         }
 
-        public void SetBorder(BorderType borderType, LineStyle lineStyle, double lineWidth, Color color, bool isOverrideCellBorders)
-        {
-            var b = Borders[borderType]; b.LineStyle = lineStyle; b.LineWidth = lineWidth; b.Color = color;
-        }
 
         public void ClearBorders() => SetBorders(LineStyle.None, 0, Color.Empty);
-        public void ClearShading() { foreach (var c in Descendants().OfType<Cell>()) c.CellFormat.Shading.ClearFormatting(); }
         public void EnsureMinimum() { if (FirstRow == null) { var r = new Row(doc); AppendChild(r); r.EnsureMinimum(); } }
-        public void ConvertToHorizontallyMergedCells() { }
 
         internal override void CopyState(Node source, bool deep) { base.CopyState(source, deep); bag = ((Table)source).bag.Copy(); }
 
@@ -129,8 +118,6 @@ namespace Aspose.Words.Tables
         public Cell FirstCell => (Cell)children.FirstOrDefault(n => n is Cell);
         public Cell LastCell => (Cell)children.LastOrDefault(n => n is Cell);
         public Table ParentTable => ParentNode as Table;
-        public bool IsFirstRow => ParentTable?.FirstRow == this;
-        public bool IsLastRow => ParentTable?.LastRow == this;
         public RowFormat RowFormat => new RowFormat(bag);
         public void EnsureMinimum() { if (FirstCell == null) { var c = new Cell(doc); AppendChild(c); c.EnsureMinimum(); } }
         internal override void CopyState(Node source, bool deep) { base.CopyState(source, deep); bag = ((Row)source).bag.Copy(); }
@@ -148,8 +135,6 @@ namespace Aspose.Words.Tables
         public TableCollection Tables => new TableCollection(this);
         public Paragraph FirstParagraph => (Paragraph)children.FirstOrDefault(n => n is Paragraph);
         public Paragraph LastParagraph => (Paragraph)children.LastOrDefault(n => n is Paragraph);
-        public bool IsFirstCell => ParentRow?.FirstCell == this;
-        public bool IsLastCell => ParentRow?.LastCell == this;
         public void EnsureMinimum() { if (!(LastChild is Paragraph)) AppendChild(new Paragraph(doc)); }
         internal override void CopyState(Node source, bool deep) { base.CopyState(source, deep); bag = ((Cell)source).bag.Copy(); }
     }
