@@ -29,6 +29,7 @@ namespace Solmeren.Common
         WinVista,
         Win7,
         Win8,
+        Windows10,
         WinNT31 = 31,
         WInNT40 = 40,
         WinCE = 200,
