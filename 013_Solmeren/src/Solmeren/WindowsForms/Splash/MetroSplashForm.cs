@@ -35,5 +35,13 @@ namespace Solmeren.WindowsForms.Splash
             if (Utils.IsSplashDisabled()) return;
             ApplicationStartsFormController.SetProgramVersion(text, addYear, addVerInfo);
         }
+
+        /// <summary>
+        /// Closes the splash.
+        /// </summary>
+        public static void Hide()
+        {
+            ApplicationStartsFormController.Hide();
+        }
     }
 }
