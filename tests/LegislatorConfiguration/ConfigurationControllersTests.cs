@@ -20,7 +20,7 @@ namespace Tests.LegislatorConfiguration
     [Collection("ConfigFile")]
     public class ConfigurationControllersTests : IDisposable
     {
-        private static readonly Lazy<bool> registered = new Lazy<bool>(() =>
+        internal static readonly Lazy<bool> registered = new Lazy<bool>(() =>
         {
             Legislator.Configuration.Program.Main();
             Legislator.Forms.Program.Main();

@@ -2,7 +2,9 @@ using Solmeren.Common.Responses;
 using System;
 using System.ComponentModel;
 using CommonShared.Extensions;
+using System.IO;
 using System.Threading.Tasks;
+using ServiceStack;
 using ServiceStack.Text;
 
 namespace VELVENEX.Editor.Services.RestApi.FileTransfer

@@ -1,5 +1,6 @@
 using Solmeren.Common.Responses;
 using VELVENEX.Editor.Services.RestApi.FileUpload.Models;
+using ServiceStack;
 using ServiceStack.Text;
 using System;
 using System.Collections.Generic;

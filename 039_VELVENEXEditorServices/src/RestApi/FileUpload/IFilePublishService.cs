@@ -1,4 +1,3 @@
-using Solmeren.Common.Interfaces;
 using VELVENEX.Editor.Services.RestApi.FileUpload.Models;
 
 namespace VELVENEX.Editor.Services.RestApi.FileUpload

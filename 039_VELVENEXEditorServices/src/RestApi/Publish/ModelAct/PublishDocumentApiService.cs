@@ -2,10 +2,10 @@ using VELVENEX.Editor.Services.RestApi.FileUpload.ModelAct;
 using VELVENEX.Editor.Services.RestApi.FileUpload.Models;
 using System;
 using System.Net.Http;
+using ServiceStack;
 using ServiceStack.Text;
 using System.Web.Script.Serialization;
 using System.Text;
-using VELVENEX.Editor.Services.Interfaces.RestApi;
 
 namespace VELVENEX.Editor.Services.RestApi.Publish.ModelAct
 {

@@ -1,0 +1,205 @@
+// Stand-in for the Sollalor REST services, written for this project: the operations on local data.
+// The data folder holds uploads/<identifier>/<n>.part (the parts as sent), files/<identifier>/<name>
+// (merged files) and documents.json (the saved acts with their metadata and attachments).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Web.Script.Serialization;
+using System.Xml.Linq;
+
+namespace SollalorServer
+{
+    public class DocumentStore
+    {
+        private readonly string root;
+        private readonly object sync = new object();
+        private readonly JavaScriptSerializer json = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
+        private readonly List<Dictionary<string, object>> documents;
+
+        public DocumentStore(string dataDirectory)
+        {
+            root = dataDirectory;
+            Directory.CreateDirectory(root);
+            var index = Path.Combine(root, "documents.json");
+            documents = File.Exists(index)
+                ? json.Deserialize<List<Dictionary<string, object>>>(File.ReadAllText(index))
+                : new List<Dictionary<string, object>>();
+        }
+
+        private string UploadFolder(string identifier) { return Path.Combine(root, "uploads", Path.GetFileName(identifier)); }
+
+        private string MergedFile(string identifier, string fileName)
+        {
+            return Path.Combine(root, "files", Path.GetFileName(identifier), Path.GetFileName(fileName));
+        }
+
+        public void SavePart(string identifier, int number, byte[] content)
+        {
+            var folder = UploadFolder(identifier);
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, number + ".part"), content);
+        }
+
+        /// <summary>Joins the parts 1..n in order; false when there are none or one is missing.</summary>
+        public bool Merge(string identifier, string fileName)
+        {
+            var folder = UploadFolder(identifier ?? string.Empty);
+            if (identifier == null || fileName == null || !Directory.Exists(folder))
+                return false;
+            var parts = Directory.GetFiles(folder, "*.part").Select(f => int.Parse(Path.GetFileNameWithoutExtension(f))).OrderBy(n => n).ToList();
+            if (parts.Count == 0 || parts.Last() != parts.Count)
+                return false;
+            var target = MergedFile(identifier, fileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            using (var output = File.Create(target))
+                foreach (var n in parts)
+                {
+                    var bytes = File.ReadAllBytes(Path.Combine(folder, n + ".part"));
+                    output.Write(bytes, 0, bytes.Length);
+                }
+            Directory.Delete(folder, true);
+            return true;
+        }
+
+        /// <summary>
+        /// Number ("nr"), date ("data"), type ("typ") and title ("tytul", element or attribute) of the act
+        /// XML: the file itself or the first .xml in the package that has a title; null when none has one.
+        /// </summary>
+        public Dictionary<string, object> ReadTitle(string identifier, string fileName)
+        {
+            var path = MergedFile(identifier ?? string.Empty, fileName ?? string.Empty);
+            if (!File.Exists(path))
+                return null;
+            foreach (var xml in Xmls(path))
+            {
+                var title = xml.DescendantsAndSelf().Select(e => (string)e.Attribute("tytul")).FirstOrDefault(t => t != null)
+                    ?? xml.Descendants().Where(e => e.Name.LocalName == "tytul").Select(e => e.Value.Trim()).FirstOrDefault();
+                if (string.IsNullOrEmpty(title))
+                    continue;
+                var result = new Dictionary<string, object> { { "Subject", title }, { "Number", (string)xml.Attribute("nr") } };
+                var date = DateOf((string)xml.Attribute("data"));
+                if (date.HasValue)
+                    result["Date"] = date.Value.ToString("yyyy-MM-dd");
+                if (xml.Attribute("typ") != null)
+                    result["Type"] = (string)xml.Attribute("typ");
+                return result;
+            }
+            return null;
+        }
+
+        private static IEnumerable<XElement> Xmls(string path)
+        {
+            byte[] head = File.ReadAllBytes(path).Take(2).ToArray();
+            if (head.Length == 2 && head[0] == 'P' && head[1] == 'K')
+            {
+                using (var zip = ZipFile.OpenRead(path))
+                    foreach (var entry in zip.Entries.Where(e => e.FullName.EndsWith(".xml", StringComparison.OrdinalIgnoreCase)).ToList())
+                    {
+                        XElement element = null;
+                        try { using (var s = entry.Open()) element = XElement.Load(s); } catch (System.Xml.XmlException) { }
+                        if (element != null)
+                            yield return element;
+                    }
+            }
+            else
+            {
+                XElement element = null;
+                try { element = XElement.Load(path); } catch (System.Xml.XmlException) { }
+                if (element != null)
+                    yield return element;
+            }
+        }
+
+        /// <summary>Dates come as DateTime, "\/Date(ms[+-]zzzz)\/" or ISO text.</summary>
+        private static DateTime? DateOf(object value)
+        {
+            if (value is DateTime)
+                return ((DateTime)value).Date;
+            var text = value as string;
+            if (string.IsNullOrEmpty(text))
+                return null;
+            if (text.StartsWith("/Date(") || text.StartsWith("\\/Date("))
+            {
+                var digits = new string(text.SkipWhile(c => c != '(').Skip(1).TakeWhile(c => char.IsDigit(c) || c == '-').ToArray());
+                return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(long.Parse(digits)).Date;
+            }
+            DateTime parsed;
+            return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out parsed) ? parsed.Date : (DateTime?)null;
+        }
+
+        private static string Text(Dictionary<string, object> metric, string key)
+        {
+            object value;
+            return metric != null && metric.TryGetValue(key, out value) && value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : null;
+        }
+
+        private static bool Same(Dictionary<string, object> a, Dictionary<string, object> b)
+        {
+            return string.Equals(Text(a, "Number"), Text(b, "Number"), StringComparison.OrdinalIgnoreCase)
+                && DateOf(a.ContainsKey("Date") ? a["Date"] : null) == DateOf(b.ContainsKey("Date") ? b["Date"] : null)
+                && Text(a, "Type") == Text(b, "Type");
+        }
+
+        public bool Exists(int institutionId, Dictionary<string, object> metric)
+        {
+            lock (sync)
+                return documents.Any(d => Convert.ToInt32(d["InstitutionId"]) == institutionId
+                    && Same((Dictionary<string, object>)d["DocumentMetric"], metric));
+        }
+
+        /// <summary>Keeps the act with each named uploaded file; 0 when a file was not uploaded.</summary>
+        public int SaveDocument(Dictionary<string, object> document)
+        {
+            var files = (document.ContainsKey("FileModels") ? document["FileModels"] as System.Collections.ArrayList : null) ?? new System.Collections.ArrayList();
+            lock (sync)
+            {
+                var attachments = new List<Dictionary<string, object>>();
+                var nextAttachment = Attachments().Select(a => Convert.ToInt32(a["AttachmentId"])).DefaultIfEmpty(0).Max();
+                foreach (Dictionary<string, object> file in files)
+                {
+                    var path = MergedFile(Text(file, "FileIdentiefier") ?? string.Empty, Text(file, "Name") ?? string.Empty);
+                    if (!File.Exists(path))
+                        return 0;
+                    attachments.Add(new Dictionary<string, object> { { "AttachmentId", ++nextAttachment }, { "Name", Text(file, "Name") },
+                        { "Path", path }, { "IsZipxAttachment", file.ContainsKey("IsZipxAttachment") && (bool)file["IsZipxAttachment"] } });
+                }
+                if (attachments.Count == 0)
+                    return 0;
+                var id = documents.Select(d => Convert.ToInt32(d["DocumentId"])).DefaultIfEmpty(0).Max() + 1;
+                documents.Add(new Dictionary<string, object> { { "DocumentId", id }, { "InstitutionId", document["InstitutionId"] },
+                    { "DocumentMetric", document["DocumentMetric"] }, { "Attachments", attachments } });
+                File.WriteAllText(Path.Combine(root, "documents.json"), json.Serialize(documents));
+                return id;
+            }
+        }
+
+        private IEnumerable<Dictionary<string, object>> Attachments()
+        {
+            return documents.SelectMany(d => ((System.Collections.IEnumerable)d["Attachments"]).Cast<Dictionary<string, object>>()
+                .Select(a => new Dictionary<string, object>(a) { { "LegalActId", d["DocumentId"] } }));
+        }
+
+        /// <summary>The act's zipx attachment (else its first file).</summary>
+        public object ZipxInfo(int legalActId)
+        {
+            lock (sync)
+            {
+                var attachment = Attachments().Where(a => Convert.ToInt32(a["LegalActId"]) == legalActId)
+                    .OrderByDescending(a => (bool)a["IsZipxAttachment"]).FirstOrDefault();
+                if (attachment == null)
+                    return null;
+                return new { AttachmentId = attachment["AttachmentId"], FileLength = new FileInfo((string)attachment["Path"]).Length,
+                    Name = attachment["Name"], LegalActId = legalActId };
+            }
+        }
+
+        public string AttachmentPath(int attachmentId)
+        {
+            lock (sync)
+                return Attachments().Where(a => Convert.ToInt32(a["AttachmentId"]) == attachmentId).Select(a => (string)a["Path"]).FirstOrDefault();
+        }
+    }
+}

@@ -1,0 +1,184 @@
+// Stand-in for the Sollalor REST services, written for this project: a local HTTP server on local data.
+// Routes (those 039's clients call):
+//   POST api/FileUpload/Upload/{institutionId}      multipart part (flowFilename, flowIdentifier, flowChunkNumber + bytes)
+//   POST api/FileUpload/UploadComplete              merges the parts of FileIdentifier into one file
+//   POST api/FileUpload/GetTitleFromDocument        reads number, date, type and title from the merged act (.zipx/.xml)
+//   POST api/Documents/DocumentAlreadyExists/{id}   true when the institution holds an act of that type, number and date
+//   POST api/Documents/SaveNewDocument              stores the act with its uploaded files, answers its DocumentId
+//   GET  Api/LegislatorFileTransfer/GetZipxInfo|GetUnifiedZipxInfo/{token}/{legalActId}
+//   GET  Api/LegislatorFileTransfer/GetZipxAsStream/{token}/{attachmentId}
+//   GET  Api/LegislatorFileTransfer/GetFileChank/{token}/{attachmentId}/{offset}
+// A token that is no GUID or the empty GUID is refused with 401 (no sign-in is made here).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web.Script.Serialization;
+
+namespace SollalorServer
+{
+    public class SollalorServer : IDisposable
+    {
+        public const int ChunkSize = 64 * 1024;
+        private readonly HttpListener listener = new HttpListener();
+        private readonly JavaScriptSerializer json = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
+        private Thread thread;
+
+        public DocumentStore Store { get; private set; }
+
+        public SollalorServer(string prefix, string dataDirectory)
+        {
+            Store = new DocumentStore(dataDirectory);
+            listener.Prefixes.Add(prefix);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            thread = new Thread(Loop) { IsBackground = true };
+            thread.Start();
+        }
+
+        public void Dispose()
+        {
+            if (listener.IsListening)
+                listener.Stop();
+            listener.Close();
+        }
+
+        private void Loop()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (HttpListenerException) { return; }
+                catch (ObjectDisposedException) { return; }
+                ThreadPool.QueueUserWorkItem(_ => Handle(context));
+            }
+        }
+
+        private void Handle(HttpListenerContext context)
+        {
+            var response = context.Response;
+            try
+            {
+                byte[] body;
+                using (var ms = new MemoryStream())
+                {
+                    context.Request.InputStream.CopyTo(ms);
+                    body = ms.ToArray();
+                }
+                var segments = context.Request.Url.AbsolutePath.Trim('/').Split('/');
+                var answer = Route(context.Request.HttpMethod, segments, context.Request.ContentType, body);
+                Send(response, answer.Item1, answer.Item2, answer.Item3);
+            }
+            catch (Exception ex)
+            {
+                Send(response, 500, "text/plain", Encoding.UTF8.GetBytes(ex.Message));
+            }
+        }
+
+        private static void Send(HttpListenerResponse response, int status, string contentType, byte[] bytes)
+        {
+            response.StatusCode = status;
+            response.ContentType = contentType;
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }
+
+        private Tuple<int, string, byte[]> Json(object value)
+        {
+            return Tuple.Create(200, "application/json", Encoding.UTF8.GetBytes(json.Serialize(value)));
+        }
+
+        /// <summary>
+        /// The client writes dates as "\/Date(ms-0000)\/"; the offset is dropped before reading, as the
+        /// serializer here takes only "\/Date(ms)\/".
+        /// </summary>
+        private Dictionary<string, object> Parse(byte[] body)
+        {
+            var text = Regex.Replace(Encoding.UTF8.GetString(body), @"\\/Date\((-?\d+)[+-]\d{4}\)\\/", @"\/Date($1)\/");
+            return json.Deserialize<Dictionary<string, object>>(text);
+        }
+
+        private static Tuple<int, string, byte[]> Status(int status, string message)
+        {
+            return Tuple.Create(status, "text/plain", Encoding.UTF8.GetBytes(message));
+        }
+
+        private Tuple<int, string, byte[]> Route(string method, string[] s, string contentType, byte[] body)
+        {
+            var path = string.Join("/", s.Take(3)).ToLowerInvariant();
+            if (method == "POST" && s.Length == 4 && path == "api/fileupload/upload")
+            {
+                int institutionId;
+                if (!int.TryParse(s[3], out institutionId))
+                    return Status(400, "institution id");
+                var form = Multipart.Parse(contentType, body);
+                string name, identifier, number;
+                byte[] content;
+                if (!form.TryGetValue("flowFilename", out name) || !form.TryGetValue("flowIdentifier", out identifier)
+                    || !form.TryGetValue("flowChunkNumber", out number) || (content = Multipart.FileOf(contentType, body)) == null)
+                    return Status(400, "flowFilename, flowIdentifier, flowChunkNumber and the part's bytes are required");
+                Store.SavePart(identifier, int.Parse(number), content);
+                return Json(new { IsSucces = true, Message = string.Format("part {0} of {1} saved", number, name) });
+            }
+            if (method == "POST" && path == "api/fileupload/uploadcomplete")
+            {
+                var model = Parse(body);
+                var merged = Store.Merge(model["FileIdentifier"] as string, model["FileName"] as string);
+                return merged ? Json(new { IsSucces = true }) : Status(404, "no parts under this identifier");
+            }
+            if (method == "POST" && path == "api/fileupload/gettitlefromdocument")
+            {
+                var model = Parse(body);
+                var title = Store.ReadTitle(model["FileIdentifier"] as string, model["FileName"] as string);
+                return title == null ? Status(422, "no act metadata in the file") : Json(title);
+            }
+            if (method == "POST" && s.Length == 4 && path == "api/documents/documentalreadyexists")
+            {
+                var metric = Parse(body);
+                return Json(Store.Exists(int.Parse(s[3]), metric));
+            }
+            if (method == "POST" && path == "api/documents/savenewdocument")
+            {
+                var document = Parse(body);
+                var id = Store.SaveDocument(document);
+                return id > 0 ? Json(new { DocumentId = id }) : Status(400, "the document names no uploaded file");
+            }
+            if (method == "GET" && s.Length >= 5 && string.Join("/", s.Take(2)).ToLowerInvariant() == "api/legislatorfiletransfer")
+            {
+                Guid token;
+                if (!Guid.TryParse(s[3], out token) || token == Guid.Empty)
+                    return Status(401, "no session");
+                var action = s[2].ToLowerInvariant();
+                var id = int.Parse(s[4]);
+                if (action == "getzipxinfo" || action == "getunifiedzipxinfo")
+                {
+                    var info = Store.ZipxInfo(id);
+                    return info == null ? Status(404, "no such act") : Json(info);
+                }
+                var file = Store.AttachmentPath(id);
+                if (file == null)
+                    return Status(404, "no such attachment");
+                if (action == "getzipxasstream")
+                    return Tuple.Create(200, "application/octet-stream", File.ReadAllBytes(file));
+                if (action == "getfilechank" && s.Length == 6)
+                {
+                    var all = File.ReadAllBytes(file);
+                    var offset = int.Parse(s[5]);
+                    if (offset < 0 || offset > all.Length)
+                        return Status(416, "offset outside the file");
+                    return Tuple.Create(200, "application/octet-stream", all.Skip(offset).Take(ChunkSize).ToArray());
+                }
+            }
+            return Status(404, "unknown route");
+        }
+    }
+}
