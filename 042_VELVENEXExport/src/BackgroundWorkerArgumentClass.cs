@@ -1,4 +1,5 @@
 using Aspose.Words;
+using System.IO;
 
 namespace VELVENEX.Export
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.Linq;
 using Solmeren.Common.Extensions;
-using Solmeren.Security.SBXML.Signing;
 using Aspose.Words;
 using CommonShared;
 using CommonShared.Enumerations;

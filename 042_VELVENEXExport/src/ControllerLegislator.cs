@@ -5,7 +5,6 @@ using Solmeren.Common.Interfeces;
 using Solmeren.Common.Interfeces.LegalActs;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.ProjectsCommon.Sute;
-using Solmeren.Security.SignatureInfos;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties;
@@ -22,7 +21,6 @@ using VELVENEX.Export.Images;
 using VELVENEX.Export.Pdf;
 using VELVENEX.Export.Redaction;
 using VELVENEX.Export.Stampers;
-using VELVENEX.Export.Word.WordControllers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -40,6 +38,7 @@ using Aspose.Pdf.Facades;
 using System.Diagnostics;
 using Check = Ionic.Zip.ArchiveHelper;
 using Orientation = Aspose.Words.Orientation;
+using Solmeren.CommonClasses;
 
 namespace VELVENEX.Export
 {

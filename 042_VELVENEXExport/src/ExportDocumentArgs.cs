@@ -17,7 +17,7 @@ namespace VELVENEX.Export
         /// Gets or sets the format.
         /// </summary>
         /// <value>The format.</value>
-        public Solmeren.Common.Enumerations.ExportSaveFormat Format { get; set; }
+        public System.IO.ExportSaveFormat Format { get; set; }
 
         /// <summary>
         /// Gets or sets the XML file path.

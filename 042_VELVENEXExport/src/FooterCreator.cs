@@ -15,9 +15,7 @@ using Aspose.Words.Notes;
 using Aspose.Words.Reporting;
 using Aspose.Words.Tables;
 using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.Common.LegalActXml.Exporting;
-using Solmeren.Common.LegalActXml.Exporting.Headers;
-using Solmeren.Common.Configuration;
+using System.IO;
 
 namespace VELVENEX.Export
 {

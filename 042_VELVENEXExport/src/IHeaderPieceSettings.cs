@@ -1,7 +1,4 @@
-using VELVENEX.Export.Helpers.File;
 using System;
-using System.CommonSharedTypeExtensions;
-using System.StringExtensions;
 using System.Xml.Linq;
 
 namespace VELVENEX.Export

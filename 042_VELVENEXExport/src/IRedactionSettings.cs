@@ -1,19 +1,11 @@
 using Solmeren.Common.Enumerations;
 using Solmeren.Zipx.Package.Properties.Formatting;
-using Solmeren.ZipxPackageFactorys.Helpers;
 using VELVENEX.Configuration.Export;
-using VELVENEX.Configuration.Redaction;
-using VELVENEX.Export.Helpers.File;
-using VELVENEX.SettingsStorage;
 using System;
-using System.CommonSharedTypeExtensions;
 using System.Collections.Generic;
-using System.StringExtensions;
-using System.TypeExtensions;
 using System.Threading;
 using System.Xml.Linq;
 
-using VELVENEX.Export.Services.AppdendAttachmentsPdfHeader;
 using Solmeren.Common.Extensions;
 
 namespace VELVENEX.Export

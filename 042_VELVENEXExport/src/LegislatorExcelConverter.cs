@@ -432,7 +432,7 @@ namespace VELVENEX.Export
                     builder = new Aspose.Words.DocumentBuilder(doc);
 
                     string fileName = Path.Combine(Path.GetTempPath(),
-                                                  System.CommonSharedStringExtensions.GenerateId() + ".docx");
+                                                  string.Empty.GenerateId() + ".docx");
                     builder.Document.Save(fileName);
                     return fileName;
                 }
@@ -466,7 +466,7 @@ namespace VELVENEX.Export
                     builder = new Aspose.Words.DocumentBuilder(doc);
 
                     string fileName = Path.Combine(Path.GetTempPath(),
-                                                   System.CommonSharedStringExtensions.GenerateId() + ".docx");
+                                                   string.Empty.GenerateId() + ".docx");
                     builder.Document.Save(fileName);
                     return fileName;
                 }

@@ -2,6 +2,7 @@ using System.Drawing;
 using Solmeren.Common;
 using System.Text;
 using Aspose.Pdf.Kit;
+using System;
 
 namespace VELVENEX.Export
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using VELVENEX.Configuration.Export;
+using Solmeren.Zipx.Package.Properties.Formatting;
 
 namespace VELVENEX.Export
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Common;
+using System;
 
 namespace VELVENEX.Export
 {

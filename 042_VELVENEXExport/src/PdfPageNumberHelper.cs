@@ -3,6 +3,7 @@ using System.IO;
 using VELVENEX.Configuration.Export;
 using Aspose.Pdf;
 using Aspose.Pdf.Kit;
+using Solmeren.Zipx.Package.Properties.Formatting;
 
 namespace VELVENEX.Export
 {

@@ -1,5 +1,3 @@
-using Solmeren.Recognition.Services.Services;
-using Solmeren.Recognition.Shared.Services;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
@@ -9,7 +7,6 @@ using Solmeren.Zipx.Package.RootElements.Common;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using Aspose.Words;
 using CommonShared.Extensions;
-using CommonShared.Models.Recognition.Regulation;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using System;
-using System.CommonSharedTypeExtensions;
 using System.Xml.Linq;
 using Aspose.Words;
 using CommonShared.Enumerations;
@@ -11,7 +10,6 @@ using VELVENEX.Export.DocumentElements.OtherElements;
 using VELVENEX.Export.DocumentElements.RedactionUnits;
 using VELVENEX.Export.DocumentElements.ReferencesUnits;
 using VELVENEX.Export.DocumentElements.SectionUnits;
-using System.TypeExtensions;
 
 namespace VELVENEX.Export.Controllers
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Common;
 
@@ -8,6 +9,7 @@ using Solmeren.Zipx.Package.Properties;
 using CommonShared.Enumerations;
 
 using Solmeren.Common;
+using System;
 
 namespace VELVENEX.Export.Controllers
 {
@@ -73,6 +75,11 @@ namespace VELVENEX.Export.Controllers
             }
 
             return Number;
+        }
+
+        public IEnumerable<IXmlInfo> GetAllParts(string xmlText, InternalRelations relations, bool generateJustificationWithMainDocument)
+        {
+            return new XmlInfo().GetAllParts(xmlText, relations, generateJustificationWithMainDocument);
         }
 
         public string GetFullNumberFileName()

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using System.CommonSharedTypeExtensions;
 using System.Linq;
-using System.StringExtensions;
 using Aspose.Pdf.Facades;
 
 namespace VELVENEX.Export.Controllers

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Solmeren.Common.Interfeces.Controls;
 using System.Drawing;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Export;
@@ -9,6 +8,7 @@ using DevExpress.XtraRichEdit.API.Native;
 
 using Solmeren.Common.Interfeces;
 using Solmeren.Common;
+using Solmeren.CommonClasses;
 
 namespace VELVENEX.Export.Controls
 {

@@ -16,6 +16,7 @@ using System.Xml.Linq;
 
 using Solmeren.Common.Interfeces;
 using Solmeren.Common;
+using Solmeren.CommonClasses;
 
 
 

@@ -9,23 +9,13 @@ using Aspose.Words.Lists;
 using Aspose.Words.Tables;
 using CommonShared;
 using CommonShared.Extensions;
-using CommonShared.Json;
-using CommonShared.LegalActXml;
-using CommonShared.LegalActXml.Formatting;
-using CommonShared.UnitOfMeasurement;
-using VELVENEX.Export.Extension;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CommonConstant = Solmeren.Common.LegalActXml.Constants;
-using LiczbowyProgramApp.Xml;
 using Solmeren.ProjectsCommon;
 using VELVENEX.Export.DocumentElements.AmendmentsUnits;
-using Solmeren.ProjectsCommon.Enumerations;
-using Solmeren.Common.LegalActXml.Extensions;
-using VELVENEX.Export.DocumentElements.CommonElements;
 using CommonShared.Enumerations;
-using CommonShared.LegalActXml.Id;
+using System;
 
 namespace VELVENEX.Export.DocumentElements
 {

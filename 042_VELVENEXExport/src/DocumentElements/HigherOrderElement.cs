@@ -206,14 +206,14 @@ namespace VELVENEX.Export.DocumentElements
                 numberRun.Font.AllCaps = Format.NumberOptions.IsCaps;
                 
                 //Numer dodany
-                bool tekstDodany = CommonSharedXAttributeExtensions.Value(Element.Attribute("tekst-dodany")).ToBool();
+                bool tekstDodany = Element.Attribute("tekst-dodany").Value().ToBool();
                 if (tekstDodany)
                 {
                     numberRun.Font.Underline = Underline.Single;
                 }
 
                 // przepis uchylony
-                bool tekstSkreslony = CommonSharedXAttributeExtensions.Value(Element.Attribute("tekst-skreslony")).ToBool();
+                bool tekstSkreslony = Element.Attribute("tekst-skreslony").Value().ToBool();
                 if (tekstSkreslony)
                 {
                     numberRun.Font.StrikeThrough = true;

@@ -2,7 +2,6 @@ using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml;
 using Aspose.Words;
 using CommonShared;
-using CommonShared.LegalActXml;
 using System;
 using System.Xml.Linq;
 

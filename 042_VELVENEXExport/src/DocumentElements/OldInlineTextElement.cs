@@ -1,9 +1,9 @@
 using Solmeren.Common.LegalActXml;
 using Aspose.Words;
 using CommonShared;
-using CommonShared.LegalActXml;
 using System.Xml.Linq;
 using Solmeren.Common;
+using System;
 
 namespace VELVENEX.Export.DocumentElements
 {

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
-using Solmeren.Common.Extensions.LegalActXml;
 using VELVENEX.Export.DocumentElements.AmendmentsUnits;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common;
-using Solmeren.Common.Extensions.LegalActXml;
 using CommonShared;
 using CommonShared.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -10,6 +9,7 @@ using Solmeren.Zipx.Package.Properties.Formatting;
 using VELVENEX.Export.DocumentElements.RedactionUnits;
 using VELVENEX.Export.DocumentElements.AmendmentsUnits;
 using Aspose.Words;
+using System.Collections.Generic;
 
 namespace VELVENEX.Export.DocumentElements
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CommonShared.Properties;
 using DevExpress.XtraEditors;
 
 namespace VELVENEX.Export.Forms

@@ -3,8 +3,6 @@ using Aspose.Imaging.FileFormats.Pdf;
 using Aspose.Imaging.ImageOptions;
 using System;
 using Solmeren.Zipx.Package.Properties.Formatting;
-using CommonShared.StringExtensions;
-using CommonShared.IOExtensions;
 
 namespace VELVENEX.Export.Images
 {

@@ -3,6 +3,7 @@ namespace VELVENEX.Export.Redaction
     using System.Xml.Linq;
     using Solmeren.Common;
     using VELVENEX.Configuration.Export;
+    using System;
 
     public class MargeConfigurationServiceImp : IMargeConfigurationOptions
     {

@@ -1,28 +1,15 @@
 using Aspose.Words;
 using System;
 using System.Drawing;
-using Solmeren.Aspose.Documents;
-using Solmeren.Common.Handlers;
-using Solmeren.Common.LogicInterfaces.DataConnections.Abstractions;
-using Solmeren.Common.LogicInterfaces.DataConnections.Queue;
-using Solmeren.XmlCommon.LogicInterfaces.Impl;
-using Solmeren.XmlCommon.Main.Handlers;
-using Solmeren.XmlCommon.LogicInterfaces;
-using Solmeren.XmlCommon.LogicInterfaces.Factories;
-using CommonShared.StringExtensions;
 using Aspose.Words.Tables;
 using Solmeren.Common;
 using Solmeren.Common.Enumerations;
-using Solmeren.LegalProject.Library.Database.Interfeces;
 using Solmeren.Security;
 using Solmeren.Common.Extensions;
-using VELVENEX.Export.Interfeces.Utilities;
-using VELVENEX.Export.Shared.Interfaces;
-using VELVENEX.Export.Shared.Model;
-using VELVENEX.Export.Utilities;
 using System.Runtime.CompilerServices;
 using CommonShared;
 using Solmeren.CommonClasses.Extensions;
+using Font = System.Drawing.Font;
 
 namespace VELVENEX.Export.Redaction
 {

@@ -25,7 +25,7 @@ namespace VELVENEX.Export.Reports
                 // collide.
                 if(basePath.IsNull())
                 {
-                    basePath = Path.Combine(System.IO.Path.GetTempPath(), CommonSharedStringExtensions.GenerateId(String.Empty));
+                    basePath = Path.Combine(System.IO.Path.GetTempPath(), String.Empty.GenerateId());
                     Directory.CreateDirectory(basePath);
                 }
 

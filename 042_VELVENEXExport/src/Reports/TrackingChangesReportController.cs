@@ -1,6 +1,5 @@
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Package.Properties;
-using Solmeren.ProjectsCommon.Configuration;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -30,7 +29,7 @@ namespace VELVENEX.Export.Reports
                 basePath = Path.Combine(zipxConf.Settings.TemporaryDirectory, zipxConf.Mark.Id);
                 Directory.CreateDirectory(basePath);
             }
-            filePath = Path.Combine(basePath, CommonSharedStringExtensions.GenerateId(String.Empty) + ".docx");
+            filePath = Path.Combine(basePath, String.Empty.GenerateId() + ".docx");
             var builderCreator = new BuilderCreator();
             var builder = builderCreator.Create(zipxConf);
 
@@ -62,7 +61,7 @@ namespace VELVENEX.Export.Reports
                 basePath = Path.Combine(zipxConf.Settings.TemporaryDirectory, zipxConf.Mark.Id);
                 Directory.CreateDirectory(basePath);
             }
-            filePath = Path.Combine(basePath, CommonSharedStringExtensions.GenerateId(String.Empty) + ".docx");
+            filePath = Path.Combine(basePath, String.Empty.GenerateId() + ".docx");
             var builderCreator = new BuilderCreator();
             var builder = builderCreator.Create(zipxConf);
 

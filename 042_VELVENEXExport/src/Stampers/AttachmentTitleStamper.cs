@@ -3,15 +3,11 @@ using Aspose.Pdf;
 using Aspose.Pdf.Facades;
 using Aspose.Pdf.Text;
 using Solmeren.Zipx;
-using Solmeren.Zipx.Inputs;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties;
-using Solmeren.Zipx.Package.Properties.Markup;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.Zipx.Package.Properties.MarkElements;
-using Solmeren.Zipx.Package.Properties.PublishingInfo;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
-using Solmeren.Zipx.Package.Properties.Statistics;
 using Solmeren.Common.Extensions;
 
 namespace VELVENEX.Export.Stampers

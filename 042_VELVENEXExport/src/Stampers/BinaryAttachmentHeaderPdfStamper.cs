@@ -13,6 +13,8 @@ using iTextSharp.text.pdf;
 using Microsoft.Win32;
 using Rectangle = iTextSharp.text.Rectangle;
 using Font = iTextSharp.text.Font;
+using Solmeren.Zipx.Package.Properties.Formatting;
+using CommonShared.Enumerations;
 
 namespace VELVENEX.Export.Stampers
 {

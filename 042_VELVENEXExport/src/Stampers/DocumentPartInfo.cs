@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Solmeren.Common.Interfeces.LegalAct;
 
 namespace VELVENEX.Export.Stampers
 {
     using Aspose.Pdf;
     using Solmeren.Zipx.Package.Properties.RelationsElements;
+    using System;
 
     /// <summary>
     /// Informacja o części odwzorowania graficznego projektu aktu prawnego

@@ -1,6 +1,7 @@
 using Aspose.Pdf;
 using Aspose.Pdf.Text;
 using Solmeren.Common.Extensions;
+using System;
 
 namespace VELVENEX.Export.Stampers
 {

@@ -25,12 +25,12 @@ namespace VELVENEX.Export.Stampers
                     bool executed = false;
                     // The temp file goes in a "Legislator" subfolder of the temp path. Save only
                     // works if that folder already exists; when it does not, executed stays false.
-                    string tempFilePath = Path.Combine(Path.GetTempPath(), "Legislator", CommonSharedStringExtensions.GenerateId(string.Empty) + ".pdf");
+                    string tempFilePath = Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId() + ".pdf");
                     if (DocumentHasLayers(pdfFilePath))
                     {
                         // One viewer is reused across calls, so any document still open from an
                         // earlier call is closed first. A failure to close is ignored.
-                        if (CommonSharedTypeExtensions.IsNull(PdfViewer))
+                        if (PdfViewer.IsNull())
                         {
                             PdfViewer = new PdfViewer();
                         }
@@ -138,11 +138,11 @@ namespace VELVENEX.Export.Stampers
         /// </summary>
         private void CloseDocument()
         {
-            if (CommonSharedTypeExtensions.IsNotNull(PdfViewer))
+            if (PdfViewer.IsNotNull())
             {
                 try
                 {
-                    if (CommonSharedTypeExtensions.IsNotNull(PdfViewer))
+                    if (PdfViewer.IsNotNull())
                     {
                         PdfViewer.CloseDocument();
                     }
@@ -174,7 +174,7 @@ namespace VELVENEX.Export.Stampers
                     // The stamper writes into a throwaway memory stream; it is only needed to read
                     // the layer table.
                     stamper = new Stp(reader, new System.IO.MemoryStream());
-                    System.Collections.Hashtable pdfLayers = stamper.GetPdfLayers();
+                    var pdfLayers = stamper.GetPdfLayers();
                     result = pdfLayers.Count > 1;
                     // On an exception these Close calls are skipped; the references are dropped
                     // and a GC is forced instead.

@@ -1,5 +1,6 @@
 using Aspose.Pdf;
 using Aspose.Pdf.Text;
+using System;
 
 namespace VELVENEX.Export.Stampers
 {

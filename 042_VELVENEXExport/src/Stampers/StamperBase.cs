@@ -41,7 +41,7 @@ namespace VELVENEX.Export.Stampers
             {
             }
             
-            if (CommonSharedTypeExtensions.IsNull(arialFont))
+            if (arialFont.IsNull())
             {
                 arialFont = FontRepository.FindFont("Times New Roman", FontStyles.Regular);
             }
@@ -66,7 +66,7 @@ namespace VELVENEX.Export.Stampers
             {
             }
 
-            if (CommonSharedTypeExtensions.IsNull(arialFont))
+            if (arialFont.IsNull())
             {
                 arialFont = FontRepository.FindFont("Times New Roman", FontStyles.Regular);
             }

@@ -1,4 +1,3 @@
-using Solmeren.Common.Svg.Converters;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using System;
@@ -17,7 +16,7 @@ namespace VELVENEX.Export.Stampers
             DocumentOptionsData formatting, 
             IXmlInfo attachment)
         {
-            var tempPngFilePath = Path.Combine(Path.GetTempPath(), CommonSharedStringExtensions.GenerateId(string.Empty) + ".png");
+            var tempPngFilePath = Path.Combine(Path.GetTempPath(), string.Empty.GenerateId() + ".png");
             try
             {
                 if (StringExtensions.FileExists(svgFilePath))
@@ -44,7 +43,7 @@ namespace VELVENEX.Export.Stampers
                     {
                         // With an attachment given, the error is rewrapped with its number and
                         // file name, and the original is kept as the inner exception.
-                        if (CommonSharedTypeExtensions.IsNotNull(attachment))
+                        if (attachment.IsNotNull())
                         {
                             throw new Exception("Program nie potrafi przetworzyć obrazu w załączniku binarnym nr " + attachment.Number + " (plik " + attachment.FileName + ") do formatu PDF. " + exception.Message, exception);
                         }

@@ -23,7 +23,7 @@ namespace VELVENEX.Export.Stampers
             // system Fonts folder.
             Font arialFont = FontRepository.FindFont(formatting.Zalacznik.HeaderFontFamily, FontStyles.Regular);
 
-            if (CommonSharedTypeExtensions.IsNull(arialFont))
+            if (arialFont.IsNull())
             {
                 arialFont = FontRepository.FindFont("Times New Roman", FontStyles.Regular);
             }
@@ -43,7 +43,7 @@ namespace VELVENEX.Export.Stampers
             {
             }
 
-            if (CommonSharedTypeExtensions.IsNull(arialFont))
+            if (arialFont.IsNull())
             {
                 arialFont = FontRepository.FindFont("Times New Roman", FontStyles.Regular);
             }
@@ -95,7 +95,7 @@ namespace VELVENEX.Export.Stampers
                             var lineSplit = line.SplitHalf();
                             // When SplitHalf returns null the line stays too wide and the scan
                             // moves on, so such a line never causes another pass.
-                            if (CommonSharedTypeExtensions.IsNotNull(lineSplit))
+                            if (lineSplit.IsNotNull())
                             {
                                 lines[lineNumber] = lineSplit[0];
                                 if (lineNumber + 1 < linesCount)

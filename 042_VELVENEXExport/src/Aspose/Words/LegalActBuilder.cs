@@ -1,4 +1,3 @@
-using Solmeren.ZipxCore.Package;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,14 +6,11 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Enumerations.ExportImport;
 using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.Enumerations.Theme;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.Interfeces;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.Common.LegalActXml.XmlFiles;
 using Solmeren.ProjectsCommon.LegalAct;
 using Solmeren.ProjectsCommon.Sute;
 using Solmeren.Zipx.Package;
@@ -24,13 +20,12 @@ using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using Ionic.Zip;
 using CommonShared;
 using CommonShared.Enumerations;
-using CommonShared.Interfeces;
-using CommonShared.Structures;
-using CommonShared.Types;
 using Solmeren.ProjectsCommon;
 using CommonShared.Extensions;
 using VELVENEX.Export;
 using VELVENEX.Export.Controllers;
+using LegalActType = CommonShared.Enumerations.LegalActType;
+using Solmeren.CommonClasses;
 
 namespace Aspose.Words
 {

@@ -1,5 +1,6 @@
 using Aspose.Words;
 using Aspose.Words.Tables;
+using System;
 
 namespace Aspose.Words
 {

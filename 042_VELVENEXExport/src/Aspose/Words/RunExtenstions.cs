@@ -1,3 +1,4 @@
+using System;
 namespace Aspose.Words
 {
 	public static class RunExtenstions

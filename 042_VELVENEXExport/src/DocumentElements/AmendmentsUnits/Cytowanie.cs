@@ -7,9 +7,9 @@ using CommonShared;
 using CommonShared.Attributes;
 using CommonShared.Extensions;
 using VELVENEX.Export.DocumentElements.RedactionUnits;
-using SectionPreparator;
 using System.Linq;
 using System.Xml.Linq;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.AmendmentsUnits;
 

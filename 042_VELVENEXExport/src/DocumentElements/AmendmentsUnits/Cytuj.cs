@@ -6,8 +6,8 @@ using CommonShared;
 using CommonShared.Attributes;
 using CommonShared.Extensions;
 using VELVENEX.Export.DocumentElements.RedactionUnits;
-using SectionPreparator;
 using CommonShared.Enumerations;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.AmendmentsUnits;
 

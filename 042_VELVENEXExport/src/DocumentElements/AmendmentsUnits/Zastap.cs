@@ -6,6 +6,7 @@ using CommonShared.Attributes;
 using CommonShared.Extensions;
 using VELVENEX.Export.DocumentElements.RedactionUnits;
 using System.Xml.Linq;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.AmendmentsUnits;
 

@@ -1,10 +1,9 @@
 using System.Xml.Linq;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using CommonShared.Attributes;
 using CommonShared.Enumerations;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.HigherOrderUnits
 {

@@ -3,12 +3,9 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
     using Solmeren.Common.Extensions;
     using Solmeren.Common.LegalActXml;
     using Solmeren.Common.LegalActXml.Enumerations;
-    using Solmeren.Common.LegalActXml.UWL.Enumerations;
-    using Solmeren.Zipx.Helpers;
     using Aspose.Words;
     using CommonShared.Attributes;
     using System;
-    using System.CommonShared;
     using System.Drawing;
     using System.Linq;
     using System.Xml.Linq;

@@ -1,8 +1,6 @@
 using System.Xml.Linq;
 using Aspose.Words;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using Solmeren.Common.LegalActXml;
 using CommonShared.Attributes;
 

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Aspose.Words;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using Solmeren.Common.LegalActXml;
 using CommonShared.Attributes;
 

@@ -8,8 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 
 namespace VELVENEX.Export.DocumentElements.InlineUnits
 {

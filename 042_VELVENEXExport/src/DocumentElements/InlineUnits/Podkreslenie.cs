@@ -1,8 +1,6 @@
 using System.Xml.Linq;
 using Aspose.Words;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using CommonShared.Attributes;
 
 namespace VELVENEX.Export.DocumentElements.InlineUnits

@@ -1,7 +1,5 @@
 using System.Xml.Linq;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using Solmeren.Common.LegalActXml;
 using Aspose.Words;
 using CommonShared.Attributes;

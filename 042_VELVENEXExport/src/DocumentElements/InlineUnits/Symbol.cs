@@ -5,8 +5,6 @@ using System.Xml.Linq;
 using Aspose.Words;
 using CommonShared.Attributes;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 
 namespace VELVENEX.Export.DocumentElements.InlineUnits
 {

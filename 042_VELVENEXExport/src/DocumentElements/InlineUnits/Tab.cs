@@ -1,8 +1,6 @@
 using System;
 using Aspose.Words;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
 using CommonShared.Attributes;

@@ -2,8 +2,6 @@ using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
 using CommonShared.Attributes;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 
 namespace VELVENEX.Export.DocumentElements.InlineUnits
 {

@@ -1,10 +1,9 @@
 namespace VELVENEX.Export.DocumentElements.InlineUnits
 {
     using Solmeren.Common.LegalActXml;
-    using Solmeren.Zipx.Helpers;
     using CommonShared.Attributes;
-    using System.CommonShared;
     using System.Xml.Linq;
+    using Aspose.Words;
 
     /// <summary>
     /// Forces capitals for its content.

@@ -1,7 +1,5 @@
 using System.Xml.Linq;
 using PropCommonShared = CommonShared;
-using PropCommonSharedExtensionsMethods = CommonShared.ExtensionsMethods;
-using PropRelatedTypesExtensionsMethods = CommonShared.ExtensionsMethods.RelatedTypes;
 using CommonShared.Attributes;
 
 namespace VELVENEX.Export.DocumentElements.InlineUnits

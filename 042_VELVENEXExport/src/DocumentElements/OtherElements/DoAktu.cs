@@ -3,6 +3,7 @@ using CommonShared.Enumerations;
 using Aspose.Words;
 using System.Xml.Linq;
 using Solmeren.ProjectsCommon.Sute;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.OtherElements
 {

@@ -9,14 +9,12 @@ using Aspose.Words.Drawing;
 using CommonShared;
 using CommonShared.Attributes;
 using CommonShared.Enumerations;
-using Solmeren.Common.Svg;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common;
 using VELVENEX.Export.DocumentElements.SectionUnits;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.CommonClasses;
-using Solmeren.Zipx.Package.Attachments;
 
 namespace VELVENEX.Export.DocumentElements.OtherElements
 {

@@ -6,7 +6,6 @@ using Aspose.Words;
 using Aspose.Words.Drawing;
 using Aspose.Words.Tables;
 using Solmeren.Common.LegalActXml.Enumerations;
-using VELVENEX.Export.DocumentElements.HTMLParsers;
 using CommonShared;
 using CommonShared.Attributes;
 using CommonShared.Enumerations;

@@ -1,5 +1,4 @@
 using Solmeren.Common.Extensions;
-using Solmeren.Common.LegalActExportXml;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Package.Properties.Formatting;

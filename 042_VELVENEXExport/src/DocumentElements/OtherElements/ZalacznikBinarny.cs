@@ -2,7 +2,6 @@ using System;
 using Aspose.Words;
 using CommonShared;
 using System.Xml.Linq;
-using CommonShared.Base;
 using System.IO;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;

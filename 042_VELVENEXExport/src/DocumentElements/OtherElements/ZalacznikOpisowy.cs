@@ -1,8 +1,8 @@
 using System.Xml.Linq;
 using CommonShared;
 using CommonShared.Attributes;
-using CommonShared.Base;
 using CommonShared.Enumerations;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.OtherElements
 {

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using CommonShared.Attributes;
-using CommonShared.Base;
 using CommonShared.Enumerations;
 
 namespace VELVENEX.Export.DocumentElements.OtherElements

@@ -6,10 +6,7 @@ namespace VELVENEX.Export.DocumentElements.RedactionUnits {
     using Solmeren.Common.LegalActXml;
     using CommonShared.Attributes;
     using CommonShared.Enumerations;
-    using Solmeren.Xml.Linq;
     using Solmeren.Zipx.Package.Properties.Formatting;
-    using Solmeren.Zipx.Logs;
-    using Solmeren.Xml.Linq.LINQToXSD;
 
     /// <summary>
     /// Maps the "artykul" XML element; the number is bold, written as "Art." plus number plus ".".

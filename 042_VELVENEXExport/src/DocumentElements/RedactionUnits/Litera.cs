@@ -4,10 +4,8 @@ namespace VELVENEX.Export.DocumentElements.RedactionUnits {
     using Solmeren.Common.Extensions;
     using CommonShared.Attributes;
     using CommonShared.Enumerations;
-    using Solmeren.Xml.Linq;
     using Solmeren.Zipx.Package.Properties.Formatting;
-    using Solmeren.Zipx.Logs;
-    using Solmeren.Xml.Linq.LINQToXSD;
+    using System;
 
     [ElementName("litera")]
     public sealed class Litera : RedactionElement {

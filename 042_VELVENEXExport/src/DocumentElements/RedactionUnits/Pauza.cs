@@ -5,6 +5,7 @@ using CommonShared;
 using CommonShared.Attributes;
 using CommonShared.Enumerations;
 using System.Xml.Linq;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.RedactionUnits
 {

@@ -5,10 +5,8 @@ namespace VELVENEX.Export.DocumentElements.RedactionUnits {
     using Solmeren.Common.LegalActXml.Enumerations;
     using CommonShared.Attributes;
     using CommonShared.Enumerations;
-    using Solmeren.Xml.Linq;
     using Solmeren.Zipx.Package.Properties.Formatting;
-    using Solmeren.Zipx.Logs;
-    using Solmeren.Xml.Linq.LINQToXSD;
+    using System;
 
     /// <summary>
     /// Maps the "poczworne-tiret" XML element; its marker is four hyphens followed by a no-break

@@ -4,10 +4,8 @@ namespace VELVENEX.Export.DocumentElements.RedactionUnits {
     using Solmeren.Common.Extensions;
     using CommonShared.Attributes;
     using CommonShared.Enumerations;
-    using Solmeren.Xml.Linq;
     using Solmeren.Zipx.Package.Properties.Formatting;
-    using Solmeren.Zipx.Logs;
-    using Solmeren.Xml.Linq.LINQToXSD;
+    using System;
 
     /// <summary>
     /// Maps the "punkt" XML element; the number is followed by ")", for example "1)".

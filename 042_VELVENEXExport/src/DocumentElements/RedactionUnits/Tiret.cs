@@ -9,10 +9,7 @@ namespace VELVENEX.Export.DocumentElements.RedactionUnits {
     using Solmeren.Common.LegalActXml.Enumerations;
     using CommonShared.Attributes;
     using CommonShared.Enumerations;
-    using Solmeren.Xml.Linq;
     using Solmeren.Zipx.Package.Properties.Formatting;
-    using Solmeren.Zipx.Logs;
-    using Solmeren.Xml.Linq.LINQToXSD;
 
     /// <summary>
     /// Maps the "tiret" XML element; its marker is one hyphen followed by a no-break space.

@@ -4,10 +4,8 @@ namespace VELVENEX.Export.DocumentElements.RedactionUnits {
     using Solmeren.Common.Extensions;
     using CommonShared.Attributes;
     using CommonShared.Enumerations;
-    using Solmeren.Xml.Linq;
     using Solmeren.Zipx.Package.Properties.Formatting;
-    using Solmeren.Zipx.Logs;
-    using Solmeren.Xml.Linq.LINQToXSD;
+    using System;
 
     /// <summary>
     /// Maps the "wielka-litera" XML element; the number is bold and followed by a period, for

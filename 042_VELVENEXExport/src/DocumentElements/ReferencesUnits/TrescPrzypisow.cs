@@ -5,6 +5,7 @@ using CommonShared.Attributes;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using Aspose.Words.Tables;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.ReferencesUnits
 {

@@ -6,6 +6,7 @@ using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using Aspose.Words.Tables;
 using VELVENEX.Export.DocumentElements.AmendmentsUnits;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.ReferencesUnits
 {

@@ -4,6 +4,7 @@ using Solmeren.Zipx.Package.Properties.Formatting;
 using CommonShared.Attributes;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.SectionUnits
 {

@@ -4,6 +4,7 @@ using CommonShared.Attributes;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using Solmeren.Zipx.Package.Properties.Formatting;
+using System;
 
 namespace VELVENEX.Export.DocumentElements.SectionUnits
 {

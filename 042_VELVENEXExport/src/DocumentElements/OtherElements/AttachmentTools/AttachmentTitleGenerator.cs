@@ -2,14 +2,12 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
 {
     using Solmeren.Common.Extensions;
     using Solmeren.Common.LegalActXml;
-    using Solmeren.Zipx.Helpers;
     using Solmeren.Zipx.Package.Properties.Formatting;
     using Aspose.Words;
     using Aspose.Words.Drawing;
     using CommonShared.Enumerations;
     using VELVENEX.Export.DocumentElements;
     using System;
-    using System.CommonShared;
     using System.Drawing;
     using System.Xml.Linq;
 
