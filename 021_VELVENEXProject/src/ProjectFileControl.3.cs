@@ -12,6 +12,7 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using Solmeren.Zipx;
 using VELVENEX.Configuration.Export;
+using Solmeren.Zipx.Package.Properties.Formatting;
 
 #endregion
 

@@ -17,6 +17,7 @@ using VELVENEX.Project.Bestia.Images;
 using VELVENEX.Export;
 using Solmeren.WindowsForms.Splash;
 using VELVENEX.Configuration.Export;
+using Solmeren.Zipx.Package.Properties.Formatting;
 using Ionic.Zip;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Common;

@@ -88,7 +88,7 @@ namespace VELVENEX.Project
                 if (m_Options == null)
                 {
                     m_Options = VELVENEX.Configuration.ConfigFile.GetDocumentOptionsData();
-                    if (m_Options == null) m_Options = VELVENEX.Configuration.Export.DocumentOptionsData.Default;
+                    if (m_Options == null) m_Options = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default;
                 }
 
                 // Cleared before buildPreview, which returns without doing anything while loading
@@ -100,7 +100,7 @@ namespace VELVENEX.Project
 
         private VELVENEX.Project.Zipx.ProjectFile m_CurrentProject = null;
         private bool m_Create = false;
-        private VELVENEX.Configuration.Export.DocumentOptionsData m_Options;
+        private Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData m_Options;
         private XElement previewXml;
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace VELVENEX.Project
                 this.txtLegislativeBody.EditValue = m_CurrentProject.TempLegislativeBody.NameNominative;
         }
 
-        public void LoadProject(VELVENEX.Project.Zipx.ProjectFile project, VELVENEX.Configuration.Export.DocumentOptionsData docSettings, bool loadSettings)
+        public void LoadProject(VELVENEX.Project.Zipx.ProjectFile project, Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData docSettings, bool loadSettings)
         {
             if (project != null)
             {
@@ -230,7 +230,7 @@ namespace VELVENEX.Project
             }
         }
 
-        public void LoadSettings(VELVENEX.Configuration.Export.DocumentOptionsData options)
+        public void LoadSettings(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData options)
         {
             documentOptionsControl.LoadData(options);
             documentOptionsControl.Enabled = (m_ApplicationType != APXType.Legislator);
@@ -248,7 +248,7 @@ namespace VELVENEX.Project
             }
         }
 
-        public VELVENEX.Configuration.Export.DocumentOptionsData SaveProject()
+        public Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData SaveProject()
         {
             if (m_CurrentProject != null)
             {

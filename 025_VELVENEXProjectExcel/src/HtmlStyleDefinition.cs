@@ -26,9 +26,9 @@ namespace VELVENEX.Project.Excel
             {
                 return new HtmlStyleDefinition()
                 {
-                    HorizontalJustification = HorizontalJustificationValues.inherit,
+                    HorizontalJustification = HorizontalJustificationValues.None,
                     IsBold = false,
-                    VerticalJustification = VerticalJustificationValues.top,
+                    VerticalJustification = VerticalJustificationValues.Top,
                 };
             }
         }

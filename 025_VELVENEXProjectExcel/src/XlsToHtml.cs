@@ -270,38 +270,38 @@ namespace VELVENEX.Project.Excel
             cut = cut.Substring(0, cut.IndexOf("}"));
             cut = cut.Remove("{").Remove("}").Remove(classAStart).Trim();
             HorizontalJustificationValues htmlHorizontalJustification = HorizontalJustificationValues.None;
-            // Vertical alignment defaults to baseline when no rule matches.
-            VerticalJustificationValues htmlVerticalJustification = VerticalJustificationValues.BaselineAlign;
+            // Vertical alignment defaults to None (baseline) when no rule matches.
+            VerticalJustificationValues htmlVerticalJustification = VerticalJustificationValues.None;
             // The checks run in order and later ones overwrite earlier ones, so with several
             // text-align values the last checked (justify) wins.
             if (cut.Contains("text-align:center") || cut.Contains("text-align: center"))
             {
-              htmlHorizontalJustification = HorizontalJustificationValues.CenterAlign;
+              htmlHorizontalJustification = HorizontalJustificationValues.Center;
             }
             if (cut.Contains("text-align:left") || cut.Contains("text-align: left"))
             {
-              htmlHorizontalJustification = HorizontalJustificationValues.LeftAlign;
+              htmlHorizontalJustification = HorizontalJustificationValues.Left;
             }
             if (cut.Contains("text-align:right") || cut.Contains("text-align: right"))
             {
-              htmlHorizontalJustification = HorizontalJustificationValues.RightAlign;
+              htmlHorizontalJustification = HorizontalJustificationValues.Right;
             }
             if (cut.Contains("text-align:justify") || cut.Contains("text-align: justify"))
             {
-              htmlHorizontalJustification = HorizontalJustificationValues.Justified;
+              htmlHorizontalJustification = HorizontalJustificationValues.Justify;
             }
 
             if (cut.Contains("vertical-align:middle") || cut.Contains("vertical-align: middle"))
             {
-              htmlVerticalJustification = VerticalJustificationValues.CenterAlign;
+              htmlVerticalJustification = VerticalJustificationValues.Center;
             }
             if (cut.Contains("vertical-align:top") || cut.Contains("vertical-align: top"))
             {
-              htmlVerticalJustification = VerticalJustificationValues.OverAlign;
+              htmlVerticalJustification = VerticalJustificationValues.Top;
             }
             if (cut.Contains("vertical-align:bottom") || cut.Contains("vertical-align: bottom"))
             {
-              htmlVerticalJustification = VerticalJustificationValues.UnderAlign;
+              htmlVerticalJustification = VerticalJustificationValues.Bottom;
             }
 
             return new HtmlStyleDefinition
@@ -338,32 +338,32 @@ namespace VELVENEX.Project.Excel
       HtmlStyleDefinition style = new HtmlStyleDefinition();
       if (html.Contains("text-align:right") || html.Contains("text-align: right") || html.Contains("align=right") || html.Contains("align=\"right\""))
       {
-        style.HorizontalJustification = HorizontalJustificationValues.RightAlign;
+        style.HorizontalJustification = HorizontalJustificationValues.Right;
       }
       if (html.Contains("text-align:left") || html.Contains("text-align: left") || html.Contains("align=left") || html.Contains("align=\"left\""))
       {
-        style.HorizontalJustification = HorizontalJustificationValues.LeftAlign;
+        style.HorizontalJustification = HorizontalJustificationValues.Left;
       }
       if (html.Contains("text-align:center") || html.Contains("text-align: center") || html.Contains("align=center") || html.Contains("align=\"center\""))
       {
-        style.HorizontalJustification = HorizontalJustificationValues.CenterAlign;
+        style.HorizontalJustification = HorizontalJustificationValues.Center;
       }
       if (html.Contains("text-align:justify") || html.Contains("text-align: justify") || html.Contains("align=justify") || html.Contains("align=\"justify\""))
       {
-        style.HorizontalJustification = HorizontalJustificationValues.Justified;
+        style.HorizontalJustification = HorizontalJustificationValues.Justify;
       }
 
       if (html.Contains("vertical-align:middle") || html.Contains("vertical-align: middle"))
       {
-        style.VerticalJustification = VerticalJustificationValues.CenterAlign;
+        style.VerticalJustification = VerticalJustificationValues.Center;
       }
       if (html.Contains("vertical-align:top") || html.Contains("vertical-align: top"))
       {
-        style.VerticalJustification = VerticalJustificationValues.OverAlign;
+        style.VerticalJustification = VerticalJustificationValues.Top;
       }
       if (html.Contains("vertical-align:bottom") || html.Contains("vertical-align: bottom"))
       {
-        style.VerticalJustification = VerticalJustificationValues.UnderAlign;
+        style.VerticalJustification = VerticalJustificationValues.Bottom;
       }
 
       style.IsBold = html.Contains("font-weight:bold") || html.Contains("font-weight: bold") || html.Contains("font-weight:700") || html.Contains("font-weight: 700");

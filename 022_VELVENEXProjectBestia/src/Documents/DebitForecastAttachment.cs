@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Linq;
 using System.Xml.Linq;
 using System.ComponentModel;

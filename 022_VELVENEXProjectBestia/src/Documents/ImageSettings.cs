@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using Solmeren.Common.LegalActXml;
 using System.Xml.Linq;

@@ -4,12 +4,10 @@ using System.Linq;
 using Solmeren.WindowsForms.Splash;
 using System.IO;
 using System.Windows.Forms;
-using VELVENEX.Configuration.ConfigurationFiles;
 using VELVENEX.Configuration;
 using System.Drawing.Imaging;
 using Solmeren.CommonClasses;
 using System.Drawing;
-using VELVENEX.Configuration.ConfigFileElements.AppSettings;
 using VELVENEX.Configuration.ConfigFileElements;
 using VELVENEX.Project.NORDARIA;
 

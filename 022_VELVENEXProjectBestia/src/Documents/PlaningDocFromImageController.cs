@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using VELVENEX.Configuration;
 using VELVENEX.Configuration.ConfigFileElements;
-using VELVENEX.Configuration.ConfigurationFiles;
 using VELVENEX.Project.NORDARIA;
 using VELVENEX.Project.Zipx;
 using Solmeren.CommonClasses;
@@ -17,7 +16,6 @@ using Solmeren.Common.PlanningDocument;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Zipx;
-using VELVENEX.Configuration.ConfigFileElements.AppSettings;
 using Solmeren.WindowsForms.Splash;
 using VELVENEX.Project.Bestia.GUI.Forms;
 

@@ -83,7 +83,7 @@ namespace VELVENEX.Project.Bestia.Documents
         {
             get
             {
-                Solmeren.Common.Enumerations.LegalAct.LegalActType l = Solmeren.Common.Enumerations.LegalAct.LegalActType.Uchwala;
+                Solmeren.Common.Enumerations.LegalAct.LegalActType l = Solmeren.Common.Enumerations.LegalAct.LegalActType.uchwala;
 
 
                 switch (this.Category)
@@ -93,11 +93,11 @@ namespace VELVENEX.Project.Bestia.Documents
                     case DocumentCategory.BudgetResolution:                         
                     case DocumentCategory.ResolutionAmending:                                              
                     case DocumentCategory.FinancialPlan:
-                        l = Solmeren.Common.Enumerations.LegalAct.LegalActType.Uchwala;
+                        l = Solmeren.Common.Enumerations.LegalAct.LegalActType.uchwala;
                         break;
                     case DocumentCategory.ExecutionSystem:                    
                     case DocumentCategory.BudgetResolutionAmending:
-                        l = Solmeren.Common.Enumerations.LegalAct.LegalActType.Zarzadzenie;
+                        l = Solmeren.Common.Enumerations.LegalAct.LegalActType.zarzadzenie;
                         break;
                     case DocumentCategory.BudgetProject: 
                         break;
@@ -116,7 +116,7 @@ namespace VELVENEX.Project.Bestia.Documents
             string tmpPreamble = string.Empty;
             // The verb in the preamble follows the act kind: an order (Zarzadzenie) reads
             // "zarządza", anything else "uchwala".
-            var tmp = this.Kind == Solmeren.Common.Enumerations.LegalAct.LegalActType.Zarzadzenie ? "zarządza" : "uchwala";
+            var tmp = this.Kind == Solmeren.Common.Enumerations.LegalAct.LegalActType.zarzadzenie ? "zarządza" : "uchwala";
 
             string tmpOrganCreate = string.Empty;
 

@@ -125,6 +125,7 @@ namespace Aspose.Cells.GridDesktop
         public int ColumnsCount { get => Math.Max(columns, Model.Cells.MaxColumn + 1); set { columns = value; Grid.Show(); } }
 
         public void SetFocusedCell(CellLocation location) => Grid.Focus(location.Row, location.Column);
+        public void SetFocusedCell(int row, int column) => Grid.Focus(row, column);
         public CellLocation GetFocusedCellLocation() => Grid.Focused();
         public CellRange GetLastSelection() => Grid.Selection();
 

@@ -140,7 +140,7 @@ namespace VELVENEX.UI
         {
             // Replaces the formatting with the built-in default and marks the tab loaded so the
             // next save writes it.
-            this.documentOptionsControl.LoadData(VELVENEX.Configuration.Export.DocumentOptionsData.Default);
+            this.documentOptionsControl.LoadData(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default);
             this.documentOptionsControl.Enabled = Program.ApplicationType != APXType.APX;
             DocumentOptionsLoaded = true;
         } 
@@ -556,11 +556,11 @@ namespace VELVENEX.UI
 
                 if (page == 2 && !DocumentOptionsLoaded)
                 {
-                    VELVENEX.Configuration.Export.DocumentOptionsData documentData = VELVENEX.Configuration.ConfigFile.GetDocumentOptionsData();
+                    Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData documentData = VELVENEX.Configuration.ConfigFile.GetDocumentOptionsData();
                     if (documentData == null)
                     {
                         // No stored formatting falls back to the built-in default.
-                        documentData = VELVENEX.Configuration.Export.DocumentOptionsData.Default;
+                        documentData = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default;
                     }
                     this.documentOptionsControl.LoadData(documentData);
                     this.documentOptionsControl.Enabled = Program.ApplicationType != APXType.APX;

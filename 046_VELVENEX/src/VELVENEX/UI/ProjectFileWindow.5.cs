@@ -700,7 +700,7 @@ namespace VELVENEX.UI
                 // stored option.
                 if (ProjectControl.Options.LegalActHeader.Number.ShowAlways != showAlways)
                 {
-                    Configuration.Export.DocumentOptionsData data = ProjectControl.Options;
+                    Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData data = ProjectControl.Options;
                     data.LegalActHeader.Number.ShowAlways = showAlways;
                     // Writing the options back through the property keeps the change whether
                     // Options hands out a copy or a shared instance.
@@ -724,7 +724,7 @@ namespace VELVENEX.UI
                 // stored option.
                 if (ProjectControl.Options.LegalActHeader.Date.ShowAlways != showAlways)
                 {
-                    Configuration.Export.DocumentOptionsData data = ProjectControl.Options;
+                    Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData data = ProjectControl.Options;
                     data.LegalActHeader.Date.ShowAlways = showAlways;
                     ProjectControl.Options = data;
                     ProjectControl.SavePrintableVersion(true, ProjectControl.Options);
@@ -747,7 +747,7 @@ namespace VELVENEX.UI
                 bool res = !ProjectControl.Options.Historyczny.DisableColors;
                 if (res != state)
                 {
-                    Configuration.Export.DocumentOptionsData data = ProjectControl.Options;
+                    Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData data = ProjectControl.Options;
                     data.Historyczny.DisableColors = !state;
                     ProjectControl.Options = data;
                     // Only the Tj/Th history views are refreshed. The printable version is not
