@@ -6,9 +6,6 @@ using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.Security;
 using DevExpress.XtraEditors;
-using Solmeren.Xml;
-using Solmeren.Xml.Linq;
-using Solmeren.Zipx.Providers;
 
 
 namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
@@ -21,7 +18,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
         protected IOfficeMailboxController Controller { get; private set; }
         public virtual LegalActsProviderTypes Type
 		{
-			get { return LegalActsProviderTypes.NonZipxLegalActsProvider; }
+			get { return LegalActsProviderTypes.NonZipx; }
         } 
 		public NonZipxLegalActsProvider(IOfficeMailboxController controller)
 		{

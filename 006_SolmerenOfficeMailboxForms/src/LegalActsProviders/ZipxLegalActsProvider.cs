@@ -5,7 +5,6 @@ using Solmeren.OfficeMailbox.Forms.Properties;
 using Solmeren.OfficeMailbox.Providers;
 using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
-using Solmeren.Xml.Linq;
 using System.Windows.Forms;
 using Solmeren.Common;
 using Solmeren.Zipx;
@@ -21,7 +20,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 
 		public LegalActsProviderTypes Type
 		{
-			get { return LegalActsProviderTypes.ZipxLegalActsProvider; }
+			get { return LegalActsProviderTypes.Zipx; }
 		}
 
 		public ZipxLegalActsProvider()

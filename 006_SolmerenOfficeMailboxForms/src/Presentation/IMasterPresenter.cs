@@ -12,6 +12,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
     using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
     using Solmeren.OfficeMailbox.Request;
     using Solmeren.OfficeMailbox.Services;
+    using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
     using Solmeren.Security;
     using Forms.Presentation.Views;

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Solmeren.Common;
+using Solmeren.Common.Responses;
 using Solmeren.CommonClasses;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.Core.UI;
@@ -23,7 +24,6 @@ using Solmeren.OfficeMailbox.Request.Meta;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.ProjectsCommon.ArchivePackages;
-using EventArgs = Solmeren.CommonClasses.EventArgs;
 
 #endregion
 
@@ -331,7 +331,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation {
                     && entity is XInstitution)
                 {
                     //pobranie listy tylko tych kontaktów, które dotyczą skrzynki e-mail
-                    var data = user.Contacts.Where(xe => xe.ContactType == ContactType.E_MAIL);
+                    var data = user.Contacts.Where(xe => xe.ContactType == ContactType.Email);
                     //sprawdzenie czy w ogole istnieją
                     if (data.Count() > 0)
                     {
@@ -351,7 +351,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation {
                             {
                                 xEntity.Employee.Contact = new XContact();
                             }
-                            xEntity.Employee.Contact.Add(ContactType.E_MAIL, data.First().ContactData);
+                            xEntity.Employee.Contact.Add(ContactType.Email, data.First().ContactData);
                         }
                     }
                 }
@@ -651,8 +651,8 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation {
                 IsJoin = isPasswordValid.Success;
 
                 if(!isPasswordValid.Success) {
-                    if(isPasswordValid.Exception.IsNotNullOrEmpty()) {
-                        View.ShowErrorMessage(isPasswordValid.Exception);
+                    if(isPasswordValid.Message.IsNotNullOrEmpty()) {
+                        View.ShowErrorMessage(isPasswordValid.Message);
                     }
                     else {
                         View.ShowErrorMessage("Weryfikacja hasła nie powiodła się!");

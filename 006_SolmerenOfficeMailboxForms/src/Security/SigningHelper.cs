@@ -5,6 +5,7 @@ namespace Solmeren.OfficeMailbox.Forms.Security
     using Solmeren.CommonClasses;
     using Solmeren.CommonClasses.Networking;
     using Solmeren.Common;
+    using Solmeren.Common.Responses;
     using Solmeren.OfficeMailbox.Request;
     using Solmeren.ProjectsCommon.ArchivePackages;
     using Solmeren.Security.Forms;

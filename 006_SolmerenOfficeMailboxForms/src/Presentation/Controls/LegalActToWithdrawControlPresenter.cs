@@ -80,7 +80,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                 {
                     dt = DateTime.MinValue;
                 }
-                lawi.SetMark(item.ID, lat, lb, dt, item.ActNumber, item.Title);
+                lawi.SetMark(item.ID, (Solmeren.Common.Enumerations.LegalAct.LegalActType)Enum.Parse(typeof(Solmeren.Common.Enumerations.LegalAct.LegalActType), lat.ToString()), lb, dt, item.ActNumber, item.Title);
                 lawi.SetMainFile(item.FileName);
                 result.Add(lawi);
             }

@@ -65,7 +65,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
             var duplicatedAct = Master.LegalActs.Where(la => la.MainFile.FilePath == legalAct.MainFile.FilePath).FirstOrDefault();
             if (duplicatedAct != null) {
                 View.ShowErrorMessage(string.Format("Plik aktu o nazwie {0} jest już dodany do innego aktu.!", legalAct.MainFile.FileName));
-                if (legalActsProvider.Type == LegalActsProviderTypes.New) {
+                if (legalActsProvider.Type == LegalActsProviderTypes.Zipx) {
                     return;
                 }
                 legalActsProvider.ShowLegalAct(legalAct);
@@ -112,8 +112,8 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
             }
 
             switch (legalActsProvider.Type) {
-                case LegalActsProviderTypes.New:
-                case LegalActsProviderTypes.Published:
+                case LegalActsProviderTypes.Zipx:
+                case LegalActsProviderTypes.NonZipx:
                     View.SetRequestMode();
                     break;
 

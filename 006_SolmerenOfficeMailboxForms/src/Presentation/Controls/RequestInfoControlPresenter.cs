@@ -61,9 +61,9 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                                   where xe.Name.LocalName == "EditorSettings"
                                   select xe).FirstOrDefault();
                 if (gdlElement != null) {
-                    View.LastName = XElementExtensions.Value(gdlElement.Element(XName.Get("RequestSurname")));
-                    View.FirstName = XElementExtensions.Value(gdlElement.Element(XName.Get("RequestFirstName")));
-                    View.Position = XElementExtensions.Value(gdlElement.Element(XName.Get("RequestFunction")));
+                    View.LastName = gdlElement.Element(XName.Get("RequestSurname")).Value();
+                    View.FirstName = gdlElement.Element(XName.Get("RequestFirstName")).Value();
+                    View.Position = gdlElement.Element(XName.Get("RequestFunction")).Value();
                 }
             }
             else {

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using Solmeren.Common;
+using Solmeren.Common.Responses;
 using Solmeren.CommonClasses;
 using Solmeren.Core.UI;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
@@ -18,8 +19,6 @@ using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.Security;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
-using Solmeren.OfficeMailbox.Services.Models.RequestModels;
-using Solmeren.OfficeMailbox.Services.Models;
 using Solmeren.Common.Enumerations;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
@@ -134,7 +133,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                 request.Save(requestXmlPath);
                 rqstDoc = new XPathDocument(requestXmlPath);
                 string outputFile = Path.Combine(Path.GetDirectoryName(requestXmlPath),
-                    StringExtensions.GenerateId() + ".htm");
+                    string.Empty.GenerateId() + ".htm");
                 // The stylesheet is written next to the request XML under the same name with .xsl.
                 transformFile = requestXmlPath.Replace(".xml", ".xsl");
 
@@ -159,7 +158,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                     try {
                         var root = XElement.Parse(publicationKind.Trim());
                         var removable = from xe in root.Descendants()
-                                        where xe.Name.LocalName == "table" && XElementExtensions.Value(xe.Attribute(XName.Get("class"))) == "podpis"
+                                        where xe.Name.LocalName == "table" && xe.Attribute(XName.Get("class")).Value() == "podpis"
                                         select xe;
                         removable.Remove();
                         root.Save(transformFile);

@@ -3,6 +3,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls
     using System;
     using Solmeren.OfficeMailbox.Request;
     using Solmeren.OfficeMailbox.Services;
+    using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
     /// <summary>
     /// Интерфейс контрола ввода общей информации о заявке

@@ -2,6 +2,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls
 {
     using System;
     using Solmeren.Common;
+    using Solmeren.Common.Responses;
     using Solmeren.CommonClasses;
     using Solmeren.CommonClasses.Networking;
     using Solmeren.OfficeMailbox.Providers.LegalActs;
