@@ -141,6 +141,10 @@ namespace Solmeren.Zipx.Package.Properties
 
         InternalRelations InternalRelations { get; set; }
 
+        Comments Comments { get; set; }
+
+        UnitAnnotations UnitAnnotations { get; set; }
+
         IZipxConfiguration LoadDefaultSettings();
         IZipxConfiguration LoadConfigurationFromZipx(IZipxFile zipx);
         IZipxConfiguration LoadConfigurationFromZipx(string fileName);

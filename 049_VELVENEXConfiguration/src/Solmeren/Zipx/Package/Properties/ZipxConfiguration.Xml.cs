@@ -9,6 +9,7 @@ using System.Linq;
 
 using System.Xml.Linq;
 
+using VELVENEX.Configuration;
 using VELVENEX.Configuration.ConfigFileElements;
 using VELVENEX.Configuration.Export;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
@@ -17,6 +18,7 @@ using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.Properties.SettingsElements;
+using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.Zipx.Package;
 using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared.Enumerations;
