@@ -19,8 +19,6 @@ using Solmeren.WindowsForms.ControlLibrary.Controls;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.WindowsForms.Splash.Common;
 using Solmeren.CommonClasses;
-using Solmeren.Forms.Common;
-using Solmeren.Tools.Common;
 using VELVENEX.UI.Viewer.LegalDocuments.LapxDocument;
 using VELVENEX.UI.Viewer.Options;
 using System.Runtime.InteropServices;
@@ -287,7 +285,7 @@ namespace VELVENEX.UI.Viewer
 
             Rectangle bounds = panel.Bounds;
 
-            Image logo = VELVENEX.UI.Viewer.Properties.Resources.logo_cyvera_high_40;
+            Image logo = VELVENEX.UI.Viewer.Properties.Resources.logo_abcpro_high_40;
             int logoHeight = logo.Height;
 
             // The logo is centred vertically in the ribbon panel and right-aligned with a 15-pixel

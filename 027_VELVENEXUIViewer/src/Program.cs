@@ -5,7 +5,6 @@ using Solmeren.CommonClasses.Networking;
 using Solmeren.ProjectsCommon.VELVENEX;
 using Solmeren.Security.Forms;
 using Solmeren.WindowsForms.ControlLibrary;
-using Solmeren.WindowsForms.ControlLibrary.MessageService;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.WindowsForms.Splash.Common;
 using DevExpress.Skins;
@@ -14,7 +13,6 @@ using DevExpress.XtraEditors;
 using VELVENEX.Export.XSP;
 using VELVENEX.Configuration;
 using VELVENEX.Configuration.Export;
-using VELVENEX.Configuration.Export.Config;
 using VELVENEX.UI.ExternalResources;
 using DevExpress.LookAndFeel;
 using Solmeren.Security.SBXML.Signing;
@@ -35,7 +33,7 @@ namespace VELVENEX.UI.Viewer
             get
             {
                 if (!m_IsInternetConnected.HasValue)
-                    m_IsInternetConnected = InternetHelper.IsConnected(ConfigFileElements.ProxyData.GetProxy());
+                    m_IsInternetConnected = InternetHelper.IsConnected(Configuration.ConfigFileElements.ProxyData.GetProxy());
                 return m_IsInternetConnected.Value;
             }
         }

@@ -21,7 +21,7 @@ namespace VELVENEX.Configuration.ConfigFileElements
         /// <summary>
         /// Gets or sets database name
         /// </summary>
-        private string DbName { get; set; }
+        public string DbName { get; set; }
 
         /// <summary>
         /// Gets or sets value indicating what skin is used

@@ -35,8 +35,10 @@ namespace DevExpress.XtraBars
         public BarItem this[string name] { get { return Find(i => i.Name == name); } }
     }
 
-    public class BarAndDockingController : Component
+    public class BarAndDockingController : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { if (container != null) container.Add(this); }
         public BarManagerPropertiesCollection PropertiesBar { get; } = new BarManagerPropertiesCollection();

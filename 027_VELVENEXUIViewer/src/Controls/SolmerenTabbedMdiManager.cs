@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace Solmeren.WindowsForms.ControlLibrary.Controls
+{
+    /// <summary>
+    /// The tabbed MDI manager of the Solmeren programs (it belongs to 011's namespace; 046 also names it and sets
+    /// PreventPageChanging, which the viewer does not use).
+    /// </summary>
+    public class SolmerenTabbedMdiManager : DevExpress.XtraTabbedMdi.XtraTabbedMdiManager
+    {
+        public SolmerenTabbedMdiManager(IContainer container)
+            : base(container)
+        {
+        }
+    }
+}
