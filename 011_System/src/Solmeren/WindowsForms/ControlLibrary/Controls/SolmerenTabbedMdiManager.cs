@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace Solmeren.WindowsForms.ControlLibrary.Controls
 {
     /// <summary>
-    /// The tabbed MDI manager of the Solmeren programs (it belongs to 011's namespace; 046 also names it and sets
+    /// The tabbed MDI manager of the Solmeren programs (the viewer uses it; 046 also names it and sets
     /// PreventPageChanging, which the viewer does not use).
     /// </summary>
     public class SolmerenTabbedMdiManager : DevExpress.XtraTabbedMdi.XtraTabbedMdiManager
