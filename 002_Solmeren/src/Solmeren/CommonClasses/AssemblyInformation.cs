@@ -201,6 +201,21 @@ namespace Solmeren.CommonClasses {
                 return System.IO.Path.GetDirectoryName(CurrentAssembly.Location);
             }
         }
+
+        /// <summary>
+        /// The development version text of the assembly's AssemblyDevInfoAttribute; empty when it
+        /// has none.
+        /// </summary>
+        public string DevInfo {
+            get {
+                if (CurrentAssembly == null) {
+                    return string.Empty;
+                }
+
+                var devInfo = (AssemblyDevInfoAttribute)Attribute.GetCustomAttribute(CurrentAssembly, typeof(AssemblyDevInfoAttribute));
+                return devInfo != null ? devInfo.Info : string.Empty;
+            }
+        }
         #endregion
 
         #endregion
@@ -238,6 +253,24 @@ namespace Solmeren.CommonClasses {
 
         public string GetApplicationFilePath(string fileName) {
             return System.IO.Path.Combine(ApplicationDir, fileName);
+        }
+
+        /// <summary>
+        /// When the assembly was built: the link time stamp in its PE header.
+        /// </summary>
+        public DateTime GetBuildDate() {
+            if (CurrentAssembly == null) {
+                return DateTime.MinValue;
+            }
+
+            var header = new byte[2048];
+            using (var stream = System.IO.File.OpenRead(CurrentAssembly.Location)) {
+                stream.Read(header, 0, header.Length);
+            }
+
+            int peHeaderOffset = BitConverter.ToInt32(header, 60);
+            int secondsSince1970 = BitConverter.ToInt32(header, peHeaderOffset + 8);
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(secondsSince1970).ToLocalTime();
         }
 
         #endregion

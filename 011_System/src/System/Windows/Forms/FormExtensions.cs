@@ -11,6 +11,15 @@ namespace System.Windows.Forms
 {
     public static class FormExtensions
     {
+        /// <summary>
+        /// The program's main window as T: the first open top-level form of that type, or null.
+        /// Any object may ask, so controllers without a form of their own reach it too.
+        /// </summary>
+        public static T MainForm<T>(this object obj) where T : class
+        {
+            return Application.OpenForms.OfType<Form>().Where(x => !x.IsMdiChild).OfType<T>().FirstOrDefault();
+        }
+
         public static string CutToWidth(this string text, Graphics graphics, Font font, int width)
         {
             if (text.IsNotNullOrEmpty())

@@ -37,6 +37,10 @@ namespace Solmeren.Zipx.Package.Properties.SettingsElements
         public bool GenerateSimpleXmlInAttachments { get; set; }
         public bool AppendSignatureListToPdf { get; set; }
         public bool IsFormatted { get; set; }
+        /// <summary>
+        /// The command file (the main program's start request) the document was opened or made for.
+        /// </summary>
+        public string CurrentCommandLineFilePath { get; set; }
 
         /// <summary>
         /// If the stored folder is missing, a new one with a new generated id is created. Files

@@ -1,0 +1,9 @@
+namespace Legislator.Security.Network.Controllers
+{
+    public class LegislatorProductsKeysControllerSingleton : ILegislatorProductsKeysControllerSingleton
+    {
+        public LegislatorProductsKeysControllerSingleton()
+        {
+        }
+    }
+}
