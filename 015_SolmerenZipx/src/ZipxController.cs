@@ -53,6 +53,17 @@ namespace Solmeren.Zipx
             else
                 return null;
         }
+
+        /// <summary>
+        /// Otwiera plik zipx; z lockFile = true zapisuje w nim wpis blokady (kto i kiedy).
+        /// </summary>
+        public static IZipxFile Open(string filePath, bool validate, bool lockFile)
+        {
+            var zipx = Open(filePath, validate);
+            if (lockFile && zipx != null)
+                ((ZipxFile)zipx).LockFile();
+            return zipx;
+        }
                 
         /// <summary>
         /// Tworzy nowy plik ZIPX

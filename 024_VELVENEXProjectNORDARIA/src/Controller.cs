@@ -187,7 +187,7 @@ namespace VELVENEX.Project.NORDARIA
                 var temp = Path.Combine(Path.GetTempPath(), "VELVENEX");
                 // A generated name keeps separate outputs from colliding in the shared temporary
                 // folder.
-                var filename = $"{StringExtensions.GenerateId(string.Empty)}.zipx";
+                var filename = $"{string.Empty.GenerateId()}.zipx";
                 var output = Path.Combine(temp, filename);
                 // The project object is dropped; the bytes are read back from the file it wrote,
                 // and null is returned if no file appeared.
@@ -205,7 +205,7 @@ namespace VELVENEX.Project.NORDARIA
             if (!string.IsNullOrEmpty(zip) && File.Exists(zip))
             {
                 var temp = Path.Combine(Path.GetTempPath(), "VELVENEX");
-                var filename = $"{StringExtensions.GenerateId(string.Empty)}.zipx";
+                var filename = $"{string.Empty.GenerateId()}.zipx";
                 var output = Path.Combine(temp, filename);
                 return Execute(zip, output);
             }

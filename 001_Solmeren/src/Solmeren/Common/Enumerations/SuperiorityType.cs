@@ -17,6 +17,11 @@ namespace Solmeren.Common.Enumerations
         /// Podrzędny
         /// </summary>
         [ElementName("slave")]
-        Slave = 1
+        Slave = 1,
+
+        /// <summary>
+        /// Nieokreślony
+        /// </summary>
+        Unspecified = 2
     }
 }

@@ -25,7 +25,8 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
     public enum LegalActSource
     {
         SOLLALOR = 0,
-        SIP = 1
+        SIP = 1,
+        Kancelaria = 2
     }
     
     /// <summary>

@@ -12,6 +12,8 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 
         FilesSignature = 2,
 
-        Thesis = 3
+        Thesis = 3,
+
+        NA_PRAWIE = 4
     }
 }

@@ -29,6 +29,8 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
 
         public bool DrawBinaryHeader { get; set; }
 
+        public bool DrawBinaryTitle { get; set; }
+
         [DefaultValue(true)]
         public bool AllowReplaceHeaderWhenMarkChanged { get; set; }
 

@@ -10,8 +10,10 @@ using Solmeren.CommonClasses;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package;
 using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using CommonShared.Enumerations;
+using LegalActType = Solmeren.Common.Enumerations.LegalAct.LegalActType;
 using VELVENEX.Configuration;
 using VELVENEX.Configuration.ConfigFileElements;
 using VELVENEX.Configuration.Export;
@@ -608,8 +610,8 @@ namespace VELVENEX.Project.Zipx
             OriginalFileName = originalFileName == null ? getTempFileName() : originalFileName;
             ZipxFile = ZipxController.Create(
                 LegalActController.CreateLegalActMark(
-                    LegalActType.Act,
-                    LegalActStatus.Draft,
+                    LegalActType.ustawa,
+                    LegalActStatus.Project,
                     DateTime.Now,
                     string.Empty,
                     legislativeBodyData2Value,
@@ -717,7 +719,7 @@ namespace VELVENEX.Project.Zipx
         {
             if (ZipxFile != null)
             {
-                ZipxFile.Close(collect: true);
+                ZipxFile.Close(forceGC: true);
             }
         }
 

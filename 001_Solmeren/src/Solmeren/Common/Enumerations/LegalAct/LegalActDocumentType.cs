@@ -8,6 +8,7 @@ namespace Solmeren.Common.Enumerations.LegalAct
         LegalAct = 0,
         Comment = 1,
         Projekt = 2,
-        Akt_prawny = 3
+        Akt_prawny = 3,
+        Unspecified = 4
     }
 }

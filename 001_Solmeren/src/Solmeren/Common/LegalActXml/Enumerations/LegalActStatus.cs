@@ -31,5 +31,6 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         Published,
         Empty,
         Actual,
+        Final,
     }
 }

@@ -519,7 +519,7 @@ namespace Solmeren.Zipx.Package.Properties
                         Visible = true,
                         Date = settingsData.CreateDocumentsWithEmptyDate ? DateTime.MinValue : DateTime.Now,
                         Title = "w sprawie ",
-                        Type = LegalActType.Ustawa,
+                        Type = SOLMEREN_Logic.LegalActType.ustawa,
                         Numbers = new MarkNumbers()
                                 .Add(MarkNumberType.NA_PRAWIE, string.Empty),
                         LegislativeBodies = new MarkLegislativeBodies()
@@ -572,10 +572,10 @@ namespace Solmeren.Zipx.Package.Properties
                             IsFormatted = false,
                             IsJustificationBinary = false,
                             Number = attachmentNumber,
-                            RelationType = isBinary  ? InternalRelationType.Binary :
-                                           isIsland  ? InternalRelationType.Island : InternalRelationType.Attachment,
+                            RelationType = isBinary  ? InternalRelationType.AttachmentBinary :
+                                           isIsland  ? InternalRelationType.AttachmentDescriptive : InternalRelationType.Attachment,
                             Title = string.Empty,
-                            Type = Common.Enumerations.SuperiorityType.Unspecified
+                            Type = SOLMEREN_Common.Enumerations.SuperiorityType.Unspecified
                         });
                         // Saving through AddToZipx also appends a modification record to the mark.
                         z.AddToZipx(zipx);
