@@ -150,6 +150,14 @@ namespace Solmeren.Zipx
         }
 
         /// <summary>
+        /// As above; without overwrite the parts the package already holds are kept.
+        /// </summary>
+        internal static void CreateMetadatas(IZipxFile zipx, string fileName, IInternalFilesController controller, bool overwrite)
+        {
+            writeMetadatas(zipx, fileName, controller, overwrite);
+        }
+
+        /// <summary>
         /// A package that already has a mark keeps its parts; only the missing ones are written,
         /// and the mark takes the signed and frozen state of the package.
         /// </summary>

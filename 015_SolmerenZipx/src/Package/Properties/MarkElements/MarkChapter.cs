@@ -171,6 +171,16 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
             Modifications = new MarkModifications();
         }
 
+        /// <summary>
+        /// The mark of a new act: a new id, and the title fields set as SetLegalActMark sets them.
+        /// </summary>
+        public Mark(LegalActType legalActType, LegalActStatus status, DateTime date, string number, string legislativeBody, string legislativeBodyGenitive, string title, bool visible)
+            : this()
+        {
+            Id = "".GenerateId();
+            SetLegalActMark(LegalActController.CreateLegalActMark(legalActType, status, date, number, legislativeBody, legislativeBodyGenitive, title, visible));
+        }
+
         public LegalActMark GetLegalActMark()
         {
             // Any failure while building the mark, including a null FullTitle or Numbers, is

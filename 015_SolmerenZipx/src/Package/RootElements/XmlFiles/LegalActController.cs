@@ -28,6 +28,14 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 		}
 
 		/// <summary>
+		/// The act built from a package mark (see Mark.GetLegalActMark).
+		/// </summary>
+		public static ILegalActXmlFile CreateLegalAct(Solmeren.Zipx.Package.Properties.MarkElements.Mark mark)
+		{
+			return mark != null ? CreateLegalAct(mark.GetLegalActMark()) : null;
+		}
+
+		/// <summary>
 		/// Null when the file is null or yields no XML.
 		/// </summary>
 		public static ILegalActXmlFile GetLegalAct(IZipxFile zipxFile)
