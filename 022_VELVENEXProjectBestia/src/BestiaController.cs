@@ -27,7 +27,7 @@ namespace VELVENEX.Project.Bestia
             OutputFileName = string.Empty;
             using (var od = new OpenFileDialog { DefaultExt = "*.xml", Filter = "Dokument XML (*.xml)|*.xml" })
             {
-                od.SetInitialDirectory();
+                FileDialogHelper.SetInitialDirectory(od, null, null);
                 // The wait form is hidden while the modal dialog is open and shown again only if
                 // it was visible before.
                 var waitFormVisible = WaitForm.IsVisible();
@@ -72,7 +72,7 @@ namespace VELVENEX.Project.Bestia
             OutputFileName = string.Empty;
             using (var od = new FolderBrowserDialog())
             {
-                od.SetInitialDirectory();
+                FileDialogHelper.SetInitialDirectory(od);
                 od.ShowNewFolderButton = true;
                 od.Description = "Wskaż katalog z plikami obrazów z raportu programu Bestia";
                 var waitFormVisible = WaitForm.IsVisible();

@@ -30,5 +30,11 @@ namespace VELVENEX.Project.Bestia.Properties {
                 return (System.Drawing.Icon)ResourceManager.GetObject("Bestia");
             }
         }
+        
+        internal static System.Drawing.Bitmap EksportBestia {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("EksportBestia");
+            }
+        }
     }
 }

@@ -1,20 +1,21 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using Solmeren.OfficeMailbox.Forms;
+using Solmeren.OfficeMailbox.Providers.LegalActs.Helpers;
+using Solmeren.OfficeMailbox.Services;
 using Legislator.Configuration.Controllers;
 using Legislator.Forms.Controllers;
 
 namespace Legislator.ePUAP.UI.Controllers
 {
     /// <summary>
-    /// Plain stand-in for the ePUAP sending wizard: the ePUAP service and its sign-in are not
-    /// reachable from this build, so after the files and the UPE login are checked the user is told
-    /// that nothing was sent.
+    /// Sends legal acts to the office mailbox (UPE) through the request wizard of
+    /// Solmeren.OfficeMailbox.Forms, signed in with the UPE login and proxy of the configuration.
     /// </summary>
     public class UpeControllerSingleton : IUpeControllerSingleton
     {
-        private const string NotAvailable = "Usługa ePUAP jest niedostępna. Nie wysłano dokumentów.";
-
         public IConfigFileControllerSingleton ConfigFileController { get; }
 
         public IMessageBoxControllerSingleton MessageBoxController { get; }
@@ -31,7 +32,10 @@ namespace Legislator.ePUAP.UI.Controllers
             if (missing != null)
                 throw new FileNotFoundException("Wskazany plik ZIPX nie istnieje!", missing);
 
-            ShowNotAvailable();
+            var controller = CreateOfficeMailboxController();
+            if (zipxFiles != null && zipxFiles.Length > 0)
+                controller.LapxLegalActsProvider.AddLegalActs(zipxFiles);
+            controller.ShowWizard();
         }
 
         public void OpenRequestWizard(IWin32Window owner, string requestFileName)
@@ -39,16 +43,21 @@ namespace Legislator.ePUAP.UI.Controllers
             if (!File.Exists(requestFileName))
                 throw new FileNotFoundException("Wskazany plik wniosku nie istnieje!", requestFileName);
 
-            ShowNotAvailable();
+            CreateOfficeMailboxController().ShowWizard(requestFileName);
         }
 
-        private void ShowNotAvailable()
+        private OfficeMailboxController CreateOfficeMailboxController()
         {
-            var upeLogin = ConfigFileController.ConfigFile.UpeLogin;
-            if (upeLogin == null || string.IsNullOrEmpty(upeLogin.Login))
-                MessageBoxController.ShowWarning("Nie podano loginu UPE w ustawieniach programu.");
-            else
-                MessageBoxController.ShowWarning(NotAvailable);
+            var configFile = ConfigFileController.ConfigFile;
+            var authorization = new ServiceAuthorizationData(configFile.Register.Data.DbName, configFile.UpeLogin.Login, configFile.UpeLogin.Data.EncryptedPassword);
+            var legislativeBodies = configFile.LegislativeBodies
+                .Where(x => !string.IsNullOrEmpty(x.NameNominative) && !string.IsNullOrEmpty(x.NameGenitive))
+                .Select(x => new LegislativeBody(x.NameNominative, x.NameGenitive)).ToList();
+
+            return new OfficeMailboxController(authorization, legislativeBodies, configFile.Proxy.GetProxySettings())
+            {
+                SkinStyle = UserLookAndFeel.Default.ActiveSkinName
+            };
         }
     }
 }

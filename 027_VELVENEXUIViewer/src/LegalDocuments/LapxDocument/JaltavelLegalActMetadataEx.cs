@@ -4,7 +4,7 @@ using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Zipx.Package;
 using Solmeren.Zipx.Package.Properties;
 using VELVENEX.Editor.Plugins.Core.API;
-using IRClLegalActMetadata = VELVENEX.Editor.Jaltavel.DocBuilder.Common.IRClLegalActMetadata;
+using IRClLegalActMetadata = VELVENEX.Editor.Jaltavel.DocBuilder.Common.IJaltavelLegalActMetadata;
 
 namespace VELVENEX.UI.Viewer.LegalDocuments.LapxDocument
 {

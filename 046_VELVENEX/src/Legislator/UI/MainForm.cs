@@ -710,11 +710,11 @@ namespace Legislator.UI
       FilesListForm filesListForm = new FilesListForm();
       filesListForm.FilesMustBeLocked = filesMustBeLocked;
       filesListForm.MdiParent = this;
-      filesListForm.OpenZipxFile += new EventHandler<Solmeren.Common.Interfeces.EventArgs<string>>(this.FilesListForm_OpenZipxFile);
+      filesListForm.OpenZipxFile += new EventHandler<Solmeren.CommonClasses.EventArgs<string>>(this.FilesListForm_OpenZipxFile);
       filesListForm.Show();
     }
 
-    private void FilesListForm_OpenZipxFile(object sender, Solmeren.Common.Interfeces.EventArgs<string> e)
+    private void FilesListForm_OpenZipxFile(object sender, Solmeren.CommonClasses.EventArgs<string> e)
     {
       this.OpenFileController.OpenFile(e.Entity, this, true);
     }

@@ -13,7 +13,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 		{
 			IsBinary = xml.Name.LocalName == "zalacznik-bin" || xml.Name.LocalName == "zalacznik_bin";
 			IsIsland = xml.Descendants().Any(e => e.Name.LocalName == "wyspa");
-			Id = Attr(xml, "id");
+			Id = Attr(xml, "id") ?? string.Empty;
 			Number = Attr(xml, "nr") ?? string.Empty;
 			FileName = Attr(xml, "nazwa");
 

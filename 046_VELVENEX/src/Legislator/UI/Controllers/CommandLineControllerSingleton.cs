@@ -8,7 +8,6 @@ using VELVENEX.Editor.UI.Forms;
 using VELVENEX.UI.CommandLine;
 using VELVENEX.UI.CommandLine.Model;
 using Legislator.Configuration.Controllers;
-using UPE.Contract.Repository;
 using Legislator.Forms.Controllers;
 using System;
 using System.Collections.Generic;

@@ -8,9 +8,6 @@ using Solmeren.Crm.Client;
 using Solmeren.Extensions.NuGet.Common;
 using Solmeren.Security;
 using Solmeren.Security.Forms.SignatureInfos;
-using Solmeren.Security.SignatureInfos;
-using Solmeren.Security.SignatureInfos.Enumerations;
-using Solmeren.Security.Validators;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
@@ -28,7 +25,6 @@ using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;
 using Legislator.Forms.Dialogs;
 using Legislator.Security.Controllers;
-using Legislator.Security.Interfaces;
 using Legislator.Security.Models;
 using LegislatorWord.Configuration;
 using LegislatorWord.DocTree.Logic;
@@ -64,6 +60,7 @@ using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Forms.Spartakus;
 using VELVENEX.Editor.Sollalor;
 using ArchiveItem = VELVENEX.Editor.Plugins.Core.API.ArchiveItem;
+using LicenseType = Legislator.Security.Models.LicenseType;
 
 namespace Legislator.UI.Controllers
 {

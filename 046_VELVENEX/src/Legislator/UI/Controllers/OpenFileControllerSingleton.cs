@@ -368,7 +368,7 @@ namespace Legislator.UI.Controllers
                 {
                     if (WordController.CanMagicStart().Success)
                     {
-                        wasMagicStartedGovernment = zipxController.OpenLegislatorMagicForGovermentZipxFile(filePath, ref docxFilePath);
+                        wasMagicStartedGovernment = zipxController.OpenLegislatorMagicForGovermentZipxFile(filePath, out docxFilePath);
                     }
                 }
             }

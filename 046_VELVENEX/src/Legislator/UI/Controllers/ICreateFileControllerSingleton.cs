@@ -1,0 +1,37 @@
+using Solmeren.Zipx.Package.Properties;
+using Legislator.Configuration.Controllers;
+
+namespace Legislator.UI.Controllers
+{
+    public interface ICreateFileControllerSingleton
+    {
+        IOpenedFile CreateNewAmendment(string filePath = null);
+
+        IOpenedFile CreateNewConsolidation(string filePath = null);
+
+        IOpenedFile CreateFileBasedEmptyFile(string filePath);
+
+        IOpenedFile CreateFile(string filePath = null, IZipxConfiguration zipxConf = null, bool showZipxConfigurationForm = true);
+
+        IOpenedFile CreateNewBasedOnTemplate(string filePath);
+
+        IOpenedFile CreateNewFromExisting(string filePath = null);
+
+        IOpenedFile CreateNewTechnicalAmendment(string filePath = null);
+
+        IOpenedFile CreateNewAttachmentModeDocument(string filePath = null);
+
+        /// <summary>
+        /// newName is the path of the new document; savedInContext keeps it as a temporary file.
+        /// </summary>
+        IOpenedFile CreateNewBasedXmlFile(string xmlFilePath = null, string newName = null, bool savedInContext = false);
+
+        IOpenedFile CreateNewBasedNordariaFile(string nordariaFilePath = null, string newName = null, bool savedInContext = false);
+
+        IOpenedFile CreateNewBasedLapxFile(string lapxFilePath = null, string filePath = null);
+
+        IOpenedFile CreateNewBasedWordFile(string wordFilePath = null, string newName = null, bool savedInContext = false);
+
+        void ShowMagicMainForm();
+    }
+}

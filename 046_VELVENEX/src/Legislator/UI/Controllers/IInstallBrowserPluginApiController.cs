@@ -1,0 +1,9 @@
+using System;
+
+namespace Legislator.UI.Controllers
+{
+    public interface IInstallBrowserPluginApiController : IDisposable
+    {
+        void Install();
+    }
+}

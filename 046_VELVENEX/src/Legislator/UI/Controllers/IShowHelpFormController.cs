@@ -1,0 +1,7 @@
+namespace Legislator.UI.Controllers
+{
+    public interface IShowHelpFormController
+    {
+        void ShowHelpForm();
+    }
+}
