@@ -1,4 +1,5 @@
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.Responses;
 using VELVENEX.Editor.Services.DALDADOR.LegalActsService;
 using System;

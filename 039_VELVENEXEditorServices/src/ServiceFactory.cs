@@ -87,12 +87,12 @@ namespace VELVENEX.Editor.Services
         }
 
         /// <summary>
-        /// The upload client is always created in stream mode, whatever the file-transfer mode.
+        /// The upload client is always created with progress notification on, whatever the file-transfer mode.
         /// </summary>
         internal IFileUploadSrvice GetFileUplloadServie(Guid _token)
         {
             FileUploadSrvice fileUploadService;
-            fileUploadService = new FileUploadSrvice(httpClient, isSollalorInStreamMode: true, AddresManager, _token);
+            fileUploadService = new FileUploadSrvice(httpClient, notifyProgressOn: true, AddresManager, _token);
             return fileUploadService;
         }
 

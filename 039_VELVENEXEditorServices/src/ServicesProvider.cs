@@ -6,6 +6,7 @@ using System.ServiceModel;
 
 using Solmeren.Common.Cryptography;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Services.DALDADOR.JoinService;
 using VELVENEX.Editor.Services.Proxies;

@@ -1,8 +1,10 @@
 // Stand-in for the Sollalor REST services (the publication server that 039's FileUploadSrvice,
 // PublishDocumentApiService and AttachmentsRestApiClient call), written for this project.
 // Start: SollalorServer.exe <port> [data folder]; it listens on http://127.0.0.1:<port>/ until Enter or end of input.
+// Accounts: SollalorServer.exe adduser <data folder> <login> <password> <institution id> [role ...] (e.g. admin, editor).
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace SollalorServer
@@ -12,6 +14,11 @@ namespace SollalorServer
         public static int Main(string[] args)
         {
             int port;
+            if (args.Length >= 5 && args[0] == "adduser")
+            {
+                new UserStore(Directory.CreateDirectory(args[1]).FullName).AddUser(args[2], args[3], int.Parse(args[4]), false, args.Skip(5).ToArray());
+                return 0;
+            }
             if (args.Length < 1 || !int.TryParse(args[0], out port))
             {
                 Console.Error.WriteLine("usage: SollalorServer <port> [data folder]");

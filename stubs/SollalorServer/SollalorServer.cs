@@ -8,7 +8,12 @@
 //   GET  Api/LegislatorFileTransfer/GetZipxInfo|GetUnifiedZipxInfo/{token}/{legalActId}
 //   GET  Api/LegislatorFileTransfer/GetZipxAsStream/{token}/{attachmentId}
 //   GET  Api/LegislatorFileTransfer/GetFileChank/{token}/{attachmentId}/{offset}
-// A token that is no GUID or the empty GUID is refused with 401 (no sign-in is made here).
+//   GET  Api/LegislatorConfiguration/IsActiveDirectoryUsed   false: accounts are the server's own (users.json)
+//   POST Api/LegislatorLogin/Login                  LoginData -> session Guid and bearer token (sent back as a cookie)
+//   POST Api/LegislatorLogin/LoginAnonymous         anonymous session in an institution that has accounts
+//   GET  Api/LegislatorUsers/GetSollalorUser/{token} the signed-in user
+//   GET  api/institutionUserAccount/UserRoles       the roles of the user whose bearer cookie comes along
+// A file-transfer token that is no GUID or the empty GUID is refused with 401.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,15 +29,18 @@ namespace SollalorServer
     public class SollalorServer : IDisposable
     {
         public const int ChunkSize = 64 * 1024;
+        public const string BearerCookie = "BearerTokenCookieName";
         private readonly HttpListener listener = new HttpListener();
         private readonly JavaScriptSerializer json = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
         private Thread thread;
 
         public DocumentStore Store { get; private set; }
+        public UserStore Users { get; private set; }
 
         public SollalorServer(string prefix, string dataDirectory)
         {
             Store = new DocumentStore(dataDirectory);
+            Users = new UserStore(dataDirectory);
             listener.Prefixes.Add(prefix);
         }
 
@@ -74,7 +82,8 @@ namespace SollalorServer
                     body = ms.ToArray();
                 }
                 var segments = context.Request.Url.AbsolutePath.Trim('/').Split('/');
-                var answer = Route(context.Request.HttpMethod, segments, context.Request.ContentType, body);
+                var bearer = context.Request.Cookies[BearerCookie];
+                var answer = Route(context.Request.HttpMethod, segments, context.Request.ContentType, body, bearer == null ? null : bearer.Value);
                 Send(response, answer.Item1, answer.Item2, answer.Item3);
             }
             catch (Exception ex)
@@ -112,9 +121,42 @@ namespace SollalorServer
             return Tuple.Create(status, "text/plain", Encoding.UTF8.GetBytes(message));
         }
 
-        private Tuple<int, string, byte[]> Route(string method, string[] s, string contentType, byte[] body)
+        private Tuple<int, string, byte[]> Route(string method, string[] s, string contentType, byte[] body, string bearer)
         {
             var path = string.Join("/", s.Take(3)).ToLowerInvariant();
+            if (method == "GET" && path == "api/legislatorconfiguration/isactivedirectoryused")
+                return Json(false);
+            if (method == "POST" && path == "api/legislatorlogin/login")
+            {
+                var login = Parse(body);
+                var session = Users.LogIn(login["Login"] as string, login["Password"] as string, Convert.ToInt32(login["InstitutionId"]));
+                return session == null ? Status(401, "wrong login or password")
+                    : Json(new { BarrelToken = session.Bearer, InstitutionId = session.InstitutionId, Value = session.Token });
+            }
+            if (method == "POST" && path == "api/legislatorlogin/loginanonymous")
+            {
+                var session = Users.LogInAnonymous(Convert.ToInt32(Parse(body)["InstitutionId"]));
+                return session == null ? Json(new { Success = false, Message = "Nieznana instytucja" })
+                    : Json(new { Success = true, Value = session.Token });
+            }
+            if (method == "GET" && s.Length == 4 && path == "api/legislatorusers/getsollaloruser")
+            {
+                Guid token;
+                var session = Guid.TryParse(s[3], out token) ? Users.ByToken(token) : null;
+                if (session == null)
+                    return Status(401, "no session");
+                var account = session.Account;
+                return account == null ? Json(new { Login = UserStore.Anonymous, InstitutionId = session.InstitutionId })
+                    : Json(new { Login = account.Login, InstitutionId = account.InstitutionId, ForceChangePassword = account.ForceChangePassword });
+            }
+            if (method == "GET" && path == "api/institutionuseraccount/userroles")
+            {
+                if (string.IsNullOrEmpty(bearer))
+                    return Json(new object[0]);
+                var session = Users.ByBearer(bearer);
+                return session == null ? Status(401, "no session")
+                    : Json(session.Account.Roles.Select(r => new { Name = r, DisplayName = r, isChecked = true }));
+            }
             if (method == "POST" && s.Length == 4 && path == "api/fileupload/upload")
             {
                 int institutionId;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.Responses;
 using Solmeren.WindowsForms.Splash;
 using DALDADOR.Common;

@@ -16,7 +16,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 {
     public partial class SelectLegalActCollectionsMenuControl : SollalorXtraUserControlBase
     {
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<IEnumerable<LegalActPreview>>> Search;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<IEnumerable<LegalActPreview>>> Search;
         private List<VELVENEX.Editor.Services.DALDADOR.LegalActCollections.LegalActCollection> legalActCollections;
         public SelectLegalActCollectionsMenuControl()
         {
@@ -36,7 +36,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
             if (searchResults.IsNotNull())
             {
                 if (this.Search.IsNotNull())
-                    this.Search.Invoke(this, new Solmeren.Common.Interfeces.EventArgs<IEnumerable<LegalActPreview>>(searchResults.ToList()));
+                    this.Search.Invoke(this, new Solmeren.CommonClasses.EventArgs<IEnumerable<LegalActPreview>>(searchResults.ToList()));
             }
             else
             {

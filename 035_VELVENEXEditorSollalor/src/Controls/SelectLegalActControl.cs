@@ -28,9 +28,9 @@ namespace VELVENEX.Editor.Sollalor.Controls
         private bool _isUpdate;
         private bool _administraion;
 
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<LegalActPreview>> ItemSelected;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<LegalActPreview>> ItemSelected;
 
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<LegalActPreview>> ItemFocused;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<LegalActPreview>> ItemFocused;
 
         public bool IsUpdate
         {
@@ -110,7 +110,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                     MessageBoxController.ShowWarning("Nie posiadasz uprawnień do tego aktu");
                     return;
                 }
-                ItemSelected.Invoke(this, new Solmeren.Common.Interfeces.EventArgs<LegalActPreview>(selected));
+                ItemSelected.Invoke(this, new Solmeren.CommonClasses.EventArgs<LegalActPreview>(selected));
             }
         }
 
@@ -160,7 +160,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
             this.RaiseItemSelected();
         }
 
-        void sollalorSelectLegalActMenuControl_Search(object sender, Solmeren.Common.Interfeces.EventArgs<IEnumerable<LegalActPreview>> e)
+        void sollalorSelectLegalActMenuControl_Search(object sender, Solmeren.CommonClasses.EventArgs<IEnumerable<LegalActPreview>> e)
         {
             if (e.Entity.IsNotNull())
             {
@@ -220,7 +220,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 
             var selected = GetSelectedItem();
             if (ItemFocused.IsNotNull())
-                ItemFocused.Invoke(this, new Solmeren.Common.Interfeces.EventArgs<LegalActPreview>(selected));
+                ItemFocused.Invoke(this, new Solmeren.CommonClasses.EventArgs<LegalActPreview>(selected));
         }
     }
 }

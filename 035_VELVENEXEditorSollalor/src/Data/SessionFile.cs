@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Sollalor.Properties;
 using System.ComponentModel;
 using System.Drawing;

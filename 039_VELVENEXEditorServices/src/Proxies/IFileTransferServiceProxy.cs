@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using Solmeren.Common.Cryptography.EncryptionApi;
-using Solmeren.Common.Interfaces;
-using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.Responses;
-using VELVENEX.Editor.Services.GeoPolis.GeoFileTransferService;
 
 namespace VELVENEX.Editor.Services.Proxies
 {

@@ -3,6 +3,7 @@ namespace VELVENEX.Editor.Services.RestApi
     using Solmeren.Common.Responses;
     using VELVENEX.Editor.Services;
     using VELVENEX.Editor.Services.DALDADOR.InstitutionsService;
+    using ServiceStack;
     using ServiceStack.Text;
     using System;
     using System.Collections.Generic;

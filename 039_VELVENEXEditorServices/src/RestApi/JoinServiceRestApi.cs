@@ -4,6 +4,7 @@ namespace VELVENEX.Editor.Services.RestApi
     using VELVENEX.Editor.Services;
     using VELVENEX.Editor.Services.DALDADOR.JoinService;
     using VELVENEX.Editor.Services.RestApi.FileTransfer.Model;
+    using ServiceStack;
     using ServiceStack.Text;
     using System;
     using System.Net.Http;

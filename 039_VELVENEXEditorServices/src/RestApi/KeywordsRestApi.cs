@@ -2,6 +2,7 @@ namespace VELVENEX.Editor.Services.RestApi
 {
     using Solmeren.Common.Responses;
     using VELVENEX.Editor.Services.DALDADOR.KeywordsService;
+    using ServiceStack;
     using ServiceStack.Text;
     using System;
     using System.Collections.Generic;

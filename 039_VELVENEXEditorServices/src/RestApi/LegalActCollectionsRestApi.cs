@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using VELVENEX.Editor.Services.DALDADOR.LegalActCollections;
 using VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
+using ServiceStack;
 using ServiceStack.Text;
 
 namespace VELVENEX.Editor.Services.RestApi

@@ -9,6 +9,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.ServiceModel;
 using System.Text;
+using ServiceStack;
 using ServiceStack.Text;
 using System.Threading.Tasks;
 
@@ -42,7 +43,7 @@ namespace VELVENEX.Editor.Services.RestApi
         /// Forwards progress events from the file transfer service while GetLegalActLapx or
         /// GetUnifiedLegalActLapx is running.
         /// </summary>
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string, long, long>> ProgressChanged;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string, long, long>> ProgressChanged;
 
         public ReadOnlyCollection<LegalActPreview> Search(LegalActSearchFilter filter, LegalActRole requiredRole, bool resolveAccess = true)
         {
@@ -223,7 +224,7 @@ namespace VELVENEX.Editor.Services.RestApi
             throw new NotImplementedException();
         }
 
-        void fileTransferProxy_ProgressChanged(object sender, Solmeren.Common.Interfeces.EventArgs<string, long, long> e)
+        void fileTransferProxy_ProgressChanged(object sender, Solmeren.CommonClasses.EventArgs<string, long, long> e)
         {
             // Copying the event to a local variable before the null check would stop a concurrent
             // unsubscribe from causing a NullReferenceException.

@@ -1,4 +1,5 @@
 using VELVENEX.Editor.Services.DALDADOR.LegislativeBodiesService;
+using ServiceStack;
 using ServiceStack.Text;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,7 @@
 using Solmeren.Common.Responses;
+using OrganizationalStructureService = VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
 using VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
+using ServiceStack;
 using ServiceStack.Text;
 using System;
 using System.Collections.Generic;

@@ -3,13 +3,13 @@ namespace VELVENEX.Editor.Sollalor.Forms.PublishWizard
     #region Usings
 
     using Solmeren.Common.Interfeces;
+    using Solmeren.CommonClasses;
     using Solmeren.Zipx;
     using CommonShared.Extensions;
     using VELVENEX.Editor.Sollalor.Data;
     using Legislator.Configuration.Controllers;
     using Legislator.DependencyInjection;
     using Legislator.Forms.Controllers;
-    using Legislator.Logs.Enumerations;
     using System;
     using System.IO;
     using System.Linq;
@@ -217,7 +217,7 @@ namespace VELVENEX.Editor.Sollalor.Forms.PublishWizard
             if (fi.Name.Length > 100)
                 throw new Exception("Za długa nazwa pliku! Nazwa pliku nie może przekraczać 100 znaków!");
 
-            if (fi.Extension.ToLower() == Solmeren.Common.Enumerations.FileFormats.Zipx.GetDescription())
+            if (fi.Extension.ToLower() == FileFormats.Zipx.GetDescription())
             {
                 // The archive is opened and unprotected before the check, so the IsBlocked test
                 // reads the state after UnprotectFile.

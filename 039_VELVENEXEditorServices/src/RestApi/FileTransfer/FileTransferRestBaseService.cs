@@ -1,11 +1,7 @@
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Enumerations.Attributes;
 using Solmeren.Common.Interfeces;
 using Solmeren.Common.Responses;
-using Solmeren.Common.Threads;
 using Solmeren.Zipx;
-using Solmeren.Zipx.HtmlProcessing;
-using VELVENEX.Versioning;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using System;
@@ -25,7 +21,7 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
             this.token = token;
         }
 
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string, long, long>> ProgressChanged;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string, long, long>> ProgressChanged;
 
         protected abstract ActionResult GetLegalActFile(int legalActId, string destinationFilePath, FileDescriptionResult fileInfo);
 
@@ -63,16 +59,36 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
             }
         }
 
+        public ActionResult GetLegalActHtml(int legalActId, string destinationFilePath)
+        {
+            throw new NotImplementedException();
+        }
+
+        public ActionResult SaveLegalActPackage(string legalActId, string filePath)
+        {
+            throw new NotImplementedException();
+        }
+
+        public ActionResult UpdateLegalActPackage(string legalActId, string filePath)
+        {
+            throw new NotImplementedException();
+        }
+
+        public ActionResult SaveSessionFile(int sessionId, int termId, FileInfo file)
+        {
+            throw new NotImplementedException();
+        }
+
         protected void OnProgress(string message, long value, long max)
         {
             if (ProgressChanged != null)
-                ProgressChanged(this, new Solmeren.Common.Interfeces.EventArgs<string, long, long>(message, value, max));
+                ProgressChanged(this, new Solmeren.CommonClasses.EventArgs<string, long, long>(message, value, max));
         }
 
         protected void OnProgress(string message, int value, int max)
         {
             if (ProgressChanged != null)
-                ProgressChanged.Invoke(this, new Solmeren.Common.Interfeces.EventArgs<string, long, long>(message, value, max));
+                ProgressChanged.Invoke(this, new Solmeren.CommonClasses.EventArgs<string, long, long>(message, value, max));
         }
 
         protected ActionResult ValidateDestinationPath(string destinationFilePath)

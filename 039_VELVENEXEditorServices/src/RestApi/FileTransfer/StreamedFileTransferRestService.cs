@@ -1,7 +1,5 @@
 using Solmeren.Common.Responses;
 using Solmeren.Zipx;
-using Solmeren.Zipx.HtmlProcessing;
-using VELVENEX.Versioning;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using System;
