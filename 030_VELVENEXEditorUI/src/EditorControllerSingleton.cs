@@ -1,4 +1,3 @@
-using Solmeren.ArchivePackage;
 using Solmeren.Core.UI.Views;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;

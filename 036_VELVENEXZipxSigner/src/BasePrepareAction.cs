@@ -152,9 +152,9 @@ namespace VELVENEX.ZipxSigner
             var metryka = xml.VELVENEX_GetElement("metryka", "metryczka");
             if (metryka != null)
             {
-                hasEmptyNumberOrDate = string.IsNullOrEmpty(CommonSharedXAttributeExtensions.Value(metryka.Attribute("data"), "")) ||
-                                       CommonSharedXAttributeExtensions.Value(metryka.Attribute("data"), "") == new global::Solmeren.Common.LegalActXml.XmlDateTime(System.DateTime.MinValue).Value ||
-                                       string.IsNullOrEmpty(CommonSharedXAttributeExtensions.Value(metryka.Attribute("numer"), ""));
+                hasEmptyNumberOrDate = string.IsNullOrEmpty(metryka.Attribute("data").Value("")) ||
+                                       metryka.Attribute("data").Value("") == new global::Solmeren.Common.LegalActXml.XmlDateTime(System.DateTime.MinValue).Value ||
+                                       string.IsNullOrEmpty(metryka.Attribute("numer").Value(""));
             }
 
             return hasEmptyNumberOrDate;

@@ -218,7 +218,7 @@ namespace VELVENEX.ZipxSigner
         private void ExportToPdf(IZipxConfiguration zipxConf, IZipxFileController zipx)
         {
             string pdfFormXmlFile = zipx.GetFilePath(ZipxFiles.XML);
-            string pdfTempFile = Path.Combine(zipxConf.Settings.TemporaryDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".pdf");
+            string pdfTempFile = Path.Combine(zipxConf.Settings.TemporaryDirectory, string.Empty.GenerateId() + ".pdf");
 
             using (ControllerLegislator cl = new ControllerLegislator(false))
             {

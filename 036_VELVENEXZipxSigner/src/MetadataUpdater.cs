@@ -135,7 +135,7 @@ namespace VELVENEX.ZipxSigner
                             editor.Document.Delete(documentLeftBoundary);
 
                             //dodany uzasadnienie i nagłówek wymagają zapisu do pliku tymczastowego
-                            string tempFilePath = Path.Combine(configFileController.TempDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".docx");
+                            string tempFilePath = Path.Combine(configFileController.TempDirectory, string.Empty.GenerateId() + ".docx");
                             editor.SaveDocument(tempFilePath, DocumentFormat.OpenXml);
 
                             //aktualizacja głównego edytowalengo pliku w paczce zipx

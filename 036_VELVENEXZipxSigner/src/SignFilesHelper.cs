@@ -52,7 +52,7 @@ namespace VELVENEX.ZipxSigner
         {
             get
             {
-                if (CommonSharedTypeExtensions.IsNotNull(TempDir))
+                if (TempDir.IsNotNull())
                 {
                     return Path.Combine(TempDir, ZipxFiles.MAIN_EDIT.FileName);
                 }
@@ -65,7 +65,7 @@ namespace VELVENEX.ZipxSigner
         {
             get
             {
-                if (CommonSharedTypeExtensions.IsNotNull(ZipxConf))
+                if (ZipxConf.IsNotNull())
                 {
                     return ZipxConf.Settings.TemporaryDirectory;
                 }
@@ -84,7 +84,7 @@ namespace VELVENEX.ZipxSigner
             {
                 // When nothing has been set yet, the path falls back to the XML file in the
                 // temporary directory and is stored, so later reads return that stored value.
-                if (string.IsNullOrEmpty(currentXmlFilePath) && CommonSharedTypeExtensions.IsNotNull(ZipxConf))
+                if (string.IsNullOrEmpty(currentXmlFilePath) && ZipxConf.IsNotNull())
                 {
                     currentXmlFilePath = Path.Combine(ZipxConf.Settings.TemporaryDirectory, ZipxFiles.XML.FileName);
                 }

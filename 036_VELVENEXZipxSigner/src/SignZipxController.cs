@@ -15,7 +15,7 @@ using Solmeren.WindowsForms.Splash;
 using Solmeren.Security.SBXML.Signing;
 using Solmeren.Core.UI.Views;
 using Solmeren.Security.Forms;
-using Solmeren.Common.Interfeces.Networking;
+using Solmeren.CommonClasses.Networking;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;
@@ -48,7 +48,7 @@ namespace VELVENEX.ZipxSigner
         #region fileds
         private SignSettings signSettings = null;
         private const string COMPLETE = "Gotowe";
-        private IProxySettings proxySettings = null;
+        private ProxySettings proxySettings = null;
         private CounterSignOption Cso = CounterSignOption.FirstSignNotCounterSign;
         private bool breakoperation = false;
         private SignFilesHelper fileHelper = null;
@@ -63,8 +63,8 @@ namespace VELVENEX.ZipxSigner
         public delegate void MessageNotifyDelegate(MessageType messageType, string message, Exception ex);
         public event MessageNotifyDelegate MessageNotifyEvent;
 
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string>> Progress;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string>> CertifaceteSelected;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string>> Progress;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string>> CertifaceteSelected;
         #endregion
         private static string CustomDirectory { get; set; }
         public bool CreatePdfAndHtmlFile { get; set; }
@@ -92,7 +92,7 @@ namespace VELVENEX.ZipxSigner
         {
             if (CertifaceteSelected != null)
             {
-                CertifaceteSelected(this, new Solmeren.Common.Interfeces.EventArgs<string>(subjectName));
+                CertifaceteSelected(this, new Solmeren.CommonClasses.EventArgs<string>(subjectName));
             }
         }
         public string ArgNumber { get; private set; }
@@ -119,7 +119,7 @@ namespace VELVENEX.ZipxSigner
             }
         }
         public bool DontGeneratePdf { get; set; }
-        public bool Execute(IProxySettings iproxySettings, ISigningDataSettings ai, bool cso, bool initialsSign = false)
+        public bool Execute(ProxySettings iproxySettings, ISigningDataSettings ai, bool cso, bool initialsSign = false)
         {
             WaitForm.Hide();
             bool result = false;
@@ -526,7 +526,7 @@ namespace VELVENEX.ZipxSigner
             }
         }
 
-        private void Controller_OnShowDialog(object sender, Solmeren.Common.Interfeces.EventArgs<bool> e)
+        private void Controller_OnShowDialog(object sender, Solmeren.CommonClasses.EventArgs<bool> e)
         {
             if (e.Entity)
             {
@@ -715,7 +715,7 @@ namespace VELVENEX.ZipxSigner
             else
                 Cursor.Current = Cursors.WaitCursor;
             if (Progress != null)
-                Progress(this, new Solmeren.Common.Interfeces.EventArgs<string>(message.FormatString(args)));
+                Progress(this, new Solmeren.CommonClasses.EventArgs<string>(message.FormatString(args)));
         }
 
         private void DoMessageNotifiEvent(MessageType typ, string message, Exception ex)
@@ -1111,11 +1111,11 @@ namespace VELVENEX.ZipxSigner
             return 0;
         }
 
-        static void c_CertifaceteSelected(object sender, Solmeren.Common.Interfeces.EventArgs<string> e)
+        static void c_CertifaceteSelected(object sender, Solmeren.CommonClasses.EventArgs<string> e)
         {
         }
 
-        private static void BlockingProgress(object sender, Solmeren.Common.Interfeces.EventArgs<string> e)
+        private static void BlockingProgress(object sender, Solmeren.CommonClasses.EventArgs<string> e)
         {
             try
             {
@@ -1133,7 +1133,7 @@ namespace VELVENEX.ZipxSigner
             catch { }
         }
 
-        private static void SigningProgress(object sender, Solmeren.Common.Interfeces.EventArgs<string> e)
+        private static void SigningProgress(object sender, Solmeren.CommonClasses.EventArgs<string> e)
         {
             try
             {

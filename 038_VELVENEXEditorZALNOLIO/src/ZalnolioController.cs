@@ -21,7 +21,7 @@ using VELVENEX.Editor.Core;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Model;
 using AmendmentChangeType = VELVENEX.Editor.Common.AmendmentChangeType;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs<string>;
+using EventArgs = Solmeren.CommonClasses.EventArgs<string>;
 using VELVENEX.Editor.Common.Commands;
 
 namespace VELVENEX.Editor.ZALNOLIO
@@ -30,7 +30,7 @@ namespace VELVENEX.Editor.ZALNOLIO
     {
         public const string TITLE = "Wersja Premium";
 
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string>> Progress;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string>> Progress;
 
         public event EventHandler ProcessEnd;
 
@@ -219,7 +219,7 @@ namespace VELVENEX.Editor.ZALNOLIO
                     message = string.Format(message, args);
                 }
 
-                Progress(this, new Solmeren.Common.Interfeces.EventArgs<string>(message));
+                Progress(this, new Solmeren.CommonClasses.EventArgs<string>(message));
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using Solmeren.Security.Principal;
 using Solmeren.Zipx.Package.RootElements.Common.Enumerations;
 
 namespace VELVENEX.Editor.Core

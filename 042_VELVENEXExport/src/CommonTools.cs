@@ -47,7 +47,7 @@ namespace VELVENEX.Export
             // Used for the application name and version, and for Company when the act has no
             // issuing body. GetEntryAssembly can be null when not started from a managed
             // executable.
-            var info = new AssemblyInformation(Assembly.GetEntryAssembly());
+            var info = new Solmeren.CommonClasses.AssemblyInformation(Assembly.GetEntryAssembly());
             var DocumentProperties = builder.Document.BuiltInDocumentProperties;
 
             if (builder.Metadata.IsNotNull() && builder.Metadata.Mark.IsNotNull())
@@ -55,18 +55,18 @@ namespace VELVENEX.Export
                 var myTitle = builder.LegalActType.GetDescription();
                 // Example: type "Ustawa", number "12" and a date give "Ustawa Nr 12" followed by
                 // the date from GetDateName(" z dnia").
-                if (!string.IsNullOrEmpty(builder.Metadata.Mark.FullTitle.GetDefaultNumber()))
-                    myTitle += " Nr " + builder.Metadata.Mark.FullTitle.GetDefaultNumber();
+                if (!string.IsNullOrEmpty(builder.Metadata.Mark.Number))
+                    myTitle += " Nr " + builder.Metadata.Mark.Number;
 
-                if (builder.Metadata.Mark.FullTitle.Date != DateTime.MinValue)
-                    myTitle += builder.Metadata.Mark.FullTitle.Date.GetDateName(" z dnia");
+                if (builder.Metadata.Mark.Date != DateTime.MinValue)
+                    myTitle += builder.Metadata.Mark.Date.GetDateName(" z dnia");
 
                 DocumentProperties.Title = myTitle;
-                DocumentProperties.Subject = builder.Metadata.Mark.FullTitle.Title;
+                DocumentProperties.Subject = builder.Metadata.Mark.Title;
 
-                if (builder.Metadata.Mark.IsNotNull() && !string.IsNullOrEmpty(builder.Metadata.Mark.FullTitle.GetLegislativeBodyNameNominative()))
+                if (builder.Metadata.Mark.IsNotNull() && !string.IsNullOrEmpty(builder.Metadata.Mark.LegislativeBodyNominative))
                 {
-                    DocumentProperties.Company = builder.Metadata.Mark.FullTitle.GetLegislativeBodyNameNominative();
+                    DocumentProperties.Company = builder.Metadata.Mark.LegislativeBodyNominative;
                 }
                 else
                 {

@@ -3,6 +3,7 @@ using Solmeren.Common.Enumerations;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.Interfeces;
 using Solmeren.Common.Interfeces.LegalActs;
+using Solmeren.Security.Forms.SignatureInfos;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.ProjectsCommon.Sute;
 using Solmeren.Zipx;
@@ -10,6 +11,7 @@ using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.Zipx.Package.Properties.MarkElements;
+using RelationsElements = Solmeren.Zipx.Package.Properties.RelationsElements;
 using Aspose.Words;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
@@ -21,6 +23,7 @@ using VELVENEX.Export.Images;
 using VELVENEX.Export.Pdf;
 using VELVENEX.Export.Redaction;
 using VELVENEX.Export.Stampers;
+using VELVENEX.Export.Word.WordControllers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -139,7 +142,7 @@ namespace VELVENEX.Export
                     }
                 }
                 else
-                    mark = new Mark(LegalActType.Resolution, LegalActStatus.Draft, DateTime.Now, string.Empty, "Rada Gminy Demo", "Rady Gminy Demo", "w sprawie wersji demontracyjnej", true);
+                    mark = new Mark(Solmeren.Common.Enumerations.LegalAct.LegalActType.uchwala, LegalActStatus.Project, DateTime.Now, string.Empty, "Rada Gminy Demo", "Rady Gminy Demo", "w sprawie wersji demontracyjnej", true);
 
                 var doc = new DocumentInfo
                 {
@@ -151,7 +154,7 @@ namespace VELVENEX.Export
                 foreach (var part in fragments)
                 {
                     if (f == 0)
-                        doc.Parts.Add(new DocumentPartInfo(part.PdfFilePath) { RelationType = RelationsElements.InternalRelationType.Project });
+                        doc.Parts.Add(new DocumentPartInfo(part.PdfFilePath) { RelationType = RelationsElements.InternalRelationType.Main });
                     else
                     {
                         if (part.BinaryAttachmentName.IsNotNullOrEmpty() || part.BinaryAttachmentTitle.IsNotNullOrEmpty())
@@ -167,18 +170,18 @@ namespace VELVENEX.Export
                                         bool isGenerateMiniszterAutoHeader = (fragments.ToArray()[1] == part);
                                         if (isGenerateMiniszterAutoHeader)
                                             autoText = aheader.GetMinistryAutoHeaderText(configuration, mark, fragments.Count() > 2);
-                                        aheader.Add(pdfDoc, configuration, part.BinaryAttachmentName, RelationsElements.InternalRelationType.Binary, autoText, hasRedactor);
+                                        aheader.Add(pdfDoc, configuration, part.BinaryAttachmentName, RelationsElements.InternalRelationType.AttachmentBinary, autoText, hasRedactor);
                                     }
                                 }
                                 if (part.BinaryAttachmentTitle.IsNotNullOrEmpty())
                                 {
                                     using (AttachmentTitleStamper atitle = new AttachmentTitleStamper())
-                                        atitle.Add(pdfDoc, configuration, part.BinaryAttachmentTitle, RelationsElements.InternalRelationType.Binary);
+                                        atitle.Add(pdfDoc, configuration, part.BinaryAttachmentTitle, RelationsElements.InternalRelationType.AttachmentBinary);
                                 }
                                 pdfDoc.Save(part.PdfFilePath);
                             }
                         }
-                        doc.Parts.Add(new DocumentPartInfo(part.PdfFilePath) { RelationType = part.BinaryAttachmentName.IsNotNullOrEmpty() ? RelationsElements.InternalRelationType.Binary : RelationsElements.InternalRelationType.Attachment });
+                        doc.Parts.Add(new DocumentPartInfo(part.PdfFilePath) { RelationType = part.BinaryAttachmentName.IsNotNullOrEmpty() ? RelationsElements.InternalRelationType.AttachmentBinary : RelationsElements.InternalRelationType.Attachment });
                     }
                     f++;
                 }
@@ -250,7 +253,7 @@ namespace VELVENEX.Export
                 }
                 if (xmes.IsNotNull())
                 {
-                    var first = xmes.Where(x => x.RelationType == RelationsElements.InternalRelationType.Project).FirstOrDefault();
+                    var first = xmes.Where(x => x.RelationType == RelationsElements.InternalRelationType.Main).FirstOrDefault();
                     if (first.IsNotNull())
                     {
                         var mark = first.Xml.GetElement(false, "metryka", "metryczka");
@@ -325,7 +328,7 @@ namespace VELVENEX.Export
 
 
                 output.LastSection.Body.LastParagraph.Remove();
-                output.Save(outFilePath, outputFormat);
+                output.Save(outFilePath, (SaveFormat)outputFormat);
 
 
             }
@@ -750,7 +753,7 @@ namespace VELVENEX.Export
 
         private static Aspose.Words.Saving.ImageSaveOptions GetImageSaveFormat(ExportSaveFormat format)
         {
-            Aspose.Words.Saving.ImageSaveOptions imgOpts = new Aspose.Words.Saving.ImageSaveOptions(format);
+            Aspose.Words.Saving.ImageSaveOptions imgOpts = new Aspose.Words.Saving.ImageSaveOptions((SaveFormat)format);
             imgOpts.JpegQuality = 100;
             imgOpts.PageSet = new Aspose.Words.Saving.PageSet(1);
             imgOpts.Resolution = 300;
@@ -819,16 +822,16 @@ namespace VELVENEX.Export
                 {
                     if (showMetric)
                     {
-                        xml.VELVENEX_GetElement("metryka").Attribute("widoczny").Value = BooleanValues.Yes.GetDescription();
+                        xml.VELVENEX_GetElement("metryka").Attribute("widoczny").Value = BooleanValues.True.GetDescription();
                     }
                     else
                     {
-                        xml.VELVENEX_GetElement("metryka").Attribute("widoczny").Value = BooleanValues.No.GetDescription();
+                        xml.VELVENEX_GetElement("metryka").Attribute("widoczny").Value = BooleanValues.False.GetDescription();
                     }
                 }
                 else
                 {
-                    xml.VELVENEX_GetElement("metryka").Add(new XAttribute("widoczny", BooleanValues.Yes.GetDescription()));
+                    xml.VELVENEX_GetElement("metryka").Add(new XAttribute("widoczny", BooleanValues.True.GetDescription()));
                 }
             }
 
@@ -877,7 +880,7 @@ namespace VELVENEX.Export
                     }
                     else
                     {
-                        doc.Document.Save(outputFile, saveFormat);
+                        doc.Document.Save(outputFile, (SaveFormat)saveFormat);
                     }
                 }
             }
@@ -986,7 +989,7 @@ namespace VELVENEX.Export
             }
             else
             {
-                builder.Document.Save(destFilePath, format);
+                builder.Document.Save(destFilePath, (SaveFormat)format);
             }
         }
 
@@ -1183,7 +1186,7 @@ namespace VELVENEX.Export
                         }
                     }
 
-                    if (status == LegalActStatus.Draft.GetDescription() && builder.RedactionSettings.IsNull())
+                    if (status == LegalActStatus.Project.GetDescription() && builder.RedactionSettings.IsNull())
                         CreateProjectNote(builder, options.ProjectNote, date);
 
                     if (!builder.IsLegislatorApplyFormatingMode)
@@ -1480,26 +1483,26 @@ namespace VELVENEX.Export
                 // w [Content_Types].xml - <Override ContentType="application/vnd.openxmlformats-officedocument.customXmlProperties+xml" PartName="/customXml/itemProps1.xml" />
 
                 // 1. Zapisywanie customXML do gałęzi customXml pod nazwa item1.xml.
-                Check.AppendFile(fileName, @"customXml/item1.xml", customXml.ToByteArray(false));
+                Check.AppendFile(fileName, @"customXml/item1.xml", customXml.ToByteArray());
 
                 // 2. Tworzenie pliku itemProps1.xml
                 string itemPropsStr = @"<?xml version='1.0' encoding='UTF-8' standalone='no'?>
 <ds:datastoreItem ds:itemID='{0}' xmlns:ds='http://schemas.openxmlformats.org/officeDocument/2006/customXml'><ds:schemaRefs><ds:schemaRef ds:uri='http://schemas.microsoft.com/vsto/legislator'/></ds:schemaRefs></ds:datastoreItem>";
                 var itemPropsRoot = XElement.Parse(string.Format(itemPropsStr, "{" + string.Empty.GenerateId() + "}").Replace("'", "\""));
 
-                Check.AppendFile(fileName, @"customXml/itemProps1.xml", itemPropsRoot.ToByteArray(false));
+                Check.AppendFile(fileName, @"customXml/itemProps1.xml", itemPropsRoot.ToByteArray());
 
                 // 3. Utworzenie pliku customXml/_rels/item1.xml.rels
                 string itemRelStr = @"<?xml version='1.0' encoding='UTF-8' standalone='yes'?>
 <Relationships xmlns='http://schemas.openxmlformats.org/package/2006/relationships'><Relationship Id='rId1' Type='http://schemas.openxmlformats.org/officeDocument/2006/relationships/customXmlProps' Target='itemProps1.xml'/></Relationships>";
                 var itemRelRoot = XElement.Parse(itemRelStr.Replace("'", "\""));
 
-                Check.AppendFile(fileName, @"customXml/_rels/item1.xml.rels", itemRelRoot.ToByteArray(false));
+                Check.AppendFile(fileName, @"customXml/_rels/item1.xml.rels", itemRelRoot.ToByteArray());
 
                 // 4. Powiązanie pliku item1.xml z dokumentem word/document.xml
 
                 string rId = "rId";
-                var documentRelRoot = Check.GetFileData(fileName, @"word/_rels/document.xml.rels", null).ToXElement();
+                var documentRelRoot = Check.GetFileData(fileName, @"word/_rels/document.xml.rels").ToXElement();
 
                 if (documentRelRoot.IsNotNull())
                 {
@@ -1511,20 +1514,20 @@ namespace VELVENEX.Export
 
                         rId += i.ToString();
                         documentRelRoot.Add(new XElement(XName.Get("Relationship", documentRelRoot.Name.NamespaceName), new XAttribute("Target", @"../customXml/item1.xml"), new XAttribute("Type", @"http://schemas.openxmlformats.org/officeDocument/2006/relationships/customXml"), new XAttribute("Id", rId)));
-                        Check.AppendFile(fileName, @"word/_rels/document.xml.rels", documentRelRoot.ToByteArray(false));
+                        Check.AppendFile(fileName, @"word/_rels/document.xml.rels", documentRelRoot.ToByteArray());
                     }
                 }
 
                 // 5. Włączenie pliku z nowymi danymi do [Content_Types].xml
 
-                var contentsRoot = Check.GetFileData(fileName, @"[Content_Types].xml", null).ToXElement();
+                var contentsRoot = Check.GetFileData(fileName, @"[Content_Types].xml").ToXElement();
 
                 if (contentsRoot.IsNotNull())
                 {
                     if (contentsRoot.Elements().Where(x => x.Attribute("PartName").Value() == "/customXml/itemProps1.xml").Count() == 0)
                     {
                         contentsRoot.Add(new XElement(XName.Get("Override", contentsRoot.Name.NamespaceName), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.customXmlProperties+xml"), new XAttribute("PartName", "/customXml/itemProps1.xml")));
-                        Check.AppendFile(fileName, @"[Content_Types].xml", contentsRoot.ToByteArray(false));
+                        Check.AppendFile(fileName, @"[Content_Types].xml", contentsRoot.ToByteArray());
                     }
                 }
             }
@@ -1776,7 +1779,7 @@ namespace VELVENEX.Export
 
 
                                 builder.InsertCell().CellFormat.PreferredWidth = Aspose.Words.Tables.PreferredWidth.FromPercent(70);
-                                builder.Write(signature.Id);
+                                builder.Write(signature.DSSignatureElement.Attribute("Id").Value());
                                 builder.EndRow();
 
                                 builder.InsertCell().CellFormat.PreferredWidth = Aspose.Words.Tables.PreferredWidth.FromPercent(30);
@@ -1906,7 +1909,7 @@ namespace VELVENEX.Export
 
                     case "lws":
                         using (LegislatorExcelConverter converter = new LegislatorExcelConverter())
-                            converter.ExportToPdf(srcFilePath, destFilePath, formatting);
+                            converter.ExportToPdf(srcFilePath, destFilePath, formatting, null);
                         break;
 
                     case "doc":
@@ -1940,7 +1943,7 @@ namespace VELVENEX.Export
                     case "svg":
                         {
                             using (SvgToPdfConverter svgToPdfConverter = new SvgToPdfConverter())
-                            svgToPdfConverter.Execute(srcFilePath, destFilePath, formatting);                            
+                            svgToPdfConverter.Execute(srcFilePath, destFilePath, formatting, null);                            
                         }
                         break;
                     default:
@@ -1973,9 +1976,9 @@ namespace VELVENEX.Export
                 {
                     if (!zipx.IsBlocked)
                     {
-                        var zipxConf = new ZipxConfigurationBase(null);
+                        var zipxConf = new ZipxConfiguration();
                         zipxConf.LoadConfigurationFromZipx(zipx);
-                        zipxConf.SetId(zipx);
+                        zipxConf.SetId(zipx.GetMark()?.Id);
                         zipxConf.AddToZipx(zipx);
                     }
 
@@ -2044,7 +2047,7 @@ namespace VELVENEX.Export
 
                 if (zipx.IsNotNull() && zipxConf.IsNull())
                 {
-                    zipxConf = new ZipxConfigurationBase();
+                    zipxConf = new ZipxConfiguration();
                     zipxConf.LoadConfigurationFromZipx(zipx);
                 }
                 if (zipxConf.IsNull())
@@ -2058,7 +2061,7 @@ namespace VELVENEX.Export
                 if (string.IsNullOrEmpty(outputPath))
                     throw new ArgumentNullException("path", "Nie przekazano ścieżki do docelowego pliku PDF!");
 
-                var main = infos.Where(x => x.RelationType == RelationsElements.InternalRelationType.Project).FirstOrDefault();
+                var main = infos.Where(x => x.RelationType == RelationsElements.InternalRelationType.Main).FirstOrDefault();
                 if (main.IsNull())
                     throw new Exception("Nie przekazano kompletnej listy informującej o częściach dokumentu. Brakuje informacji o dokumencie głównym!");
                 bool addSignatureInfoPdf = zipxConf.Settings.AppendSignatureListToPdf;
@@ -2093,7 +2096,7 @@ namespace VELVENEX.Export
                 {
                     foreach (var part in infos)
                     {
-                        if (part.RelationType != RelationsElements.InternalRelationType.Project)
+                        if (part.RelationType != RelationsElements.InternalRelationType.Main)
                         {
                             mark = part.Xml.GetElement(false, "metryka", "metryczka");
                             if (mark.IsNotNull())
@@ -2144,7 +2147,7 @@ namespace VELVENEX.Export
 
                     ExportToWordML(ExportSaveFormat.Pdf, main.Xml, dir, zipxConf, mainDocumentPath, MetricaWidoczna, true, false, suteViewType, redactionSettings);
                     if (System.IO.File.Exists(mainDocumentPath) && new FileInfo(mainDocumentPath).Length > 0)
-                        doc.Parts.Add(new DocumentPartInfo(mainDocumentPath) { RelationType = RelationsElements.InternalRelationType.Project });
+                        doc.Parts.Add(new DocumentPartInfo(mainDocumentPath) { RelationType = RelationsElements.InternalRelationType.Main });
                 }
 
                 //stopka - robiona jest później - jak wszyskie pliki już są połączone
@@ -2214,7 +2217,7 @@ namespace VELVENEX.Export
                     if (progressMethod.IsNotNull())
                         progressMethod?.Invoke("Utworzenie plików PDF załączników.\r\nProszę czekać...");
 
-                    var attachments = infos.Where(x => x.RelationType != RelationsElements.InternalRelationType.Project);
+                    var attachments = infos.Where(x => x.RelationType != RelationsElements.InternalRelationType.Main);
 
                     foreach (IXmlInfo att in attachments)
                     {
@@ -2284,7 +2287,7 @@ namespace VELVENEX.Export
                                 suteViewType, xmlZipx, null, att.Kind, att.Orientation);
                             }
                         }
-                        else if (att.RelationType == RelationsElements.InternalRelationType.Binary || att.RelationType == RelationsElements.InternalRelationType.Appendix)
+                        else if (att.RelationType == RelationsElements.InternalRelationType.AttachmentBinary || att.RelationType == RelationsElements.InternalRelationType.Appendix)
                         {
                             if (att.DrawBinaryAsLink)
                             {
@@ -2366,7 +2369,7 @@ namespace VELVENEX.Export
                                                     var xmlInfoFiles = new List<IXmlInfo>();
                                                     using (var xmlInfoController = new GetXmlInfoListBasedXmlFileController())
                                                         xmlInfoFiles = xmlInfoController.GetXmlInfoListBasedXmlFile(xmlAttachment);
-                                                    var confAttachment = new ZipxConfigurationBase();
+                                                    var confAttachment = new ZipxConfiguration();
                                                     confAttachment.LoadConfigurationFromZipx(zipxAttachment);
                                                     confAttachment.DocumentOptions.Footer.Visible = false;
 
@@ -2403,7 +2406,7 @@ namespace VELVENEX.Export
                             }
 
                         }
-                        else if (att.RelationType == RelationsElements.InternalRelationType.Island)
+                        else if (att.RelationType == RelationsElements.InternalRelationType.AttachmentDescriptive)
                         {
                             var wyspa = att.Xml.GetElement(false, "wyspa");
                             string attachmentName = att.FileName;
@@ -2457,7 +2460,7 @@ namespace VELVENEX.Export
                                         title = ("Zalacznik " + att.GetFullNumber() + " " + att.Title.ReplaceLastRegex("[0-9]+\\)", "").Trim()).Replace('\u00A0', ' ').Trim();
 
                                         if (att.IsJustification)
-                                            title = RedactionalUnit.Justification.GetDescription();
+                                            title = RedactionalUnit.Uzasadnienie.GetDescription();
                                         else if (att.IsOsr)
                                             title = RedactionalUnit.Regeneration.GetDescription();
 
@@ -2485,7 +2488,7 @@ namespace VELVENEX.Export
                                 Utils.WriteException(exc);
                             }
 
-                            bool hasMagicExtension = att.RelationType == RelationsElements.InternalRelationType.Binary && Path.GetExtension(att.FileName).Remove(".").ToLower() == "zipx";
+                            bool hasMagicExtension = att.RelationType == RelationsElements.InternalRelationType.AttachmentBinary && Path.GetExtension(att.FileName).Remove(".").ToLower() == "zipx";
                             doc.Parts.Add(new DocumentPartInfo(pdfFilePath) { RelationType = att.RelationType, FooterEnabled = !hasMagicExtension });
                         }
 
@@ -2796,14 +2799,14 @@ namespace VELVENEX.Export
 
         private bool GetHasOtherAttachments(IEnumerable<IXmlInfo> attachments)
         {
-            return attachments.Where(x => x.RelationType == RelationsElements.InternalRelationType.Attachment || x.RelationType == RelationsElements.InternalRelationType.Binary && !x.IsJustification || x.RelationType == RelationsElements.InternalRelationType.Island).Count() > 1;
+            return attachments.Where(x => x.RelationType == RelationsElements.InternalRelationType.Attachment || x.RelationType == RelationsElements.InternalRelationType.AttachmentBinary && !x.IsJustification || x.RelationType == RelationsElements.InternalRelationType.AttachmentDescriptive).Count() > 1;
         }
 
         private bool IsFirtsAttachment(IEnumerable<IXmlInfo> attachments, IXmlInfo attachment)
         {
             foreach (var att in attachments)
             {
-                if (att.RelationType == RelationsElements.InternalRelationType.Attachment || att.RelationType == RelationsElements.InternalRelationType.Binary && !att.IsJustification || att.RelationType == RelationsElements.InternalRelationType.Island)
+                if (att.RelationType == RelationsElements.InternalRelationType.Attachment || att.RelationType == RelationsElements.InternalRelationType.AttachmentBinary && !att.IsJustification || att.RelationType == RelationsElements.InternalRelationType.AttachmentDescriptive)
                     return att == attachment;
             }
             return false;
@@ -3047,7 +3050,7 @@ namespace VELVENEX.Export
                 if (mark.FullTitle.GetDefaultNumber().IsNotNullOrEmpty())
                     doc.Info.Add("Numer dokumentu", mark.FullTitle.GetDefaultNumber());
                 doc.Info.Add("Organ wydajacy", auth.RemovePolishChars());
-                if (CommonShared.Extensions.DateTimeExtensions.IsNotEmpty(mark.FullTitle.Date))
+                if (mark.FullTitle.Date.IsNotEmpty())
                     doc.Info.Add("Data dokumentu", mark.FullTitle.Date.ToShortDateStringPL());
                 doc.Info.Add("Przedmiot regulacji", mark.FullTitle.Title.Replace("\r\n", " ").Replace('\u00A0', ' ').RemovePolishChars());
             }

@@ -164,13 +164,13 @@ namespace VELVENEX.Export
                 string line = "Wprowadzono zmiany w ";
                 // Units in the first group are called "element" and those in the second group
                 // "jednostka"; any other unit gets no prefix word.
-                if(ru == RedactionalUnit.Article || ru == RedactionalUnit.InisgitaPar
-                || ru == RedactionalUnit.Point || ru == RedactionalUnit.Pro || ru == RedactionalUnit.Letter
-                || ru == RedactionalUnit.Indent || ru == RedactionalUnit.Liquid
+                if(ru == RedactionalUnit.Artykul || ru == RedactionalUnit.InisgitaPar
+                || ru == RedactionalUnit.Punkt || ru == RedactionalUnit.Pro || ru == RedactionalUnit.Litera
+                || ru == RedactionalUnit.Tiret || ru == RedactionalUnit.Liquid
                 || ru == RedactionalUnit.PreConstitutionSubject || ru == RedactionalUnit.PreConstitutionSentence) {
                     line += "elemencie ";
-                } else if(ru == RedactionalUnit.Part || ru == RedactionalUnit.Chapter || ru == RedactionalUnit.Section
-                    || ru == RedactionalUnit.Book || ru == RedactionalUnit.Hearing) {
+                } else if(ru == RedactionalUnit.Czesc || ru == RedactionalUnit.Rozdzial || ru == RedactionalUnit.Dzial
+                    || ru == RedactionalUnit.Ksiega || ru == RedactionalUnit.Hearing) {
                     line += "jednostce ";
                 }
 
@@ -266,13 +266,13 @@ namespace VELVENEX.Export
                         Solmeren.Common.Attributes.NumberFormatAttribute nfa = redactionalUnit.GetNumberFormat();
                         string line = String.Empty;
 
-                        if(redactionalUnit == RedactionalUnit.Article || redactionalUnit == RedactionalUnit.InisgitaPar
-                        || redactionalUnit == RedactionalUnit.Point || redactionalUnit == RedactionalUnit.Pro || redactionalUnit == RedactionalUnit.Letter
-                        || redactionalUnit == RedactionalUnit.Indent || redactionalUnit == RedactionalUnit.Liquid
+                        if(redactionalUnit == RedactionalUnit.Artykul || redactionalUnit == RedactionalUnit.InisgitaPar
+                        || redactionalUnit == RedactionalUnit.Punkt || redactionalUnit == RedactionalUnit.Pro || redactionalUnit == RedactionalUnit.Litera
+                        || redactionalUnit == RedactionalUnit.Tiret || redactionalUnit == RedactionalUnit.Liquid
                         || redactionalUnit == RedactionalUnit.PreConstitutionSubject || redactionalUnit == RedactionalUnit.PreConstitutionSentence) {
                             line += "Element ";
-                        } else if(redactionalUnit == RedactionalUnit.Part || redactionalUnit == RedactionalUnit.Chapter || redactionalUnit == RedactionalUnit.Section
-                            || redactionalUnit == RedactionalUnit.Book || redactionalUnit == RedactionalUnit.Hearing) {
+                        } else if(redactionalUnit == RedactionalUnit.Czesc || redactionalUnit == RedactionalUnit.Rozdzial || redactionalUnit == RedactionalUnit.Dzial
+                            || redactionalUnit == RedactionalUnit.Ksiega || redactionalUnit == RedactionalUnit.Hearing) {
                             line += "Jednostkę ";
                         }
 
@@ -313,13 +313,13 @@ namespace VELVENEX.Export
                     Solmeren.Common.Attributes.NumberFormatAttribute nfa = redactionalUnit.GetNumberFormat();
                     string line = String.Empty;
 
-                    if(redactionalUnit == RedactionalUnit.Article || redactionalUnit == RedactionalUnit.InisgitaPar
-                    || redactionalUnit == RedactionalUnit.Point || redactionalUnit == RedactionalUnit.Pro || redactionalUnit == RedactionalUnit.Letter
-                    || redactionalUnit == RedactionalUnit.Indent || redactionalUnit == RedactionalUnit.Liquid
+                    if(redactionalUnit == RedactionalUnit.Artykul || redactionalUnit == RedactionalUnit.InisgitaPar
+                    || redactionalUnit == RedactionalUnit.Punkt || redactionalUnit == RedactionalUnit.Pro || redactionalUnit == RedactionalUnit.Litera
+                    || redactionalUnit == RedactionalUnit.Tiret || redactionalUnit == RedactionalUnit.Liquid
                     || redactionalUnit == RedactionalUnit.PreConstitutionSubject || redactionalUnit == RedactionalUnit.PreConstitutionSentence) {
                         line += "Element ";
-                    } else if(redactionalUnit == RedactionalUnit.Part || redactionalUnit == RedactionalUnit.Chapter || redactionalUnit == RedactionalUnit.Section
-                        || redactionalUnit == RedactionalUnit.Book || redactionalUnit == RedactionalUnit.Hearing) {
+                    } else if(redactionalUnit == RedactionalUnit.Czesc || redactionalUnit == RedactionalUnit.Rozdzial || redactionalUnit == RedactionalUnit.Dzial
+                        || redactionalUnit == RedactionalUnit.Ksiega || redactionalUnit == RedactionalUnit.Hearing) {
                         line += "Jednostkę ";
                     }
 

@@ -49,13 +49,13 @@ namespace VELVENEX.Export
                 if (xml.VELVENEX_GetElement("metryka").IsNotNull())
                 {
                     var statusSource = xml.VELVENEX_GetElement("metryka").Attribute("status-aktu").Value;
-                    status = statusSource.VELVENEX_GetEnumByXmlEnum<LegalActStatus>().GetCategory();
+                    status = ((LegalActStatus)typeof(LegalActStatus).GetEnumByDescriptionAttributeString(statusSource)).GetCategory();
                 }
-                else status = LegalActStatus.Unknown.GetCategory();
+                else status = LegalActStatus.Empty.GetCategory();
             }
             catch
             {
-                status = LegalActStatus.Unknown.GetCategory();
+                status = LegalActStatus.Empty.GetCategory();
             }
             // A signed act shows "Podpisany" in place of its status category.
             var isSigned = xml.VELVENEX_HasElement2("Signature");

@@ -116,7 +116,7 @@ namespace VELVENEX.Export
                         using (var splitter = new VELVENEX.Export.Stampers.TextToLinesSpliter())
                         {
                             var title = splitter.SplitTextToSeparateLinesifTooLong(xmlInfo.Title, splitter.GetFont(formatting),
-                                                                               pure.MilimetersToPoints().ToFloat(),
+                                                                               (float)Aspose.Words.ConvertUtil.MillimeterToPoint(pure),
                                                                                formatting.LegalActFormatting.FontSize);
                             // Each wrapped title line adds 15 mm. A title that wraps to two lines
                             // gives 35 + 30 = 65 mm.
@@ -134,7 +134,7 @@ namespace VELVENEX.Export
 
                     // This keeps the form responsive during the insert. It runs only in a GUI
                     // process, because DoEvents has no message loop to pump otherwise.
-                    if (CommonShared.AssemblyInformation.IsGuiApplication)
+                    if (Solmeren.CommonClasses.AssemblyInformation.IsGuiApplication)
                         Application.DoEvents();
 
                     // The new row can inherit borders from the row it was inserted above. Left,
@@ -339,7 +339,7 @@ namespace VELVENEX.Export
         #region [+] SaveSelectedWorksheetIntoNewFile <Use With Aspose>
         public void SaveSelectedWorksheetIntoNewFile(string existingFilePath, string newFilePath)
         {
-            if (StringExtensions.FileExists(existingFilePath))
+            if (System.StringExtensions.FileExists(existingFilePath))
             {
                 ControllerLegislator.GetAsposeLicenses();
 
@@ -398,7 +398,7 @@ namespace VELVENEX.Export
         /// </summary>
         public string ConvertWorkbookToWordDocument(string inputFileName, Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData options, bool showWorksheetDialog)
         {
-            if (StringExtensions.FileExists(inputFileName))
+            if (System.StringExtensions.FileExists(inputFileName))
             {
                 ControllerLegislator.GetAsposeLicenses();
 
@@ -446,7 +446,7 @@ namespace VELVENEX.Export
         /// </summary>
         public string ConvertWorkbookToWordDocument(string inputFileName)
         {
-            if (StringExtensions.FileExists(inputFileName))
+            if (System.StringExtensions.FileExists(inputFileName))
             {
                 ControllerLegislator.GetAsposeLicenses();
 

@@ -1,3 +1,5 @@
+using Solmeren.Recognition.Services.Services;
+using Solmeren.Recognition.Shared.Services;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
@@ -7,6 +9,7 @@ using Solmeren.Zipx.Package.RootElements.Common;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using Aspose.Words;
 using CommonShared.Extensions;
+using CommonShared.Models.Recognition.Regulation;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -108,7 +111,7 @@ namespace VELVENEX.Export
                         mark.FullTitle.Visible = true;
                         if (mark.FullTitle.Numbers.IsNull())
                         {
-                            mark.FullTitle.Numbers = new MarkNumbers().Add(MarkNumberType.Direct, string.Empty);
+                            mark.FullTitle.Numbers = new MarkNumbers().Add(MarkNumberType.Default, string.Empty);
                         }
                     }
 
@@ -134,7 +137,7 @@ namespace VELVENEX.Export
                             // meaning the mark or its title is missing, or the type is None or
                             // Other. An act type that is already known is never overwritten from
                             // the document.
-                            if (mark.IsNull() || mark.FullTitle.IsNull() || mark.FullTitle.Type == CommonShared.Enumerations.LegalActType.None || mark.FullTitle.Type == CommonShared.Enumerations.LegalActType.Other)
+                            if (mark.IsNull() || mark.FullTitle.IsNull() || mark.FullTitle.Type == Solmeren.Common.Enumerations.LegalAct.LegalActType.Undefined)
                             {
                                 recognizeMark = true;
                             }
@@ -182,7 +185,7 @@ namespace VELVENEX.Export
                                         // The mark built from the new legal act XML replaces the
                                         // old one. The footnote processing below and the final
                                         // SaveConfig both use this replacement.
-                                        mark = legalAct.Mark;
+                                        mark.SetLegalActMark(legalAct.Mark);
                                     }
                                 }
                             }
@@ -219,7 +222,7 @@ namespace VELVENEX.Export
                                 Parent = string.Empty,
                                 RelationType = InternalRelationType.Justification,
                                 Title = string.Empty,
-                                Type = CommonShared.Enumerations.SuperiorityType.None
+                                Type = Solmeren.Common.Enumerations.SuperiorityType.Unspecified
                             });
                         }
                         else if (doc.DocumentType == DocumentType.Attachment)
@@ -228,7 +231,7 @@ namespace VELVENEX.Export
 
                             MemoryStream sw2 = new MemoryStream();
                             doc.Document.Save(sw2, SaveFormat.Docx);
-                            ZipxFileInfo zfi2 = ZipxFiles.GetContentAttachmentPath(attIdx);
+                            ZipxFileInfo zfi2 = ZipxFiles.GetContentAttachmentPath(attIdx.ToString());
                             zipx.Save(zfi2, sw2.ToArray(), false);
 
                         relations.Add(new InternalRelation()
@@ -248,7 +251,7 @@ namespace VELVENEX.Export
                             Parent = string.Empty,
                             RelationType = InternalRelationType.Appendix,
                             Title = string.Empty,
-                            Type = CommonShared.Enumerations.SuperiorityType.None
+                            Type = Solmeren.Common.Enumerations.SuperiorityType.Unspecified
                         });
 
                             attIdx++;
@@ -447,7 +450,7 @@ namespace VELVENEX.Export
                     Id = string.Empty.GenerateId(),
                     TabName = tabName,
                     Text = text,
-                    Type = FootnoteType.Local
+                    Type = FootnoteType.Normal
                 };
                 footnotes.Add(footnote);
 

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 namespace ICSharpCode.TextEditor
 {
+    using ICSharpCode.TextEditor.Document;
+
     public class TextEditorControl : UserControl
     {
         private readonly TextBox textBox = new TextBox
@@ -42,11 +44,51 @@ namespace ICSharpCode.TextEditor
             // Line ends are normalised so the text box shows one line per line of the file.
             textBox.Text = File.ReadAllText(fileName, Encoding.UTF8).Replace("\r\n", "\n").Replace("\n", "\r\n");
         }
+
+        /// <summary>
+        /// Display options of the editor; the text box shows no markers, rulers or line numbers, and tabs are
+        /// turned into spaces on loading when asked for.
+        /// </summary>
+        public ITextEditorProperties TextEditorProperties { get; } = new DefaultTextEditorProperties();
+
+        /// <summary>
+        /// Loads a file; with autodetectEncoding its byte order mark chooses the encoding (UTF-8 without one). There
+        /// is no highlighting to load.
+        /// </summary>
+        public void LoadFile(string fileName, bool autoLoadHighlighting, bool autodetectEncoding)
+        {
+            string text = autodetectEncoding ? File.ReadAllText(fileName) : File.ReadAllText(fileName, Encoding.UTF8);
+            if (TextEditorProperties.ConvertTabsToSpaces)
+                text = text.Replace("\t", new string(' ', TextEditorProperties.TabIndent));
+            textBox.Text = text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+        }
     }
 }
 
 namespace ICSharpCode.TextEditor.Document
 {
+    public interface ITextEditorProperties
+    {
+        bool ShowEOLMarker { get; set; }
+        bool ShowHorizontalRuler { get; set; }
+        bool ShowInvalidLines { get; set; }
+        bool ShowLineNumbers { get; set; }
+        bool ShowVerticalRuler { get; set; }
+        bool ConvertTabsToSpaces { get; set; }
+        int TabIndent { get; set; }
+    }
+
+    public class DefaultTextEditorProperties : ITextEditorProperties
+    {
+        public bool ShowEOLMarker { get; set; }
+        public bool ShowHorizontalRuler { get; set; }
+        public bool ShowInvalidLines { get; set; }
+        public bool ShowLineNumbers { get; set; } = true;
+        public bool ShowVerticalRuler { get; set; } = true;
+        public bool ConvertTabsToSpaces { get; set; }
+        public int TabIndent { get; set; } = 4;
+    }
+
     public class TextDocument
     {
         private readonly TextEditorControl owner;

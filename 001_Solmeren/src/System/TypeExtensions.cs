@@ -375,6 +375,23 @@ namespace System
             }
         }
 
+        /// <summary>
+        /// Object extension to convert typed data.
+        /// </summary>
+        /// <param name="o">Object.</param>
+        /// <returns>Double (defaultValue when convert failed).</returns>
+        public static double ToDouble(this object o, double defaultValue)
+        {
+            try
+            {
+                return Convert.ToDouble(o);
+            }
+            catch
+            {
+                return defaultValue;
+            }
+        }
+
         #endregion
 
         /// <summary>

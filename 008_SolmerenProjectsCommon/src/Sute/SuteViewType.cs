@@ -24,5 +24,19 @@ namespace Solmeren.ProjectsCommon.Sute
         /// Treść aktu bez adnotacji tekstu jednolitego lub zmian
         /// </summary>
         Normal,
+
+        Legislator,
+        MainTab,
+        Analysis,
+        Integration,
+        Analitic,
+        Synoptic,
+        Consolidation,
+        LegislatorConsolidation,
+        ComparativeSimple,
+        TableOfChanged,
+        Side,
+        DocumentResorcOfflineComparative,
+        DocumentResorcOfflineDraft,
     }
 }

@@ -162,6 +162,35 @@ namespace Solmeren.Zipx.Common
         IXmlInfo Parent { get; }
 
         /// <summary>
+        /// The export (042) draws the title of a binary attachment.
+        /// </summary>
+        bool DrawBinaryTitle { get; }
+
+        /// <summary>
+        /// The export (042) draws a binary attachment as a link to its file.
+        /// </summary>
+        bool DrawBinaryAsLink { get; }
+
+        bool IsJustification { get; }
+
+        /// <summary>
+        /// The part is the regulatory impact assessment (OSR).
+        /// </summary>
+        bool IsOsr { get; }
+
+        /// <summary>
+        /// Paper size and orientation of the part, when it has its own.
+        /// </summary>
+        System.Drawing.Printing.PaperKind? Kind { get; }
+
+        CommonShared.Enumerations.PageOrientationOptions? Orientation { get; }
+
+        /// <summary>
+        /// The number with the numbers of the parent parts before it, e.g. "2.1".
+        /// </summary>
+        string GetFullNumber();
+
+        /// <summary>
         /// Wczytaj z pliku LAPX wszystkie pliki podrzędne.
         /// </summary>
         /// <param name="xmlText"></param>

@@ -58,6 +58,51 @@ namespace Solmeren.Zipx.Common
             get; set;
         }
 
+        public bool DrawBinaryTitle
+        {
+            get { return Xml != null && Xml.Attribute("tytul") != null && Xml.Attribute("tytul").Value == "tak"; }
+        }
+
+        private bool? drawBinaryAsLink;
+
+        /// <summary>
+        /// Read from the "hiperlacze" attribute until the export sets it (an attachment of a type it
+        /// cannot render is drawn as a link).
+        /// </summary>
+        public bool DrawBinaryAsLink
+        {
+            get { return drawBinaryAsLink ?? (Xml != null && Xml.Attribute("hiperlacze") != null && Xml.Attribute("hiperlacze").Value == "tak"); }
+            set { drawBinaryAsLink = value; }
+        }
+
+        public bool IsJustification
+        {
+            get { return RelationType == InternalRelationType.Justification; }
+        }
+
+        public bool IsOsr
+        {
+            get { return RelationType == InternalRelationType.OsrDocument; }
+        }
+
+        public System.Drawing.Printing.PaperKind? Kind
+        {
+            get { return null; }
+        }
+
+        public CommonShared.Enumerations.PageOrientationOptions? Orientation
+        {
+            get { return null; }
+        }
+
+        public string GetFullNumber()
+        {
+            IXmlInfo self = this;
+            if (Parent != null && !string.IsNullOrEmpty(Parent.Number))
+                return Parent.GetFullNumber() + "." + self.Number;
+            return self.Number;
+        }
+
         //Implementacja dla załączników: AttachmentDescriptive
         //Implementacja formularza: AttachmentBinary - DrawBinaryHeader
         public IEnumerable<IXmlInfo> GetAllParts(string xmlText, InternalRelations relations, bool generateJustificationWithMainDocument)

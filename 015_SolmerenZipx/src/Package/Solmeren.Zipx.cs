@@ -145,6 +145,10 @@ namespace Solmeren.Zipx.Package.Properties
 
         UnitAnnotations UnitAnnotations { get; set; }
 
+        Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData DocumentOptions { get; set; }
+
+        Solmeren.Zipx.Package.Properties.WordFormatting.Formatting WordFormatting { get; set; }
+
         IZipxConfiguration LoadDefaultSettings();
         IZipxConfiguration LoadConfigurationFromZipx(IZipxFile zipx);
         IZipxConfiguration LoadConfigurationFromZipx(string fileName);

@@ -2,7 +2,7 @@ using Solmeren.CommonClasses.Networking;
 using Solmeren.OfficeMailbox.Services;
 using VELVENEX.Configuration;
 using VELVENEX.Configuration.ConfigFileElements;
-using VELVENEX.Data.StaticData;
+using InstitutionData = VELVENEX.Configuration.ConfigFileElements.InstitutionData;
 using LegislativeBodyData = VELVENEX.Configuration.ConfigFileElements.LegislativeBodyData;
 
 namespace VELVENEX.Editor.UI.Common
@@ -13,6 +13,56 @@ namespace VELVENEX.Editor.UI.Common
     public static class OfficeMailboxHelper
     {
         #region Static methods
+
+        #region DownloadInstitution
+
+        /// <summary>
+        /// Pobiera dane instytucji z eOffice
+        /// </summary>
+        public static void DownloadInstitution()
+        {
+            DownloadInstitution(ConfigFile.GetRegistrationData(), ConfigFile.GetAutoLoginData(), ConfigFile.GetProxyData());
+        }
+
+        /// <summary>
+        /// Pobiera dane instytucji z eOffice
+        /// </summary>
+        /// <param name="registrationData">Dane identyfikacyjne bazy</param>
+        /// <param name="autoLoginData">Dane do autozalogowania</param>
+        /// <param name="proxyData">Dane serwera proxy</param>
+        public static void DownloadInstitution(RegistrationData registrationData, AutoLoginData autoLoginData, ProxyData proxyData)
+        {
+            var authData = new ServiceAuthorizationData(registrationData.DbName, autoLoginData.Login, autoLoginData.EncryptedPassword);
+            var proxySettings = new ProxySettings
+            {
+                Address = proxyData.Address,
+                BypassProxyOnLocal = proxyData.BypassProxyOnLocal,
+                CredentialsType = proxyData.CredentialsType,
+                Domain = proxyData.Domain,
+                Password = proxyData.Password,
+                Port = proxyData.Port,
+                UseCustomProxy = proxyData.CustomProxy,
+                UseProxy = proxyData.UseProxy,
+                UserName = proxyData.UserName
+            };
+            var service = new OfficeMailboxServiceProxy(proxySettings, authData);
+
+            // The sender of the session is the institution the database is registered to; it
+            // replaces the stored institution as the main one.
+            var institution = service.GetSender();
+
+            ConfigFile.RemoveInstitutionData();
+            ConfigFile.SetInstitutionData(new InstitutionData
+            {
+                InstitutionId = institution.Id,
+                InstitutionName = institution.Name,
+                TaxId = institution.NIP,
+                Regon = institution.REGON,
+                IsMain = true
+            });
+        }
+
+        #endregion
 
         #region DownloadLegislativeBodies
 

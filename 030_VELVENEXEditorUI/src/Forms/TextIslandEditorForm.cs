@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraRichEdit;
 using VELVENEX.Editor.UI.Common;
@@ -30,7 +31,7 @@ namespace VELVENEX.Editor.UI.Forms
             ZipxFilePath = zipxFilePath;
             ReadOnly = readOnly;
 
-            richEditControl.Document.LoadDocument(filePath, DocumentFormat.OpenXml);
+            richEditControl.Document.LoadDocument(filePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
 
             // Read-only blocks both editing and the Save button, matching SaveDocument's own
             // check.
@@ -63,7 +64,7 @@ namespace VELVENEX.Editor.UI.Forms
         {
             if (!ReadOnly)
             {
-                richEditControl.Document.SaveDocument(FilePath, DocumentFormat.OpenXml);
+                richEditControl.Document.SaveDocument(FilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
 
                 using (var controller = ZipxFileController.Open(ZipxFilePath, null, false, false, false, null))
                 {

@@ -2348,6 +2348,16 @@ namespace VELVENEX.Editor.UI.Properties {
         }
         
         /// <summary>
+        ///   Wyszukuje lokalizowany zasób typu System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap _16x16_OK {
+            get {
+                object obj = ResourceManager.GetObject("16x16_OK", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Wyszukuje lokalizowany zas√≥b typu System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap Select16 {

@@ -1,3 +1,5 @@
+using Legislator.Configuration.Controllers;
+
 namespace VELVENEX.Editor.Sollalor.Validators
 {
     /// <summary>
@@ -5,6 +7,8 @@ namespace VELVENEX.Editor.Sollalor.Validators
     /// </summary>
     public interface ISollalorLoginValidatorControllerSingleton
     {
+        ILogFileControllerSingleton LogFileController { get; }
+
         /// <summary>
         /// True once a connection is made; with allowAnonymous the user may go on without an account.
         /// </summary>

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CommonShared.Extensions;
-using Solmeren.Zipx.Package.Properties.Editor.Settings;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 

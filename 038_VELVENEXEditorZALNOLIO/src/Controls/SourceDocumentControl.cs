@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Solmeren.Common.Enumerations;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
 using Solmeren.Zipx;

@@ -114,7 +114,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
 
                         if (AddingButtonClicked.IsNotNull())
                         {
-                            AddingButtonClicked(sender, new Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>(childControl.SelectedItem, childControl.FolderItem, e));
+                            AddingButtonClicked(sender, new Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>(childControl.SelectedItem, childControl.FolderItem, e));
                         }
                     };
                     control.ChangeButtonClicked += (sender, e) =>
@@ -123,7 +123,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
 
                         if (ChangeButtonClicked.IsNotNull())
                         {
-                            ChangeButtonClicked(sender, new Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>(childControl.SelectedItem, childControl.FolderItem, e));
+                            ChangeButtonClicked(sender, new Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>(childControl.SelectedItem, childControl.FolderItem, e));
                         }
                     };
                     control.ChangeTitleButtonClicked += (sender, e) =>
@@ -134,7 +134,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
                         {
                             // A title change concerns the whole act, so no tree element is passed;
                             // only the folder item matters.
-                            ChangeTitleButtonClicked(sender, new Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>(null, childControl.FolderItem));
+                            ChangeTitleButtonClicked(sender, new Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>(null, childControl.FolderItem));
                         }
                     };
                     control.RepealButtonClicked += (sender, e) =>
@@ -143,7 +143,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
 
                         if (RepealButtonClicked.IsNotNull())
                         {
-                            RepealButtonClicked(sender, new Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>(childControl.SelectedItem, childControl.FolderItem));
+                            RepealButtonClicked(sender, new Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>(childControl.SelectedItem, childControl.FolderItem));
                         }
                     };
                     // Preview and export requests are passed through unchanged, keeping the
@@ -269,16 +269,16 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         #endregion
 
         #region Events
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>> AddingButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>> ChangeButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>> ChangeTitleButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>> RepealButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string, ExportSaveFormat>> PreviewButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string>> Process;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>> AddingButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem, AmendmentChangeType>> ChangeButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>> ChangeTitleButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<TableOfContentTreeElement, AmendmentWorkingFolderItem>> RepealButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string, ExportSaveFormat>> PreviewButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string>> Process;
         public event EventHandler ProcessEnd;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string, ExportSaveFormat>> UnifiedPreviewButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string, ExportSaveFormat>> ComparativePreviewButtonClicked;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<string, ExportSaveFormat>> ComparativeShortPreviewButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string, ExportSaveFormat>> UnifiedPreviewButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string, ExportSaveFormat>> ComparativePreviewButtonClicked;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<string, ExportSaveFormat>> ComparativeShortPreviewButtonClicked;
         public event EventHandler OrginFileButtonClicked;
         public event EventHandler SortAndGroupChangesButtonClicked;
         #endregion

@@ -213,7 +213,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 {
                     // Units without an amendment-specific name fall back to the enum's description
                     // text.
-                    text = CommonShared.Extensions.EnumExtensions.GetDescription(treeElement.Unit);
+                    text = System.EnumExtensions.GetDescription(treeElement.Unit);
                 }
 
                 if (!string.IsNullOrEmpty(treeElement.UnitNumber))
@@ -325,7 +325,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 }
                 else
                 {
-                    text = CommonShared.Extensions.EnumExtensions.GetDescription(treeElement.Unit);
+                    text = System.EnumExtensions.GetDescription(treeElement.Unit);
                 }
 
                 if (treeElement.UnitNumber.IsNotNullOrEmpty())

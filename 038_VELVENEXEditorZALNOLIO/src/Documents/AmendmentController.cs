@@ -4,6 +4,7 @@ using Solmeren.Common.Enumerations.Legal;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Responses;

@@ -2,6 +2,7 @@ using Solmeren.Common.Common.Extensions;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.LinguisticEntities;
 using Solmeren.Common.LinguisticEntities.AttachmentTitles;
 using Solmeren.Common.LinguisticEntities.LegalActTitles;
@@ -82,7 +83,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 		public string Execute(string fileName = null)
 		{
 			XElement unifiedXml;
-			string markId = CommonSharedStringExtensions.GenerateId();
+			string markId = string.Empty.GenerateId();
 
 			if (fileName.IsNullOrEmpty())
 			{
@@ -124,7 +125,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 							text += ", z uwzględnieniem zmian wprowadzonych:";
 
 							var p1 = new XElement("ustep",
-								new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+								new XAttribute("id", string.Empty.GenerateId()),
 								new XAttribute("nr", "1"),
 								new XText(text));
 
@@ -176,7 +177,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								}
 
 								var pn = new XElement("punkt",
-								new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+								new XAttribute("id", string.Empty.GenerateId()),
 								new XAttribute("nr", index.ToString()),
 								new XText(txt));
 
@@ -208,7 +209,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 							catch { }
 
 							var p3 = new XElement("ustep",
-								new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+								new XAttribute("id", string.Empty.GenerateId()),
 								new XAttribute("nr", isThereAnyException ? "3" : "2"),
 								new XText(p3txt));
 
@@ -390,7 +391,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 														{
 															foreach (XElement changedElementInUnified in changedElementsInUnified)
 															{
-																string changedElementFootnoteId = CommonSharedStringExtensions.GenerateId();
+																string changedElementFootnoteId = string.Empty.GenerateId();
 
 																XElement firstElement = changedElementInUnified.FirstElement();
 
@@ -470,7 +471,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 										{
 											var eParent = temp.First();
 											eParent.RemoveNodes();
-											string fId = CommonSharedStringExtensions.GenerateId();
+											string fId = string.Empty.GenerateId();
 
 											eParent.Add(new XElement(XName.Get("przypis", eParent.Name.NamespaceName),
 														new XAttribute("id", fId),
@@ -483,7 +484,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 											// attachment. Renumbering afterwards moves them to the
 											// right container.
 											footnotesContainer.Add(new XElement(XName.Get("tresc-przypisu", eParent.Name.NamespaceName),
-												new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+												new XAttribute("id", string.Empty.GenerateId()),
 				                                new XAttribute("ref", fId),
 				                                new XAttribute("nr", "1"),
 				                                new XText($"Zamieszczony w ust. 2 pkt. {ex.ConsolidationPointNumber} {alai.Type.GetAmendmentGenitiveName()}.")));
@@ -895,9 +896,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 			t += ", które stanowią:";
 
-			var p2 = new XElement("punkt", new XAttribute("id", CommonSharedStringExtensions.GenerateId()), new XAttribute("nr", pointIndex.ToString()), new XText(t),
+			var p2 = new XElement("punkt", new XAttribute("id", string.Empty.GenerateId()), new XAttribute("nr", pointIndex.ToString()), new XText(t),
 				new XElement("cytowanie",
-											new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+											new XAttribute("id", string.Empty.GenerateId()),
 											group.Select(x => x.Xml)));
 
 			secondParagraph.Add(p2);
@@ -918,7 +919,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 			var pp1 = "Podany w załączniku do niniejszego obwieszczenia " + CommonShared.Enumerations.LegalActRelationType.Overwriting.GetDescription().ToLower() + " " + sourceDocument.LegalAct.Type.GetAmendmentGenitiveName() + " nie obejmuje:";
 
 			var p2 = new XElement("ustep",
-						new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+						new XAttribute("id", string.Empty.GenerateId()),
 						new XAttribute("nr", "2"),
 						new XText(pp1));
 
@@ -1012,11 +1013,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 							}
 
 							var p3 = new XElement("punkt",
-											new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+											new XAttribute("id", string.Empty.GenerateId()),
 											new XAttribute("nr", pointNumber.ToString()),
 											new XText(pp2),
 											new XElement("cytowanie",
-											new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+											new XAttribute("id", string.Empty.GenerateId()),
 											ex.Xml));
 
 							p2.Add(p3);
@@ -1089,7 +1090,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 		private XElement CreateFootNote(XElement unifiedXml, ConsolidationChangeInfo documentChange, string changedElementFootnoteId, string changedElementFootnoteShortText, string changedElementFootnoteText)
 		{
 			return new XElement(XName.Get("tresc-przypisu", unifiedXml.Name.NamespaceName),
-						new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+						new XAttribute("id", string.Empty.GenerateId()),
 						new XAttribute("nr", "1"),
 						new XAttribute("typ", TypeAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.FootnoteContentType.Normal)),
 						new XAttribute("ref", changedElementFootnoteId),
@@ -1292,7 +1293,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 						XElement unifiedXml = newConsolidationConfig.Mark.GetEmptyLegalActWithNamespaces();
 
 						unifiedXml.Add(new XElement(NamespaceHelper.N("akapit"),
-							new XAttribute("id", CommonSharedStringExtensions.GenerateId()),
+							new XAttribute("id", string.Empty.GenerateId()),
 							new XAttribute("nr", "1"),
 							new XAttribute("wyrownanie", Solmeren.Common.LegalActXml.HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Center)),
 							new XElement(NamespaceHelper.N("fragment"),
@@ -1448,7 +1449,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 				}
 				else
 				{
-					var fn = new XElement(XName.Get("tresc-przypisow", ancestor.Name.NamespaceName), new XAttribute("id", CommonSharedStringExtensions.GenerateId()));
+					var fn = new XElement(XName.Get("tresc-przypisow", ancestor.Name.NamespaceName), new XAttribute("id", string.Empty.GenerateId()));
 
 					var zalaczniki = ancestor.Elements().Where(xe => xe.Name.LocalName == "zalaczniki");
 
@@ -1604,7 +1605,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 					if (parent.IsNull())
 					{
-						parent = new XElement(N("tresc-przypisow"), new XAttribute("id", CommonSharedStringExtensions.GenerateId()));
+						parent = new XElement(N("tresc-przypisow"), new XAttribute("id", string.Empty.GenerateId()));
 						item.ParentId.Add(parent);
 					}
 

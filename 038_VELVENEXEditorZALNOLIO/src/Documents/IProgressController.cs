@@ -8,7 +8,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
     /// </summary>
     public interface IProgressController
     {
-        event EventHandler<Solmeren.Common.Interfeces.EventArgs<string>> Process;
+        event EventHandler<Solmeren.CommonClasses.EventArgs<string>> Process;
         event EventHandler ProcessEnd;
 
         void OnProcess(string message, params string[] args);

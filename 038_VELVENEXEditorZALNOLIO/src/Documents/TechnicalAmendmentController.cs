@@ -19,6 +19,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
     using Solmeren.Common.Enumerations.LegalAct;
     using Solmeren.Common.Extensions;
     using Solmeren.Common.Interfeces;
+    using Solmeren.CommonClasses;
     using Solmeren.Common.LegalActXml;
     using Solmeren.Common.LegalActXml.Enumerations;
 

@@ -729,7 +729,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
             }
         }
 
-        void Instance_DownloadProgressChanged(object sender, Solmeren.Common.Interfeces.EventArgs<string, long, long> e)
+        void Instance_DownloadProgressChanged(object sender, Solmeren.CommonClasses.EventArgs<string, long, long> e)
         {
             // Repeated events with the same position are ignored. The bar is updated only while
             // position does not exceed the total, which is cast to int for the Maximum.

@@ -30,6 +30,7 @@ using VELVENEX.Editor.Services;
 using VELVENEX.Editor.Services.DALDADOR.LegalActsService;
 
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.Responses;
 
 

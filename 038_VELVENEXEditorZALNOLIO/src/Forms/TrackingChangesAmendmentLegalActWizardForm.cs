@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.Responses;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.MarkElements;

@@ -33,7 +33,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                 // "//{folderId}.". The trailing dot keeps targets of this act and excludes ids
                 // that merely begin with the same digits. Other link types, such as the
                 // end-of-amendment marker, are left out here.
-                var markElements = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => CommonSharedXAttributeExtensions.Value(x.Attribute("cel")).Contains($"//{folderId}.") && x.Attribute("typ").IsNotNull() &&
+                var markElements = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => x.Attribute("cel").Value().Contains($"//{folderId}.") && x.Attribute("typ").IsNotNull() &&
                     x.Attribute("typ").Value.ContainsInTable(true, EnumExtensions.GetXmlEnum(LinkTypeValues.Quoting), EnumExtensions.GetXmlEnum(LinkTypeValues.RewordValue), EnumExtensions.GetXmlEnum(LinkTypeValues.OmittRedactionalUnitValue)));
                 // When nothing targets this act, the document is returned unchanged and its
                 // attachments and justification are kept.
@@ -64,7 +64,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                         // This search matches "//{folderId}" without the trailing dot, because the
                         // end marker's "cel" is built from the category plus folderId with no unit
                         // suffix.
-                        var areaTurnOffUnit = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => CommonSharedXAttributeExtensions.Value(x.Attribute("cel")).Contains($"//{folderId}") && CommonSharedXAttributeExtensions.Value(x.Attribute("typ")) == EnumExtensions.GetXmlEnum(LinkTypeValues.AreaOfNormsTurnOffValue)).FirstOrDefault();
+                        var areaTurnOffUnit = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => x.Attribute("cel").Value().Contains($"//{folderId}") && x.Attribute("typ").Value() == EnumExtensions.GetXmlEnum(LinkTypeValues.AreaOfNormsTurnOffValue)).FirstOrDefault();
 
                         // Appends a generated "tiret" holding the end-of-amendment link only when
                         // the act does not already have one. The existing marker's parent is moved
@@ -92,7 +92,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                         // Only the first top-level "paragraf" that holds a link to this act is
                         // replaced. Any other paragraphs that refer to it stay as they were, and
                         // the generated paragraph takes their place only once.
-                        var area = paragraphs.Where(x => x.Descendants(NamespaceHelper.N("link")).Where(y => CommonSharedXAttributeExtensions.Value(y.Attribute("cel")).Contains($"{folderId}.")).Count() > 0).FirstOrDefault();
+                        var area = paragraphs.Where(x => x.Descendants(NamespaceHelper.N("link")).Where(y => y.Attribute("cel").Value().Contains($"{folderId}.")).Count() > 0).FirstOrDefault();
 
                         if (area.IsNotNull())
                         {
@@ -419,7 +419,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
         {
             // Finds the source element the marker points to by its "id". When none is found, the
             // marker is attached directly under the root.
-            var sourceXmlUnit = sourceDocument.Descendants().Where(x => x.Attribute("id").IsNotNull() && CommonSharedXAttributeExtensions.Value(x.Attribute("id")) == markUnit.SourceId).FirstOrDefault();
+            var sourceXmlUnit = sourceDocument.Descendants().Where(x => x.Attribute("id").IsNotNull() && x.Attribute("id").Value() == markUnit.SourceId).FirstOrDefault();
 
             if (sourceXmlUnit.IsNotNull())
             {
@@ -478,7 +478,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                 parent = root;
             }
 
-            var result = root.GetUnitById(CommonSharedXAttributeExtensions.Value(unit.Attribute("id"))) as Unit;
+            var result = root.GetUnitById(unit.Attribute("id").Value()) as Unit;
 
             if (result.IsNull())
             {

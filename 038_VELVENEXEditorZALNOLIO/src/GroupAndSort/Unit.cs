@@ -9,7 +9,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
     using Solmeren.Common.LegalActXml.Enumerations;
     using CommonShared.Extensions;
 
-    using EnumExtensions = CommonShared.Extensions.EnumExtensions;
+    using EnumExtensions = System.EnumExtensions;
 
     internal class Unit : UnitBase
     {

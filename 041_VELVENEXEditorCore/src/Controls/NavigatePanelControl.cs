@@ -10,15 +10,14 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
+using VELVENEX.Editor.Core.Data;
 using VELVENEX.Editor.Core.Forms;
-using VELVENEX.Legalis;
-using VELVENEX.Legalis.Controllers;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Core.UI.Views;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
-using Legislator.Editor.Commands;
 using Legislator.Forms;
 using Legislator.Forms.Controllers;
 using Solmeren.Zipx;
@@ -28,10 +27,12 @@ using Solmeren.Zipx.Package.Properties.FootnotesElements;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using CommonShared.Extensions;
-using CommonShared.Models.SIP;
 using System.Threading.Tasks;
 using System.Drawing.Text;
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Legalis;
+using VELVENEX.Legalis.Controllers;
+using Legislator.Editor.Commands;
+using CommonShared.Models.SIP;
 
 namespace VELVENEX.Editor.Core.Controls
 {

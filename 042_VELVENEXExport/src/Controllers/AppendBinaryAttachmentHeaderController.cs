@@ -29,7 +29,7 @@ namespace VELVENEX.Export.Controllers
                 using (IZipxFileController zipx = ZipxFileController.Open(zipxFilePath , null))
                 {
 
-                    IZipxConfiguration conf = new ZipxConfigurationBase(null);
+                    IZipxConfiguration conf = new ZipxConfiguration();
                     conf.LoadConfigurationFromZipx(zipx);
 
                     var xmlDefinitions = conf.InternalRelations.Select(x => (IXmlInfo)new InternalRelationXmlInfo(x));

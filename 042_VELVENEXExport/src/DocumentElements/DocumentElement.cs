@@ -731,7 +731,7 @@ namespace VELVENEX.Export.DocumentElements
             {
                 // W przypadku gdy element jest cyfrą rzymską
                 // Konwertowanie wartości liczby na wartość rzymską
-                ElementNumber = Element.Attribute("nr").Value().ArabicToRoman();
+                ElementNumber = Element.Attribute("nr").Value().ToInt().ArabicToRoman();
             }
             else if (ElementName == "wielka-litera")
             {
@@ -1158,9 +1158,9 @@ namespace VELVENEX.Export.DocumentElements
         {
             if (t.IsNotNull() && t.Value.Contains(MAKRO_TYTUL))
             {
-                if (Builder.Metadata.Mark.FullTitle.Title.IsNotNullOrEmpty())
+                if (Builder.Metadata.Mark.Title.IsNotNullOrEmpty())
                 {
-                    t.Value = t.Value.Replace(MAKRO_TYTUL, Builder.Metadata.Mark.FullTitle.Title);
+                    t.Value = t.Value.Replace(MAKRO_TYTUL, Builder.Metadata.Mark.Title);
                 }
                 else
                 {
@@ -1175,13 +1175,13 @@ namespace VELVENEX.Export.DocumentElements
         {
             if (t.IsNotNull() && t.Value.Contains(MAKRO_NR))
             {
-                if (Builder.Metadata.Mark.FullTitle.GetDefaultNumber().IsNotNullOrEmpty())
+                if (Builder.Metadata.Mark.Number.IsNotNullOrEmpty())
                 {
                     var tr = $"Nr ";
                     if (options.Number.DontShowPrefix)
                         tr = $" ";
 
-                    t.Value = t.Value.Replace(MAKRO_NR, tr + Builder.Metadata.Mark.FullTitle.GetDefaultNumber().Trim());
+                    t.Value = t.Value.Replace(MAKRO_NR, tr + Builder.Metadata.Mark.Number.Trim());
                 }
                 else
                 {
@@ -1206,7 +1206,7 @@ namespace VELVENEX.Export.DocumentElements
         {
             if (t.IsNotNull() && t.Value.Contains(MAKRO_DATA))
             {
-                if (Builder.Metadata.Mark.FullTitle.Date != DateTime.MinValue)
+                if (Builder.Metadata.Mark.Date != DateTime.MinValue)
                 {
                     // Sprawdzenie czy wstawić skróta roku
                     var tr = options.Date.WithoutYearShortcut ? "roku" : "r.";
@@ -1216,7 +1216,7 @@ namespace VELVENEX.Export.DocumentElements
                         tr = string.Empty;
 
                     // Dodanie wyliczonej wartości w miejsce makra
-                    t.Value = t.Value.Replace(MAKRO_DATA, Builder.Metadata.Mark.FullTitle.Date.GetDateName(string.Empty, tr).Trim());
+                    t.Value = t.Value.Replace(MAKRO_DATA, Builder.Metadata.Mark.Date.GetDateName(string.Empty, tr).Trim());
                 }
                 else
                 {
@@ -2018,7 +2018,7 @@ namespace VELVENEX.Export.DocumentElements
             try
             {
                 var nextElement = GetNextNode(e, nodes, i);
-                text = GetNextNodeText(nextElement, trim);
+                text = GetNextNodeText(nextElement as XElement, trim);
             }
             catch
             {

@@ -344,7 +344,7 @@ namespace VELVENEX.Export.DocumentElements
                 {
                     // The wytluszczenie attribute can make the number bold only when the format
                     // does not already make it bold, and only when the caller did not pass isBold.
-                    boldAmendment = this.Element.Attribute("wytluszczenie").Value() == BooleanValues.Yes.GetDescription();
+                    boldAmendment = this.Element.Attribute("wytluszczenie").Value() == BooleanValues.True.GetDescription();
                 }
             }
 
@@ -673,7 +673,7 @@ namespace VELVENEX.Export.DocumentElements
             // Dash and double-dash names carry a running counter held in shared state on
             // DocumentOutlineItem, so the resulting names depend on the order of the calls.
             string name;
-            if (this.Unit == RedactionalUnit.Dash)
+            if (this.Unit == RedactionalUnit.Tiret)
             {
                 name = this.Unit.GetDescription() + " " + this.ElementNumber + " (" + DocumentOutlineItem.DashNumber.ToString() + ")";
                 DocumentOutlineItem.DashNumber++;

@@ -43,7 +43,7 @@ namespace VELVENEX.Export.DocumentElements
                             // default.
                             if (previousElement.Name.LocalName == "metryczka" || previousElement.Name.LocalName == "metryka")
                             {
-                                in_new_line = previousElement.Attribute("widoczny").Value() == BooleanValues.Tak.GetDescription();
+                                in_new_line = previousElement.Attribute("widoczny").Value() == BooleanValues.True.GetDescription();
                             }
                         }
                     }

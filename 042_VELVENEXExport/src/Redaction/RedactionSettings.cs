@@ -52,7 +52,7 @@ namespace VELVENEX.Export.Redaction
         /// </summary>
         public string PublisherOfficeNameForPageHeader()
         {
-            if (PrimaryIdentifier == OfficialJournal.KRUS)
+            if (PrimaryIdentifier == OfficialJournal.KASY_ROLNICZEGO_UBEZPIECZENIA_SPOLECZNEGO)
             {
                 return "KRUS";
             }
@@ -296,19 +296,19 @@ namespace VELVENEX.Export.Redaction
             string returnValue = string.Empty;
             if (journalType.IsNull())
             {
-                journalType = OfficialJournalType.M;
+                journalType = OfficialJournalType.RESORTOWY_DZIENNIK_URZEDOWY;
             }
             switch (journalType)
             {
-                case OfficialJournalType.C:
-                case OfficialJournalType.W:
-                case OfficialJournalType.M:
+                case OfficialJournalType.DZIENNIK_URZEDOWY_URZEDOW_CENTRALNYCH:
+                case OfficialJournalType.WOJEWODZKI_DZIENNIK_URZEDOWY:
+                case OfficialJournalType.RESORTOWY_DZIENNIK_URZEDOWY:
                     returnValue = "Dziennik Urzędowy";
                     break;
-                case OfficialJournalType.P:
+                case OfficialJournalType.MONITOR_POLSKI:
                     returnValue = "Monitor Polski";
                     break;
-                case OfficialJournalType.U:
+                case OfficialJournalType.DZIENNIK_USTAW:
                     returnValue = "Dziennik Ustaw";
                     break;
                 default:

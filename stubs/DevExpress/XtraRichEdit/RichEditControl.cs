@@ -173,6 +173,8 @@ namespace DevExpress.XtraRichEdit
         public event EventHandler ContentChanged;
         public event EventHandler SelectionChanged;
         public event EventHandler DocumentLoaded;
+        /// <summary>Raised before a document is loaded or a new one is created.</summary>
+        public event EventHandler InitializeDocument;
         public event EventHandler EmptyDocumentCreated;
         public event EventHandler ModifiedChanged;
         public event HyperlinkClickEventHandler HyperlinkClick;
@@ -199,6 +201,7 @@ namespace DevExpress.XtraRichEdit
 
         public void CreateNewDocument()
         {
+            InitializeDocument?.Invoke(this, EventArgs.Empty);
             model.Clear();
             Options.DocumentSaveOptions.CurrentFileName = null;
             Options.DocumentSaveOptions.CurrentFormat = Options.DocumentSaveOptions.DefaultFormat;
@@ -212,11 +215,12 @@ namespace DevExpress.XtraRichEdit
         public bool LoadDocument(string fileName) { return LoadDocument(fileName, DocumentFormat.Undefined); }
         public bool LoadDocument(string fileName, DocumentFormat format)
         {
+            InitializeDocument?.Invoke(this, EventArgs.Empty);
             document.LoadDocument(fileName, format);
             Remember(fileName, Formats.DocumentIO.Detect(fileName, format));
             return true;
         }
-        public bool LoadDocument(Stream stream, DocumentFormat format) { document.LoadDocument(stream, format); Remember(null, format); return true; }
+        public bool LoadDocument(Stream stream, DocumentFormat format) { InitializeDocument?.Invoke(this, EventArgs.Empty); document.LoadDocument(stream, format); Remember(null, format); return true; }
         public void SaveDocument(string fileName, DocumentFormat format) { document.SaveDocument(fileName, format); Remember(fileName, Formats.DocumentIO.Detect(fileName, format)); }
         public void SaveDocument(Stream stream, DocumentFormat format) { document.SaveDocument(stream, format); Modified = false; }
 

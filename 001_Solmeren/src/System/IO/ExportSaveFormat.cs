@@ -89,5 +89,54 @@ namespace System.IO {
         [Description("Portable Document Format")]
         [Category("pdf")]
         FULL_PDF = 200,
+
+        // The names the export (042) uses. Those that Aspose.Words saves to carry its SaveFormat
+        // number, as the members above do, so the export hands them on by a cast.
+        [Description("Portable Document Format")]
+        [Category("pdf")]
+        Pdf = 40,
+
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        Docx = 20,
+
+        [Description("Plik tekstowy OpenDocument")]
+        [Category("odt")]
+        Odt = 60,
+
+        [Description("Obraz TIFF")]
+        [Category("tiff")]
+        Tiff = 100,
+
+        [Description("Obraz PNG")]
+        [Category("png")]
+        Png = 101,
+
+        [Description("Obraz Jpeg")]
+        [Category("jpg")]
+        Jpg = 104,
+
+        [Description("Obraz GIF")]
+        [Category("gif")]
+        Gif = 105,
+
+        // The names the editor (041 EditorControl.DefaultSaveFormat) gives the rich-edit formats.
+        [Description("Dokument programu Word 97-2003")]
+        [Category("doc")]
+        Doc = 10,
+
+        [Description("Dokument XML programu Word")]
+        [Category("xml")]
+        Xml = 31,
+
+        HtmlFixed = 45,
+
+        // HTML variants the export turns into HtmlFixed pages itself (bookmarks, attachments).
+        HtmlFixedAsBookmarks = 210,
+        HtmlFixedWithAttachments = 211,
+        HtmlFixedWithAttachmentsAsBookmarks = 212,
+        HtmlEmbeded = 213,
+        HtmlBinary = 214,
+        Template = 215,
     }
 }

@@ -1,6 +1,7 @@
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using System;
+using System.Collections.Generic;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.UI.Controllers.LegalActControllers

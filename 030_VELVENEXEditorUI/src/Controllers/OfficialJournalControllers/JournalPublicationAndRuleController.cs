@@ -84,7 +84,7 @@ namespace VELVENEX.Editor.UI.Controllers.OfficialJournalControllers
                 }
 
                 zipxConf.Mark.Binding.Rule = 0;
-                zipxConf.Mark.Binding.From = r.Match(text).Groups["date"].Value.FromDateName();
+                zipxConf.Mark.Binding.From = r.Match(text).Groups["date"].Value.GetDateByName();
                 zipxConf.AddToZipx(zipx);
                 return true;
             }
@@ -179,7 +179,7 @@ namespace VELVENEX.Editor.UI.Controllers.OfficialJournalControllers
                     var retroDateGrp = r.Match(text).Groups["date"];
                     if (retroDateGrp.IsNotNull() && retroDateGrp.Success)
                     {
-                        zipxConf.Mark.Binding.Retrospective = retroDateGrp.Value.FromDateName();
+                        zipxConf.Mark.Binding.Retrospective = retroDateGrp.Value.GetDateByName();
                     }
                 }
                 catch

@@ -42,6 +42,10 @@ namespace VELVENEX.Editor.UI.Controls.Options {
 		}
 
 
+		public bool IsDataLoaded { get; private set; }
+
+		public string CardName { get { return "Integracja z programem Besti@"; } }
+
 		public void LoadData() {
 			EditorSettingsData settings = ConfigFile.GetEditorSettingsData();
 			if (settings != null) {
@@ -50,6 +54,7 @@ namespace VELVENEX.Editor.UI.Controls.Options {
 				txtDatabasePassword.Text = settings.BestiaDatabasePassword;
 				txtDatabaseName.Text = settings.BestiaDatabaseName;
 			}
+			IsDataLoaded = true;
 		}
 
 

@@ -43,6 +43,10 @@ namespace VELVENEX.Editor.UI.Controls.Options
         }
 
 
+        public bool IsDataLoaded { get; private set; }
+
+        public string CardName { get { return "Ustawienia formatowania"; } }
+
         /// <summary>
         /// Загрузка уже сохраненных данных
         /// </summary>
@@ -54,6 +58,7 @@ namespace VELVENEX.Editor.UI.Controls.Options
             documentOptionsControl1.IsLegislatorClient = true;
             documentOptionsControl1.LoadData(optionsData);
             documentOptionsControl1.ShowToolbar = true;
+            IsDataLoaded = true;
         }
 
         #endregion

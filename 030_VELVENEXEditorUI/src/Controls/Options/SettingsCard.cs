@@ -24,12 +24,17 @@ namespace VELVENEX.Editor.UI.Controls.Options
             return true;
         }
 
+        public bool IsDataLoaded { get; private set; }
+
+        public string CardName { get { return "Ustawienia edytora"; } }
+
         public void LoadData()
         {
             // Data sources and defaults are set first so that values read from the config file can
             // replace them.
             initialize();
             loadSettingsFromConfigFile();
+            IsDataLoaded = true;
         }
 
         #endregion IOptionsCard Members

@@ -33,12 +33,17 @@ namespace VELVENEX.Editor.UI.Controls.Options {
 		}
 
 
+		public bool IsDataLoaded { get; private set; }
+
+		public string CardName { get { return "Integracja z programem Wizja"; } }
+
 		public void LoadData() {
 			EditorSettingsData wizjaSettings = ConfigFile.GetEditorSettingsData();
 			// With no stored settings the field keeps its empty designer text.
 			if (wizjaSettings != null) {
 				beWIZJADirectory.Text = wizjaSettings.WIZJAConfigLocation;
 			}
+			IsDataLoaded = true;
 		}
 
 

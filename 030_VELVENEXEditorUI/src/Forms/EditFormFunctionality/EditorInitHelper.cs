@@ -47,7 +47,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         private bool isInitialized;
 
         public event EventHandler EditorInitialized;
-        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<IZipxFileController>> ZipxLoaded;
+        public event EventHandler<Solmeren.CommonClasses.EventArgs<IZipxFileController>> ZipxLoaded;
 
         /// <summary>
         /// Inicjalizuje nową instancję klasy
@@ -336,7 +336,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     {
                         Form.SetInitializedText("Przygotowanie danych w panelu nawigacyjnym...");
 
-                        this.ZipxLoaded(this.Form, new Solmeren.Common.Interfeces.EventArgs<IZipxFileController>(zipxController));
+                        this.ZipxLoaded(this.Form, new Solmeren.CommonClasses.EventArgs<IZipxFileController>(zipxController));
                     }
                 }
                 return;

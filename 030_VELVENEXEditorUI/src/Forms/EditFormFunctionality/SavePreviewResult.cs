@@ -1,5 +1,7 @@
 using Solmeren.Common.Enumerations;
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 {

@@ -23,6 +23,7 @@ using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Zipx.Package.Properties.PersonalDataElements;
 using Solmeren.Core.UI.Views;
 using DevExpress.LookAndFeel;

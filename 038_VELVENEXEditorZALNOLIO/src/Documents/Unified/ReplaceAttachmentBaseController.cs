@@ -8,7 +8,6 @@ using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.Common;
-using CommonShared.Converters;
 using CommonShared.Extensions;
 using System;
 using System.Linq;

@@ -4,7 +4,6 @@ using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;
-using CommonShared.Converters;
 using CommonShared.Extensions;
 using System;
 using System.Xml.Linq;

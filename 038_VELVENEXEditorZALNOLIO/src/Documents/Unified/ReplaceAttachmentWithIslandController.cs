@@ -3,7 +3,6 @@ using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
-using CommonShared.Converters;
 using CommonShared.Extensions;
 using System.Linq;
 using System.Xml.Linq;

@@ -10,7 +10,6 @@ using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;
 using CommonShared;
 using CommonShared.Extensions;
-using EntityState = CommonShared.EntityState;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 {

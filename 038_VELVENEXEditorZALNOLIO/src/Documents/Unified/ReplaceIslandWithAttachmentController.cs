@@ -7,7 +7,6 @@ using Solmeren.Zipx.LegalActs.XmlControls;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using CommonShared;
-using EntityState = CommonShared.EntityState;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 {

@@ -8,7 +8,6 @@ using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using CommonShared;
 using CommonShared.Extensions;
-using EntityState = CommonShared.EntityState;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 {

@@ -24,6 +24,7 @@ using CommonShared.Enumerations;
 using Solmeren.Common.Extensions.EnumExtensions;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.Interfeces;
+using Solmeren.CommonClasses;
 using Solmeren.Common.LegalActXml.Enumerations.Mark;
 using VELVENEX.Editor.Import.Xml;
 
@@ -163,7 +164,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 		{
 			if (this.Progress.IsNotNull())
 			{
-				Progress(this, new Solmeren.Common.Interfeces.EventArgs<string>(text));
+				Progress(this, new Solmeren.CommonClasses.EventArgs<string>(text));
 			}
 
 			// The return value is always 0, with or without subscribers.
@@ -176,7 +177,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 			// Mark. If the XML has no "id" attribute, a new id is generated and used throughout.
 			if (this.UnifiedZipxConf.Mark.IsNull())
 			{
-				var id = unifiedXml.Attribute("id").Value(CommonSharedStringExtensions.GenerateId(String.Empty));
+				var id = unifiedXml.Attribute("id").Value(String.Empty.GenerateId());
 				var legalActUnifiedMark = unifiedXml.GetAnyElement(new string[] { "metryka" });
 				if (legalActUnifiedMark == null)
 				{
@@ -715,7 +716,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 				if (legalActUnifiedMarkLine.Count() == 0)
 				{
 					var paragraph = new XElement(NamespaceHelper.N("akapit"),
-						new XAttribute("id", CommonSharedStringExtensions.GenerateId(String.Empty)),
+						new XAttribute("id", String.Empty.GenerateId()),
 						new XAttribute("nr", "1"),
 						new XAttribute("wyrownanie", HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Center)),
 						new XElement(NamespaceHelper.N("fragment"),

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Xml.Linq;
 using XmlExtensions = System.Xml.Linq.XElementExtensions;
 using XElement = System.Xml.Linq.XElement;
-using DescriptionAttributeExtensions = CommonShared.Extensions.EnumExtensions;
+using DescriptionAttributeExtensions = System.EnumExtensions;
 using CommonShared.Extensions;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Unified.Properties.Internal;

@@ -19,7 +19,7 @@ namespace VELVENEX.Editor.Core.Commands.Units
         /// <summary>
         /// Wskazuje w którą stonę ma wyrównany jest aktulny paragraf
         /// </summary>
-        public abstract Common.Units.UnitAlignment UnitAlign
+        public abstract UnitAlignment UnitAlign
         {
             get;
         }
@@ -37,7 +37,7 @@ namespace VELVENEX.Editor.Core.Commands.Units
         /// </summary>
         public event EventHandler AfterExecute;
 
-        public AppendUnit(Controls.EditorControl control)
+        public AppendUnit(EditorControl control)
             : base(control)
         {
             this.AfterExecute += new EventHandler(AppendUnitEditorCommand_AfterExecute);
@@ -164,13 +164,13 @@ namespace VELVENEX.Editor.Core.Commands.Units
                     {
                         switch (UnitAlign)//sprawdzamy jak w paragrafie jest wyrównana nasza jednostka
                         {
-                            case Common.Units.UnitAlignment.Left://jeżeli jest na lewo, wykonujemy polecenia odpowiadające jedstkom z lewej, np. podstawa prawna, wykroczenie, przepis relatywny
+                            case UnitAlignment.Left://jeżeli jest na lewo, wykonujemy polecenia odpowiadające jedstkom z lewej, np. podstawa prawna, wykroczenie, przepis relatywny
                                 executeUnitWithLeftAligment(startString, endString, isBold);//wykonujemy jednostkę z rodzajem wyrównania "do lewej"
                             break;
-                            case Common.Units.UnitAlignment.Center://jeżeli jest na środku, wykonujemy polecenia odpowiadające jedstkom ze środka, np. para, tiret, jednostka alinii, itp.
+                            case UnitAlignment.Center://jeżeli jest na środku, wykonujemy polecenia odpowiadające jedstkom ze środka, np. para, tiret, jednostka alinii, itp.
                                 executeUnitWithCenterAlignment(startString, endString, isBold);//  wykonujemy jednostkę z rodzajem wyrównania "do środka"
                             break;
-                            case Common.Units.UnitAlignment.CenterWithTitle://jeżeli jest na środku, ma także tytuł, wykonujemy polecenia odpowiadające jedstkom z tymi cechami, np. rozdział, tytuł, etc.
+                            case UnitAlignment.CenterWithTitle://jeżeli jest na środku, ma także tytuł, wykonujemy polecenia odpowiadające jedstkom z tymi cechami, np. rozdział, tytuł, etc.
                                 executeUnitWithTitle(startString, endString, isBold);//wykonujemy jednostkę z rodzajem wyrównania "do środka z tytułem"
                             break;
                             // An alignment value not handled here inserts nothing and raises no

@@ -51,7 +51,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                     {
                         attachmentTitleElement.AddFirst(new XElement(N("podzial-strony"),
                             new XAttribute("id", string.Empty.GenerateId()),
-                            new XAttribute("orientacja", OrientationAttribute.GetValue(PageOrientationOptions.Landscape))));
+                            new XAttribute("orientacja", OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Landscape))));
                     }
                 }
                 else
@@ -66,7 +66,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                         new XElement(
                             N("podzial-strony"),
                             new XAttribute("id", string.Empty.GenerateId()),
-                            new XAttribute("orientacja", OrientationAttribute.GetValue(PageOrientationOptions.Landscape))));
+                            new XAttribute("orientacja", OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Landscape))));
                     // Otherwise the break-only title becomes the very first child.
                     if (isMagnaCarta)
                     {

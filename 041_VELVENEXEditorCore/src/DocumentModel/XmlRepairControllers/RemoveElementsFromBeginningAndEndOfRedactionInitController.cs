@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Linq;
 using System.Linq;
-using Solmeren.Common.LegalActXml.Dictionaries;
 
 namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
 {

@@ -1,5 +1,3 @@
-using Solmeren.Common.NetFramework.Extensions;
-using Solmeren.Common.LegalActXml.Dictionaries;
 using System;
 using System.Xml.Linq;
 

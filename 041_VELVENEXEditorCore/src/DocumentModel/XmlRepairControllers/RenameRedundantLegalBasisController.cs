@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Xml.Linq;
-using Solmeren.Common.LegalActXml.Dictionaries;
 using System;
 
 namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers

@@ -1,4 +1,3 @@
-using Solmeren.Common.LegalActXml.Dictionaries;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Linq;
-using Solmeren.Common.LegalActXml.Dictionaries;
 using System.Linq;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;

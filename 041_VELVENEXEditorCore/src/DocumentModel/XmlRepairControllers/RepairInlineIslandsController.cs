@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using Solmeren.Common.LegalActXml.Dictionaries;
 
 namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
 {

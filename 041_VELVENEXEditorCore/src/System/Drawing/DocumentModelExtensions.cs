@@ -4,7 +4,6 @@ using System.Drawing;
 using DevExpress.Office;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.Model;
-using VELVENEX.Editor.Services.Model;
 using Solmeren.Zipx.Package.RootElements.Common.Enumerations;
 
 namespace System.Drawing

@@ -769,8 +769,9 @@ namespace Aspose.Words
             {
                 // Metadata is set only when Xml was given, so with a null Xml these getters throw
                 // before reaching the fallback.
-                if (Metadata.Mark.IsNotNull())
-                    return Metadata.Mark.FullTitle.Type;
+                // The act type of the mark (001) is read as the CommonShared type of the same name.
+                if (Metadata.Mark.IsNotNull() && Enum.TryParse(Metadata.Mark.Type.ToString(), true, out LegalActType markType))
+                    return markType;
                 return LegalActType.Act;
             }
         }
@@ -784,7 +785,7 @@ namespace Aspose.Words
             {
                 if (Metadata.Mark.IsNotNull())
                     return Metadata.Mark.Status;
-                return LegalActStatus.Current;
+                return LegalActStatus.Actual;
             }
         }
 
@@ -797,7 +798,7 @@ namespace Aspose.Words
             {
                 if (Metadata.Mark.IsNull())
                     return string.Empty;
-                return Metadata.Mark.FullTitle.GetDefaultNumber();
+                return Metadata.Mark.Number;
             }
         }
 
@@ -810,7 +811,7 @@ namespace Aspose.Words
             {
                 if (Metadata.Mark.IsNull())
                     return string.Empty;
-                return Metadata.Mark.FullTitle.GetLegislativeBodyNameGenetive();
+                return Metadata.Mark.LegislativeBodyGenetive;
             }
         }
 
@@ -826,7 +827,7 @@ namespace Aspose.Words
                 if (Metadata.Mark.IsNull())
                     return DateTime.Now;
 
-                return Metadata.Mark.FullTitle.Date;
+                return Metadata.Mark.Date;
             }
         }
 
@@ -856,6 +857,17 @@ namespace Aspose.Words
         }
 
         #endregion IDisposable Members
+
+        /// <summary>
+        /// Writes one space at the cursor in the current font: a no-break space when hardSpace is
+        /// set, otherwise an ordinary one (so does semiSpaceAsWhiteSpace, for spaces around links
+        /// and footnote marks). selectHistorical keeps the font of a historical element, which the
+        /// caller has already set.
+        /// </summary>
+        public void WriteSpace(bool hardSpace = false, bool selectHistorical = false, bool semiSpaceAsWhiteSpace = false)
+        {
+            Write(hardSpace && !semiSpaceAsWhiteSpace ? "\u00A0" : " ");
+        }
     }
 
     #region Bookmarks support

@@ -42,9 +42,9 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
                 if (PreviousElementLocalName == "przypis" ||
                    (Parent.IsNotNull() &&
                     Parent.ElementName == "przypis" &&
-                    Parent.Element.Attribute("odsylacz").Value() != FootnoteReferenceAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.Yes)) ||
+                    Parent.Element.Attribute("odsylacz").Value() != FootnoteReferenceAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)) ||
                    (Parent.IsNotNull() && Parent.Previous.IsNotNull() && Parent.Previous.ChildNodes.IsNotNull() && Parent.Previous.ChildNodes.LastOrDefault().IsNotNull() &&
-                     Parent.Previous.ChildNodes.LastOrDefault().ElementName == "przypis" && Parent.Previous.ChildNodes.LastOrDefault().Element.Attribute("odsylacz").Value() != FootnoteReferenceAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.Yes)))
+                     Parent.Previous.ChildNodes.LastOrDefault().ElementName == "przypis" && Parent.Previous.ChildNodes.LastOrDefault().Element.Attribute("odsylacz").Value() != FootnoteReferenceAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)))
                 {
                     flag = false;
                 }

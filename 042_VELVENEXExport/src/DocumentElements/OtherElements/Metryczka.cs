@@ -64,7 +64,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 				// When the metadata attribute marks the header as hidden, the method returns
 				// before the bookmark, the header and the text columns are written. The
 				// amending-acts list above is still emitted.
-				var isHiddenElement = Element.Attribute("widoczny").Value().Equals(BooleanValues.WithoutMetadata.GetDescription());
+				var isHiddenElement = Element.Attribute("widoczny").Value().Equals(BooleanValues.False.GetDescription());
 				if (isHiddenElement)
 				{
 					return this;
@@ -75,7 +75,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 				var parentName = Element.Parent.Name.LocalName;
 				if (!String.IsNullOrEmpty(parentName))
 				{
-					var status = LegalActStatus.Adopted;
+					var status = LegalActStatus.Accepted;
 					try
 					{
 						// A missing attribute is parsed as Project. An unrecognised description

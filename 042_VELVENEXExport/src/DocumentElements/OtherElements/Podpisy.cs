@@ -78,7 +78,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
         //Podpisy zawsze zapisujemy na samym końcu
         Builder.MoveToDocumentEnd();
 
-        if(Element.Attribute("w-tabeli").Value() == InTableAttribute.GetValue(BooleanValues.TRUE))
+        if(Element.Attribute("w-tabeli").Value() == InTableAttribute.GetValue(BooleanValues.True))
         {
           XElement tabela = Element.GetChildElement("tabela-word");
           if(tabela.IsNotNull())
@@ -148,9 +148,9 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
         //multi
 
-        XElement[] leftSignatures = Element.Elements().Where((x) => x.Attribute("wyrownanie").Value() == HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.LEFT)).ToArray();
+        XElement[] leftSignatures = Element.Elements().Where((x) => x.Attribute("wyrownanie").Value() == HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Left)).ToArray();
         Int32 leftCount = leftSignatures.Length;
-        XElement[] rightSignatures = Element.Elements().Where((x) => x.Attribute("wyrownanie").Value() == HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.RIGHT)).ToArray();
+        XElement[] rightSignatures = Element.Elements().Where((x) => x.Attribute("wyrownanie").Value() == HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Right)).ToArray();
         Int32 rightCount = rightSignatures.Length;
 
         Int32 count = 0;
@@ -1562,7 +1562,7 @@ cellpadding='0' cellspacing='0' width='100%'>
                 foreach(var sig in sign.Elements())
                 {
                     organ.Add(new XElement("podpis", 
-                        new XAttribute("wyrownanie-w-poziomie", HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.LEFT)),
+                        new XAttribute("wyrownanie-w-poziomie", HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Left)),
                         new XAttribute("imie", sig.Attribute("imie").Value()),
                         new XAttribute("nazwisko", sig.Attribute("nazwisko").Value()),
                         new XAttribute("tytul", sig.Attribute("tytul").Value()),

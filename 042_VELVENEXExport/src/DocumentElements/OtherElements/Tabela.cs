@@ -102,7 +102,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 					ResetFormatting();
 					// A missing "obramowanie" attribute defaults to Yes, so tables are bordered
 					// unless borders are turned off explicitly.
-					UseBorder = Element.Attribute("obramowanie").Value(BooleanValues.Yes.GetDescription()) == BooleanValues.Yes.GetDescription();
+					UseBorder = Element.Attribute("obramowanie").Value(BooleanValues.True.GetDescription()) == BooleanValues.True.GetDescription();
 					SetElementFormatting();
 					// Czy użyć czystego HTML 
 					if (Format.InsertTableWithHtml)
@@ -306,7 +306,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 		private bool IsSignatureTable()
 		{
 			bool isSignatureTable = Element.Attribute("podpisy").IsNotNull()
-				&& Element.Attribute("podpisy").Value == BooleanValues.Yes.GetDescription();
+				&& Element.Attribute("podpisy").Value == BooleanValues.True.GetDescription();
 			return isSignatureTable;
 		}
 
@@ -625,7 +625,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 			// Pobranie elementu tabela 
 			XElement element = Element.Clone();
 
-			UseBorder = element.Attribute("obramowanie").Value(BooleanValues.Yes.GetDescription()) == BooleanValues.Yes.GetDescription();
+			UseBorder = element.Attribute("obramowanie").Value(BooleanValues.True.GetDescription()) == BooleanValues.True.GetDescription();
 			// Ustawienie formatowania domyślnego
 			if (!removeCellText)
 			{
@@ -699,10 +699,10 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 				// then defaults to bordered, because only an explicit No turns it off.
 				if (item.Attribute("obramowanie-gorne").IsNotNull())
 				{
-					bool borderTop = item.Attribute("obramowanie-gorne").Value(BooleanValues.Yes.GetDescription()) != BooleanValues.No.GetDescription();
-					bool borderLeft = item.Attribute("obramowanie-lewe").Value(BooleanValues.Yes.GetDescription()) != BooleanValues.No.GetDescription();
-					bool borderBottom = item.Attribute("obramowanie-dolne").Value(BooleanValues.Yes.GetDescription()) != BooleanValues.No.GetDescription();
-					bool borderRight = item.Attribute("obramowanie-prawe").Value(BooleanValues.Yes.GetDescription()) != BooleanValues.No.GetDescription();
+					bool borderTop = item.Attribute("obramowanie-gorne").Value(BooleanValues.True.GetDescription()) != BooleanValues.False.GetDescription();
+					bool borderLeft = item.Attribute("obramowanie-lewe").Value(BooleanValues.True.GetDescription()) != BooleanValues.False.GetDescription();
+					bool borderBottom = item.Attribute("obramowanie-dolne").Value(BooleanValues.True.GetDescription()) != BooleanValues.False.GetDescription();
+					bool borderRight = item.Attribute("obramowanie-prawe").Value(BooleanValues.True.GetDescription()) != BooleanValues.False.GetDescription();
 					if (borderTop)
 					{
 						cellStyle += "border-top: 1px solid black; ";

@@ -488,22 +488,22 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
         private void SetCellBorder(XElement cellElement, Cell cell)
         {
             cell.CellFormat.Borders.Left.LineStyle =
-                cellElement.Attribute("obramowanie-lewe").Value() == TableCellBorderLeftAttribute.GetValue(true)
+                cellElement.Attribute("obramowanie-lewe").Value() == TableCellBorderLeftAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)
                     ? LineStyle.Single
                     : LineStyle.None;
 
             cell.CellFormat.Borders.Right.LineStyle =
-                cellElement.Attribute("obramowanie-prawe").Value() == TableCellBorderRightAttribute.GetValue(true)
+                cellElement.Attribute("obramowanie-prawe").Value() == TableCellBorderRightAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)
                     ? LineStyle.Single
                     : LineStyle.None;
 
             cell.CellFormat.Borders.Bottom.LineStyle =
-                cellElement.Attribute("obramowanie-dolne").Value() == TableCellBorderBottomAttribute.GetValue(true)
+                cellElement.Attribute("obramowanie-dolne").Value() == TableCellBorderBottomAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)
                     ? LineStyle.Single
                     : LineStyle.None;
 
             cell.CellFormat.Borders.Top.LineStyle =
-                cellElement.Attribute("obramowanie-gorne").Value() == TableCellBorderTopAttribute.GetValue(true)
+                cellElement.Attribute("obramowanie-gorne").Value() == TableCellBorderTopAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)
                     ? LineStyle.Single
                     : LineStyle.None;
         }

@@ -259,7 +259,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
               Format.HeaderFontFamily, Format.HeaderFontSize));
             // In project status with the empty-number option the real number is hidden and
             // replaced by a placeholder, even when a number exists.
-            var emptyNumber = Builder.Options.LegalActFormatting.EmptyDateAndNumberInProjectStatus && Builder.LegalActStatus == LegalActStatus.Projekt;
+            var emptyNumber = Builder.Options.LegalActFormatting.EmptyDateAndNumberInProjectStatus && Builder.LegalActStatus == LegalActStatus.Project;
             //jesli nie ma numeru aktu lub numer ma byc pusty w projekcie
             if (string.IsNullOrEmpty(number) || emptyNumber)
             {

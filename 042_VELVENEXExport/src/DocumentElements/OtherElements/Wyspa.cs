@@ -49,11 +49,11 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
             var type = this.Element.Attribute("typ").Value();
 
-            if (type == IslandAttribute.GetValue(IslandTypeValues.XHTML))
+            if (type == IslandAttribute.GetValue(IslandTypeValues.XHtml))
             {
                 this.GenerateXHtmlDocument();
             }
-            else if (type == IslandAttribute.GetValue(IslandTypeValues.ODF))
+            else if (type == IslandAttribute.GetValue(IslandTypeValues.Odf))
             {
                 this.GenerateOdfDocument();
             }
@@ -61,15 +61,15 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             {
                 this.GenerateWordMlDocument();
             }
-            else if (type == IslandAttribute.GetValue(IslandTypeValues.RTF))
+            else if (type == IslandAttribute.GetValue(IslandTypeValues.Rtf))
             {
                 this.GenerateRtfDocument();
             }
-            else if (type == IslandAttribute.GetValue(IslandTypeValues.DOC))
+            else if (type == IslandAttribute.GetValue(IslandTypeValues.Doc))
             {
                 this.GenerateDocDocument();
             }
-            else if (type == IslandAttribute.GetValue(IslandTypeValues.LATEX))
+            else if (type == IslandAttribute.GetValue(IslandTypeValues.Latex))
             {
                 throw new NotSupportedException("Format LATEX nie jest obsługiwany w elemencie wyspa!");
             }
@@ -77,7 +77,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             {
                 this.GenerateExcelDocument();
             }
-            else if (type == IslandAttribute.GetValue(IslandTypeValues.DOCX))
+            else if (type == IslandAttribute.GetValue(IslandTypeValues.Docx))
             {
                 this.GenerateDocxDocument();
             }

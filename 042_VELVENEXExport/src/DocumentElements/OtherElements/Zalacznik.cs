@@ -20,6 +20,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using LegalActType = CommonShared.Enumerations.LegalActType;
 
 namespace VELVENEX.Export.DocumentElements.OtherElements
 {
@@ -423,8 +424,8 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
                 {
                     Builder.Write("do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? ((LegalActType)Builder.LegalActType).GetCategory() : ((LegalActType)Builder.LegalActType).GetGenitiveName()));
 
-                    if (Builder.Metadata.Mark.FullTitle.GetDefaultNumber().IsNotNullOrEmpty())
-                        Builder.Write(" nr " + Builder.Metadata.Mark.FullTitle.GetDefaultNumber());
+                    if (Builder.Metadata.Mark.Number.IsNotNullOrEmpty())
+                        Builder.Write(" nr " + Builder.Metadata.Mark.Number);
                     else if (Builder.Options.LegalActHeader.Number.ShowAlways)
                         Builder.Write(" nr ……………..");
 
@@ -432,9 +433,9 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
                     // DateTime.MinValue marks a missing date; a dotted placeholder is written only
                     // when the options ask for the date always.
-                    if (Builder.Metadata.Mark.FullTitle.Date != DateTime.MinValue)
+                    if (Builder.Metadata.Mark.Date != DateTime.MinValue)
                     {
-                        Builder.Write(Builder.Metadata.Mark.FullTitle.Date.GetDateName("z dnia"));
+                        Builder.Write(Builder.Metadata.Mark.Date.GetDateName("z dnia"));
                     }
                     else if (Builder.Options.LegalActHeader.Date.ShowAlways)
                     {
@@ -481,7 +482,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
                 var xel = Builder.MainDocumentXml.Clone().Descendants(this.Element.Name).Where(x => x.Attribute("id").Value() == this.ElementId).FirstOrDefault();
                 if (xel.IsNotNull())
                 {
-                    this.Element = xel.RemoveElements("zalaczniki");
+                    this.Element = xel.RemoveElements(false, "zalaczniki");
                 }
             }
             root = this.Element.Parent;

@@ -196,7 +196,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             var orientation = GetAttachmentPageOrientation();
 
             // A landscape attachment gets its indent from SetHeaderLeftIndent.
-            if (orientation == OrientationAttribute.GetValue(PageOrientationOptions.Poziomy))
+            if (orientation == OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Landscape))
             {
                 SetHeaderLeftIndent(ref format, ref leftIndentIsChanged, orientation);
             }
@@ -324,7 +324,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
             // In draft status with empty date and number placeholders enabled, the number
             // placeholder is written even when a number exists.
-            bool forceShowNumbersInDraftStatus = Builder.Options.LegalActFormatting.EmptyDateAndNumberInProjectStatus && Builder.LegalActStatus == Solmeren.Common.LegalActXml.Enumerations.LegalActStatus.Draft;
+            bool forceShowNumbersInDraftStatus = Builder.Options.LegalActFormatting.EmptyDateAndNumberInProjectStatus && Builder.LegalActStatus == Solmeren.Common.LegalActXml.Enumerations.LegalActStatus.Project;
 
             if (Element.VELVENEX_HasElement("do-aktu"))
             {
@@ -475,9 +475,9 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
                 var prefix = Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? Builder.LegalActType.GetCategory() : Builder.LegalActType.GetGenitiveName();
                 Builder.Write("do " + prefix);
 
-                if (Builder.Metadata.Mark.FullTitle.GetDefaultNumber().IsNotNullOrEmpty())
+                if (Builder.Metadata.Mark.Number.IsNotNullOrEmpty())
                 {
-                    Builder.Write(" nr " + Builder.Metadata.Mark.FullTitle.GetDefaultNumber());
+                    Builder.Write(" nr " + Builder.Metadata.Mark.Number);
                 }
                 else if (Builder.Options.LegalActHeader.Number.ShowAlways)
                 {
@@ -486,18 +486,18 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
                     Builder.Write(" nr ……………..");
                 }
 
-                if (Builder.Metadata.Mark.FullTitle.GetLegislativeBodyNameGenetive().IsNotNullOrEmpty())
+                if (Builder.Metadata.Mark.LegislativeBodyGenetive.IsNotNullOrEmpty())
                 {
                     Builder.InsertBreak(BreakType.ParagraphBreak);
-                    Builder.Write(Builder.Metadata.Mark.FullTitle.GetLegislativeBodyNameGenetive());
+                    Builder.Write(Builder.Metadata.Mark.LegislativeBodyGenetive);
                 }
 
                 Builder.InsertBreak(BreakType.ParagraphBreak);
 
                 // DateTime.MinValue stands for no date.
-                if (Builder.Metadata.Mark.FullTitle.Date != DateTime.MinValue)
+                if (Builder.Metadata.Mark.Date != DateTime.MinValue)
                 {
-                    Builder.Write(Solmeren.Common.Extensions.DateTimeExtensions.GetDateName(Builder.Metadata.Mark.FullTitle.Date, "z dnia"));
+                    Builder.Write(System.DateTimeExtensions.GetDateName(Builder.Metadata.Mark.Date, "z dnia"));
                 }
                 else if (Builder.Options.LegalActHeader.Date.ShowAlways)
                 {

@@ -58,7 +58,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                     Builder.Font.Underline = Underline.Single;
                 }
 
-                Builder.InsertHyperlink(topic: hyperlinkTopic, subAddressEtc: Element.Attribute("cel").Value(), addToTOC: false);
+                Builder.InsertHyperlink(hyperlinkTopic, Element.Attribute("cel").Value(), false);
                 Builder.PopFont();
                 // No trailing space is written when the next node starts with a closing bracket or
                 // punctuation, so "(art. 5)" does not become "(art. 5 )".
@@ -102,7 +102,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                     {
                         Builder.Font.Color = Color.DarkGray;
                     }
-                    Builder.InsertHyperlink(topic: this.Element.Value, subAddressEtc: Element.Attribute("cel").Value(), addToTOC: false);
+                    Builder.InsertHyperlink(this.Element.Value, Element.Attribute("cel").Value(), false);
                     Builder.PopFont();
                     // Unlike the list branch, this call passes no characters, so only the default
                     // set of following characters suppresses the space.
@@ -130,7 +130,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                                 System.Drawing.Image image = null;
                                 // HTML output keeps the original pixel size; every other format
                                 // caps the width according to paper size and orientation.
-                                if (Builder.ExportFormat != Solmeren.Common.Enumerations.ExportSaveFormat.Html)
+                                if (Builder.ExportFormat != System.IO.ExportSaveFormat.HTML)
                                 {
                                     // Width caps in pixels: 800 by default and for A4 portrait,
                                     // 1122 for A4 landscape and A3 portrait, 1587 for A3
@@ -174,7 +174,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                                 // inserting, so a wide image is not squeezed into one column.
                                 if (Builder.Options.PageSetup.Columns > 1)
                                 {
-                                    SetOneColumn();
+                                    SetOneColumn(true);
                                 }
 
                                 Shape sr = Builder.InsertImage(image);

@@ -80,7 +80,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                 System.Drawing.Color clr = SetFontColor();
                 // Underline is used only for non-default colours, that is anything other than
                 // black, empty or blue.
-                if (!System.Drawing.ColorExtensions.CompareColors(clr, System.Drawing.Color.Black) && !System.Drawing.ColorExtensions.CompareColors(clr, System.Drawing.Color.Empty) && !System.Drawing.ColorExtensions.CompareColors(clr, System.Drawing.Color.Blue))
+                if (!System.TypeExtensions2.CompareColors(clr, System.Drawing.Color.Black) && !System.TypeExtensions2.CompareColors(clr, System.Drawing.Color.Empty) && !System.TypeExtensions2.CompareColors(clr, System.Drawing.Color.Blue))
                 {
                     Builder.Font.Underline = Underline.Single;
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Linq;
 using Aspose.Words;
 using Solmeren.Zipx.Package.Properties.WordFormatting;
@@ -50,7 +51,7 @@ namespace VELVENEX.Export.DocumentElements.SectionUnits
             {
                 // Stores the default into the options, so later legal-basis elements reuse the
                 // same object.
-                Builder.Options.PodstawaPrawna = LegalBasisFormatting.Default;
+                Builder.Options.PodstawaPrawna = LegalBasisElementFormatting.Default;
             }
 
             ApplyElementFormatting(Builder.Options.PodstawaPrawna);

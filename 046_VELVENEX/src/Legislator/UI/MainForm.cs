@@ -8,8 +8,6 @@ namespace Legislator.UI
   using System.Threading;
   using System.Timers;
   using System.Windows.Forms;
-  using Solmeren.Common.Interfeces.Forms;
-  using Solmeren.Common.Win32;
   using Solmeren.Core.UI.Views;
   using Solmeren.WindowsForms.ControlLibrary.Controls;
   using Solmeren.WindowsForms.Splash;

@@ -1,7 +1,6 @@
 using Solmeren.Common;
 using Solmeren.Common.Extensions;
 using Solmeren.CommonClasses.Networking;
-using Solmeren.Extensions;
 using Solmeren.WindowsForms.Splash;
 using CommonShared;
 using CommonShared.Extensions;

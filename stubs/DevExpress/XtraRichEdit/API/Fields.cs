@@ -61,6 +61,8 @@ namespace DevExpress.XtraRichEdit.API.Native
     {
         readonly NativeSubDocument document;
         internal Hyperlink(NativeSubDocument document, Model.Field field) { this.document = document; Inner = field; }
+        /// <summary>For callers that keep a hyperlink's data in a class of their own (041 HyperlinkInfo); such an object has no field in a document.</summary>
+        protected Hyperlink() { }
         internal Model.Field Inner { get; private set; }
         public Field Field { get { return new Field(document, Inner); } }
         public DocumentRange Range { get { return document.MakeRange(Inner.ResultStart, Inner.ResultEnd); } }

@@ -813,6 +813,13 @@ namespace Solmeren.Common.Enumerations
         PublishAddress("")]
         DZIENNIK_USTAW = 236,
 
-        NoneSelected = 237
+        NoneSelected = 237,
+
+        // Journals the export (042) tells apart when it draws a redaction header.
+        PulsMedycynyDlaLekarzy = 238,
+        PulsFarmacjiDlaFarmaceutow = 239,
+        DziennikUrzedowSamorzaduTerytorialnego = 240,
+        DziennikUrzedowWojewodz = 241,
+        PulsRzeczyPospolitejPolitykaInformacyjnaNBP = 242
     }
 }

@@ -5,5 +5,9 @@ namespace Solmeren.Common.LegalActXml {
     /// </summary>
     public static class MergeVerticalAttribute {
         public const string Name = "scal-pionowo";
+
+        public static string GetValue(bool value) {
+            return System.EnumExtensions.GetDescription(value ? Enumerations.BooleanValues.True : Enumerations.BooleanValues.False);
+        }
     }
 }

@@ -266,6 +266,11 @@ namespace Solmeren.Common.LegalActXml
 		{
 			return valueName.GetDescription();
 		}
+
+		public static string GetValue(bool value)
+		{
+			return (value ? Enumerations.BooleanValues.True : Enumerations.BooleanValues.False).GetDescription();
+		}
 	}
 	#endregion
 
@@ -302,6 +307,11 @@ namespace Solmeren.Common.LegalActXml
 		}
 
 		public static string GetValue(Enumerations.FootnoteTypeValues valueName)
+		{
+			return valueName.GetDescription();
+		}
+
+		public static string GetValue(Enumerations.FootnoteContentType valueName)
 		{
 			return valueName.GetDescription();
 		}
@@ -526,5 +536,81 @@ namespace Solmeren.Common.LegalActXml
 		}
 	}
 	#endregion
+	#endregion
+
+	#region FootnoteReferenceAttribute
+	/// <summary>
+	/// Whether a footnote is a reference to another one (export, 042).
+	/// </summary>
+	public static class FootnoteReferenceAttribute
+	{
+		public const string Name = "odsylacz";
+		public static string GetValue(Enumerations.BooleanValues valueName)
+		{
+			return valueName.GetDescription();
+		}
+
+		public static string GetValue(bool value)
+		{
+			return (value ? Enumerations.BooleanValues.True : Enumerations.BooleanValues.False).GetDescription();
+		}
+	}
+	#endregion
+
+	#region InTableAttribute
+	/// <summary>
+	/// Whether signatures are laid out in a table (export, 042).
+	/// </summary>
+	public static class InTableAttribute
+	{
+		public const string Name = "w-tabeli";
+		public static string GetValue(Enumerations.BooleanValues valueName)
+		{
+			return valueName.GetDescription();
+		}
+
+		public static string GetValue(bool value)
+		{
+			return (value ? Enumerations.BooleanValues.True : Enumerations.BooleanValues.False).GetDescription();
+		}
+	}
+	#endregion
+
+	#region BinaryTitleAttribute
+	/// <summary>
+	/// Whether a binary attachment shows its title (export, 042).
+	/// </summary>
+	public static class BinaryTitleAttribute
+	{
+		public const string Name = "tytul";
+		public static string GetValue(Enumerations.BooleanValues valueName)
+		{
+			return valueName.GetDescription();
+		}
+
+		public static string GetValue(bool value)
+		{
+			return (value ? Enumerations.BooleanValues.True : Enumerations.BooleanValues.False).GetDescription();
+		}
+	}
+	#endregion
+
+	#region BinaryAsLinkAttribute
+	/// <summary>
+	/// Whether a binary attachment is drawn as a link (export, 042).
+	/// </summary>
+	public static class BinaryAsLinkAttribute
+	{
+		public const string Name = "hiperlacze";
+		public static string GetValue(Enumerations.BooleanValues valueName)
+		{
+			return valueName.GetDescription();
+		}
+
+		public static string GetValue(bool value)
+		{
+			return (value ? Enumerations.BooleanValues.True : Enumerations.BooleanValues.False).GetDescription();
+		}
+	}
 	#endregion
 }

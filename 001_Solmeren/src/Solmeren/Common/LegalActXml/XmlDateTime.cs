@@ -81,5 +81,14 @@ namespace Solmeren.Common.LegalActXml
 			    Date = System.DateTime.MinValue;
 		    }
 	    }
+
+	    /// <summary>
+        /// Initializes a new instance of the <see cref="XmlDateTime"/> class, with toUniversalTime
+        /// first converting the date to UTC.
+	    /// </summary>
+	    public XmlDateTime(System.DateTime dateTime, bool toUniversalTime)
+	        : this(toUniversalTime ? dateTime.ToUniversalTime() : dateTime)
+	    {
+	    }
     }
 }

@@ -102,6 +102,15 @@ namespace System.Collections.Generic
         }
 
         ///<summary> Выполняет делегат action для всех элементов типа <c>T</c></summary>
+        /// <summary>
+        /// The item after the given one, or default when it is the last one or not in the list.
+        /// </summary>
+        public static T NextOf<T>(this IList<T> list, T item)
+        {
+            int index = list.IndexOf(item);
+            return index >= 0 && index + 1 < list.Count ? list[index + 1] : default(T);
+        }
+
         public static void Each<T>(this IEnumerable<T> items, Action<T> action)
         {
             // Eager: action runs at once for every item, unlike the lazy LINQ operators.

@@ -782,6 +782,21 @@ namespace System.Xml.Linq
         }
 
         /// <summary>
+        /// The value of an element, text or comment node as the overloads for those types give it; defaultValue for
+        /// other nodes (041 reads the first node of an element this way).
+        /// </summary>
+        public static string Value(this XNode node, string defaultValue)
+        {
+            if (node is XElement)
+                return (node as XElement).Value(defaultValue);
+            if (node is XText)
+                return (node as XText).Value(defaultValue);
+            if (node is XComment)
+                return (node as XComment).Value(defaultValue);
+            return node == null ? string.Empty : defaultValue;
+        }
+
+        /// <summary>
         /// Gives the value of the element as string, string.empty if null, empty otherwise
         /// </summary>
         /// <param name="e">The element.</param>
@@ -1145,6 +1160,14 @@ namespace System.Xml.Linq
             // This matches the exact name with no namespace, unlike the local-name matching
             // elsewhere.
             return element.Attributes(name).Count() > 0;
+        }
+
+        /// <summary>
+        /// Whether the element has at least one of the named attributes (041 tracked-changes fragments).
+        /// </summary>
+        public static bool HasAnyAttribute(this XElement element, params string[] names)
+        {
+            return names.Any(name => element.HasAttribute(name));
         }
         /// <summary>
         /// Determines whether [has element] [the specified element].

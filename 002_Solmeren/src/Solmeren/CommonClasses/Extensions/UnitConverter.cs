@@ -39,6 +39,13 @@ namespace Solmeren.CommonClasses.Extensions {
         }
 
         /// <summary>
+        /// Konwertuje cm na mm
+        /// </summary>
+        public static float ConvertCentimeterToMilimeters(double centimeters) {
+            return (float)(centimeters * 10);
+        }
+
+        /// <summary>
         /// Konwertuje px na cm
         /// </summary>
         public static float ConvertPixelsToCentimeters(Graphics g, float pixels) {

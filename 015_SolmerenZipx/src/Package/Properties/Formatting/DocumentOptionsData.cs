@@ -337,6 +337,32 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
     {
         public string FontFamily { get; set; }
         public int FontSize { get; set; }
+
+        /// <summary>
+        /// Hides ElementFormatting.Default with the same layout for a legal basis.
+        /// </summary>
+        public new static LegalBasisElementFormatting Default
+        {
+            get
+            {
+                return new LegalBasisElementFormatting()
+                {
+                    Alignment = TextAlignment.Justify,
+                    FirstLineIndent = 0.0,
+                    IsBold = false,
+                    IsCaps = false,
+                    KeepTogether = true,
+                    KeepWithNext = false,
+                    LeftIndent = 0.0,
+                    LeftIndentWithPrior = false,
+                    LineSpacing = LineSpacingValue.OneAndHalf,
+                    RightIndent = 0.0,
+                    SpaceAfter = 0.0,
+                    SpaceBefore = 0.0,
+                    ForceAlign = false
+                };
+            }
+        }
     }
 
     [Serializable]
@@ -621,6 +647,19 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
         /// Number text used instead of the counted one when not empty.
         /// </summary>
         public string CustomNumber { get; set; }
+
+        /// <summary>
+        /// True when nothing of the layout was set (no indents, spacing or number affixes), as in
+        /// options read from an old package; the export then uses the unit's own defaults.
+        /// </summary>
+        public bool ProbablyEmpty
+        {
+            get
+            {
+                return LeftIndent == 0 && RightIndent == 0 && FirstLineIndent == 0 && SpaceBefore == 0 && SpaceAfter == 0
+                    && string.IsNullOrEmpty(NrPrefix) && string.IsNullOrEmpty(NrPostfix);
+            }
+        }
 
         /// <summary>
         /// Hides ElementFormatting.Default. ForceAlign is not set here and stays false.

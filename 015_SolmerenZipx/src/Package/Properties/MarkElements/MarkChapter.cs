@@ -243,6 +243,22 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         /// when they are missing. Existing entries are updated in place, so other numbers,
         /// footnotes and titles are kept.
         /// </summary>
+        /// <summary>
+        /// Sets the mark from a "metryka" element of a legal act's XML.
+        /// </summary>
+        public void SetLegalActMark(System.Xml.Linq.XElement mark)
+        {
+            SetLegalActMark(LegalActController.CreateLegalActMark(mark));
+        }
+
+        /// <summary>
+        /// Status aktu w postaci tekstowej.
+        /// </summary>
+        public string StatusText
+        {
+            get { return Status.GetDescription(); }
+        }
+
         public void SetLegalActMark(LegalActMark mark)
         {
             Status = mark.Status;
@@ -657,6 +673,30 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
             return GetFullTitleText();
         }
         #endregion
+
+        /// <summary>
+        /// Numer domyślny aktu (pusty, gdy aktu nie ponumerowano).
+        /// </summary>
+        public string GetDefaultNumber()
+        {
+            return Numbers != null ? Numbers.GetNumberText() : string.Empty;
+        }
+
+        /// <summary>
+        /// Nazwa pierwszego organu wydającego w mianowniku.
+        /// </summary>
+        public string GetLegislativeBodyNameNominative()
+        {
+            return LegislativeBodies != null && LegislativeBodies.First != null ? LegislativeBodies.First.Nominative : string.Empty;
+        }
+
+        /// <summary>
+        /// Nazwa pierwszego organu wydającego w dopełniaczu.
+        /// </summary>
+        public string GetLegislativeBodyNameGenetive()
+        {
+            return LegislativeBodies != null && LegislativeBodies.First != null ? LegislativeBodies.First.Genetive : string.Empty;
+        }
 
         /// <summary>
         /// Pobiera nazwę elementu XML.

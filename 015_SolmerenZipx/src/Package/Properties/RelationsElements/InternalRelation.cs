@@ -37,6 +37,16 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         public bool IsConsolidation { get; set; }
         public bool IsJustificationBinary { get; set; }
 
+        /// <summary>
+        /// A binary attachment drawn as a link to its file instead of its pages (export, 042).
+        /// </summary>
+        public bool DrawBinaryAsLink { get; set; }
+
+        /// <summary>
+        /// A binary attachment that holds the regulatory impact assessment (OSR).
+        /// </summary>
+        public bool IsOsrBinary { get; set; }
+
 
         /// <summary>
         /// Text fields start as empty strings so that ToString, GetTabName and GetFullNumber can

@@ -36,6 +36,24 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
 
         [Description("Dokument główny")]
         [Category("dokumentu głównego")]
-        Main = 7
+        Main = 7,
+
+        // The relation type an EditorControl (041) gets when its caller names none.
+        Cover = 8,
+
+        // Document parts the export (042) tells apart when it builds and stamps a PDF.
+        Appendix = 9,
+        Annex = 10,
+        Signature = 11,
+        Image = 12,
+        Table = 13,
+        TrackingChanges = 14,
+        Document = 15,
+        Agenda = 16,
+        OsrDocument = 17,
+        OtherInitiatorType = 18,
+        Brief = 19,
+        Consultation = 20,
+        Preamble = 21
     }
 }

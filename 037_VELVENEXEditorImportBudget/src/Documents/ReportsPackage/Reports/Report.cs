@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Linq;
-using Solmeren.Zipx.Helpers;
 using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports

@@ -31,7 +31,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         /// This must stay the same character that EmdashUnitLogicElement matches. Otherwise an
         /// appended unit would not be recognized as a dash unit again.
         /// </summary>
-        protected override string GetNewNumber()
+        public override string GetNewNumber()
         {
             return "–";
         }

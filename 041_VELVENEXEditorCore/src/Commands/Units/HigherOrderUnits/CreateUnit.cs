@@ -1,15 +1,14 @@
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Common;
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Core.Commands.Units.Numerator;
-using VELVENEX.Editor.Core.Commands.Units.Subordinate;
-using VELVENEX.Editor.Core.Commands.Units.Superior;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.HigherOrderUnits;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.LowerOrderUnits;
-using static VELVENEX.Editor.Core.Common.EditorEnums;
+using VELVENEX.Editor.Core.Commands.Units.Numerator;
+using VELVENEX.Editor.Core.Commands.Units.Subordinate;
+using VELVENEX.Editor.Core.Commands.Units.Superior;
 
 namespace VELVENEX.Editor.Core.Commands.Units.HigherOrderUnits
 {

@@ -1,13 +1,12 @@
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.Controls;
 using Solmeren.Common;
-using Solmeren.Common.LegalActXml.ExceptionHandling;
-using Solmeren.Common.LegalActXml.Descriptions;
 using Solmeren.Common.LegalActXml.Enumerations;
-using ApplicationResources = Solmeren.Common.Properties.Resources;
 using CommonShared;
 using CommonShared.Extensions;
 using CommonShared.Enumerations;
+using Solmeren.Common.LegalActXml.ExceptionHandling;
+using Solmeren.Common.LegalActXml.Descriptions;
 
 namespace VELVENEX.Editor.Core.Commands.Units.Other
 {

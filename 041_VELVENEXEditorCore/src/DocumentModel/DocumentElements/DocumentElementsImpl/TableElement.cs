@@ -1,6 +1,7 @@
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.API.Native.Implementation;
 using DevExpress.XtraRichEdit.Model;
+using Table = DevExpress.XtraRichEdit.Model.Table;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,5 +1,6 @@
 namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
 {
+    using System;
     using Aspose.Words;
     using VELVENEX.Export.DocumentElements.AmendmentsUnits;
 

@@ -28,7 +28,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
 
         public void ExecuteTitle(ParagraphFormat paragraphFormat, XElement titleElement, Action<XElement> executeElement, string attachmentOrientation, AttachmentElementFormatting atFormat)
         {
-            if (titleElement.IsNotNull<XElement>())
+            if (titleElement.IsNotNull())
             {
                 string str = titleElement.Value().Trim();
                 // Header font is set before the emptiness check, so it applies even when the title
@@ -39,7 +39,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
                     XElement previousElement = titleElement.ElementPrevious();
                     // A title right after another title stays in the same paragraph, separated
                     // only by a line break.
-                    if (previousElement.IsNotNull<XElement>() && previousElement.Name.LocalName.Equals("tytul"))
+                    if (previousElement.IsNotNull() && previousElement.Name.LocalName.Equals("tytul"))
                     {
                         this.builder.InsertBreak(BreakType.LineBreak);
                         executeElement(titleElement);
@@ -69,7 +69,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
                 // Each following "tytul" sibling is handled by recursion, so a long chain deepens
                 // the call stack.
                 XElement nextTitle = titleElement.NextElement();
-                if (((nextTitle != null) && nextTitle.IsNotNull<XElement>()) && nextTitle.Name.LocalName.Equals("tytul"))
+                if (((nextTitle != null) && nextTitle.IsNotNull()) && nextTitle.Name.LocalName.Equals("tytul"))
                 {
                     this.ExecuteTitle(paragraphFormat, nextTitle, executeElement, attachmentOrientation, atFormat);
                 }

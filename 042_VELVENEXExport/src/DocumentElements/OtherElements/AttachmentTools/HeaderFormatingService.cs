@@ -64,7 +64,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
             XElement childElement = attachmentXml.GetChildElement(new string[] { "do-aktu" });
             // Without a "do-aktu" element, or in legislator mode, the configured left indent is
             // used as is.
-            if (!childElement.IsNotNull<XElement>() || builder.IsLegislatorApplyFormatingMode)
+            if (!childElement.IsNotNull() || builder.IsLegislatorApplyFormatingMode)
             {
                 format.LeftIndent = builder.Options.Zalacznik.LeftIndent.CentimetersToPoints();
             }
@@ -72,7 +72,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
             {
                 PageOrientationOptions orientation;
                 XElement anyElement = attachmentXml.GetAnyElement(new string[] { "podzial-strony" });
-                if (anyElement.IsNotNull<XElement>() && anyElement.Attribute("orientacja").Value().Equals(Solmeren.Common.LegalActXml.OrientationAttribute.GetValue(PageOrientationOptions.Landscape)))
+                if (anyElement.IsNotNull() && anyElement.Attribute("orientacja").Value().Equals(Solmeren.Common.LegalActXml.OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Landscape)))
                 {
                     orientation = PageOrientationOptions.Landscape;
                 }
@@ -187,7 +187,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
             if (this.Builder.CurrentSection.PageSetup.Orientation == Orientation.Landscape)
             {
                 // A portrait attachment on a landscape section uses just the configured indent.
-                if (orientation == Solmeren.Common.LegalActXml.OrientationAttribute.GetValue(PageOrientationOptions.Portrait))
+                if (orientation == Solmeren.Common.LegalActXml.OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Portait))
                 {
                     format.LeftIndent = atElementFormating.LeftIndent.CentimetersToPoints();
                     _leftIndent = false;

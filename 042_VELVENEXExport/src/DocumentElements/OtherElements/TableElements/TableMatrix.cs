@@ -175,7 +175,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
             // without it gets borders.
             TableMatrix matrix = new TableMatrix()
             {
-                UseBorder = e.Attribute("obramowanie").Value(BooleanValues.Tak.GetDescription()) == BooleanValues.Tak.GetDescription(),
+                UseBorder = e.Attribute("obramowanie").Value(BooleanValues.True.GetDescription()) == BooleanValues.True.GetDescription(),
                 Id = e.Attribute("id").Value()
             };
 

@@ -468,10 +468,10 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
 
                 // A missing border attribute means the "Tak" description, so a cell with no border
                 // attributes gets all four borders.
-                this.TopBorder = xCell.Attribute("obramowanie-gorne").Value(BooleanValues.Tak.GetDescription()).ToBool();
-                this.LeftBorder = xCell.Attribute("obramowanie-lewe").Value(BooleanValues.Tak.GetDescription()).ToBool();
-                this.RightBorder = xCell.Attribute("obramowanie-prawe").Value(BooleanValues.Tak.GetDescription()).ToBool();
-                this.BottomBorder = xCell.Attribute("obramowanie-dolne").Value(BooleanValues.Tak.GetDescription()).ToBool();
+                this.TopBorder = xCell.Attribute("obramowanie-gorne").Value(BooleanValues.True.GetDescription()).ToBool();
+                this.LeftBorder = xCell.Attribute("obramowanie-lewe").Value(BooleanValues.True.GetDescription()).ToBool();
+                this.RightBorder = xCell.Attribute("obramowanie-prawe").Value(BooleanValues.True.GetDescription()).ToBool();
+                this.BottomBorder = xCell.Attribute("obramowanie-dolne").Value(BooleanValues.True.GetDescription()).ToBool();
             }
             else
             {

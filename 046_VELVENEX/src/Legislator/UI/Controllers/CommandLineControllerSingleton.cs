@@ -18,9 +18,6 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using VELVENEX.UI.CommandLine.Extensions;
-using Legislator.Forms.Controllers.Interfaces;
-using Legislator.UI.Controllers.Interfaces;
 
 namespace Legislator.UI.Controllers
 {

@@ -1,4 +1,5 @@
 using System;
+using Solmeren.CommonClasses;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;

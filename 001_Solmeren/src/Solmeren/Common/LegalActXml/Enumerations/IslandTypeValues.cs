@@ -21,6 +21,14 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("docx")]
         Docx,
         [Description("doc")]
-        Doc
+        Doc,
+        [Description("excel")]
+        EXCEL,
+        [Description("pdf")]
+        PDF,
+        [Description("dokument")]
+        Dokument,
+        [Description("wzor")]
+        Wzor
     }
 }

@@ -32,5 +32,11 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         Empty,
         Actual,
         Final,
+        /// <summary>
+        /// Podpisany.
+        /// </summary>
+        [Category("Podpisany")]
+        [Description("podpisany")]
+        Signed,
     }
 }

@@ -39,6 +39,20 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         /// Nowelizacja - zmieniacz.
         /// </summary>
         [Description("nowelizacja")]
-        AmendmentEndTag
+        AmendmentEndTag,
+        [Description("lista")]
+        List,
+        [Description("obraz")]
+        Image,
+        [Description("akt-zmieniajacy")]
+        ChangeAct,
+        [Description("orzeczenie")]
+        CourtJudgment,
+        [Description("orzeczenie-sadu-powszechnego")]
+        CommonCourtJudgment,
+        [Description("orzeczenie-sadu-najwyzszego")]
+        SupremeCourtJudgment,
+        [Description("pmlt")]
+        Pmlt
     }
 }

@@ -290,5 +290,35 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         Pauza,
 
         Typing,
+
+        // Units the export (042) names in English that have no Polish member above.
+        Pro,
+        Liquid,
+        InisgitaPar,
+        Hearing,
+        PreConstitutionSubject,
+        PreConstitutionSentence,
+
+        [Description("Ocena skutków regulacji")]
+        Regeneration,
+
+        [Description("Podwójne tiret")]
+        DoubleDash,
+
+        // The number a pauza gets when it has none.
+        [NumberFormat(Value = "–")]
+        PointWithBracket,
+
+        // Markers of tiret levels in legislator formatting mode.
+        [NumberFormat(Value = "–")]
+        Pauzatiret,
+        [NumberFormat(Value = "– –")]
+        Czterokatiret,
+        [NumberFormat(Value = "– – –")]
+        TrojkatiretOznaczenia,
+        [NumberFormat(Value = "– – – –")]
+        Ósemkatiret,
+        [NumberFormat(Value = "– – – – –")]
+        Pietatiret,
     }
 }

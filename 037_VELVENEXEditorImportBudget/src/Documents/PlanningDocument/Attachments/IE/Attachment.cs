@@ -40,7 +40,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.I
                     case "planfinansowywydatkownazadaniazlecone":
                     case "dochody":
                     case "wydatki":
-                        var deparmentSymbol = XElementExtensions.Value(xPosition.GetElement(true, "dzial", true));
+                        var deparmentSymbol = xPosition.GetElement(true, "dzial", true).Value();
                         // Positions missing a department symbol are skipped; a missing chapter or
                         // paragraph likewise ends the position, though any parent nodes already
                         // added remain in the tree.
@@ -55,7 +55,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.I
                             departments.Add(department);
                         }
 
-                        var chapterSymbol = XElementExtensions.Value(xPosition.GetElement(true, "rozdzial", true));
+                        var chapterSymbol = xPosition.GetElement(true, "rozdzial", true).Value();
                         if (String.IsNullOrEmpty(chapterSymbol))
                             continue;
 
@@ -67,8 +67,8 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.I
                             department.Chapters.Add(chapter);
                         }
 
-                        var paragraphSymbol = XElementExtensions.Value(xPosition.GetElement(true, "paragraf", true));
-                        P4 = XElementExtensions.Value(xPosition.GetElement(true, "P4", true));
+                        var paragraphSymbol = xPosition.GetElement(true, "paragraf", true).Value();
+                        P4 = xPosition.GetElement(true, "P4", true).Value();
 
                         if (String.IsNullOrEmpty(paragraphSymbol))
                             continue;
@@ -84,7 +84,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.I
                             chapter.Paragraphs.Add(paragraph);
                         }
 
-                        var typeSymbol = XElementExtensions.Value(xPosition.GetElement(true, "rodzaj", true));
+                        var typeSymbol = xPosition.GetElement(true, "rodzaj", true).Value();
                         // Financial plans for commissioned tasks may omit the type, so they
                         // default to "Zlecone"; for other lists a position without a type is
                         // skipped.
@@ -119,13 +119,13 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.I
                         // Dot is swapped for a comma because parsing uses the current culture,
                         // expected to use a decimal comma.
                         seventeen.Value = Convert.ToSingle(xPosition.GetElement(true, "wartosc", true).Value.Replace('.', ','));
-                        seventeen.P4 = XElementExtensions.Value(xPosition.GetChildElement("P4"));
+                        seventeen.P4 = xPosition.GetChildElement("P4").Value();
                         this.paragraphs.Add(seventeen);
                         continue;
                     default:
                         continue;
                 }
-                type.Value = XElementExtensions.Value(xPosition.GetElement(true, "wartosc", true)).Replace('.', ',').ToDouble();
+                type.Value = xPosition.GetElement(true, "wartosc", true).Value().Replace('.', ',').ToDouble();
                 paragraph.Types.Add(type);
             }
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_N;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s

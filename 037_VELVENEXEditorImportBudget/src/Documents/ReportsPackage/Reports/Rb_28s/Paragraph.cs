@@ -1,5 +1,4 @@
 using System;
-using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_N;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
@@ -88,7 +87,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
         {
             // P4 is read whether or not the element exists; the other fields are read only when
             // present.
-            P4 = XElementExtensions.Value(element.Element("P4"));
+            P4 = element.Element("P4").Value();
 
             if (element.Element("PL") != null)
             {

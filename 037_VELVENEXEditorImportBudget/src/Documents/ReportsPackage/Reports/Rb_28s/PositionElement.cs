@@ -1,4 +1,3 @@
-using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_N;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
 {
-    using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s.PlanningDocumentDepartment;
+    using PlanningDocumentDepartment = VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s;
 
     /// <summary>
     /// Rb-28s expenditure execution report: positions grouped into departments, chapters and

@@ -4,6 +4,7 @@ using VELVENEX.Editor.Import.Budget.Forms;
 using VELVENEX.Editor.Import.Budget.Documents.PlanningDocument;
 using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage;
 using VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports;
+using Unit = VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Unit;
 using VELVENEX.Configuration;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -17,7 +18,6 @@ using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx;
 using System.Xml.Linq;
 using Solmeren.Zipx.Package;
-using Solmeren.Common.IO;
 
 namespace VELVENEX.Editor.Import.Forms
 {
@@ -135,7 +135,7 @@ namespace VELVENEX.Editor.Import.Forms
             txtLegislativeBody.Properties.ShowFooter = false;
 
             // Ładuje listę wszystkich możliwych kategorii ....
-            foreach (var category in PlanningDocument.Header.Categories)
+            foreach (var category in Budget.Documents.PlanningDocument.Header.Categories)
             {
                 txtCategory.Properties.Items.Add(category);
             }
@@ -319,7 +319,7 @@ namespace VELVENEX.Editor.Import.Forms
                                 txtLegislativeBody.EditValue = legislativeBodies[0];
 
                                 // Ustawia odpowiednią kategorię
-                                foreach (CategoryItem category in PlanningDocument.Header.Categories)
+                                foreach (CategoryItem category in Budget.Documents.PlanningDocument.Header.Categories)
                                 {
                                     // The XML category is lower-cased before comparison, so
                                     // XMLName values must be stored in lower case to match. If
@@ -335,8 +335,8 @@ namespace VELVENEX.Editor.Import.Forms
                                 // Jeśli poprzednie ustawienie nie udało się
                                 if (txtCategory.SelectedItem == null)
                                 {
-                                    if (PlanningDocument.Header.Categories.Count > 0)
-                                        txtCategory.SelectedItem = PlanningDocument.Header.Categories[0];
+                                    if (Budget.Documents.PlanningDocument.Header.Categories.Count > 0)
+                                        txtCategory.SelectedItem = Budget.Documents.PlanningDocument.Header.Categories[0];
                                 }
 
                                 txtLegalActTitle.Text = String.Format("w sprawie uchwalenia budżetu na rok {0}", planningDocument.Header.BudgetYear);

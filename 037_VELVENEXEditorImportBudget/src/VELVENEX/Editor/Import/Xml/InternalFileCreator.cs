@@ -335,6 +335,13 @@ namespace VELVENEX.Editor.Import.Xml
             }
         }
 
+        // The conversion in Solmeren.Zipx hands over the package as IZipxFile; it is the same object
+        // as its IZipxFileController.
+        void IInternalFilesController.CreateInternalFiles(IZipxFile zipx)
+        {
+            CreateInternalFiles((IZipxFileController)zipx);
+        }
+
         public XElement GetDefaultFormatting()
         {
             return this.ConfigFileController.ConfigFile.Formatting.SaveAsNode();

@@ -3,7 +3,6 @@ using DevExpress.Utils;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.Model;
 using Legislator.Editor;
-using Legislator.Editor.Services.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -54,7 +54,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             // AppendEmDashUnit.GetNewNumber.
             return "–";
         }
-        protected override string GetStartText()
+        public override string GetStartText()
         {
             return GetStartText(Text, RE);
         }

@@ -106,7 +106,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// The start text is found with the same anchored pattern, so it is tied to the
         /// "Komentarz:" label at the very beginning of Text.
         /// </summary>
-        protected override string GetStartText()
+        public override string GetStartText()
         {
             return GetStartText(Text, new[] { RE });
         }

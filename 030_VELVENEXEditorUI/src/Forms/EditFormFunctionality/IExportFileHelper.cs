@@ -1,0 +1,15 @@
+namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
+{
+    /// <summary>
+    /// Eksport dokumentu otwartego w oknie edytora.
+    /// </summary>
+    public interface IExportFileHelper
+    {
+        /// <summary>
+        /// Zapisuje dokument w katalogu dir jako "akt.&lt;ext&gt;".
+        /// </summary>
+        void Export(string ext, string dir);
+
+        bool ExportAttachmentToPdf(string filePath, string pdfFilePath);
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Legislator.DependencyInjection;
+
+namespace VELVENEX.ZipxSigner.UI
+{
+    static class Program
+    {
+        /// <summary>
+        /// Runs one signer command from the arguments (see MainForm) and returns 0 when it
+        /// succeeded, 1 otherwise; the main program and SignZipxController read that exit code.
+        /// </summary>
+        [STAThread]
+        static int Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            // MainForm takes its message box, log and configuration controllers from the container.
+            Legislator.Configuration.Program.Main();
+            Legislator.Forms.Program.Main();
+
+            // The x86 build of the front end runs under its own file name.
+            string appTitle = Process.GetCurrentProcess().ProcessName.EndsWith("x86", StringComparison.OrdinalIgnoreCase)
+                ? "Legislator (x86)" : "Legislator";
+
+            using (var form = new MainForm(args, appTitle))
+            {
+                Application.Run(form);
+                return form.Result ? 0 : 1;
+            }
+        }
+    }
+}

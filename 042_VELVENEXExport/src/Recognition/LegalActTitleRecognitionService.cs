@@ -1,0 +1,85 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using CommonShared.Models.Recognition.Regulation;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Recognition.Shared.Services;
+
+namespace Solmeren.Recognition.Services.Services
+{
+    /// <summary>
+    /// Reads the title of a legal act, e.g. "ROZPORZĄDZENIE MINISTRA ZDROWIA z dnia 3 marca
+    /// 2020 r. w sprawie ...": the kind from the first word, the issuing body up to "z dnia", the
+    /// date and the subject from "w sprawie" (or "o") on. A text whose first word names no kind of
+    /// act gives null.
+    /// </summary>
+    public class LegalActTitleRecognitionService
+    {
+        private static readonly CultureInfo Polish = new CultureInfo("pl-PL");
+
+        private static readonly Regex Title = new Regex(
+            @"^\s*(?<kind>\p{L}+)(\s+(nr|NR|Nr)\s+\S+)?\s*(?<body>.*?)\s*(z\s+dnia\s+(?<day>\d{1,2})\s+(?<month>\p{L}+)\s+(?<year>\d{4})\s*r?\.?)?\s*(?<subject>(w\s+sprawie|o)\s.*)?$",
+            RegexOptions.Singleline | RegexOptions.IgnoreCase);
+
+        private readonly JournalParser journalParser;
+
+        public LegalActTitleRecognitionService(JournalParser journalParser)
+        {
+            this.journalParser = journalParser;
+        }
+
+        public LegalActTitleRecognitionModel GetLegalActRecognitionModel(string text)
+        {
+            if (string.IsNullOrWhiteSpace(text))
+                return null;
+
+            if (journalParser != null)
+                text = journalParser.RemoveJournalReferences(text);
+            text = Regex.Replace(text, @"\s+", " ").Trim();
+
+            var match = Title.Match(text);
+            if (!match.Success)
+                return null;
+
+            LegalActType kind;
+            if (!TryGetKind(match.Groups["kind"].Value, out kind))
+                return null;
+
+            var model = new LegalActTitleRecognitionModel
+            {
+                LegalActType = kind,
+                LegislativeBodyName = match.Groups["body"].Value.Trim(),
+                Subject = match.Groups["subject"].Value.Trim()
+            };
+
+            if (match.Groups["day"].Success)
+            {
+                DateTime date;
+                string dateText = match.Groups["day"].Value + " " + match.Groups["month"].Value.ToLower(Polish) + " " + match.Groups["year"].Value;
+                if (DateTime.TryParseExact(dateText, "d MMMM yyyy", Polish, DateTimeStyles.None, out date))
+                    model.Date = date;
+            }
+
+            return model;
+        }
+
+        /// <summary>
+        /// The kind whose description ("Rozporządzenie", "Ustawa", ...) is the given word.
+        /// </summary>
+        private static bool TryGetKind(string word, out LegalActType kind)
+        {
+            foreach (LegalActType value in Enum.GetValues(typeof(LegalActType)).Cast<LegalActType>())
+            {
+                if (string.Compare(value.GetDescription(), word, true, Polish) == 0)
+                {
+                    kind = value;
+                    return true;
+                }
+            }
+
+            kind = LegalActType.Undefined;
+            return false;
+        }
+    }
+}
