@@ -650,7 +650,8 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
 
         /// <summary>
         /// True when nothing of the layout was set (no indents, spacing or number affixes), as in
-        /// options read from an old package; the export then uses the unit's own defaults.
+        /// options read from an old package; the export then uses the unit's own defaults. Values
+        /// assigned to it (the options file reader sets every property it writes) are not stored.
         /// </summary>
         public bool ProbablyEmpty
         {
@@ -659,6 +660,7 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
                 return LeftIndent == 0 && RightIndent == 0 && FirstLineIndent == 0 && SpaceBefore == 0 && SpaceAfter == 0
                     && string.IsNullOrEmpty(NrPrefix) && string.IsNullOrEmpty(NrPostfix);
             }
+            set { }
         }
 
         /// <summary>
