@@ -7,6 +7,8 @@ namespace VELVENEX.Editor.Core
     {
         False = 0,
         True,
-        Break
+        Break,
+        // A run that may belong to the searched text; the search goes on as for False.
+        MaybeTrue
     }
 }

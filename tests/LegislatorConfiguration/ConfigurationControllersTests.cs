@@ -24,6 +24,7 @@ namespace Tests.LegislatorConfiguration
         {
             Legislator.Configuration.Program.Main();
             Legislator.Forms.Program.Main();
+            VELVENEX.Legalis.Program.Main();
             DependencyInjectionController.Instance.Verify();
             return true;
         });

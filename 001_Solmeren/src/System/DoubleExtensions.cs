@@ -5,6 +5,12 @@ namespace System
     /// </summary>
     public static class DoubleExtensions
     {
+        /// <summary>A length in centimetres as pixels at the given resolution (dots per inch).</summary>
+        public static float CentimetersToPixels(this float centimeters, float dpi)
+        {
+            return (float)(centimeters / 2.54 * dpi);
+        }
+
         public static double CentimetersToPoints(this double centimeters)
         {
             return centimeters * 72.0 / 2.54;

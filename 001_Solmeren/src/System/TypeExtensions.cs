@@ -180,6 +180,30 @@ namespace System
         }
 
         /// <summary>
+        /// Converts to float (text in the invariant or current culture); 0 when it cannot.
+        /// </summary>
+        public static float ToFloat(this object o)
+        {
+            try
+            {
+                var text = o as string;
+                if (text != null)
+                {
+                    float value;
+                    if (float.TryParse(text, Globalization.NumberStyles.Float, Globalization.CultureInfo.InvariantCulture, out value)
+                        || float.TryParse(text, out value))
+                        return value;
+                    return 0;
+                }
+                return Convert.ToSingle(o);
+            }
+            catch
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
         /// Object extension to convert typed data.
         /// </summary>
         /// <param name="o">Object.</param>

@@ -299,6 +299,16 @@ namespace Solmeren.Core.UI.Controls
         }
 
         /// <summary>
+        /// Removes the element's node, with its subtree.
+        /// </summary>
+        protected virtual void DeleteNode(T element)
+        {
+            SetSelectedTreeNode(element);
+            if (treeView.SelectedNode != null)
+                DeleteNode();
+        }
+
+        /// <summary>
         /// Selects the element's node; null clears the selection.
         /// </summary>
         protected void SetSelectedTreeNode(T element)

@@ -38,5 +38,6 @@ namespace Solmeren.ProjectsCommon.Sute
         Side,
         DocumentResorcOfflineComparative,
         DocumentResorcOfflineDraft,
+        Redaction,
     }
 }

@@ -149,6 +149,8 @@ namespace Solmeren.Zipx.Package.Properties
 
         Solmeren.Zipx.Package.Properties.WordFormatting.Formatting WordFormatting { get; set; }
 
+        UnitTrackingChanges UnitTrackingChanges { get; }
+
         IZipxConfiguration LoadDefaultSettings();
         IZipxConfiguration LoadConfigurationFromZipx(IZipxFile zipx);
         IZipxConfiguration LoadConfigurationFromZipx(string fileName);

@@ -7,18 +7,14 @@ using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.DocumentModel;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl;
-using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl.Markings;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.ContainerUnits;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.HigherOrderUnits;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.InitialUnits;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.LowerOrderUnits;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.SpecialUnits;
 using Solmeren.Zipx.Package.RootElements.Common;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;
-using Solmeren.Extensions;
 
 namespace VELVENEX.Editor.Core.Commands
 {

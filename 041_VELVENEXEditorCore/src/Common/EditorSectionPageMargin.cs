@@ -42,7 +42,7 @@ namespace VELVENEX.Editor.Core.Common
                 {
                     // The internal model is read by property name; when it is absent the margins
                     // remain 0 rather than throwing.
-                    DevExpress.XtraRichEdit.Model.DocumentModel model = document.GetInternalProperty<DevExpress.XtraRichEdit.Model.DocumentModel>("DocumentModel");
+                    DevExpress.XtraRichEdit.Model.DocumentModel model = VELVENEX.Editor.Common.ClassHelper.GetInternalProperty<DevExpress.XtraRichEdit.Model.DocumentModel>(document, "DocumentModel");
                     if (model != null)
                     {
                         var converter = model.UnitConverter;

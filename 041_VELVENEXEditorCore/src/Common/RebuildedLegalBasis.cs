@@ -94,7 +94,7 @@ namespace VELVENEX.Editor.Core.Common
                         // plain runs.
                         if (fragment.Text.ContainsInPattern(@"\[[0-9]+\]"))
                         {
-                            parts = fragment.Text.TrimStart().SplitWithPattern(@"\[[0-9]+\]");
+                            parts = Regex.Split(fragment.Text.TrimStart(), @"\[[0-9]+\]");
                         }
                         foreach (var part in parts)
                         {
@@ -360,7 +360,7 @@ namespace VELVENEX.Editor.Core.Common
             }
             // A statute with consolidation links and no legal-basis paragraph uses its first
             // subparagraph instead, but only when that subparagraph has number 1.
-            if (currentPara.IsNull() && control.ZipxConf.Mark.FullTitle.Type == LegalActType.Ustawa && control.ZipxConf.ExternalRelations.Links.IsConsolidation)
+            if (currentPara.IsNull() && control.ZipxConf.Mark.FullTitle.Type == Solmeren.Common.Enumerations.LegalAct.LegalActType.ustawa && control.ZipxConf.ExternalRelations.Links.IsConsolidation)
             {
                 foreach (Paragraph paragraph in control.Document.Paragraphs)
                 {

@@ -1,6 +1,6 @@
 namespace VELVENEX.Editor.Core.Common
 {
-    using Solmeren.Extensions;
+    using Solmeren.Common.Enumerations;
     using Solmeren.Spartakus.XmlServices;
     using Solmeren.Zipx.Package.Properties.RelationsElements;
     using CommonShared;
@@ -52,7 +52,7 @@ namespace VELVENEX.Editor.Core.Common
         {
             // The journal symbol from the register configuration is passed to the check, so
             // results depend on the configured journal.
-            string journalAbbrevation = ConfigFileController.ConfigFile.Register.Journal.GetSymbolValue();
+            string journalAbbrevation = ConfigFileController.ConfigFile.Register.Journal.GetSymbol();
             LegalBasisFullCheckModel model = await LegalisController.LegalBasisFullCheck(legalBasis, validFrom, journalAbbrevation);
             return model;
         }
@@ -373,7 +373,7 @@ namespace VELVENEX.Editor.Core.Common
         /// Returns null when the download fails or when no returned act has a Mark, so an empty or
         /// markless answer counts as nothing found.
         /// </summary>
-        public async Task<SolmerenSimilarLegalActUnit> GetSimilarLegalActs(SolmerenLegalBasisAct legalAct, string acticleNum, string symbol, MetaFileSize size = MetaFileSize.Size_1_50)
+        public async Task<SolmerenSimilarLegalActUnit> GetSimilarLegalActs(SolmerenLegalBasisAct legalAct, string acticleNum, string symbol, MetaFileSize size = MetaFileSize.Size50)
         {
             var fl = await DownloadSpartakusFile(legalAct, acticleNum, symbol, size);
 

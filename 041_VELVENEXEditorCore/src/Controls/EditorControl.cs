@@ -74,6 +74,7 @@ using Legislator.Forms;
 using MemoryStream = System.IO.MemoryStream;
 using Paragraph = DevExpress.XtraRichEdit.API.Native.Paragraph;
 using Path = System.IO.Path;
+using ExportSaveFormat = System.IO.ExportSaveFormat;
 using Section = DevExpress.XtraRichEdit.API.Native.Section;
 using TableOfContentTreeElement = VELVENEX.Editor.Core.Data.TableOfContentTreeElement;
 using CommonShared.Models.Recognition;
@@ -320,7 +321,7 @@ namespace VELVENEX.Editor.Core.Controls
             // Only descriptive attachments keep the built-in popup menu and headers and footers.
             // Every other relation type gets the custom menu and has bookmarks, floating objects
             // and frames disabled.
-            if (RelationType != InternalRelationType.DefaultAttachment)
+            if (RelationType != InternalRelationType.AttachmentDescriptive)
             {
                 this.Options.Behavior.ShowPopupMenu = DocumentCapability.Disabled;
             }
@@ -334,7 +335,7 @@ namespace VELVENEX.Editor.Core.Controls
             this.Options.Hyperlinks.ModifierKeys = Keys.None;
             this.Options.Hyperlinks.ShowToolTip = false;
 
-            if (RelationType != InternalRelationType.DefaultAttachment)
+            if (RelationType != InternalRelationType.AttachmentDescriptive)
             {
                 this.Options.DocumentCapabilities.HeadersFooters = DocumentCapability.Disabled;
                 this.Options.DocumentCapabilities.Bookmarks = DocumentCapability.Disabled;
@@ -631,12 +632,12 @@ namespace VELVENEX.Editor.Core.Controls
                     modelDocument.XmlGenerateProgressChanged += model_XmlGenerateProgressChanged;
                     return modelDocument.GetLegalActAttachmentXml(saveImages, attachmentInfo);
                 // załącznik graficzny
-                case InternalRelationType.BinaryAttachment:
+                case InternalRelationType.AttachmentBinary:
                     var model2 = new ModelDocument(null);
                     model2.XmlGenerateProgressChanged += model_XmlGenerateProgressChanged;
                     return model2.GetBinaryAttachmentXml(attachmentInfo, hashOrData.ToString(), worksheetOrientation);
                 // załącznik opisowy
-                case InternalRelationType.DefaultAttachment:
+                case InternalRelationType.AttachmentDescriptive:
                     var model3 = new ModelDocument(this);
                     model3.XmlGenerateProgressChanged += model_XmlGenerateProgressChanged;
                     return model3.GetAttachmentDescriptiveXML(hashOrData, attachmentInfo);
@@ -1615,6 +1616,21 @@ namespace VELVENEX.Editor.Core.Controls
             new RebuildedLegalBasis().RebuildLegalBasis(this);
         }
 
+        private readonly List<LegalBasisJournalInfo> legalBases = new List<LegalBasisJournalInfo>();
+
+        /// <summary>The legal bases linked in the text (InsertLegalBasisHyperlinksToPreviousParagraf).</summary>
+        public IList<LegalBasisJournalInfo> LegalBases => legalBases;
+
+        public void OnLegalBaseAdded(LegalBasisJournalInfo info)
+        {
+            legalBases.Add(info);
+        }
+
+        public void ClearLegalBases()
+        {
+            legalBases.Clear();
+        }
+
         public void DoFootnoteMustAdd(String s)
         {
             if (FootnoteMustAdd != null)
@@ -1662,7 +1678,7 @@ namespace VELVENEX.Editor.Core.Controls
                     }
                 }
             }
-            if (ZipxConf.Mark.FullTitle.Type == LegalActType.Ustawa)
+            if (ZipxConf.Mark.FullTitle.Type == Solmeren.Common.Enumerations.LegalAct.LegalActType.ustawa)
             {
                 if (ZipxConf.ExternalRelations.Links.IsConsolidation)
                 {
@@ -2196,7 +2212,7 @@ namespace VELVENEX.Editor.Core.Controls
             {
                 return;
             }
-            if (e.Button == System.Windows.Forms.MouseButtons.Right && RelationType != InternalRelationType.DefaultAttachment && popupPreparing==false)
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && RelationType != InternalRelationType.AttachmentDescriptive && popupPreparing==false)
             {
                 try
                 {

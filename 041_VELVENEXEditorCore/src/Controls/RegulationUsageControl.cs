@@ -1,5 +1,6 @@
 namespace VELVENEX.Editor.Core.Controls
 {
+    using Solmeren.Common.Enumerations;
     using Solmeren.Extensions.Json;
     using Solmeren.Zipx.Package.Properties.RelationsElements;
     using CommonShared.Enumerations;
@@ -1135,7 +1136,7 @@ namespace VELVENEX.Editor.Core.Controls
             if (productCombleteLegalBasis.IsNotNull() && productCombleteLegalBasis.Product.IsNotNull())
             {
                 // Pobierz symbol
-                string symbol = this.ConfigFileController.ConfigFile.Register.Journal.GetSymbolValue();
+                string symbol = this.ConfigFileController.ConfigFile.Register.Journal.GetSymbol();
                 // This full sentence is stored in each act's Tag and sent again on refresh, so
                 // refreshed links are checked against the same text.
                 string legalBasis = "Na podstawie " + productCombleteLegalBasis.GetOriginalString();
@@ -1223,7 +1224,7 @@ namespace VELVENEX.Editor.Core.Controls
             IEnumerable<string> legalBasisList = this.Control.ZipxConf.ExternalRelations.AdditionalLinks.Select(x => x.Tag);
 
             // Pobierz dane
-            string symbol = this.ConfigFileController.ConfigFile.Register.Journal.GetSymbolValue();
+            string symbol = this.ConfigFileController.ConfigFile.Register.Journal.GetSymbol();
             DateTime date = this.GetDocumentDate();
 
             // Pobierz info
@@ -1430,7 +1431,7 @@ namespace VELVENEX.Editor.Core.Controls
             IEnumerable<string> legalBasisList = this.Control.ZipxConf.ExternalRelations.AdditionalLinks.Select(x => x.Tag);
 
             // Pobierz dane
-            string symbol = this.ConfigFileController.ConfigFile.Register.Journal.GetSymbolValue();
+            string symbol = this.ConfigFileController.ConfigFile.Register.Journal.GetSymbol();
             DateTime date = this.GetDocumentDate();
             string legalBasisText = this.Control.ZipxConf.ExternalRelations.SolmerenLegalBasis.DefaultLegalBasisText;
 

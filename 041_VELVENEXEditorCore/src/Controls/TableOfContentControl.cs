@@ -122,7 +122,7 @@ namespace VELVENEX.Editor.Core.Controls
                     // Each tab unit takes its own id attribute and hands it down. AddUnits passes
                     // the id on unchanged, so every unit below carries the id of its nearest
                     // enclosing tab unit, or null outside one.
-                    string id = XElementExtensions.Value(item.Attribute("id"));
+                    string id = item.Attribute("id").Value();
                     var element = new TableOfContentTreeElement(parent, item, id);
                     entities.Add(element);
                     if (item.HasElements)

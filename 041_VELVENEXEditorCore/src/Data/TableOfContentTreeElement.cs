@@ -88,6 +88,52 @@ namespace VELVENEX.Editor.Core.Data
             m_Children = new System.Collections.Generic.List<TableOfContentTreeElement>();
         }
         /// <summary>
+        /// Reads the unit from its XML element: kind from the element name, id and nr attributes, the
+        /// paragraph index from par (0 when absent); the element is its own Tag.
+        /// </summary>
+        private TableOfContentTreeElement(XElement xml)
+            : this()
+        {
+            Xml = xml;
+            Tag = this;
+            string localName = xml.Name.LocalName;
+            RedactionalUnit unit = localName.GetRedactionalUnit();
+            Unit = GetUnit(localName, unit);
+            UnitId = xml.Attribute("id").Value();
+            UnitNumber = xml.Attribute("nr").Value();
+            int index;
+            ParagraphIndex = int.TryParse(xml.Attribute(Solmeren.Common.LegalActXml.ParagraphIndexAttribute.Name).Value(), out index) ? index : 0;
+            string number = string.IsNullOrEmpty(UnitNumber) ? string.Empty : unit.Format(UnitNumber);
+            Name = !string.IsNullOrEmpty(number) ? number : !string.IsNullOrEmpty(UnitNumber) ? UnitNumber : System.EnumExtensions.GetDescription(unit);
+            UnitFullNumber = Name;
+        }
+        private static RedactionalUnit GetUnit(string localName, RedactionalUnit unit)
+        {
+            switch (localName)
+            {
+                case "czesc": return RedactionalUnit.Part;
+                case "ksiega": return RedactionalUnit.Book;
+                case "tyt": return RedactionalUnit.Title;
+                case "tytul": return RedactionalUnit.LongTitle;
+                case "dzial": return RedactionalUnit.Division;
+                case "oddzial": return RedactionalUnit.Subdivision;
+                case "rozdzial": return RedactionalUnit.Chapter;
+                case "paragraf": return RedactionalUnit.Paragraph;
+                case "artykul": return RedactionalUnit.Article;
+                case "ustep": return RedactionalUnit.Subparagraph;
+                case "punkt": return RedactionalUnit.Point;
+                case "litera": return RedactionalUnit.Letter;
+                case "preambula": return RedactionalUnit.Preambule;
+                case "podstawa-prawna": return RedactionalUnit.LegalBase;
+                case "zalacznik": return RedactionalUnit.Annex;
+                case "zalacznik_bin": return RedactionalUnit.BinaryAnnex;
+                case "uzasadnienie": return RedactionalUnit.Justification;
+                case "cytowanie": return RedactionalUnit.Citation;
+                case "tabela": return RedactionalUnit.Table;
+                default: return unit;
+            }
+        }
+        /// <summary>
         /// Attaching to the parent happens in the constructor, so creation order sets sibling
         /// order. That order is what GetNext walks. A null parent makes this a root.
         /// </summary>

@@ -16,5 +16,8 @@ namespace VELVENEX.Editor.Core.Forms
         /// Raised with the changed XML element as its payload.
         /// </summary>
         event EventHandler<EventArgs<XElement>> XmlChanged;
+
+        /// <summary>Applies the changes of the act's mark (metryka) to the open document (the main program calls it on a new or templated file).</summary>
+        void ApplyMarkChanges();
     }
 }

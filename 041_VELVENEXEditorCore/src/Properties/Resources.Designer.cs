@@ -510,6 +510,13 @@ namespace VELVENEX.Editor.Core.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap zalacznik_opisowy16 {
+            get {
+                object obj = ResourceManager.GetObject("zalacznik_opisowy16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap zalacznik_binarny {
             get {
                 object obj = ResourceManager.GetObject("zalacznik_binarny", resourceCulture);

@@ -83,8 +83,8 @@ namespace VELVENEX.Export.DocumentElements
                     NumberOptions = new HigherOrderNumberOptions()
                     {
                         IsBold = true,
-                        IsCaps = ru != RedactionalUnit.Rozdzial && ru != RedactionalUnit.Tytul,
-                        VisualType = ru == RedactionalUnit.Rozdzial || ru == RedactionalUnit.Tytul ? NumberVisualType.Arabic : NumberVisualType.Roman,
+                        IsCaps = ru != RedactionalUnit.Rozdzial && ru != RedactionalUnit.Oddzial,
+                        VisualType = ru == RedactionalUnit.Rozdzial || ru == RedactionalUnit.Oddzial ? NumberVisualType.Arabic : NumberVisualType.Roman,
                         Prefix = ru.GetDescription() + " ",
                         Postfix = ".",
                         LineSpacing = LineSpacingValue.OnAndHalf

@@ -46,6 +46,17 @@ namespace System
             return result.ToString();
         }
 
+        /// <summary>
+        /// One line of text fit for XML: each line break becomes a space and the characters XML 1.0
+        /// does not allow are dropped; null stays null.
+        /// </summary>
+        public static string ReplaceNewLinesAndStripNonValidXMLCharacters(this string text)
+        {
+            if (text == null)
+                return null;
+            return StripNonValidXMLCharacters(Regex.Replace(text, "\r\n|\n|\r", " "));
+        }
+
         public static bool IsNullOrWhiteSpace(this string text)
         {
             return string.IsNullOrWhiteSpace(text);

@@ -542,7 +542,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 }
 
                 ai.Number = string.Format("{0}", this.getLastAttachmentNumber() + 1);
-                ai.RelationType = InternalRelationType.BinaryAttachment;
+                ai.RelationType = InternalRelationType.AttachmentBinary;
 
                 ai = InternalRelationUI.GetNewInfo(ai, Form.ZipxConf);
 
@@ -663,7 +663,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             // Binary and Desc relations are stored under their own file name. All
                             // other types are looked up through the content path built by
                             // ZipxFiles.
-                            if (att.RelationType == InternalRelationType.BinaryAttachment ||
+                            if (att.RelationType == InternalRelationType.AttachmentBinary ||
                                 att.RelationType == InternalRelationType.Desc)
                             {
                                 if (!ctrl.FileExists(att.FileName))
@@ -705,7 +705,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         /// </summary>
         public void AddBinaryAttachmentControls(InternalRelation ai, XtraTabPage tab, IZipxFileController zipx)
         {
-            if (ai.RelationType == InternalRelationType.BinaryAttachment)
+            if (ai.RelationType == InternalRelationType.AttachmentBinary)
             {
                 IBinaryAttachmentControl ctrl;
 
@@ -1069,7 +1069,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             IsOsrBinary = true,
                             Number = string.Empty,
                             Parent = null,
-                            RelationType = InternalRelationType.BinaryAttachment,
+                            RelationType = InternalRelationType.AttachmentBinary,
                             Title = string.Empty,
                             Type = SuperiorityType.LifeCycle,
                             AddedInTrackingChangesMode = Form.ZipxConf.UnitTrackingChanges.TrackingChangesMode,
@@ -1104,7 +1104,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     return true;
                 }
 
-                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && (page.Tag as InternalRelation).RelationType == InternalRelationType.BinaryAttachment && (page.Tag as InternalRelation).IsOsrBinary)
+                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && (page.Tag as InternalRelation).RelationType == InternalRelationType.AttachmentBinary && (page.Tag as InternalRelation).IsOsrBinary)
                 {
                     MessageBoxController.ShowWarning("Ocena skutków regulacji jako załącznik binarny już znajduje się w tym dokumencie.");
                     return true;
@@ -1163,7 +1163,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             IsJustificationBinary = true,
                             Number = string.Empty,
                             Parent = null,
-                            RelationType = InternalRelationType.BinaryAttachment,
+                            RelationType = InternalRelationType.AttachmentBinary,
                             Title = string.Empty,
                             Type = SuperiorityType.LifeCycle,
                             AddedInTrackingChangesMode = Form.ZipxConf.UnitTrackingChanges.TrackingChangesMode,
@@ -1252,7 +1252,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 }
 
                 // Ustaw nowy załącznik:
-                ai.RelationType = InternalRelationType.BinaryAttachment;
+                ai.RelationType = InternalRelationType.AttachmentBinary;
                 ai.FileName = path;
                 // The number is read from the tabs before GetNewInfo, and the package file name
                 // below is built from whatever number GetNewInfo leaves.
@@ -1361,7 +1361,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 // Ustaw nowy załącznik:
                 InternalRelation ai = new InternalRelation
                 {
-                    RelationType = InternalRelationType.BinaryAttachment,
+                    RelationType = InternalRelationType.AttachmentBinary,
                     Id = CommonSharedStringExtensions.GenerateId(string.Empty),
                     FileName = path,
                     Number = (nr).ToString(),
@@ -1582,7 +1582,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 }
                 else
                 {
-                    if (internalRelation.RelationType == InternalRelationType.BinaryAttachment)
+                    if (internalRelation.RelationType == InternalRelationType.AttachmentBinary)
                     {
                         text = internalRelation.ToString();
                     }
@@ -1717,7 +1717,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         private RedactionalUnit GetAttachmentUnitType(InternalRelation internalRelation)
         {
             var type = RedactionalUnit.Attachment;
-            if (internalRelation.RelationType == InternalRelationType.BinaryAttachment)
+            if (internalRelation.RelationType == InternalRelationType.AttachmentBinary)
                 type = RedactionalUnit.BinaryAttachment;
             else if (internalRelation.RelationType == InternalRelationType.DescriptiveAttachmentStatusText)
                 type = RedactionalUnit.DescriptiveAttachment;
@@ -1772,7 +1772,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     Form.ZipxConf.InternalRelations = new InternalRelations { Id = Form.ZipxConf.Mark.Id };
                 }
 
-                var ai = Form.ZipxConf.InternalRelations.Add(SuperiorityType.LifeCycle, InternalRelationType.BinaryAttachment,
+                var ai = Form.ZipxConf.InternalRelations.Add(SuperiorityType.LifeCycle, InternalRelationType.AttachmentBinary,
                     CommonSharedStringExtensions.GenerateId(string.Empty), fileName, nr.ToString(), "", "", "",
                     false, Form.ZipxConf.DocumentOptions.ZalacznikBinarny.DrawBinaryHeader, "", true, false, false,
                     null);
@@ -1858,7 +1858,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     return true;
                 }
 
-                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && (page.Tag as InternalRelation).RelationType == InternalRelationType.BinaryAttachment && (page.Tag as InternalRelation).IsJustificationBinary)
+                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && (page.Tag as InternalRelation).RelationType == InternalRelationType.AttachmentBinary && (page.Tag as InternalRelation).IsJustificationBinary)
                 {
                     MessageBoxController.ShowWarning("Uzasadnienie jako załącznik binarny już znajduje się w tym dokumencie.");
                     return true;
@@ -1898,7 +1898,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             switch (relation.RelationType)
             {
                 case InternalRelationType.Attachment:
-                case InternalRelationType.BinaryAttachment:
+                case InternalRelationType.AttachmentBinary:
                     return new LegalActAttachmentTabCreator(relation);
 
                 case InternalRelationType.JustificationStatusText:

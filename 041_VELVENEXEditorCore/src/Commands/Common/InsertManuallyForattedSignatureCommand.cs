@@ -1,7 +1,5 @@
-using Solmeren.Zipx.Package.Common;
 using Solmeren.Zipx.Package.RootElements;
 using Solmeren.Zipx.Package.RootElements.Common.Enumerations;
-using Solmeren.Zipx.Package.XmlElements;
 
 using CommonShared;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Solmeren.WindowsForms.XmlControls;
 
 using DevExpress.Office.Model;
 using DevExpress.XtraRichEdit;

@@ -3,7 +3,6 @@ using DevExpress.Office;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.Commands;
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Common.Controls;
 using VELVENEX.Editor.Core.Controls;
 using Legislator.Editor;
 using System;

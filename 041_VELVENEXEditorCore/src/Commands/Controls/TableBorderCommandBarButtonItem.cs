@@ -112,7 +112,7 @@ namespace VELVENEX.Editor.Core.Commands.Controls
             }
             catch(Exception ex)
             {
-                ex.WriteException();
+                System.Diagnostics.Trace.WriteLine(ex);
             }
             finally
             {

@@ -1,3 +1,4 @@
+using System.Text;
 using DevExpress.XtraRichEdit.API.Native;
 using System;
 using Solmeren.Zipx.Package.Properties.Formatting;
@@ -72,9 +73,9 @@ namespace VELVENEX.Editor.Core.Commands.Units
             // NullReferenceException.
             if (Parameters != null && Parameters.Length > 0)
             {
-                foreach (Common.Commands.EditorCommandParameter p in Parameters)
+                foreach (VELVENEX.Editor.Common.Commands.EditorCommandParameter p in Parameters)
                 {
-                    if (p.Id == Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId)
+                    if (p.Id == VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId)
                     {
                         return p.Value.ToString();
                     }
@@ -100,7 +101,7 @@ namespace VELVENEX.Editor.Core.Commands.Units
             // The line spacing multiplier is taken from the category attached to the LineSpacing
             // enum value, not from the enum value itself. It only takes effect because the spacing
             // type above is set to Multiple.
-            paragraph.LineSpacingMultiplier = CommonShared.Extensions.EnumExtensions.GetCategory(format.LineSpacing).ToFloat();
+            paragraph.LineSpacingMultiplier = format.LineSpacing.GetCategory().ToFloat();
 
             // A negative FirstLineIndent means a hanging indent, and its magnitude is stored. For
             // example, -10 gives Hanging with 10, while 10 gives Indented with 10.
@@ -244,9 +245,9 @@ namespace VELVENEX.Editor.Core.Commands.Units
             if (bodyPar != null)
             {
                 string number = string.Empty;
-                if (HasEditorCommandParameter(Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId))//Jeżeli mamy parametr w powłoczcę z nazwmi, to je pobierz
+                if (HasEditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId))//Jeżeli mamy parametr w powłoczcę z nazwmi, to je pobierz
                 {
-                    number = GetEditorCommandParameter<string>(Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId);
+                    number = GetEditorCommandParameter<string>(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId);
                 }
                 // The number is resolved in this order: first the command parameter, then
                 // GetNewNumber. GetNewNumber returns null when no number parameter exists. A null
@@ -257,7 +258,7 @@ namespace VELVENEX.Editor.Core.Commands.Units
                 Forms.TitledUnitData data = null;
                 // Only the presence of this parameter matters, not its value. With it, no dialog
                 // is shown and the title is always empty, so only the numbered line is written.
-                if (HasEditorCommandParameter(Common.Commands.EditorCommandParameterId.DontPromptCommandParameterId))
+                if (HasEditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.DontPromptCommandParameterId))
                 {
                     data = new Forms.TitledUnitData() { Number = number, Title = string.Empty };
                 }
@@ -298,8 +299,8 @@ namespace VELVENEX.Editor.Core.Commands.Units
                     // This needs the paragraph style to define a font size. Unlike the
                     // left-aligned branch there is no fallback, so Value throws
                     // InvalidOperationException when the size is null.
-                    Control.ExecuteCommand(Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPar.Style.FontName, bodyPar.Style.FontSize.Value, isBold ? FontStyle.Bold : FontStyle.Regular)),
-                        new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, jst));
+                    Control.ExecuteCommand(VELVENEX.Editor.Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPar.Style.FontName, bodyPar.Style.FontSize.Value, isBold ? FontStyle.Bold : FontStyle.Regular)),
+                        new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, jst));
 
                     //teraz musimy utworzyć drugi paragraf dla tekstu nienazwanego, tylko następujacego po numerze rozdziału, ergo tytułu
                     //jezeli mamy wpisany tytuł to ustanawiamy go
@@ -360,9 +361,9 @@ namespace VELVENEX.Editor.Core.Commands.Units
 
                 //pobieramy jaki powinien być następny numer dla danej jednstki
                 string number = string.Empty;
-                if (HasEditorCommandParameter(Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId))//Jeżeli mamy parametr w powłoczcę z nazwmi, to je pobierz
+                if (HasEditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId))//Jeżeli mamy parametr w powłoczcę z nazwmi, to je pobierz
                 {
-                    number = GetEditorCommandParameter<string>(Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId);
+                    number = GetEditorCommandParameter<string>(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId);
                 }
                 if (string.IsNullOrEmpty(number)) { number = GetNewNumber(); }
 
@@ -370,8 +371,8 @@ namespace VELVENEX.Editor.Core.Commands.Units
                 string jst = startString + number + endString;
 
                 // The same font-size rule applies here: the paragraph style must have a font size.
-                Control.ExecuteCommand(Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPargraph.Style.FontName, bodyPargraph.Style.FontSize.Value, isBold ? FontStyle.Bold : FontStyle.Regular)),
-                    new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, jst));
+                Control.ExecuteCommand(VELVENEX.Editor.Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPargraph.Style.FontName, bodyPargraph.Style.FontSize.Value, isBold ? FontStyle.Bold : FontStyle.Regular)),
+                    new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, jst));
                 //Wstawaimy nową linię żeby nie po paraf paragrafu była jeszcze numeracja paragrafu
                 Paragraph titlePar = Control.Document.Paragraphs.Insert(Control.Document.CaretPosition);//nowy paragraf
                 // A new paragraph always follows a centred unit, so body text never shares the
@@ -459,9 +460,9 @@ namespace VELVENEX.Editor.Core.Commands.Units
 
                 //pobieramy jaki powinien być następny numer dla danej jednstki
                 string number = string.Empty;
-                if (HasEditorCommandParameter(Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId))//Jeżeli mamy parametr w powłoczcę z nazwmi, to je pobierz
+                if (HasEditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId))//Jeżeli mamy parametr w powłoczcę z nazwmi, to je pobierz
                 {
-                    number = GetEditorCommandParameter<string>(Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId);
+                    number = GetEditorCommandParameter<string>(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.NumberEditorCommandParameterId);
                 }
                 if (string.IsNullOrEmpty(number)) { number = GetNewNumber(); }
 
@@ -470,8 +471,8 @@ namespace VELVENEX.Editor.Core.Commands.Units
                 string unitString = startString + number + endString;
 
                 //przygotowujemy odpowiednią formatowaniue dla unitStringa (musimy pobrać atrybuty paragrafu)
-                Control.ForceExecuteCommand(Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPargraph.Style.FontName != null ? bodyPargraph.Style.FontName : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontName, bodyPargraph.Style.FontSize.HasValue ? bodyPargraph.Style.FontSize.Value : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontSize.Value, isBold ? FontStyle.Bold : FontStyle.Regular)),
-                    new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, unitString));
+                Control.ForceExecuteCommand(VELVENEX.Editor.Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPargraph.Style.FontName != null ? bodyPargraph.Style.FontName : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontName, bodyPargraph.Style.FontSize.HasValue ? bodyPargraph.Style.FontSize.Value : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontSize.Value, isBold ? FontStyle.Bold : FontStyle.Regular)),
+                    new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, unitString));
 
 
                 //dodamoy niełamiący znak tylko jeżeli jest na końcu ciąg znaków poprztedzający nie ma spacji (normlanego znaku odstępu bez podzialu)
@@ -479,8 +480,8 @@ namespace VELVENEX.Editor.Core.Commands.Units
                 {
                     // A non-breaking space keeps the number on the same line as the text that
                     // follows. It is always regular weight, even when the number is bold.
-                    Control.ForceExecuteCommand(Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPargraph.Style.FontName != null ? bodyPargraph.Style.FontName : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontName, bodyPargraph.Style.FontSize.HasValue ? bodyPargraph.Style.FontSize.Value : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontSize.Value, FontStyle.Regular)),
-                        new Common.Commands.EditorCommandParameter(Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, '\u00A0'));
+                    Control.ForceExecuteCommand(VELVENEX.Editor.Common.Commands.EditorCommandId.InsertTextWithFontEditorCommandId, new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.FontEditorCommandParameterId, new Font(bodyPargraph.Style.FontName != null ? bodyPargraph.Style.FontName : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontName, bodyPargraph.Style.FontSize.HasValue ? bodyPargraph.Style.FontSize.Value : Control.GetCharacterProperties(bodyPargraph.Range.Start.ToInt(), 1).FontSize.Value, FontStyle.Regular)),
+                        new VELVENEX.Editor.Common.Commands.EditorCommandParameter(VELVENEX.Editor.Common.Commands.EditorCommandParameterId.TextEditorCommandParameterId, '\u00A0'));
                 }
                 else
                 {

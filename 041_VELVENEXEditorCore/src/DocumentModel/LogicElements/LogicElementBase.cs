@@ -179,7 +179,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
         public string GetSingleLineText()
         {
             if (Text.IsNotNullOrEmpty())
-                return Text.Replace("\r", " ").Replace("\x000B", " ").StripNonValidXMLCharacters().Trim();
+                return StringExtensions.StripNonValidXMLCharacters(Text.Replace("\r", " ").Replace("\x000B", " ")).Trim();
             else
             if (DocumentElement != null)
                 return DocumentElement.GetSingleLineText();
@@ -340,14 +340,14 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                             linkType = LinkTypeValues.Island;
                             string islandHref = matchI.Groups["ID"].Value.Trim();
                             string islandExt = islandHref.FileGetExt(true);
-                            IslandTypeValues islandType = IslandTypeValues.Wysywig;
+                            IslandTypeValues islandType = IslandTypeValues.Docx;
                             switch (islandExt)
                             {
                                 case "docx":
-                                    islandType = IslandTypeValues.Wysywig;
+                                    islandType = IslandTypeValues.Docx;
                                     break;
                                 case "xlsx":
-                                    islandType = IslandTypeValues.Tabele;
+                                    islandType = IslandTypeValues.EXCEL;
                                     break;
                                 case "pdf":
                                     islandType = IslandTypeValues.PDF;
@@ -356,7 +356,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
 
                             link = new XElement(N("wyspa"),
                                 new XAttribute("id", "".GenerateId()),
-                                new XAttribute("w-tresci", BooleanValues.Yes.GetDescription()),
+                                new XAttribute("w-tresci", BooleanValues.True.GetDescription()),
                                 new XAttribute("nazwa", islandHref),
                                 new XAttribute("typ", islandType.GetDescription())
                                 );
@@ -413,7 +413,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                         lastInLink = false;
                         // A hidden link with no target and no text is dropped rather than emitted
                         // empty.
-                        if (CommonSharedXAttributeExtensions.Value(link.Attribute("typ")) == TypeAttribute.GetValue(LinkTypeValues.Hidden) && CommonSharedXAttributeExtensions.Value(link.Attribute("cel")).IsNullOrEmpty() && XElementExtensions.Value(link).IsNullOrEmpty())
+                        if (link.Attribute("typ").Value() == TypeAttribute.GetValue(LinkTypeValues.Hidden) && link.Attribute("cel").Value().IsNullOrEmpty() && link.Value().IsNullOrEmpty())
                             link = null;
 
                         if (link.IsNotNull())
@@ -565,17 +565,17 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
             switch (GetParagraphAlign())
             {
                 case ParagraphAlignment.Left:
-                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Lewa.GetDescription());
+                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Left.GetDescription());
 
                 case ParagraphAlignment.Center:
-                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Srodek.GetDescription());
+                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Center.GetDescription());
 
                 case ParagraphAlignment.Right:
-                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Prawa.GetDescription());
+                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Right.GetDescription());
 
                 // Justify and any other alignment map to the Unjust value.
                 default:
-                    return new XAttribute("wyrownanie", HorizontalJustificationValues.Unjust.GetDescription());
+                    return new XAttribute("wyrownanie", HorizontalJustificationValues.None.GetDescription());
             }
         }
 
@@ -644,7 +644,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                                 new XAttribute("inicjaly", comment.Name),
                                 new XAttribute("data", new XmlDateTime(comment.Date, false).Value),
                                 new XAttribute("tresc", text),
-                                new XElement(N("RTF"), rtf.ToBase64String()),
+                                new XElement(N("RTF"), Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(rtf))),
                                 new XText(content));
                             comments.Add(commentElement);
 
@@ -677,7 +677,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
             {
                 foreach (var comment in comments)
                 {
-                    string id = CommonSharedXAttributeExtensions.Value(comment.Attribute("id"));
+                    string id = comment.Attribute("id").Value();
                     string origin = "{" + id + "}";
                     // The four patterns check whether the placeholder sits between letters and/or
                     // whitespace. A non-breaking-space tag is added on the whitespace side(s), so
@@ -750,25 +750,25 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                  */
                 if ((parent.Name.LocalName != "tytul" && parent.Name.LocalName != "srodtytul" && !parent.Name.LocalName.IsHigherOrderUnit()) || parent.LastNodeIsElement("nl"))
                     // 2020/01/21 - dawniej pogrubiane było w tytułach i w srodtytułach
-                    fragment.Add(new XAttribute("wytluszczenie", BooleanValues.Yes.GetDescription()));
+                    fragment.Add(new XAttribute("wytluszczenie", BooleanValues.True.GetDescription()));
             }
 
             // Jednostki redakcyjne wyższego poziomu nie powinny (w szczególności) mieć podkreślenia,
             // przy czym jednostki najwyższego poziomu (tytuł, część i dział) są i tak formatowane 
             // usugami drukarni, ale np. rozdzial, oddzial, podrozdzial mogą mieć (w tym wypadku) podkreślenie!
             if (run.FontUnderlineType != UnderlineType.None && parent.Name.LocalName != "link")
-                fragment.Add(new XAttribute("podkreslenie", BooleanValues.Yes.GetDescription()));
+                fragment.Add(new XAttribute("podkreslenie", BooleanValues.True.GetDescription()));
 
             if (run.FontItalic)
-                fragment.Add(new XAttribute("kursywa", BooleanValues.Yes.GetDescription()));
+                fragment.Add(new XAttribute("kursywa", BooleanValues.True.GetDescription()));
 
             if (run.AllCaps)
-                fragment.Add(new XAttribute("wszystkie-wersaliki", BooleanValues.Yes.GetDescription()));
+                fragment.Add(new XAttribute("wszystkie-wersaliki", BooleanValues.True.GetDescription()));
 
             if (run.Script == CharacterFormattingScript.Superscript && parent.Name.LocalName != "przypis")
-                fragment.Add(new XAttribute("indeks-gorny", BooleanValues.Yes.GetDescription()));
+                fragment.Add(new XAttribute("indeks-gorny", BooleanValues.True.GetDescription()));
             if (run.Script == CharacterFormattingScript.Subscript)
-                fragment.Add(new XAttribute("indeks-dolny", BooleanValues.Yes.GetDescription()));
+                fragment.Add(new XAttribute("indeks-dolny", BooleanValues.True.GetDescription()));
 
             // Colour detection errors are swallowed, so a failure only loses the tracked-change
             // attributes and never the text.
@@ -783,7 +783,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                     // odrzucenie przesłanej informacji!
                     if (parent.Name.LocalName == "przypis" && foreColor.ProbablyIsAddedOrDeleted() && !foreColor.CompareColors(Color.Blue))
                     {
-                        fragment.AddOrUpdateAttribute("tekst-dodany", BooleanValues.Yes.GetDescription());
+                        fragment.AddOrUpdateAttribute("tekst-dodany", BooleanValues.True.GetDescription());
                         fragment.AddOrUpdateAttribute("kolor", foreColor.Name);
 
                         // Jest kolor podkreślenia w formacie tego tekstu?
@@ -795,7 +795,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                     // Tekst dodany kolorem
                     if (foreColor.IsAdded(run.FontUnderlineType != UnderlineType.None) && parent.Name.LocalName != "przypis")
                     {
-                        fragment.AddOrUpdateAttribute("tekst-dodany", BooleanValues.Yes.GetDescription());
+                        fragment.AddOrUpdateAttribute("tekst-dodany", BooleanValues.True.GetDescription());
                         fragment.AddOrUpdateAttribute("kolor", foreColor.Name);
 
                         // Jest kolor podkreślenia w formacie tego tekstu?
@@ -811,7 +811,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                     // Tekst usunięty kolorem
                     if (foreColor.IsDeleted(run.FontStrikeoutType != StrikeoutType.None))
                     {
-                        fragment.AddOrUpdateAttribute("tekst-skreslony", BooleanValues.Yes.GetDescription());
+                        fragment.AddOrUpdateAttribute("tekst-skreslony", BooleanValues.True.GetDescription());
                         fragment.AddOrUpdateAttribute("kolor", foreColor.Name);
                         // Jest kolor podkreślenia w formacie tego tekstu?
                         Color underlineColor = documentElement.PieceTable.DocumentModel.GetKnownColor(run.UnderlineColorIndex);

@@ -56,7 +56,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                             ILogicElement logicElement = o as ILogicElement;
                             // Append-paragraph elements are left as plain text rather than
                             // promoted to a unit.
-                            if (logicElement.IsNotNull() && logicElement.CommandId != Common.Commands.EditorCommandId.AppendParagraphEditorCommandId)
+                            if (logicElement.IsNotNull() && logicElement.CommandId != VELVENEX.Editor.Common.Commands.EditorCommandId.AppendParagraphEditorCommandId)
                             {
                                 // The line break that preceded the recognised text would otherwise
                                 // leave an empty line before the new unit, whether it sits bare or
@@ -90,7 +90,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
 
             // Restructures the rebuilt sequence so loose fragments and new units are nested as the
             // document model expects before they go back into the tree.
-            using (XmlStructuringController c = new XmlStructuringController(OnXmlGenerateProgressChanged, false, true))
+            using (XmlStructuringController c = new XmlStructuringController(OnXmlGenerateProgressChanged, false, true, true))
             {
                 temp = c.GetRepairedXml(temp);
             }

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
 namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
     
     
@@ -58,7 +61,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                 // In a justification attachment with simple XML, the first
                 // JustificationUnitLogicElement is skipped because the root uzasadnienie element
                 // is created here instead.
-                if (System.CommonSharedTypeExtensions.IsNotNull(this.AttachmentInfo) && this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Uzasadnienie) {
+                if (this.AttachmentInfo.IsNotNull() && this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Justification) {
                     if (xml == null) {
                         if (this.GenerateSimpleXmlInAttachments || this.AttachmentInfo.GenerateSimpleXml) {
                             xml = new System.Xml.Linq.XElement("uzasadnienie");
@@ -96,25 +99,25 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                 }
                 // Only applied to full XML, and only when something has already been emitted to
                 // compare against.
-                if (!is_simple_xml && System.CommonSharedTypeExtensions.IsNotNull(element) && System.CommonSharedTypeExtensions.IsNotNull(xml) && xml.HasElements && element.Name.LocalName == "cyfra-rzymska") {
+                if (!is_simple_xml && element.IsNotNull() && xml.IsNotNull() && xml.HasElements && element.Name.LocalName == "cyfra-rzymska") {
                     System.Xml.Linq.XElement prevLiteered = System.Linq.Enumerable.LastOrDefault(xml.Elements());
                     // A cyfra-rzymska directly after wielka-litera whose nr is one lower is
                     // renamed to wielka-litera, since letters like I, V or X can be read either
                     // way; e.g. after "H" an element "I" becomes a letter.
-                    if (System.CommonSharedTypeExtensions.IsNotNull(prevLiteered) && prevLiteered.Name.LocalName == "wielka-litera" && (System.Xml.Linq.CommonSharedXAttributeExtensions.Value(prevLiteered.Attribute("nr")) == System.IntExtensions.ConvertDecString((System.StringExtensions.ConvertStringDec(System.Xml.Linq.CommonSharedXAttributeExtensions.Value(element.Attribute("nr"))) - 1), false))) {
+                    if (prevLiteered.IsNotNull() && prevLiteered.Name.LocalName == "wielka-litera" && (prevLiteered.Attribute("nr").Value() == (((element.Attribute("nr").Value()).ConvertStringDec() - 1)).ConvertDecString(false))) {
                         element.Name = System.Xml.Linq.XName.Get("wielka-litera", element.Name.NamespaceName);
                     }
                 }
                 if (element != null) {
-                    if (System.CommonSharedTypeExtensions.IsNotNull(logic_element.DocumentElement) && (logic_element.DocumentElement.ElementType == VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementType.Paragraph)) {
+                    if (logic_element.DocumentElement.IsNotNull() && (logic_element.DocumentElement.ElementType == VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementType.Paragraph)) {
                         VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl.ParagraphElement para = (logic_element.DocumentElement as VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl.ParagraphElement);
-                        if (System.CommonSharedTypeExtensions.IsNotNull(para) && System.CommonSharedTypeExtensions.IsNotNull(para.InnerParagraph)) {
+                        if (para.IsNotNull() && para.InnerParagraph.IsNotNull()) {
                             element.Add(new System.Xml.Linq.XAttribute("par", para.InnerParagraph.Index));
                         }
                     }
-                    else if (System.CommonSharedTypeExtensions.IsNotNull(logic_element.DocumentElement) && (logic_element.DocumentElement.ElementType == VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementType.Table)) {
+                    else if (logic_element.DocumentElement.IsNotNull() && (logic_element.DocumentElement.ElementType == VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementType.Table)) {
                         VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl.TableElement table = (logic_element.DocumentElement as VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl.TableElement);
-                        if (System.CommonSharedTypeExtensions.IsNotNull(table) && System.CommonSharedTypeExtensions.IsNotNull(table.InnerTable)) {
+                        if (table.IsNotNull() && table.InnerTable.IsNotNull()) {
                             element.Add(new System.Xml.Linq.XAttribute("par", table.InnerTable.StartParagraphIndex));
                         }
                     }
@@ -135,12 +138,12 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                             }
                         }
                         else if (element.Name.LocalName == "zalacznik") {
-                            System.Xml.Linq.XElement attachments = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("zalaczniki", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", System.CommonSharedStringExtensions.GenerateId(string.Empty)));
+                            System.Xml.Linq.XElement attachments = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("zalaczniki", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", string.Empty.GenerateId()));
                             attachments.Add(element);
                             xml.Add(attachments);
                         }
                         else if (element.Name.LocalName == "uzasadnienie") {
-                            System.Xml.Linq.XElement justification = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("uzasadnienie", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", System.CommonSharedStringExtensions.GenerateId(string.Empty)));
+                            System.Xml.Linq.XElement justification = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("uzasadnienie", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", string.Empty.GenerateId()));
                             xml.Add(justification);
                         }
                         else {
@@ -156,7 +159,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                                 System.Linq.Enumerable.First(atts).Add(element);
                             }
                             else {
-                                System.Xml.Linq.XElement attachments = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("zalaczniki", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", System.CommonSharedStringExtensions.GenerateId(string.Empty)));
+                                System.Xml.Linq.XElement attachments = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("zalaczniki", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", string.Empty.GenerateId()));
                                 attachments.Add(element);
                                 xml.Add(attachments);
                             }
@@ -165,8 +168,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                             xml.Add(element);
                         }
                     }
-                    string element_value = System.Xml.Linq.XElementExtensions.Value(element).Trim();
-                    if ((this.AttachmentInfo == null) || (System.CommonSharedTypeExtensions.IsNotNull(this.AttachmentInfo) && !this.AttachmentInfo.GenerateSimpleXml)) {
+                    string element_value = element.Value().Trim();
+                    if ((this.AttachmentInfo == null) || (this.AttachmentInfo.IsNotNull() && !this.AttachmentInfo.GenerateSimpleXml)) {
                         if (element_value.StartsWith("„")) {
                             if ((element.Name.LocalName == "akapit") || (element.Name.LocalName == "tytul") || (element.Name.LocalName == "srodtytul")) {
                                 bool addCitation = false;
@@ -174,7 +177,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                                 // „ with a ”, or equal counts of both; it only opens a cytowanie
                                 // if nothing of length two or more except the amendment-end marker
                                 // follows the last ”.
-                                if (((System.StringExtensions.CountChar(element_value, "„") == 1) && element_value.Contains("”")) || (System.StringExtensions.CountChar(element_value, "„") == System.StringExtensions.CountChar(element_value, "”"))) {
+                                if (((element_value.CountChar("„") == 1) && element_value.Contains("”")) || (element_value.CountChar("„") == element_value.CountChar("”"))) {
                                     int ind = element_value.LastIndexOf('”');
                                     if ((ind != -1) && ((ind + 1) < element_value.Length)) {
                                         string lastElement = element_value.Substring((ind + 1)).Trim();
@@ -188,12 +191,12 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                                     }
                                 }
                                 if (!addCitation) {
-                                    previous_citation_id = System.CommonSharedStringExtensions.GenerateId(string.Empty);
+                                    previous_citation_id = string.Empty.GenerateId();
                                     System.Xml.Linq.XElement citation = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("cytowanie", element.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", previous_citation_id));
-                                    if (System.CommonSharedTypeExtensions.IsNotNull(element.Attribute("par"))) {
-                                        citation.Add(new System.Xml.Linq.XAttribute("par", System.Xml.Linq.CommonSharedXAttributeExtensions.Value(element.Attribute("par"))));
+                                    if (element.Attribute("par").IsNotNull()) {
+                                        citation.Add(new System.Xml.Linq.XAttribute("par", element.Attribute("par").Value()));
                                     }
-                                    if (System.CommonSharedTypeExtensions.IsNull(element.Parent)) {
+                                    if (element.Parent.IsNull()) {
                                         // Inserted before the last orphan, which is the element
                                         // just added, so the marker precedes it as AddBeforeSelf
                                         // would in the tree; with one or zero orphans it goes to
@@ -218,8 +221,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                         // for that element.
                         if (is_citation_needs_end && element_value.Contains("”")) {
                             if (!element_value.StartsWith("„") && element_value.Contains("„")) {
-                                int closing_count = System.StringExtensions.CountChar(element_value, '”');
-                                int opening_count = System.StringExtensions.CountChar(element_value, '„');
+                                int closing_count = element_value.CountChar('”');
+                                int opening_count = element_value.CountChar('„');
                                 // An element that does not start with „ but contains both marks
                                 // and exactly one ”, or balanced counts above one, holds a
                                 // self-contained inline quote, so it does not close the pending
@@ -243,8 +246,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                                 }
                                 catch {
                                 }
-                                int opening_count = System.StringExtensions.CountChar(element_value, '„');
-                                int closing_count = System.StringExtensions.CountChar(element_value, '”');
+                                int opening_count = element_value.CountChar('„');
+                                int closing_count = element_value.CountChar('”');
                                 // More „ than ” (e.g. 2 opening, 1 closing) means a nested quote
                                 // is still open, so this element cannot end the outer citation.
                                 if (((opening_count > 0) && (closing_count > 0) && (opening_count > closing_count))) {
@@ -255,29 +258,29 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                             // OrphanElements it has no tree position, so the last cytowanie in the
                             // orphan list is used instead. Enumerable.Last throws when the orphan
                             // list has none.
-                            System.Xml.Linq.XElement prevInMainXml = System.Xml.Linq.XElementExtensions.GetPreviousNearestElement(element, "cytowanie");
-                            if (System.CommonSharedTypeExtensions.IsNull(prevInMainXml)) {
+                            System.Xml.Linq.XElement prevInMainXml = element.GetPreviousNearestElement("cytowanie");
+                            if (prevInMainXml.IsNull()) {
                                 prevInMainXml = System.Linq.Enumerable.Last(this.OrphanElements, (System.Xml.Linq.XElement x) => (x.Name.LocalName == "cytowanie"));
                             }
                             string previousCitationId = string.Empty;
-                            if (System.CommonSharedTypeExtensions.IsNotNull(prevInMainXml)) {
-                                previousCitationId = System.Xml.Linq.CommonSharedXAttributeExtensions.Value(prevInMainXml.Attribute("id"));
+                            if (prevInMainXml.IsNotNull()) {
+                                previousCitationId = prevInMainXml.Attribute("id").Value();
                                 // If the nearest cytowanie already has an end-citation pointing at
                                 // its id, the one before it is taken, so nested citations close
                                 // inner-first only one level deep.
-                                bool previousCitationIsClosed = (System.Linq.Enumerable.Count(System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "end-citation") && (System.Xml.Linq.CommonSharedXAttributeExtensions.Value(x.Attribute("ref")) == previousCitationId)))) > 0);
+                                bool previousCitationIsClosed = (System.Linq.Enumerable.Count(System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "end-citation") && (x.Attribute("ref").Value() == previousCitationId)))) > 0);
                                 if (previousCitationIsClosed) {
-                                    prevInMainXml = System.Xml.Linq.XElementExtensions.GetPreviousNearestElement(prevInMainXml, "cytowanie");
-                                    if (System.CommonSharedTypeExtensions.IsNotNull(prevInMainXml)) {
-                                        previousCitationId = System.Xml.Linq.CommonSharedXAttributeExtensions.Value(prevInMainXml.Attribute("id"));
+                                    prevInMainXml = prevInMainXml.GetPreviousNearestElement("cytowanie");
+                                    if (prevInMainXml.IsNotNull()) {
+                                        previousCitationId = prevInMainXml.Attribute("id").Value();
                                     }
                                 }
                             }
                             // The par attribute is copied from the element; if the element has
                             // none the value passed is whatever the extension returns for a null
                             // attribute.
-                            System.Xml.Linq.XElement citation_end = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("end-citation", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", System.CommonSharedStringExtensions.GenerateId(string.Empty)), new System.Xml.Linq.XAttribute("par", System.Xml.Linq.CommonSharedXAttributeExtensions.Value(element.Attribute("par"))), new System.Xml.Linq.XAttribute("ref", previousCitationId));
-                            if (System.CommonSharedTypeExtensions.IsNull(element.Parent)) {
+                            System.Xml.Linq.XElement citation_end = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("end-citation", xml.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", string.Empty.GenerateId()), new System.Xml.Linq.XAttribute("par", element.Attribute("par").Value()), new System.Xml.Linq.XAttribute("ref", previousCitationId));
+                            if (element.Parent.IsNull()) {
                                 this.OrphanElements.Add(citation_end);
                             }
                             else {
@@ -292,7 +295,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                     }
                     if (logic_element is VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.UnitLogicElementBase && (logic_element as VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.UnitLogicElementBase).MustAddPageBreakBefore) {
                         System.Xml.Linq.XElement pb = new System.Xml.Linq.XElement("podzial-strony");
-                        if (System.CommonSharedTypeExtensions.IsNull(element.Parent)) {
+                        if (element.Parent.IsNull()) {
                             if (this.OrphanElements.Count > 1) {
                                 this.OrphanElements.Insert((this.OrphanElements.Count - 1), pb);
                             }
@@ -309,17 +312,17 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
             // If no root element was ever produced, a root matching the relation type is built and
             // all orphans are appended, so the content is not lost; for other relation types xml
             // stays null.
-            if (System.CommonSharedTypeExtensions.IsNull(xml) && System.CommonSharedTypeExtensions.IsNotNull(this.AttachmentInfo) && System.CommonSharedTypeExtensions.IsNotNull(this.OrphanElements) && (this.OrphanElements.Count > 0)) {
-                if (this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Zalacznik) {
+            if (xml.IsNull() && this.AttachmentInfo.IsNotNull() && this.OrphanElements.IsNotNull() && (this.OrphanElements.Count > 0)) {
+                if (this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Attachment) {
                     xml = new VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.SpecialUnits.AttachmentUnitLogicElement(new VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl.AttachmentElement(null, this.AttachmentInfo.Number)).GetXml();
                 }
-                else if (this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Uzasadnienie) {
+                else if (this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Justification) {
                     xml = new System.Xml.Linq.XElement("uzasadnienie");
                 }
-                else if (this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.OSR) {
+                else if (this.AttachmentInfo.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.OsrDocument) {
                     xml = new System.Xml.Linq.XElement("osr");
                 }
-                if (System.CommonSharedTypeExtensions.IsNotNull(xml)) {
+                if (xml.IsNotNull()) {
                     xml.Add(this.OrphanElements);
                 }
             }
@@ -340,7 +343,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
             // Na skutek wczeœniejszego has³a mog¹ siê powstaæ nastêpne powtarzaj¹ce siê has³a musimy jeszcze raz przeci¹gn¹æ XML
             xml = System.Xml.Linq.XElement.Parse(xml.ToString());
             // Przeci¹gniêcie ³añcuchów powtarzaj¹cych siê elementów którym mo¿na przypisaæ dowoln¹ iloœæ atrybutów
-            xml = System.Xml.Linq.XElementExtensions.MergeSameSuccessiveElements(xml, "fragment", true, false);
+            xml = xml.MergeSameSuccessiveElements("fragment", true, false);
             // Przenoszenie atryburów has³a i zawartoœci has³a do nadrzêdnego elementu o ile has³o nie posiada innych has³ ni¿ bia³e has³a
             xml = this.MoveFragmentContentToParent(xml);
             // Usuniêcie bia³ych haset z pocz¹tku i koñca tekstu
@@ -355,10 +358,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
         private System.Xml.Linq.XElement MoveFragmentsWithSpacesToPreviousFragment(System.Xml.Linq.XElement xml) {
             // ToArray is needed because nodes are moved and removed while iterating; a live
             // Descendants query would be invalidated.
-            foreach (System.Xml.Linq.XElement fragment in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(xml.Descendants(N("fragment")), (System.Xml.Linq.XElement x) => (!x.HasElements && System.CommonSharedStringExtensions.IsNullOrWhiteSpace(System.Xml.Linq.XElementExtensions.Value(x)))))) {
+            foreach (System.Xml.Linq.XElement fragment in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(xml.Descendants(N("fragment")), (System.Xml.Linq.XElement x) => (!x.HasElements && x.Value().IsNullOrWhiteSpace())))) {
                 System.Xml.Linq.XNode previousElement = fragment.PreviousNode;
                 while (true) {
-                    if (System.CommonSharedTypeExtensions.IsNull(previousElement)) {
+                    if (previousElement.IsNull()) {
                         break;
                     }
                     // Walking stops at the first preceding element: a non-fragment element blocks
@@ -372,7 +375,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
                     }
                     previousElement = previousElement.PreviousNode;
                 }
-                if (System.CommonSharedTypeExtensions.IsNotNull(previousElement)) {
+                if (previousElement.IsNotNull()) {
                     (previousElement as System.Xml.Linq.XElement).Add(fragment.Nodes());
                     fragment.Remove();
                 }
@@ -381,11 +384,11 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
         }
         
         public System.Xml.Linq.XElement MoveFragmentContentToParent(System.Xml.Linq.XElement xml) {
-            if (System.CommonSharedTypeExtensions.IsNotNull(xml)) {
+            if (xml.IsNotNull()) {
                 // Unwraps an attribute-less fragment only when it is the sole child element of its
                 // parent; its nodes are appended at the end of the parent, which keeps order only
                 // when the parent has no text after it.
-                foreach (System.Xml.Linq.XElement fragment in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(xml.Descendants(N("fragment")), (System.Xml.Linq.XElement x) => ((!x.HasAttributes && System.CommonSharedTypeExtensions.IsNotNull(x.Parent)) && ((System.Xml.Linq.XElementExtensions.FirstElement(x.Parent) == x) && (System.Xml.Linq.XElementExtensions.LastElement(x.Parent) == x)))))) {
+                foreach (System.Xml.Linq.XElement fragment in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(xml.Descendants(N("fragment")), (System.Xml.Linq.XElement x) => ((!x.HasAttributes && x.Parent.IsNotNull()) && ((x.Parent.FirstElement() == x) && (x.Parent.Elements().LastOrDefault() == x)))))) {
                     fragment.Parent.Add(fragment.Nodes());
                     fragment.Remove();
                 }
@@ -394,10 +397,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
         }
         
         public System.Xml.Linq.XElement RemoveEmptyFragments(System.Xml.Linq.XElement xml) {
-            if (System.CommonSharedTypeExtensions.IsNotNull(xml)) {
+            if (xml.IsNotNull()) {
                 // Unlike the whitespace pass, only truly empty fragments are removed here, so
                 // whitespace kept for the beginning and end cleanup is not lost.
-                System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> fragments = System.Linq.Enumerable.Where(xml.Descendants(N("fragment")), (System.Xml.Linq.XElement x) => (!x.HasElements && System.CommonSharedStringExtensions.IsNullOrEmpty(System.Xml.Linq.XElementExtensions.Value(x))));
+                System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> fragments = System.Linq.Enumerable.Where(xml.Descendants(N("fragment")), (System.Xml.Linq.XElement x) => (!x.HasElements && x.Value().IsNullOrEmpty()));
                 System.Xml.Linq.Extensions.Remove(fragments);
             }
             return xml;
@@ -421,33 +424,33 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
             for (int i = 0; (i < eptArray.Length); i++) {
                 System.Xml.Linq.XElement table = eptArray[i].Parent;
                 // zawijamy brake => w nowy akapit
-                System.Xml.Linq.XElement paragraph = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("akapit", table.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", System.CommonSharedStringExtensions.GenerateId(string.Empty)), new System.Xml.Linq.XAttribute("nr", "1"));
+                System.Xml.Linq.XElement paragraph = new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("akapit", table.Name.NamespaceName), new System.Xml.Linq.XAttribute("id", string.Empty.GenerateId()), new System.Xml.Linq.XAttribute("nr", "1"));
                 eptArray[i].Remove();
                 paragraph.Add(eptArray[i]);
                 table.AddAfterSelf(paragraph);
             }
             //jak jest atrybut podpisy w tabeli przenie do elementu podpisy
-            System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> tablesWithAttributeSignature = System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "tabela-word") && System.Xml.Linq.CommonSharedXElementExtensions.HasAttribute(x, "podpisy") && (x.Parent.Name.LocalName != "podpisy")));
+            System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> tablesWithAttributeSignature = System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "tabela-word") && x.HasAttribute("podpisy") && (x.Parent.Name.LocalName != "podpisy")));
             // The query is lazy and the parent check is re-evaluated while tables are moved into
             // podpisy, so moved tables drop out of it during enumeration.
             if (System.Linq.Enumerable.Count(tablesWithAttributeSignature) > 0) {
                 foreach (System.Xml.Linq.XElement table in tablesWithAttributeSignature) {
-                    System.Xml.Linq.XElement signatures = System.Xml.Linq.XElementExtensions.GetNearestElement(table, "podpisy");
-                    if (System.CommonSharedTypeExtensions.IsNull(signatures)) {
+                    System.Xml.Linq.XElement signatures = table.GetNearestElement("podpisy");
+                    if (signatures.IsNull()) {
                         // With no podpisy nearby, one is created in the enclosing zalacznik,
                         // before its zalaczniki container if present so signatures precede nested
                         // attachments.
-                        System.Xml.Linq.XElement attachment = System.Xml.Linq.XElementExtensions.GetParent(table, "zalacznik", xml.Name.LocalName);
-                        signatures = new System.Xml.Linq.XElement(N("podpisy"), new System.Xml.Linq.XAttribute("id", System.CommonSharedStringExtensions.GenerateId(string.Empty)));
-                        if (System.Xml.Linq.XElementExtensions.HasElement(attachment, "zalaczniki")) {
-                            System.Xml.Linq.XElementExtensions.GetElement(attachment, false, "zalaczniki").AddBeforeSelf(signatures);
+                        System.Xml.Linq.XElement attachment = table.GetParent("zalacznik", xml.Name.LocalName);
+                        signatures = new System.Xml.Linq.XElement(N("podpisy"), new System.Xml.Linq.XAttribute("id", string.Empty.GenerateId()));
+                        if (attachment.HasElement("zalaczniki")) {
+                            attachment.GetElement(false, "zalaczniki").AddBeforeSelf(signatures);
                         }
                         else {
                             attachment.Add(signatures);
                         }
                     }
-                    if (System.CommonSharedTypeExtensions.IsNotNull(signatures)) {
-                        System.Xml.Linq.CommonSharedXElementExtensions.AddOrUpdateAttribute(signatures, "w-tabeli", CommonShared.Extensions.EnumExtensions.GetDescription(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.TrueValue));
+                    if (signatures.IsNotNull()) {
+                        signatures.AddOrUpdateAttribute("w-tabeli", Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True.GetDescription());
                         table.Remove();
                         signatures.Add(table);
                     }
@@ -455,10 +458,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
             }
             // Only the first certifying body outside podpisy is moved, and only when a nearby
             // podpisy already exists.
-            System.Xml.Linq.XElement organConfirmingSignature = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "organ-poswiadczajacy") && System.CommonSharedTypeExtensions.IsNotNull(x.Parent) && (x.Parent.Name.LocalName != "podpisy"))));
-            if (System.CommonSharedTypeExtensions.IsNotNull(organConfirmingSignature)) {
-                System.Xml.Linq.XElement signatures = System.Xml.Linq.XElementExtensions.GetNearestElement(organConfirmingSignature, "podpisy");
-                if (System.CommonSharedTypeExtensions.IsNotNull(signatures)) {
+            System.Xml.Linq.XElement organConfirmingSignature = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "organ-poswiadczajacy") && x.Parent.IsNotNull() && (x.Parent.Name.LocalName != "podpisy"))));
+            if (organConfirmingSignature.IsNotNull()) {
+                System.Xml.Linq.XElement signatures = organConfirmingSignature.GetNearestElement("podpisy");
+                if (signatures.IsNotNull()) {
                     organConfirmingSignature.Remove();
                     signatures.Add(organConfirmingSignature);
                 }

@@ -35,7 +35,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 var aParagraph = article.NextElement();
                 // A centred paragraph that starts with bold becomes the unit's heading and stays a
                 // sibling.
-                if (CommonSharedXAttributeExtensions.Value(aParagraph.Attribute("wyrownanie")) == Solmeren.Common.LegalActXml.HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Center) && aParagraph.HasElements && aParagraph.FirstElement().Name.LocalName == Solmeren.Common.LegalActXml.CommonNodeNames.BoldFontCommonNode)
+                if (aParagraph.Attribute("wyrownanie").Value() == Solmeren.Common.LegalActXml.HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Center) && aParagraph.HasElements && aParagraph.FirstElement().Name.LocalName == Solmeren.Common.LegalActXml.CommonNodeNames.BoldFontCommonNode)
                 {
                     //  <paragraf> ,<akapit wyrownanie="wysrodkuj"><wytluszczenie>Zakres uprawnień</wytluszczenie></akapit>,
                     aParagraph.Name = XName.Get(Solmeren.Common.LegalActXml.CommonNodeNames.HeadingOfPartCommonNode, article.Name.NamespaceName);

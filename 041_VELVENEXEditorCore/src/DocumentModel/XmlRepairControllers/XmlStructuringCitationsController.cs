@@ -10,7 +10,6 @@ using VELVENEX.Editor.Core.DocumentModel.LogicElements;
 using System.Xml;
 using Solmeren.Common;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.TextElements;
 
 namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
 {
@@ -89,11 +88,11 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 RemoveCitationEndMark(xml);
 
                 // 8/ Usunięcie oznaczników akapitów z levelem i cytowaniem
-                xml.Descendants().Where(x => x.IsNotNull(i => i.Attribute(CITATION_PARENT))).ToList().ForEach(x => x.RemoveAttribute(CITATION_PARENT));
+                xml.Descendants().Where(x => x.Attribute(CITATION_PARENT).IsNotNull()).ToList().ForEach(x => x.RemoveAttribute(CITATION_PARENT));
                 // The helper attributes are cleared only here, because every earlier step reads
                 // them.
-                xml.Descendants().Where(x => x.IsNotNull(i => i.Attribute(CITATION_LEVEL))).ToList().ForEach(x => x.RemoveAttribute(CITATION_LEVEL));
-                xml.Descendants().Where(x => x.IsNotNull(i => i.Attribute(CITATION_ID))).ToList().ForEach(x => x.RemoveAttribute(CITATION_ID));
+                xml.Descendants().Where(x => x.Attribute(CITATION_LEVEL).IsNotNull()).ToList().ForEach(x => x.RemoveAttribute(CITATION_LEVEL));
+                xml.Descendants().Where(x => x.Attribute(CITATION_ID).IsNotNull()).ToList().ForEach(x => x.RemoveAttribute(CITATION_ID));
                 
                 // 9/ Usunięcie ostatniego oznaczenia "</>"
                 xml.Descendants().Where(x => x.Name.LocalName == "end-citation").Remove();
@@ -214,7 +213,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
         {
             // Only paragraphs inside a citation whose trimmed text is exactly one opening or one
             // closing quote mark are removed. Paragraphs that hold text besides the mark stay.
-            xml.Descendants().Where(x => x.Name.LocalName == "akapit" && x.IsNotNull(i => i.Attribute(CITATION_LEVEL)) && (x.Value().Trim() == "„" || x.Value().Trim() == "”")).Remove();
+            xml.Descendants().Where(x => x.Name.LocalName == "akapit" && x.Attribute(CITATION_LEVEL).IsNotNull() && (x.Value().Trim() == "„" || x.Value().Trim() == "”")).Remove();
         }
 
         /// <summary>
@@ -229,7 +228,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
 
             foreach (var element in citationPartsToMove)
             {
-                if (element.IsNotNull(x => x.Attribute(CITATION_ID)))
+                if (element.Attribute(CITATION_ID).IsNotNull())
                 {
                     var citation = xml.Descendants().Where(x => x.Name.LocalName == "cytowanie" && x.Attribute("id").Value() == element.Attribute(CITATION_ID).Value()).FirstOrDefault();
 
@@ -247,7 +246,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
             }
 
             // Usunięcie elementów przeniesionych
-            xml.Elements().Where(x => x.IsNotNull(i => i.Attribute(TO_DELETE))).Remove();
+            xml.Elements().Where(x => x.Attribute(TO_DELETE).IsNotNull()).Remove();
         }
 
         /// <summary>
@@ -435,7 +434,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
             {
                 // Only citations found nested by MarkCitationElements carry citation-parent. The
                 // attribute holds the id of the citation that was open when this one started.
-                if (citation.IsNotNull(x => x.Attribute(CITATION_PARENT)))
+                if (citation.Attribute(CITATION_PARENT).IsNotNull())
                 {
                     // Dla zagnieżdżonego paragrafu cytowania
                     var parent = xml.Descendants().Where(x => x.Name.LocalName == "cytowanie" && x.Attribute("id").Value() == citation.Attribute(CITATION_PARENT).Value()).FirstOrDefault();
@@ -444,7 +443,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                     {
                         // If the parent citation ends with a unit, the nested citation goes inside
                         // that unit. Otherwise it is appended directly to the parent.
-                        var lastElement = parent.LastElement();
+                        var lastElement = parent.Elements().LastOrDefault();
                         if (lastElement.IsNotNull() && lastElement.Name.LocalName.IsUnit())
                         {
                             lastElement.Add(citation.Clone());
@@ -475,7 +474,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 }
             }
 
-            xml.Descendants().Where(x => x.IsNotNull(i => i.Attribute(TO_DELETE))).Remove();
+            xml.Descendants().Where(x => x.Attribute(TO_DELETE).IsNotNull()).Remove();
         }
 
         private void RemoveCitationStartChar(XElement e)
@@ -523,7 +522,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
         {
             // Every element still carrying citation-level whose text ends with a closing quote is
             // matched, including nested elements that share the same ending.
-            var citations = xml.Descendants().Where(x => x.IsNotNull(i => i.Attribute(CITATION_LEVEL)) && x.Value().TrimEnd().EndsWith("”"));
+            var citations = xml.Descendants().Where(x => x.Attribute(CITATION_LEVEL).IsNotNull() && x.Value().TrimEnd().EndsWith("”"));
             
             foreach (var citation in citations)
             {

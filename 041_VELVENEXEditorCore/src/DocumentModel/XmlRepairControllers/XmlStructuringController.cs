@@ -81,30 +81,15 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
             
             SetProgressText("Tworzenie struktury dokumentu XML", progressText);
 
-            // One pass per unit type, from Attachment down to Point3. A pass moves each element of
-            // that type into the sibling element just before it. Changing the order of the calls
-            // changes the nesting that results.
-            xml = XmlStructuring(xml, RedactionalUnit.Attachment);
-            xml = XmlStructuring(xml, RedactionalUnit.Chapter);
-            xml = XmlStructuring(xml, RedactionalUnit.Part);
-            xml = XmlStructuring(xml, RedactionalUnit.Division);
-            xml = XmlStructuring(xml, RedactionalUnit.Annex);
-            xml = XmlStructuring(xml, RedactionalUnit.Appendix);
-            xml = XmlStructuring(xml, RedactionalUnit.Article);
-            xml = XmlStructuring(xml, RedactionalUnit.Section);
-            xml = XmlStructuring(xml, RedactionalUnit.Paragraph);
-            xml = XmlStructuring(xml, RedactionalUnit.Point);
-            xml = XmlStructuring(xml, RedactionalUnit.Indent);
-            xml = XmlStructuring(xml, RedactionalUnit.Sentence);
-            xml = XmlStructuring(xml, RedactionalUnit.Letter);
-            xml = XmlStructuring(xml, RedactionalUnit.Tiret);
-            xml = XmlStructuring(xml, RedactionalUnit.Point2);
-            xml = XmlStructuring(xml, RedactionalUnit.Indent2);
-            xml = XmlStructuring(xml, RedactionalUnit.Content);
-            xml = XmlStructuring(xml, RedactionalUnit.Tiret2);
-            xml = XmlStructuring(xml, RedactionalUnit.Letter2);
-            xml = XmlStructuring(xml, RedactionalUnit.Tiret3);
-            xml = XmlStructuring(xml, RedactionalUnit.Point3);
+            // One pass per unit type, from the deepest tiret up to the book (a part has nothing
+            // above it). A pass moves each element of that type into the sibling element just before
+            // it when that one is of a higher type, and on down into its last child of a higher type;
+            // the lower units are already inside theirs, so the one before is the right parent.
+            // Changing the order of the calls changes the nesting that results.
+            for (int i = UnitOrder.Length - 1; i > 0; i--)
+            {
+                xml = XmlStructuring(xml, UnitOrder[i]);
+            }
 
             // Runs after all nesting, so it sees citations in their final positions.
             using (RemoveEmptyCitationsController controller = new RemoveEmptyCitationsController(OnXmlGenerateProgressChanged))
@@ -116,75 +101,26 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
         }
 
         /// <summary>
-        /// Maps a unit to the element types it may be moved into. A unit missing from the switch
-        /// returns the XML unchanged.
+        /// The units of an act from the highest to the lowest. Article and paragraph (§) stand at the
+        /// same level, so neither goes into the other.
+        /// </summary>
+        private static readonly RedactionalUnit[] UnitOrder =
+        {
+            RedactionalUnit.Czesc, RedactionalUnit.Ksiega, RedactionalUnit.Tytul, RedactionalUnit.Dzial,
+            RedactionalUnit.Rozdzial, RedactionalUnit.Oddzial, RedactionalUnit.Artykul, RedactionalUnit.Paragraf,
+            RedactionalUnit.Ustep, RedactionalUnit.Punkt, RedactionalUnit.Litera, RedactionalUnit.Tiret,
+            RedactionalUnit.PodwojneTiret, RedactionalUnit.PotrojneTiret, RedactionalUnit.PoczworneTiret, RedactionalUnit.PopiatneTiret
+        };
+
+        /// <summary>
+        /// Maps a unit to the element types it may be moved into: every unit above it in UnitOrder
+        /// (for the paragraph, every unit above the article).
         /// </summary>
         private XElement XmlStructuring(XElement xml, RedactionalUnit unit)
         {
-            switch (unit)
-            {
-                case RedactionalUnit.Attachment:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Annex, RedactionalUnit.Appendix, RedactionalUnit.Article, RedactionalUnit.Section, RedactionalUnit.Paragraph, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Chapter:
-                case RedactionalUnit.Part:
-                case RedactionalUnit.Division:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Annex, RedactionalUnit.Appendix, RedactionalUnit.Article, RedactionalUnit.Section, RedactionalUnit.Paragraph, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Annex:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Appendix, RedactionalUnit.Article, RedactionalUnit.Section, RedactionalUnit.Paragraph, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Appendix:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Article, RedactionalUnit.Section, RedactionalUnit.Paragraph, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Article:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Section, RedactionalUnit.Paragraph, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Section:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Paragraph, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Paragraph:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Point, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Point:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Indent, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Indent:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Sentence, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Sentence:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Letter, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Letter:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Tiret, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Tiret:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Point2, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2);
-                    break;
-                case RedactionalUnit.Point2:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Indent2, RedactionalUnit.Content, RedactionalUnit.Tiret2, RedactionalUnit.Letter2, RedactionalUnit.Tiret3, RedactionalUnit.Point3, RedactionalUnit.Indent3);
-                    break;
-                case RedactionalUnit.Indent2:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Content, RedactionalUnit.Tiret2, RedactionalUnit.Letter2, RedactionalUnit.Tiret3, RedactionalUnit.Point3, RedactionalUnit.Indent3);
-                    break;
-                case RedactionalUnit.Content:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Tiret2, RedactionalUnit.Letter2, RedactionalUnit.Tiret3, RedactionalUnit.Point3, RedactionalUnit.Indent3);
-                    break;
-                case RedactionalUnit.Tiret2:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Letter2, RedactionalUnit.Tiret3, RedactionalUnit.Point3, RedactionalUnit.Indent3);
-                    break;
-                case RedactionalUnit.Letter2:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Point3, RedactionalUnit.Indent3);
-                    break;
-                case RedactionalUnit.Tiret3:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Tiret3, RedactionalUnit.Point3, RedactionalUnit.Indent3);
-                    break;
-                case RedactionalUnit.Point3:
-                    xml = XmlStructuring(xml, unit, RedactionalUnit.Indent3);
-                    break;
-            }
-
-            return xml;
+            int index = Array.IndexOf(UnitOrder, unit);
+            var parents = UnitOrder.Take(index).Where(x => !(unit == RedactionalUnit.Paragraf && x == RedactionalUnit.Artykul)).ToArray();
+            return XmlStructuring(xml, unit, parents);
         }
 
         /// <summary>
@@ -274,7 +210,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                                         // This check ignores case, unlike the one at 201. An
                                         // element whose name differs only in case still lets the
                                         // loop descend.
-                                        if (!previousNode.Name.LocalName.ContainsInTable(enableAnyCase: true, nameCompares: parents.Select(x => x.GetElementName()).ToArray()))
+                                        if (!parents.Any(x => string.Equals(x.GetElementName(), previousNode.Name.LocalName, StringComparison.OrdinalIgnoreCase)))
                                             break;
 
                                         parentElement = previousNode;

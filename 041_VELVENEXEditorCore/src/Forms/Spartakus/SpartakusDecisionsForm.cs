@@ -10,42 +10,24 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using Solmeren.Common.Enumerations;
 using Solmeren.Common.Interfeces;
-using Solmeren.Extensions.NuGet;
-using Solmeren.Extensions.NuGet.Config;
 using Solmeren.ProjectsCommon.Journal;
 using Solmeren.Security;
 using Solmeren.WindowsForms.ControlLibrary;
 using Solmeren.WindowsForms.Splash;
-using Solmeren.WindowsForms.XmlControls;
-using Solmeren.WindowsForms.XmlControls.TreeLists.Controllers;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Editor.Common;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Core.Common;
-using VELVENEX.Editor.Core.Extensions.uStat;
-using VELVENEX.Editor.Core.Forms.Identifier;
-using VELVENEX.Editor.Core.Forms.JournalManagement;
-using VELVENEX.Editor.Core.Forms.JournalManagement.AdvancedSearch;
-using VELVENEX.Editor.Core.Forms.JournalManagement.AdvancedSearch.Visitors;
-using VELVENEX.Editor.Core.Forms.Messages;
 using VELVENEX.Editor.Core.Properties;
-using VELVENEX.Editor.Core.Tools;
-using VELVENEX.Editor.Services.XmlServices;
-using VELVENEX.Editor.Services.XmlServices.Exceptions;
 using VELVENEX.Legalis;
 using VELVENEX.Legalis.Controllers;
 using Legislator.Configuration.Controllers;
-using Legislator.Configuration.EL;
 using Legislator.DependencyInjection;
-using Legislator.Editor.Services;
 using Legislator.Forms;
 using Legislator.Forms.Controllers;
-using Legislator.PluginLibrary.Attributes;
-using Legislator.PluginLibrary.Services;
-using Legislator.SpellCheck;
-using Legislator.Tools.FileManager.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using System;
@@ -183,7 +165,7 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
                 ust = relationInfo,
                 similarLegalActs = e,
                 Text = "Rozstrzygnięcia nadzorcze / Wyroki - art. " + e.ArticleNumber,
-                MdiParent = e.MainForm()
+                MdiParent = e.MainForm<Form>()
             };
             result.SetPrimalIdentifierInfo();
             result.loadLegalActs();
@@ -241,7 +223,7 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
                 IsPrimalIdentifierLoading = true;
                 // The province preselected from the configured journal; if nothing matches, the
                 // combo stays empty and LoadData does nothing until the user picks one.
-                PrimalIdentifier d = PrimalIdentifierHelper.GetPrimalIdentifier(ConfigFileController.ConfigFile.Register.Journal);
+                PrimalIdentifier d = PrimalIdentifierHelper.GetPrimalIdentifier(ConfigFileController.ConfigFile.Register.Journal.GetSymbol());
                 foreach (PrimalIdentifierInfo a in this.txtPrimalIdentifier.Properties.Items)
                 {
                     if (a.IsNotNull() && a.Id == d)
@@ -281,7 +263,7 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
                 {
                     Object tmp = this.view.GetRow(rows[0]);
                     Int32 Id = tmp.GetType().GetProperty("Id").GetValue(tmp, null).ToInt();
-                    SolmerenSimilarLegalActRelation relInfo = similarLegalActs.GetDecisions().Where(x => x.RelationId.Equals(Id)).FirstOrDefault();
+                    SolmerenSimilarLegalActRelation relInfo = similarLegalActs.GetDecisions().Where(x => x.RelationId.ToInt().Equals(Id)).FirstOrDefault();
                     return relInfo;
                 }
             }

@@ -12,6 +12,10 @@ namespace Solmeren.Common.LegalActXml
 	/// </summary>
 	public static class XElementName
 	{
+		/// <summary>The empty tag of an element, e.g. "&lt;nl/&gt;" (041 writes run text through it before parsing).</summary>
+		public static string GetXmlTag(string name) { return "<" + name + "/>"; }
+		public static string GetStartXmlTag(string name) { return "<" + name + ">"; }
+		public static string GetEndXmlTag(string name) { return "</" + name + ">"; }
 		public const string NL = "nl";
 		public const string TAB = "tab";
 		public const string SPACE = "space";

@@ -54,6 +54,13 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         OtherInitiatorType = 18,
         Brief = 19,
         Consultation = 20,
-        Preamble = 21
+        Preamble = 21,
+
+        // Attachments the editor (041/030) keeps as text but outside the legal form, and as a table.
+        AttachmentNotLegalForm = 22,
+        AttachmentTable = 23,
+
+        // The editor the main program (046) opens for a Bestia project document.
+        Bestia = 24
     }
 }

@@ -164,6 +164,16 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         public LegalisRelations LegalisLegalBasis { get; set; }
 
         /// <summary>
+        /// Pobiera lub ustawia podstawę prawną rozpoznaną w systemie informacji prawnej
+        /// </summary>
+        public SolmerenLegalBasis SolmerenLegalBasis { get; set; }
+
+        /// <summary>
+        /// Pobiera lub ustawia powiązane przepisy dodane przez użytkownika
+        /// </summary>
+        public SolmerenLegalBasisActs AdditionalLinks { get; set; }
+
+        /// <summary>
         /// Określa czy jest głownym elemtem klasy zipx
         /// </summary>
         [PropertyVisibility(false)]
@@ -184,6 +194,8 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
             Links = new ExternalLinks();
             LegalBasis = new LegalBasis();
             LegalisLegalBasis = new LegalisRelations();
+            SolmerenLegalBasis = new SolmerenLegalBasis();
+            AdditionalLinks = new SolmerenLegalBasisActs();
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.BigLetter.GetDescription();
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.WielkaLitera.GetDescription();
 
         public AppendBigLetterUnit(EditorControl control)
             : base(control)

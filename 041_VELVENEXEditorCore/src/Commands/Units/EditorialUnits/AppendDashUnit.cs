@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.Attributes;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -21,7 +22,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Dash.GetDescription();
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Tiret.GetDescription();
 
         public AppendDashUnit(EditorControl control)
             : base(control)
@@ -55,7 +56,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         /// </summary>
         public override string GetNewNumber()
         {
-            return RedactionalUnit.Dash.GetNumberFormat().Value;
+            return RedactionalUnit.Tiret.GetNumberFormat().Value;
         }
 
         public override void Execute(params EditorCommandParameter[] parameters)

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.Attributes;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -15,7 +16,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.DoubleDash.GetDescription();
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.PodwojneTiret.GetDescription();
 
 
         public AppendDoubleDashUnit(EditorControl control)
@@ -50,7 +51,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         /// </summary>
         public override string GetNewNumber()
         {
-            return RedactionalUnit.DoubleDash.GetNumberFormat().Value;
+            return RedactionalUnit.PodwojneTiret.GetNumberFormat().Value;
         }
 
         public override void Execute(params EditorCommandParameter[] parameters)

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.Attributes;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -15,7 +16,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.EnDash.GetDescription();
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Pauza.GetDescription();
 
         public AppendEnDashUnit(EditorControl control)
             : base(control)
@@ -28,7 +29,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         /// </summary>
         public override string GetNewNumber()
         {
-            return RedactionalUnit.EnDash.GetNumberFormat().Value;
+            return RedactionalUnit.Pauza.GetNumberFormat().Value;
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.Attributes;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Extensions;
@@ -17,7 +18,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName =>  Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.FiveDash.GetDescription();
+        public override string UnitName =>  Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.PopiatneTiret.GetDescription();
 
         public AppendFiveDashUnit(EditorControl control)
             : base(control)
@@ -51,7 +52,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         /// </summary>
         public override string GetNewNumber()
         {
-            return RedactionalUnit.FiveDash.GetNumberFormat().Value;
+            return RedactionalUnit.PopiatneTiret.GetNumberFormat().Value;
         }
 
         public override void Execute(params EditorCommandParameter[] parameters)

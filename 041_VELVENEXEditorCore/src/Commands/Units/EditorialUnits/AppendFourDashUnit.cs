@@ -16,7 +16,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.FourDash.GetDescription();
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.PoczworneTiret.GetDescription();
 
         public AppendFourDashUnit(EditorControl control)
             : base(control)
@@ -50,7 +50,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         /// </summary>
         public override string GetNewNumber()
         {
-            return RedactionalUnit.FourDash.GetNumberFormat().Value;
+            return RedactionalUnit.PoczworneTiret.GetNumberFormat().Value;
         }
 
         public override void Execute(params EditorCommandParameter[] parameters)

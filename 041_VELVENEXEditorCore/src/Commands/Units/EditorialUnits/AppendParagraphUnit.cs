@@ -58,7 +58,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         public override string GetNewNumber()
         {
             string number = base.GetNewNumber();
-            if (CommonSharedStringExtensions.IsNotNullOrEmpty(number))
+            if (number.IsNotNullOrEmpty())
             {
                 return number;
             }
@@ -74,7 +74,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
                 {
                     // With change tracking on, a new unit placed between existing ones gets a
                     // letter suffix, so the numbers after it stay unchanged.
-                    if (CommonSharedTypeExtensions.IsNotNull(Control) && Control.TrackingChanges)
+                    if (Control.IsNotNull() && Control.TrackingChanges)
                     {
                         int currentParagraphIndex = currentParagraph.Index;
                         // The next unit is only checked when the current paragraph is not the last
@@ -85,7 +85,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
                             ParagraphElement nextParagraphElement = new ParagraphElement(new ModelDocument(Control, false), nextParagraph);
                             // If the next paragraph is itself a paragraph unit, the plain next
                             // number is returned.
-                            if (CommonSharedTypeExtensions.IsNotNull(nextParagraphElement) && CheckMethod(nextParagraphElement.GetText()) == CheckMethodResult.True)
+                            if (nextParagraphElement.IsNotNull() && CheckMethod(nextParagraphElement.GetText()) == CheckMethodResult.True)
                             {
                                 return (s.ToInt() + 1).ToString();
                             }
@@ -101,13 +101,13 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
                 // A number that ToInt turns into 0 may be a lettered one such as "3a"; with change
                 // tracking on, its letter is moved on by one.
-                if (CommonSharedStringExtensions.IsNotNullOrEmpty(s) && Control.TrackingChanges)
+                if (s.IsNotNullOrEmpty() && Control.TrackingChanges)
                 {
                     string pattern = @"(?<number>[0-9]+)(?<letter>[a-z]+)";
                     Regex r = new Regex(pattern);
                     Match m = r.Match(s.Trim());
                 
-                    if (CommonSharedTypeExtensions.IsNotNull(m) && m.Success && CommonSharedTypeExtensions.IsNotNull(m.Groups["letter"]) && m.Groups["letter"].Success)
+                    if (m.IsNotNull() && m.Success && (m.Groups["letter"]).IsNotNull() && m.Groups["letter"].Success)
                     {
                         // Only the letter group is advanced, e.g. "3a" becomes "3b"; the digits
                         // stay as they are.

@@ -20,7 +20,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override UnitAlignment UnitAlign => UnitAlignment.Left;
 
-        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Point.GetDescription();
+        public override string UnitName => Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Punkt.GetDescription();
 
         public AppendPointUnit(EditorControl control)
             : base(control)
@@ -66,7 +66,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
                 {
                     // With change tracking on, a new point always gets a letter suffix, e.g. "4"
                     // becomes "4a", so the points after it keep their numbers.
-                    if (CommonSharedTypeExtensions.IsNotNull(Control) && Control.TrackingChanges)
+                    if (Control.IsNotNull() && Control.TrackingChanges)
                     {
                         return sNumber + "a";
                     }
@@ -75,13 +75,13 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
                 // A number that ToInt turns into 0 may be a lettered one such as "4a"; with change
                 // tracking on it becomes "4b".
-                if (CommonSharedStringExtensions.IsNotNullOrEmpty(sNumber) && Control.TrackingChanges)
+                if (sNumber.IsNotNullOrEmpty() && Control.TrackingChanges)
                 {
                     string pattern = @"(?<number>[0-9]+)(?<letter>[a-z]+)";
                     Regex r = new Regex(pattern);
                     Match m = r.Match(sNumber.Trim());
                 
-                    if (CommonSharedTypeExtensions.IsNotNull(m) && m.Success && CommonSharedTypeExtensions.IsNotNull(m.Groups["letter"]) && m.Groups["letter"].Success)
+                    if (m.IsNotNull() && m.Success && (m.Groups["letter"]).IsNotNull() && m.Groups["letter"].Success)
                     {
                         int letter = m.Groups["letter"].Value.ConvertStringDec();
                         string letterString = string.Empty;

@@ -44,7 +44,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override string UnitName
         {
-            get { return (RedactionalUnit.ThreeDash).GetDescription(); }
+            get { return (RedactionalUnit.PotrojneTiret).GetDescription(); }
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
         {
             // A triple dash has no sequence number, so every new unit receives the same fixed
             // marker from the enumeration.
-            return RedactionalUnit.ThreeDash.GetNumberFormat().Value;
+            return RedactionalUnit.PotrojneTiret.GetNumberFormat().Value;
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Text;
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.Controls;
@@ -43,7 +44,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
 
         public override string UnitName
 		{
-			get { return Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.RomanNumber.GetDescription(); }
+			get { return Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.CyfraRzymska.GetDescription(); }
 		}
 
         /// <summary>

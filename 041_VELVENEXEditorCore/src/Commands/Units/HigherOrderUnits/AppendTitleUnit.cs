@@ -1,5 +1,6 @@
+using System.Text;
+using System;
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Common.Services;
 using VELVENEX.Editor.Core.Commands.Units.EditorialUnits;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl;

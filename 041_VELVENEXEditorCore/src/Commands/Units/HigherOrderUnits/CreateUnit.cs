@@ -1,3 +1,5 @@
+using System.Text;
+using System;
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Common;
 using VELVENEX.Editor.Common.Commands;
@@ -6,9 +8,6 @@ using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.HigherOrderUnits;
 using VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.LowerOrderUnits;
-using VELVENEX.Editor.Core.Commands.Units.Numerator;
-using VELVENEX.Editor.Core.Commands.Units.Subordinate;
-using VELVENEX.Editor.Core.Commands.Units.Superior;
 
 namespace VELVENEX.Editor.Core.Commands.Units.HigherOrderUnits
 {

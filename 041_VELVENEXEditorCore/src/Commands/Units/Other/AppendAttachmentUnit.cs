@@ -1,6 +1,5 @@
 using VELVENEX.Configuration.Export;
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Core.Commands.Units.Commands.Units;
 using VELVENEX.Editor.Core.Commands.Units.Other;
 using VELVENEX.Editor.Core.Controls;
 using DevExpress.XtraRichEdit.API.Native;
@@ -9,7 +8,6 @@ using Solmeren.Common.Enumerations;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.Common.LegalActXml.ExceptionHandling;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
@@ -99,15 +97,15 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
             // regulatory impact assessments get their own names, every other type falls back to
             // "zalacznik".
             string redactionalUnit = "zalacznik";
-            if (ai.RelationType == InternalRelationType.zalacznik_binarny)
+            if (ai.RelationType == InternalRelationType.AttachmentBinary)
             {
                 redactionalUnit = "zalacznik_bin";
             }
-            else if (ai.RelationType == InternalRelationType.uzasadnienie)
+            else if (ai.RelationType == InternalRelationType.Justification)
             {
                 redactionalUnit = "uzasadnienie";
             }
-            else if (ai.RelationType == InternalRelationType.osr)
+            else if (ai.RelationType == InternalRelationType.OsrDocument)
             {
                 redactionalUnit = "osr";
             }
@@ -116,14 +114,14 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
             unit.Add(new XAttribute("id", ai.Id));
             unit.Add(new XAttribute("nr", ai.Number));
 
-            if (ai.RelationType == InternalRelationType.zalacznik_binarny)
+            if (ai.RelationType == InternalRelationType.AttachmentBinary)
             {
                 unit.Add(new XAttribute("nazwa", ai.FileName));
             }
 
             //Dodanie sekcji tekst jednolity
-            if (ai.RelationType != InternalRelationType.uzasadnienie &&
-                ai.RelationType != InternalRelationType.osr)
+            if (ai.RelationType != InternalRelationType.Justification &&
+                ai.RelationType != InternalRelationType.OsrDocument)
             {
                 XElement doAktu = new XElement(N("do-aktu"));
                 doAktu.Add(new XText("Załącznik"));
@@ -173,9 +171,9 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
                     {
                         // Jeżeli ilość relacji wewnętrznych będących załącznikami jest
                         // większa niż jeden to trzeba dopisać numer załącznika do "tekstu jednolitego"
-                        if (zipxConf.InternalRelations.Where(ir => ir.RelationType == InternalRelationType.zalacznik ||
-                                                              ir.RelationType == InternalRelationType.zalacznik_binarny ||
-                                                              ir.RelationType == InternalRelationType.zalacznik_schemat)
+                        if (zipxConf.InternalRelations.Where(ir => ir.RelationType == InternalRelationType.Attachment ||
+                                                              ir.RelationType == InternalRelationType.AttachmentBinary ||
+                                                              ir.RelationType == InternalRelationType.AttachmentTable)
                                                               .Count() > 1)
                         {
                             doAktu.Add(new XText(" Nr " + ai.Number));
@@ -220,7 +218,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
                 if (landscape)
                 {
                     tytul.Add(new XElement(N("podzial-strony"),
-                        new XAttribute("orientacja", OrientationAttribute.GetValue(PageOrientationOptions.Poziomo))));
+                        new XAttribute("orientacja", OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Landscape))));
                 }
 
                 if (ai.Title.IsNotNullOrEmpty())
@@ -335,7 +333,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
                 if (Control.TrackingChanges) Control.BeforeMarkAs(null);
 
 
-                legislatorController.ExportAttachmentToWordMl(ExportSaveFormat.docx, Xml,
+                legislatorController.ExportAttachmentToWordMl(ExportSaveFormat.Docx, Xml,
                 Control.ZipxConf.Settings.TemporaryDirectory, Control.ZipxConf, path);
 
                 // The caret is moved to 0 first so the exported file goes at the top of the
@@ -403,7 +401,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
             // the configured count and character when the header always shows a number, otherwise
             // an empty string.
             string number = " Nr ";
-            string numberFromConfiguration = zipxConf.Mark.FullTitle.Numbers.GetNumberText(MarkNumberType.Zwykly);
+            string numberFromConfiguration = zipxConf.Mark.FullTitle.Numbers.GetNumberText(MarkNumberType.Default);
             if (!string.IsNullOrEmpty(numberFromConfiguration))
             {
                 number += numberFromConfiguration;

@@ -1,5 +1,4 @@
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Core.Commands.Units.Commands.Units;
 using VELVENEX.Editor.Core.Commands.Units.Other;
 using VELVENEX.Editor.Core.Controls;
 using DevExpress.XtraRichEdit.API.Native;

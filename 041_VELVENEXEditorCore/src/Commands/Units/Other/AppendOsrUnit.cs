@@ -1,10 +1,8 @@
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Core.Commands.Units.Commands.Units;
 using VELVENEX.Editor.Core.Commands.Units.Other;
 using VELVENEX.Editor.Core.Controls;
 using DevExpress.XtraRichEdit.API.Native;
 using Solmeren.Common;
-using Solmeren.Zipx.Package.Properties.ProjectMarkElements;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 
 namespace VELVENEX.Editor.Core.Commands.Units.Other

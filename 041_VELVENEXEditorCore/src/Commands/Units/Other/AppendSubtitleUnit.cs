@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.Controls;
 using Solmeren.Common;
@@ -5,8 +6,6 @@ using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared;
 using CommonShared.Extensions;
 using CommonShared.Enumerations;
-using Solmeren.Common.LegalActXml.ExceptionHandling;
-using Solmeren.Common.LegalActXml.Descriptions;
 
 namespace VELVENEX.Editor.Core.Commands.Units.Other
 {
@@ -28,7 +27,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
         /// </summary>
         public override string UnitName
         {
-            get { return RedactionalUnit.podtytul.GetDescription(); }
+            get { return RedactionalUnit.Subtitle.GetDescription(); }
         }
 
         /// <summary>

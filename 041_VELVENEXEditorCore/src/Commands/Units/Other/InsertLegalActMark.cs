@@ -1,5 +1,4 @@
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Common.Services;
 using VELVENEX.Editor.Core.Controls;
 using DevExpress.XtraRichEdit.API.Native;
 using Solmeren.Common;
@@ -8,7 +7,6 @@ using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using CommonShared.Extensions;
 using CommonShared.Enumerations;
-using VELVENEX.Editor.Core.Templates;
 using System;
 
 namespace VELVENEX.Editor.Core.Commands.Units.Other

@@ -108,7 +108,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
 					{
 						if (!footnote.HasAttribute("nr"))
 						{
-							footnote.Add(new XAttribute("nr", XElementExtensions.Value(footnote).Trim()));
+							footnote.Add(new XAttribute("nr", footnote.Value().Trim()));
 						}
 					}
 
@@ -124,7 +124,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other
                     var legalActInWordMlDocument = Path.Combine(temporaryDirectory, "aktWordMl.xml");
                     // The export writes legalActInWordMlDocument inside temporaryDirectory, and
                     // the insert below reads that file back.
-                    controller.ExportMarkToWordMl(ExportSaveFormat.DocFromWordMl, xmlLegalActPackage.XmlDocument, temporaryDirectory, Control.ZipxConf, legalActInWordMlDocument);
+                    controller.ExportMarkToWordMl(ExportSaveFormat.Doc, xmlLegalActPackage.XmlDocument, temporaryDirectory, Control.ZipxConf, legalActInWordMlDocument);
 
                     // A read-only control would reject the insert, so it is unlocked first.
                     // DoEvents lets the control process the state change before the document is

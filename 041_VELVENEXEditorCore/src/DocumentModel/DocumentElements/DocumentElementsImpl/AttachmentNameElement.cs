@@ -76,7 +76,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsIm
                 // here leaves it null.
                 if (Document.InnerDocument.Paragraphs.Count > 0)
                 {
-                    Paragraph paragraph = Document.InnerDocument.Paragraphs[0];
+                    DevExpress.XtraRichEdit.API.Native.Paragraph paragraph = Document.InnerDocument.Paragraphs[0];
                     this.m_PieceTable = (paragraph as NativeParagraph).InnerParagraph.PieceTable;
                 }
             }

@@ -70,11 +70,11 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl {
         public override XElement GetXml() {
             var type = GetLogicalParagraphType();
             if (type.Type == LogicalParagraphType.Title && type.Text.Trim() != string.Empty) {
-                var xTytul = new XElement(N(@"tytul"), new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                var xTytul = new XElement(N(@"tytul"), new XAttribute("id", string.Empty.GenerateId()));
                 AddRunsContent(xTytul);
                 return xTytul;
             } else if (type.Type == LogicalParagraphType.SubTitle && type.Text.Trim() != string.Empty) {
-                var xSrodtytul = new XElement(N(@"srodtytul"), new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                var xSrodtytul = new XElement(N(@"srodtytul"), new XAttribute("id", string.Empty.GenerateId()));
                 AddRunsContent(xSrodtytul);
                 return xSrodtytul;
             } else if (base.DocumentElement.Document != null &&
@@ -86,7 +86,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl {
                 AddRunsContent(base.DocumentElement.Document.ParagraphContentXmlElement);
                 base.DocumentElement.Document.IsParagraphContent = false;
             } else {
-                var xAkapit = new XElement(N(@"akapit"), new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                var xAkapit = new XElement(N(@"akapit"), new XAttribute("id", string.Empty.GenerateId()));
                 if (base.DocumentElement.Document != null) {
                     // The number comes from the document's running counter. Without a document,
                     // every paragraph gets number 1.

@@ -3,7 +3,6 @@ using Solmeren.CommonClasses;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
-using VELVENEX.Editor.Core.Models.Properties;
 using VELVENEX.Editor.UI.Forms;
 using VELVENEX.UI.CommandLine;
 using VELVENEX.UI.CommandLine.Model;

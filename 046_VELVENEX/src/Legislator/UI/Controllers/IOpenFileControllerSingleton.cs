@@ -1,4 +1,5 @@
 using Solmeren.Core.UI.Views;
+using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Legislator.Configuration.Controllers;
 using Legislator.Forms.Controllers;

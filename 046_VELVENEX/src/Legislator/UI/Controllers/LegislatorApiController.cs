@@ -1,4 +1,5 @@
 using Solmeren.Common.Cryptography;
+using Solmeren.Common.Enumerations;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.Interfeces.LegalActs;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -1770,7 +1771,7 @@ namespace Legislator.UI.Controllers
         /// </summary>
         public string GetVoivodeshipSymbol()
         {
-            return this.ConfigFileController.ConfigFile.Register.Journal.GetSymbolValue();
+            return this.ConfigFileController.ConfigFile.Register.Journal.GetSymbol();
         }
         /// <summary>
         /// Pokazuje okno praktyki sądowej.

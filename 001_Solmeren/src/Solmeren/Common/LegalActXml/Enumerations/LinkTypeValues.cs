@@ -53,6 +53,21 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("orzeczenie-sadu-najwyzszego")]
         SupremeCourtJudgment,
         [Description("pmlt")]
-        Pmlt
+        Pmlt,
+
+        // Links the editor (041) writes for its own hyperlinks: a link with no visible target, an
+        // island, and the ae://, aa://, ac://, ar:// links to other units' islands.
+        [Description("ukryty")]
+        Hidden,
+        [Description("wyspa")]
+        Island,
+        [Description("ae")]
+        AEIsland,
+        [Description("aa")]
+        AAIsland,
+        [Description("ac")]
+        ACIsland,
+        [Description("ar")]
+        ARIsland
     }
 }

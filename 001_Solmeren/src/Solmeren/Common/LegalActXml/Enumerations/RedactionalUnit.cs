@@ -320,5 +320,33 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         Ósemkatiret,
         [NumberFormat(Value = "– – – – –")]
         Pietatiret,
+
+        // Names the table of contents (041 TableOfContent*) uses: the units it shows, by English name,
+        Part, Book, Title, LongTitle, Division, Subdivision, Chapter, Paragraph, Article, Subparagraph, Point, Letter,
+        Preambule, LegalBase, Annex, BinaryAnnex, DescriptiveAnnex, Appendix, Justification, Citation, Table,
+        AttachmentSignature, ChangingSignature,
+        // and the XML elements it walks, by element name (ust, pkt, lit, tir are ustep, punkt, litera, tiret).
+        [ElementName("ustep")] ust, [ElementName("punkt")] pkt, [ElementName("litera")] lit, [ElementName("tiret")] tir,
+        czesc, dzial, rozdzial, oddzial, paragraf, artykul, akapit, tabela, zalacznik, uzasadnienie, cz,
+        jednostkaRedakcyjnaWyliczenia, statdef, statobj, redakcjaUzasadnienia,
+        // The deeper tiret levels of the editor (041 dash units), by their XML elements.
+        [Description("Podwójne tiret")]
+        [ElementName("podwojne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){2}")]
+        PodwojneTiret,
+        [Description("Potrójne tiret")]
+        [ElementName("potrojne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){3}")]
+        PotrojneTiret,
+        [Description("Poczwórne tiret")]
+        [ElementName("poczworne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){4}")]
+        PoczworneTiret,
+        [Description("Popiątne tiret")]
+        [ElementName("popiatne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){5}")]
+        PopiatneTiret,
+        // The formatting area the editor's XML nesting (041) steps over between a unit and the one before it.
+        FormattingArea,
     }
 }

@@ -51,7 +51,7 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other.LegalBasis
             }
 
             // jeżeli zakres zmiennych w akcji
-            if (parameters.IsNotNullOrEmpty())
+            if (parameters != null && parameters.Length > 0)
             {
                 foreach (var parameter in parameters)
                 {

@@ -166,7 +166,12 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// If the number is not found, the search is retried with struck-out runs included, and the
         /// cached Text keeps that second version.
         /// </summary>
-        protected string GetUnitNumber(string[] patterns, string[] stringsToRemove) {
+        /// <summary>The form the units call: one pattern and the strings to remove listed after it.</summary>
+        protected string GetUnitNumber(string pattern, params string[] stringsToRemove) {
+            return GetUnitNumber(new[] { pattern }, stringsToRemove);
+        }
+
+        protected string GetUnitNumber(string[] patterns, params string[] stringsToRemove) {
             string unitNumber = GetUnitNumber(this.Text, patterns, stringsToRemove);
 
             if (string.IsNullOrEmpty(unitNumber)) {
@@ -190,7 +195,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                     }
                 }
                 var xml = new XElement(N(this.UnitName));
-                xml.Add(new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                xml.Add(new XAttribute("id", string.Empty.GenerateId()));
                 UnitNumber = GetUnitNumber();
                 // The nr attribute is omitted when no number is found.
                 if (!string.IsNullOrEmpty(UnitNumber)) {
@@ -247,7 +252,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public override XElement GetSimpleXml() {
             if (DocumentElement.IsNotNull()) {
                 XElement xml = new XElement(N("akapit"));
-                xml.Add(new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                xml.Add(new XAttribute("id", string.Empty.GenerateId()));
                 xml.Add(GetParagraphAlignAttribute());
                 AddRunsContent(xml);
                 return xml;

@@ -44,6 +44,9 @@ namespace Solmeren.Zipx.Package.Properties
         // Word paragraph layout the export (042) applies; nothing in the package sets it yet.
         public WordFormatting.Formatting WordFormatting { get; set; }
 
+        private UnitTrackingChanges unitTrackingChanges;
+        public UnitTrackingChanges UnitTrackingChanges { get { return unitTrackingChanges ?? (unitTrackingChanges = new UnitTrackingChanges(this)); } }
+
 
         public ZipxConfiguration() { }
 

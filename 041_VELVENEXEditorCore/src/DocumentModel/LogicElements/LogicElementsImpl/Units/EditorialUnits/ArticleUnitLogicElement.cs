@@ -11,7 +11,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class ArticleUnitLogicElement : UnitLogicElementBase
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.artykul; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Artykul; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>

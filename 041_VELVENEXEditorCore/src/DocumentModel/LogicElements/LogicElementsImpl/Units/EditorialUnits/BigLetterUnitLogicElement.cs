@@ -18,7 +18,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             return matchRe;
         }
 
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.DzielenieWielkieLit; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.WielkaLitera; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>

@@ -1,9 +1,9 @@
+using System;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.Interfaces;
 
 namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits
 {
@@ -16,13 +16,13 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             return text=="-" || IsAs(text, "^(?<numer>((-)(\\s)?){1})\\s(.)+");
         }
 
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.myslnik; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Tiret; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
         public override string UnitName
         {
-            get { return RedactionalUnit.myslnik.GetElementName(); }
+            get { return RedactionalUnit.Tiret.GetElementName(); }
         }
 
         public override EditorCommandId CommandId
@@ -43,7 +43,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public override string GetUnitNumber()
         {
             // Dash units have no real number, so a fixed format value from the enum is used.
-            return RedactionalUnit.myslnik.GetNumberFormat().Value;
+            return RedactionalUnit.Tiret.GetNumberFormat().Value;
         }
 
         public override string GetStartText()

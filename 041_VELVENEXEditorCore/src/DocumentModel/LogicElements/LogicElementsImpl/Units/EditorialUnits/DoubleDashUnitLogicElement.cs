@@ -1,9 +1,9 @@
+using System;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.Interfaces;
 
 namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits
 {
@@ -16,14 +16,14 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
         public override string UnitName
         {
-            get { return RedactionalUnit.dwa_myslniki.GetElementName(); }
+            get { return RedactionalUnit.PodwojneTiret.GetElementName(); }
         }
 
         public override RedactionalUnit UnitType
         {
             get
             {
-                return RedactionalUnit.dwa_myslniki;
+                return RedactionalUnit.PodwojneTiret;
             }
         }
 
@@ -47,7 +47,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public override string GetUnitNumber()
         {
             // The number is a fixed format value and does not come from the text.
-            return RedactionalUnit.dwa_myslniki.GetNumberFormat().Value;
+            return RedactionalUnit.PodwojneTiret.GetNumberFormat().Value;
         }
 
         public override string GetStartText()

@@ -21,7 +21,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         private const string RE = @"(^–)";
         public override RedactionalUnit UnitType
         {
-            get { return RedactionalUnit.Emdash; }
+            get { return RedactionalUnit.Pauza; }
         }
         public override string UnitName
         {

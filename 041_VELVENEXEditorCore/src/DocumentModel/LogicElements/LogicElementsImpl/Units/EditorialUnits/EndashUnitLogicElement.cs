@@ -1,9 +1,9 @@
+using System;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.Interfaces;
 
 namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits
 {
@@ -13,16 +13,16 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         {
             // Unlike the other dash units, the pattern comes from the enum and is used for
             // detection, matching and the start text alike.
-            return IsAs(text, RedactionalUnit.pauza.GetNumberPattern());
+            return IsAs(text, RedactionalUnit.Pauza.GetNumberPattern());
         }
 
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.pauza; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Pauza; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
         public override string UnitName
         {
-            get { return RedactionalUnit.pauza.GetElementName(); }
+            get { return RedactionalUnit.Pauza.GetElementName(); }
         }
 
         public override EditorCommandId CommandId
@@ -37,18 +37,18 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
         public override string GetIsAsText()
         {
-            return GetMatchText(Text, RedactionalUnit.pauza.GetNumberPattern());
+            return GetMatchText(Text, RedactionalUnit.Pauza.GetNumberPattern());
         }
 
         public override string GetUnitNumber()
         {
             // This is a fixed number format and is not read from the text.
-            return RedactionalUnit.pauza.GetNumberFormat().Value;
+            return RedactionalUnit.Pauza.GetNumberFormat().Value;
         }
 
         public override string GetStartText()
         {
-            return this.GetStartText(Text, RedactionalUnit.pauza.GetNumberPattern());
+            return this.GetStartText(Text, RedactionalUnit.Pauza.GetNumberPattern());
         }
     }
 }

@@ -1,9 +1,9 @@
+using System;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.Interfaces;
 
 namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits
 {
@@ -16,14 +16,14 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
         public override string UnitName
         {
-            get { return RedactionalUnit.pięc_myslników.GetElementName(); }
+            get { return RedactionalUnit.PopiatneTiret.GetElementName(); }
         }
 
         public override RedactionalUnit UnitType
         {
             get
             {
-                return RedactionalUnit.pięc_myslników;
+                return RedactionalUnit.PopiatneTiret;
             }
         }
 
@@ -47,7 +47,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public override string GetUnitNumber()
         {
             // This is a fixed format value from the enum.
-            return RedactionalUnit.pięc_myslników.GetNumberFormat().Value;
+            return RedactionalUnit.PopiatneTiret.GetNumberFormat().Value;
         }
 
         public override string GetStartText()

@@ -1,9 +1,9 @@
+using System;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
-using VELVENEX.Editor.Core.DocumentModel.LogicElements.Interfaces;
 
 namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Units.EditorialUnits
 {
@@ -16,14 +16,14 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
         public override string UnitName
         {
-            get { return RedactionalUnit.cztery_myslniki.GetElementName(); }
+            get { return RedactionalUnit.PoczworneTiret.GetElementName(); }
         }
 
         public override RedactionalUnit UnitType
         {
             get
             {
-                return RedactionalUnit.cztery_myslniki;
+                return RedactionalUnit.PoczworneTiret;
             }
         }
 
@@ -46,7 +46,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public override string GetUnitNumber()
         {
             // This is a fixed format value from the enum.
-            return RedactionalUnit.cztery_myslniki.GetNumberFormat().Value;
+            return RedactionalUnit.PoczworneTiret.GetNumberFormat().Value;
         }
 
         public override string GetStartText()

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.LegalActXml.Enumerations;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
@@ -6,13 +7,13 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class LetterUnitLogicElement : UnitLogicElementBase
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.litera; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Litera; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
         public override string UnitName
         {
-            get { return RedactionalUnit.litera.ToString(); }
+            get { return RedactionalUnit.Litera.GetElementName(); }
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// </summary>
         public override RedactionalUnit UnitType
         {
-            get { return RedactionalUnit.Paragraph; }
+            get { return RedactionalUnit.Paragraf; }
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// </summary>
         public override RedactionalUnit UnitType
         {
-            get { return RedactionalUnit.Point; }
+            get { return RedactionalUnit.Punkt; }
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// </summary>
         private static readonly string[] RE = new[] { @"(^(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3}))(\.))" };
 
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.RomanNumb; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.CyfraRzymska; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>

@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
 using VELVENEX.Editor.Common.Commands;
 using Solmeren.Common.Attributes;
@@ -63,7 +64,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// </summary>
         public override RedactionalUnit UnitType
         {
-            get { return RedactionalUnit.SubParagraph; }
+            get { return RedactionalUnit.Ustep; }
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements;
 using VELVENEX.Editor.Common.Commands;
 using Solmeren.Common.Extensions;
@@ -21,13 +22,13 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// <inheritdoc/>
         public override string UnitName
         {
-            get { return RedactionalUnit.ThreeDash.GetElementName(); }
+            get { return RedactionalUnit.PotrojneTiret.GetElementName(); }
         }
 
         /// <inheritdoc/>
         public override RedactionalUnit UnitType
         {
-            get { return RedactionalUnit.ThreeDash; }
+            get { return RedactionalUnit.PotrojneTiret; }
         }
 
         public ThreeDashUnitLogicElement(DocumentElement documentElement) : base(documentElement)
@@ -58,7 +59,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         {
             // A three-dash line has no own number; the fixed number format of the unit type is
             // returned instead.
-            return RedactionalUnit.ThreeDash.GetNumberFormat().Value;
+            return RedactionalUnit.PotrojneTiret.GetNumberFormat().Value;
         }
 
         /// <inheritdoc/>

@@ -1,3 +1,4 @@
+using System.Text;
 using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -9,7 +10,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class BookUnitLogicElement : UnitLogicElementBase, IOrderUnit
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.ksiega; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Ksiega; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
@@ -29,10 +30,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public static bool IsAs(string text)
         {
             var number = string.Empty;
-            var match = IsAs(text, out number, RE);
+            var match = IsAs(text, ref number, RE);
             // This rejects text whose captured number is just the unit's own name, so a bare
             // heading word is not taken as a numbered book.
-            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.ksiega.GetDescription().ToLower())
+            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.Ksiega.GetDescription().ToLower())
             {
                 return false;
             }

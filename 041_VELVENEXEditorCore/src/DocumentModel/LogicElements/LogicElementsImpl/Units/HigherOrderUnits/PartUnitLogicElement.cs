@@ -1,3 +1,4 @@
+using System.Text;
 using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -9,7 +10,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class PartUnitLogicElement : UnitLogicElementBase, IOrderUnit
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.czesc; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Czesc; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
@@ -27,8 +28,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             var number = string.Empty;
             // The match is refused when the captured number equals the unit description, ignoring
             // case and surrounding spaces.
-            var match = IsAs(text, out number, RE);
-            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.czesc.GetDescription().ToLower())
+            var match = IsAs(text, ref number, RE);
+            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.Czesc.GetDescription().ToLower())
             {
                 return false;
             }

@@ -1,3 +1,4 @@
+using System.Text;
 using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -9,7 +10,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class SectionUnitLogicElement : UnitLogicElementBase, IOrderUnit
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.dzial; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Dzial; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
@@ -27,8 +28,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             var number = string.Empty;
             // The same self-name exclusion as for the other higher-order units applies here,
             // comparing against the unit description.
-            var match = IsAs(text, out number, RE);
-            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.dzial.GetDescription().ToLower())
+            var match = IsAs(text, ref number, RE);
+            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.Dzial.GetDescription().ToLower())
             {
                 return false;
             }

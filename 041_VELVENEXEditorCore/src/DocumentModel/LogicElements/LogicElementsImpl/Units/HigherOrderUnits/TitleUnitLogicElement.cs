@@ -1,3 +1,4 @@
+using System.Text;
 using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -9,7 +10,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class TitleUnitLogicElement : UnitLogicElementBase, IOrderUnit
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.tytul; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Tytul; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>
@@ -31,8 +32,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         public static bool IsAs(string text)
         {
             var number = string.Empty;
-            var match = IsAs(text, out number, RE);
-            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.tytul.GetDescription().ToLower())
+            var match = IsAs(text, ref number, RE);
+            if (number.IsNotNullOrEmpty() && number.Trim().ToLower() == RedactionalUnit.Tytul.GetDescription().ToLower())
             {
                 return false;
             }

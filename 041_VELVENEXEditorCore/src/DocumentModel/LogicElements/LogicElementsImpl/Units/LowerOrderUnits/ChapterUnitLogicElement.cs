@@ -1,3 +1,5 @@
+using System.Text;
+using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using VELVENEX.Editor.Common.Commands;
@@ -7,7 +9,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class ChapterUnitLogicElement : UnitLogicElementBase, IOrderUnit
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.rozdzial; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Rozdzial; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>

@@ -1,3 +1,5 @@
+using System.Text;
+using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using VELVENEX.Editor.Common.Commands;
@@ -7,7 +9,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 {
     internal class SeparationUnitLogicElement : UnitLogicElementBase, IOrderUnit
     {
-        public override RedactionalUnit UnitType { get { return RedactionalUnit.oddzial; } }
+        public override RedactionalUnit UnitType { get { return RedactionalUnit.Oddzial; } }
         /// <summary>
         /// Zdefiniowanie pola tekstowego elelemntu.
         /// </summary>

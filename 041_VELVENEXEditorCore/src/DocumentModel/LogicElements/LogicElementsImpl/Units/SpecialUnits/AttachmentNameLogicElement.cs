@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.LegalActXml;
 using CommonShared;
 using DevExpress.XtraRichEdit.API.Native;
@@ -35,7 +36,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                 // collection stops.
                 var textRuns = el.GetRuns(0, el.LastRunIndex.ToInt());
                 AddRunsContent(xml, DocumentElement, textRuns, this.CheckMethod);
-                xml.Add(new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                xml.Add(new XAttribute("id", string.Empty.GenerateId()));
                 return xml;
             }
             return null;

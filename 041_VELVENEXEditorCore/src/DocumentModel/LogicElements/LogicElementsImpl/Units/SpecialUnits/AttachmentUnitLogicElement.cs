@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.LegalActXml;
 using System.Xml.Linq;
 using VELVENEX.Editor.Core.DocumentModel.DocumentElements.DocumentElementsImpl;
@@ -32,7 +33,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             var el = DocumentElement as AttachmentElement;
             if (el != null) {
                 var xml = new XElement(N(@"zalacznik"));
-                xml.Add(new XAttribute("id", Solmeren.Common.StringExtensions.GenerateId()));
+                xml.Add(new XAttribute("id", string.Empty.GenerateId()));
                 var unitNumber = el.Number;
                 if (!string.IsNullOrEmpty(unitNumber)) {
                     xml.Add(new XAttribute("nr", unitNumber));

@@ -20,7 +20,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         }
 
         public override RedactionalUnit UnitType {
-            get { return RedactionalUnit.Justification; }
+            get { return RedactionalUnit.Uzasadnienie; }
         }
 
         public override string UnitName {

@@ -23,7 +23,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             return GetMatchText(text, RE);
         }
 
-        public override RedactionalUnit UnitType => RedactionalUnit.LegalBasis;
+        public override RedactionalUnit UnitType => RedactionalUnit.PodstawaPrawna;
 
         public override string UnitName => "podstawa-prawna";
 

@@ -19,7 +19,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// </summary>
         public static bool IsAs(string text) { return IsAs(text, true, new string[] { RE }); }
 
-        public override RedactionalUnit UnitType => RedactionalUnit.OSR;
+        public override RedactionalUnit UnitType => RedactionalUnit.Regeneration;
 
         public override string UnitName => "osr";
 

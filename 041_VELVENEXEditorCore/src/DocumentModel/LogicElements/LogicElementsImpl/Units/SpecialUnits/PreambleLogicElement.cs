@@ -13,7 +13,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
         public PreambleLogicElement(DocumentElement documentElement) : base(documentElement) { }
 
-        public override RedactionalUnit UnitType => RedactionalUnit.Preamble;
+        public override RedactionalUnit UnitType => RedactionalUnit.Preambula;
 
         public override string UnitName => "preambula";
 

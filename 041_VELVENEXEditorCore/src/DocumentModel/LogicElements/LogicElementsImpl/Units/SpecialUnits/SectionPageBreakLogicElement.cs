@@ -26,7 +26,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             if (pageBreak != null)
             {
                 return new XElement(N("podzial-strony"), new XAttribute("orientacja",
-                                                                               (pageBreak.Landscape) ? OrientationAttribute.GetValue(CommonShared.Enumerations.PageOrientationOptions.Landscape) : OrientationAttribute.GetValue(CommonShared.Enumerations.PageOrientationOptions.Portrait)
+                                                                               (pageBreak.Landscape) ? OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Landscape) : OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Portait)
                                                                                ));
             }
             return null;

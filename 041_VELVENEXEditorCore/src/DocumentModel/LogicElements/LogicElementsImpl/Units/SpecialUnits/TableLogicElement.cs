@@ -40,7 +40,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
       /// </summary>
       private const string RE = "(^\\[tabela\\])";
 
-      public override Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit UnitType => RedactionalUnit.TableOptional;
+      public override Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit UnitType => RedactionalUnit.Tabela;
 
       public override string UnitName => "tabela-word";
 
@@ -290,9 +290,9 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                            if(signature.Attribute("rodzaj-upowaznienia") == null)
                            {
                               if(resultRange.ToLower().Contains("z up"))
-                                 signature.Add(new XAttribute("rodzaj-upowaznienia", AuthorizationTypeAttribute.GetValue(AuthorizationTypeValues.ZUpowaznienia)));
+                                 signature.Add(new XAttribute("rodzaj-upowaznienia", AuthorizationTypeAttribute.GetValue(AuthorizationTypeValues.Authorization)));
                               else
-                                 signature.Add(new XAttribute("rodzaj-upowaznienia", AuthorizationTypeAttribute.GetValue(AuthorizationTypeValues.Przentuje)));
+                                 signature.Add(new XAttribute("rodzaj-upowaznienia", AuthorizationTypeAttribute.GetValue(AuthorizationTypeValues.Replacement)));
                               continue;
                            }
                         }
@@ -491,7 +491,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                                        break;
                                     case ParagraphAlignment.Justify:
                                        xmlCell.Add(new XAttribute("wyrownanie",
-                                          HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Justified)));
+                                          HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Justify)));
                                        break;
                                     case ParagraphAlignment.Left:
                                        xmlCell.Add(new XAttribute("wyrownanie",
@@ -512,11 +512,11 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                               // When the runs are empty, it is detached again below.
                               xmlCell.Add(xmlParagraph);
 
-                              xmlParagraph = AddRunsContent(xmlParagraph, new ParagraphElement(DocumentElement.Document, paragraph));
+                              xmlParagraph = AddRunsContent(xmlParagraph, new ParagraphElement(DocumentElement.Document, paragraph.GetParagraph(DocumentElement.Document.Control.Document)));
                               // Spacing and alignment are added only to paragraphs with text.
                               // Spacing is divided by 20 and written only when positive, e.g. 240
                               // becomes 12.
-                              if(XElementExtensions.Value(xmlParagraph).IsNotNullOrEmpty())
+                              if(xmlParagraph.Value().IsNotNullOrEmpty())
                               {
                                  if(paragraph.SpacingBefore > 0)
                                  {
@@ -537,7 +537,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                                        break;
                                     case ParagraphAlignment.Justify:
                                        xmlParagraph.Add(new XAttribute("wyrownanie",
-                                          HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Justified)));
+                                          HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Justify)));
                                        break;
                                     case ParagraphAlignment.Left:
                                        xmlParagraph.Add(new XAttribute("wyrownanie",
@@ -572,7 +572,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                            if(xmlCell.HasElements)
                            {
                               XElement elm = xmlCell.Elements().LastOrDefault();
-                              if(XElementExtensions.Value(elm).Trim().IsNullOrEmpty() && !elm.HasElements)
+                              if(elm.Value().Trim().IsNullOrEmpty() && !elm.HasElements)
                               {
                                  if(elm.Name.LocalName == "akapit")
                                  {

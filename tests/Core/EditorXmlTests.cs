@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.SettingsElements;
+using VELVENEX.Editor.Core.Controls;
+using Xunit;
+
+namespace Tests.Core
+{
+    /// <summary>
+    /// The editor's job: the text typed in the editor (EditorControl) read by the document model
+    /// (ModelDocument) into the act's XML.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class EditorXmlTests
+    {
+        private static EditorControl CreateEditor(params string[] paragraphs)
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            var zipxConf = new ZipxConfiguration
+            {
+                Settings = new Settings(),
+                Mark = new Mark
+                {
+                    FullTitle = new MarkFullTitle
+                    {
+                        Type = Solmeren.Common.Enumerations.LegalAct.LegalActType.ustawa,
+                        Date = new DateTime(2026, 12, 1),
+                        Title = "o zmianie ustawy o samorządzie gminnym",
+                        Numbers = new MarkNumbers(),
+                        LegislativeBodies = new MarkLegislativeBodies().Add("Sejm", "Sejmu")
+                    }
+                },
+                ExternalRelations = new Solmeren.Zipx.Package.Properties.RelationsElements.ExternalRelations(),
+                InternalRelations = new Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelations()
+            };
+            var editor = new EditorControl(zipxConf);
+            editor.Document.AppendText(string.Join("\r\n", paragraphs));
+            return editor;
+        }
+
+        [Fact]
+        public void TitleAndTwoArticlesGiveTheActXmlWithTwoArticles()
+        {
+            using (var editor = CreateEditor(
+                "o zmianie ustawy o samorządzie gminnym",
+                "Art. 1. W ustawie z dnia 8 marca 1990 r. o samorządzie gminnym wprowadza się zmiany.",
+                "Art. 2. Ustawa wchodzi w życie po upływie 14 dni od dnia ogłoszenia."))
+            {
+                XElement xml = editor.GetXml(false);
+
+                var articles = xml.Descendants().Where(x => x.Name.LocalName == "artykul").ToList();
+                Assert.Equal(2, articles.Count);
+                Assert.Equal(new[] { "1", "2" }, articles.Select(x => (string)x.Attribute("nr")));
+                Assert.Contains("wchodzi w życie", articles[1].Value);
+                Assert.DoesNotContain("Art. 2.", articles[1].Value);
+            }
+        }
+
+        [Fact]
+        public void SubParagraphsAndPointsAreNestedInTheirArticle()
+        {
+            using (var editor = CreateEditor(
+                "Art. 1. 1. Rada gminy ustala:",
+                "1) stawki opłat;",
+                "2) zwolnienia.",
+                "2. Uchwała podlega ogłoszeniu.",
+                "Art. 2. Uchwała wchodzi w życie z dniem podjęcia."))
+            {
+                XElement xml = editor.GetXml(false);
+
+                var first = xml.Descendants().First(x => x.Name.LocalName == "artykul");
+                var subParagraphs = first.Elements().Where(x => x.Name.LocalName == "ustep").ToList();
+                Assert.Equal(2, subParagraphs.Count);
+                Assert.Equal(2, subParagraphs[0].Elements().Count(x => x.Name.LocalName == "punkt"));
+                Assert.Equal(2, xml.Descendants().Count(x => x.Name.LocalName == "artykul"));
+            }
+        }
+    }
+}

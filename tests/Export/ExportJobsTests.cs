@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Linq;
+using Aspose.Words;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Recognition.Services.Services;
+using Solmeren.Recognition.Shared.Services;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
+using VELVENEX.Export;
+using VELVENEX.Export.Word.WordControllers;
+using Xunit;
+
+namespace Tests.Export
+{
+    public class ExportJobsTests
+    {
+        private static string NewDir()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "Tests.Export", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void SplitsAnActIntoItsMainDocumentAndAttachments()
+        {
+            const string xml = "<ustawa id=\"a\"><artykul nr=\"1\">Tekst.</artykul>"
+                + "<zalacznik id=\"z1\" nr=\"1\"><tytul>Wykaz</tytul></zalacznik>"
+                + "<zalacznik-bin id=\"z2\" nr=\"2\" nazwa=\"Zalacznik2.pdf\" hiperlacze=\"tak\"/></ustawa>";
+
+            using (var controller = new GetXmlInfoListBasedXmlFileController())
+            {
+                var parts = controller.GetXmlInfoListBasedXmlFile(xml);
+
+                Assert.Equal(new[] { InternalRelationType.Main, InternalRelationType.Attachment, InternalRelationType.AttachmentBinary },
+                    parts.Select(p => p.RelationType).ToArray());
+                Assert.Equal("Wykaz", parts[1].Title);
+                Assert.Equal("2", parts[2].GetFullNumber());
+                Assert.True(parts[2].DrawBinaryAsLink);
+                Assert.False(parts[1].DrawBinaryAsLink);
+            }
+        }
+
+        [Fact]
+        public void RecognizesKindBodyDateAndSubjectOfATitle()
+        {
+            var service = new LegalActTitleRecognitionService(new JournalParser());
+
+            var model = service.GetLegalActRecognitionModel("ROZPORZĄDZENIE MINISTRA ZDROWIA z dnia 3 marca 2020 r. w sprawie ochrony zdrowia (Dz. U. poz. 12)");
+
+            Assert.Equal(LegalActType.rozporzadzenie, model.LegalActType);
+            Assert.Equal("MINISTRA ZDROWIA", model.LegislativeBodyName);
+            Assert.Equal(new DateTime(2020, 3, 3), model.Date);
+            Assert.Equal("w sprawie ochrony zdrowia", model.Subject);
+        }
+
+        [Fact]
+        public void TextThatNamesNoKindOfActIsNotRecognized()
+        {
+            var service = new LegalActTitleRecognitionService(new JournalParser());
+
+            Assert.Null(service.GetLegalActRecognitionModel("Notatka ze spotkania"));
+        }
+
+        [Fact]
+        public void ConvertsAWorksheetIntoAWordTable()
+        {
+            var workbook = new Aspose.Cells.Workbook();
+            workbook.Worksheets[0].Cells[0, 0].PutValue("Dział");
+            workbook.Worksheets[0].Cells[1, 1].PutValue(750);
+
+            var doc = new ConverterXls2Doc().Convert(new[] { 0 }, workbook);
+
+            var table = (Aspose.Words.Tables.Table)doc.GetChildNodes(NodeType.Table, true)[0];
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Contains("Dział", table.Rows[0].Cells[0].GetText());
+            Assert.Contains("750", table.Rows[1].Cells[1].GetText());
+        }
+
+        [Fact]
+        public void ExportsATextDocumentToPdf()
+        {
+            var dir = NewDir();
+            var docx = Path.Combine(dir, "a.docx");
+            var doc = new Document();
+            new DocumentBuilder(doc).Writeln("§ 1. Rozporządzenie wchodzi w życie z dniem ogłoszenia.");
+            doc.Save(docx, SaveFormat.Docx);
+            var pdf = Path.Combine(dir, "a.pdf");
+
+            using (var controller = new ExportWordDocumentToPdfController())
+            {
+                Assert.True(controller.ExportWordDocumentToPdf(docx, pdf));
+                Assert.False(controller.ExportWordDocumentToPdf(Path.Combine(dir, "brak.docx"), Path.Combine(dir, "b.pdf")));
+            }
+            Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+        }
+
+        [Fact]
+        public void BuildsTheWordDocumentOfAnAct()
+        {
+            var xml = System.Xml.Linq.XElement.Parse(
+                "<rozporzadzenie id=\"a1\"><paragraf nr=\"1\" id=\"p1\"><akapit>Rozporządzenie wchodzi w życie z dniem ogłoszenia.</akapit></paragraf></rozporzadzenie>");
+            var conf = new Solmeren.Zipx.Package.Properties.ZipxConfiguration
+            {
+                DocumentOptions = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default
+            };
+            // The number written in the line of the text.
+            conf.DocumentOptions.Paragraf.NrPosition = CommonShared.Enumerations.NumberPosition.inline;
+
+            using (var builder = new LegalActBuilder(conf, new Document(), xml, NewDir()))
+            {
+                new VELVENEX.Export.DocumentElements.RootElement(xml.Name.LocalName, xml, builder).Execute();
+
+                string text = builder.Document.GetText().Replace('\u00A0', ' ');
+                Assert.Contains("§ 1.", text);
+                Assert.Contains("Rozporządzenie wchodzi w życie z dniem ogłoszenia.", text);
+            }
+        }
+
+        [Fact]
+        public void TheExportControllerNeedsItsAsposeLicence()
+        {
+            // The licence is not part of this build, so the controller refuses to start.
+            Assert.ThrowsAny<Exception>(() => new ControllerLegislator());
+        }
+    }
+}
