@@ -71,6 +71,17 @@ namespace Solmeren.Security.Forms
             return WinCertStorageForm.GetSettings(qualifiedOnly, couterSign, documentDate);
         }
 
+        public static SignSettings GetSignSettings(bool qualifiedOnly, CounterSignOption couterSign, DateTime documentDate, bool initialsSign, bool documentDateEnabled)
+        {
+            SignSettings settings = GetSignSettings(qualifiedOnly, couterSign, documentDate);
+            if (settings != null)
+            {
+                settings.InitialsSign = initialsSign;
+                settings.DocumentDateEnabled = documentDateEnabled;
+            }
+            return settings;
+        }
+
         public static X509Certificate2 ChooseCertificate()
         {
             return WinCertStorageForm.ChooseCertificate();

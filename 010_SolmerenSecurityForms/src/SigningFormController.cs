@@ -37,6 +37,16 @@ namespace Solmeren.Security.Forms
             SignEnd = null;
         }
 
+        /// <summary>
+        /// PAdES signing of a PDF needs SecureBlackbox's PDF module, which is absent (the stand-in
+        /// covers XML signing only) and is not replaced here: the PDF is left unsigned and false is
+        /// returned, as code without the module would.
+        /// </summary>
+        public static bool SignPades(string pdfFilePath, SignSettings settings, DateTime signDate, bool doNotShowPadesInPdf)
+        {
+            return false;
+        }
+
         public static bool SignAsync(string sourceFilePath, string destFilePath, bool overwriteDestFile, bool qualifiedOnly,
             CounterSignOption counterSign, TspProxySettings tsp, DateTime documentDate)
         {

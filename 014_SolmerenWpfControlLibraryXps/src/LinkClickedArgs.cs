@@ -15,6 +15,7 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 	{
 		Url,
 		LegalActId,
-		LocalFile
+		LocalFile,
+		Text
 	}
 }

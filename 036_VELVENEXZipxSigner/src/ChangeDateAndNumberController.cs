@@ -13,6 +13,7 @@ using VELVENEX.Editor.Core.Commands;
 using VELVENEX.Editor.Core.Commands.Units.Other;
 using System.Xml.Linq;
 using Solmeren.WindowsForms.Splash;
+using RelationsElements = Solmeren.Zipx.Package.Properties.RelationsElements;
 
 namespace VELVENEX.ZipxSigner
 {

@@ -80,7 +80,7 @@ namespace VELVENEX.ZipxSigner
                     };
                     label.Font = new Font(label.Font.FontFamily, 11);
                     // Shrinks the text to fit the fixed label width.
-                    label.ShrinkText();
+                    label.SrinkText();
                     frm.notifyPanel.Controls.Add(label);
                 }
 
@@ -159,7 +159,7 @@ namespace VELVENEX.ZipxSigner
             {
                 if (e != null)
                 {
-                    if (e.Type == LinkType.Web || e.Type == LinkType.Text)
+                    if (e.Type == LinkType.Url || e.Type == LinkType.Text)
                     {
                         Process.Start(e.Uri);
                     }

@@ -17,6 +17,7 @@ using Solmeren.Extensions.ValueInjecter;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Security.SBXML.Signing;
+using LegalActType = Solmeren.Common.Enumerations.LegalAct.LegalActType;
 
 namespace VELVENEX.ZipxSigner
 {
@@ -63,12 +64,12 @@ namespace VELVENEX.ZipxSigner
 
                 if (linfo.DocumentType.IsNotNullOrEmpty())
                 {
-                    // The type is first looked up by enum member name. If that yields Unknown, it
+                    // The type is first looked up by enum member name. If that yields Undefined, it
                     // is looked up again by description text, so both a name and a display label
                     // are accepted.
                     conf.Mark.FullTitle.Type = linfo.DocumentType.GetEnumByName<LegalActType>();
 
-                    if (conf.Mark.FullTitle.Type == LegalActType.Unknown)
+                    if (conf.Mark.FullTitle.Type == LegalActType.Undefined)
                     {
                         conf.Mark.FullTitle.Type = linfo.DocumentType.GetEnumByDescription<LegalActType>();
                     }
@@ -101,7 +102,7 @@ namespace VELVENEX.ZipxSigner
                 if (conf.Mark.FullTitle.Visible)
                 {
                     // edytowanie treści aktu (w nagłówku tytuł aktu zostanie podmieniony)
-                    using (EditorControl editor = new EditorControl(conf, InternalRelationType.mainedit))
+                    using (EditorControl editor = new EditorControl(conf, InternalRelationType.Main))
                     {
                         byte[] maindata = zipx.GetFileData(ZipxFiles.MAIN_EDIT);
 
@@ -136,7 +137,7 @@ namespace VELVENEX.ZipxSigner
 
                             //dodany uzasadnienie i nagłówek wymagają zapisu do pliku tymczastowego
                             string tempFilePath = Path.Combine(configFileController.TempDirectory, string.Empty.GenerateId() + ".docx");
-                            editor.SaveDocument(tempFilePath, DocumentFormat.OpenXml);
+                            editor.SaveDocument(tempFilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
 
                             //aktualizacja głównego edytowalengo pliku w paczce zipx
                             zipx.Save(ZipxFiles.MAIN_EDIT, tempFilePath);
@@ -147,12 +148,12 @@ namespace VELVENEX.ZipxSigner
                 foreach (InternalRelation relation in conf.InternalRelations)
                 {
                     // -edytowalne tekstowy załącznik lub nota 
-                    if (relation.RelationType == InternalRelationType.attachment
+                    if (relation.RelationType == InternalRelationType.Attachment
                         && relation.AllowReplaceHeaderWhenMarkChanged)
                     {
-                        // Attachments are opened with the mainedit relation type, the same as the
+                        // Attachments are opened with the Main relation type, the same as the
                         // main text. Only the file data comes from the attachment.
-                        using (EditorControl editor = new EditorControl(conf, InternalRelationType.mainedit))
+                        using (EditorControl editor = new EditorControl(conf, InternalRelationType.Main))
                         {
                             // A null result means the file is missing from Content. That
                             // attachment is then skipped without error, and conf.xml is not

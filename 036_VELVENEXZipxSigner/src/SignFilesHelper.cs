@@ -5,6 +5,7 @@ using Solmeren.Zipx.Package.Properties.FootnotesElements;
 using CommonShared.Enumerations;
 using System;
 using System.IO;
+using System.Xml.Linq;
 using Legislator.DependencyInjection;
 using Legislator.Configuration.Controllers;
 using CommonShared;
@@ -31,7 +32,7 @@ namespace VELVENEX.ZipxSigner
                     return ZipxConf.Settings.TemporaryDirectory;
                 }
 
-                return SettingsElements.Settings.GetTemporaryDirectory();
+                return Solmeren.Zipx.Package.Properties.SettingsElements.Settings.GetTemporaryDirectory();
             }
         }
 
@@ -136,7 +137,7 @@ namespace VELVENEX.ZipxSigner
 
             //3. wuytanie doty aktu
             TempLegalActDate = m.FullTitle.Date;
-            LegalActType = m.FullTitle.Type;
+            LegalActType = m.FullTitle.Type.ToString().GetEnumByName<LegalActType>();
             IsInitiallySigned = ZipxConf.Mark.IsSigned;
 
             OryginalFilePath = zipxFilePath;

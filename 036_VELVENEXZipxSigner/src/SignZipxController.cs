@@ -30,7 +30,6 @@ using Solmeren.Security;
 using VELVENEX.Editor.Process.CommentsMerge.Services;
 using VELVENEX.Export.Controllers;
 using CommonShared;
-using VELVENEX.Export.CheckSpelling;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Common.Commands;
@@ -174,7 +173,7 @@ namespace VELVENEX.ZipxSigner
             try
             {
                 WindowsVersion wv = Utils.GetOSVersion();
-                if (wv <= WindowsVersion.Windows_7)
+                if (wv <= WindowsVersion.Win7)
                 {
                     DoMessageNotifiEvent(MessageType.ShowWarning,
                         "W związku z wymaganymi przepisami rozporządzenia UE (eIDAS) w szczególności koniecznością stosowania \r\nalgorytmów SHA-2, system operacyjny '{0}' może nie posiadać odpowiedniego wsparcia, umożliwiającego złożenie bezpiecznego podpisu elektronicznego.\r\nZalecamy aktualizacje systemu operacyjnego co najmniej do wersji Windows 7.".FormatString(wv.GetDescription()));
@@ -373,7 +372,7 @@ namespace VELVENEX.ZipxSigner
                     {
                         using (ChangeJaltavelDocumentDateAndNumberController controller = new ChangeJaltavelDocumentDateAndNumberController())
                         {
-                            controller.ChangeJaltavelDocumentDateAndNumber(jaltavelFile, fileHelper.TempLegalActDate, fileHelper.TempLegalActNumber, fileHelper.ZipxConf.Mark.FullTitle.Type);
+                            controller.ChangeJaltavelDocumentDateAndNumber(jaltavelFile, fileHelper.TempLegalActDate, fileHelper.TempLegalActNumber, fileHelper.ZipxConf.Mark.FullTitle.Type.ToString().GetEnumByName<CommonShared.Enumerations.LegalActType>());
                         }
                     }
                     if (!SigningController.Initialized)
@@ -695,7 +694,7 @@ namespace VELVENEX.ZipxSigner
             return 0;
         }
 
-        private void Export(SignFilesHelper helperfile, string xmlFile, Solmeren.Common.Enumerations.ExportSaveFormat format, ZipxFileInfo fileInfo)
+        private void Export(SignFilesHelper helperfile, string xmlFile, System.IO.ExportSaveFormat format, ZipxFileInfo fileInfo)
         {
             string destinationFile = Path.Combine(helperfile.ZipxConf.Settings.TemporaryDirectory,
                 string.Empty.GenerateId() + "." + format.GetCategory());
@@ -733,7 +732,7 @@ namespace VELVENEX.ZipxSigner
         {
             if (projectFile.ZipxConf.Mark.FullTitle.Visible && projectFile.TempMainFile.FileExists())
             {
-                using (var richEditEditor = new EditorControl(projectFile.ZipxConf, InternalRelationType.MainFile))
+                using (var richEditEditor = new EditorControl(projectFile.ZipxConf, InternalRelationType.Main))
                 {
                     richEditEditor.LoadDocument(projectFile.TempMainFile);
                     int startIndex = richEditEditor.GetDocumentStartIndex();
@@ -773,7 +772,7 @@ namespace VELVENEX.ZipxSigner
                 if (item.RelationType == InternalRelationType.Attachment && item.AllowReplaceHeaderWhenMarkChanged)
                 {
                     DoProgress("Aktualizowanie nagłówka załącznika " + item.Number + "...");
-                    using (var richEditEditor = new EditorControl(projectFile.ZipxConf, InternalRelationType.MainFile))
+                    using (var richEditEditor = new EditorControl(projectFile.ZipxConf, InternalRelationType.Main))
                     {
                         byte[] filedata = projectFile.ZipxFile.GetFileData(ZipxFiles.GetContentFilePath(item.FileName));
                         if (filedata.IsNotNull())
@@ -865,9 +864,9 @@ namespace VELVENEX.ZipxSigner
                 {
                     SignaturesVerifyInfo result = Solmeren.Security.Forms.SecurityFormController.Verify(z, true);
 
-                    // Success means the verification result is ReturnedFromDelegate; any other
-                    // result is reported as false.
-                    return result.Result == VerifyResult.ReturnedFromDelegate;
+                    // Success means the verification result is vrOk; any other result is reported
+                    // as false.
+                    return result.Result == VerifyResult.vrOk;
                 }
             }
             finally
@@ -953,8 +952,8 @@ namespace VELVENEX.ZipxSigner
                         return false;
 
                     // A package with no status is treated as a project before locking.
-                    if (c.fileHelper.ZipxConf.Mark.Status == LegalActStatus.NONE)
-                        c.fileHelper.ZipxConf.Mark.Status = LegalActStatus.PROJECT;
+                    if (c.fileHelper.ZipxConf.Mark.Status == LegalActStatus.Empty)
+                        c.fileHelper.ZipxConf.Mark.Status = LegalActStatus.Project;
 
                     c.fileHelper.ZipxConf.SetId(c.fileHelper.ZipxFile);
 
@@ -976,7 +975,7 @@ namespace VELVENEX.ZipxSigner
                 using (var c = new SignZipxController(zipxFilePath, null, DateTime.MinValue))
                 {
                     c.fileHelper.ZipxConf.SetId(c.fileHelper.ZipxFile);
-                    c.fileHelper.ZipxConf.AddToZipx(zipxFilePath, false);
+                    c.fileHelper.ZipxConf.AddToZipx(c.fileHelper.ZipxFile, false);
 
                     // The PDF is deleted only when signatures were removed, since it may carry a
                     // PAdES signature or signature list for them.
@@ -1091,7 +1090,7 @@ namespace VELVENEX.ZipxSigner
                         List<IXmlInfo> xmlInfoList = null;
                         using (var controller = new GetXmlInfoListBasedXmlFileController())
                         {
-                            xmlInfoList = controller.GetXmlInfoListBasedXmlFile(lapxFile);
+                            xmlInfoList = controller.GetXmlInfoListBasedXmlFile(lapxFile.GetXml());
                         }
                         outPdfFilePath = controllerLegislator.ExportToPdf(xmlInfoList, outPdfFilePath, lapxFile, null, ProgressMock, SuteViewType.Signer);
                     }

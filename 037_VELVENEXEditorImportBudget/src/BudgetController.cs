@@ -99,9 +99,9 @@ namespace VELVENEX.Editor.Import.Budget
                                 FullTitle = new MarkFullTitle()
                                 {
                                     Date = wizard.LegalActDate,
-                                    Type = LegalActType.Budget,
+                                    Type = LegalActType.uchwala_budzetowa_2010,
                                     Title = wizard.LegalActTitle,
-                                    Numbers = new MarkNumbers().Add(MarkNumberType.Main, wizard.LegalActNumber),
+                                    Numbers = new MarkNumbers().Add(MarkNumberType.Default, wizard.LegalActNumber),
                                     LegislativeBodies = new MarkLegislativeBodies().Add(wizard.LegislativeBody),
                                 },
                                 Category = new MarkCategory()
@@ -120,8 +120,8 @@ namespace VELVENEX.Editor.Import.Budget
                         };
                     }
                     break;
-                // A report differs from a planning document only in the act type (Other instead of
-                // Budget) and in having no category.
+                // A report differs from a planning document only in the act type (Undefined instead of
+                // uchwala_budzetowa_2010) and in having no category.
                 case DocumentType.REPORT:
                     {
                         pakietAmbasad = new ZipxConfiguration()
@@ -142,9 +142,9 @@ namespace VELVENEX.Editor.Import.Budget
                                 FullTitle = new MarkFullTitle()
                                 {
                                     Date = wizard.LegalActDate,
-                                    Type = LegalActType.Other,
+                                    Type = LegalActType.Undefined,
                                     Title = wizard.LegalActTitle,
-                                    Numbers = new MarkNumbers().Add(MarkNumberType.Main, wizard.LegalActNumber),
+                                    Numbers = new MarkNumbers().Add(MarkNumberType.Default, wizard.LegalActNumber),
                                     LegislativeBodies = new MarkLegislativeBodies().Add(wizard.LegislativeBody),
                                 }
                             },
@@ -206,7 +206,7 @@ namespace VELVENEX.Editor.Import.Budget
                                     // because LoadDocument takes a path.
                                     var tempPath = Path.GetTempFileName();
                                     File.WriteAllText(tempPath, wizard.ImportedPlanningDocument.ResolutionBodyAttachment.RTF);
-                                    control.LoadDocument(tempPath, DocumentFormat.Rtf);
+                                    control.LoadDocument(tempPath, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
                                     File.Delete(tempPath);
                                 }
                                 else

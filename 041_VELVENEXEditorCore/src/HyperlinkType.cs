@@ -17,6 +17,13 @@ namespace VELVENEX.Editor.Core
         Footnote,
 
         [Description("island://")]
-        InlineAttachment
+        InlineAttachment,
+
+        // A link to a draft (fragment of a legal act) and to a package, handled by the main program (046).
+        [Description("draft://")]
+        Draft,
+
+        [Description("zipx://")]
+        Zipx
     }
 }

@@ -39,5 +39,6 @@ namespace Solmeren.ProjectsCommon.Sute
         DocumentResorcOfflineComparative,
         DocumentResorcOfflineDraft,
         Redaction,
+        Signer,
     }
 }

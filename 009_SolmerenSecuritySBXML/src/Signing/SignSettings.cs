@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
+using System.Xml.Serialization;
+using CommonShared.Enumerations;
 using SBX509;
 
 namespace Solmeren.Security.SBXML.Signing
@@ -52,7 +56,8 @@ namespace Solmeren.Security.SBXML.Signing
         ProofOfDelivery,
         ProofOfOrigin,
         ProofOfReceipt,
-        ProofOfSender
+        ProofOfSender,
+        CertfificationOfScanDocument
     }
 
     /// <summary>
@@ -74,6 +79,7 @@ namespace Solmeren.Security.SBXML.Signing
         }
 
         public string FileName { get; set; }
+        [XmlIgnore]
         public TElX509Certificate Certificate { get; set; }
         public bool QualifiedOnly { get; set; }
         /// <summary>DateTime.MinValue counts as not set: the signing takes the time of signing.</summary>
@@ -97,6 +103,8 @@ namespace Solmeren.Security.SBXML.Signing
         public bool CounterSignedOption { get; set; }
         public CounterSignOption FirstCounterSignOption { get; set; }
         public bool AddAttachmentReferences { get; set; }
+        /// <summary>Act types signed without a number.</summary>
+        public List<LegalActType> TypesThatNotRequiredNumber { get; set; }
 
         public bool ProxyUse { get; set; }
         public string ProxyHost { get; set; }
@@ -158,9 +166,26 @@ namespace Solmeren.Security.SBXML.Signing
             }
         }
 
+        /// <summary>Writes the settings as XML; the certificate is not written.</summary>
+        public void SaveSettings(string path)
+        {
+            using (var stream = File.Create(path))
+                new XmlSerializer(typeof(SignSettings)).Serialize(stream, this);
+        }
+
         public string GetCommitmentTypeIndicationIdentifier()
         {
             return "http://uri.etsi.org/01903/v1.2.2#" + CommitmentTypeIndication;
+        }
+    }
+
+    public static class SignSettingsExtensions
+    {
+        /// <summary>The settings written by SignSettings.SaveSettings to this path.</summary>
+        public static SignSettings GetSettings(this string path)
+        {
+            using (var stream = File.OpenRead(path))
+                return (SignSettings)new XmlSerializer(typeof(SignSettings)).Deserialize(stream);
         }
     }
 

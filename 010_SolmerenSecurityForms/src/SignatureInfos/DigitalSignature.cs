@@ -96,6 +96,66 @@ namespace Solmeren.Security.Forms.SignatureInfos
                 return xpaths.Count() > 0;
             }
         }
+
+        /// <summary>
+        /// The Id attribute of the ds:Signature element; empty when it has none.
+        /// </summary>
+        public string Id
+        {
+            get
+            {
+                XAttribute id = DSSignatureElement.Attribute("Id");
+                return id != null ? id.Value : String.Empty;
+            }
+        }
+
+        /// <summary>
+        /// A countersignature is a ds:Signature held in a CounterSignature element of another
+        /// signature's unsigned properties.
+        /// </summary>
+        public bool IsCounterSignature
+        {
+            get
+            {
+                return DSSignatureElement.Ancestors().Any(xe => xe.Name.LocalName == "CounterSignature");
+            }
+        }
+
+        /// <summary>
+        /// For a countersignature the ds:Signature element it countersigns, else null.
+        /// </summary>
+        public XElement ParentDSSignatureElement
+        {
+            get
+            {
+                if (!IsCounterSignature)
+                {
+                    return null;
+                }
+                return DSSignatureElement.Ancestors(XName.Get("Signature", DSSignatureElement.Name.NamespaceName)).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// The commitment type of the signature's own signed properties: the name after '#' of its
+        /// identifier (e.g. ProofOfApproval). Empty when none is given.
+        /// </summary>
+        public string CommitmentTypeIndication
+        {
+            get
+            {
+                // Elements of nested countersignatures are left out.
+                var identifiers = DSSignatureElement.Descendants().Where(xe => xe.Name.LocalName == "Identifier"
+                    && xe.Ancestors().Any(a => a.Name.LocalName == "CommitmentTypeIndication")
+                    && xe.Ancestors(DSSignatureElement.Name).First() == DSSignatureElement);
+                if (identifiers.Count() > 0)
+                {
+                    string identifier = identifiers.First().Value.Trim();
+                    return identifier.Substring(identifier.LastIndexOf('#') + 1);
+                }
+                return String.Empty;
+            }
+        }
         
         public DigitalSignature(XElement dsSignatureElement)
         {

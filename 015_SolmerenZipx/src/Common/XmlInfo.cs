@@ -159,6 +159,26 @@ namespace Solmeren.Zipx.Common
     public static class XmlInfoEx
     {
         /// <summary>
+        /// The file name of the part with its full number (GetFullNumber, the parent numbers before its
+        /// own) in place of its own number; the plain file name when the part has no number.
+        /// </summary>
+        public static string GetFullNumberFileName(this IXmlInfo info)
+        {
+            string fileName = info.FileName;
+            string number = info.Number;
+            if (string.IsNullOrEmpty(fileName) || string.IsNullOrEmpty(number))
+            {
+                return fileName;
+            }
+            int index = fileName.LastIndexOf(number, StringComparison.Ordinal);
+            if (index < 0)
+            {
+                return fileName;
+            }
+            return fileName.Substring(0, index) + info.GetFullNumber() + fileName.Substring(index + number.Length);
+        }
+
+        /// <summary>
         /// Pobiera XmlInfo z główną częścią dokumentu tzn.: XmlInfoEx.RelationType = InternalRelationType.Main lub z null (gdy brak takiego przypadku )
         /// </summary>
         public static XmlInfo GetMainInfo(this IEnumerable<XmlInfo> infos)

@@ -81,6 +81,11 @@ namespace Solmeren.Zipx.Package
         void RemoveSignatures();
         void RemoveSignatures(bool removeNonDigitalSignatures);
         /// <summary>
+        /// As RemoveSignatures(removeNonDigitalSignatures); the lock goes only with unlock. True when
+        /// the act XML changed.
+        /// </summary>
+        bool RemoveSignatures(bool removeNonDigitalSignatures, bool unlock);
+        /// <summary>
         /// Open(filePath, true) calls this and throws with the result message when Success is
         /// false.
         /// </summary>
@@ -156,6 +161,12 @@ namespace Solmeren.Zipx.Package.Properties
         IZipxConfiguration LoadConfigurationFromZipx(string fileName);
         void AddToZipx(IZipxFile zipx);
         void AddToZipx(string fileName);
+        /// <summary>
+        /// Writes the parts as AddToZipx(zipx); overrideFile also saves the package properties at once
+        /// (the callers pass false and commit the package themselves).
+        /// </summary>
+        void AddToZipx(IZipxFile zipx, bool overrideFile);
+        void SetId(string id);
     }
 
     /// <summary>

@@ -147,6 +147,26 @@ namespace Solmeren.Zipx.Package
             AppendXml(xml);
         }
 
+        public bool RemoveSignatures(bool removeNonDigitalSignatures, bool unlock)
+        {
+            XElement xml = GetXml();
+            if (xml.IsNull())
+                return false;
+
+            var signatures = xml.Descendants().Where(xe => xe.Name.LocalName == SIGNATURE
+                && (removeNonDigitalSignatures || xe.Name.NamespaceName == XMLDSIG_NAMESPACE)).ToList();
+            var locked = unlock ? xml.Attribute(LockedAttribute.Name) : null;
+            bool wasLocked = locked.IsNotNull() && locked.Value != LockedAttribute.GetValue(BooleanValues.False);
+            if (signatures.Count == 0 && !wasLocked)
+                return false;
+
+            signatures.ForEach(x => x.Remove());
+            if (wasLocked)
+                locked.Value = LockedAttribute.GetValue(BooleanValues.False);
+            AppendXml(xml);
+            return true;
+        }
+
         /// <summary>
         /// A package must be a readable zip archive holding the mark (Properties\mark.xml).
         /// </summary>

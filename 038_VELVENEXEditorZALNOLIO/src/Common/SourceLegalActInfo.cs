@@ -1,13 +1,16 @@
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.Data;
 using VELVENEX.Editor.Services.DALDADOR.LegalActsService;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;
+using System;
 using System.Collections.Generic;
 using CommonShared.Extensions;
 using DALDADOR.Common.LegalActs;
 using Solmeren.Zipx.Package.Properties.MarkElements;
-using Solmeren.Domain.LegalActs.Model;
+using ILegalActTitle = DALDADOR.Common.LegalActs.LegalActSections.ILegalActMarkReadOnlySection;
+using ILegislativeBody = DALDADOR.Common.LegalActs.Model.LegalActSectionLegislativeBody;
 
 namespace VELVENEX.Editor.ZALNOLIO.Common
 {

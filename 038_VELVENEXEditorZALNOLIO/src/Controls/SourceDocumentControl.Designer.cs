@@ -31,7 +31,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
             DevExpress.Utils.SuperToolTip superToolTip4 = new DevExpress.Utils.SuperToolTip();
             DevExpress.Utils.ToolTipTitleItem toolTipTitleItem4 = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem toolTipItem4 = new DevExpress.Utils.ToolTipItem();
-            this.tableOfContentControl = new Solmeren.WindowsForms.XmlControls.XmlTreeControl.TableOfContentControl();
+            this.tableOfContentControl = new VELVENEX.Editor.Core.Controls.TableOfContentControl();
             this.pnlAmendmentButtons = new System.Windows.Forms.Panel();
             this.standaloneBarDockControl1 = new DevExpress.XtraBars.StandaloneBarDockControl();
             this.btnChangePopupMenu = new DevExpress.XtraBars.PopupMenu(this.components);
@@ -702,7 +702,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         #endregion
 
         private System.Windows.Forms.Panel pnlAmendmentButtons;
-        private Solmeren.WindowsForms.XmlControls.XmlTreeControl.TableOfContentControl tableOfContentControl;
+        private VELVENEX.Editor.Core.Controls.TableOfContentControl tableOfContentControl;
         private DevExpress.XtraEditors.GroupControl grSelectedItem;
         private DevExpress.XtraEditors.MemoEdit lblSelectedText;
         private DevExpress.XtraBars.BarButtonItem btnPreviewPDF;

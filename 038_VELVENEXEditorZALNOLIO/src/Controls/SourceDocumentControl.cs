@@ -8,9 +8,9 @@ using Solmeren.Common.Enumerations;
 using Solmeren.Common.Interfeces;
 using Solmeren.CommonClasses;
 using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.Data;
 using Solmeren.Zipx;
-using Solmeren.Zipx.Export;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using CommonShared.Extensions;
@@ -143,7 +143,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
                 // The listener receives the folder item's file name with a "U." prefix, for
                 // example "U.act.zipx", and not a full path. The comparative previews use "C." and
                 // the short comparative previews use "S.".
-                UnifiedPreviewButtonClicked.Invoke(this, new EventArgs<string, ExportSaveFormat>("U." + FolderItem.FileName, ExportSaveFormat.Xps));
+                UnifiedPreviewButtonClicked.Invoke(this, new EventArgs<string, ExportSaveFormat>("U." + FolderItem.FileName, ExportSaveFormat.XPS));
             }
         }
 
@@ -151,7 +151,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         {
             if (ComparativePreviewButtonClicked.IsNotNull())
             {
-                ComparativePreviewButtonClicked.Invoke(this, new EventArgs<string, ExportSaveFormat>("C." + FolderItem.FileName, ExportSaveFormat.Xps));
+                ComparativePreviewButtonClicked.Invoke(this, new EventArgs<string, ExportSaveFormat>("C." + FolderItem.FileName, ExportSaveFormat.XPS));
             }
         }
 
@@ -159,7 +159,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         {
             if (ComparativeShortPreviewButtonClicked.IsNotNull())
             {
-                ComparativeShortPreviewButtonClicked.Invoke(this, new EventArgs<string, ExportSaveFormat>("S." + FolderItem.FileName, ExportSaveFormat.Xps));
+                ComparativeShortPreviewButtonClicked.Invoke(this, new EventArgs<string, ExportSaveFormat>("S." + FolderItem.FileName, ExportSaveFormat.XPS));
             }
         }
 
@@ -173,7 +173,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
             }
             else
             {
-                ShowPreview(ExportSaveFormat.Xps);
+                ShowPreview(ExportSaveFormat.XPS);
             }
         }
         #endregion
@@ -333,7 +333,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
 
                 // All attachment, spreadsheet and island add/replace buttons share one flag. They
                 // are enabled only when the selected unit is itself one of those kinds.
-                bool enabled = x.SelectedItem.IsNotNull() && (x.SelectedItem.Unit == RedactionalUnit.Attachment2 || x.SelectedItem.Unit == RedactionalUnit.Spreadsheet || x.SelectedItem.Unit == RedactionalUnit.Island);
+                bool enabled = x.SelectedItem.IsNotNull() && (x.SelectedItem.Unit == RedactionalUnit.Annex || x.SelectedItem.Unit == RedactionalUnit.Spreadsheet || x.SelectedItem.Unit == RedactionalUnit.Wyspa);
 
                 x.btnReplaceWithAttachment.Enabled = enabled;
                 x.btnReplaceWithBinaryAttachment.Enabled = enabled;
@@ -607,22 +607,22 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
 
         private void btnReplaceWithAttachment_ItemClick(object sender, ItemClickEventArgs e)
         {
-            OnChangeButtonClick(AmendmentChangeType.Attachment);
+            OnChangeButtonClick(AmendmentChangeType.WithAttachment);
         }
 
         private void btnReplaceWithSpreadsheet_ItemClick(object sender, ItemClickEventArgs e)
         {
-            OnChangeButtonClick(AmendmentChangeType.Spreadsheet);
+            OnChangeButtonClick(AmendmentChangeType.WithSpreadsheet);
         }
 
         private void btnReplaceWithIsland_ItemClick(object sender, ItemClickEventArgs e)
         {
-            OnChangeButtonClick(AmendmentChangeType.Island);
+            OnChangeButtonClick(AmendmentChangeType.WithIsland);
         }
 
         private void btnReplaceWithBinaryAttachment_ItemClick(object sender, ItemClickEventArgs e)
         {
-            OnChangeButtonClick(AmendmentChangeType.BinaryAttachment);
+            OnChangeButtonClick(AmendmentChangeType.WithBinary);
         }
 
         /// <summary>
@@ -640,7 +640,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         {
             if (AddingButtonClicked.IsNotNull())
             {
-                AddingButtonClicked.Invoke(this, AmendmentChangeType.Attachment);
+                AddingButtonClicked.Invoke(this, AmendmentChangeType.WithAttachment);
             }
         }
 
@@ -648,7 +648,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         {
             if (AddingButtonClicked.IsNotNull())
             {
-                AddingButtonClicked.Invoke(this, AmendmentChangeType.Spreadsheet);
+                AddingButtonClicked.Invoke(this, AmendmentChangeType.WithSpreadsheet);
             }
         }
 
@@ -656,7 +656,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         {
             if (AddingButtonClicked.IsNotNull())
             {
-                AddingButtonClicked.Invoke(this, AmendmentChangeType.Island);
+                AddingButtonClicked.Invoke(this, AmendmentChangeType.WithIsland);
             }
         }
 
@@ -664,7 +664,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         {
             if (AddingButtonClicked.IsNotNull())
             {
-                AddingButtonClicked.Invoke(this, AmendmentChangeType.BinaryAttachment);
+                AddingButtonClicked.Invoke(this, AmendmentChangeType.WithBinary);
             }
         }
     }

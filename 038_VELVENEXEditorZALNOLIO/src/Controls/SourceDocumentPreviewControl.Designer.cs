@@ -17,7 +17,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
     {
       this.splitContainerControl = new DevExpress.XtraEditors.SplitContainerControl();
       this.grNavigation = new DevExpress.XtraEditors.GroupControl();
-      this.tableOfContentControl = new Solmeren.WindowsForms.XmlControls.XmlTreeControl.TableOfContentControl();
+      this.tableOfContentControl = new VELVENEX.Editor.Core.Controls.TableOfContentControl();
       this.grPreview = new DevExpress.XtraEditors.GroupControl();
       ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl)).BeginInit();
       this.splitContainerControl.SuspendLayout();
@@ -88,7 +88,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
 
     private DevExpress.XtraEditors.SplitContainerControl splitContainerControl;
     private DevExpress.XtraEditors.GroupControl grNavigation;
-    private Solmeren.WindowsForms.XmlControls.XmlTreeControl.TableOfContentControl tableOfContentControl;
+    private VELVENEX.Editor.Core.Controls.TableOfContentControl tableOfContentControl;
     private DevExpress.XtraEditors.GroupControl grPreview;
   }
 }

@@ -1,5 +1,6 @@
 using Solmeren.WindowsForms.ControlLibrary.Xps;
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.Data;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using DevExpress.Utils;
@@ -100,7 +101,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
         // A fresh id per preview avoids clashing with an earlier XPS file left in the reused
         // folder.
         String previewPath = Path.Combine(TemporaryDirectory, String.Empty.GenerateId() + ".xps");
-        exportController.ExportToWordML(Solmeren.Common.Enumerations.ExportSaveFormat.Xps, xml, TemporaryDirectory, zipxConfiguration, previewPath, true, null);
+        exportController.ExportToWordML(System.IO.ExportSaveFormat.XPS, xml, TemporaryDirectory, zipxConfiguration, previewPath, true, null);
 
         FixedDocumentViewerWindowsControl viewer = new FixedDocumentViewerWindowsControl()
         {

@@ -9,7 +9,6 @@ using Legislator.DependencyInjection;
 using Legislator.Configuration.Controllers;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
 using Solmeren.Zipx.Package.RootElements.Common;
-using Solmeren.Domain.LegalActs;
 using VELVENEX.Export.DocumentElements.AmendmentsUnits;
 using Solmeren.Zipx.Common;
 using VELVENEX.Export;
@@ -22,9 +21,9 @@ using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.ProjectsCommon.Sute;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.Data;
 using Solmeren.Common.LegalActXml;
-using Solmeren.Zipx.Common.RequiredFiles;
 using MarkMark = Solmeren.Zipx.Package.Properties.MarkElements.Mark;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents

@@ -12,7 +12,8 @@ using Solmeren.Common.LinguisticEntities.TextAndNumber;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Responses;
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.Data;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package;
@@ -274,7 +275,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								// Amendments are ordered by their own date, or by the mark date
 								// when the act has none. An act with neither date throws on
 								// .Value, and the outer catch then reports it.
-								var lastChange = frm.Documents.Where(d => !d.IsDefault).OrderBy(d => d.LegalAct.Date.HasValue ? d.LegalAct.Date.Value : ((Solmeren.Domain.LegalActs.Model.ILegalActTitle)d.SollalorMark.Mark).Date.Value);
+								var lastChange = frm.Documents.Where(d => !d.IsDefault).OrderBy(d => d.LegalAct.Date.HasValue ? d.LegalAct.Date.Value : ((DALDADOR.Common.LegalActs.LegalActSections.ILegalActMarkReadOnlySection)d.SollalorMark.Mark).Date.Value);
 
 								if (lastChange.Count() > 0)
 								{                  

@@ -164,7 +164,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     new Mark()
                     {
                         DocDate = amendmentInfo.Date,
-                        DocType = LegalActDocumentType.Unknown,
+                        DocType = LegalActDocumentType.Unspecified,
                         Id = markId,
                         IsFrozen = false,
                         IsSigned = false,

@@ -28,8 +28,8 @@ using VELVENEX.Editor.Sollalor.Forms;
 using DALDADOR.Common.LegalActs;
 using Legislator.Forms;
 using System.Xml.Linq;
-using VELVENEX.Editor.Sollalor.EventArgs;
 using System.ComponentModel;
+using LegalActType = CommonShared.Enumerations.LegalActType;
 
 namespace VELVENEX.Editor.ZALNOLIO.Forms
 {

@@ -10,7 +10,8 @@ using DevExpress.XtraTab;
 using DevExpress.XtraWizard;
 
 using Solmeren.Zipx.Package.Properties.MarkElements;
-using Solmeren.WindowsForms.XmlControls.XmlTreeControl;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Core.Data;
 
 using CommonShared;
 using CommonShared.Enumerations;

@@ -175,6 +175,12 @@ namespace VELVENEX.Editor.Core
         private readonly CheckBox right = new CheckBox { Text = "po prawej stronie", AutoSize = true, Dock = DockStyle.Top, Checked = true };
         private SignatureFormData data = new SignatureFormData();
 
+        /// <summary>
+        /// Opened from the options by the administrator, to edit the signatures offered to every
+        /// document rather than one document's signature.
+        /// </summary>
+        public bool AdminMode { get; set; }
+
         public AddSignatureForm() : base("Podpis", "Imię", "Nazwisko", "Tytuł", "Funkcja", "Zatwierdził")
         {
             Controls.Add(underAuthority);

@@ -201,6 +201,10 @@ using CommonShared.Enumerations;
         /// Dołączanie podpisu PAdES do pliku PDF
         /// </summary>
         public bool AppendPadesToPDF { get; set; }
+        /// <summary>
+        /// Podpis PAdES bez widocznego pola w pliku PDF
+        /// </summary>
+        public bool DoNotShowPadesInPdf { get; set; }
         //DateTime
         public bool SimpleSigningUseCurrentDate { get; set; }
 

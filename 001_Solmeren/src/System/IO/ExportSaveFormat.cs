@@ -138,5 +138,7 @@ namespace System.IO {
         HtmlEmbeded = 213,
         HtmlBinary = 214,
         Template = 215,
+        // The signer (036) exports the simple document with PZP ODP this way.
+        DOCUMENT_SIMPLE_WITH_PZP_ODP = 216,
     }
 }

@@ -43,6 +43,11 @@ namespace Solmeren.Zipx.Package.Properties
             list.Add(item);
         }
 
+        public void AddRange(IEnumerable<T> items)
+        {
+            list.AddRange(items);
+        }
+
         void IZipxList.Add(ZipxXmlBase item)
         {
             list.Add((T)item);

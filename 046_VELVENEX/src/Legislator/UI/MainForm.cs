@@ -21,6 +21,7 @@ namespace Legislator.UI
   using DevExpress.XtraTab;
   using DevExpress.XtraTabbedMdi;
   using VELVENEX.Editor.Core;
+  using VELVENEX.Editor.Core.Forms;
   using VELVENEX.Editor.Process.CommentsMerge.Forms;
   using VELVENEX.Export;
   using Ionic.Zip;

@@ -1,5 +1,6 @@
 using Solmeren.Common;
 using Solmeren.Common.Extensions;
+using Solmeren.CommonClasses;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.WindowsForms.Splash;
 using CommonShared;

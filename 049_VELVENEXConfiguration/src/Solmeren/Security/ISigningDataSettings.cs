@@ -16,5 +16,20 @@ namespace Solmeren.Security
         /// Act types whose number may stay empty when signing.
         /// </summary>
         List<LegalActType> SimpleSigningTypesThatNotRequiredNumber { get; }
+        bool SimpleSigningPreviewWindow { get; }
+        string SimpleSigningCertificate { get; }
+        int SimpleSigningXadesType { get; }
+        int SimpleSigningCommitmentType { get; }
+        int SimpleSigningHashType { get; }
+        int SimpleSigningTransformType { get; }
+        bool SimpleSigningAttachments { get; }
+        string TSASerialNumber { get; }
+        string TSAUrl { get; }
+        bool UseUnqualifiedCertificates { get; }
+        bool UseDocumentDateAsSigningDate { get; }
+        bool SignInSeparatedProcess { get; }
+        bool SignInSeparatedProcessx86 { get; }
+        bool AppendPadesToPDF { get; }
+        bool DoNotShowPadesInPdf { get; }
     }
 }

@@ -125,7 +125,7 @@ namespace DevExpress.XtraBars.Ribbon
         public event RibbonPageChangingEventHandler SelectedPageChanging;
         public event EventHandler MinimizedChanged;
         public event EventHandler ApplicationButtonClick;
-        public event CancelEventHandler BeforeApplicationButtonContentControlShow;
+        public event EventHandler BeforeApplicationButtonContentControlShow;
         public event EventHandler AfterApplicationButtonContentControlHidden;
         public event RibbonMergeEventHandler Merge;
         public event RibbonMergeEventHandler UnMerge;
@@ -248,10 +248,8 @@ namespace DevExpress.XtraBars.Ribbon
             var control = content as Control;
             if (control != null && control.Visible && control.Parent != null) { HideApplicationButtonContentControl(); return; }
             if (content == null) return;
-            var cancel = new CancelEventArgs();
             var before = BeforeApplicationButtonContentControlShow;
-            if (before != null) before(this, cancel);
-            if (cancel.Cancel) return;
+            if (before != null) before(this, EventArgs.Empty);
             var backstage = content as BackstageViewControl;
             if (backstage != null) { backstage.Ribbon = backstage.Ribbon ?? this; backstage.ShowView(); return; }
             if (control != null)

@@ -73,6 +73,8 @@ namespace DevExpress.XtraTabbedMdi
         public DefaultBoolean FloatOnDoubleClick { get; set; }
         public DefaultBoolean FloatOnDrag { get; set; }
         public DefaultBoolean AllowDragDrop { get; set; }
+        public bool UseDefaultPageImageSize { get; set; } = true;
+        public DefaultBoolean UseFormIconAsPageImage { get; set; }
 
         public TabHeaderLocation HeaderLocation { get { return headerLocation; } set { headerLocation = value; RefreshHeaders(); } }
 

@@ -22,6 +22,11 @@ namespace Solmeren.Common.Enumerations
         /// <summary>
         /// Nieokreślony
         /// </summary>
-        Unspecified = 2
+        Unspecified = 2,
+
+        /// <summary>
+        /// Of equal rank: a budget attachment kept inside the main document (037).
+        /// </summary>
+        Equal = 3
     }
 }

@@ -320,6 +320,17 @@ namespace System.Xml.Linq
         }
 
         /// <summary>
+        /// Converts the XElement to byte array; the utf-8 declaration is put in front only when
+        /// addDeclaration is set (as ToByteArray(XElement) does).
+        /// </summary>
+        public static byte[] ToByteArray(this XElement e, bool addDeclaration)
+        {
+            if (e != null && !addDeclaration)
+                return Encoding.UTF8.GetBytes(e.ToString().Trim());
+            return e.ToByteArray();
+        }
+
+        /// <summary>
         /// Converts the XDocument to byte array.
         /// </summary>
         /// <param name="e">The e.</param>

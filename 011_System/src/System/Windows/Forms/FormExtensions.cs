@@ -20,6 +20,14 @@ namespace System.Windows.Forms
             return Application.OpenForms.OfType<Form>().Where(x => !x.IsMdiChild).OfType<T>().FirstOrDefault();
         }
 
+        /// <summary>
+        /// Whether the form is on screen: shown and with its window made.
+        /// </summary>
+        public static bool IsShown(this Form form)
+        {
+            return form.IsHandleCreated && form.Visible;
+        }
+
         public static string CutToWidth(this string text, Graphics graphics, Font font, int width)
         {
             if (text.IsNotNullOrEmpty())

@@ -27,6 +27,9 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
         [ElementName("omission")]
         [Category("(pominięty)")]
         [Description("Pominięcie")]
-        Omission = 3
+        Omission = 3,
+
+        // An item that makes no amendment (038 SourceDocumentControl skips it when locking source elements).
+        None = 4
     }
 }

@@ -153,6 +153,18 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         public Boolean TrackingChangesMode { get; set; }
 
         /// <summary>
+        /// Numer i nazwa szablonu, z którego tworzone są nowe akty (puste, gdy dokument nie jest szablonem)
+        /// </summary>
+        public String TemplateNumber { get; set; }
+
+        public String TemplateName { get; set; }
+
+        /// <summary>
+        /// Katalog roboczy, w którym dokument jest edytowany w programie Word (Legislator Magic)
+        /// </summary>
+        public String WordDirectory { get; set; }
+
+        /// <summary>
         /// Element names of this type and its parts are resolved under the "mark" name set, so
         /// renaming it would change the stored XML.
         /// </summary>
@@ -683,6 +695,14 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         }
 
         /// <summary>
+        /// Ustawia numer domyślny aktu.
+        /// </summary>
+        public void SetDefaultNumber(string number)
+        {
+            Numbers.Default.Number = number;
+        }
+
+        /// <summary>
         /// Nazwa pierwszego organu wydającego w mianowniku.
         /// </summary>
         public string GetLegislativeBodyNameNominative()
@@ -696,6 +716,26 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         public string GetLegislativeBodyNameGenetive()
         {
             return LegislativeBodies != null && LegislativeBodies.First != null ? LegislativeBodies.First.Genetive : string.Empty;
+        }
+
+        /// <summary>
+        /// Ustawia nazwy pierwszego organu wydającego; gdy lista jest pusta, dodaje organ.
+        /// </summary>
+        public void SetLegislativeBody(string nominative, string genetive)
+        {
+            if (LegislativeBodies == null)
+            {
+                LegislativeBodies = new MarkLegislativeBodies();
+            }
+            if (LegislativeBodies.Count() == 0)
+            {
+                LegislativeBodies.Add(nominative, genetive);
+            }
+            else
+            {
+                LegislativeBodies.First.Nominative = nominative;
+                LegislativeBodies.First.Genetive = genetive;
+            }
         }
 
         /// <summary>

@@ -17,6 +17,8 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         Withdrawn = 2,
         /// <summary>Nie zdefiniowano.</summary>
         None = 3,
+        /// <summary>In implementation (the budget import, 037, marks the budget it creates).</summary>
+        Implementation = 4,
     }
 
     /// <summary>
@@ -26,7 +28,9 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
     {
         SOLLALOR = 0,
         SIP = 1,
-        Kancelaria = 2
+        Kancelaria = 2,
+        // No outside source: the act is made in the editor (037's budget import).
+        None = 3
     }
     
     /// <summary>

@@ -14,6 +14,8 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 
         Thesis = 3,
 
-        NA_PRAWIE = 4
+        NA_PRAWIE = 4,
+
+        Journal = 5
     }
 }

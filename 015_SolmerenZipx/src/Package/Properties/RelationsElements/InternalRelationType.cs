@@ -61,6 +61,9 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         AttachmentTable = 23,
 
         // The editor the main program (046) opens for a Bestia project document.
-        Bestia = 24
+        Bestia = 24,
+
+        // The editor the signer (036) fills the act header and title in, after a change of date or number.
+        FillForm = 25
     }
 }

@@ -26,6 +26,10 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         {
         }
 
+        public InternalRelation Add(SuperiorityType type, InternalRelationType relationType, string id, string filename, string number, string title, string parent, string binaryAttachmentName)
+        {
+            return this.Add(type, relationType, id, filename, number, title, parent, binaryAttachmentName, false, false, null, false);
+        }
         public InternalRelation Add(SuperiorityType type, InternalRelationType relationType, string id, string filename, string number, string title, string parent, string binaryAttachmentName, bool generateSimpleXml, bool drawBinaryHeader, string amendmentNumber, bool allowReplaceHeaderWhenMarkChanged)
         {
             return this.Add(type, relationType, id, filename, number, title, parent, binaryAttachmentName, generateSimpleXml, drawBinaryHeader, amendmentNumber, allowReplaceHeaderWhenMarkChanged, false, false);

@@ -4,6 +4,7 @@ using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using VELVENEX.Editor.UI.Forms;
+using VELVENEX.Editor.Core.Forms;
 using VELVENEX.UI.CommandLine;
 using VELVENEX.UI.CommandLine.Model;
 using Legislator.Configuration.Controllers;

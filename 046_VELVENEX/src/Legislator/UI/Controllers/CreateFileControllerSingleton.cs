@@ -135,7 +135,7 @@ namespace Legislator.UI.Controllers
                     // NotInForce and an empty date, and is then copied over the caller's path.
                     if (fileInfo.Length == 0)
                     {
-                        using (var zipxFileController = ZipxFileController.Create(new Mark(legislativeBody.GetDefaultLegalActType(), LegalActStatus.NotInForce, DateTime.MinValue, string.Empty, legislativeBody.NameNominative, legislativeBody.NameGenitive, "w sprawie ", true), null, null))
+                        using (var zipxFileController = ZipxFileController.Create(new Mark(legislativeBody.GetDefaultLegalActType().GetElementName().ToLegalActType() ?? LegalActType.Undefined, LegalActStatus.NotInForce, DateTime.MinValue, string.Empty, legislativeBody.NameNominative, legislativeBody.NameGenitive, "w sprawie ", true), null, null))
                         {
                             File.Copy(zipxFileController.FilePath, filePath, true);
                         }
@@ -228,7 +228,7 @@ namespace Legislator.UI.Controllers
             ThrowIfFreeVersion();
             // The copy gets a fresh generated name in the temp directory, so the template file
             // itself is never modified.
-            var randomNumber = CommonSharedStringExtensions.GenerateId(string.Empty).ToUpper() + ".zipx";
+            var randomNumber = string.Empty.GenerateId().ToUpper() + ".zipx";
             var newDirectory = Path.Combine(ConfigFileController.TempDirectory, randomNumber);
             filePath.FileCopy(newDirectory);
             if (newDirectory.FileExists())
@@ -281,7 +281,7 @@ namespace Legislator.UI.Controllers
                     var selectedFilePath = dialog.FileName;
                     if (selectedFilePath.FileExists())
                     {
-                        var randomNumber = CommonSharedStringExtensions.GenerateId(string.Empty).ToUpper() + ".zipx";
+                        var randomNumber = string.Empty.GenerateId().ToUpper() + ".zipx";
                         var newDirectory = Path.Combine(ConfigFileController.TempDirectory, randomNumber);
                         selectedFilePath.FileCopy(newDirectory);
                         if (newDirectory.FileExists())
@@ -348,7 +348,7 @@ namespace Legislator.UI.Controllers
             // This method does not call ThrowIfFreeVersion itself; CreateNewBasedXmlFile makes
             // that check before anything is built.
             var xmlDocument = default(XElement);
-            var xmlFilePath = Path.Combine(ConfigFileController.TempDirectory, $@"{CommonSharedStringExtensions.GenerateId(string.Empty)}.xml");
+            var xmlFilePath = Path.Combine(ConfigFileController.TempDirectory, $@"{string.Empty.GenerateId()}.xml");
 
             //tworzenie xml itp.
             using (var controller = new CreateAttachmentModelDocumentXmlController(ConfigFileController))
@@ -390,14 +390,14 @@ namespace Legislator.UI.Controllers
                 {
                     // With saveAsTemporaryFile set, any filePath passed in is discarded in favour
                     // of a generated temp path.
-                    filePath = Path.Combine(ConfigFileController.TempDirectory, $@"{CommonSharedStringExtensions.GenerateId(string.Empty)}.zipx");
+                    filePath = Path.Combine(ConfigFileController.TempDirectory, $@"{string.Empty.GenerateId()}.zipx");
                 }
 
                 if (xmlFilePath.IsNullOrEmpty())
                 {
                     // The main form is passed as the dialog owner so the picker stays on top of
                     // the application window.
-                    var mainForm = new object().MainForm();
+                    var mainForm = new object().MainForm<Form>();
                     //Poproszono użytkownika o podanie pliku xml
                     using (var dialog = new OpenFileDialog()
                     {
@@ -465,7 +465,7 @@ namespace Legislator.UI.Controllers
                 //dodano po pobieraniu tego dokumentu w modelu dokumentu wap
                 if (saveAsTemporaryFile)
                 {
-                    filePath = Path.Combine(ConfigFileController.TempDirectory, $@"{CommonSharedStringExtensions.GenerateId(string.Empty)}.zipx");
+                    filePath = Path.Combine(ConfigFileController.TempDirectory, $@"{string.Empty.GenerateId()}.zipx");
                 }
 
                 if (nordariaFilePath.IsNullOrEmpty())
@@ -574,7 +574,7 @@ namespace Legislator.UI.Controllers
                 //dodano po pobieraniu tego dokumentu w modelu dokumentu wap
                 if (saveAsTemporaryFile)
                 {
-                    filePath = Path.Combine(ConfigFileController.TempDirectory, $@"{CommonSharedStringExtensions.GenerateId(string.Empty)}.zipx");
+                    filePath = Path.Combine(ConfigFileController.TempDirectory, $@"{string.Empty.GenerateId()}.zipx");
                 }
 
                 if (wordFilePath.IsNullOrEmpty())
@@ -669,7 +669,7 @@ namespace Legislator.UI.Controllers
                 if (canStart.Type == VELVENEX.Editor.Word.LegislatorMagicAddinType.General)
                 {
                     var governmentNewEmptyFile = Resources.MagicGovNewEmptyFile;
-                    string rand = CommonSharedStringExtensions.GenerateId(string.Empty);
+                    string rand = string.Empty.GenerateId();
                     // Each launch gets its own temp folder named after a fresh id, so a document
                     // still open in Word is never overwritten.
                     string fileName = Path.Combine(ConfigFileController.TempDirectory, "Magic!@#$" + rand, rand + ".docx");

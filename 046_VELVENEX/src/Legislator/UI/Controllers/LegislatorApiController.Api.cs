@@ -147,6 +147,46 @@ namespace Legislator.UI.Controllers
                 return file.GetXml();
             }
         }
+        /// <summary>
+        /// Kopiuje istniejący plik ZIPX do wskazanej lokalizacji jako nowy dokument (jak
+        /// CreateFileControllerSingleton.CreateNewFromExisting): bez podpisów, daty, numeru i historii
+        /// zmian. Zwraca ścieżkę nowego pliku lub null.
+        /// </summary>
+        private string _CreateNewFromExisting(string sourceFilePath, string destinationFilePath)
+        {
+            if (!sourceFilePath.FileExists())
+            {
+                throw new FileNotFoundException("Wskazany plik ZIPX nie istnieje!");
+            }
+            if (destinationFilePath.IsNullOrEmpty())
+            {
+                destinationFilePath = Path.Combine(this.ConfigFileController.TempDirectory, string.Empty.GenerateId().ToUpper() + ".zipx");
+            }
+
+            sourceFilePath.FileCopy(destinationFilePath);
+            if (!destinationFilePath.FileExists())
+            {
+                return null;
+            }
+
+            using (IZipxFileController file = ZipxFileController.Open(destinationFilePath))
+            {
+                file.RemoveSignatures();
+                IZipxConfiguration config = this.ZipxConfigurationController.LoadZipxConf(file);
+                config.SetId(file);
+                config.Mark.FullTitle.Date = DateTime.MinValue;
+                config.Mark.FullTitle.Numbers.Default.Number = string.Empty;
+                config.Mark.Modifications.Clear();
+                config.AddToZipx(file);
+                // The PDF and XML of the source act are dropped, so they are made anew from the new document.
+                file.FileDelete(ZipxFiles.PDF, true);
+                file.FileDelete(ZipxFiles.XML, true);
+                file.UnlockFile();
+                file.SaveAll();
+            }
+
+            return destinationFilePath;
+        }
 
         #endregion
 

@@ -58,6 +58,10 @@ using VELVENEX.Editor.Core.Forms.Spartakus;
 using VELVENEX.Editor.Sollalor;
 using ArchiveItem = VELVENEX.Editor.Plugins.Core.API.ArchiveItem;
 using LicenseType = Legislator.Security.Models.LicenseType;
+using LegislativeBodyInfo = VELVENEX.Editor.Plugins.Core.API.LegislativeBodyInfo;
+using LegalActType = Solmeren.Common.Enumerations.LegalAct.LegalActType;
+using LegalActTypeExtensions = Solmeren.Common.Enumerations.LegalAct.LegalActTypeExtensions;
+using LegalActStatus = Solmeren.Common.LegalActXml.Enumerations.LegalActStatus;
 
 namespace Legislator.UI.Controllers
 {
@@ -355,7 +359,7 @@ namespace Legislator.UI.Controllers
                     string tempDirectory = GetDefaultTempDirectory();
                     if (!string.IsNullOrEmpty(tempDirectory))
                     {
-                        dir = Path.Combine(tempDirectory.ToString(), CommonSharedStringExtensions.GenerateId());
+                        dir = Path.Combine(tempDirectory.ToString(), string.Empty.GenerateId());
                     }
                 }
                 if (!Directory.Exists(dir))
@@ -440,7 +444,7 @@ namespace Legislator.UI.Controllers
         /// <param name="text"></param>
         public void InsertDocumentText(string text)
         {
-            this.AppendDocumentContent(text, DocumentContentType.Text, DocumentPositionType.End);
+            this.AppendDocumentContent(text, DocumentContentType.Text, DocumentPositionType.DocumentEnd);
         }
         /// <summary>
         /// Dołacza całą zawartość (tekst lub plik) do bieżącego otwartego dokumentu.
@@ -467,7 +471,7 @@ namespace Legislator.UI.Controllers
             EditorForm frm = this.GetCurrentEditorForm() as EditorForm;
             if (frm.IsNotNull() && frm.CurrentEditor.IsNotNull())
             {
-                if (breakType == DocumentBreakType.Section)
+                if (breakType == DocumentBreakType.SectionBreak)
                 {
                     // A section is inserted only when the editor holds real text after escapes and
                     // white characters are removed. An empty document reuses its first section, so
@@ -477,9 +481,9 @@ namespace Legislator.UI.Controllers
                         frm.CurrentEditor.InsertSection();
                     }
 
-                    // The plug-in enum is converted to System.Drawing.Printing.PaperKind through a
-                    // conversion defined on DocumentPageKindType.
-                    PaperKind pk = paperKind;
+                    // The plug-in enum is converted to System.Drawing.Printing.PaperKind by value (its
+                    // values are those of PaperKind).
+                    PaperKind pk = (PaperKind)paperKind;
                     // Paper size and orientation are applied after the possible section insert, so
                     // they affect the current, newly started section.
                     frm.SetPaperKind(pk);
@@ -749,8 +753,8 @@ namespace Legislator.UI.Controllers
             // document is not kept.
             using (EditorControl ctrl = new EditorControl(conf, InternalRelationType.Bestia))
             {
-                ctrl.LoadDocument(rtfFilePath, DocumentFormat.Rtf);
-                xml = ctrl.GetXml();
+                ctrl.LoadDocument(rtfFilePath, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
+                xml = ctrl.GetXml(false);
             }
 
             return xml;
@@ -1035,7 +1039,7 @@ namespace Legislator.UI.Controllers
                 }
                 // Proxy settings are carried over only when credentials are defined in the
                 // application.
-                if (this.ConfigFileController.ConfigFile.Proxy.CredentialsType == Solmeren.Common.Interfeces.Networking.ProxyCredentialsType.DefinedInApplication)
+                if (this.ConfigFileController.ConfigFile.Proxy.CredentialsType == Solmeren.CommonClasses.Networking.ProxyCredentialsType.DefinedInApplication)
                 {
                     configFile.Proxy = this.ConfigFileController.ConfigFile.Proxy;
                 }
@@ -1152,7 +1156,7 @@ namespace Legislator.UI.Controllers
             // replaced and spaces turned into underscores, but the file is stored by AppendFile
             // under its plain file name. The returned string is therefore not the entry name
             // written into the archive.
-            string internalPath = CommonSharedStringExtensions.GenerateId() + "_" + Path.GetFileName(additionFilePath).ReplacePolishChars().Replace(" ", "_");
+            string internalPath = string.Empty.GenerateId() + "_" + Path.GetFileName(additionFilePath).ReplacePolishChars().Replace(" ", "_");
             // AppendFile joins the folder and the file name with a backslash, so the entry lands
             // under "Additional\" plus the original file name. It overwrites an entry of the same
             // name.
@@ -1204,7 +1208,7 @@ namespace Legislator.UI.Controllers
             config.Mark.IsFrozen = info.IsFrozen;
             config.Mark.IsSigned = info.IsSigned;
             config.Mark.IsSignedPartial = info.IsSignedPartial;
-            config.Mark.Status = info.Status;
+            config.Mark.Status = (LegalActStatus)info.Status;
             config.Mark.SollalorLegalActId = info.SollalorLegalActId;
             config.Mark.SollalorLegalActGuid = info.SollalorLegalActGuid;
             config.Mark.WordDirectory = info.WordDirectory;
@@ -1251,7 +1255,7 @@ namespace Legislator.UI.Controllers
                 IsFrozen = config.Mark.IsFrozen,
                 IsSigned = config.Mark.IsSigned,
                 IsSignedPartial = config.Mark.IsSignedPartial,
-                Status = config.Mark.Status,
+                Status = (VELVENEX.Editor.Plugins.Core.API.LegalActStatus)config.Mark.Status,
                 TrackingChangesMode = config.UnitTrackingChanges.TrackingChangesMode,
                 WordDirectory = config.Mark.WordDirectory,
                 FullTitle = new MarkFullTitleInfo()
@@ -1496,7 +1500,7 @@ namespace Legislator.UI.Controllers
             IZipxFileController file = ZipxFileController.Open(zipxFilePath);
 
             // konwersja do PDF
-            string pdfFilePath = Path.Combine(this.ConfigFileController.TempDirectory, CommonSharedStringExtensions.GenerateId() + ".pdf");
+            string pdfFilePath = Path.Combine(this.ConfigFileController.TempDirectory, string.Empty.GenerateId() + ".pdf");
             ControllerLegislator.CreatePdfFile(file, pdfFilePath);
 
             // If the conversion wrote no file, the method returns null and the package is not

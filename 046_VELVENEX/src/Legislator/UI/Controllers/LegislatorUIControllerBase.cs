@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Core.UI.Views;
 using Solmeren.WindowsForms.Splash;
 using VELVENEX.Editor.UI.Forms;

@@ -1,13 +1,15 @@
-using System.Linq;
+using System.Diagnostics;
 using System.Windows.Forms;
 using Legislator.Configuration.Controllers;
+using VELVENEX.Editor.Sollalor;
 using VELVENEX.Editor.Sollalor.Validators;
 
 namespace Legislator.UI.Controllers
 {
     /// <summary>
-    /// Opens the Sollalor module (Baza Aktów Własnych, 035) in the main window once the user has
-    /// signed in, with a package to publish when one is given.
+    /// Opens the Sollalor module (Baza Aktów Własnych) once the user has signed in: its pages in the
+    /// browser through the redirect of 035's SollalorUrlRedirectManager (the publishing wizard when a
+    /// package is to be published). The module's own window (035's MainForm) is not in this build.
     /// </summary>
     public class PublishingInSollalorControllerSingleton : LegislatorUIControllerBase, IPublishingInSollalorControllerSingleton
     {
@@ -26,45 +28,24 @@ namespace Legislator.UI.Controllers
 
         public void PublishInSollalor(string zipxFilePath, IRibbonMainForm mdiParent, bool modal = false)
         {
-            ShowSollalorMainForm(mdiParent, modal, zipxFilePath);
+            Open(PageRedirectType.PublishWizard);
         }
 
         public Form ShowSollalorMainForm(IRibbonMainForm mdiParent, bool modal = false)
         {
-            return ShowSollalorMainForm(mdiParent, modal, null);
+            Open(PageRedirectType.tabBrowser);
+            return null;
         }
 
-        private Form ShowSollalorMainForm(IRibbonMainForm mdiParent, bool modal, string fileToPublish)
+        private void Open(PageRedirectType redirectType)
         {
-            // An open module is brought to the front instead of opening a second one.
-            var form = mdiParent?.MdiChildren.OfType<VELVENEX.Editor.Sollalor.Forms.MainForm>().FirstOrDefault();
-            if (form != null)
-            {
-                form.Activate();
-                form.LoadFileToPublishNewApi(fileToPublish, true);
-                return form;
-            }
-
-            if (IsBusy) return null;
+            if (IsBusy) return;
             IsBusy = true;
             try
             {
                 ShowWaitForm("Łączenie z Bazą Aktów Własnych.\r\nProszę czekać...");
-                if (!SollalorLoginValidatorController.LogIn())
-                    return null;
-
-                form = new VELVENEX.Editor.Sollalor.Forms.MainForm(fileToPublish);
-                if (modal)
-                {
-                    HideWaitForm();
-                    form.ShowDialog();
-                }
-                else
-                {
-                    form.MdiParent = mdiParent as Form;
-                    form.Show();
-                }
-                return form;
+                if (SollalorLoginValidatorController.LogIn())
+                    Process.Start(new SollalorUrlRedirectManager().GetUrlToNewSollalor(redirectType));
             }
             finally
             {

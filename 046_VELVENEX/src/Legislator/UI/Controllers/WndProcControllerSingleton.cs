@@ -28,9 +28,9 @@ namespace Legislator.UI.Controllers
 
         public Message Execute(IRibbonMainForm mdiParent, Message msg)
         {
-            if (msg.Msg == Solmeren.Win32.WM_COPYDATA)
+            if (msg.Msg == Win32.WM_COPYDATA)
             {
-                var copyData = (Solmeren.Win32.COPYDATASTRUCT)Marshal.PtrToStructure(msg.LParam, typeof(Solmeren.Win32.COPYDATASTRUCT));
+                var copyData = (Win32.COPYDATASTRUCT)Marshal.PtrToStructure(msg.LParam, typeof(Win32.COPYDATASTRUCT));
                 if (copyData.cbData > 0)
                 {
                     string strCmdLine = Marshal.PtrToStringAnsi(copyData.lpData, copyData.cbData);

@@ -117,6 +117,22 @@ namespace System.Xml.Linq
         }
 
         /// <summary>
+        /// Replaces every descendant element with the local name by its own content, so the
+        /// content moves up into its parent. Inner elements go first, so nested ones are undone
+        /// too.
+        /// </summary>
+        public static XElement MoveElementContentToParent(this XElement element, string localName)
+        {
+            if (element == null)
+                return null;
+            foreach (var e in element.Descendants().Where(d => d.Name.LocalName == localName).Reverse().ToList())
+            {
+                e.ReplaceWith(e.Nodes().ToList());
+            }
+            return element;
+        }
+
+        /// <summary>
         /// Removes the descendant elements with the local names that hold no text, deepest first,
         /// so an element left empty by removing its children goes too.
         /// </summary>
@@ -136,9 +152,10 @@ namespace System.Xml.Linq
         /// Joins each run of successive sibling elements with the local name and the same
         /// attributes into the first of them. With descendants set, runs anywhere below the
         /// element are joined, otherwise only among its children. Unless ignoreIndeksGorny is
-        /// set, the "indeks-gorny" attribute counts in the comparison like any other.
+        /// set, the "indeks-gorny" attribute counts in the comparison like any other. Given the name
+        /// only, runs are joined in the whole tree, "indeks-gorny" counting.
         /// </summary>
-        public static XElement MergeSameSuccessiveElements(this XElement element, string localName, bool descendants, bool ignoreIndeksGorny)
+        public static XElement MergeSameSuccessiveElements(this XElement element, string localName, bool descendants = true, bool ignoreIndeksGorny = false)
         {
             if (element == null)
                 return null;

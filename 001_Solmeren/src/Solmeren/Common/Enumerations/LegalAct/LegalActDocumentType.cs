@@ -9,6 +9,11 @@ namespace Solmeren.Common.Enumerations.LegalAct
         Comment = 1,
         Projekt = 2,
         Akt_prawny = 3,
-        Unspecified = 4
+        Unspecified = 4,
+        // The budget resolution the budget import (037) creates.
+        Resolution = 5,
+        // The attachment model document and the annex the main program (046) creates and opens.
+        Model = 6,
+        Annex = 7
     }
 }

@@ -38,5 +38,13 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Category("Podpisany")]
         [Description("podpisany")]
         Signed,
+        /// <summary>
+        /// Nieobowiązujący (nowy, pusty akt).
+        /// </summary>
+        NotInForce,
+        /// <summary>
+        /// Stan, z którym API tworzy nowy akt.
+        /// </summary>
+        A1,
     }
 }

@@ -348,5 +348,10 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         PopiatneTiret,
         // The formatting area the editor's XML nesting (041) steps over between a unit and the one before it.
         FormattingArea,
+        // Units the ZALNOLIO source document tree (038) offers neither for change nor repeal, and the spreadsheet attachment.
+        [Description("Wprowadzenie")]
+        [ElementName("wprowadzenie")]
+        Intro,
+        UnitAdd, InterChanged, DifferenceFormula, DifferenceFormulaAmendment, Spreadsheet,
     }
 }

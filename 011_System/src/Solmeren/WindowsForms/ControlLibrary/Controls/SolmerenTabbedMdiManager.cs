@@ -3,8 +3,7 @@ using System.ComponentModel;
 namespace Solmeren.WindowsForms.ControlLibrary.Controls
 {
     /// <summary>
-    /// The tabbed MDI manager of the Solmeren programs (the viewer uses it; 046 also names it and sets
-    /// PreventPageChanging, which the viewer does not use).
+    /// The tabbed MDI manager of the Solmeren programs (the viewer and the main program).
     /// </summary>
     public class SolmerenTabbedMdiManager : DevExpress.XtraTabbedMdi.XtraTabbedMdiManager
     {
@@ -12,5 +11,10 @@ namespace Solmeren.WindowsForms.ControlLibrary.Controls
             : base(container)
         {
         }
+
+        /// <summary>
+        /// Set by the main window while a page must not be switched.
+        /// </summary>
+        public bool PreventPageChanging { get; set; }
     }
 }

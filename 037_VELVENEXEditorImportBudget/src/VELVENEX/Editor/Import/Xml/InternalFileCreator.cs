@@ -78,7 +78,7 @@ namespace VELVENEX.Editor.Import.Xml
                 {
                     string infoFileName = info.GetFullNumberFileName();
                     AppendFootnotes(zipxConfiguration, info);
-                    if (info.RelationType == InternalRelationType.Layout && zipx.FileExists(ZipxFiles.MAIN_EDIT) == false)
+                    if (info.RelationType == InternalRelationType.Main && zipx.FileExists(ZipxFiles.MAIN_EDIT) == false)
                     {
                         // eksport treści głównej
                         bool printLegislativeVacatio = true;
@@ -92,7 +92,7 @@ namespace VELVENEX.Editor.Import.Xml
                         XElement layoutXml = info.Xml.Clone().RemoveElements(false, "zalaczniki", "zalacznik_bin");
                         using (ControllerLegislator ctrlLeg = new ControllerLegislator(true /* removeLinks */))
                         {
-                            ctrlLeg.ExportToWordML(ExportSaveFormat.XHTML, layoutXml,
+                            ctrlLeg.ExportToWordML(ExportSaveFormat.HTML, layoutXml,
                                 zipx.Directory, zipxConfiguration, zipx.GetFilePath(ZipxFiles.MAIN_EDIT), printLegislativeVacatio);
                         }
                     }
@@ -119,12 +119,12 @@ namespace VELVENEX.Editor.Import.Xml
                                 }
                                 else if (island.Attribute("typ").Value() == "xhtml")
                                 {
-                                    info.RelationType = InternalRelationType.AttachmentContent;
+                                    info.RelationType = InternalRelationType.AttachmentDescriptive;
                                     string path = zipx.GetFilePath(ZipxFiles.GetContentFilePath(infoFileName));
                                     using (ControllerLegislator ctrlLeg = new ControllerLegislator(false /* removeLinks */))
                                     {
-                                        ctrlLeg.ExportAttachment(ExportSaveFormat.XHTML, info.Xml, zipx.Directory,
-                                        zipxConfiguration, path, true, true, SuteViewType.Sute, xml);
+                                        ctrlLeg.ExportAttachment(ExportSaveFormat.HTML, info.Xml, zipx.Directory,
+                                        zipxConfiguration, path, true, true, SuteViewType.Legislator, xml);
                                     }
 
                                 }
@@ -141,7 +141,7 @@ namespace VELVENEX.Editor.Import.Xml
                                     Number = info.Number,
                                     RelationType = info.RelationType,
                                     Title = info.Title,
-                                    Type = SuperiorityType.Main,
+                                    Type = Solmeren.Common.Enumerations.SuperiorityType.Master,
                                     Parent = info.Parent.IsNotNull() ? info.Parent.Id : null
                                 });
                             }
@@ -151,7 +151,7 @@ namespace VELVENEX.Editor.Import.Xml
                             }
                         }
                     }
-                    else if (info.RelationType == InternalRelationType.AttachmentContent)
+                    else if (info.RelationType == InternalRelationType.AttachmentDescriptive)
                     {
                         if (!zipx.FileExists(ZipxFiles.GetContentFilePath(infoFileName)))
                         {
@@ -159,8 +159,8 @@ namespace VELVENEX.Editor.Import.Xml
                             using (ControllerLegislator ctrlLeg = new ControllerLegislator(true /* removeLinks */))
                             {
                                 string path = zipx.GetFilePath(ZipxFiles.GetContentFilePath(infoFileName));
-                                ctrlLeg.ExportAttachment(ExportSaveFormat.XHTML, info.Xml, zipx.Directory, zipxConfiguration,
-                                    path, true, false, SuteViewType.Sute, xmlInfoList.GetMainInfo().Xml);
+                                ctrlLeg.ExportAttachment(ExportSaveFormat.HTML, info.Xml, zipx.Directory, zipxConfiguration,
+                                    path, true, false, SuteViewType.Legislator, xmlInfoList.OfType<XmlInfo>().GetMainInfo().Xml);
 
                                 InternalRelation relation = zipxConfiguration.InternalRelations.Where(xe => xe.FileName == infoFileName).FirstOrDefault();
                                 if (relation.IsNull())
@@ -172,7 +172,7 @@ namespace VELVENEX.Editor.Import.Xml
                                         Number = info.Number,
                                         RelationType = info.RelationType,
                                         Title = info.Title,
-                                        Type = SuperiorityType.Main,
+                                        Type = Solmeren.Common.Enumerations.SuperiorityType.Master,
                                         Parent = info.Parent.IsNotNull() ? info.Parent.Id : null
                                     });
                                 }
@@ -191,8 +191,8 @@ namespace VELVENEX.Editor.Import.Xml
                             using (ControllerLegislator ctrlLeg = new ControllerLegislator(true /* removeLinks */))
                             {
                                 string path = zipx.GetFilePath(ZipxFiles.GetContentFilePath(infoFileName));
-                                ctrlLeg.ExportAttachment(ExportSaveFormat.XHTML, info.Xml, zipx.Directory, zipxConfiguration,
-                                    path, true, false, SuteViewType.Sute, xmlInfoList.GetMainInfo().Xml);
+                                ctrlLeg.ExportAttachment(ExportSaveFormat.HTML, info.Xml, zipx.Directory, zipxConfiguration,
+                                    path, true, false, SuteViewType.Legislator, xmlInfoList.OfType<XmlInfo>().GetMainInfo().Xml);
 
                                 InternalRelation relation = zipxConfiguration.InternalRelations.Where(xe => xe.FileName == infoFileName).FirstOrDefault();
                                 if (relation.IsNull())
@@ -204,7 +204,7 @@ namespace VELVENEX.Editor.Import.Xml
                                         Number = info.Number,
                                         RelationType = info.RelationType,
                                         Title = info.Title,
-                                        Type = SuperiorityType.Main,
+                                        Type = Solmeren.Common.Enumerations.SuperiorityType.Master,
                                         Parent = info.Parent.IsNotNull() ? info.Parent.Id : null
                                     });
                                 }
@@ -215,7 +215,7 @@ namespace VELVENEX.Editor.Import.Xml
                             }
                         }
                     }
-                    else if (info.RelationType == InternalRelationType.BinaryAttachment)
+                    else if (info.RelationType == InternalRelationType.AttachmentBinary)
                     {
                         string fileName = info.Xml.Attribute("nazwa").Value();
                         // uaktualnienie numeru załącznika
@@ -229,7 +229,7 @@ namespace VELVENEX.Editor.Import.Xml
                                 Number = info.Number,
                                 RelationType = info.RelationType,
                                 Title = info.Title,
-                                Type = SuperiorityType.Main,
+                                Type = Solmeren.Common.Enumerations.SuperiorityType.Master,
                                 Parent = info.Parent.IsNotNull() ? info.Parent.Id : null
                             });
                         }
@@ -511,10 +511,10 @@ namespace VELVENEX.Editor.Import.Xml
 
         public static void AppendFootnotes(IZipxConfiguration conf, IXmlInfo info)
         {
-            if (info.RelationType == InternalRelationType.Layout || info.RelationType == InternalRelationType.AttachmentContent || info.RelationType == InternalRelationType.Justification)
+            if (info.RelationType == InternalRelationType.Main || info.RelationType == InternalRelationType.AttachmentDescriptive || info.RelationType == InternalRelationType.Justification)
             {
                 string tabTame = "tabEdit";
-                if (info.RelationType == InternalRelationType.AttachmentContent)
+                if (info.RelationType == InternalRelationType.AttachmentDescriptive)
                 {
                     tabTame = TabName.GetAttachmentTabName(info.Number);
                 }

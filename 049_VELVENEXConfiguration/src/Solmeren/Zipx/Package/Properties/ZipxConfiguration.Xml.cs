@@ -202,6 +202,15 @@ namespace Solmeren.Zipx.Package.Properties
             AddToZipx(zipx, UnitAnnotations);
         }
 
+        public void AddToZipx(IZipxFile zipx, bool overrideFile)
+        {
+            AddToZipx(zipx);
+            if (overrideFile)
+            {
+                zipx.SaveProperties();
+            }
+        }
+
         public void AddToZipx(string fileName, object zipxConfigurationObject)
         {       
             if (!string.IsNullOrEmpty(fileName) && File.Exists(fileName))

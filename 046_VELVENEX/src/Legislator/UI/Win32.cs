@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Solmeren
+namespace Legislator.UI
 {
     /// <summary>
     /// The user32 calls by which a second start of the program finds the running main window

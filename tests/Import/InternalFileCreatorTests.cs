@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Legislator.Configuration.Controllers;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
+using VELVENEX.Editor.Import.Xml;
+using Xunit;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
+
+namespace Tests.Import
+{
+    /// <summary>
+    /// The import job: the act XML of a package is turned into the package's internal files and
+    /// relations. VELVENEX.Configuration's ConfigFile keeps its folder in statics, hence the collection.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class InternalFileCreatorTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+
+        public InternalFileCreatorTests()
+        {
+            Directory.CreateDirectory(dir);
+            VelvenexConfigFile.CustomDirectory = dir;
+        }
+
+        public void Dispose()
+        {
+            VelvenexConfigFile.CustomDirectory = null;
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        [Fact]
+        public void BinaryAttachmentOfTheActBecomesANumberedInternalRelation()
+        {
+            var configFile = new ConfigFileControllerSingleton();
+            configFile.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
+            string path = Path.Combine(dir, "akt.zipx");
+            using (var zipx = ZipxFileController.Create(path))
+            {
+                zipx.Save(ZipxFiles.XML, new XElement("akt", new XAttribute("id", "a1"),
+                    new XElement("tytul", "w sprawie budżetu"),
+                    new XElement("zalacznik_bin", new XAttribute("id", "z2"), new XAttribute("nazwa", "zalacznik_2.pdf"))), false);
+                // the main content is there already, so only the attachment is worked on
+                zipx.Save(ZipxFiles.MAIN_EDIT, new byte[] { 1 }, false);
+                using (var creator = new InternalFileCreator(new ZipxConfigurationControllerSingleton(configFile)))
+                {
+                    creator.CreateInternalFiles(zipx, false);
+                }
+                zipx.SaveAll();
+            }
+
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                InternalRelation relation = zipx.GetConfigFile<InternalRelations>().Single();
+                Assert.Equal("zalacznik_2.pdf", relation.FileName);
+                Assert.Equal("2", relation.Number);
+                Assert.Equal(InternalRelationType.AttachmentBinary, relation.RelationType);
+                Assert.Equal("z2", relation.Id);
+                Assert.Equal("a1", relation.Parent);
+            }
+        }
+    }
+}
