@@ -276,21 +276,21 @@ namespace VELVENEX.Editor.ZALNOLIO
 
                 // The three type checks are separate ifs, not else-ifs, so a "typ" that matches
                 // none of them leaves Type as Amendment and keeps the prefix in the target text.
-                if (typAttribute == LinkTypeValues.XSLAcInvokeAmendment)
+                if (typAttribute == LinkTypeValues.AAIsland)
                 {
                     // aa://
                     Type = AmendmentsItemType.Amendment;
                     celAttribute = celAttribute.Remove("aa://").Trim();
                 }
 
-                if (typAttribute == LinkTypeValues.XSLAcInvokeAmendmentComparative)
+                if (typAttribute == LinkTypeValues.ACIsland)
                 {
                     // ac://
                     Type = AmendmentsItemType.Comparative;
                     celAttribute = celAttribute.Remove("ac://").Trim();
                 }
 
-                if (typAttribute == LinkTypeValues.XSLAcInvokeAmendmentAttachment)
+                if (typAttribute == LinkTypeValues.ARIsland)
                 {
                     // ar://
                     Type = AmendmentsItemType.Attachment;

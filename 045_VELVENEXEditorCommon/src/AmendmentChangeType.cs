@@ -34,6 +34,11 @@ namespace VELVENEX.Editor.Common
         /// алтернативен разработчик, документа е с MIME Type application/octet-stream
         /// </summary>
 
-        WithBinary = 4
+        WithBinary = 4,
+
+        Skreslenie = 5,
+        Nowa = 6,
+        ZmianaBrzmienia = 7,
+        DodanieNowegoBrzmienia = 8
     }
 }

@@ -225,9 +225,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 }
 
                 //Załączniki
-                if (treeElement.Unit == RedactionalUnit.attachment2 ||
-                    treeElement.Unit == RedactionalUnit.attachment3 ||
-                    treeElement.Unit == RedactionalUnit.attachment4 ||
+                if (treeElement.Unit == RedactionalUnit.Zalacznik ||
+                    treeElement.Unit == RedactionalUnit.ZalacznikBinarny ||
+                    treeElement.Unit == RedactionalUnit.ZalacznikWyspa ||
                     treeElement.Unit == RedactionalUnit.appendix2)
                 {
                     // When an attachment is only an ancestor of the target, it is written as "w
@@ -242,11 +242,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 
 
-                if (treeElement.Unit == RedactionalUnit.book ||
-                    treeElement.Unit == RedactionalUnit.part ||
-                    treeElement.Unit == RedactionalUnit.title ||
-                    treeElement.Unit == RedactionalUnit.section ||
-                    treeElement.Unit == RedactionalUnit.chapter
+                if (treeElement.Unit == RedactionalUnit.Ksiega ||
+                    treeElement.Unit == RedactionalUnit.Czesc ||
+                    treeElement.Unit == RedactionalUnit.Tytul ||
+                    treeElement.Unit == RedactionalUnit.Dzial ||
+                    treeElement.Unit == RedactionalUnit.Rozdzial
 
                 )
                 {
@@ -270,11 +270,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                             // The prefix depends on whether this is the target unit (childElement
                             // null) or an ancestor: "po" for inserting after a unit, "uchyla się"
                             // for removal, "w" for an ancestor.
-                            if (itemType == AmendmentsItemType.ChildAmendment && childElement.IsNull())
+                            if (itemType == AmendmentsItemType.Adding && childElement.IsNull())
                             {
                                 text = "po " + text;
                             }
-                            else if (itemType == AmendmentsItemType.Removal && childElement.IsNull())
+                            else if (itemType == AmendmentsItemType.Repeal && childElement.IsNull())
                             {
                                 text = "uchyla się " + text;
                             }
@@ -335,9 +335,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 }
 
                 //Załączniki
-                if (treeElement.Unit == RedactionalUnit.attachment2 ||
-                    treeElement.Unit == RedactionalUnit.attachment3 ||
-                    treeElement.Unit == RedactionalUnit.attachment4 ||
+                if (treeElement.Unit == RedactionalUnit.Zalacznik ||
+                    treeElement.Unit == RedactionalUnit.ZalacznikBinarny ||
+                    treeElement.Unit == RedactionalUnit.ZalacznikWyspa ||
                     treeElement.Unit == RedactionalUnit.appendix2)
                 {
                     if (childElement.IsNotNull())
@@ -350,11 +350,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 
 
-                if (treeElement.Unit == RedactionalUnit.book ||
-                    treeElement.Unit == RedactionalUnit.part ||
-                    treeElement.Unit == RedactionalUnit.title ||
-                    treeElement.Unit == RedactionalUnit.section ||
-                    treeElement.Unit == RedactionalUnit.chapter
+                if (treeElement.Unit == RedactionalUnit.Ksiega ||
+                    treeElement.Unit == RedactionalUnit.Czesc ||
+                    treeElement.Unit == RedactionalUnit.Tytul ||
+                    treeElement.Unit == RedactionalUnit.Dzial ||
+                    treeElement.Unit == RedactionalUnit.Rozdzial
 
                 )
                 {
@@ -369,11 +369,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 parentPath.Text = "w " + parentPath.Text;
                             }
 
-                            if (itemType == AmendmentsItemType.ChildAmendment && childElement.IsNull())
+                            if (itemType == AmendmentsItemType.Adding && childElement.IsNull())
                             {
                                 text = "po " + text;
                             }
-                            else if (itemType == AmendmentsItemType.Removal && childElement.IsNull())
+                            else if (itemType == AmendmentsItemType.Repeal && childElement.IsNull())
                             {
                                 text = "uchyla się " + text;
                             }
@@ -429,7 +429,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         }
 
         /// <summary>
-        /// Finds the nearest ancestor of type attachment2 by searching upward; returns null when
+        /// Finds the nearest ancestor of type Zalacznik by searching upward; returns null when
         /// there is none. e itself is not checked.
         /// </summary>
         public static TableOfContentTreeElement GetAmendmentUnitParentAttachment(TableOfContentTreeElement e)
@@ -437,7 +437,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             var parent = e.GetParent;
             if (parent.IsNotNull())
             {
-                if (parent.Unit == RedactionalUnit.attachment2)
+                if (parent.Unit == RedactionalUnit.Zalacznik)
                 {
                     return parent;
                 }

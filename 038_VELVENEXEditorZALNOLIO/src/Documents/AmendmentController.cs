@@ -1,6 +1,5 @@
 using Solmeren.Common;
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Enumerations.Legal;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.Interfeces;
@@ -8,64 +7,38 @@ using Solmeren.CommonClasses;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Responses;
-using Solmeren.Domain.LegalActs.Entities.LegalActs;
-using Solmeren.Domain.LegalActs.Enumerations.LegalActEnums;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Data;
-using Solmeren.WindowsForms.XmlControls.XmlTreeDocument;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
-using Solmeren.Zipx.Package.Properties.Collections;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
 using Solmeren.Zipx.Package.Properties.Formatting;
-using Solmeren.Zipx.Package.Properties.GeneralElements;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.Properties.SettingsElements;
-using Solmeren.Zipx.Package.Properties.StatusElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
-using Solmeren.Zipx.Package.RootElements.Zipx;
-using Solmeren.Zipx.Package.RootElements.Zipx.Helpers;
-using DALDADOR.Common.Extensions;
 using DALDADOR.Common.LegalActs;
 using DALDADOR.Common.LegalActs.LegalActSections;
 using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using DevExpress.XtraRichEdit.API.Native;
-using VELVENEX.Editor.Sollalor.Controllers;
-using VELVENEX.Editor.Sollalor.Controllers.Connectors;
 using VELVENEX.Editor.Sollalor.Forms;
-using VELVENEX.Editor.Sollalor.Services.AmendmentFolder;
 using VELVENEX.Editor.Common;
 using VELVENEX.Editor.Common.Commands;
-using VELVENEX.Editor.Core.Controllers;
-using VELVENEX.Editor.Core.Controllers.Connectors;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Extensions;
 using VELVENEX.Editor.ZALNOLIO.Common;
-using VELVENEX.Editor.ZALNOLIO.Controllers.Connectors;
 using VELVENEX.Editor.ZALNOLIO.Forms;
 using VELVENEX.Export;
 using Legislator;
 using Legislator.Configuration.Controllers;
-using Legislator.Configuration.Controllers.Connectors;
 using Legislator.Configuration.Models;
 using Legislator.DependencyInjection;
 using Legislator.Editor;
-using Legislator.Editor.Controllers;
-using Legislator.Editor.Controllers.Commands;
-using Legislator.Editor.Controllers.Connectors;
-using Legislator.Editor.Extensions;
-using Legislator.Editor.Services;
-using Legislator.Editor.Services.SearchService;
-using Legislator.Editor.Services.SpellingService;
-using Legislator.Editor.Services.ZipxReadOnly;
 using Legislator.Forms.Controllers;
-using Legislator.Forms.VELVENEX.Controllers;
-using Legislator.XmlEditor.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -194,7 +167,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
         public bool AddAmendmendTag(TableOfContentTreeElement treeElement, AmendmentWorkingFolderItem folderItem, AmendmentsItemType itemType, EditorControl editor,
                                      TableOfContentControl treeControl, Func<RedactionalUnit, InternalRelation, AmendmentsItemType, AmendmentChangeType, InternalRelation> addAttachmentMethod,
-                                     bool ignoreChildren, EditorCommandId addAsType, TableOfContentTreeElement rootTreeElement = null, bool byMultiLevelChange = false, AmendmentChangeType amendmentChangeType = AmendmentChangeType.Brak)
+                                     bool ignoreChildren, EditorCommandId addAsType, TableOfContentTreeElement rootTreeElement = null, bool byMultiLevelChange = false, AmendmentChangeType amendmentChangeType = AmendmentChangeType.Default)
         {
             InternalRelation r = null;
             bool result = false;
@@ -229,7 +202,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             // An explicit change type from the caller always wins. Otherwise the attachment unit
             // picks it: number is a repeal, content is a new attachment, the header changes
             // wording, and the title adds a new wording.
-            if (isAttachment && amendmentChangeType == AmendmentChangeType.Brak)
+            if (isAttachment && amendmentChangeType == AmendmentChangeType.Default)
             {
                 if (treeElement.Unit == RedactionalUnit.NumerZalacznika)
                     amendmentChangeType = AmendmentChangeType.Skreslenie;
@@ -254,7 +227,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             // prim is computed before the path below, which uses it only for Add items.
             var prim = this.GetPrim(editor.ZipxConf, treeElement.UnitNumber);
             AmendmentAddedUnitText aaut = this.getAmendmentUnitText(treeElement);
-            if (itemType == AmendmentsItemType.Add)
+            if (itemType == AmendmentsItemType.Adding)
                 aaut = this.getAmendmentAddedUnitText(treeElement, prim);
 
             this.OnProcess("Dodawanie znacznika nowelizacyjnego...");
@@ -330,7 +303,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         // For an attachment, addAttachmentMethod creates the relation. A null
                         // return aborts with no text inserted, although the caret paragraph and
                         // unit were already added.
-                        if (itemType == AmendmentsItemType.Add)
+                        if (itemType == AmendmentsItemType.Adding)
                         {
                             if (aaut.IsNull())
                                 return false;
@@ -423,7 +396,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 }
                             }
                         }
-                        else if (itemType == AmendmentsItemType.Remove)
+                        else if (itemType == AmendmentsItemType.Repeal)
                         {
                             var upt = rootTreeElement.IsNull() ? AmendmentCommons.GetAmendmentUnitPathText(folderItem, treeElement, itemType)
                                                                    : AmendmentCommons.GetAmendmentUnitPathText(folderItem, treeElement, rootTreeElement, itemType);
@@ -460,7 +433,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
                         if (!isAttachment)
                         {
-                            if (itemType == AmendmentsItemType.Add || itemType == AmendmentsItemType.Change)
+                            if (itemType == AmendmentsItemType.Adding || itemType == AmendmentsItemType.Change)
                             {
                                 // This throw-away Mark only supplies an empty act root, so the
                                 // quotation XML gets the right namespace for export. Its type,
@@ -471,7 +444,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 var xCytowanie = new XElement(XName.Get("cytowanie", xtmp.Name.NamespaceName), new XAttribute("id", string.Empty.GenerateId()));
                                 var xFootnotes = new XElement(XName.Get("tresc-przypisow", xtmp.Name.NamespaceName), new XAttribute("id", string.Empty.GenerateId()));
 
-                                if (itemType == AmendmentsItemType.Add)
+                                if (itemType == AmendmentsItemType.Adding)
                                     xCytowanie.Add(new XText(this.getAmendmentAddedElementText(aaut)));
                                 else if (itemType == AmendmentsItemType.Change)
                                 {
@@ -580,7 +553,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                         // trailing space there.
                                         editor.Document.CaretPosition = editor.Document.CreatePosition(position2.ToInt() - 2);
 
-                                        if (itemType == AmendmentsItemType.Add)
+                                        if (itemType == AmendmentsItemType.Adding)
                                             editor.Document.InsertText(editor.Document.CaretPosition, " ");
 
                                         tempFile.FileDelete();
@@ -695,7 +668,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// </summary>
         private ActionResult AddAmendmentTag_MultiRepeal(TableOfContentTreeElement treeElement, AmendmentWorkingFolderItem folderItem, AmendmentsItemType itemType, EditorControl editor, bool ignoreChildren, bool isAttachment)
         {
-            if (itemType == AmendmentsItemType.Remove && isAttachment == false && ignoreChildren == false)
+            if (itemType == AmendmentsItemType.Repeal && isAttachment == false && ignoreChildren == false)
             {
                 var items = MultiChangeDialogForm.ShowMultiChangeDialogForm(folderItem, treeElement, itemType);
                 if (items.IsNull())
@@ -1219,7 +1192,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 legalActXmlFile.XmlDocument.Add(this.xFootnotesTexts);
         }
 
-        private string GetAmendmentFirstParagraphText(LegalActType type, string number, string legislativeBody, DateTime? date, string title)
+        private string GetAmendmentFirstParagraphText(CommonShared.Enumerations.LegalActType type, string number, string legislativeBody, DateTime? date, string title)
         {
             string result = string.Empty;
             result += "W " + type.GetAmendmentElementName() + " ";

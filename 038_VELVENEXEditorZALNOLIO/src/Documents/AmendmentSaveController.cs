@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Solmeren.Zipx;
 using Solmeren.Common;
 using CommonShared;
+using CommonShared.Extensions;
 using Legislator.DependencyInjection;
 using Legislator.Configuration.Controllers;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
@@ -163,7 +164,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     Import.Xml.InternalFileCreator.AppendFootnotes(unifiedLapcConf, xmlInfo);
                     // Binary attachments are left out of the internal relations built here;
                     // AddAmendmentsBinaryAttachments handles their relations separately.
-                    if (xmlInfo.RelationType != InternalRelationType.ZalacznikBinarny)
+                    if (xmlInfo.RelationType != InternalRelationType.AttachmentBinary)
                     {
                         unifiedLapcConf.InternalRelations.Add(SuperiorityType.Rowny, xmlInfo.RelationType, xmlInfo.Id, xmlInfo.FileName, xmlInfo.Number, xmlInfo.Title);
                     }
@@ -364,7 +365,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                                  new XElement(XName.Get("akapit", comparativeMarkXml.Name.NamespaceName),
                                                     new XAttribute("id", string.Empty.GenerateId()),
                                                     new XAttribute("nr", "1"),
-                                                    new XAttribute("wyrownanie", HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Prawy)),
+                                                    new XAttribute("wyrownanie", HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Right)),
                                                     new XElement(XName.Get("kursywa", comparativeMarkXml.Name.NamespaceName),
                                                         new XText((shortComparative ? "(skrócony tekst porównawczy)" : "(tekst porównawczy)"))
                                                         )));
@@ -442,15 +443,15 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                             var footnoteId = string.Empty.GenerateId();
                                             var footnoteTextElement = createAmendmentFootnote(footnoteId, zipxConf);
 
-                                            if (item.AmendmentType == AmendmentsItemType.Dodanie)
+                                            if (item.AmendmentType == AmendmentsItemType.Adding)
                                             {
                                                 AddAmendmentsItem_Adding(ref zipx, zipxConf, ref xmlMark, ref isTechnicalAmendment, ref comparativeXml, item, ref editedSection, footnoteId, footnoteTextElement, unifiedXml);
                                             }
-                                            else if (item.AmendmentType == AmendmentsItemType.Zmiana)
+                                            else if (item.AmendmentType == AmendmentsItemType.Change)
                                             {
                                                 AddAmendmentsItem_Change(ref zipx, ref xmlMark, ref isTechnicalAmendment, ref comparativeXml, item, ref editedSection, footnoteId, footnoteTextElement, unifiedXml);
                                             }
-                                            else if (item.AmendmentType == AmendmentsItemType.Uchylenie)
+                                            else if (item.AmendmentType == AmendmentsItemType.Repeal)
                                             {
                                                 AddAmendmentsItem_Repeal(ref xmlMark, ref isTechnicalAmendment, ref comparativeXml, ref comparativeConf, item, ref editedSection, footnoteId, footnoteTextElement);
                                             }
@@ -585,7 +586,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 
                 var exportFileName = System.IO.Path.Combine(zipxConf.Settings.TemporaryDirectory, ZipxFiles.PDF.FileName);
-                exportFileName = controller.ExportToPdf(xmlInfoList, exportFileName, comparativeFile, null, showcontrollerLegislatorProgressMethods, SuteViewType.Porownawczy);
+                exportFileName = controller.ExportToPdf(xmlInfoList, exportFileName, comparativeFile, null, showcontrollerLegislatorProgressMethods, SuteViewType.Comparative);
                 comparativeFile.Save(ZipxFiles.PDF, exportFileName, false);
             }
         }
@@ -599,7 +600,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// </summary>
         void AddAmendmentsBinaryAttachments(ref IZipxFileController zipx, ref IZipxConfiguration zipxConf, ref AmendmentWorkingFolderItem folder, IZipxFileController comparativeFile, ref XElement comparativeXml, ref IZipxConfiguration comparativeZipxConf)
         {
-            var amendmentBinaryAttachments = zipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.ZalacznikBinarny);
+            var amendmentBinaryAttachments = zipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.AttachmentBinary);
             if (amendmentBinaryAttachments.Count() > 0)
             {
                 foreach (var amendmentBinaryAttachment in amendmentBinaryAttachments)
@@ -610,7 +611,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         var zalacznikXml = comparativeXml.Descendants().Where(x => x.Name.LocalName == "zalacznik_bin" && x.Attribute("id").Value() == amendmentBinaryAttachmentFolderItem.AttachmentId).FirstOrDefault();
                         if (zalacznikXml.IsNotNull())
                         {
-                            if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Zmiana)
+                            if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Change)
                             {
                                 try
                                 {
@@ -673,11 +674,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 // of nr. For example, AmendmentNumber "2" with suffix 1 tries
                                 // "Zalacznik2" plus the converted 1 plus the extension.
                                 var suffix = 1;
-                                if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Zmiana)
+                                if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Change)
                                 {
                                     name = GetFreeBinaryNumber("Zalacznik" + amendmentBinaryAttachment.AmendmentNumber, name.FileGetExt(true), comparativeFile, ref suffix);
                                 }
-                                else if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Dodanie)
+                                else if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Adding)
                                 {
                                     // Dodanie first tries the plain name and falls back to a
                                     // numbered one only on a clash; suffix is then left at its
@@ -689,14 +690,14 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                     }
                                 }
 
-                                if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Zmiana)
+                                if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Change)
                                 {
-                                    zalacznikXml.Attribute("nr").Value = amendmentBinaryAttachment.AmendmentNumber + suffix.ConvertDecString();
+                                    zalacznikXml.Attribute("nr").Value = amendmentBinaryAttachment.AmendmentNumber + suffix.ConvertDecString(true);
                                 }
                                 zalacznikXml.Attribute("nazwa").Value = name;
 
                                 comparativeFile.Save(name, zipx.GetFilePath(amendmentBinaryAttachment.FileName, true));
-                                if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Zmiana)
+                                if (amendmentBinaryAttachmentFolderItem.AmendmentType == AmendmentsItemType.Change)
                                 {
                                     var newRelation = comparativeZipxConf.InternalRelations.Where(x => x.Id == amendmentBinaryAttachmentFolderItem.SourceElementId).FirstOrDefault();
                                     if (newRelation.IsNotNull())
@@ -721,7 +722,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// </summary>
         private string GetFreeBinaryNumber(string shortName, string ext, IZipxFileController zipx, ref int index)
         {
-            var newFileName = shortName + index.ConvertDecString() + "." + ext;
+            var newFileName = shortName + index.ConvertDecString(true) + "." + ext;
             if (!zipx.FileExists(newFileName))
             {
                 return newFileName;
@@ -738,7 +739,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         {
             xml.Elements().Where(x => x.Name.LocalName == "Signature").Remove();
             xml.Elements().Where(x => x.Name.LocalName == "uzasadnienie" && x.Attribute("nazwa").IsNotNull()).Remove();
-            xml.Descendants().Where(x => x.Name.LocalName == "zalacznik_bin" && x.Attribute("uzasadnienie").Value() == BooleanValues.Prawda.GetXmlEnum()).Remove();
+            xml.Descendants().Where(x => x.Name.LocalName == "zalacznik_bin" && x.Attribute("uzasadnienie").Value() == BooleanValues.True.GetXmlEnum()).Remove();
             return xml;
         }
         /// <summary>
@@ -880,7 +881,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 if (ax_title.IsNotNull())
                 {
                     ax_title.Add(new XElement(XName.Get("nl", editedSection.Name.NamespaceName)));
-                    ax_title.Add(new XText(AmendmentsItemType.Uchylenie.GetCategory()));
+                    ax_title.Add(new XText(AmendmentsItemType.Repeal.GetCategory()));
                     ax_title.Add(new XElement(XName.Get("przypis", editedSection.Name.NamespaceName),
                         new XAttribute("id", footnoteId),
                         new XAttribute("nr", "1"),
@@ -897,7 +898,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     var info = RedactionalUnit.Paragraf.GetNumberFormat();
                     if (sectionNumbers.Count() == 1)
                     {
-                        renotedIndex += info.Prefix + sectionNumbers.First().Attribute("nr").Value() + info.Postfix + " " + AmendmentsItemType.Uchylenie.GetCategory() + info.Postfix;
+                        renotedIndex += info.Prefix + sectionNumbers.First().Attribute("nr").Value() + info.Postfix + " " + AmendmentsItemType.Repeal.GetCategory() + info.Postfix;
 
                     }
                     else
@@ -910,7 +911,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 clone.Elements().Where(x => x != ax_title).Remove();
                 clone.AddFirst(new XElement(XName.Get("przypis-nowelizacyjny", editedSection.Name.NamespaceName),
                       new XAttribute("id", string.Empty.GenerateId()),
-                      new XAttribute("status", AmendmentStatus.Usunięty.GetDescription())));
+                      new XAttribute("status", AmendmentStatus.Delete.GetDescription())));
                 if (renotedIndex.IsNotNullOrEmpty())
                 {
                     clone.Add(new XElement(XName.Get("akapit", editedSection.Name.NamespaceName),
@@ -948,7 +949,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     ));
                 activeElement.Add(new XElement(XName.Get("przypis-nowelizacyjny", editedSection.Name.NamespaceName),
                     new XAttribute("id", string.Empty.GenerateId()),
-                    new XAttribute("status", AmendmentStatus.Usunięty.GetDescription())));
+                    new XAttribute("status", AmendmentStatus.Delete.GetDescription())));
 
             }
             if (a.Parent.IsNotNull())
@@ -979,7 +980,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             {
                 activeElement.Add(new XElement(XName.Get("nl", activeElement.Name.NamespaceName)));
             }
-            activeElement.Add(new XElement(XName.Get("fragment", activeElement.Name.NamespaceName), new XText(AmendmentsItemType.Uchylenie.GetCategory())));
+            activeElement.Add(new XElement(XName.Get("fragment", activeElement.Name.NamespaceName), new XText(AmendmentsItemType.Repeal.GetCategory())));
             // For a binary attachment the container is looked up from the copy. That copy is not
             // yet in the document, so the lookup falls back to the root or creates the container
             // on the copy.
@@ -991,11 +992,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             editedSection.AddAfterSelf(isEditedAttachment ? clone : activeElement);
             if (editedSection.Attribute("status") == null)
             {
-                editedSection.Add(new XAttribute("status", AmendmentStatus.Usunięty.GetDescription()));
+                editedSection.Add(new XAttribute("status", AmendmentStatus.Delete.GetDescription()));
             }
             if (editedSection.Attribute("historyczny") == null)
             {
-                editedSection.Add(new XAttribute("historyczny", HistoricAttribute.GetValue(BooleanValues.Prawda)));
+                editedSection.Add(new XAttribute("historyczny", HistoricAttribute.GetValue(BooleanValues.True)));
             }
         }
 
@@ -1016,11 +1017,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             }
             if (editedSection.Attribute("status") == null)
             {
-                editedSection.Add(new XAttribute("status", AmendmentStatus.Dodany.GetDescription()));
+                editedSection.Add(new XAttribute("status", AmendmentStatus.Add.GetDescription()));
             }
             if (editedSection.Attribute("historyczny") == null)
             {
-                editedSection.Add(new XAttribute("historyczny", HistoricAttribute.GetValue(BooleanValues.Prawda)));
+                editedSection.Add(new XAttribute("historyczny", HistoricAttribute.GetValue(BooleanValues.True)));
             }
             if (editedSection.Attribute("id").IsNotNull())
             {
@@ -1041,7 +1042,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                     new XText("1)"));
                 originalXml.Add(new XElement(XName.Get("przypis-nowelizacyjny", editedSection.Name.NamespaceName),
                                         new XAttribute("id", string.Empty.GenerateId()),
-                                        new XAttribute("status", AmendmentStatus.Dodany.GetDescription())));
+                                        new XAttribute("status", AmendmentStatus.Add.GetDescription())));
                 // A leading footnote reference is dropped when no ref attribute in the comparative
                 // points at it, so an orphan reference is not kept.
                 if (originalXml.FirstNode is XElement && (originalXml.FirstNode as XElement).Name.LocalName == "przypis")
@@ -1115,7 +1116,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     }
                     cit.Add(new XElement(XName.Get("przypis-nowelizacyjny", editedSection.Name.NamespaceName),
                       new XAttribute("id", string.Empty.GenerateId()),
-                      new XAttribute("status", AmendmentStatus.Dodany.GetDescription())));
+                      new XAttribute("status", AmendmentStatus.Add.GetDescription())));
                     if (cit.FirstNode is XElement && (cit.FirstNode as XElement).Name.LocalName == "przypis")
                     {
                         var oldReferences = comparativeXml.Descendants().Where(xe => xe.Attribute("ref").Value().ToLower() == (cit.FirstNode as XElement).Attribute("id").Value().ToLower()).Count() > 0;
@@ -1237,8 +1238,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         {
             var patt = "(?<num>[0-9]+)(?<prim>[a-z]+)";
             var nr = attachment.Attribute("nr").Value();
-            var num = nr.GetPatternGroupValue(patt, "num");
-            var prim = nr.GetPatternGroupValue(patt, "prim").ConvertStringDec();
+            var num = nr.GetPatternGroupValue(patt, "num", System.Text.RegularExpressions.RegexOptions.None);
+            var prim = nr.GetPatternGroupValue(patt, "prim", System.Text.RegularExpressions.RegexOptions.None).ConvertStringDec();
             var next = previousElement.NextElement();
             var res = AddAttachmentAfterPrevious(next, attachment, num, prim);
             if (!res)
@@ -1254,11 +1255,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         bool AddAttachmentAfterPrevious(XElement e, XElement attachment, string num, int prim)
         {
             var patt = "(?<num>[0-9]+)(?<prim>[a-z]+)";
-            if (e.IsNotNull() && e.Name.LocalName.StartsWith(RedactionalUnit.Zalacznik.GetEnumName()))
+            if (e.IsNotNull() && e.Name.LocalName.StartsWith(RedactionalUnit.Zalacznik.GetElementName()))
             {
                 var nr = e.Attribute("nr").Value();
-                var currnum = nr.GetPatternGroupValue(patt, "num");
-                var currprim = nr.GetPatternGroupValue(patt, "prim").ConvertStringDec();
+                var currnum = nr.GetPatternGroupValue(patt, "num", System.Text.RegularExpressions.RegexOptions.None);
+                var currprim = nr.GetPatternGroupValue(patt, "prim", System.Text.RegularExpressions.RegexOptions.None).ConvertStringDec();
                 if (num == currnum && prim > currprim)
                 {
                     if (prim == currprim + 1)
@@ -1494,13 +1495,13 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// </summary>
         string getRepealEndMark(XElement e)
         {
-            if (e.Name.LocalName == RedactionalUnit.Punkt.GetEnumName() ||
-                e.Name.LocalName == RedactionalUnit.Litera.GetEnumName() ||
-                e.Name.LocalName == RedactionalUnit.Tiret.GetEnumName() ||
-                e.Name.LocalName == RedactionalUnit.PodwojneTiret.GetEnumName() ||
-                e.Name.LocalName == RedactionalUnit.PotrojneTiret.GetEnumName() ||
-                e.Name.LocalName == RedactionalUnit.PoczwornneTiret.GetEnumName() ||
-                e.Name.LocalName == RedactionalUnit.PopiatneTiret.GetEnumName())
+            if (e.Name.LocalName == RedactionalUnit.Punkt.GetElementName() ||
+                e.Name.LocalName == RedactionalUnit.Litera.GetElementName() ||
+                e.Name.LocalName == RedactionalUnit.Tiret.GetElementName() ||
+                e.Name.LocalName == RedactionalUnit.PodwojneTiret.GetElementName() ||
+                e.Name.LocalName == RedactionalUnit.PotrojneTiret.GetElementName() ||
+                e.Name.LocalName == RedactionalUnit.PoczworneTiret.GetElementName() ||
+                e.Name.LocalName == RedactionalUnit.PopiatneTiret.GetElementName())
             {
                 if (e.NextNode.IsNotNull())
                 {
@@ -1607,7 +1608,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                             {
                                 // Footnotes missing from the configuration are registered under
                                 // the tab of their attachment, or "tabEdit" for the main text.
-                                var zalacznikId = container.Parent.Name.LocalName == RedactionalUnit.Zalacznik.GetEnumName() ? getAttachmentTabName(container.Parent, doc) : "tabEdit";
+                                var zalacznikId = container.Parent.Name.LocalName == RedactionalUnit.Zalacznik.GetElementName() ? getAttachmentTabName(container.Parent, doc) : "tabEdit";
                                 zipxConf.Footnotes.Add(footNoteRef.Attribute("id").Value().ToLower(), zalacznikId, footNote.First().Value);
                             }
                         }
@@ -1631,7 +1632,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         {
             if (e.IsNotNull() && doc.IsNotNull())
             {
-                var zalacznik = e.GetParent(RedactionalUnit.Zalacznik.GetEnumName(), RedactionalUnit.Uzasadnienie.GetEnumName()) ?? doc;
+                var zalacznik = e.GetParent(RedactionalUnit.Zalacznik.GetElementName(), RedactionalUnit.Uzasadnienie.GetElementName()) ?? doc;
                 var container = zalacznik.Elements().Where(xe => xe.Name.LocalName == "tresc-przypisow");
                 if (container.Count() > 0)
                 {

@@ -1,6 +1,7 @@
 using System;
 using DALDADOR.Common.LegalActs.LegalActSections;
 using Solmeren.Common.Attributes;
+using Solmeren.Common.Enumerations;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml.Enumerations;
@@ -69,7 +70,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             // with the units.
             switch (Type)
             {
-                case LinkTypeValues.Addition:
+                case LinkTypeValues.AmendmentAddingTag:
                     // An addition inside an attachment is worded as setting the text, not as
                     // adding the unit.
                     if (AttachmentId.IsNotNullOrEmpty())
@@ -77,10 +78,10 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     else
                         footnoteText += "Dodany przez ";
                     break;
-                case LinkTypeValues.CrossReplacement:
+                case LinkTypeValues.AmendmentChangeTag:
                     footnoteText += "W brzmieniu ustalonym przez ";
                     break;
-                case LinkTypeValues.Repeal:
+                case LinkTypeValues.AmendmentRepealTag:
                     footnoteText += "Przez ";
                     break;
             }
@@ -193,8 +194,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             if (Binding.IsNotNull() && !Binding.IsEmpty)
             {
                 // A non-empty binding without a start date adds nothing.
-                if (Binding.ValidFrom.HasValue)
-                    footnoteText += ", " + c.Type.GetAmendmentBindingFrom() + Binding.ValidFrom.Value.GetDateName(" z dniem");
+                if (Binding.From.HasValue)
+                    footnoteText += ", " + c.Type.GetAmendmentBindingFrom() + Binding.From.Value.GetDateName(" z dniem");
             }
             // kropka
             if (!footnoteText.Trim().EndsWith("."))

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.Extensions;

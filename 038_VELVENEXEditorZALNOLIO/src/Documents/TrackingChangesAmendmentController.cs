@@ -1,14 +1,11 @@
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Comparers;
 using Solmeren.Common.Enumerations;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.Common.Validators;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
-using Solmeren.Zipx.Package.Files;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;

@@ -241,7 +241,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
               {
                 // A failed result stops the loop by throwing. The remaining acts are not
                 // downloaded, and the catch block shows the message.
-                if (downloadResult.Exception.IsNullOrEmpty())
+                if (downloadResult.Exception.IsNull())
                   throw new Exception("Błąd podczas pobierania aktu: " + document.LegalAct.FullTitle + "\r\n" + downloadResult.Message
                     + "\r\n\r\nByć może przyczyną jest błąd sieciowy. Spróbuj ponownie.");
                 else
@@ -343,7 +343,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
       {
         if (metric.Journal.HasValue)
         {
-          var journalType = (metric.Journal as LegalActAdditionalJournals?).GetCategory();
+          var journalType = metric.Journal.Value.GetCategory();
           string title = journalType + " z " + metric.Year.ToString() + " r. ";
           if (metric.Number != null && metric.Number != 0)
           {

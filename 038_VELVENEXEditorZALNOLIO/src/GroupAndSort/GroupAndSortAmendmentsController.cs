@@ -34,7 +34,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                 // that merely begin with the same digits. Other link types, such as the
                 // end-of-amendment marker, are left out here.
                 var markElements = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => x.Attribute("cel").Value().Contains($"//{folderId}.") && x.Attribute("typ").IsNotNull() &&
-                    x.Attribute("typ").Value.ContainsInTable(true, EnumExtensions.GetXmlEnum(LinkTypeValues.Quoting), EnumExtensions.GetXmlEnum(LinkTypeValues.RewordValue), EnumExtensions.GetXmlEnum(LinkTypeValues.OmittRedactionalUnitValue)));
+                    x.Attribute("typ").Value.ContainsInTable(true, EnumXmlExtensions.GetXmlEnum(LinkTypeValues.Quoting), EnumXmlExtensions.GetXmlEnum(LinkTypeValues.RewordValue), EnumXmlExtensions.GetXmlEnum(LinkTypeValues.OmittRedactionalUnitValue)));
                 // When nothing targets this act, the document is returned unchanged and its
                 // attachments and justification are kept.
                 if (markElements.Count() > 0)
@@ -64,7 +64,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                         // This search matches "//{folderId}" without the trailing dot, because the
                         // end marker's "cel" is built from the category plus folderId with no unit
                         // suffix.
-                        var areaTurnOffUnit = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => x.Attribute("cel").Value().Contains($"//{folderId}") && x.Attribute("typ").Value() == EnumExtensions.GetXmlEnum(LinkTypeValues.AreaOfNormsTurnOffValue)).FirstOrDefault();
+                        var areaTurnOffUnit = amendmentDocument.Descendants(NamespaceHelper.N("link")).Where(x => x.Attribute("cel").Value().Contains($"//{folderId}") && x.Attribute("typ").Value() == EnumXmlExtensions.GetXmlEnum(LinkTypeValues.AreaOfNormsTurnOffValue)).FirstOrDefault();
 
                         // Appends a generated "tiret" holding the end-of-amendment link only when
                         // the act does not already have one. The existing marker's parent is moved
@@ -74,7 +74,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                         {
                             var element = new XElement(NamespaceHelper.N("tiret"),
                                 new XElement(NamespaceHelper.N("link"),
-                                        new XAttribute("typ", EnumExtensions.GetXmlEnum(LinkTypeValues.AreaOfNormsTurnOffValue)),
+                                        new XAttribute("typ", EnumXmlExtensions.GetXmlEnum(LinkTypeValues.AreaOfNormsTurnOffValue)),
                                         new XAttribute("cel", EnumExtensions.GetCategory(LinkTypeValues.AreaOfNormsTurnOffValue) + $"{folderId}"),
                                         new XText("[Zakończenie nowelizacji aktu]")
                                     ));
@@ -565,11 +565,11 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
             // "litera" ends it with ";". Every other kind ends with ",".
             if (parent.IsNotNull() && ReferenceEquals(parent.Units.Last(), unit))
             {
-                if (amendmentUnit == R.tiret || amendmentUnit == R.punkt || amendmentUnit == R.podpunkt)
+                if (amendmentUnit == R.Tiret || amendmentUnit == R.Punkt || amendmentUnit == R.podpunkt)
                 {
                     return ".";
                 }
-                else if (amendmentUnit == R.litera)
+                else if (amendmentUnit == R.Litera)
                 {
                     return ";";
                 }
@@ -582,8 +582,8 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                 // sentences.
                 switch (amendmentUnit)
                 {
-                    case R.litera: return ";";
-                    case R.ksiega:
+                    case R.Litera: return ";";
+                    case R.Ksiega:
                     case R.czesc:
                     case R.dzial:
                     case R.rozdzial:

@@ -16,7 +16,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
         /// </summary>
         public string ElementBeforeNumber { get; set; }
 
-        public string AmendmentName => this.Unit.GetAmendmentName();
+        public string AmendmentName => this.Unit.GetNumberFormat()?.AmendmentName;
 
         public string NumberPrefix => this.Unit.GetNumberPrefix();
 

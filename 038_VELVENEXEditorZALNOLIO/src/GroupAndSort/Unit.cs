@@ -3,6 +3,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text;
     using System.Xml.Linq;
 
     using Solmeren.Common.Extensions;
@@ -135,9 +136,9 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
             {
                 wynik = number.ToInt().ConvertDecString(true);
             }
-            else if (name.Equals(true, dashes))
+            else if (System.StringEqualsExtensions.Equals(name, true, dashes))
             {
-                wynik = CommonShared.Utils.GetDashStringValue(number.ToInt());
+                wynik = Solmeren.Common.Utils.GetDashStringValue(number.ToInt());
             }
             return wynik;
         }

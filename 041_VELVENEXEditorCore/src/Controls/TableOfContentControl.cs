@@ -50,6 +50,13 @@ namespace VELVENEX.Editor.Core.Controls
 		/// Wyswietla drzewo na podstawie xmla
 		/// </summary>
 		/// <param name="xml">Dokument xml</param>
+		public void Populate(XElement xml, bool clearXml)
+		{
+			// Populate always rebuilds the tree from the given xml, so the previous content is
+			// cleared in either case.
+			this.Populate(xml);
+		}
+
 		public void Populate(XElement xml)
 		{
 			List<TableOfContentTreeElement> elements = new List<TableOfContentTreeElement>();
@@ -62,7 +69,7 @@ namespace VELVENEX.Editor.Core.Controls
 
                 //dodanie części '<uzasadnienie>'
                 var explanationPartElements = xml.Elements().Where(x => x.Name.LocalName == "uzasadnienie");
-                if (explanationPartElements.Count() > 0)
+                if (!this.PopulateOnlyAmendmentsUnits && explanationPartElements.Count() > 0)
                 {
                     AddTabUnits(explanationPartElements, elements, null);
                 }
@@ -224,6 +231,26 @@ namespace VELVENEX.Editor.Core.Controls
 
 		#region --Zdarzenia--
 		
+		/// <summary>
+		/// Only the units of the act body, which amendments point at, are shown: the
+		/// justification parts are left out.
+		/// </summary>
+		public bool PopulateOnlyAmendmentsUnits { get; set; }
+
+		public bool ShowRefreshButton
+		{
+			get { return this.treeView.ShowRefreshButton; }
+			set { this.treeView.ShowRefreshButton = value; }
+		}
+
+		/// <summary>
+		/// The inner tree control.
+		/// </summary>
+		public TableOfContentTreeControl InnerControl
+		{
+			get { return this.treeView; }
+		}
+
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always)]
 		public bool CheckBoxes
 		{

@@ -31,9 +31,18 @@ namespace VELVENEX.Editor.Core.Controls
             AddRefreshButton();
         }
 
+        private global::DevExpress.XtraBars.BarButtonItem refreshButtonItem;
+
+        public bool ShowRefreshButton
+        {
+            get { return refreshButtonItem.Visibility == global::DevExpress.XtraBars.BarItemVisibility.Always; }
+            set { refreshButtonItem.Visibility = value ? global::DevExpress.XtraBars.BarItemVisibility.Always : global::DevExpress.XtraBars.BarItemVisibility.Never; }
+        }
+
         private void AddRefreshButton()
         {
             var item = new global::DevExpress.XtraBars.BarButtonItem(barManager, "Odśwież");
+            refreshButtonItem = item;
             item.ItemClick += new global::DevExpress.XtraBars.ItemClickEventHandler(btnRefresh_ItemClick);
             item.Glyph = VELVENEX.Editor.Core.Properties.Resources.refresh;
             item.LargeGlyph = VELVENEX.Editor.Core.Properties.Resources.refresh_32x32;

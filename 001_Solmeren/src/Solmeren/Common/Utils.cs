@@ -18,6 +18,14 @@ namespace Solmeren.Common
 	{
 		public const string NA_PODSTAWIE = "Na podstawie ";
 
+		/// <summary>
+		/// The dash string of a dash unit of the given level: "–", "– –", "– – –" and so on (038 GroupAndSort Unit).
+		/// </summary>
+		public static string GetDashStringValue(int count)
+		{
+			return string.Join(" ", System.Linq.Enumerable.Repeat("\u2013", Math.Max(count, 0)));
+		}
+
 		#region ClearMemory
 		[System.Runtime.InteropServices.DllImport("KERNEL32.DLL", EntryPoint = "SetProcessWorkingSetSize", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
 		internal static extern bool SetProcessWorkingSetSize(IntPtr pProcess, int dwMinimumWorkingSetSize, int dwMaximumWorkingSetSize);

@@ -73,7 +73,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 // FileName they had before. Table images keep the extension of the original file.
                 switch (newRelation.RelationType)
                 {
-                    case InternalRelationType.Island:
+                    case InternalRelationType.AttachmentDescriptive:
                     case InternalRelationType.IslandZakazane:
                         {
                             newRelation.FileName = newRelation.RelationType.GetElementName().FormatString(fullNo);
@@ -111,7 +111,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                     amendment.AddOrUpdateAttribute("id", newRelation.Id);
                     amendment.AddOrUpdateAttribute("nr", newRelation.Number);
                 }
-                else if (IsIsland(amendment, IslandTypeValues.ISLAND))
+                else if (IsIsland(amendment, IslandTypeValues.Docx))
                 {
                     var data = amendmentZipx.GetFileData(ZipxFiles.GetContentFilePath(relation.FileName));
                     unifiedFile.Save(ZipxFiles.GetContentFilePath(newRelation.FileName), data, false);
@@ -280,7 +280,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
             // A "zalacznik" counts as a plain attachment only when its first content is neither
             // kind of island, so the branches in Execute never overlap.
             return (e.Name.LocalName == "zalacznik"
-                   && !IsIsland(e, IslandTypeValues.ISLAND)
+                   && !IsIsland(e, IslandTypeValues.Docx)
                    && !IsIsland(e, IslandTypeValues.TABLE_IMAGE));
         }
 

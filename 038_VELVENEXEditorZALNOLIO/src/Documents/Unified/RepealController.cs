@@ -3,25 +3,17 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
     using Solmeren.Common;
     using Solmeren.Common.Attributes;
     using Solmeren.Common.Enumerations.LegalAct;
-    using Solmeren.Common.Enumerations.Lists;
     using Solmeren.Common.Extensions;
-    using Solmeren.Common.LegalAct;
-    using Solmeren.Common.LegalAct.Enumerations;
     using Solmeren.Common.LegalActXml;
     using Solmeren.Common.LegalActXml.Enumerations;
-    using Solmeren.Common.LegalActXml.Extensions;
     using Solmeren.Common.Responses;
     using Solmeren.CommonClasses.Extensions;
     using Solmeren.Zipx;
     using Solmeren.Zipx.Package;
     using Solmeren.Zipx.Package.Properties;
     using Solmeren.Zipx.Package.Properties.AmendmentElements;
-    using Solmeren.Zipx.Package.Properties.Extensions;
     using Solmeren.Zipx.Package.Properties.RelationsElements;
     using Solmeren.Zipx.Package.RootElements.Common;
-    using Solmeren.Zipx.Responses;
-    using Solmeren.Zipx.Services;
-    using Solmeren.Zipx.Services.LegalActXml;
     using CommonShared.Extensions;
     using Legislator.Configuration.Controllers;
     using Legislator.DependencyInjection;
@@ -56,7 +48,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         {
             // Only a whole-unit repeal is handled here. Any other amendment type leaves the
             // document as it is, and unifiedXml is returned unchanged.
-            if (amendmentItem.AmendmentType == AmendmentsItemType.UchylenieCalosci)
+            if (amendmentItem.AmendmentType == AmendmentsItemType.Repeal)
             {
                 if (itemXml.IsHigherOrderUnit())
                 {
@@ -78,7 +70,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                     // An ordinary unit loses all its content, and the category text takes its
                     // place. The footnote is anchored on the unit itself.
                     itemXml.RemoveNodes();
-                    itemXml.Add(new XText($"{AmendmentsItemType.UchylenieCalosci.GetCategory()}"));
+                    itemXml.Add(new XText($"{AmendmentsItemType.Repeal.GetCategory()}"));
                     FootnotesController.AddFootnote(amendmentZipxConf, itemXml, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType, true);
                 }
             }
@@ -113,7 +105,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 if (fromActHeader.IsNull())
                     fromActHeader = CreateAttachmentHeader(itemXml, unifiedZipxConf, internalRelation);
 
-                fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.UchylenieCalosci.GetCategory()}"));
+                fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.Repeal.GetCategory()}"));
 
                 XElement island = itemXml.Descendants().Where(x => x.Name.LocalName == "wyspa").FirstOrDefault();
 
@@ -130,7 +122,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 // header is what remains after removal.
                 FootnotesController.AddFootnote(amendmentZipxConf, fromActHeader, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType);
 
-                unifiedFile.FileDelete(internalRelation.FileName.GetContentFilePath(), true);
+                unifiedFile.FileDelete(ZipxFiles.GetContentFilePath(internalRelation.FileName), true);
             }
             else if (IsIsland(itemXml, IslandTypeValues.TablicaKolorow))
             {
@@ -140,7 +132,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 if (fromActHeader.IsNull())
                     fromActHeader = CreateAttachmentHeader(itemXml, unifiedZipxConf, internalRelation);
 
-                fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.UchylenieCalosci.GetCategory()}"));
+                fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.Repeal.GetCategory()}"));
 
                 XElement island = itemXml.Descendants().Where(x => x.Name.LocalName == "wyspa").FirstOrDefault();
 
@@ -162,7 +154,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 if (fromActHeader.IsNull())
                     fromActHeader = CreateAttachmentHeader(itemXml, unifiedZipxConf, internalRelation);
 
-                fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.UchylenieCalosci.GetCategory()}"));
+                fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.Repeal.GetCategory()}"));
 
                 if (fromActHeader.Parent.Name.LocalName == "wyspa")
                 {
@@ -173,7 +165,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 FootnotesController.AddFootnote(amendmentZipxConf, fromActHeader, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType);
 
                 //Usunięcie załącznika z pakietu 
-                unifiedFile.FileDelete(internalRelation.FileName.GetContentFilePath(), true);
+                unifiedFile.FileDelete(ZipxFiles.GetContentFilePath(internalRelation.FileName), true);
             }
 
             //Usunięcie załącznika z aktu 
@@ -199,7 +191,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
             if (fromActHeader.IsNull())
                 fromActHeader = CreateAttachmentHeader(itemXml, unifiedZipxConf, internalRelation);
 
-            fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.UchylenieCalosci.GetCategory()}"));
+            fromActHeader.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.Repeal.GetCategory()}"));
             FootnotesController.AddFootnote(amendmentZipxConf, fromActHeader, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType, true);
 
             //Usunięcie załącznika z pakietu 
@@ -217,7 +209,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
             // A unit without a title gets no repeal mark and no footnote on the title.
             if (titleXml.IsNotNull())
             {
-                titleXml.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.UchylenieCalosci.GetCategory()}"));
+                titleXml.Add(new XElement(NamespaceHelper.N("nl")), new XText($"{AmendmentsItemType.Repeal.GetCategory()}"));
                 FootnotesController.AddFootnote(amendmentZipxConf, titleXml, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType);
             }
 
@@ -238,7 +230,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 {
                     // For a single paragraph numbered 3, the text is prefix+"3"+postfix, then the
                     // category text, then the postfix again.
-                    description = $"{nfa.Prefix}{paragraphXml.First().Attribute("nr")?.Value}{nfa.Postfix} {AmendmentsItemType.UchylenieCalosci.GetCategory()}{nfa.Postfix}";
+                    description = $"{nfa.Prefix}{paragraphXml.First().Attribute("nr")?.Value}{nfa.Postfix} {AmendmentsItemType.Repeal.GetCategory()}{nfa.Postfix}";
                 }
             }
 

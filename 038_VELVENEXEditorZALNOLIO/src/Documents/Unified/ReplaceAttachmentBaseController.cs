@@ -73,7 +73,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 
                 // An embedded document keeps the extension of the amending file, so its name needs
                 // the full number and that extension.
-                case InternalRelationType.AttachmentIsland:
+                case InternalRelationType.AttachmentDescriptive:
                     result.FileName = amendmentRelation.RelationType.GetElementName().FormatString(
                         result.FullNumber, amendmentRelation.FileName.FileGetExt(true));
                     break;
@@ -101,7 +101,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
             if (titleElement.IsNotNull())
             {
                 FootnotesController.AddFootnote(amendmentZipxConf, titleElement, sourceDocumentAttachmentXml, amendmentUnit,
-                    AmendmentsItemType.ReplaceBody, false);
+                    AmendmentsItemType.Change, false);
             }
             else
             {
@@ -113,7 +113,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 }
 
                 FootnotesController.AddFootnote(amendmentZipxConf, annotationElement, sourceDocumentAttachmentXml, amendmentUnit, 
-                    AmendmentsItemType.ReplaceBody, true);
+                    AmendmentsItemType.Change, true);
             }
         }
 
@@ -208,8 +208,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         /// </summary>
         protected bool IsAttachment(XElement e)
         {
-            return e.IsNotNull() && e.Name.LocalName == "zalacznik" && !IsIsland(e, IslandTypeValues.Island) 
-                && !IsIsland(e, IslandTypeValues.Spreadsheet);
+            return e.IsNotNull() && e.Name.LocalName == "zalacznik" && !IsIsland(e, IslandTypeValues.Docx) 
+                && !IsIsland(e, IslandTypeValues.EXCEL);
         }
 
         protected bool IsBinary(XElement e)

@@ -4,6 +4,7 @@ using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using CommonShared.Extensions;
+using System;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -18,7 +19,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
             bool sourceIsAttachment = IsAttachment(sourceDocumentAttachmentXml);
-            bool amendmentIsIsland = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.Spreadsheet);
+            bool amendmentIsIsland = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.EXCEL);
 
             return amendmentIsIsland && sourceIsAttachment;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
-using Solmeren.Zipx.LegalActs.XmlControls;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;

@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
-using Solmeren.Zipx.LegalActs.XmlControls;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;
@@ -25,7 +24,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
             bool isBinary = IsBinary(sourceDocumentAttachmentXml);
-            bool isAmendmentDocumentIslandInLex = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.SPREADSHEET);
+            bool isAmendmentDocumentIslandInLex = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.EXCEL);
 
             return isAmendmentDocumentIslandInLex && isBinary;
         }

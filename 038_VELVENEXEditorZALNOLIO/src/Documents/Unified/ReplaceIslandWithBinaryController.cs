@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
-using Solmeren.Zipx.LegalActs.XmlControls;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;
@@ -23,7 +22,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         /// </summary>
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
-            bool isAttachmentInLex = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.LEX);
+            bool isAttachmentInLex = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.Docx);
             bool isAmendmentDocumentAttachmentBin = IsBinary(amendmentDocumentAttachmentXml);
 
             return isAttachmentInLex && isAmendmentDocumentAttachmentBin;

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
-using Solmeren.Zipx.LegalActs.XmlControls;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using CommonShared;
@@ -20,8 +19,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         /// </summary>
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
-            bool isSourceAttachmentInLex = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.LEX);
-            bool isAmendmentDocumentAttachmentInLex = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.LEX);
+            bool isSourceAttachmentInLex = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.Docx);
+            bool isAmendmentDocumentAttachmentInLex = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.Docx);
 
             return isSourceAttachmentInLex && isAmendmentDocumentAttachmentInLex;
         }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
-using Solmeren.Zipx.LegalActs.XmlControls;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using CommonShared;
@@ -19,8 +18,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
     {
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
-            bool isAttachmentInLexIsland = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.LEX);
-            bool isAmendmentDocumentIslandInSpreadsheet = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.SPREADSHEET);
+            bool isAttachmentInLexIsland = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.Docx);
+            bool isAmendmentDocumentIslandInSpreadsheet = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.EXCEL);
             return isAttachmentInLexIsland && isAmendmentDocumentIslandInSpreadsheet;
         }
 
@@ -52,7 +51,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 
             // The island type and name are changed in place, so the other island attributes and
             // siblings stay.
-            XmlSourceIsland.AddOrUpdateAttribute("typ", IslandTypeValues.SPREADSHEET.GetXmlEnum());
+            XmlSourceIsland.AddOrUpdateAttribute("typ", IslandTypeValues.EXCEL.GetXmlEnum());
             XmlSourceIsland.AddOrUpdateAttribute("nazwa", attachmentRelation.FileName);
 
             // Footnote

@@ -1,12 +1,10 @@
-using Solmeren.Common.LegalActXml.Definitions.Attributes;
 using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;
 using CommonShared;
-using CommonShared.CommonDataTypes;
 using CommonShared.Extensions;
-using VELVENEX.Editor.Common.Extensions;
 using VELVENEX.Editor.ZALNOLIO.Documents.Unified;
 using System;
 using System.Linq;
@@ -23,7 +21,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
     {
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
-            var isSourceIsland = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.Xls);
+            var isSourceIsland = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.EXCEL);
             var isAmendmentAttachment = IsBinary(amendmentDocumentAttachmentXml); //załącznik binarny
             
             return isSourceIsland && isAmendmentAttachment;

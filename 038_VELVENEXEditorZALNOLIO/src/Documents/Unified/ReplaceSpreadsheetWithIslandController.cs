@@ -1,17 +1,13 @@
-using Solmeren.Common.LegalActXml.Definitions.Attributes;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.RootElements.Common;
 using CommonShared;
-using CommonShared.CommonDataTypes;
 using CommonShared.Extensions;
-using VELVENEX.Editor.Common.Extensions;
 using VELVENEX.Editor.ZALNOLIO.Documents.Unified;
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using Solmeren.Zipx.Package.RootElements.Common.FileNames;
 using Solmeren.Zipx;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
@@ -24,7 +20,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
     {
         public override bool Validate(XElement sourceDocumentAttachmentXml, XElement amendmentDocumentAttachmentXml)
         {
-            var isSourceIsland = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.Xls);
+            var isSourceIsland = IsIsland(sourceDocumentAttachmentXml, IslandTypeValues.EXCEL);
             var isAmendmentIsland = IsIsland(amendmentDocumentAttachmentXml, IslandTypeValues.Docx);
             
             return isSourceIsland && isAmendmentIsland;

@@ -18,14 +18,11 @@ using Solmeren.Common.Extensions;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
-using Solmeren.Common.LegalActXml.Enumerations.Common;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using CommonShared.Enumerations;
-using Solmeren.Common.Extensions.EnumExtensions;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.Interfeces;
 using Solmeren.CommonClasses;
-using Solmeren.Common.LegalActXml.Enumerations.Mark;
 using VELVENEX.Editor.Import.Xml;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
@@ -148,7 +145,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 				List<IXmlInfo> xmlInfoList = null;
 				using (GetXmlInfoListBasedXmlFileController controller = new GetXmlInfoListBasedXmlFileController())
 				{
-					xmlInfoList = controller.GetXmlInfoListBasedXmlFile(unifiedFile);
+					xmlInfoList = controller.GetXmlInfoListBasedXmlFile(unifiedFile.CurrentXml);
 				}
 				var pdfDestUnifiedFilePath = Path.Combine(UnifiedZipxConf.Settings.TemporaryDirectory, ZipxFiles.PDF.FileName);
 
@@ -243,9 +240,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 					InternalFileCreator.AppendFootnotes(UnifiedZipxConf, xmlInfo);
 
 					// Consultation entries get footnotes but no internal relation.
-					if (xmlInfo.RelationType != InternalRelationType.Consultations)
+					if (xmlInfo.RelationType != InternalRelationType.Consultation)
 					{
-						UnifiedZipxConf.InternalRelations.Add(SuperiorityType.Other, xmlInfo.RelationType, xmlInfo.Id, xmlInfo.FileName, xmlInfo.Number, xmlInfo.Title, "", "");
+						UnifiedZipxConf.InternalRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Unspecified, xmlInfo.RelationType, xmlInfo.Id, xmlInfo.FileName, xmlInfo.Number, xmlInfo.Title, "", "");
 					}
 				}
 			}
@@ -298,7 +295,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 			//wprowadzenia przypisów w kilku miejsach
 			try
 			{
-				var delimiterText = AmendmentZipxConf.Mark.FullTitle.Type.GetAmendmentMultipleFootnotesText();
+				var delimiterText = Solmeren.Common.Enumerations.LegalAct.LegalActTypeExtensions.GetAmendmentMultipleFootnotesText(AmendmentZipxConf.Mark.FullTitle.Type);
 				// Footnote texts that carry "wprowadzenie" are grouped by "zmiana-id". Every text
 				// after the first in a group is rewritten to point at the first one's number. If
 				// the first has nr 4, the others read "<wprowadzenie>, <delimiter> 4". Any failure
@@ -553,7 +550,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 
 		private XElement OnAdding(AmendmentsItem amendmentItem, XElement previousElement, XElement unifiedXml, IZipxFileController unifiedFile)
 		{
-			if (amendmentItem.AmendmentType == AmendmentsItemType.Add)
+			if (amendmentItem.AmendmentType == AmendmentsItemType.Adding)
 			{
 				if (amendmentItem.CitationElement.IsNotNull())
 				{
@@ -564,7 +561,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 					for (int i = amendmentItemElements.Length - 1; i >= 0; i--)
 					{
 						var element = amendmentItemElements[i];
-						_ = FootnotesController.AddFootnote(AmendmentZipxConf, element, previousElement, amendmentItem.Parent, amendmentItem.AmendmentType);
+						FootnotesController.AddFootnote(AmendmentZipxConf, element, previousElement, amendmentItem.Parent, amendmentItem.AmendmentType);
 
 						// When the names match, the new element is a sibling of the previous one.
 						// Otherwise it is added as the previous element's last child.
@@ -623,7 +620,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 								element.Name = NamespaceHelper.N("tytul");
 							}
 
-							_ = FootnotesController.AddFootnote(AmendmentZipxConf, element, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType);
+							FootnotesController.AddFootnote(AmendmentZipxConf, element, itemXml, amendmentItem.Parent, amendmentItem.AmendmentType);
 						}
 
 						// A footnote reference that leads the replaced element is cloned into

@@ -6,19 +6,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Linq;
-using XmlExtensions = System.Xml.Linq.XElementExtensions;
 using XElement = System.Xml.Linq.XElement;
 using DescriptionAttributeExtensions = System.EnumExtensions;
 using CommonShared.Extensions;
 using Solmeren.Zipx.Package.Properties.MarkElements;
-using Solmeren.Zipx.Package.Unified.Properties.Internal;
 using Solmeren.Zipx.Package.Properties.AmendmentElements;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.Extensions;
 using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.Interfeces.Zipx;
 using Solmeren.Zipx.Package.RootElements.Common;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
@@ -70,14 +67,14 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 // starting straight with the act type.
                 switch (amendmentsItemType)
                 {
-                    case AmendmentsItemType.New:
+                    case AmendmentsItemType.Adding:
                         genericFootnoteText += "Dodany przez " + amendingActTitle + " ";
                         break;
-                    case AmendmentsItemType.StayChanges:
+                    case AmendmentsItemType.Change:
                         genericFootnoteText += "W brzmieniu ustalonym przez " + amendingActTitle + " ";
                         break;
 
-                    case AmendmentsItemType.Delete:
+                    case AmendmentsItemType.Repeal:
                         genericFootnoteText += "Uchylony przez " + amendingActTitle + " ";
                         break;
                 }
@@ -86,15 +83,15 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
             {
                 switch (amendmentsItemType)
                 {
-                    case AmendmentsItemType.New:
+                    case AmendmentsItemType.Adding:
                         genericFootnoteText += "Dodany przez ";
                         break;
 
-                    case AmendmentsItemType.StayChanges:
+                    case AmendmentsItemType.Change:
                         genericFootnoteText += "W brzmieniu ustalonym przez ";
                         break;
 
-                    case AmendmentsItemType.Delete:
+                    case AmendmentsItemType.Repeal:
                         genericFootnoteText += "Uchylony przez ";
                         break;
                 }

@@ -17,5 +17,6 @@ namespace Solmeren.Common.Attributes
         public bool HasPostfix { get { return !string.IsNullOrEmpty(Postfix); } }
         public bool HasValue { get { return !string.IsNullOrEmpty(Value); } }
         public bool HasAmendmentName { get { return !string.IsNullOrEmpty(AmendmentName); } }
+        public bool HasAmendmentShortName { get { return !string.IsNullOrEmpty(AmendmentShortName); } }
     }
 }

@@ -96,6 +96,18 @@ namespace System.Xml.Linq {
             }
         }
 
+        /// <summary>
+        /// The unit number ("nr" attribute), or null when the element or the attribute is missing.
+        /// </summary>
+        public string Number {
+            get {
+                if (this.Element.IsNotNull() && this.Element.Attribute("nr") != null) {
+                    return this.Element.Attribute("nr").Value;
+                }
+                return null;
+            }
+        }
+
         private bool FindChild(XElement xe) {
             return xe.Name.LocalName == this.Element.Name.LocalName;
         }

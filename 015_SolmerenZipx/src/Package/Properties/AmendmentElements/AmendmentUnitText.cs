@@ -11,7 +11,7 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
     {
         public Boolean IsMulti { get; private set; }
 
-        public String Text { get; private set; }
+        public String Text { get; set; }
 
         public String SimpleText { get; private set; }
 
@@ -34,6 +34,15 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
                 return String.Empty;
             }
         }
+
+        /// <summary>
+        /// The unit and number the text was built for; not serialized.
+        /// </summary>
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
+        public Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit Unit { get; set; }
+
+        [Solmeren.Common.Attributes.PropertyVisibilityAttribute(false)]
+        public String UnitNumber { get; set; }
 
         public AmendmentUnitText()
         {

@@ -30,6 +30,11 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
         Omission = 3,
 
         // An item that makes no amendment (038 SourceDocumentControl skips it when locking source elements).
-        None = 4
+        None = 4,
+        // Kinds of the amendment links read by 038 XmlAmendmentInfo: aa:// (amendment),
+        // ac:// (comparative) and ar:// (attachment).
+        Amendment = 5,
+        Comparative = 6,
+        Attachment = 7
     }
 }

@@ -62,6 +62,12 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
             return null;
         }
 
+        public Boolean Exists(String id)
+        {
+            var idclean = id.Replace("fnote://", "").ToLower();
+            return list.Any(zz => zz.Id.ToLower() == idclean);
+        }
+
         public List<Footnote> GetByTabName(String tabName)
         {
             return list.Where(zz => zz.TabName == tabName).ToList();

@@ -47,6 +47,14 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         /// </summary>
         public bool IsOsrBinary { get; set; }
 
+        /// <summary>
+        /// Tracking-changes state of an attachment (030 DocumentTabsHelper, 041 BinaryAttachmentControl, 038 unified text).
+        /// </summary>
+        public bool AddedInTrackingChangesMode { get; set; }
+        public bool DeleteInTrackingChangesMode { get; set; }
+        public bool AcceptedOrRejected { get; set; }
+        public string UserWhoAddAnAttachment { get; set; }
+
 
         /// <summary>
         /// Text fields start as empty strings so that ToString, GetTabName and GetFullNumber can

@@ -64,6 +64,10 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         Bestia = 24,
 
         // The editor the signer (036) fills the act header and title in, after a change of date or number.
-        FillForm = 25
+        FillForm = 25,
+
+        // Relations of islands the unified-text controllers (038) name files for: forbidden islands and table images.
+        IslandZakazane = 26,
+        TableImage = 27
     }
 }

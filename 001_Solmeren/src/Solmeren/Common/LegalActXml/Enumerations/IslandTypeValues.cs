@@ -29,6 +29,10 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("dokument")]
         Dokument,
         [Description("wzor")]
-        Wzor
+        Wzor,
+        // Island types the unified-text controllers (038 Documents/Unified) tell apart.
+        TABLE_IMAGE,
+        MaterialZrodlowy,
+        TablicaKolorow
     }
 }

@@ -68,6 +68,9 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("ac")]
         ACIsland,
         [Description("ar")]
-        ARIsland
+        ARIsland,
+        // Link kinds the 038 GroupAndSort controller sorts amendments by (quoting, new wording, omitted unit,
+        // norms area turned off) and a link with no target document.
+        Quoting, RewordValue, OmittRedactionalUnitValue, AreaOfNormsTurnOffValue, brakDokumentuDocelowego
     }
 }

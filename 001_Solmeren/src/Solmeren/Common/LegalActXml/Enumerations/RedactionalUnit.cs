@@ -353,5 +353,11 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [ElementName("wprowadzenie")]
         Intro,
         UnitAdd, InterChanged, DifferenceFormula, DifferenceFormulaAmendment, Spreadsheet,
+        // A unit of a consolidation change whose element name is empty (038 ConsolidationChangeItemInfo).
+        NotDefined,
+        // An appendix unit tested by 038 AmendmentCommons alongside the attachments.
+        appendix2,
+        // The sub-point element and the fallback for any other element name, as the 038 GroupAndSort units read them.
+        podpunkt, Inny,
     }
 }
