@@ -16,13 +16,11 @@ namespace VELVENEX.UI.CommandLine
         private static readonly XmlSerializer serializer = new XmlSerializer(typeof(CommandLineFile));
 
         /// <summary>
-        /// Folder of the program the request is for.
+        /// The callers hand in the program's folder; the request's paths are stored whole, so it is
+        /// not needed to read or write them.
         /// </summary>
-        public string ApplicationPath { get; }
-
         public CommandLineFileController(string applicationPath)
         {
-            ApplicationPath = applicationPath;
         }
 
         /// <summary>
