@@ -146,8 +146,8 @@ namespace VELVENEX.Editor.UI
                 // enough to rebuild.
                 foreach (var item in config.InternalRelations)
                 {
-                    if (item.RelationType != InternalRelationType.ZalacznikBinarny &&
-                        item.RelationType != InternalRelationType.UzasadnienieBinarne &&
+                    if (item.RelationType != InternalRelationType.AttachmentBinary &&
+                        !item.IsJustificationBinary &&
                         !zipxFile.FileExists(ZipxFiles.GetContentFilePath(item.FileName)))
                     {
                         fixing = true;

@@ -22,11 +22,7 @@ namespace Tests.LegislatorConfiguration
     {
         internal static readonly Lazy<bool> registered = new Lazy<bool>(() =>
         {
-            Legislator.Configuration.Program.Main();
-            Legislator.Forms.Program.Main();
-            VELVENEX.Legalis.Program.Main();
-            DependencyInjectionController.Instance.Verify();
-            return true;
+            return Legislator.UI.Program.RegisterControllers();
         });
 
         private readonly string dir = Path.Combine(Path.GetTempPath(), "lcfg-" + Guid.NewGuid().ToString("N"));

@@ -117,6 +117,15 @@ namespace System
 
 
         /// <summary>
+        /// Like DateTime.Compare: less than zero when date is earlier than other, zero when equal,
+        /// more than zero when later.
+        /// </summary>
+        public static int CompareDateTime(this DateTime date, DateTime other)
+        {
+            return DateTime.Compare(date, other);
+        }
+
+        /// <summary>
         /// Zwraca datę w formacie "2014-01-01"
         /// </summary>
         /// <param name="date"></param>

@@ -1230,6 +1230,33 @@ namespace System
         }
 
         /// <summary>
+        /// A new unique id, as string.Empty.GenerateId() (the VELVENEX parts call it so).
+        /// </summary>
+        public static string GenerateId()
+        {
+            return string.Empty.GenerateId();
+        }
+
+        /// <summary>
+        /// The user name of a "domain\user" text (the last part after a backslash); any other text as it is.
+        /// </summary>
+        public static string GetUserName(this string domainAndUser)
+        {
+            // A null input throws NullReferenceException here.
+            if (domainAndUser.Contains("\\"))
+            {
+                var user = domainAndUser.Split('\\');
+                if (user.Length > 1)
+                {
+                    // The last segment wins, so "a\b\c" gives "c" and a trailing backslash as in "domain\"
+                    // gives an empty string.
+                    return user[user.Length - 1];
+                }
+            }
+            return domainAndUser;
+        }
+
+        /// <summary>
         /// Generates the id.
         /// </summary>
         /// <param name="text">The text.</param>

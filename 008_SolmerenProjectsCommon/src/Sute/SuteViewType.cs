@@ -40,5 +40,10 @@ namespace Solmeren.ProjectsCommon.Sute
         DocumentResorcOfflineDraft,
         Redaction,
         Signer,
+
+        /// <summary>
+        /// Dokument ze śledzeniem zmian (038 TrackingChangesAmendmentController)
+        /// </summary>
+        Tracking,
     }
 }

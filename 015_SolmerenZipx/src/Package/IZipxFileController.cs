@@ -31,6 +31,11 @@ namespace Solmeren.Zipx
         ILegalActXmlFile GetLegalAct();
         int GetAttachemntsCountInXml();
         bool HasAttachemntsOrJustificationInXml();
+
+        /// <summary>
+        /// True when the act in the package is marked final (LegalActStatus.Final).
+        /// </summary>
+        bool IsFinally { get; }
         IZipxFileController GetUnifiedZipx(int sollalorLegalActId, string destFilePath);
 
         /// <summary>
@@ -51,6 +56,11 @@ namespace Solmeren.Zipx
         void SaveConfig<T>(T config, bool saveAll) where T : class;
         void SaveAll();
         void SaveLastModifierInfo(string fileName, bool force);
+
+        /// <summary>
+        /// Writes an entry of another package (listed by ZipxZip) into this one under the same path.
+        /// </summary>
+        void Copy(ZipxZipEntry entry);
         bool SaveAs(ZipxFileInfo fileInfo, string destFilePath);
         bool SaveAs(string internalPath, string destFilePath);
         void SaveAttachmentsTo(string directory);

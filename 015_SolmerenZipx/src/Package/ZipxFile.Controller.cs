@@ -138,6 +138,11 @@ namespace Solmeren.Zipx.Package
                 Save(internalPath, File.ReadAllBytes(sourceFilePath), saveAll);
         }
 
+        public void Copy(ZipxZipEntry entry)
+        {
+            Save(entry.FileName, ArchiveHelper.GetFileData(entry.ZipFilePath, entry.FileName));
+        }
+
         public void Save(string internalPath, byte[] data)
         {
             Save(internalPath, data, false);

@@ -99,6 +99,11 @@ namespace Solmeren.Zipx.Package
             }
         }
 
+        public bool IsFinally
+        {
+            get { return LegalAct != null && LegalAct.Mark != null && LegalAct.Mark.Status == Solmeren.Common.LegalActXml.Enumerations.LegalActStatus.Final; }
+        }
+
         /// <summary>
         /// Reference to <code>ILegalActXmlFile</code> representation
         /// of an xml file inside Zipx package, containing legal act 

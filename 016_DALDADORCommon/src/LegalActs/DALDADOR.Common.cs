@@ -246,6 +246,8 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         Solmeren.Common.Enumerations.LegalAct.LegalActType? Type { get; }
 
         bool IsEmpty { get; }
+
+        string OldSollalorId { get; }
     }
 }
 

@@ -6,6 +6,7 @@ namespace DALDADOR.Common.LegalActs
     public enum OfficialJournalPublishStatus
     {
         Pending = 0,
-        Published = 1
+        Published = 1,
+        ConcludedOn = 2
     }
 }

@@ -48,6 +48,15 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
         #region Get
         /// <summary>
+        /// Extensions (with the dot) of the package's JSON configuration files (settings, configuration,
+        /// mark, integration): package listings made to copy content between packages leave them out.
+        /// </summary>
+        public static IEnumerable<string> GetConfigurationJsonFileExtensionsBlackList()
+        {
+            return new[] { ".json" };
+        }
+
+        /// <summary>
         /// Zwraca listę słów kluczowych.
         /// </summary>
         /// <param name="documents"></param>

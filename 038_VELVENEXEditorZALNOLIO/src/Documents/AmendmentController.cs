@@ -47,6 +47,9 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using LegalActType = Solmeren.Common.Enumerations.LegalAct.LegalActType;
+using LegalActRelationType = Solmeren.Common.Enumerations.LegalAct.LegalActRelationType;
+using SuperiorityType = Solmeren.Common.Enumerations.SuperiorityType;
 
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents
@@ -80,7 +83,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             try
             {
                 Solmeren.WindowsForms.Splash.WaitForm.Hide();
-                Form form = new object().MainForm();
+                Form form = new object().MainForm<Form>();
                 using (AmendmentLegalActWizardForm frm = new AmendmentLegalActWizardForm())
                 {
                     if (frm.ShowDialog(form) == DialogResult.OK)
@@ -90,7 +93,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
                         var amendmentInfo = frm.AmendmentDocument;
 
-                        var mark = new Mark(amendmentInfo.Type, LegalActStatus.Projekt, amendmentInfo.Date, amendmentInfo.Number,
+                        var mark = new Mark(amendmentInfo.Type.GetDescription().GetEnumByDescription<LegalActType>(), LegalActStatus.Projekt, amendmentInfo.Date, amendmentInfo.Number,
                                              amendmentInfo.LegislativeBody.Nominative, amendmentInfo.LegislativeBody.Genetive,
                                              amendmentInfo.Title, true);
 
@@ -438,7 +441,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 // This throw-away Mark only supplies an empty act root, so the
                                 // quotation XML gets the right namespace for export. Its type,
                                 // number and body never reach the document.
-                                var ztmp = new Mark(LegalActType.Uchwala, LegalActStatus.Projekt, DateTime.Now, "1", "Rada", "Rady", "w sprawie ", false);
+                                var ztmp = new Mark(LegalActType.uchwala, LegalActStatus.Projekt, DateTime.Now, "1", "Rada", "Rady", "w sprawie ", false);
                                 var xtmp = ztmp.GetEmptyLegalAct();
 
                                 var xCytowanie = new XElement(XName.Get("cytowanie", xtmp.Name.NamespaceName), new XAttribute("id", string.Empty.GenerateId()));
@@ -533,7 +536,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 using (var c = new ControllerLegislator(true))
                                 {
                                     var tempFile = Path.Combine(editor.ZipxConf.Settings.TemporaryDirectory, string.Concat(string.Empty.GenerateId(), ".docx"));
-                                    c.ExportToWordML(ExportSaveFormat.WordML, xtmp, editor.ZipxConf.Settings.TemporaryDirectory, editor.ZipxConf, tempFile);
+                                    c.ExportToWordML(ExportSaveFormat.WordML, xtmp, editor.ZipxConf.Settings.TemporaryDirectory, editor.ZipxConf, tempFile, false);
 
                                     if (tempFile.FileExists())
                                     {
@@ -964,7 +967,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 var defaultAttachment = sourceDocuments.Where(xe => xe.IsDefault).First();
                 MarkFullTitle markFullTitle = new MarkFullTitle
                 {
-                    Type = amendmentInfo.Type,
+                    Type = amendmentInfo.Type.GetDescription().GetEnumByDescription<LegalActType>(),
                     Date = amendmentInfo.Date,
                     Title = amendmentInfo.Title,
                     Visible = true,
@@ -1008,12 +1011,12 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
                 foreach (var item in sourceDocuments)
                 {
-                    zipxConf.ExternalRelations.Links.Add(SuperiorityType.WyzszyInny, LegalActRelationType.Nowelizowany, item.LegalAct.Id.ToString(), item.LegalAct.FullTitle);
+                    zipxConf.ExternalRelations.Links.Add(SuperiorityType.Master, LegalActRelationType.Change, item.LegalAct.Id.ToString(), item.LegalAct.FullTitle);
 
                     var afi = new AmendmentWorkingFolderItem()
                     {
                         LegalActId = item.LegalAct.Id,
-                        LegalActType = item.LegalAct.Type,
+                        LegalActType = item.LegalAct.Type.GetDescription().GetEnumByDescription<LegalActType>(),
                         LegalActNumber = item.LegalAct.Number,
                         LegislativeBody = new AmendmentsLegislativeBody() { Nominative = item.LegislativeBody.Nominative, Genetive = item.LegislativeBody.Genetive },
                         LegalActDate = item.LegalAct.Date.HasValue ? item.LegalAct.Date.Value : System.DateTime.MinValue,

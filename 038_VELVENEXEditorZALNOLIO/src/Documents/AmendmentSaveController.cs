@@ -166,7 +166,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     // AddAmendmentsBinaryAttachments handles their relations separately.
                     if (xmlInfo.RelationType != InternalRelationType.AttachmentBinary)
                     {
-                        unifiedLapcConf.InternalRelations.Add(SuperiorityType.Rowny, xmlInfo.RelationType, xmlInfo.Id, xmlInfo.FileName, xmlInfo.Number, xmlInfo.Title);
+                        unifiedLapcConf.InternalRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Equal, xmlInfo.RelationType, xmlInfo.Id, xmlInfo.FileName, xmlInfo.Number, xmlInfo.Title, "", "");
                     }
                 }
             }
@@ -581,7 +581,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 List<IXmlInfo> xmlInfoList = null;
                 using (var xmlInfoListController = new GetXmlInfoListBasedXmlFileController())
                 {
-                    xmlInfoList = xmlInfoListController.GetXmlInfoListBasedXmlFile(comparativeFile);
+                    xmlInfoList = xmlInfoListController.GetXmlInfoListBasedXmlFile(comparativeXml);
                 }
 
 
@@ -749,7 +749,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// </summary>
         void AddAmendmentsIslands(ref IZipxFileController zipx, ref IZipxConfiguration zipxConf, ref AmendmentWorkingFolderItem folder, IZipxFileController comparativeFile, ref XElement comparativeXml, ref IZipxConfiguration comparativeZipxConf)
         {
-            var amendmentIslands = zipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.Wyspa || x.FileName.ToLower().EndsWith(IslandTypeValues.WyspaDokumentu.GetXmlEnum()));
+            var amendmentIslands = zipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.AttachmentDescriptive || x.FileName.ToLower().EndsWith(IslandTypeValues.WyspaDokumentu.GetXmlEnum()));
             if (amendmentIslands.Count() > 0)
             {
                 foreach (var amendmentIsland in amendmentIslands)

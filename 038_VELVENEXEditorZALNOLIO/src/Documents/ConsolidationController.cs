@@ -33,6 +33,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using static Solmeren.Zipx.Package.RootElements.Common.NamespaceHelper;
+using OfficialJournalPublishStatus = DALDADOR.Common.LegalActs.OfficialJournalPublishStatus;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents
 {
@@ -82,7 +83,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 			Solmeren.WindowsForms.Splash.WaitForm.Hide();
 			bool isExceptionToAnyDocument = false;
-			Form parent = new object().MainForm();
+			Form parent = FormExtensions.MainForm(null);
 
 			try
 			{
@@ -92,7 +93,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 					{
 						AmendmentLegalActInfo alai = frm.ConsolidationDocument;
 
-						var mark = new Mark(alai.Type, LegalActStatus.ProjectOfConsolidationAct, alai.Date, alai.Number, alai.LegislativeBody.Nominative, alai.LegislativeBody.Genetive, alai.Title, true);
+						var mark = new Mark(alai.Type.GetElementName().GetEnumByElementName(LegalActType.Undefined), LegalActStatus.ProjectOfConsolidationAct, alai.Date, alai.Number, alai.LegislativeBody.Nominative, alai.LegislativeBody.Genetive, alai.Title, true);
 						mark.Id = markId;
 
 						if (!string.IsNullOrEmpty(fileName))
@@ -498,7 +499,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								#region zmiana zalacznika w obwieszczeniu
 
 								var da = unifiedXml.Name.LocalName.ToLegalActType();
-								var xx_Type = da.IsNotNull() && da.HasValue ? da.Value : CommonShared.Enumerations.LegalActType.LegalAct;
+								var xx_Type = da.IsNotNull() && da.HasValue ? da.Value.GetElementName().GetEnumByElementName(CommonShared.Enumerations.LegalActType.LegalAct) : CommonShared.Enumerations.LegalActType.LegalAct;
 
 								// The consolidated act root is renamed to "zalacznik" number 1 so
 								// that it can be embedded as the notice's attachment. Its original
@@ -655,20 +656,20 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								new InternalFileCreator(ZipxConfigurationController).CreateInternalFiles(xZipxFile, false);
 
 								// The configuration is reloaded so that it holds the internal
-								// relations created above. Relation "1" of type DocumentBody is
+								// relations created above. Relation "1" of type Attachment is
 								// then flagged as the consolidation, and SaveUnifiedFile looks for
 								// that flag.
 								config.LoadConfigurationFromZipx(xZipxFile);
 
-								var lastChangeInfo = config.InternalRelations.Where(x => x.RelationType == InternalRelationType.DocumentBody && x.Number == "1").FirstOrDefault();
+								var lastChangeInfo = config.InternalRelations.Where(x => x.RelationType == InternalRelationType.Attachment && x.Number == "1").FirstOrDefault();
 								// This throws when no such relation exists, and the outer catch
 								// turns the exception into a message box and a null result.
 								lastChangeInfo.IsConsolidation = true;
 
 								//odwolanie do dokumentu skonsolidowanego
 								config.ExternalRelations.Links.Add(
-									CommonShared.Enumerations.SuperiorityType.None,
-									CommonShared.Enumerations.LegalActRelationType.Overwriting,
+									Solmeren.Common.Enumerations.SuperiorityType.Unspecified,
+									LegalActRelationType.Uniform,
 									frm.Documents.First().LegalAct.Id.ToString(),
 									frm.Documents.First().Title);
 
@@ -706,9 +707,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 				foreach (InternalRelation item in unifiedZipxConf.InternalRelations)
 				{
 					if (item.RelationType == InternalRelationType.Attachment ||
-						item.RelationType == InternalRelationType.ExternalLink ||
-						item.RelationType == InternalRelationType.EmbeddedLink ||
-						item.RelationType == InternalRelationType.Graphics)
+						item.RelationType == InternalRelationType.AttachmentBinary ||
+						item.RelationType == InternalRelationType.AttachmentDescriptive ||
+						item.RelationType == InternalRelationType.Image)
 					{
 						string filePath = unifiedZipx.GetFilePath(item.FileName, true);         
 						if (filePath.FileExists())
@@ -766,7 +767,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 							var mark = new Mark();
 							mark.LoadXml(defaultZipxMarkXml);
 
-							if (mark.FullTitle.Type == CommonShared.Enumerations.LegalActType.ActsExplanationTechnicalAndAdministrative &&
+							if (mark.FullTitle.Type.GetElementName() == CommonShared.Enumerations.LegalActType.ActsExplanationTechnicalAndAdministrative.GetElementName() &&
 								mark.ConsolidationMark.IsNotNull() &&
 								mark.ConsolidationMark.LegislativeBodies.IsNotNull() &&
 								mark.ConsolidationMark.LegislativeBodies.First.IsNotNull())
@@ -1070,6 +1071,47 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 		/// <summary>
 		/// This recognises amendment footnotes by the opening words of their text.
 		/// </summary>
+		/// <summary>
+		/// A reworded unit comes into the consolidated text with the id of its new wording (the
+		/// element quoted in the amending act), while the amendment's link names the replaced unit.
+		/// That unit gets the link's target id back, so the footnotes are found by it. Additions
+		/// keep the quoted ids: they are matched through the quotation.
+		/// </summary>
+		private void RepairChangedElementsId(IEnumerable<SourceLegalActInfo> changes, XElement unifiedXml)
+		{
+			foreach (var document in changes)
+			{
+				using (var changedDocumentXmlFile = ZipxFileController.Open(document.LocalFilePath, null, false, false, false, null))
+				{
+					var changedDocumentXml = changedDocumentXmlFile.GetXml();
+
+					if (changedDocumentXml.IsNull())
+						continue;
+
+					var links = changedDocumentXml.Descendants().Where(c => c.Name.LocalName == "link" && c.Attribute("typ").Value() == Solmeren.Common.LegalActXml.Enumerations.LinkTypeValues.NormOrderModification.GetDescription());
+
+					foreach (var link in links)
+					{
+						var cel = link.Attribute("cel").Value().Split('.');
+
+						if (cel.Length < 2 || cel[1].IsNullOrEmpty() || unifiedXml.Descendants().Any(x => x.Attribute("id").Value() == cel[1]))
+							continue;
+
+						var quoted = link.Parent?.Elements(N("cytowanie")).FirstOrDefault()?.Elements().FirstOrDefault();
+						var quotedId = quoted.IsNotNull() ? quoted.Attribute("id").Value() : string.Empty;
+
+						if (quotedId.IsNotNullOrEmpty())
+						{
+							var inUnified = unifiedXml.Descendants().FirstOrDefault(x => x.Attribute("id").Value() == quotedId);
+
+							if (inUnified.IsNotNull())
+								inUnified.Attribute("id").Value = cel[1];
+						}
+					}
+				}
+			}
+		}
+
 		private IEnumerable<XElement> FindUnifiedFootnoteTexts(XElement unifiedXml)
 		{
 			return unifiedXml.Descendants().Where(t => t.Name.LocalName == "tresc-przypisu" && 
@@ -1195,8 +1237,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 				{
 					Id = consolidationConfig.WorkingFolder.First().LegalActId.ToString(),
 					Description = unifiedMark.GetFullTitleText(),
-					Name = CommonShared.Enumerations.LegalActRelationType.Basic,
-					Type = CommonShared.Enumerations.SuperiorityType.None
+					Name = LegalActRelationType.Unified,
+					Type = Solmeren.Common.Enumerations.SuperiorityType.Unspecified
 				};
 
 				links.Add(link);
@@ -1296,7 +1338,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 						if (unifiedId.IsNotNullOrEmpty())
 						{
 							unifiedXml.Attribute("id").Value = unifiedId;
-							newConsolidationConfig.SetId(consolidationTargetZipx, unifiedId);
+							newConsolidationConfig.SetId(unifiedId);
 						}
 
 						//usuwam przypisy wraz z ich trescia
@@ -1337,7 +1379,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								}
 
 							}
-							else if (item.Key.RelationType == InternalRelationType.ExternalLink)
+							else if (item.Key.RelationType == InternalRelationType.AttachmentBinary)
 							{
 								if (item.Key.IsWorksheet())
 								{
@@ -1360,7 +1402,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 									attachments.Attribute("nazwa").Value = item.Key.FileName;
 								}
 							}
-							else if (item.Key.RelationType == InternalRelationType.EmbeddedLink)
+							else if (item.Key.RelationType == InternalRelationType.AttachmentDescriptive)
 							{
 								//robie zastepstwo za ZipxZalacznikRO.cs
 
@@ -1391,7 +1433,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
 							using (var getInfo = new GetXmlInfoListBasedXmlFileController())
 							{
-								listXmls = getInfo.GetXmlInfoListBasedXmlFile(consolidationTargetZipx);
+								listXmls = getInfo.GetXmlInfoListBasedXmlFile(consolidationTargetZipx.GetXml());
 							}
 
 							string url = Path.Combine(newConsolidationConfig.Settings.TemporaryDirectory, ZipxFiles.PDF.FileName);

@@ -36,6 +36,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
     using CommonShared.Enumerations;
     using CommonShared.Extensions;
     using System.Collections.Generic;
+    using LegalActType = CommonShared.Enumerations.LegalActType;
+    using LegalActRelationType = CommonShared.Enumerations.LegalActRelationType;
+    using SuperiorityType = Solmeren.Common.Enumerations.SuperiorityType;
 
     using VELVENEX.Editor.ZALNOLIO.Common;
 
@@ -72,7 +75,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             try
             {
                 Solmeren.WindowsForms.Splash.WaitForm.Hide();
-                var form = new object().MainForm();
+                var form = FormExtensions.MainForm(null);
 
                 using (var f = new AmendmentLegalActWizardForm())
                 {
@@ -91,7 +94,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
                         var dokument = f.AmendmentDocument;
                         var mark = new Solmeren.Zipx.Package.Properties.MarkElements.Mark(
-                            legalActType: dokument.Type,
+                            legalActType: dokument.Type.GetElementName().GetEnumByElementName(Solmeren.Common.Enumerations.LegalAct.LegalActType.Undefined),
                             status: Solmeren.Common.LegalActXml.Enumerations.LegalActStatus.TechnicalFilingWithExecutionDate,
                             date: dokument.Date,
                             number: dokument.Number,
@@ -148,7 +151,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
                 var fullTitle = new MarkFullTitle()
                 {
-                    Type = amendmentInfo.Type,
+                    Type = amendmentInfo.Type.GetElementName().GetEnumByElementName(Solmeren.Common.Enumerations.LegalAct.LegalActType.Undefined),
                     Date = amendmentInfo.Date,
                     Title = amendmentInfo.Title,
                     Visible = false,
@@ -221,14 +224,14 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     // joint repeal, and any other type links as a joint change.
                     cfgCore.ExternalRelations.Links.Add(SuperiorityType.Equal,
                                                         amendmentInfo.Type == LegalActType.TechnicalDocument
-                                                            ? LegalActRelationType.JointRepeal
-                                                            : LegalActRelationType.JointChange,
+                                                            ? Solmeren.Common.Enumerations.LegalAct.LegalActRelationType.Repeal
+                                                            : Solmeren.Common.Enumerations.LegalAct.LegalActRelationType.Change,
                                                         source.LegalAct.Id.ToString(), source.LegalAct.FullTitle);
 
                     var item = new Solmeren.Zipx.Package.Properties.AmendmentElements.AmendmentWorkingFolderItem
                     {
                         LegalActId = source.LegalAct.Id,
-                        LegalActType = source.LegalAct.Type,
+                        LegalActType = source.LegalAct.Type.GetElementName().GetEnumByElementName(Solmeren.Common.Enumerations.LegalAct.LegalActType.Undefined),
                         LegalActDate = source.LegalAct.Date ?? DateTime.MinValue,
                         LegalActNumber = source.LegalAct.Number,
 
@@ -310,7 +313,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 ExportSaveFormat.OxmlPackage,
                                 legalActXml.XmlDocument,
                                 cfgCore.Settings.TemporaryDirectory, cfgCore,
-                                editFile);
+                                editFile, cfgCore.Mark.FullTitle.Visible);
 
                             lapx.Save(ZipxFiles.MAIN_EDIT, editFile);
                         }

@@ -28,6 +28,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using SuperiorityType = CommonShared.Enumerations.SuperiorityType;
+using LegalActRelationType = CommonShared.Enumerations.LegalActRelationType;
 
 namespace VELVENEX.Editor.ZALNOLIO.Documents
 {
@@ -57,7 +59,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         public string Execute()
         {
             WaitForm.Hide();
-            var form = new object().MainForm();
+            var form = FormExtensions.MainForm(null);
 
             using (var wizard = new TrackingChangesAmendmentLegalActWizardForm())
             {
@@ -74,7 +76,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         {
             // A fresh generated id is used for the file name. Any file with that name is deleted
             // first so that Create starts from an empty path.
-            var path = Path.Combine(ConfigFileController.TempDirectory, string.Concat(CommonShared.StringExtensions.GenerateId(string.Empty), ".zipx"));
+            var path = Path.Combine(ConfigFileController.TempDirectory, string.Concat(string.Empty.GenerateId(), ".zipx"));
             if (path.FileExists())
             {
                 path.FileDelete();
@@ -93,7 +95,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 // The title starts with a configured opening text, then the optional "Nr" number,
                 // the body in the genitive, and the title without its trailing dot.
                 var startType = (AmendmentTitleStartTextType)ConfigFileController.ConfigFile.EditorSettings.AmendmentTitleStartWith;
-                fullTitle = amendmentConfiguration.Mark.FullTitle.Type.GetAmendmentTitleStartText(startType);
+                fullTitle = amendmentConfiguration.Mark.FullTitle.Type.GetElementName().GetEnumByElementName(CommonShared.Enumerations.LegalActType.LegalAct).GetAmendmentTitleStartText(startType);
                 if (!string.IsNullOrEmpty(amendmentConfiguration.Mark.FullTitle.Numbers.Default.Number))
                 {
                     fullTitle += "Nr " + amendmentConfiguration.Mark.FullTitle.Numbers.Default.Number + " ";
@@ -124,7 +126,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             {
                 // One generated id is shared by the mark, the settings and every related part of
                 // the new configuration.
-                var id = CommonShared.StringExtensions.GenerateId(string.Empty);
+                var id = string.Empty.GenerateId();
                 var nes = new MarkFullTitle
                 {
                     Type = amendmentConfiguration.Mark.FullTitle.Type,
@@ -150,7 +152,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     new AmendmentWorkingFolder { Id = id });
 
                 // Records that the draft amends the source act, using its id and full title.
-                m.ExternalRelations.Links.Add(SuperiorityType.Subordinate, LegalActRelationType.Nowelizuje, amendmentConfiguration.Mark.SollalorLegalActId, amendmentConfiguration.Mark.FullTitle.ToString());
+                m.ExternalRelations.Links.Add(Solmeren.Common.Enumerations.SuperiorityType.Slave, Solmeren.Common.Enumerations.LegalAct.LegalActRelationType.Change, amendmentConfiguration.Mark.SollalorLegalActId, amendmentConfiguration.Mark.FullTitle.ToString());
 
                 // The working folder entry points at the source act and marks it as the default
                 // one. Its file name matches the content path used further down.
@@ -286,7 +288,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 xml.Add(new XElement(
                         "akapit",
                         new XAttribute("nr", "1"),
-                        new XAttribute("id", CommonShared.StringExtensions.GenerateId(string.Empty)),
+                        new XAttribute("id", string.Empty.GenerateId()),
                         new XText(((char)160).ToString()))
                         );
 

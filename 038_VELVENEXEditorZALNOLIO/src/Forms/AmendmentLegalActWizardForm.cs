@@ -30,6 +30,7 @@ using Legislator.Forms;
 using System.Xml.Linq;
 using System.ComponentModel;
 using LegalActType = CommonShared.Enumerations.LegalActType;
+using LegalActRelationType = Solmeren.Common.Enumerations.LegalAct.LegalActRelationType;
 
 namespace VELVENEX.Editor.ZALNOLIO.Forms
 {
@@ -624,7 +625,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
                                             {
                                                 if (string.IsNullOrEmpty(internalRelationsItem.Parent))
                                                 {
-                                                    if (internalRelationsItem.RelationType == InternalRelationType.RelationAttachement)
+                                                    if (internalRelationsItem.RelationType == InternalRelationType.Attachment)
                                                     {
                                                         var attachemtnsNode = newNode.Nodes.Add(internalRelationsItem.Id, internalRelationsItem.ToString());
                                                         attachemtnsNode.Tag = internalRelationsItem.Number;

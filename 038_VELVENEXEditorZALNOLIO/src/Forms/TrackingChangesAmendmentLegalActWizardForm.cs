@@ -22,6 +22,7 @@ using VELVENEX.Editor.ZALNOLIO.Common;
 using VELVENEX.Editor.Import.Xml;
 using VELVENEX.Editor.Services;
 using VELVENEX.Editor.Services.DALDADOR;
+using LegalActsService = VELVENEX.Editor.Services.DALDADOR.LegalActsService;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;

@@ -271,6 +271,20 @@ namespace VELVENEX.Editor.Core.Controls
 
 		
 		/// <summary>
+		/// Number of attachments ("zalacznik" elements) of the act the tree shows, read from its XML;
+		/// 0 for an empty tree.
+		/// </summary>
+		public int AttachmentsCount
+		{
+			get
+			{
+				var element = this.treeView.Entities == null ? null : this.treeView.Entities.OfType<TableOfContentTreeElement>().FirstOrDefault(x => x.Xml != null);
+				return element == null ? 0 : element.Xml.AncestorsAndSelf().Last().Descendants()
+					.Count(x => x.Name.LocalName == RedactionalUnit.zalacznik.GetElementName());
+			}
+		}
+
+		/// <summary>
 		/// Pobiera zaznaczone elementy drzewa
 		/// </summary>
 		public IEnumerable<TableOfContentTreeElement> CheckedEntities

@@ -198,6 +198,75 @@ namespace VELVENEX.Editor.Core.Data
             }
             return null;
         }
+        /// <summary>
+        /// The same walk as GetNext: the next sibling, or for a root the next root.
+        /// </summary>
+        public TableOfContentTreeElement NextSibling(TableOfContentControl parent)
+        {
+            return GetNext(parent);
+        }
+        /// <summary>
+        /// Returns the sibling before this element; for a root, the root before it in the control's
+        /// entities. It returns null when nothing precedes.
+        /// </summary>
+        public TableOfContentTreeElement PreviousSibiling(TableOfContentControl parent)
+        {
+            IEnumerable<TableOfContentTreeElement> siblings = null;
+            if (this.GetParent != null)
+            {
+                siblings = this.GetParent.GetChildren;
+            }
+            else if (parent != null && parent.Entities != null)
+            {
+                siblings = parent.Entities.Where(xe => xe.GetParent == null).OfType<TableOfContentTreeElement>();
+            }
+            TableOfContentTreeElement previous = null;
+            if (siblings != null)
+            {
+                foreach (var item in siblings)
+                {
+                    if (item == this)
+                    {
+                        return previous;
+                    }
+                    previous = item;
+                }
+            }
+            return null;
+        }
+        public bool HasChildren
+        {
+            get { return m_Children.Count > 0; }
+        }
+        public void SetUnit(RedactionalUnit unit)
+        {
+            Unit = unit;
+        }
+        /// <summary>
+        /// Finds, in this element and below, the element for the same unit (same XML element or
+        /// UnitId) as the given one, which may come from another tree over the same document. Null
+        /// when none matches.
+        /// </summary>
+        public TableOfContentTreeElement FindElementInTree(TableOfContentTreeElement element)
+        {
+            if (element == null)
+            {
+                return null;
+            }
+            if (this.Xml == element.Xml || (!string.IsNullOrEmpty(element.UnitId) && this.UnitId == element.UnitId))
+            {
+                return this;
+            }
+            foreach (var item in m_Children)
+            {
+                var found = item.FindElementInTree(element);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
         #region ITree<TableOfContentTreeElement,TableOfContentTreeElement>
         /// <summary>
         /// Always reports elements as equal, so any tree ordering keeps insertion order.

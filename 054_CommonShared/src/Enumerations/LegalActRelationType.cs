@@ -21,7 +21,7 @@ namespace CommonShared.Enumerations
         JointChange,
         [Description("Tekst jednolity")]
         Consolidation,
-        [Description("Nadpisujący")]
+        [Description("Tekst jednolity")]
         Overwriting,
         [Description("Akt w pakiecie")]
         ActInPackage,

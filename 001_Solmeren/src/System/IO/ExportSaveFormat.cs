@@ -140,5 +140,18 @@ namespace System.IO {
         Template = 215,
         // The signer (036) exports the simple document with PZP ODP this way.
         DOCUMENT_SIMPLE_WITH_PZP_ODP = 216,
+
+        // The names 038's amendment controllers export the edit file with: Word XML, and the docx package.
+        [Description("Dokument XML programu Word")]
+        [Category("xml")]
+        WordML = 31,
+
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        OxmlPackage = 20,
+
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        DocumentAmendment = 20,
     }
 }

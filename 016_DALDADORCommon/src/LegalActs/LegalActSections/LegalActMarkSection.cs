@@ -40,6 +40,9 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         [ElementName("full-title")]
         public string FullTitle { get; private set; }
 
+        [ElementName("old-sollalor-id")]
+        public string OldSollalorId { get; private set; }
+
         #endregion
 
         internal LegalActMarkSection(LegalActMark legalActMark)
@@ -93,6 +96,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
             this.Title = this.GetString("title").Replace("\n", "").Replace("\t", "");
             this.FullTitle = this.GetString("full-title").Replace("\n", "").Replace("\t", "");
             this.Number = this.GetString("number");
+            this.OldSollalorId = this.GetString("old-sollalor-id");
             this.Date = this.GetDate("date");
             this.Type = this.GetAttributeId("type") == null
                             ? (LegalActType?)null
@@ -131,6 +135,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
             this.Title = null;
             this.FullTitle = null;
             this.Number = null;
+            this.OldSollalorId = null;
             this.Date = null;
             this.Type = null;
             this.Status = null;

@@ -17,6 +17,7 @@ namespace VELVENEX.Editor.Services.DALDADOR.LegalActsService
         public string FullTitle { get; set; }
         public string LegislativeBodyName { get; set; }
         public string LegislativeBodyGenetiveName { get; set; }
+        public string MarkId { get; set; }
     }
     public class LegalActPreviewAdvanced { }
     public class LegalActRelationPreview { }

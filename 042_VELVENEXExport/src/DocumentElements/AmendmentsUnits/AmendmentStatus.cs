@@ -19,6 +19,10 @@ namespace VELVENEX.Export.DocumentElements.AmendmentsUnits
         Delete,
         [Description("")]
         [Category("")]
-        None
+        None,
+        // The status 038 AmendmentSaveController writes on an amendment footnote it turns off.
+        [Description("nieaktywny")]
+        [Category("Nieaktywny")]
+        Nieaktywny
     }
 }

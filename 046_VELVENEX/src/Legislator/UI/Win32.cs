@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace Legislator.UI
@@ -24,14 +25,30 @@ namespace Legislator.UI
         [DllImport("user32.dll")]
         public static extern int EnumWindows(EnumWindowsProc callback, int lParam);
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr GetProp(IntPtr hWnd, string lpString);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "GetProp")]
+        private static extern IntPtr GetWindowProp(IntPtr hWnd, string lpString);
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern int SetProp(IntPtr hWnd, string lpString, int hData);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SetProp")]
+        private static extern int SetWindowProp(IntPtr hWnd, string lpString, int hData);
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr RemoveProp(IntPtr hWnd, string lpString);
+        // Where there is no user32 (Mono on another system), the window properties of this process's windows.
+        private static readonly Dictionary<Tuple<IntPtr, string>, int> windowProps = new Dictionary<Tuple<IntPtr, string>, int>();
+
+        public static IntPtr GetProp(IntPtr hWnd, string lpString)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                return GetWindowProp(hWnd, lpString);
+            int hData;
+            return windowProps.TryGetValue(Tuple.Create(hWnd, lpString), out hData) ? new IntPtr(hData) : IntPtr.Zero;
+        }
+
+        public static int SetProp(IntPtr hWnd, string lpString, int hData)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                return SetWindowProp(hWnd, lpString, hData);
+            windowProps[Tuple.Create(hWnd, lpString)] = hData;
+            return 1;
+        }
 
         [DllImport("user32.dll")]
         public static extern bool IsIconic(IntPtr hWnd);

@@ -820,6 +820,18 @@ namespace Solmeren.Common.Enumerations
         PulsFarmacjiDlaFarmaceutow = 239,
         DziennikUrzedowSamorzaduTerytorialnego = 240,
         DziennikUrzedowWojewodz = 241,
-        PulsRzeczyPospolitejPolitykaInformacyjnaNBP = 242
+        PulsRzeczyPospolitejPolitykaInformacyjnaNBP = 242,
+
+        // Monitor Polski as 038 AmendmentController names it.
+        [GenetiveName("Monitor Polski"),
+        Voivodeship(Enumerations.Voivodeship.MAZOWIECKIE),
+        Symbol("MONIOR_POLSKI"),
+        Description("Monitor Polski"),
+        PublishAddress("")]
+        Monitor_Polski = MONIOR_POLSKI,
+
+        // The journal 038's amendment controllers fall back to when the act names none, or one not listed.
+        Common = 243,
+        Other = 244
     }
 }

@@ -49,5 +49,8 @@ namespace Solmeren.Common.Enumerations
         WOJEWODZKI_DZIENNIK_URZEDOWY = OfficialJournalType.DZIENNIK_URZEDOWY_URZEDOW_CENTRALNYCH + 1,
 
         NONE,
+
+        // A journal of no type above (038 TrackingChangesAmendmentController).
+        Other,
     }
 }

@@ -35,6 +35,8 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
         // ac:// (comparative) and ar:// (attachment).
         Amendment = 5,
         Comparative = 6,
-        Attachment = 7
+        Attachment = 7,
+        // Units left out of a consolidated text (038 ConsolidationController footnotes them by Category).
+        Exceptions = 8
     }
 }

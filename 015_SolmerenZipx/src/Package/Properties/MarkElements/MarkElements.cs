@@ -30,7 +30,12 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         SIP = 1,
         Kancelaria = 2,
         // No outside source: the act is made in the editor (037's budget import).
-        None = 3
+        None = 3,
+        // Sources 038's amendment controllers give the acts they create: the council, the original act (technical
+        // amendment) and an act made without the e-learning service (tracking changes).
+        Rada = 4,
+        Orginal = 5,
+        NotFromElearnings = 6
     }
     
     /// <summary>

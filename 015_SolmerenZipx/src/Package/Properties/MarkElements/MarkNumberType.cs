@@ -16,6 +16,11 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 
         NA_PRAWIE = 4,
 
-        Journal = 5
+        Journal = 5,
+
+        // The act numbers 038's amendment and technical amendment controllers add to the full title.
+        Rok = 6,
+
+        ShortCutTitle = 7
     }
 }

@@ -76,6 +76,15 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         }
 
         /// <summary>
+        /// True for a spreadsheet file (*.xlsx, *.xls), by the extension of FileName.
+        /// </summary>
+        public bool IsWorksheet()
+        {
+            var ext = Path.GetExtension(this.FileName ?? string.Empty).ToLower();
+            return ext == ".xlsx" || ext == ".xls";
+        }
+
+        /// <summary>
         /// Builds the file name from the full number, so nested entries include the numbers of
         /// their parents. For example, number "1" under parent "2" gives "AttachmentData2.1.dat".
         /// Relation types not listed here return an empty string.

@@ -68,6 +68,22 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
 
         // Relations of islands the unified-text controllers (038) name files for: forbidden islands and table images.
         IslandZakazane = 26,
-        TableImage = 27
+        TableImage = 27,
+
+        // Relations 038 AmendmentController gives an attachment the amendment repeals, adds anew or rewords.
+        [Description("Usunięcie")]
+        [Category("usunięcia")]
+        Usuniecie = 28,
+
+        [Description("Nowy")]
+        [Category("nowego")]
+        Nowy = 29,
+
+        [Description("Przeniesienie")]
+        [Category("przeniesienia")]
+        Przeniesienie = 30,
+
+        // Relations whose content files 038 deletes before the package's internal files are made again.
+        DocumentFileXml = 31
     }
 }

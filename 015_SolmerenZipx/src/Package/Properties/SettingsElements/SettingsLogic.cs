@@ -14,6 +14,9 @@ namespace Solmeren.Zipx.Package.Properties.SettingsElements
         LegalAct = 1,
 
         [Description("Logika dokumentów wychodzących")]
-        OutgoingDocuments = 2
+        OutgoingDocuments = 2,
+
+        // The logic 038 TrackingChangesAmendmentController stores; the tracking changes editor (030) switches it to LegalAct.
+        Velvenex = 3
     }
 }

@@ -125,7 +125,14 @@ namespace Legislator.UI.Controllers
 
                 var mutexSecurity = new MutexSecurity();
                 var mutexAcessRule = new MutexAccessRule(allowEveryoneRule, MutexRights.Modify | MutexRights.Synchronize, AccessControlType.Deny);
-                mutexSecurity.AddAccessRule(mutexAcessRule);
+                try
+                {
+                    mutexSecurity.AddAccessRule(mutexAcessRule);
+                }
+                catch (IdentityNotMappedException)
+                {
+                    // Mono maps only well-known accounts to a SID: the mutex is then created without the rule.
+                }
                 gainedMotex = new Mutex(true, APP_ID, out creatdNew, mutexSecurity);
             }// Another process with permissions is running, obtain mutex:
             else if (unauthorized)

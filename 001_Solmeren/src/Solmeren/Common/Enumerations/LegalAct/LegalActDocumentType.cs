@@ -14,6 +14,9 @@ namespace Solmeren.Common.Enumerations.LegalAct
         Resolution = 5,
         // The attachment model document and the annex the main program (046) creates and opens.
         Model = 6,
-        Annex = 7
+        Annex = 7,
+        // The names 038's amendment controllers give the project and the attachment documents.
+        Project = Projekt,
+        Zalacznik = Annex
     }
 }

@@ -142,5 +142,9 @@ namespace Solmeren.Common.Enumerations.LegalAct
         [RelationKind(LegalActRelationKind.Complement), MasterName("Treść po anonimizacji"), SlaveName("Treść oryginalna"),
          ElementName("Anonimizacja"), Description("Anonimizacja")]
         Anonymisation = 21,
+
+        // The act a package wraps (038 AmendmentLegalActWizardForm reads the package's link to it), as CommonShared names it.
+        [Description("Akt w pakiecie")]
+        ActInPackage = 22,
     }
 }

@@ -18,6 +18,11 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         /// <summary>
         /// None carries no Description; only True and False have attribute text ("tak", "nie").
         /// </summary>
-        None
+        None,
+        // The names 038 ConsolidationController writes table borders and bold/italic with.
+        [Description("tak")]
+        Yes,
+        [Description("nie")]
+        No
     }
 }

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Xml.Serialization;
 
 namespace Solmeren.Common.LegalActXml.Enumerations {
     /// <summary>
@@ -33,6 +34,20 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         // Island types the unified-text controllers (038 Documents/Unified) tell apart.
         TABLE_IMAGE,
         MaterialZrodlowy,
-        TablicaKolorow
+        TablicaKolorow,
+        // Island types the amendment controllers (038) read through GetXmlEnum: the header and the content of an
+        // attachment, an island interpreting a rule, and a document island (a docx file, as Docx).
+        [Description("naglowek-zalacznika")]
+        [XmlEnum("naglowek-zalacznika")]
+        NaglowekZalacznika,
+        [Description("tresc-zalacznika")]
+        [XmlEnum("tresc-zalacznika")]
+        TrescZalacznika,
+        [Description("zasadzie-wykladni")]
+        [XmlEnum("zasadzie-wykladni")]
+        ZasadzieWykladni,
+        [Description("docx")]
+        [XmlEnum("docx")]
+        WyspaDokumentu
     }
 }

@@ -71,6 +71,32 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         ARIsland,
         // Link kinds the 038 GroupAndSort controller sorts amendments by (quoting, new wording, omitted unit,
         // norms area turned off) and a link with no target document.
-        Quoting, RewordValue, OmittRedactionalUnitValue, AreaOfNormsTurnOffValue, brakDokumentuDocelowego
+        Quoting, RewordValue, OmittRedactionalUnitValue, AreaOfNormsTurnOffValue, brakDokumentuDocelowego,
+        // The link closing an amendment ("[Zakończenie nowelizacji aktu]", 038 amendment controllers, 041 repair).
+        [Description("nowelizacja")]
+        AmendmentEnd,
+        [Description("nowelizacja")]
+        LinkDoArt,
+        [Description("nowelizacja")]
+        External,
+        [Description("nowelizacja")]
+        EndtagOfAmendingProvision,
+        // The amendment links 038 AmendmentSaveController collects: the aa://, ac:// and ar:// links XmlAmendmentInfo reads.
+        [Description("aa")]
+        NowelizacjaPoZmianie,
+        [Description("ac")]
+        Porownanie,
+        [Description("ar")]
+        NowelizacjaPoUjednoliceniu,
+        // A picture link whose target is the image file (038 ConsolidationController).
+        [Description("obraz")]
+        PicturePath,
+        // The add, change and repeal links as 038 ConsolidationController names them: the same links.
+        [Description("dodaj")]
+        NormOrderAddition = AmendmentAddingTag,
+        [Description("zmien")]
+        NormOrderModification = AmendmentChangeTag,
+        [Description("uchyl")]
+        NormOrderRemove = AmendmentRepealTag
     }
 }

@@ -359,5 +359,44 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         appendix2,
         // The sub-point element and the fallback for any other element name, as the 038 GroupAndSort units read them.
         podpunkt, Inny,
+        // Units the ZALNOLIO amendment controllers (038) tell apart: the opening part of an act, an amendment
+        // (numbered by letters) and the parts of an attachment.
+        [Description("Przyczółek")]
+        Przyczolek,
+        [Description("Poprawka")]
+        Poprawka,
+        [Description("Numer załącznika")]
+        NumerZalacznika,
+        [Description("Tytuł załącznika")]
+        TytulZalacznika,
+        [Description("Nagłówek załącznika")]
+        NaglowekZalacznika,
+        [Description("Treść załącznika")]
+        TrescZalacznika,
+        // The number the dash closing an amendment gets (038 TrackingChangesAmendmentController): a tiret's dash.
+        [NumberFormat(Value = "-")]
+        AmendmentDashMark,
+        // Units 038 ConsolidationController words in the feminine, beside Chapter and Paragraph.
+        AppendixSection, Section,
+        // Other names 038 gives the editor's deeper tiret levels and the preamble: the same units.
+        [Description("Podwójne tiret")]
+        [ElementName("podwojne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){2}")]
+        TiretDwukropek = PodwojneTiret,
+        [Description("Potrójne tiret")]
+        [ElementName("potrojne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){3}")]
+        TiretTrzykropek = PotrojneTiret,
+        [Description("Poczwórne tiret")]
+        [ElementName("poczworne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){4}")]
+        TiretCzterykropek = PoczworneTiret,
+        [Description("Popiątne tiret")]
+        [ElementName("popiatne-tiret")]
+        [NumberPattern("^((-|–)(\\s)?){5}")]
+        TiretPiecDwukropek = PopiatneTiret,
+        [Description("Preambuła")]
+        [Solmeren.Common.Attributes.ElementName("preambula")]
+        Preamble = Preambula,
     }
 }
