@@ -317,6 +317,9 @@ namespace DevExpress.XtraEditors
         public bool AllowMdiBar { get; set; }
         public bool AllowFormGlass { get; set; }
         public string HtmlText { get => Text; set => Text = value; }
+        /// <summary>The form's background picture and its layout, as the designer stores them.</summary>
+        public Image BackgroundImageStore { get => BackgroundImage; set => BackgroundImage = value; }
+        public ImageLayout BackgroundImageLayoutStore { get => BackgroundImageLayout; set => BackgroundImageLayout = value; }
     }
 
     /// <summary>A UserControl with DevExpress look-and-feel settings.</summary>
