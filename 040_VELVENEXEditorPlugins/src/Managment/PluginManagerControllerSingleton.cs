@@ -293,7 +293,7 @@ namespace VELVENEX.Editor.Plugins.Managment
                         try
                         {
                             string directory = Assembly.GetEntryAssembly().Location.GetDirectory();
-                            string pluginFile = Path.Combine(directory, $"plugins\\{file.FileGetName()}");
+                            string pluginFile = Path.Combine(directory, "Plugins", file.FileGetName());
                             file.FileCopy(pluginFile);
                             file.FileDelete();
                         }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using Solmeren.WindowsForms.Splash.Common;
 using Solmeren.WindowsForms.Splash.Forms;
@@ -8,21 +7,20 @@ using Solmeren.WindowsForms.Splash.Forms;
 namespace Solmeren.WindowsForms.Splash
 {
     /// <summary>
-    /// The program's one "please wait" window. Like the splash, it lives on its own thread, which
-    /// reads the texts and the state set here about every 50 ms, so it keeps moving while the
-    /// caller's thread is busy.
+    /// The program's one "please wait" window. It is made on the thread that first shows it (the
+    /// UI thread) and painted at once on each Show; a second UI thread for it raced the caller's
+    /// windows in the font and drawing libraries under Mono and crashed or hung the process.
     /// </summary>
     public static class WaitForm
     {
         private static readonly object sync = new object();
-        private static Thread thread;
+        private static WaitFormWindow form;
         private static volatile bool visible;
         private static string header = "Proszę czekać...";
         private static string message = string.Empty;
         private static WaitFormPosition position = WaitFormPosition.CenterScreen;
         private static Rectangle dockBounds = Rectangle.Empty;
         private static Color backColor = Color.Empty;
-        private static int version;
 
         /// <summary>
         /// Raised on the caller's thread each time the window is shown or hidden; the sender is the
@@ -61,13 +59,6 @@ namespace Solmeren.WindowsForms.Splash
                 WaitForm.position = position;
                 Form active = Form.ActiveForm;
                 dockBounds = active != null && !(active is WaitFormWindow) ? active.Bounds : Rectangle.Empty;
-                version++;
-                if (thread == null)
-                {
-                    thread = new Thread(Run) { IsBackground = true, Name = "WaitForm" };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                }
             }
             SetVisible(true);
         }
@@ -91,8 +82,8 @@ namespace Solmeren.WindowsForms.Splash
             lock (sync)
             {
                 backColor = background;
-                version++;
             }
+            Update();
         }
 
         public static void SetPosition(WaitFormPosition position)
@@ -100,8 +91,8 @@ namespace Solmeren.WindowsForms.Splash
             lock (sync)
             {
                 WaitForm.position = position;
-                version++;
             }
+            Update();
         }
 
         private static void SetVisible(bool value)
@@ -113,6 +104,7 @@ namespace Solmeren.WindowsForms.Splash
                 VisibleChanged(value, EventArgs.Empty);
             }
 
+            Update();
             try
             {
                 Application.DoEvents();
@@ -120,35 +112,43 @@ namespace Solmeren.WindowsForms.Splash
             catch { }
         }
 
-        private static void Run()
+        /// <summary>
+        /// Brings the window in line with the state; a call from another thread is passed to the
+        /// window's own thread.
+        /// </summary>
+        private static void Update()
         {
-            var form = new WaitFormWindow();
-            int shownVersion = -1;
-            while (true)
+            if (form == null || form.IsDisposed)
             {
-                Thread.Sleep(50);
-                if (visible)
+                if (!visible)
                 {
-                    lock (sync)
-                    {
-                        if (shownVersion != version || !form.Visible)
-                        {
-                            form.SetTexts(header, message);
-                            form.SetColors(backColor);
-                            form.Place(position, dockBounds);
-                            shownVersion = version;
-                        }
-                    }
-                    if (!form.Visible)
-                    {
-                        form.Show();
-                    }
+                    return;
                 }
-                else if (form.Visible)
+                form = new WaitFormWindow();
+            }
+            if (form.InvokeRequired)
+            {
+                form.BeginInvoke(new MethodInvoker(Update));
+                return;
+            }
+
+            if (visible)
+            {
+                lock (sync)
                 {
-                    form.Hide();
+                    form.SetTexts(header, message);
+                    form.SetColors(backColor);
+                    form.Place(position, dockBounds);
                 }
-                Application.DoEvents();
+                if (!form.Visible)
+                {
+                    form.Show();
+                }
+                form.Refresh();
+            }
+            else if (form.Visible)
+            {
+                form.Hide();
             }
         }
     }
