@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.ZipxSigner;
+using Xunit;
+
+namespace Tests.ZipxSigner
+{
+    /// <summary>
+    /// Locking and unlocking a package as the main program's API calls them (BlockZipxAPI, UnBlockZipx).
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class BlockUnblockTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "zipx-block-" + Guid.NewGuid().ToString("N"));
+
+        public BlockUnblockTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            Directory.CreateDirectory(dir);
+            SignZipxController.SignZipxAPIMessageNotifyEvent += Ignore;
+        }
+
+        public void Dispose()
+        {
+            SignZipxController.SignZipxAPIMessageNotifyEvent -= Ignore;
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        private static void Ignore(VELVENEX.ZipxSigner.MessageType messageType, string message, Exception ex) { }
+
+        [Fact]
+        public void BlockThenUnBlock_FreezesAndReleasesTheProject()
+        {
+            string path = Path.Combine(dir, "akt.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
+            using (ZipxFileController.Create(mark, path, null)) { }
+
+            Assert.True(SignZipxController.BlockZipxAPI(path, false), "block");
+
+            var zipxConfController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                Assert.True(zipx.IsFrozen, "frozen package");
+                Assert.True(zipxConfController.LoadZipxConf(zipx).Mark.IsFrozen, "frozen");
+            }
+            // An already locked package is left as it is.
+            Assert.False(SignZipxController.BlockZipxAPI(path, false));
+
+            Assert.True(SignZipxController.UnBlockZipx(path), "unblock");
+            using (var zipx = ZipxFileController.Open(path))
+                Assert.False(zipx.IsFrozen, "frozen after unblock");
+        }
+    }
+}
