@@ -61,6 +61,7 @@ namespace Legislator.BackstageViewControls.ContentControls
                     AddTab(DIGITAL_SIGNATURE_TAB_NAME, "Podpis elektroniczny", signature);
 
                     RefreshContent();
+                    optionsView.SelectedTab = optionsView.Items.OfType<BackstageViewTabItem>().First();
                 }
                 return optionsView;
             }
