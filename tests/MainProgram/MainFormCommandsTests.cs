@@ -293,6 +293,15 @@ namespace Tests.MainProgram
         }
 
         [Fact]
+        public void ANewActRequestsNumberGoesIntoTheDefaultSettings()
+        {
+            // As the -n start request's branch of CommandLineControllerSingleton does before it creates the file.
+            var configuration = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>().GetDefaultSettings();
+            configuration.Mark.FullTitle.SetDefaultNumber("12");
+            Assert.Equal("12", configuration.Mark.FullTitle.Numbers.GetNumberText(Solmeren.Zipx.Package.Properties.MarkElements.MarkNumberType.Default));
+        }
+
+        [Fact]
         public void CloseAllClosesEveryDocument()
         {
             new Form() { MdiParent = form, Text = "akt 1" }.Show();

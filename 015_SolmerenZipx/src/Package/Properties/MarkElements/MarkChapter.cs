@@ -695,11 +695,16 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         }
 
         /// <summary>
-        /// Ustawia numer domyślny aktu.
+        /// Ustawia numer domyślny aktu; gdy go nie ma (np. w ustawieniach domyślnych), dodaje go.
         /// </summary>
         public void SetDefaultNumber(string number)
         {
-            Numbers.Default.Number = number;
+            if (Numbers == null)
+                Numbers = new MarkNumbers();
+            if (Numbers.Default != null)
+                Numbers.Default.Number = number;
+            else
+                Numbers.Add(MarkNumberType.Default, number);
         }
 
         /// <summary>
