@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using Legislator.BackstageViewControls.ContentControls;
 using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
 using Legislator.Configuration.Models;
@@ -200,6 +204,41 @@ namespace Tests.LegislatorConfiguration
             Assert.Equal(System.Windows.Forms.Application.StartupPath, controller.GetGlobalDir());
             Assert.Equal(Path.Combine(System.Windows.Forms.Application.StartupPath, "Legislator.Data.conf"), controller.GetGlobalFilePath());
             Assert.Equal(Path.Combine(dir, "Templates"), controller.TemplatesDirectory);
+        }
+
+        [Fact]
+        public void OptionsShowTheFilesValuesAndChangesAreSavedIntoIt()
+        {
+            // The options tab, taken from the container as the backstage view takes it, shows what the file holds;
+            // what is changed there reaches the file when the main window saves it on closing.
+            var config = Get<IConfigFileControllerSingleton>();
+            config.LoadConfigFile(null, true);
+            config.ConfigFile.EditorSettings.UserName = "Jan Testowy";
+            config.ConfigFile.EditorSettings.Initials = "JT";
+            config.ConfigFile.EditorSettings.DisableRemovingOrphansAndWidows = false;
+            config.Save();
+            config.LoadConfigFile();
+
+            var options = Get<IOptionsContentControlController>();
+            using (var view = (BackstageViewControl)options.ContentControl)
+            {
+                options.SelectTab(OptionsContentControlController.COMMON_TAB_NAME);
+                Control common = view.SelectedTab.ContentControl;
+                T Find<T>(string name) where T : Control => common.Controls.Find(name, true).OfType<T>().Single();
+
+                Assert.Equal("Jan Testowy", Find<TextEdit>("userNameEdit").Text);
+                Assert.Equal("JT", Find<TextEdit>("initialsEdit").Text);
+                Assert.False(Find<CheckEdit>("disableRemovingOrphansAndWidowsEdit").Checked);
+
+                Find<TextEdit>("initialsEdit").Text = "JTK";
+                Find<CheckEdit>("disableRemovingOrphansAndWidowsEdit").Checked = true;
+                config.Save(); // what MainForm.OnClosing does
+            }
+
+            var saved = XElement.Load(Path.Combine(dir, "Legislator.Data.conf")).Element("EditorSettings");
+            Assert.Equal("Jan Testowy", saved.Element("UserName").Value);
+            Assert.Equal("JTK", saved.Element("Initials").Value);
+            Assert.Equal("True", saved.Element("DisableRemovingOrphansAndWidows").Value);
         }
     }
 }

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.ZipxSigner
 {
     /// <summary>
-    /// The signer's metadata job as the main program's API calls it (ChangeDateAndNumber).
+    /// The signer's metadata and locking jobs as the main program's API calls them (ChangeDateAndNumber, BlockZipxAPI, UnBlockZipx).
     /// </summary>
     [Collection("ConfigFile")]
     public class MetadataUpdaterTests : IDisposable
@@ -23,12 +23,16 @@ namespace Tests.ZipxSigner
         {
             Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
             Directory.CreateDirectory(dir);
+            SignZipxController.SignZipxAPIMessageNotifyEvent += Ignore;
         }
 
         public void Dispose()
         {
+            SignZipxController.SignZipxAPIMessageNotifyEvent -= Ignore;
             try { Directory.Delete(dir, true); } catch { }
         }
+
+        private static void Ignore(VELVENEX.ZipxSigner.MessageType messageType, string message, Exception ex) { }
 
         [Fact]
         public void UpdateDateAndNumber_WritesNewDateAndNumberIntoThePackage()
@@ -54,6 +58,31 @@ namespace Tests.ZipxSigner
                 Assert.Equal(new DateTime(2025, 6, 2), conf.Mark.FullTitle.Date.Date);
                 Assert.Equal("XVII/120/2025", conf.Mark.FullTitle.Numbers.Default.Number);
             }
+        }
+
+        [Fact]
+        public void BlockThenUnBlock_FreezesAndReleasesTheProject()
+        {
+            // Locking and unlocking as the main program's API calls them (BlockZipxAPI, UnBlockZipx).
+            string path = Path.Combine(dir, "akt.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
+            using (ZipxFileController.Create(mark, path, null)) { }
+
+            Assert.True(SignZipxController.BlockZipxAPI(path, false), "block");
+
+            var zipxConfController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                Assert.True(zipx.IsFrozen, "frozen package");
+                Assert.True(zipxConfController.LoadZipxConf(zipx).Mark.IsFrozen, "frozen");
+            }
+            // An already locked package is left as it is.
+            Assert.False(SignZipxController.BlockZipxAPI(path, false));
+
+            Assert.True(SignZipxController.UnBlockZipx(path), "unblock");
+            using (var zipx = ZipxFileController.Open(path))
+                Assert.False(zipx.IsFrozen, "frozen after unblock");
         }
     }
 }
