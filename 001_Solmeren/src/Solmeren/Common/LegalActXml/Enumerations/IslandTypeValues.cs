@@ -36,7 +36,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         MaterialZrodlowy,
         TablicaKolorow,
         // Island types the amendment controllers (038) read through GetXmlEnum: the header and the content of an
-        // attachment, an island interpreting a rule, and a document island (a docx file, as Docx).
+        // attachment, an island interpreting a rule, and a document island (a docx file: Docx under another name).
         [Description("naglowek-zalacznika")]
         [XmlEnum("naglowek-zalacznika")]
         NaglowekZalacznika,
@@ -47,7 +47,6 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [XmlEnum("zasadzie-wykladni")]
         ZasadzieWykladni,
         [Description("docx")]
-        [XmlEnum("docx")]
-        WyspaDokumentu
+        WyspaDokumentu = Docx
     }
 }
