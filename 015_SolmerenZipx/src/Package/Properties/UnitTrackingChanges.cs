@@ -26,5 +26,7 @@ namespace Solmeren.Zipx.Package.Properties
         }
 
         public string Author { get; set; }
+
+        public string VersionName { get; set; }
     }
 }
