@@ -18,7 +18,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
             var descendants = xml.Descendants().Where(xe => xe.HasElements
                                                            && xe.PreviousNode != null
                                                            && xe.PreviousNode is XElement
-                                                           && CommonSharedXAttributeExtensions.Value(xe.Attribute("nr")) != string.Empty
+                                                           && xe.Attribute("nr").Value() != string.Empty
                                                            && xe.Name.LocalName != Solmeren.Common.LegalActXml.CommonNodeNames.ParagraphCommonNode
                                                            && xe.FirstNode is XElement
                                                            && ((xe.FirstNode as XElement).Name.LocalName == Solmeren.Common.LegalActXml.CommonNodeNames.PageBreakCommonNode

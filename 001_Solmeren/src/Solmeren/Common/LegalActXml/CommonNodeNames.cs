@@ -10,5 +10,14 @@ namespace Solmeren.Common.LegalActXml
         public const string BoldFontCommonNode = XElementName.WYTLUSZCZENIE;
         /// <summary>The heading set between units of a part (śródtytuł).</summary>
         public const string HeadingOfPartCommonNode = XElementName.SRODTYTUL;
+        public const string PageBreakCommonNode = XElementName.PAGEBREAK;
+        public const string UzasadnienieCommonNode = XElementName.UZASADNIENIE;
+        public const string TitleCommonNode = XElementName.TYTUL;
+        /// <summary>The list of signatures closing the act (podpisy).</summary>
+        public const string SignatureCommonNode = XElementName.PODPISY;
+        public const string TableCommonNode = XElementName.TABELA;
+        public const string AttachmentCommonNode = XElementName.ZALACZNIK;
+        public const string ToTheActCommonNode = XElementName.DO_AKTU;
+        public const string FragmentCommonNode = XElementName.FRAGMENT;
     }
 }

@@ -439,6 +439,12 @@ namespace Solmeren.Common.LegalActXml
 		{
 			return valueName.GetDescription();
 		}
+
+		/// <summary>The yes/no value of an island's "w-tresci" attribute (041 RepairInlineIslandsController).</summary>
+		public static string GetValue(bool value)
+		{
+			return BinaryHeaderAttribute.GetValue(value);
+		}
 	}
 	#endregion
 
