@@ -5,13 +5,13 @@ using DevExpress.XtraEditors;
 namespace Solmeren.OfficeMailbox.Forms
 {
     /// <summary>
-    /// Podgląd wniosku: wyświetla plik HTML przygotowany z XML wniosku.
+    /// Podgląd wniosku: wyświetla plik HTML przygotowany z XML wniosku w panelu przeglądarki programu.
     /// </summary>
     public class RequestPreviewForm : XtraForm
     {
         public RequestPreviewForm(string filePath)
         {
-            var browser = new WebBrowser { Dock = DockStyle.Fill };
+            var browser = new WebBrowserControl { Dock = DockStyle.Fill };
             Controls.Add(browser);
             browser.Navigate(filePath);
             ClientSize = new Size(800, 600);
