@@ -65,8 +65,8 @@ namespace SollalorServer
         }
 
         /// <summary>
-        /// Number ("nr"), date ("data"), type ("typ") and title ("tytul", element or attribute) of the act
-        /// XML: the file itself or the first .xml in the package that has a title; null when none has one.
+        /// Number ("nr" or "numer"), date ("data"), type ("typ" or "nazwa") and title ("tytul", element or attribute) of the act
+        /// XML (read on its "metryka" when it has one): the file itself or the first .xml in the package that has a title; null when none has one.
         /// </summary>
         public Dictionary<string, object> ReadTitle(string identifier, string fileName)
         {
@@ -79,12 +79,14 @@ namespace SollalorServer
                     ?? xml.Descendants().Where(e => e.Name.LocalName == "tytul").Select(e => e.Value.Trim()).FirstOrDefault();
                 if (string.IsNullOrEmpty(title))
                     continue;
-                var result = new Dictionary<string, object> { { "Subject", title }, { "Number", (string)xml.Attribute("nr") } };
-                var date = DateOf((string)xml.Attribute("data"));
+                // The act's own XML keeps them on its "metryka" (numer, data, nazwa).
+                var meta = xml.DescendantsAndSelf().FirstOrDefault(e => e.Name.LocalName == "metryka") ?? xml;
+                var result = new Dictionary<string, object> { { "Subject", title }, { "Number", (string)meta.Attribute("nr") ?? (string)meta.Attribute("numer") } };
+                var date = DateOf((string)meta.Attribute("data"));
                 if (date.HasValue)
                     result["Date"] = date.Value.ToString("yyyy-MM-dd");
-                if (xml.Attribute("typ") != null)
-                    result["Type"] = (string)xml.Attribute("typ");
+                if ((meta.Attribute("typ") ?? meta.Attribute("nazwa")) != null)
+                    result["Type"] = (string)(meta.Attribute("typ") ?? meta.Attribute("nazwa"));
                 return result;
             }
             return null;
@@ -193,6 +195,46 @@ namespace SollalorServer
                     return null;
                 return new { AttachmentId = attachment["AttachmentId"], FileLength = new FileInfo((string)attachment["Path"]).Length,
                     Name = attachment["Name"], LegalActId = legalActId };
+            }
+        }
+
+        /// <summary>The institution's acts as the legal-acts search lists them (LegalActPreview).</summary>
+        public List<Dictionary<string, object>> Acts(int institutionId)
+        {
+            lock (sync)
+                return documents.Where(d => Convert.ToInt32(d["InstitutionId"]) == institutionId).Select(Preview).ToList();
+        }
+
+        private static Dictionary<string, object> Preview(Dictionary<string, object> document)
+        {
+            var metric = (Dictionary<string, object>)document["DocumentMetric"];
+            var preview = new Dictionary<string, object> { { "Id", document["DocumentId"] }, { "InstitutionId", document["InstitutionId"] } };
+            var date = DateOf(metric.ContainsKey("Date") ? metric["Date"] : null);
+            if (date.HasValue)
+                preview["Date"] = date.Value.ToString("yyyy-MM-dd");
+            foreach (var key in new[] { "Type", "Number" })
+                if (Text(metric, key) != null)
+                    preview[key] = Text(metric, key);
+            if (Text(metric, "Subject") != null)
+                preview["Title"] = preview["FullTitle"] = Text(metric, "Subject");
+            return preview;
+        }
+
+        /// <summary>The act's metadata (legal-act with its mark section); null when there is no such act.</summary>
+        public XElement Mark(int legalActId)
+        {
+            lock (sync)
+            {
+                var document = documents.FirstOrDefault(d => Convert.ToInt32(d["DocumentId"]) == legalActId);
+                if (document == null)
+                    return null;
+                var preview = Preview(document);
+                var mark = new XElement("mark");
+                foreach (var pair in new[] { "title:Title", "number:Number", "date:Date", "full-title:FullTitle" }.Select(x => x.Split(':')))
+                    if (preview.ContainsKey(pair[1]))
+                        mark.Add(new XElement(pair[0], preview[pair[1]]));
+                return new XElement("legal-act", new XAttribute("id", legalActId), new XAttribute("institution-id", document["InstitutionId"]),
+                    new XAttribute("document-type", "Akt_prawny"), mark);
             }
         }
 

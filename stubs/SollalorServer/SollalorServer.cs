@@ -11,7 +11,10 @@
 //   GET  Api/LegislatorConfiguration/IsActiveDirectoryUsed   false: accounts are the server's own (users.json)
 //   POST Api/LegislatorLogin/Login                  LoginData -> session Guid and bearer token (sent back as a cookie)
 //   POST Api/LegislatorLogin/LoginAnonymous         anonymous session in an institution that has accounts
+//   GET  api/LegislatorLogin/LoginRedirect/{token}/{docId}/{page}  the browser's entry: a page with the session's acts
 //   GET  Api/LegislatorUsers/GetSollalorUser/{token} the signed-in user
+//   POST Api/LegislatorLegalActs/Search/{token}      the acts of the session's institution
+//   GET  Api/LegislatorLegalActs/GetMark/{id}/{token} the act's metadata as legal-act XML
 //   GET  api/institutionUserAccount/UserRoles       the roles of the user whose bearer cookie comes along
 // A file-transfer token that is no GUID or the empty GUID is refused with 401.
 using System;
@@ -86,6 +89,10 @@ namespace SollalorServer
                 var answer = Route(context.Request.HttpMethod, segments, context.Request.ContentType, body, bearer == null ? null : bearer.Value);
                 Send(response, answer.Item1, answer.Item2, answer.Item3);
             }
+            catch (ObjectDisposedException)
+            {
+                // The listener has answered this request itself (411 for a POST without a length).
+            }
             catch (Exception ex)
             {
                 Send(response, 500, "text/plain", Encoding.UTF8.GetBytes(ex.Message));
@@ -138,6 +145,20 @@ namespace SollalorServer
                 var session = Users.LogInAnonymous(Convert.ToInt32(Parse(body)["InstitutionId"]));
                 return session == null ? Json(new { Success = false, Message = "Nieznana instytucja" })
                     : Json(new { Success = true, Value = session.Token });
+            }
+            if (method == "GET" && s.Length == 6 && path == "api/legislatorlogin/loginredirect")
+            {
+                Guid token;
+                var session = Guid.TryParse(s[3], out token) ? Users.ByToken(token) : null;
+                if (session == null)
+                    return Status(401, "no session");
+                Func<Dictionary<string, object>, string, string> text = (d, key) => d.ContainsKey(key) ? WebUtility.HtmlEncode(Convert.ToString(d[key])) : string.Empty;
+                var html = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>Baza Aktów Własnych</title></head><body>");
+                html.AppendFormat("<h1>{0}</h1><p>{1}, instytucja {2}, dokument {3}</p><table>", WebUtility.HtmlEncode(s[5]),
+                    WebUtility.HtmlEncode(session.Account == null ? UserStore.Anonymous : session.Account.Login), session.InstitutionId, WebUtility.HtmlEncode(s[4]));
+                foreach (var act in Store.Acts(session.InstitutionId))
+                    html.AppendFormat("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td></tr>", text(act, "Id"), text(act, "Number"), text(act, "Date"), text(act, "Title"));
+                return Tuple.Create(200, "text/html; charset=utf-8", Encoding.UTF8.GetBytes(html.Append("</table></body></html>").ToString()));
             }
             if (method == "GET" && s.Length == 4 && path == "api/legislatorusers/getsollaloruser")
             {
@@ -193,6 +214,21 @@ namespace SollalorServer
                 var document = Parse(body);
                 var id = Store.SaveDocument(document);
                 return id > 0 ? Json(new { DocumentId = id }) : Status(400, "the document names no uploaded file");
+            }
+            if (s.Length >= 4 && string.Join("/", s.Take(2)).ToLowerInvariant() == "api/legislatorlegalacts")
+            {
+                var action = s[2].ToLowerInvariant();
+                Guid token;
+                var session = Guid.TryParse(s[s.Length - 1], out token) ? Users.ByToken(token) : null;
+                if (session == null)
+                    return Status(401, "no session");
+                if (method == "POST" && action == "search")
+                    return Json(Store.Acts(session.InstitutionId));
+                if (method == "GET" && action == "getmark" && s.Length == 5)
+                {
+                    var mark = Store.Mark(int.Parse(s[3]));
+                    return mark == null ? Status(404, "no such act") : Tuple.Create(200, "application/xml", Encoding.UTF8.GetBytes(mark.ToString()));
+                }
             }
             if (method == "GET" && s.Length >= 5 && string.Join("/", s.Take(2)).ToLowerInvariant() == "api/legislatorfiletransfer")
             {
