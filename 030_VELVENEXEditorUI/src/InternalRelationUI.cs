@@ -41,7 +41,7 @@ namespace VELVENEX.Editor.UI
                 var isGenerated = info.RelationType == InternalRelationType.Attachment;
                 // Worksheets are stored as ZalacznikBinarny but are not handled as binaries here:
                 // they get no file picker, and later they still save as ZalacznikBinarny.
-                var isBinary = info.RelationType == InternalRelationType.ZalacznikBinarny && (isWorksheet == false);
+                var isBinary = info.RelationType == InternalRelationType.AttachmentBinary && (isWorksheet == false);
                 using (var addAttachmentForm = new AddAttachmentForm { 
                     ZipxConf = zipxConf,
                     Text = "Dodawanie załącznika", NumberVisibility = true,
@@ -128,7 +128,7 @@ namespace VELVENEX.Editor.UI
                                 // Justifications are left out, so a justification that shares a
                                 // number with the new attachment does not count as a duplicate.
                                 // The comparison is exact and case-sensitive.
-                                foreach (var rel in zipxConf.InternalRelations.Where(x => x.RelationType != InternalRelationType.UzasadnienieBinarne && x.RelationType != InternalRelationType.Uzasadnienie))
+                                foreach (var rel in zipxConf.InternalRelations.Where(x => x.RelationType != InternalRelationType.UzasadnienieBinarne && x.RelationType != InternalRelationType.Justification))
                                 {
                                     if (rel.GetFullNumber(zipxConf.InternalRelations) == fullNumber)
                                     {
@@ -160,7 +160,7 @@ namespace VELVENEX.Editor.UI
 
                     // Worksheets and binaries are stored as ZalacznikBinarny; every other source
                     // type keeps its own type.
-                    var relationType = isBinary || isWorksheet ? InternalRelationType.ZalacznikBinarny : info.RelationType;
+                    var relationType = isBinary || isWorksheet ? InternalRelationType.AttachmentBinary : info.RelationType;
                     string parentId = null;
                     if (addAttachmentForm.ParentAttachmentSelectedIndex != 0)
                     {
@@ -174,7 +174,7 @@ namespace VELVENEX.Editor.UI
                     var newInfo = zipxConf.InternalRelations.Add(
                         SuperiorityType.Normal,
                         relationType,
-                        CommonSharedStringExtensions.GenerateId(string.Empty), //Unikalny identyfikator
+                        string.Empty.GenerateId(), //Unikalny identyfikator
                         isBinary ? addAttachmentForm.FileNameText : ZipxFiles.GetContentAttachmentFileName(number),
                         newNumber,
                         addAttachmentForm.TitleText,
@@ -301,7 +301,7 @@ namespace VELVENEX.Editor.UI
                         var duplicated = false;
                         if (zipxConf.InternalRelations.IsNotNull())
                         {
-                            foreach (var rel in zipxConf.InternalRelations.Where(x => x.RelationType != InternalRelationType.UzasadnienieBinarne && x.RelationType != InternalRelationType.Uzasadnienie))
+                            foreach (var rel in zipxConf.InternalRelations.Where(x => x.RelationType != InternalRelationType.UzasadnienieBinarne && x.RelationType != InternalRelationType.Justification))
                             {
                                 if (rel.GetFullNumber(zipxConf.InternalRelations) == fullNumber)
                                 {
@@ -331,7 +331,7 @@ namespace VELVENEX.Editor.UI
 
                 // The type comes only from showFileControl: a file picker means a binary
                 // attachment, otherwise a generated Attachment.
-                var relType = showFileControl ? InternalRelationType.ZalacznikBinarny : InternalRelationType.Attachment;
+                var relType = showFileControl ? InternalRelationType.AttachmentBinary : InternalRelationType.Attachment;
                 string parentId2 = null;
                 if (addAttachmentForm.ParentAttachmentSelectedIndex != 0)
                 {
@@ -342,7 +342,7 @@ namespace VELVENEX.Editor.UI
                 var newInfo = zipxConf.InternalRelations.Add(
                     SuperiorityType.Normal,
                     relType,
-                    CommonSharedStringExtensions.GenerateId(string.Empty), //Unikalny identyfikator
+                    string.Empty.GenerateId(), //Unikalny identyfikator
                     showFileControl ? addAttachmentForm.FileNameText : ZipxFiles.GetContentAttachmentFileName(number2),
                     newNumber,
                     addAttachmentForm.TitleText,
@@ -383,7 +383,7 @@ namespace VELVENEX.Editor.UI
             var isWorksheet = info.IsWorksheet();
             // Only generated attachments (Attachment) show the simple XML option when edited.
             var isGenerated = info.RelationType == InternalRelationType.Attachment;
-            var isBinary = info.RelationType == InternalRelationType.ZalacznikBinarny && (isWorksheet == false);
+            var isBinary = info.RelationType == InternalRelationType.AttachmentBinary && (isWorksheet == false);
             using (var addAttachmentForm = new AddAttachmentForm())
             {
                 var title = "Edycja metadanych ";
@@ -535,13 +535,13 @@ namespace VELVENEX.Editor.UI
             // at index 0, because callers treat index 0 as no parent.
             frm.ParentAttachmentAdd(new InternalRelation { 
                 FileName = ZipxFiles.MAIN_EDIT.FileName, Id = string.Empty, Number = string.Empty,
-                Parent = null, RelationType = InternalRelationType.Postanowienie, Title = string.Empty,
+                Parent = null, RelationType = InternalRelationType.Main, Title = string.Empty,
                 Type = SuperiorityType.Normal });
             frm.ParentAttachmentSelectedIndex = 0;
             
             // Regulation impact assessments and changed attachments get only the main-document
             // choice, so they cannot be nested.
-            if (info.IsNotNull() && info.RelationType == InternalRelationType.OcenaSkutkowRegulacji) { return; }
+            if (info.IsNotNull() && info.RelationType == InternalRelationType.OsrDocument) { return; }
             if (info.IsNotNull() && info.RelationType == InternalRelationType.OZMienionyZalacznik){return;}
 
             if (zipxConf.IsNotNull() && zipxConf.InternalRelations.IsNotNull())
@@ -550,10 +550,10 @@ namespace VELVENEX.Editor.UI
                 {
                     // Only relations of these types can be parents, so justifications, other
                     // information and main-document relations are never offered.
-                    if (rel.RelationType != InternalRelationType.OcenaSkutkowRegulacji &&
+                    if (rel.RelationType != InternalRelationType.OsrDocument &&
                         rel.RelationType != InternalRelationType.OZMienionyZalacznik &&
-                        rel.RelationType != InternalRelationType.Uzasadnienie &&
-                        rel.RelationType != InternalRelationType.Postanowienie &&
+                        rel.RelationType != InternalRelationType.Justification &&
+                        rel.RelationType != InternalRelationType.Main &&
                         rel.RelationType != InternalRelationType.UzasadnienieBinarne &&
                         rel.RelationType != InternalRelationType.OtherInformation)
                     {

@@ -1,5 +1,5 @@
 using System;
-using VELVENEX.Editor.Common.ApplicationExceptions;
+using System.IO;
 using VELVENEX.Editor.UI.Forms;
 using VELVENEX.Editor.Common.Commands;
 using Solmeren.Common;

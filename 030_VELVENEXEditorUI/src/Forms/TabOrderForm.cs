@@ -88,11 +88,11 @@ namespace VELVENEX.Editor.UI.Forms
                                     imgIndex = 1;
                                 }
                             }
-                            else if (r.RelationType == InternalRelationType.DescriptiveAttachment)
+                            else if (r.RelationType == InternalRelationType.AttachmentDescriptive)
                             {
                                 imgIndex = 2;
                             }
-                            else if (r.RelationType == InternalRelationType.Uzasadnienie)
+                            else if (r.RelationType == InternalRelationType.Justification)
                             {
                                 imgIndex = 3;
                             }

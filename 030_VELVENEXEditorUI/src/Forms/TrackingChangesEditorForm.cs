@@ -7,7 +7,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Solmeren.Core.UI.Views;
-using Solmeren.WindowsForms.ControlLibrary.Forms.WaitForms;
+using Solmeren.WindowsForms.Splash;
+using Solmeren.WindowsForms.Splash.Common;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -27,7 +28,6 @@ using Solmeren.Zipx.Package.Properties.SettingsElements;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using VELVENEX.Editor.ZALNOLIO;
 using Solmeren.Wpf.ControlLibrary.Xps;
-using Solmeren.Zipx.Signer;
 using Solmeren.CommonClasses;
 
 #endregion
@@ -58,6 +58,7 @@ namespace VELVENEX.Editor.UI.Forms
 		}
 
 		public event EventHandler<EventArgs<System.Windows.Forms.Form, string>> LapxMustByOpen;
+		public event EventHandler DocumentSaved;
 
 		
 		private TrackingChangesEditorForm()
@@ -280,7 +281,7 @@ namespace VELVENEX.Editor.UI.Forms
 					if (withSaveXml)
 					{
 						// create xml
-						WaitForm.ShowWaitForm("Edytor Tekstów Jednolitych", "Tworzenie pliku XML...");
+						WaitForm.Show("Edytor Tekstów Jednolitych", "Tworzenie pliku XML...");
 						XElement xml = MainEditor.GetXml(false);
 						XElement xmlAttachments = EditorControl.GetAttachmentsContainer(xml);
 						foreach (XtraTabPage tab in tabs.TabPages)
@@ -307,7 +308,7 @@ namespace VELVENEX.Editor.UI.Forms
 
 
 
-						WaitForm.ShowWaitForm("Edytor Tekstów Jednolitych", "Tworzenie danych różnicowych...");
+						WaitForm.Show("Edytor Tekstów Jednolitych", "Tworzenie danych różnicowych...");
 						// No detected differences cancels the operation before the XML is written
 						// to the package.
 						if (!this.ProcessXml(xml, lapx.GetXml()))
@@ -317,7 +318,7 @@ namespace VELVENEX.Editor.UI.Forms
 						}
 
 						// save xml
-						WaitForm.ShowWaitForm("Edytor Tekstów Jednolitych", "Zapisywanie pliku różnicowego XML...");
+						WaitForm.Show("Edytor Tekstów Jednolitych", "Zapisywanie pliku różnicowego XML...");
 						ZipxFileInfo zipxXml = ZipxFiles.GetTrackingChangesFilePath(ZipxFiles.XML.FileName);
 						lapx.AppendFile(zipxXml, xml.ToByteArray());
 					}
@@ -419,7 +420,7 @@ namespace VELVENEX.Editor.UI.Forms
 		{
 			try
 			{
-				WaitForm.ShowWaitForm("Edytor Tekstów Jednolitych", "Zapisywanie zmian...", WaitFormPosition.CenterScreen);
+				WaitForm.Show("Edytor Tekstów Jednolitych", "Zapisywanie zmian...", WaitFormPosition.CenterScreen);
 
 				// The package must be saved with its differential XML before the amending act is
 				// built from it.
@@ -427,13 +428,13 @@ namespace VELVENEX.Editor.UI.Forms
 
 				using(var controller = new ZalnolioController())
 				{
-					WaitForm.ShowWaitForm("Edytor Tekstów Jednolitych", "Tworzenie aktu zmieniającego...");
+					WaitForm.Show("Edytor Tekstów Jednolitych", "Tworzenie aktu zmieniającego...");
 					
 					string file = controller.CreateAmendmentFromTrackingChanges(this.FileName);
 					if (!string.IsNullOrEmpty(file) && File.Exists(file))
 					{
 
-						WaitForm.ShowWaitForm("Edytor Tekstów Jednolitych", "Otwieranie aktu zmieniającego...");
+						WaitForm.Show("Edytor Tekstów Jednolitych", "Otwieranie aktu zmieniającego...");
 
 						var form = EditorController.OpenLegalActFromFile(ref file, LicenseType, true);
 						// This form closes only when a subscriber takes over the new form;
@@ -452,7 +453,7 @@ namespace VELVENEX.Editor.UI.Forms
 			}
 			finally
 			{
-				WaitForm.HideWaitForm();
+				WaitForm.Hide();
 			}
 		}
 	}

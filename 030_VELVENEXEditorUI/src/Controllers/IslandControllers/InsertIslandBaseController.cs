@@ -11,7 +11,6 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Core;
 using VELVENEX.Editor.Core.Controls;
-using VELVENEX.Editor.Core.Controls.DeltaSync;
 
 namespace VELVENEX.Editor.UI.Controllers.IslandControllers {
     /// <summary>

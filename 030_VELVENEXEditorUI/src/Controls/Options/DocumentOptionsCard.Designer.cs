@@ -36,7 +36,7 @@ namespace VELVENEX.Editor.UI.Controls.Options
             this.documentOptionsControl1.CustomButtonText = "";
             this.documentOptionsControl1.CustomButtonVisible = true;
             this.documentOptionsControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.documentOptionsControl1.HeaderType = VELVENEX.Configuration.Export.LegalActHeaderType.New;
+            this.documentOptionsControl1.HeaderType = CommonShared.Enumerations.LegalActHeaderType.Standard;
             this.documentOptionsControl1.IsLegislatorClient = false;
             this.documentOptionsControl1.Location = new System.Drawing.Point(0, 0);
             this.documentOptionsControl1.Margin = new System.Windows.Forms.Padding(0);

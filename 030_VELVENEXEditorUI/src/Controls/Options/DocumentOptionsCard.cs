@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using VELVENEX.Editor.Common.Options;
 using VELVENEX.Configuration.Export;
 using VELVENEX.Configuration;
+using Solmeren.Zipx.Package.Properties.Formatting;
 
 
 namespace VELVENEX.Editor.UI.Controls.Options

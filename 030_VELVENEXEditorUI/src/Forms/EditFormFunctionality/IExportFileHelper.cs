@@ -10,6 +10,11 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         /// </summary>
         void Export(string ext, string dir);
 
+        /// <summary>
+        /// Zapisuje dokument w katalogu dir w podanym formacie.
+        /// </summary>
+        void Export(System.IO.ExportSaveFormat previewFileType, string dir);
+
         bool ExportAttachmentToPdf(string filePath, string pdfFilePath);
     }
 }

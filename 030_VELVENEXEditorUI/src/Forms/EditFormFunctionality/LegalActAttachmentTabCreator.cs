@@ -33,9 +33,9 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         public DevExpress.XtraTab.XtraTabPage AddTab(InternalRelations relations = null)
         {
             string tabName = InternalRelationInfo.GetTabName(relations);
-            // The binary icon covers every relation type other than Zalacznik; the checks below
+            // The binary icon covers every relation type other than Attachment; the checks below
             // may replace it.
-            System.Drawing.Bitmap icon = InternalRelationInfo.RelationType == InternalRelationType.Zalacznik
+            System.Drawing.Bitmap icon = InternalRelationInfo.RelationType == InternalRelationType.Attachment
                                      ? VELVENEX.Editor.UI.Properties.Resources.zalacznik16
                                      : VELVENEX.Editor.UI.Properties.Resources.zalacznikBinarny16;
             // The branches are exclusive and checked in order, so a ".lws" file gets the

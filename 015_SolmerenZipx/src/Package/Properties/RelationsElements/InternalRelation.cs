@@ -170,5 +170,23 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
 
             return result.Trim();
         }
+
+        /// <summary>
+        /// GetTabName with the full number (parents' numbers first, as GetFullNumber builds it);
+        /// without relations only the own number is shown.
+        /// </summary>
+        public string GetTabName(InternalRelations relations)
+        {
+            if (relations == null || this.IsJustificationBinary)
+                return GetTabName();
+
+            string result = this.RelationType.GetDescription();
+            string number = this.GetFullNumber(relations);
+
+            if (number.IsNotNullOrEmpty())
+                result = result + " " + number;
+
+            return result.Trim();
+        }
     }
 }
