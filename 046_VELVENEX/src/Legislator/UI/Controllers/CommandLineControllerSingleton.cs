@@ -535,9 +535,9 @@ namespace Legislator.UI.Controllers
         /// </summary>
         public void CloseLegislatorExe()
         {
-            // The query is lazy, so Count() and the foreach each enumerate the processes again.
-            // The two passes can see different process lists.
-            var processes = Process.GetProcesses().Where(x => x.ProcessName.ToLower().Equals("Legislator".ToLower()));
+            // By name, ignoring case; a process that exits while the list is read is passed over
+            // (reading the name of every process threw when one had just exited).
+            var processes = Process.GetProcessesByName("Legislator");
             if (processes.Count() > 0)
             {
                 foreach (var p in processes)
