@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Text;
+using System.Linq;
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using Legislator.Configuration.Controllers;
@@ -7,12 +10,14 @@ using Legislator.Configuration.Models;
 using Legislator.DependencyInjection;
 using Solmeren.Common.Cryptography;
 using VELVENEX.Editor.Services;
+using VELVENEX.Editor.Services.DALDADOR.LegalActsService;
 using Xunit;
+using LegalActMark = DALDADOR.Common.LegalActs.LegalActMark;
 
 namespace Tests.EditorServices
 {
     /// <summary>
-    /// Sign-in to Sollalor through ServicesProvider.Connect against the stand-in server (stubs/SollalorServer)
+    /// Sign-in to Sollalor, and the amendment wizard's calls after it, through ServicesProvider.Connect against the stand-in server (stubs/SollalorServer)
     /// on 127.0.0.1, reached through the configuration file's Sollalor service address.
     /// </summary>
     [Collection("ConfigFile")]
@@ -63,6 +68,41 @@ namespace Tests.EditorServices
             Assert.Equal(55, services.LoggedUser.InstitutionId);
             Assert.True(services.IsUerInEditorRole());
             Assert.False(services.IsUerInAdminRole());
+        }
+
+        [Fact]
+        public void TheAmendmentWizardFindsThePublishedActReadsItsMarkAndDownloadsIt()
+        {
+            // The start page's "Nowy akt zmieniający": after the sign-in, the amendment wizard lists the institution's
+            // acts (SelectLegalActForm's search), reads the chosen act's mark and downloads the act into the working folder.
+            // One act published in institution 55, as the publishing path leaves it on the server.
+            var act = Path.Combine(dir, "akt.zipx");
+            using (var zip = ZipFile.Open(act, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry("akt.xml").Open(), Encoding.UTF8))
+                writer.Write("<uchwala><metryka numer=\"XII/45/2024\" data=\"2024-03-05T00:00:00Z\" nazwa=\"uchwala\"><tytul>w sprawie budżetu gminy</tytul></metryka></uchwala>");
+            server.Store.SavePart("seed", 1, File.ReadAllBytes(act));
+            server.Store.Merge("seed", "akt.zipx");
+            var metric = server.Store.ReadTitle("seed", "akt.zipx");
+            Assert.NotEqual(0, server.Store.SaveDocument(new System.Collections.Generic.Dictionary<string, object> {
+                { "InstitutionId", 55 }, { "DocumentMetric", metric },
+                { "FileModels", new System.Collections.ArrayList { new System.Collections.Generic.Dictionary<string, object> {
+                    { "Name", "akt.zipx" }, { "FileIdentiefier", "seed" }, { "IsZipxAttachment", true } } } } }));
+
+            ServicesProvider.Connect("jan.kowalski", CryptographyProvider.Encrypt("Tajne#2026"), false);
+            var service = ServicesProvider.Instance.LegalActsService;
+
+            var found = service.Search(new LegalActSearchFilter(), LegalActRole.Metric, true).Single();
+            Assert.Equal("XII/45/2024", found.Number);
+            Assert.Equal(new DateTime(2024, 3, 5), found.Date.Value.Date);
+            Assert.Equal("w sprawie budżetu gminy", found.Title);
+
+            var mark = LegalActMark.Load(service.GetMark(found.Id).Result);
+            Assert.Equal("XII/45/2024", mark.Mark.Number);
+            Assert.Equal(55, mark.InstitutionId);
+
+            var local = Path.Combine(dir, found.Id + ".zipx");
+            Assert.True(service.GetUnifiedLegalActLapx(found.Id, local).Success);
+            Assert.Equal(File.ReadAllBytes(act), File.ReadAllBytes(local));
         }
     }
 }
