@@ -1,10 +1,10 @@
 using System;
 using System.IO;
-using System.Text;
-using System.Linq;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using Legislator.Configuration.Controllers;
 using Legislator.Configuration.Models;
 using Legislator.DependencyInjection;
