@@ -27,11 +27,11 @@ namespace DALDADOR.Common
         {
             // The extension check is a substring match on the ZIP description and is
             // case-insensitive through ToLower.
-            if (!string.IsNullOrEmpty(filePath) && Path.GetExtension(filePath).ToLower().Contains(FileFormats.ZIP.GetDescription()) && File.Exists(filePath))
+            if (!string.IsNullOrEmpty(filePath) && Path.GetExtension(filePath).ToLower().Contains(FileFormats.Zip.GetDescription()) && File.Exists(filePath))
             {
                 // Entry names are decoded with code page 852 so non-ASCII file names inside the
                 // archive come out correctly.
-                zip = ZipFile.Read(filePath, Encoding.GetEncoding(852));
+                zip = ZipFile.Read(filePath, new ReadOptions { Encoding = Encoding.GetEncoding(852) });
             }
             else
             {

@@ -125,7 +125,7 @@ namespace DALDADOR.Common
         {
             // plik
             var filePath = Path.Combine(workDirectory.FullName, HTML_FILE_NAME);
-            filePath.ToFile(data);
+            data.ToFile(filePath);
             files.Add(filePath);
 
             // metadane
@@ -143,7 +143,7 @@ namespace DALDADOR.Common
         {
             // plik
             var filePath = Path.Combine(workDirectory.FullName, XML_FILE_NAME);
-            filePath.ToFile(data);
+            data.ToFile(filePath);
             files.Add(filePath);
 
             // metadane
@@ -181,7 +181,7 @@ namespace DALDADOR.Common
         {
             // plik
             var filePath = Path.Combine(workDirectory.FullName, PDF_FILE_NAME);
-            filePath.ToFile(data);
+            data.ToFile(filePath);
             files.Add(filePath);
 
             // metadane
@@ -202,7 +202,7 @@ namespace DALDADOR.Common
             var filePath = Path.Combine(workDirectory.FullName, fileName);
             // fileName is combined with the work directory unchanged, and a name equal to one of
             // the fixed names overwrites that file on disk while the path is listed twice.
-            filePath.ToFile(data);
+            data.ToFile(filePath);
             files.Add(filePath);
 
             // metadane

@@ -4,7 +4,6 @@ using System.Linq;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using System.Xml.Linq;
 using Solmeren.Zipx.Package.Properties;
-using Solmeren.Zipx.Serializing;
 using Solmeren.Common.LegalActXml;
 using Solmeren.Common.LegalActXml.Enumerations;
 using System.Xml.XPath;
@@ -235,7 +234,7 @@ namespace Solmeren.ProjectsCommon.Sute
             {
                 // In the unified view the repealed unit keeps its place but its content is
                 // replaced by the repeal marker, and no copy is kept.
-                elem.Value = AmendmentsItemType.Uchyl.GetCategory() + ";";
+                elem.Value = AmendmentsItemType.Repeal.GetCategory() + ";";
                 AddAmendment(elem, act, "uchyl");
                 return;
             }
@@ -248,9 +247,9 @@ namespace Solmeren.ProjectsCommon.Sute
             // Throws if the repealed element has no "nr" attribute.
             AddAttribute(elementDelete, "nr", elem.Attribute("nr").Value);
             AddAttribute(elementDelete, "id", Guid.NewGuid());
-            AddAttribute(elementDelete, "uchylony", AnnulledAttribute.GetValue(BooleanValues.Z));
-            AddAttribute(elementDelete, "widoczny", VisibilityAttribute.GetValue(BooleanValues.N));
-            elementDelete.Value = AmendmentsItemType.Uchyl.GetCategory() + ";";
+            AddAttribute(elementDelete, "uchylony", AnnulledAttribute.GetValue(BooleanValues.True));
+            AddAttribute(elementDelete, "widoczny", VisibilityAttribute.GetValue(BooleanValues.False));
+            elementDelete.Value = AmendmentsItemType.Repeal.GetCategory() + ";";
             AddAmendment(elementDelete, act, "uchyl", viewType);
             elem.AddAfterSelf(elementDelete);
         }
@@ -415,10 +414,10 @@ namespace Solmeren.ProjectsCommon.Sute
             legalAct.Add(new XAttribute("data", act.Date));
             legalAct.Add(new XAttribute("przypis", act.Regulation));
             legalAct.Add(new XAttribute("przypis-id", act.RegulationId));
-            // "historyczny" is Z only for the unified view and N otherwise, matching the value
+            // "historyczny" is True only for the unified view and False otherwise, matching the value
             // EditElement sets on elements it keeps.
             legalAct.Add(new XAttribute("historyczny", (viewType == SuteViewType.Unified) ?
-                HistoricAttribute.GetValue(BooleanValues.Z) : HistoricAttribute.GetValue(BooleanValues.N)));
+                HistoricAttribute.GetValue(BooleanValues.True) : HistoricAttribute.GetValue(BooleanValues.False)));
             // AddFirst places the footnote marker before the element's existing content.
             element.AddFirst(legalAct);
         }
@@ -429,7 +428,7 @@ namespace Solmeren.ProjectsCommon.Sute
             AddAttribute(element, "data", act.Date);
             AddAttribute(element, "przypis", act.Regulation);
             AddAttribute(element, "historyczny",
-                HistoricAttribute.GetValue(BooleanValues.N));
+                HistoricAttribute.GetValue(BooleanValues.False));
         }
 
         static void AddAttribute(XElement element, string name, object value)

@@ -14,5 +14,11 @@ namespace Aspose.Words
         {
             return pixels * 72.0 / resolution;
         }
+
+        /// <summary>Pixels at the screen resolution of 96 dpi to points.</summary>
+        public static double PixelToPoint(double pixels)
+        {
+            return PixelToPoint(pixels, 96.0);
+        }
     }
 }

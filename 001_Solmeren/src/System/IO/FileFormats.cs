@@ -146,5 +146,11 @@ namespace System.IO {
         [Category("*")]
         [Filter("All files (*.*)|*.*")]
         Any,
+
+        /// <summary>
+        /// Suffix of a package file's metadata file; 008's ArchivePackage reads it back as name + ".xml".
+        /// </summary>
+        [Description(".xml")]
+        META,
     }
 }
