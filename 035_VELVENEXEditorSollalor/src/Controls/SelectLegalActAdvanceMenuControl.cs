@@ -23,7 +23,7 @@ using LegalActStatus = DALDADOR.Common.LegalActStatus;
 
 namespace VELVENEX.Editor.Sollalor.Controls
 {
-    public partial class SelectLegalActAdvanceMenuControl : SollalorUserControlBase
+    public partial class SelectLegalActAdvanceMenuControl : SollalorXtraUserControlBase
     {
         #region Fields
         private bool isInitialized;

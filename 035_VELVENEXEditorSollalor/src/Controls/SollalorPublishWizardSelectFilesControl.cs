@@ -14,6 +14,8 @@ using DevExpress.XtraEditors.Controls;
 using VELVENEX.Configuration;
 using VELVENEX.Editor.Sollalor.Data;
 using VELVENEX.Editor.Import.Xml;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
 
 namespace VELVENEX.Editor.Sollalor.Controls
 {
@@ -176,7 +178,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 								// The converted file is opened here only to learn its name. It is
 								// disposed before publishing starts, so the rest of the method
 								// works from the path alone.
-								using (IZipxFile tFile = ZipxController.ConvertToZipx(file.FullName, new InternalFileCreator()))
+								using (IZipxFile tFile = ZipxController.ConvertToZipx(file.FullName, new InternalFileCreator(DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>())))
 								{
 									file = new FileInfo(tFile.FileName);
 								}
@@ -188,7 +190,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 						// After conversion the extension is checked again. A file picked through
 						// "all files" view with another extension falls through silently, with no
 						// event and no message.
-						if (file.Extension.ToLower() == FileFormats.ZipxFormat.GetDescription())
+						if (file.Extension.ToLower() == FileFormats.Zipx.GetDescription())
 						{
 							ZipxLegalActPublishData publishData = new ZipxLegalActPublishData(file.FullName);
 							if (publishData.ZipxFile.IsBlocked)

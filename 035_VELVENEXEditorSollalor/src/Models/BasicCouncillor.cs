@@ -1,5 +1,5 @@
 using System;
-using DALDADOR.Common.Enumerations;
+using VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
 
 namespace VELVENEX.Editor.Sollalor.Models
 {

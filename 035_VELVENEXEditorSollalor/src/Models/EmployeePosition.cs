@@ -1,5 +1,5 @@
+using System;
 using VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
-using DALDADOR.Common.Enumerations;
 
 namespace VELVENEX.Editor.Sollalor.Models
 {

@@ -103,7 +103,7 @@ namespace VELVENEX.Editor.Sollalor.Forms.Collections
                 }
             }
 
-            var collections = VELVENEX.Editor.Services.ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Collection).OrderBy(xe => xe.DisplayName);
+            var collections = VELVENEX.Editor.Services.ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Regular).OrderBy(xe => xe.DisplayName);
             if (collections.Count() > 0)
             {
                 foreach (var item in collections)

@@ -1,4 +1,3 @@
-using VELVENEX.Editor.Sollalor.Managers;
 using VELVENEX.Editor.Services;
 using VELVENEX.Editor.Services.DALDADOR.KeywordsService;
 using DevExpress.XtraEditors;

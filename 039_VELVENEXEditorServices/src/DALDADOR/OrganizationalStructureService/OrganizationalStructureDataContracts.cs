@@ -16,7 +16,12 @@ namespace VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService
 
     public class User { }
     public class ExternalUser { }
-    public class TreeElementPreview { }
+    public class TreeElementPreview
+    {
+        public int Id { get; set; }
+        public int? ParentId { get; set; }
+        public string DisplayName { get; set; }
+    }
     public class TreeElementPreviewWithEmail { }
     public class CollectionAccess { }
     public class LegalActAccess { }

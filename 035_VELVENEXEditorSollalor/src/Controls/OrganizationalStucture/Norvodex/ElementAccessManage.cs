@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
 using System.Collections.Generic;
 using System.Linq;
