@@ -19,18 +19,13 @@ namespace System.DirectoryServices.AccountManagement
         public PrincipalServerDownException(string message) : base(message) { }
     }
 
-    public class PrincipalContext : IDisposable
+    public class PrincipalContext
     {
         public PrincipalContext(ContextType contextType)
         {
             if (contextType != ContextType.Machine)
                 throw new PrincipalServerDownException("The server could not be contacted: this machine belongs to no domain.");
-            ContextType = contextType;
         }
-
-        public ContextType ContextType { get; }
-
-        public void Dispose() { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -65,9 +60,8 @@ namespace System.DirectoryServices.AccountManagement
     {
         readonly Dictionary<string, object[]> extensions = new Dictionary<string, object[]>();
 
-        protected Principal(PrincipalContext context) { Context = context; }
+        protected Principal(PrincipalContext context) { }
 
-        public PrincipalContext Context { get; }
         public string Description { get; set; }
         public string DisplayName { get; set; }
         public SecurityIdentifier Sid { get; protected set; }
@@ -89,14 +83,12 @@ namespace System.DirectoryServices.AccountManagement
         protected static Principal FindByIdentityWithType(PrincipalContext context, Type principalType, IdentityType identityType, string identityValue) => null;
     }
 
+    // A search filter for a directory this machine cannot reach: nothing is ever searched with it.
     public class AdvancedFilters
     {
-        readonly List<Tuple<string, object, Type, MatchType>> filters = new List<Tuple<string, object, Type, MatchType>>();
-
         protected internal AdvancedFilters(Principal p) { }
 
-        protected void AdvancedFilterSet(string attribute, object value, Type objectType, MatchType mt) =>
-            filters.Add(Tuple.Create(attribute, value, objectType, mt));
+        protected void AdvancedFilterSet(string attribute, object value, Type objectType, MatchType mt) { }
     }
 
     public class UserPrincipal : Principal
@@ -105,14 +97,8 @@ namespace System.DirectoryServices.AccountManagement
 
         public UserPrincipal(PrincipalContext context) : base(context) { }
 
-        public UserPrincipal(PrincipalContext context, string samAccountName, string password, bool enabled) : base(context)
-        {
-            SamAccountName = samAccountName;
-            Enabled = enabled;
-        }
+        public UserPrincipal(PrincipalContext context, string samAccountName, string password, bool enabled) : base(context) { }
 
-        public string SamAccountName { get; set; }
-        public bool? Enabled { get; set; }
         public string VoiceTelephoneNumber { get; set; }
         public AdvancedFilters AdvancedSearchFilter => advancedSearchFilter ?? (advancedSearchFilter = new AdvancedFilters(this));
     }
