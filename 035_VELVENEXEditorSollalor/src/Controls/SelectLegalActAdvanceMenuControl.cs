@@ -117,7 +117,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
         }
 
         /// <summary>
-        /// With onlyProjects the status is pinned to Draft and locked, which also restricts the
+        /// With onlyProjects the status is pinned to Project and locked, which also restricts the
         /// collection list to project collections.
         /// </summary>
         public void Initialize(LegalActRole role, bool isAdministrationManage, bool onlyProjects)
@@ -126,7 +126,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
             _isAdministrationManage = isAdministrationManage;
             if (onlyProjects)
             {
-                cbxStatus.EditValue = LegalActStatus.Draft;
+                cbxStatus.EditValue = LegalActStatus.Project;
                 cbxStatus.Enabled = false;
             }
         }
@@ -250,7 +250,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 }
                 // Both collection kinds are fetched up front so that switching status later only
                 // swaps lists and needs no further service call.
-                legalActCollections = ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Reference).ToList();
+                legalActCollections = ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Regular).ToList();
                 projectCollections = ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Project).ToList();
                 joinCollections = new List<LegalActCollection>();
                 joinCollections.AddRange(legalActCollections);
@@ -272,11 +272,11 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 cbxCollections.Properties.DataSource = null;
                 cbxCollections.EditValue = null;
             }
-            else if (cbxStatus.EditValue.ToInt() == ((int)LegalActStatus.Draft))
+            else if (cbxStatus.EditValue.ToInt() == ((int)LegalActStatus.Project))
             {
                 // The data source is swapped only when the collection kind actually changes, so
                 // picking another non-draft status keeps the current list.
-                if (!currentCollectionsType.HasValue || currentCollectionsType.Value == LegalActCollectionType.Reference)
+                if (!currentCollectionsType.HasValue || currentCollectionsType.Value == LegalActCollectionType.Regular)
                     cbxCollections.Properties.DataSource = projectCollections;
                 currentCollectionsType = LegalActCollectionType.Project;
             }
@@ -285,7 +285,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 
                 if (!currentCollectionsType.HasValue || currentCollectionsType.Value == LegalActCollectionType.Project)
                     cbxCollections.Properties.DataSource = legalActCollections;
-                currentCollectionsType = LegalActCollectionType.Reference;
+                currentCollectionsType = LegalActCollectionType.Regular;
             }
         }
 

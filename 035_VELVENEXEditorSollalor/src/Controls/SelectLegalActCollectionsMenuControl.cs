@@ -32,7 +32,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 LegalActCollectionId = cbxCollections.EditValue.IsNotNull() ? (cbxCollections.EditValue as VELVENEX.Editor.Services.DALDADOR.LegalActCollections.LegalActCollection).Id : (int?)null,
                 Mode = LegalActsSearchMode.Advanced,
             };
-            var searchResults = ServicesProvider.Instance.LegalActsService.Search(criteria, LegalActRole.Columnist, true);
+            var searchResults = ServicesProvider.Instance.LegalActsService.Search(criteria, LegalActRole.Metric, true);
             if (searchResults.IsNotNull())
             {
                 if (this.Search.IsNotNull())
@@ -54,7 +54,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
         {
             if (!isInitialized)
             {
-                legalActCollections = ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Normal).ToList().Where(x => x.Content == LegalActCollectionContent.LegalActs).ToList();
+                legalActCollections = ServicesProvider.Instance.LegalActCollectionsService.GetAllBy(LegalActCollectionType.Regular).ToList().Where(x => x.Content == LegalActCollectionContent.Normal).ToList();
                 cbxCollections.Properties.DataSource = legalActCollections;
                 isInitialized = true;
                 if (legalActCollections.Count > 0)

@@ -19,6 +19,8 @@ using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using DALDADOR.Common;
+using LegalActAccessibility = VELVENEX.Editor.Services.DALDADOR.LegalActsService.LegalActAccessibility;
+using LegalActStatus = VELVENEX.Editor.Services.DALDADOR.LegalActsService.LegalActStatus;
 
 namespace VELVENEX.Editor.Sollalor.Controls
 {
@@ -105,7 +107,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
             var selected = GetSelectedItem();
             if (selected.IsNotNull() && ItemSelected.IsNotNull())
             {
-                if (selected.Accessibility != LegalActAccessibility.PublicRead && !_administraion)
+                if (selected.Accessibility != LegalActAccessibility.Public && !_administraion)
                 {
                     MessageBoxController.ShowWarning("Nie posiadasz uprawnień do tego aktu");
                     return;
@@ -129,7 +131,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 
         private void riAccesibility_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
         {
-            if (e.Value.ToString() == LegalActAccessibility.PublicRead.ToString())
+            if (e.Value.ToString() == LegalActAccessibility.Public.ToString())
             {
                 e.DisplayText = "";
                 return;

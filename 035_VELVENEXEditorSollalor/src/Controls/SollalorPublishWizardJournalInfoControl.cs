@@ -11,6 +11,7 @@ using DALDADOR.Common;
 using VELVENEX.Editor.Sollalor.PMServer;
 using VELVENEX.Editor.Sollalor.Logic.SollalorPublish;
 using VELVENEX.Editor.Services;
+using VELVENEX.Editor.Services.Proxies;
 using VELVENEX.Configuration.ConfigFileElements;
 using DALDADOR.Common.LegalActs.LegalActSections;
 
@@ -61,7 +62,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 if (this.txtJournalTypeName.EditValue != null)
                     return (OfficialJournalType?)this.txtJournalTypeName.EditValue;
                 if (this.Journal != null)
-                    return OfficialJournalType.DziennikUrzedowy;
+                    return OfficialJournalType.WOJEWODZKI_DZIENNIK_URZEDOWY;
                 return null;
             }
         }
@@ -190,24 +191,19 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 // returns true without a call.
                 if (this.txtJournalUrl.Text == string.Empty || forceCheck == true)
                 {
-                    var pmService = new PMService();
-
-                    ProxyData proxyData = VELVENEX.Configuration.ConfigFile.GetProxyData();
-                    if (proxyData.UseProxy)
-                        pmService.Proxy = ProxyData.GetProxy();
-
                     // Throws when the typed journal name matches no OfficialJournal description;
                     // the outer catch turns that into a false result.
                     var journal = (OfficialJournal)TypeExtensions2.GetEnumByDescriptionAttributeString(typeof(OfficialJournal), this.txtJournalName.Text);
 
-                    var jpr = pmService.LegalActMetadata(journal.GetSymbol(), this.txtJournalYear.Text.ToInt(), this.txtJournalNumber.Text.ToInt(), this.txtJournalPosition.Text.ToInt(), "<PM_SERVICE_PASSWORD>");
+                    var metric = MigrationServiceProxy.Instance.GetLegalActMetric(journal, this.txtJournalYear.Text.ToInt(), this.txtJournalNumber.Text.ToInt(), this.txtJournalPosition.Text.ToInt());
+                    var jpr = metric.Success ? metric.Value : null;
                     if (jpr != null)
                     {
                         var result = XtraMessageBox.Show(string.Format("W wybranym dzienniku (rok: {0}. Numer {1}) pod pozycją {2} znajduje się akt: {3}. Czy na pewno chodzi o ten akt?",
                             this.txtJournalYear.Text,
                             this.txtJournalNumber.Text,
                             this.txtJournalPosition.Text,
-                            jpr.NesTitle), "VELVENEX - Ostrzeżenie", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                            jpr.Title), "VELVENEX - Ostrzeżenie", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                         if (result == System.Windows.Forms.DialogResult.No)
                             return false;
                         else
@@ -216,7 +212,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                             // the service's values, which in turn recalculates the binding date
                             // through txtJournalDate_EditValueChanged.
                             this.txtJournalUrl.Text = jpr.ActPublicationAddress;
-                            this.txtJournalDate.DateTime = jpr.NesPublicationDate;
+                            this.txtJournalDate.DateTime = jpr.PublicationDate;
                             try
                             {
                                 // An act type the enum does not know is ignored, so the address
@@ -263,7 +259,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 // Only an ordinary official journal that is not archival goes through the online
                 // check; the other journal types skip it.
                 if(this.JournalType != null)
-                    if (this.JournalType.Value == OfficialJournalType.DziennikUrzedowy)
+                    if (this.JournalType.Value == OfficialJournalType.WOJEWODZKI_DZIENNIK_URZEDOWY)
                         if ( !this.CheckJournalPosition(false, false) )
                             return false;
             }
@@ -368,10 +364,10 @@ namespace VELVENEX.Editor.Sollalor.Controls
         private void SetupOfficialJournalType()
         {
             types = new List<OfficialJournalType>();
-            types.Add(OfficialJournalType.DziennikUrzedowy);
+            types.Add(OfficialJournalType.WOJEWODZKI_DZIENNIK_URZEDOWY);
             if (this.Institution != null && this.Institution.InstitutionTypeId == (int)TerritorialDistrictType.MiastoStołeczneWarszawa)
             {
-                types.Add(OfficialJournalType.MonitorPolski);
+                types.Add(OfficialJournalType.MONITOR_POLSKI);
                 types.Add(OfficialJournalType.DziennikUrzedowyWojewodyMazowieckiego);
                     
                 this.pnlJournalType.Visible = true;
@@ -384,7 +380,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
             this.txtJournalTypeName.Properties.ShowHeader = false;
             this.txtJournalTypeName.Properties.ShowFooter = false;
 
-            this.txtJournalTypeName.EditValue = OfficialJournalType.DziennikUrzedowy;
+            this.txtJournalTypeName.EditValue = OfficialJournalType.WOJEWODZKI_DZIENNIK_URZEDOWY;
             this.txtJournalTypeName.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
             this.txtJournalTypeName.Properties.DisplayFormat.Format = new EnumDescriptionFormatter();
         }
@@ -494,13 +490,13 @@ namespace VELVENEX.Editor.Sollalor.Controls
             var type = (OfficialJournalType)this.txtJournalTypeName.EditValue;
             switch (type)
             {
-                case OfficialJournalType.MonitorPolski:
+                case OfficialJournalType.MONITOR_POLSKI:
                 case OfficialJournalType.DziennikUrzedowyWojewodyMazowieckiego:
                     {
                         // Other journal types have no journal list and cannot be checked online.
                         this.btnCheckJournal.Visible = this.pnlJournal.Visible = false;
                     }break;
-                case OfficialJournalType.DziennikUrzedowy:
+                case OfficialJournalType.WOJEWODZKI_DZIENNIK_URZEDOWY:
                     {
                         this.btnCheckJournal.Visible = this.pnlJournal.Visible = true;
                     }break;

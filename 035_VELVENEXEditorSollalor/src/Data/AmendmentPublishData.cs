@@ -1,19 +1,11 @@
 using DALDADOR.Common;
-using VELVENEX.Editor.Sollalor.FileManagement;
-using VELVENEX.Editor.Forms;
-using VELVENEX.Editor.Forms.Messages;
 using VELVENEX.Editor.Services;
-using VELVENEX.Editor.Services.DALDADOR.BOService;
-using VELVENEX.Editor.Services.DALDADOR.LegalActPublication;
-using Legislator.AlertWindow;
 using Legislator.Configuration;
 using Legislator.DependencyInjection;
 using Legislator.Forms;
 using System;
 using System.Collections.Generic;
 using Solmeren.Common.Interfeces;
-using VELVENEX.Editor.Services.DALDADOR.LighOrganizationalStructureChooser;
-using VELVENEX.Editor.Sollalor.Forms.Messages;
 using Solmeren.Common.Extensions;
 
 namespace VELVENEX.Editor.Sollalor.Data

@@ -17,7 +17,7 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using VELVENEX.Editor.Sollalor.Forms.PublishWizard;
 using VELVENEX.Editor.Sollalor.Properties;
-using VELVENEX.Editor.Common.Dialog;
+using Solmeren.CommonClasses;
 using VELVENEX.Editor.Common.Forms;
 using VELVENEX.Editor.Services;
 using VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
@@ -25,10 +25,10 @@ using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;
 using Institution = VELVENEX.Editor.Services.DALDADOR.InstitutionsService.Institution;
-using InstitutionType = VELVENEX.Editor.Services.DALDADOR.InstitutionsService.InstitutionType;
 using InstitutionsService = VELVENEX.Editor.Services.DALDADOR.InstitutionsService;
 using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using OrganizationalStructureService = VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService;
+using Role = VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService.Role;
 using VELVENEX.Editor.Sollalor.Controls;
 
 namespace VELVENEX.Editor.Sollalor.Forms
@@ -245,7 +245,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
             btnSettings.Visible = false;
             // Compares roles by numeric value, so any role numbered at or above
             // OrganizationAdministrator counts as having admin access.
-            if (_user.Role.ToInt() >= Role.OrganizationAdministrator.ToInt())
+            if (_user.Role.ToInt() >= Role.InstitutionAdmin.ToInt())
             {
                 // Admin organizacji ma dostęp do modułu Ustawienia
                 btnSettings.Visible = true;
@@ -307,7 +307,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
                                                                    }
                                                                };
 
-            // An unknown or null symbol becomes StreetSymbol.Null instead of failing the mapping.
+            // An unknown or null symbol becomes StreetSymbol.none instead of failing the mapping.
             i.Addresses[0].StreetSymbol = GetStreetSymbol(bi.StreetSymbol);
 
             Contact[] contacts = GetContacts(bi);
@@ -339,14 +339,14 @@ namespace VELVENEX.Editor.Sollalor.Forms
                         return item;
                     }
                 }
-                return StreetSymbol.Null;
+                return StreetSymbol.none;
             }
             catch (Exception ex)
             {
                 // Any failure is logged and treated as no symbol, so a bad value never stops the
                 // header from loading.
                 DependencyInjectionController.Instance.GetInstance<ILogFileControllerSingleton>().LogException(ex);
-                return StreetSymbol.Null;
+                return StreetSymbol.none;
             }
         }
 
@@ -358,7 +358,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
             {
                 contacts.Add(new Contact()
                     {
-                        ContactType = ContactType.EMAIL,
+                        ContactType = ContactType.Email,
                         ContactData = bi.Email
                     });
             }
@@ -367,7 +367,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
             {
                 contacts.Add(new Contact()
                     {
-                        ContactType = ContactType.FAX,
+                        ContactType = ContactType.Fax,
                         ContactData = bi.Fax
                     });
             }
@@ -375,7 +375,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
             {
                 contacts.Add(new Contact()
                     {
-                        ContactType = ContactType.TELEPHONE,
+                        ContactType = ContactType.PhoneNumber,
                         ContactData = bi.Phone
                     });
             }
@@ -385,7 +385,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
             {
                 contacts.Add(new Contact()
                     {
-                        ContactType = ContactType.WWW,
+                        ContactType = ContactType.Uri,
                         ContactData = bi.Www
                     });
             }

@@ -1,14 +1,17 @@
 using Solmeren.Common.Enumerations;
 using Solmeren.Common.Responses;
-using VELVENEX.Editor.Services.MINERO.MigrationService;
+using VELVENEX.Editor.Services.UPE.MigrationService;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
+using ServiceStack;
 using ServiceStack.Text;
 using System;
+using System.Configuration;
 using System.Net;
 using System.ServiceModel;
 using System.Text;
 using System.Xml;
+using OfficialJournal = Solmeren.Common.Enumerations.OfficialJournal;
 
 namespace VELVENEX.Editor.Services.Proxies
 {
@@ -84,7 +87,7 @@ namespace VELVENEX.Editor.Services.Proxies
 
         private EndpointAddress getAddress()
         {
-            return new EndpointAddress(ADDRESS);
+            return new EndpointAddress(ConfigurationManager.AppSettings["MigrationServiceUrl"] ?? ADDRESS);
         }
 
         public ActionResult<LegalActMark> GetLegalActMetric(OfficialJournal journal, int year, int number, int position)

@@ -212,7 +212,7 @@ namespace VELVENEX.Editor.Sollalor.Forms.PublishWizard
                 OtherFilesSelected(this, new EventArgs<CustomLegalActPublishData>(legalActPublishData));
         }
 
-        private void PublishZipx(FileInfo fi)
+        internal void PublishZipx(FileInfo fi)
         {
             if (fi.Name.Length > 100)
                 throw new Exception("Za długa nazwa pliku! Nazwa pliku nie może przekraczać 100 znaków!");

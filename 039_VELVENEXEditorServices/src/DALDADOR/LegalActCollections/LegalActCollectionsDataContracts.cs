@@ -4,7 +4,9 @@ namespace VELVENEX.Editor.Services.DALDADOR.LegalActCollections
 {
     public class LegalActCollection
     {
+        public int Id { get; set; }
         public string Name { get; set; }
         public string DisplayName { get; set; }
+        public LegalActCollectionContent Content { get; set; }
     }
 }

@@ -18,11 +18,24 @@ namespace VELVENEX.Editor.Services.DALDADOR.LegalActsService
         public string LegislativeBodyName { get; set; }
         public string LegislativeBodyGenetiveName { get; set; }
         public string MarkId { get; set; }
+        public LegalActStatus Status { get; set; }
+        public LegalActAccessibility Accessibility { get; set; }
     }
     public class LegalActPreviewAdvanced { }
     public class LegalActRelationPreview { }
     public class LegalActExistFilter { }
-    public class LegalActSearchFilter { }
+    public class LegalActSearchFilter
+    {
+        public int? LegalActCollectionId { get; set; }
+        public int? LegislativeBodyId { get; set; }
+        public string Number { get; set; }
+        public string Title { get; set; }
+        public LegalActType? Type { get; set; }
+        public LegalActStatus? Status { get; set; }
+        public DateTime? From { get; set; }
+        public DateTime? To { get; set; }
+        public LegalActsSearchMode Mode { get; set; }
+    }
     public class LegalActSearchFilterAdvanced { }
     public class LegalBaseSearchFilter
     {

@@ -12,6 +12,7 @@ namespace VELVENEX.Editor.Services.DALDADOR.OrganizationalStructureService
         public string LastName { get; set; }
         public bool ForceChangePassword { get; set; }
         public int InstitutionId { get; set; }
+        public Role Role { get; set; }
     }
 
     public class User { }

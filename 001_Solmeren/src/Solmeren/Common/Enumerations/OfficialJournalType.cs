@@ -52,5 +52,11 @@ namespace Solmeren.Common.Enumerations
 
         // A journal of no type above (038 TrackingChangesAmendmentController).
         Other,
+
+        /// <summary>
+        ///  Dziennik Urzędowy Wojewody Mazowieckiego (035's journal step, for the capital city)
+        /// </summary>
+        [Description("Dziennik Urzędowy Wojewody Mazowieckiego")]
+        DziennikUrzedowyWojewodyMazowieckiego,
     }
 }

@@ -29,6 +29,9 @@ namespace Solmeren.Common.Enumerations
         Governor = 7,
 
         [Description("Inne")]
-        Other = 8
+        Other = 8,
+
+        [Description("Miasto stołeczne Warszawa")]
+        MiastoStołeczneWarszawa = 9
     }
 }

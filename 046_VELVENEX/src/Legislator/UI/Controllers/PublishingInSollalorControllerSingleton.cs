@@ -1,15 +1,14 @@
-using System.Diagnostics;
 using System.Windows.Forms;
 using Legislator.Configuration.Controllers;
-using VELVENEX.Editor.Sollalor;
 using VELVENEX.Editor.Sollalor.Validators;
+using SollalorMainForm = VELVENEX.Editor.Sollalor.Forms.MainForm;
 
 namespace Legislator.UI.Controllers
 {
     /// <summary>
-    /// Opens the Sollalor module (Baza Aktów Własnych) once the user has signed in: its pages in the
-    /// browser through the redirect of 035's SollalorUrlRedirectManager (the publishing wizard when a
-    /// package is to be published). The module's own window (035's MainForm) is not in this build.
+    /// Opens the Sollalor module's window (Baza Aktów Własnych, 035's MainForm) once the user has signed
+    /// in: as an MDI child of the main window, or modal where asked; with a package to publish, the window
+    /// opens the publishing wizard on it.
     /// </summary>
     public class PublishingInSollalorControllerSingleton : LegislatorUIControllerBase, IPublishingInSollalorControllerSingleton
     {
@@ -28,24 +27,35 @@ namespace Legislator.UI.Controllers
 
         public void PublishInSollalor(string zipxFilePath, IRibbonMainForm mdiParent, bool modal = false)
         {
-            Open(PageRedirectType.PublishWizard);
+            Open(zipxFilePath, mdiParent, modal);
         }
 
         public Form ShowSollalorMainForm(IRibbonMainForm mdiParent, bool modal = false)
         {
-            Open(PageRedirectType.tabBrowser);
-            return null;
+            return Open(null, mdiParent, modal);
         }
 
-        private void Open(PageRedirectType redirectType)
+        private Form Open(string fileToPublish, IRibbonMainForm mdiParent, bool modal)
         {
-            if (IsBusy) return;
+            if (IsBusy) return null;
             IsBusy = true;
             try
             {
                 ShowWaitForm("Łączenie z Bazą Aktów Własnych.\r\nProszę czekać...");
-                if (SollalorLoginValidatorController.LogIn())
-                    Process.Start(new SollalorUrlRedirectManager().GetUrlToNewSollalor(redirectType));
+                if (!SollalorLoginValidatorController.LogIn())
+                    return null;
+                var form = new SollalorMainForm(fileToPublish);
+                if (modal)
+                {
+                    HideWaitForm();
+                    form.ShowDialog(mdiParent as Form);
+                }
+                else
+                {
+                    form.MdiParent = mdiParent as Form;
+                    form.Show();
+                }
+                return form;
             }
             finally
             {
