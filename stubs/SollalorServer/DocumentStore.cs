@@ -65,7 +65,8 @@ namespace SollalorServer
         }
 
         /// <summary>
-        /// Number ("nr" or "numer"), date ("data"), type ("typ" or "nazwa") and title ("tytul", element or attribute) of the act
+        /// Number ("nr" or "numer"), date ("data"), type ("typ" or "nazwa"), issuing body ("organ-wydajacy-m", as LegislativeBodyNominative)
+        /// and title ("tytul", element or attribute) of the act
         /// XML (read on its "metryka" when it has one): the file itself or the first .xml in the package that has a title; null when none has one.
         /// </summary>
         public Dictionary<string, object> ReadTitle(string identifier, string fileName)
@@ -85,8 +86,11 @@ namespace SollalorServer
                 var date = DateOf((string)meta.Attribute("data"));
                 if (date.HasValue)
                     result["Date"] = date.Value.ToString("yyyy-MM-dd");
+                // The act's XML name of its type, as the service names the type (CommonShared's LegalActType).
                 if ((meta.Attribute("typ") ?? meta.Attribute("nazwa")) != null)
-                    result["Type"] = (string)(meta.Attribute("typ") ?? meta.Attribute("nazwa"));
+                    result["Type"] = ((string)(meta.Attribute("typ") ?? meta.Attribute("nazwa"))).GetEnumByElementName<CommonShared.Enumerations.LegalActType>().ToString();
+                if (meta.Attribute("organ-wydajacy-m") != null)
+                    result["LegislativeBodyNominative"] = (string)meta.Attribute("organ-wydajacy-m");
                 return result;
             }
             return null;
@@ -142,7 +146,7 @@ namespace SollalorServer
         {
             return string.Equals(Text(a, "Number"), Text(b, "Number"), StringComparison.OrdinalIgnoreCase)
                 && DateOf(a.ContainsKey("Date") ? a["Date"] : null) == DateOf(b.ContainsKey("Date") ? b["Date"] : null)
-                && Text(a, "Type") == Text(b, "Type");
+                && string.Equals(Text(a, "Type"), Text(b, "Type"), StringComparison.OrdinalIgnoreCase);
         }
 
         public bool Exists(int institutionId, Dictionary<string, object> metric)
@@ -170,6 +174,12 @@ namespace SollalorServer
                 }
                 if (attachments.Count == 0)
                     return 0;
+                // The act's type as its own file names it (the client may post the type by number).
+                var metric = (Dictionary<string, object>)document["DocumentMetric"];
+                var read = files.Cast<Dictionary<string, object>>().Where(f => f.ContainsKey("IsZipxAttachment") && (bool)f["IsZipxAttachment"])
+                    .Select(f => ReadTitle(Text(f, "FileIdentiefier"), Text(f, "Name"))).FirstOrDefault(t => t != null && t.ContainsKey("Type"));
+                if (read != null)
+                    metric["Type"] = read["Type"];
                 var id = documents.Select(d => Convert.ToInt32(d["DocumentId"])).DefaultIfEmpty(0).Max() + 1;
                 documents.Add(new Dictionary<string, object> { { "DocumentId", id }, { "InstitutionId", document["InstitutionId"] },
                     { "DocumentMetric", document["DocumentMetric"] }, { "Attachments", attachments } });
@@ -205,10 +215,41 @@ namespace SollalorServer
                 return documents.Where(d => Convert.ToInt32(d["InstitutionId"]) == institutionId).Select(Preview).ToList();
         }
 
+        /// <summary>
+        /// The institution's acts that match the search filter (LegalActSearchFilter): number and title contain the texts
+        /// (case ignored), type and status are those named, the date lies between From and To (DateTime.MinValue stands for
+        /// no date), the act comes from the legislative body and from a body whose acts the collection holds.
+        /// </summary>
+        public List<Dictionary<string, object>> Search(int institutionId, Dictionary<string, object> filter, Func<int, IEnumerable<int>> collectionsOfBody)
+        {
+            Func<string, string> text = key => Text(filter, key);
+            Func<string, DateTime?> date = key => { var d = DateOf(filter.ContainsKey(key) ? filter[key] : null); return d == DateTime.MinValue.Date ? null : d; };
+            var from = date("From");
+            var to = date("To");
+            return Acts(institutionId).Where(act =>
+                (string.IsNullOrEmpty(text("Number")) || (Text(act, "Number") ?? string.Empty).IndexOf(text("Number"), StringComparison.CurrentCultureIgnoreCase) >= 0)
+                && (string.IsNullOrEmpty(text("Title")) || (Text(act, "Title") ?? string.Empty).IndexOf(text("Title"), StringComparison.CurrentCultureIgnoreCase) >= 0)
+                && (text("Type") == null || string.Equals(text("Type"), Text(act, "Type"), StringComparison.OrdinalIgnoreCase))
+                && (text("Status") == null || string.Equals(text("Status"), Text(act, "Status"), StringComparison.OrdinalIgnoreCase))
+                && (from == null || DateOf(act.ContainsKey("Date") ? act["Date"] : null) >= from)
+                && (to == null || DateOf(act.ContainsKey("Date") ? act["Date"] : null) <= to)
+                && (text("LegislativeBodyId") == null || text("LegislativeBodyId") == Text(act, "LegislativeBodyId"))
+                && (text("LegalActCollectionId") == null || act.ContainsKey("LegislativeBodyId")
+                    && collectionsOfBody(Convert.ToInt32(act["LegislativeBodyId"])).Contains(Convert.ToInt32(filter["LegalActCollectionId"])))).ToList();
+        }
+
         private static Dictionary<string, object> Preview(Dictionary<string, object> document)
         {
             var metric = (Dictionary<string, object>)document["DocumentMetric"];
-            var preview = new Dictionary<string, object> { { "Id", document["DocumentId"] }, { "InstitutionId", document["InstitutionId"] } };
+            var preview = new Dictionary<string, object> { { "Id", document["DocumentId"] }, { "InstitutionId", document["InstitutionId"] },
+                { "Status", metric.ContainsKey("IsProject") && true.Equals(metric["IsProject"]) ? "Project" : "Valid" }, { "Accessibility", "Public" } };
+            // The act's issuing body: the first of the metric's legislative bodies.
+            var body = (metric.ContainsKey("LegislativeBodies") ? metric["LegislativeBodies"] as System.Collections.IEnumerable : null)?.Cast<Dictionary<string, object>>().FirstOrDefault();
+            if (body != null)
+            {
+                preview["LegislativeBodyId"] = body["Id"];
+                preview["LegislativeBodyName"] = Text(body, "Name");
+            }
             var date = DateOf(metric.ContainsKey("Date") ? metric["Date"] : null);
             if (date.HasValue)
                 preview["Date"] = date.Value.ToString("yyyy-MM-dd");

@@ -12,10 +12,14 @@
 //   POST Api/LegislatorLogin/Login                  LoginData -> session Guid and bearer token (sent back as a cookie)
 //   POST Api/LegislatorLogin/LoginAnonymous         anonymous session in an institution that has accounts
 //   GET  api/LegislatorLogin/LoginRedirect/{token}/{docId}/{page}  the browser's entry: a page with the session's acts
-//   GET  Api/LegislatorUsers/GetSollalorUser/{token} the signed-in user
-//   POST Api/LegislatorLegalActs/Search/{token}      the acts of the session's institution
+//   GET  Api/LegislatorUsers/GetSollalorUser/{token} the signed-in user (Role: InstitutionAdmin for the admin role)
+//   GET  Api/LegislatorUsers/Insititution/{token}    the session's institution (institutions.json)
+//   GET  Api/LegislatorLegislativeBody/GetAll/{token} its legislative bodies (legislativebodies.json)
+//   GET  Api/LegislatorBags/GetAll/{token}           its act collections (collections.json)
+//   POST Api/LegislatorLegalActs/Search/{token}      the acts of the session's institution that match the search filter
 //   GET  Api/LegislatorLegalActs/GetMark/{id}/{token} the act's metadata as legal-act XML
 //   GET  api/institutionUserAccount/UserRoles       the roles of the user whose bearer cookie comes along
+//   POST <any path>/MigrationService.asmx            SOAP GetLegalActMetric: the act at a journal position (journal.json)
 // A file-transfer token that is no GUID or the empty GUID is refused with 401.
 using System;
 using System.Collections.Generic;
@@ -39,11 +43,13 @@ namespace SollalorServer
 
         public DocumentStore Store { get; private set; }
         public UserStore Users { get; private set; }
+        public Catalog Catalog { get; private set; }
 
         public SollalorServer(string prefix, string dataDirectory)
         {
             Store = new DocumentStore(dataDirectory);
             Users = new UserStore(dataDirectory);
+            Catalog = new Catalog(dataDirectory);
             listener.Prefixes.Add(prefix);
         }
 
@@ -86,7 +92,9 @@ namespace SollalorServer
                 }
                 var segments = context.Request.Url.AbsolutePath.Trim('/').Split('/');
                 var bearer = context.Request.Cookies[BearerCookie];
-                var answer = Route(context.Request.HttpMethod, segments, context.Request.ContentType, body, bearer == null ? null : bearer.Value);
+                var answer = segments.Last().Equals("MigrationService.asmx", StringComparison.OrdinalIgnoreCase)
+                    ? Soap(context.Request.Headers["SOAPAction"], body)
+                    : Route(context.Request.HttpMethod, segments, context.Request.ContentType, body, bearer == null ? null : bearer.Value);
                 Send(response, answer.Item1, answer.Item2, answer.Item3);
             }
             catch (ObjectDisposedException)
@@ -168,7 +176,21 @@ namespace SollalorServer
                     return Status(401, "no session");
                 var account = session.Account;
                 return account == null ? Json(new { Login = UserStore.Anonymous, InstitutionId = session.InstitutionId })
-                    : Json(new { Login = account.Login, InstitutionId = account.InstitutionId, ForceChangePassword = account.ForceChangePassword });
+                    : Json(new { Login = account.Login, InstitutionId = account.InstitutionId, ForceChangePassword = account.ForceChangePassword,
+                        Role = account.Roles.Any(r => r.Equals("admin", StringComparison.OrdinalIgnoreCase)) ? "InstitutionAdmin" : "InternalUser" });
+            }
+            if (method == "GET" && s.Length == 4 && (path == "api/legislatorusers/insititution" || path == "api/legislatorlegislativebody/getall" || path == "api/legislatorbags/getall"))
+            {
+                Guid token;
+                var session = Guid.TryParse(s[3], out token) ? Users.ByToken(token) : null;
+                if (session == null)
+                    return Status(401, "no session");
+                if (path == "api/legislatorlegislativebody/getall")
+                    return Json(Catalog.LegislativeBodies(session.InstitutionId));
+                if (path == "api/legislatorbags/getall")
+                    return Json(Catalog.Collections(session.InstitutionId));
+                var institution = Catalog.Institution(session.InstitutionId);
+                return institution == null ? Status(404, "no such institution") : Json(institution);
             }
             if (method == "GET" && path == "api/institutionuseraccount/userroles")
             {
@@ -202,7 +224,18 @@ namespace SollalorServer
             {
                 var model = Parse(body);
                 var title = Store.ReadTitle(model["FileIdentifier"] as string, model["FileName"] as string);
-                return title == null ? Status(422, "no act metadata in the file") : Json(title);
+                if (title == null)
+                    return Status(422, "no act metadata in the file");
+                // The issuing body named in the act, as the institution's legislative body.
+                object nominative;
+                if (title.TryGetValue("LegislativeBodyNominative", out nominative))
+                {
+                    title.Remove("LegislativeBodyNominative");
+                    var legislativeBody = Catalog.LegislativeBodyNamed(Convert.ToInt32(model["InstitutionId"]), nominative as string);
+                    if (legislativeBody != null)
+                        title["LegislativeBodies"] = new[] { new { Id = legislativeBody["Id"], Name = legislativeBody["Name"] } };
+                }
+                return Json(title);
             }
             if (method == "POST" && s.Length == 4 && path == "api/documents/documentalreadyexists")
             {
@@ -223,7 +256,8 @@ namespace SollalorServer
                 if (session == null)
                     return Status(401, "no session");
                 if (method == "POST" && action == "search")
-                    return Json(Store.Acts(session.InstitutionId));
+                    return Json(Store.Search(session.InstitutionId, body.Length == 0 ? new Dictionary<string, object>() : Parse(body),
+                        bodyId => Catalog.CollectionsOf(session.InstitutionId, bodyId)));
                 if (method == "GET" && action == "getmark" && s.Length == 5)
                 {
                     var mark = Store.Mark(int.Parse(s[3]));
@@ -257,6 +291,31 @@ namespace SollalorServer
                 }
             }
             return Status(404, "unknown route");
+        }
+
+        /// <summary>
+        /// The journal-migration service's GetLegalActMetric (document/literal SOAP 1.1): the act at the journal's
+        /// position as a LegalActMark, or an empty result when the journal has none there.
+        /// </summary>
+        private Tuple<int, string, byte[]> Soap(string action, byte[] body)
+        {
+            const string service = "http://solmeren-galdavia.com/ejournal/Galdavel/";
+            const string mark = "http://publisher.example/ejournal/journal/";
+            if (action == null || action.Trim('"') != service + "GetLegalActMetric")
+                return Status(404, "unknown operation");
+            var request = System.Xml.Linq.XDocument.Load(new MemoryStream(body)).Descendants().First(e => e.Name.LocalName == "GetLegalActMetric");
+            Func<string, string> arg = name => request.Elements().Where(e => e.Name.LocalName == name).Select(e => e.Value).FirstOrDefault();
+            var position = Catalog.JournalPosition(arg("symbol"), int.Parse(arg("year")), int.Parse(arg("journalNumber")), int.Parse(arg("position")));
+            System.Xml.Linq.XNamespace ns = service, ms = mark;
+            var result = new System.Xml.Linq.XElement(ns + "GetLegalActMetricResult");
+            if (position != null)
+                foreach (var key in new[] { "Title", "PublicationDate", "ActPublicationAddress", "LegalActType" })
+                    if (position.ContainsKey(key))
+                        result.Add(new System.Xml.Linq.XElement(ms + key, key == "PublicationDate" ? DateTime.Parse(Convert.ToString(position[key])).ToString("yyyy-MM-ddTHH:mm:ss") : Convert.ToString(position[key])));
+            System.Xml.Linq.XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+            var envelope = new System.Xml.Linq.XElement(soap + "Envelope", new System.Xml.Linq.XElement(soap + "Body",
+                new System.Xml.Linq.XElement(ns + "GetLegalActMetricResponse", position == null ? null : result)));
+            return Tuple.Create(200, "text/xml; charset=utf-8", Encoding.UTF8.GetBytes(envelope.ToString(System.Xml.Linq.SaveOptions.DisableFormatting)));
         }
     }
 }

@@ -18,11 +18,8 @@ namespace VELVENEX.Editor.Sollalor.Controls
         private readonly LabelControl lblAddress;
         private readonly LabelControl lblContacts;
 
-        public Institution Institution { get; private set; }
-
         public HeaderControl(Institution institution)
         {
-            Institution = institution;
             picLogo = new PictureBox { Location = new Point(8, 8), Size = new Size(80, 80), SizeMode = PictureBoxSizeMode.Zoom };
             lblName = new LabelControl { Location = new Point(100, 10), AutoSize = true };
             lblName.Appearance.Font = new Font("Tahoma", 14F, FontStyle.Bold);

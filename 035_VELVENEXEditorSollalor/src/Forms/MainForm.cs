@@ -290,7 +290,7 @@ namespace VELVENEX.Editor.Sollalor.Forms
         /// Maps the SOLLALOR institution into the mailbox Institution type used by HeaderControl. It
         /// always produces exactly one address; Voivodeship is stored as its enum name.
         /// </summary>
-        private static Solmeren.OfficeMailbox.Services.OfficeMailboxService.Institution GetInstitution(Institution bi)
+        internal static Solmeren.OfficeMailbox.Services.OfficeMailboxService.Institution GetInstitution(Institution bi)
         {
             Solmeren.OfficeMailbox.Services.OfficeMailboxService.Institution i = new Solmeren.OfficeMailbox.Services.OfficeMailboxService.Institution();
             i.Addresses = new[]

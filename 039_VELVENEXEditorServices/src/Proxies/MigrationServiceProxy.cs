@@ -44,7 +44,7 @@ namespace VELVENEX.Editor.Services.Proxies
 
         private System.ServiceModel.Channels.Binding getBinding()
          {
-             return new BasicHttpBinding() 
+             var binding = new BasicHttpBinding() 
              {
                  CloseTimeout = new TimeSpan(0, 1, 0),
                  ReceiveTimeout = new TimeSpan(0, 10, 0),
@@ -75,14 +75,13 @@ namespace VELVENEX.Editor.Services.Proxies
                          ClientCredentialType = HttpClientCredentialType.None,
                          ProxyCredentialType = HttpProxyCredentialType.None,
                          Realm = string.Empty 
-                     },
-                     Message = new BasicHttpMessageSecurity()
-                     {
-                         ClientCredentialType = BasicHttpMessageCredentialType.UserName,
-                         AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default 
                      }
                  }
              };
+             // The message security is set on the binding's own (Mono does not let it be created).
+             binding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
+             binding.Security.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
+             return binding;
          }
 
         private EndpointAddress getAddress()

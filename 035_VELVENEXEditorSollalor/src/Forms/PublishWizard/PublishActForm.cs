@@ -169,14 +169,13 @@ namespace VELVENEX.Editor.Sollalor.Forms.PublishWizard
         }
 
         /// <summary>
-        /// The journal step gets the institution of the module window's header (its journals) and the
-        /// package's own journal data (its mark).
+        /// The journal step gets the institution (its journals), as the module window's header shows it, and
+        /// the package's own journal data (its mark).
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            var main = Owner as MainForm;
-            journalInfo.Institution = main != null && main.Header != null ? main.Header.Institution : null;
+            journalInfo.Institution = MainForm.GetInstitution(ServicesProvider.Instance.InstitutionService.GetInstitution());
             var mark = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>().LoadZipxConf(zipx).Mark;
             if (mark != null && mark.Journal != null && mark.Journal.HasValue)
             {

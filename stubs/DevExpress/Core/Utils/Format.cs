@@ -22,6 +22,7 @@ namespace DevExpress.Utils
         public virtual string GetDisplayText(object value)
         {
             if (value == null || value == DBNull.Value) return "";
+            if (FormatType == FormatType.Custom && Format is ICustomFormatter custom) return custom.Format(FormatString, value, Format);
             if (!string.IsNullOrEmpty(FormatString) && value is IFormattable f)
             {
                 try { return FormatString.Contains("{") ? string.Format(Format ?? CultureInfo.CurrentCulture, FormatString, value) : f.ToString(FormatString, Format ?? CultureInfo.CurrentCulture); }

@@ -163,7 +163,8 @@ namespace DevExpress.XtraEditors
         protected override void OnCreateControl()
         {
             var c = InnerControl;
-            ApplyProperties();
+            lockInner++;
+            try { ApplyProperties(); UpdateInnerValue(); } finally { lockInner--; }
             base.OnCreateControl();
         }
 
@@ -357,6 +358,7 @@ namespace DevExpress.XtraEditors
             extras = new ControlExtras(this);
             AutoScroll = true;
             SetStyle(ControlStyles.ContainerControl, true);
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Appearance = new AppearanceObject();
             Appearance.Changed += (s, e) => ControlExtras.ApplyAppearance(this, Appearance);
         }

@@ -341,7 +341,7 @@ namespace DevExpress.XtraEditors.Repository
         protected override string FormatValue(FormatInfo format, object value)
         {
             var row = GetRowByKeyValue(value);
-            return row == null ? (dataSource == null ? base.FormatValue(format, value) : NullText) : Convert.ToString(GetMemberValue(row, DisplayMember), CultureInfo.CurrentCulture);
+            return row == null ? (dataSource == null ? base.FormatValue(format, value) : NullText) : (format ?? DisplayFormat).GetDisplayText(GetMemberValue(row, DisplayMember));
         }
     }
 

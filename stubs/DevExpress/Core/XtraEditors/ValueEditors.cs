@@ -54,10 +54,22 @@ namespace DevExpress.XtraEditors
             rows = Properties.GetRows();
             c.BeginUpdate();
             c.Items.Clear();
-            foreach (var r in rows) c.Items.Add(new RowItem(Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(r, DisplayField), CultureInfo.CurrentCulture) ?? ""));
+            for (int i = 0; i < rows.Count; i++) c.Items.Add(new RowItem(RowText(rows[i], i)));
             c.EndUpdate();
             c.Enabled = !Properties.ReadOnly;
         }
+
+        /// <summary>The row's display field; a field the row does not have (an unbound column) comes from GetNotInListValue.</summary>
+        string RowText(object row, int index)
+        {
+            object value = RepositoryItemLookUpEditBase.GetMemberValue(row, DisplayField);
+            if (value == null && IsUnbound(row))
+                value = Properties.RaiseGetNotInListValue(this, DisplayField, index);
+            return Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";
+        }
+
+        /// <summary>The display field is none of the row's members; the editor's own text is then its formatted value.</summary>
+        bool IsUnbound(object row) => row != null && DisplayField.Length > 0 && TypeDescriptor.GetProperties(row).Find(DisplayField, true) == null;
 
         string DisplayField => !string.IsNullOrEmpty(Properties.DisplayMember) ? Properties.DisplayMember : Properties.Columns.FirstOrDefault(col => col.Visible)?.FieldName ?? "";
 
@@ -89,7 +101,7 @@ namespace DevExpress.XtraEditors
         public object GetColumnValue(LookUpColumnInfo column) => GetColumnValue(column?.FieldName);
         public override string Text
         {
-            get { var r = GetSelectedDataRow(); return r == null ? (EditValue == null ? "" : Properties.GetDisplayText(EditValue)) : Convert.ToString(RepositoryItemLookUpEditBase.GetMemberValue(r, DisplayField), CultureInfo.CurrentCulture); }
+            get { var r = GetSelectedDataRow(); return r == null || string.IsNullOrEmpty(Properties.DisplayMember) && IsUnbound(r) ? (EditValue == null ? "" : Properties.GetDisplayText(EditValue)) : RowText(r, ItemIndex); }
             set { var k = Properties.GetKeyValueByDisplayValue(value); EditValue = k; }
         }
     }

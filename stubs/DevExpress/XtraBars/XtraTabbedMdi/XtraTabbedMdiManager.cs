@@ -140,10 +140,22 @@ namespace DevExpress.XtraTabbedMdi
             var page = new XtraMdiTabPage(this, child);
             Pages.List.Add(page);
             child.TextChanged += OnChildTextChanged;
-            if (child.WindowState != FormWindowState.Maximized) child.WindowState = FormWindowState.Maximized;
+            // A child not shown yet is maximized on its Load: maximized before, Mono raises its Activated before its Load.
+            if (child.WindowState != FormWindowState.Maximized)
+            {
+                if (child.Visible) child.WindowState = FormWindowState.Maximized;
+                else child.Load += MaximizeOnLoad;
+            }
             var handler = PageAdded;
             if (handler != null) handler(this, new MdiTabPageEventArgs(page));
             RefreshHeaders();
+        }
+
+        private static void MaximizeOnLoad(object sender, EventArgs e)
+        {
+            var child = (Form)sender;
+            child.Load -= MaximizeOnLoad;
+            child.WindowState = FormWindowState.Maximized;
         }
 
         private void RemovePage(Form child)

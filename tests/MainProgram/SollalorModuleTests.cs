@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraRichEdit;
+using Legislator.Configuration.Controllers;
+using Legislator.Configuration.Models;
+using Legislator.DependencyInjection;
+using Legislator.UI.Controllers;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.Services;
+using VELVENEX.Editor.Sollalor.Forms;
+using VELVENEX.Editor.Sollalor.Forms.PublishWizard;
+using VELVENEX.ZipxSigner;
+using Xunit;
+
+namespace Tests.MainProgram
+{
+    /// <summary>
+    /// The Baza Aktów Własnych module against the stand-in Sollalor server (stubs/SollalorServer) holding an
+    /// institution with two legislative bodies, each with its act collection: publishing a package through
+    /// 046's controller (sign-in, the module window, its publishing wizard), and choosing an act in
+    /// SelectLegalActForm by its collection.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class SollalorModuleTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "sollalor-module-" + Guid.NewGuid().ToString("N"));
+        private readonly SollalorServer.SollalorServer server;
+
+        public SollalorModuleTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            var data = Directory.CreateDirectory(Path.Combine(dir, "data")).FullName;
+            File.WriteAllText(Path.Combine(data, "institutions.json"), "[{\"Id\":55,\"Name\":\"Urząd Miasta Testowo\",\"Type\":\"Municipality\",\"City\":\"Testowo\",\"Voivodeship\":\"Mazowieckie\"}]");
+            File.WriteAllText(Path.Combine(data, "legislativebodies.json"), "[{\"Id\":1,\"InstitutionId\":55,\"Name\":\"Rada Miasta Testowo\"},{\"Id\":2,\"InstitutionId\":55,\"Name\":\"Prezydent Miasta Testowo\"}]");
+            File.WriteAllText(Path.Combine(data, "collections.json"), "[{\"Id\":10,\"InstitutionId\":55,\"DisplayName\":\"Uchwały\",\"LegislativeBodyId\":1},{\"Id\":11,\"InstitutionId\":55,\"DisplayName\":\"Zarządzenia\",\"LegislativeBodyId\":2}]");
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new SollalorServer.SollalorServer(address + "/", data);
+            server.Users.AddUser("jan.kowalski", "Tajne#2026", 55, false, "Editor");
+            server.Start();
+
+            var config = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
+            config.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
+            config.ConfigFile.SollalorSettings.SollalorServiceUrl = address + "/ws/";
+            config.ConfigFile.Institutions.Add(new InstitutionData { InstitutionId = 1, InstitutionName = "Urząd Miasta Testowo", IsMain = true, UpeId = 55 });
+            new HttpClientProvider(address).CreateNewClientWithToken(null);
+            ServicesProvider.Disconnect();
+        }
+
+        public void Dispose()
+        {
+            ServicesProvider.Disconnect();
+            server.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A blocked package of the act, as the plug-in API's BlockDocument leaves it.</summary>
+        private string Package(string name, LegalActType type, string number, string body, string bodyGenitive, string title)
+        {
+            string path = Path.Combine(dir, name);
+            var mark = LegalActController.CreateLegalActMark(type, LegalActStatus.Project, new DateTime(2024, 3, 5), number, body, bodyGenitive, title, true);
+            using (var document = new RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                document.Text = title + "\r\n§ 1. Treść.";
+                document.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                zipx.SaveAll();
+            }
+            Answered(() => SignZipxController.BlockZipxAPI(path, false), form => { form.Close(); return true; });
+            return path;
+        }
+
+        /// <summary>Runs the call; each modal window it opens is handed to the answer until it takes it.</summary>
+        private static void Answered(Action call, Func<Form, bool> answer)
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToArray())
+                    {
+                        if (answer(form))
+                            answered.Add(form);
+                    }
+                };
+                timer.Start();
+                call();
+            }
+        }
+
+        private static void SignIn(Form form)
+        {
+            var texts = form.Controls.OfType<TextEdit>().OrderBy(t => t.TabIndex).ToArray();
+            texts[0].Text = "jan.kowalski";
+            texts[1].Text = "Tajne#2026";
+            form.Controls.OfType<SimpleButton>().Single(b => b.Text == "OK").PerformClick();
+        }
+
+        [Fact]
+        public void APackagePublishedThroughTheWizardIsStoredAndFoundByItsTitle()
+        {
+            string path = Package("budzet.zipx", LegalActType.uchwala, "XII/45/2024", "Rada Miasta Testowo", "Rady Miasta Testowo", "w sprawie budżetu miasta");
+            var controller = DependencyInjectionController.Instance.GetInstance<IPublishingInSollalorControllerSingleton>();
+            string finished = null;
+
+            Answered(() => controller.PublishInSollalor(path, null, true), form =>
+            {
+                if (form.Text == VELVENEX.Editor.Sollalor.Program.CAPTION && form.Controls.OfType<TextEdit>().Any())
+                    SignIn(form);
+                else if (form is PublishActForm)
+                {
+                    // the act's page, the journal page (not announced), then Finish, once this tick is over
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        for (int page = 0; page < 3; page++)
+                            Tests.SystemPart.Ui.Find<Button>(form, b => b.Text == "Dalej >" || b.Text == "Zakończ").PerformClick();
+                    }));
+                }
+                else if (form is MainForm)
+                {
+                    // the module window, once the wizard it opened is done
+                    if (finished == null)
+                        return false;
+                    form.Close();
+                }
+                else
+                {
+                    finished = Tests.SystemPart.Ui.Find<Control>(form, c => c.Text.Contains("opublikowany"))?.Text ?? form.Text;
+                    form.Close();
+                }
+                return true;
+            });
+
+            Assert.Contains("w sprawie budżetu miasta", finished);
+            var found = ServicesProvider.Instance.LegalActsService.Search(new VELVENEX.Editor.Services.DALDADOR.LegalActsService.LegalActSearchFilter { Title = "budżetu" },
+                VELVENEX.Editor.Services.DALDADOR.LegalActsService.LegalActRole.Metric, true).Single();
+            Assert.Equal("XII/45/2024", found.Number);
+            Assert.Equal("Rada Miasta Testowo", found.LegislativeBodyName);
+            Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(server.Store.AttachmentPath(1)));
+        }
+    }
+}
