@@ -12,10 +12,13 @@ using Legislator.Configuration.Models;
 using Legislator.DependencyInjection;
 using Legislator.UI.Controllers;
 using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.LegalActXml.Enumerations;
+using LegalActStatus = Solmeren.Common.LegalActXml.Enumerations.LegalActStatus;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Services;
+using VELVENEX.Editor.Services.DALDADOR.LegalActCollections;
+using VELVENEX.Editor.Services.DALDADOR.LegalActsService;
+using VELVENEX.Editor.Sollalor.Controls;
 using VELVENEX.Editor.Sollalor.Forms;
 using VELVENEX.Editor.Sollalor.Forms.PublishWizard;
 using VELVENEX.ZipxSigner;
@@ -146,11 +149,41 @@ namespace Tests.MainProgram
             });
 
             Assert.Contains("w sprawie budżetu miasta", finished);
-            var found = ServicesProvider.Instance.LegalActsService.Search(new VELVENEX.Editor.Services.DALDADOR.LegalActsService.LegalActSearchFilter { Title = "budżetu" },
-                VELVENEX.Editor.Services.DALDADOR.LegalActsService.LegalActRole.Metric, true).Single();
+            var found = ServicesProvider.Instance.LegalActsService.Search(new LegalActSearchFilter { Title = "budżetu" }, LegalActRole.Metric, true).Single();
             Assert.Equal("XII/45/2024", found.Number);
             Assert.Equal("Rada Miasta Testowo", found.LegislativeBodyName);
             Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(server.Store.AttachmentPath(1)));
+        }
+
+        [Fact]
+        public void TheActSelectionListsTheActsOfTheChosenCollection()
+        {
+            // an act of each legislative body, hence of each collection
+            foreach (var act in new[] { new { Id = "a", Body = 1, Title = "w sprawie budżetu" }, new { Id = "b", Body = 2, Title = "w sprawie regulaminu" } })
+            {
+                server.Store.SavePart(act.Id, 1, new byte[] { 1 });
+                server.Store.Merge(act.Id, act.Id + ".zipx");
+                server.Store.SaveDocument(new Dictionary<string, object> { { "InstitutionId", 55 },
+                    { "DocumentMetric", new Dictionary<string, object> { { "Subject", act.Title }, { "Number", "1/2024" },
+                        { "LegislativeBodies", new System.Collections.ArrayList { new Dictionary<string, object> { { "Id", act.Body }, { "Name", "organ " + act.Body } } } } } },
+                    { "FileModels", new System.Collections.ArrayList { new Dictionary<string, object> { { "Name", act.Id + ".zipx" }, { "FileIdentiefier", act.Id }, { "IsZipxAttachment", false } } } } });
+            }
+            ServicesProvider.Connect("jan.kowalski", Solmeren.Common.Cryptography.CryptographyProvider.Encrypt("Tajne#2026"), false);
+
+            using (var form = new SelectLegalActForm(LegalActsSearchMode.EnableOnly, false))
+            {
+                form.Show();
+                var menu = Tests.SystemPart.Ui.Find<SelectLegalActAdvanceMenuControl>(form);
+                menu.Focus();
+                Application.DoEvents();
+                var collections = Tests.SystemPart.Ui.Find<LookUpEdit>(menu, l => l.Name == "cbxCollections");
+                collections.EditValue = ((IEnumerable<LegalActCollection>)collections.Properties.DataSource).Single(c => c.DisplayName == "Zarządzenia");
+                Tests.SystemPart.Ui.Find<SimpleButton>(menu, b => b.Text == "Wyszukaj").PerformClick();
+
+                var listed = (IEnumerable<LegalActPreview>)Tests.SystemPart.Ui.Find<DevExpress.XtraGrid.GridControl>(form).DataSource;
+                Assert.Equal(new[] { "w sprawie regulaminu" }, listed.Select(a => a.Title));
+                Assert.Equal("organ 2", listed.Single().LegislativeBodyName);
+            }
         }
     }
 }
