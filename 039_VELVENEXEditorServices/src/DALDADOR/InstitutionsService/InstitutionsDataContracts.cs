@@ -26,6 +26,7 @@ namespace VELVENEX.Editor.Services.DALDADOR.InstitutionsService
         public string Bip { get; set; }
         public byte[] LogoImage { get; set; }
     }
+    public class Institution1 { }
     public class InstitutionSettings { }
     public class InstitutionNotifyMail
     {

@@ -22,6 +22,8 @@ namespace VELVENEX.Editor.Services.DALDADOR.LegalActsService
         public LegalActAccessibility Accessibility { get; set; }
     }
     public class LegalActPreviewAdvanced { }
+    public class IntActionResult { }
+    public class LegalActInfo { }
     public class LegalActRelationPreview { }
     public class LegalActExistFilter { }
     public class LegalActSearchFilter

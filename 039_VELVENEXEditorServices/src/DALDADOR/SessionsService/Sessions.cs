@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace VELVENEX.Editor.Services.DALDADOR.SessionsService {
+    using Solmeren.Common.Responses;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://vendor.example/daldador/2012/09/18/", ConfigurationName="DALDADOR.SessionsService.Sessions")]

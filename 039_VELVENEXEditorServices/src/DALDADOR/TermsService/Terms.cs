@@ -1,6 +1,8 @@
 #pragma warning disable 1591
 
 namespace VELVENEX.Editor.Services.DALDADOR.TermsService {
+    using Solmeren.Common.Responses;
+    using VELVENEX.Editor.Services.DALDADOR.Services.LegalActsService;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://vendor.example/daldador/2012/09/18/", ConfigurationName="DALDADOR.TermsService.Terms")]
