@@ -1,24 +1,41 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraRichEdit;
 using Legislator.Configuration.Controllers;
 using Legislator.Configuration.Models;
 using Legislator.DependencyInjection;
+using Legislator.UI.Controllers;
 using Solmeren.Common.Cryptography;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Services;
+using VELVENEX.Editor.Services.DALDADOR.LegalActCollections;
 using VELVENEX.Editor.Services.DALDADOR.LegalActsService;
+using VELVENEX.Editor.Sollalor.Controls;
+using VELVENEX.Editor.Sollalor.Forms;
+using VELVENEX.Editor.Sollalor.Forms.PublishWizard;
+using VELVENEX.ZipxSigner;
 using Xunit;
 using LegalActMark = DALDADOR.Common.LegalActs.LegalActMark;
+using LegalActStatus = Solmeren.Common.LegalActXml.Enumerations.LegalActStatus;
 
 namespace Tests.EditorServices
 {
     /// <summary>
-    /// Sign-in to Sollalor, and the amendment wizard's calls after it, through ServicesProvider.Connect against the stand-in server (stubs/SollalorServer)
-    /// on 127.0.0.1, reached through the configuration file's Sollalor service address.
+    /// Sign-in to Sollalor, and the calls after it, against the stand-in server (stubs/SollalorServer) on 127.0.0.1, reached
+    /// through the configuration file's Sollalor service address; the server holds institution 55 with two legislative bodies,
+    /// each with its act collection: the amendment wizard's calls through ServicesProvider.Connect, publishing a package
+    /// through 046's controller (sign-in, the Baza Aktów Własnych window, its publishing wizard), and choosing an act in
+    /// SelectLegalActForm by its collection.
     /// </summary>
     [Collection("ConfigFile")]
     public class SollalorSignInTests : IDisposable
@@ -37,6 +54,9 @@ namespace Tests.EditorServices
             server = new SollalorServer.SollalorServer(address + "/", Path.Combine(dir, "data"));
             server.Users.AddUser("jan.kowalski", "Tajne#2026", 55, false, "Editor");
             server.Start();
+            File.WriteAllText(Path.Combine(dir, "data", "institutions.json"), "[{\"Id\":55,\"Name\":\"Urząd Miasta Testowo\",\"Type\":\"Municipality\",\"City\":\"Testowo\",\"Voivodeship\":\"Mazowieckie\"}]");
+            File.WriteAllText(Path.Combine(dir, "data", "legislativebodies.json"), "[{\"Id\":1,\"InstitutionId\":55,\"Name\":\"Rada Miasta Testowo\"},{\"Id\":2,\"InstitutionId\":55,\"Name\":\"Prezydent Miasta Testowo\"}]");
+            File.WriteAllText(Path.Combine(dir, "data", "collections.json"), "[{\"Id\":10,\"InstitutionId\":55,\"DisplayName\":\"Uchwały\",\"LegislativeBodyId\":1},{\"Id\":11,\"InstitutionId\":55,\"DisplayName\":\"Zarządzenia\",\"LegislativeBodyId\":2}]");
 
             var config = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
             config.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
@@ -103,6 +123,124 @@ namespace Tests.EditorServices
             var local = Path.Combine(dir, found.Id + ".zipx");
             Assert.True(service.GetUnifiedLegalActLapx(found.Id, local).Success);
             Assert.Equal(File.ReadAllBytes(act), File.ReadAllBytes(local));
+        }
+
+        /// <summary>A blocked package of the act, as the plug-in API's BlockDocument leaves it.</summary>
+        private string Package(string name, LegalActType type, string number, string body, string bodyGenitive, string title)
+        {
+            string path = Path.Combine(dir, name);
+            var mark = LegalActController.CreateLegalActMark(type, LegalActStatus.Project, new DateTime(2024, 3, 5), number, body, bodyGenitive, title, true);
+            using (var document = new RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                document.Text = title + "\r\n§ 1. Treść.";
+                document.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                zipx.SaveAll();
+            }
+            Answered(() => SignZipxController.BlockZipxAPI(path, false), form => { form.Close(); return true; });
+            return path;
+        }
+
+        /// <summary>Runs the call; each modal window it opens is handed to the answer until it takes it.</summary>
+        private static void Answered(Action call, Func<Form, bool> answer)
+        {
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToArray())
+                    {
+                        if (answer(form))
+                            answered.Add(form);
+                    }
+                };
+                timer.Start();
+                call();
+            }
+        }
+
+        private static void SignIn(Form form)
+        {
+            var texts = form.Controls.OfType<TextEdit>().OrderBy(t => t.TabIndex).ToArray();
+            texts[0].Text = "jan.kowalski";
+            texts[1].Text = "Tajne#2026";
+            form.Controls.OfType<SimpleButton>().Single(b => b.Text == "OK").PerformClick();
+        }
+
+        [Fact]
+        public void APackagePublishedThroughTheWizardIsStoredAndFoundByItsTitle()
+        {
+            string path = Package("budzet.zipx", LegalActType.uchwala, "XII/45/2024", "Rada Miasta Testowo", "Rady Miasta Testowo", "w sprawie budżetu miasta");
+            var controller = DependencyInjectionController.Instance.GetInstance<IPublishingInSollalorControllerSingleton>();
+            string finished = null;
+
+            Answered(() => controller.PublishInSollalor(path, null, true), form =>
+            {
+                if (form.Text == VELVENEX.Editor.Sollalor.Program.CAPTION && form.Controls.OfType<TextEdit>().Any())
+                    SignIn(form);
+                else if (form is PublishActForm)
+                {
+                    // the act's page, the journal page (not announced), then Finish, once this tick is over
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        for (int page = 0; page < 3; page++)
+                            Tests.SystemPart.Ui.Find<Button>(form, b => b.Text == "Dalej >" || b.Text == "Zakończ").PerformClick();
+                    }));
+                }
+                else if (form is MainForm)
+                {
+                    // the module window, once the wizard it opened is done
+                    if (finished == null)
+                        return false;
+                    form.Close();
+                }
+                else
+                {
+                    finished = Tests.SystemPart.Ui.Find<Control>(form, c => c.Text.Contains("opublikowany"))?.Text ?? form.Text;
+                    form.Close();
+                }
+                return true;
+            });
+
+            Assert.Contains("w sprawie budżetu miasta", finished);
+            var found = ServicesProvider.Instance.LegalActsService.Search(new LegalActSearchFilter { Title = "budżetu" }, LegalActRole.Metric, true).Single();
+            Assert.Equal("XII/45/2024", found.Number);
+            Assert.Equal("Rada Miasta Testowo", found.LegislativeBodyName);
+            Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(server.Store.AttachmentPath(1)));
+        }
+
+        [Fact]
+        public void TheActSelectionListsTheActsOfTheChosenCollection()
+        {
+            // an act of each legislative body, hence of each collection
+            foreach (var act in new[] { new { Id = "a", Body = 1, Title = "w sprawie budżetu" }, new { Id = "b", Body = 2, Title = "w sprawie regulaminu" } })
+            {
+                server.Store.SavePart(act.Id, 1, new byte[] { 1 });
+                server.Store.Merge(act.Id, act.Id + ".zipx");
+                server.Store.SaveDocument(new Dictionary<string, object> { { "InstitutionId", 55 },
+                    { "DocumentMetric", new Dictionary<string, object> { { "Subject", act.Title }, { "Number", "1/2024" },
+                        { "LegislativeBodies", new System.Collections.ArrayList { new Dictionary<string, object> { { "Id", act.Body }, { "Name", "organ " + act.Body } } } } } },
+                    { "FileModels", new System.Collections.ArrayList { new Dictionary<string, object> { { "Name", act.Id + ".zipx" }, { "FileIdentiefier", act.Id }, { "IsZipxAttachment", false } } } } });
+            }
+            ServicesProvider.Connect("jan.kowalski", CryptographyProvider.Encrypt("Tajne#2026"), false);
+
+            using (var form = new SelectLegalActForm(LegalActsSearchMode.EnableOnly, false))
+            {
+                form.Show();
+                var menu = Tests.SystemPart.Ui.Find<SelectLegalActAdvanceMenuControl>(form);
+                menu.Focus();
+                Application.DoEvents();
+                var collections = Tests.SystemPart.Ui.Find<LookUpEdit>(menu, l => l.Name == "cbxCollections");
+                collections.EditValue = ((IEnumerable<LegalActCollection>)collections.Properties.DataSource).Single(c => c.DisplayName == "Zarządzenia");
+                Tests.SystemPart.Ui.Find<SimpleButton>(menu, b => b.Text == "Wyszukaj").PerformClick();
+
+                var listed = (IEnumerable<LegalActPreview>)Tests.SystemPart.Ui.Find<DevExpress.XtraGrid.GridControl>(form).DataSource;
+                Assert.Equal(new[] { "w sprawie regulaminu" }, listed.Select(a => a.Title));
+                Assert.Equal("organ 2", listed.Single().LegislativeBodyName);
+            }
         }
     }
 }
