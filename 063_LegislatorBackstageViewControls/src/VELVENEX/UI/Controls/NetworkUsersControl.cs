@@ -7,6 +7,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using Legislator.Security.Network.Controllers;
 
 namespace VELVENEX.UI.Controls
 {
@@ -17,7 +18,7 @@ namespace VELVENEX.UI.Controls
   public class NetworkUsersControl : XtraUserControl
   {
 
-    private IMenuFileBackstageViewControl mfrc;
+    private ILicFileControllerSingleton licFileController;
 
     #region Consturctor, Dispose
 
@@ -26,10 +27,10 @@ namespace VELVENEX.UI.Controls
       InitializeComponent();
     }
 
-    public NetworkUsersControl(IMenuFileBackstageViewControl menuFile)
+    public NetworkUsersControl(ILicFileControllerSingleton licFileController)
       : this()
     {
-      this.mfrc = menuFile;
+      this.licFileController = licFileController;
     }
 
     /// <summary> 
@@ -115,7 +116,7 @@ namespace VELVENEX.UI.Controls
     { 
       try
       {           
-        LicFile lic = Program.GetLicFile();
+        var lic = licFileController.GetLicFile();
 
         if (lic != null)
         {
