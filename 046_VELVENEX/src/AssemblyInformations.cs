@@ -3,6 +3,8 @@ using System.IO;
 using System.Diagnostics;
 using DevExpress.XtraEditors;
 using Solmeren.CommonClasses;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
 
 /// <summary>
 /// Statyczna klasa pozwalająca uruchamiać pliki z katalogu aplikacji.
@@ -30,8 +32,8 @@ static class AssemblyInformations {
 
         string filePath = String.Empty;
 
-        // Lookup order is Doc\Dokumentacja.pdf, then Doc\<description>.pdf, then <description>.pdf
-        // beside the assembly. The first file found is opened, and if none exists nothing is
+        // Lookup order is Doc\Dokumentacja.pdf, then Doc\<edition>.pdf, then <edition>.pdf beside
+        // the assembly, <edition> being the edition the splash shows under the program's name. The first file found is opened, and if none exists nothing is
         // shown.
         try {
 
@@ -41,14 +43,14 @@ static class AssemblyInformations {
                 return;
             }
 
-            // Spaces in the description become dots, so "Sample App" gives Doc\Sample.App.pdf.
-            filePath = Path.Combine(Path.GetDirectoryName(info.CurrentAssembly.Location), @"Doc\" + VELVENEX.UI.Program.ApplicationType.GetDescription().Replace(" ", ".") + @".pdf");
+            // Spaces in the edition become dots, so "Sample App" gives Doc\Sample.App.pdf.
+            filePath = Path.Combine(Path.GetDirectoryName(info.CurrentAssembly.Location), @"Doc\" + DependencyInjectionController.Instance.GetInstance<ISplashControllerSingleton>().LegislatorVersionName.Replace(" ", ".") + @".pdf");
             if (File.Exists(filePath)) {
                 Process.Start(filePath);
                 return;
             }
 
-            filePath = Path.Combine(Path.GetDirectoryName(info.CurrentAssembly.Location), VELVENEX.UI.Program.ApplicationType.GetDescription().Replace(" ", ".") + @".pdf");
+            filePath = Path.Combine(Path.GetDirectoryName(info.CurrentAssembly.Location), DependencyInjectionController.Instance.GetInstance<ISplashControllerSingleton>().LegislatorVersionName.Replace(" ", ".") + @".pdf");
             if (File.Exists(filePath)) {
                 Process.Start(filePath);
                 return;

@@ -1,20 +1,16 @@
-using System.Diagnostics;
-using System.IO;
-using System.Reflection;
+using Solmeren.CommonClasses;
 
 namespace Legislator.UI.Controllers
 {
     /// <summary>
-    /// Opens the program's documentation, Doc\Dokumentacja.pdf beside the program; nothing is
-    /// shown when it is not installed.
+    /// Opens the program's documentation as AssemblyInformations.ShowApplicationDocumentation finds
+    /// it beside the program; nothing is shown when it is not installed.
     /// </summary>
     public class ShowHelpFormController : IShowHelpFormController
     {
         public void ShowHelpForm()
         {
-            string filePath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "Doc", "Dokumentacja.pdf");
-            if (File.Exists(filePath))
-                Process.Start(filePath);
+            new AssemblyInformation().ShowApplicationDocumentation();
         }
     }
 }
