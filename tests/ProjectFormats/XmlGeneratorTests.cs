@@ -141,6 +141,19 @@ namespace Tests.ProjectFormats
         }
 
         [Fact]
+        public void IslandBecomesAttachmentInTheAttachmentsOfTheAct()
+        {
+            var x = Act(Header + "<div class=\"wyspa\" id=\"w1\"><span class=\"nr\">Załącznik 2</span>" +
+                "<span class=\"zalacznik_nazwa_pliku\"> mapa.pdf </span></div>");
+
+            var island = x.Element(N + "zalaczniki").Element(N + "zalacznik").Element(N + "wyspa");
+            Assert.Equal("w1", (string)island.Attribute("id"));
+            Assert.Equal("2", (string)island.Attribute("nr"));
+            Assert.Equal("rozdzial2b", (string)island.Attribute("typ"));
+            Assert.Equal("mapa.pdf", (string)island.Attribute("nazwa"));
+        }
+
+        [Fact]
         public void FootnotesOfOneRunDoNotFollowIntoTheNext()
         {
             Act(Header + "<div class=\"artykul\" id=\"a1\"><span class=\"nr\">Art. 1.</span><div class=\"text\">x" +

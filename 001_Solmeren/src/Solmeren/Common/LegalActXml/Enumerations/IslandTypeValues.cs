@@ -46,6 +46,9 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("zasadzie-wykladni")]
         [XmlEnum("zasadzie-wykladni")]
         ZasadzieWykladni,
+        // The island 026's Wyspa writes for an attachment file.
+        [Description("rozdzial2b")]
+        Rozdzial2b,
         [Description("docx")]
         WyspaDokumentu = Docx
     }
