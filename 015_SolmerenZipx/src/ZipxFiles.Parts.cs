@@ -4,7 +4,7 @@ using Solmeren.Zipx.Package;
 namespace Solmeren.Zipx
 {
     /// <summary>
-    /// Package parts added in later versions: comments, unit annotations, the OSR text, the Word
+    /// Package parts added in later versions: comments, unit annotations, tracked changes, the OSR text, the Word
     /// formatting and the JALTAVEL Word document, and the islands' content files.
     /// </summary>
     public static partial class ZipxFiles
@@ -12,6 +12,9 @@ namespace Solmeren.Zipx
         public static ZipxFileInfo COMMENTS = new ZipxFileInfo(PROPERTIES, "comments.xml");
 
         public static ZipxFileInfo UNIT_ANNOTATION = new ZipxFileInfo(PROPERTIES, "annotations.xml");
+
+        /// <summary>The tracked changes by unit and user (UnitTrackingChanges).</summary>
+        public static ZipxFileInfo UNIT_TRACKING_CHANGES = new ZipxFileInfo(PROPERTIES, "trackingchanges.xml");
 
         /// <summary>Treść OSR - Content\OsrData.dat.</summary>
         public static ZipxFileInfo OSR = new ZipxFileInfo(CONTENT, "OsrData.dat");

@@ -9,6 +9,7 @@ using CommonShared.Extensions;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using VELVENEX.Editor.Core.Forms;
 using VELVENEX.Editor.Core.Properties;
 using Legislator.Configuration.Controllers;
 using Legislator.Configuration.Models;
@@ -91,7 +92,7 @@ namespace VELVENEX.Editor.Core.Controls
 				{
 					// Conversion is offered only for binary relations that are not already PDF,
 					// nested ZIPX, worksheet, XML or GML.
-					btnConvertToPdf.Visible = InternalRelation.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.Binary && !InternalRelation.IsPdf() && !InternalRelation.IsZipx() && !InternalRelation.IsWorksheet() && !InternalRelation.IsXml() && !InternalRelation.IsGml();
+					btnConvertToPdf.Visible = InternalRelation.RelationType == Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelationType.AttachmentBinary && !InternalRelation.IsPdf() && !InternalRelation.IsZipx() && !InternalRelation.IsWorksheet() && !InternalRelation.IsXml() && !InternalRelation.IsGml();
 					lblTitle.Visible = !String.IsNullOrEmpty(InternalRelation.Title);
 
 					lblFileName.Text = InternalRelation.FileName;
@@ -383,11 +384,11 @@ namespace VELVENEX.Editor.Core.Controls
 						{
 							using (var extZipx = ZipxFileController.Open(extPath, null, false, false, false, null))
 							{
-								var attConf = new ZipxConfigurationBase(null);
+								var attConf = new ZipxConfiguration();
 								attConf.LoadConfigurationFromZipx(extZipx);
 								attConf.ExternalRelations.Links.ParentZipxFileName = ZipxFileName;
 
-								attConf.AddToZipx(extZipx, attConf.ExternalRelations, false);
+								attConf.AddToZipx(extZipx, attConf.ExternalRelations);
 							}
 						}
 					}

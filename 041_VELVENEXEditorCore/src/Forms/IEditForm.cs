@@ -7,6 +7,9 @@ namespace VELVENEX.Editor.Core.Forms
 {
     public interface IEditForm
     {
+        /// <summary>Export of the open document (an attachment tab converts its file to PDF through it).</summary>
+        VELVENEX.Editor.UI.Forms.EditFormFunctionality.IExportFileHelper ExportFileHelper { get; }
+
         /// <summary>
         /// Raised with the loaded package as its payload.
         /// </summary>

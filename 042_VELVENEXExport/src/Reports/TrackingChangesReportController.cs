@@ -101,7 +101,7 @@ namespace VELVENEX.Export.Reports
                 {
                     Text = "Historia zmian",
                     StartPosition = FormStartPosition.CenterParent,
-                    MdiParent = isUnitListEnabled ? null : this.MainForm()
+                    MdiParent = isUnitListEnabled ? null : this.MainForm<Form>()
                 };
 
                 if (isUnitListEnabled)

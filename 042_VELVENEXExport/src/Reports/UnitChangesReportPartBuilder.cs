@@ -850,7 +850,7 @@ namespace VELVENEX.Export.Reports
                     // A "\a" in the text of an attachment unit means its content came from a table
                     // cell. The most recent unit header is flagged so that, after the table ends,
                     // " (występuje w komórce tabeli)" is appended to its last run.
-                    if(unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Attachment && text.Contains("\a"))
+                    if(unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Zalacznik && text.Contains("\a"))
                     {
                         var lastUnit = UnitTextCells.LastOrDefault();
                         if(lastUnit.IsNotNull() && !lastUnit.UnitInCell)

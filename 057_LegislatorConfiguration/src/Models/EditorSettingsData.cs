@@ -1,5 +1,7 @@
+using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.SettingsElements;
 using System;
+using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using Elements = VELVENEX.Configuration.ConfigFileElements;
@@ -21,10 +23,13 @@ namespace Legislator.Configuration.Models
         private const string AMENDMENT_TITLE_START_WITH = "AmendmentTitleStartWith";
         private const string OPEN_OBSERVATORY_IN_POPUP = "OpenObservatoryInPopup";
         private const string GET_USER_DATA_FROM_AD = "GetUserDataFromAD";
+        private const string ACCEPTANCE_TYPES = "AcceptanceTypes";
+        private const string ACCEPTANCE_TYPE = "AcceptanceType";
 
         public EditorSettingsData(Elements.EditorSettingsData data)
         {
             this.Data = data;
+            this.AcceptanceTypes = new AcceptanceTypesData();
         }
 
         public Elements.EditorSettingsData Data { get; private set; }
@@ -91,6 +96,11 @@ namespace Legislator.Configuration.Models
         /// </summary>
         public bool GetUserDataFromAD { get; set; }
 
+        /// <summary>
+        /// The kinds of acceptance and rejection of tracked changes.
+        /// </summary>
+        public AcceptanceTypesData AcceptanceTypes { get; private set; }
+
         #endregion
 
         #region Tracking changes
@@ -133,6 +143,23 @@ namespace Legislator.Configuration.Models
             AmendmentTitleStartWith = element.GetChildElement(AMENDMENT_TITLE_START_WITH).Value("0").ToInt();
             OpenObservatoryInPopup = element.GetChildElement(OPEN_OBSERVATORY_IN_POPUP).Value("False").ToBoolean();
             GetUserDataFromAD = element.GetChildElement(GET_USER_DATA_FROM_AD).Value("False").ToBoolean();
+
+            AcceptanceTypes = new AcceptanceTypesData();
+            XElement types = element.GetChildElement(ACCEPTANCE_TYPES);
+            if (types.IsNotNull())
+            {
+                AcceptanceTypes.Disabled = types.Attribute("Disabled").Value("True").ToBoolean();
+                foreach (XElement type in types.Elements(ACCEPTANCE_TYPE))
+                {
+                    UnitTrackingChangeStatus kind;
+                    AcceptanceTypes.Add(new AcceptanceTypeData
+                    {
+                        Name = type.Attribute("Name").Value(),
+                        Kind = Enum.TryParse(type.Attribute("Kind").Value(), out kind) ? kind : UnitTrackingChangeStatus.Accepted,
+                        CauseRequired = type.Attribute("CauseRequired").Value("False").ToBoolean()
+                    });
+                }
+            }
         }
 
         internal void SaveExtras(XElement root)
@@ -147,6 +174,10 @@ namespace Legislator.Configuration.Models
             VelvenexConfigFile.AddConfigurationElementElement(element, AMENDMENT_TITLE_START_WITH, AmendmentTitleStartWith);
             VelvenexConfigFile.AddConfigurationElementElement(element, OPEN_OBSERVATORY_IN_POPUP, OpenObservatoryInPopup);
             VelvenexConfigFile.AddConfigurationElementElement(element, GET_USER_DATA_FROM_AD, GetUserDataFromAD);
+
+            element.Elements(ACCEPTANCE_TYPES).Remove();
+            element.Add(new XElement(ACCEPTANCE_TYPES, new XAttribute("Disabled", AcceptanceTypes.Disabled),
+                AcceptanceTypes.Select(x => new XElement(ACCEPTANCE_TYPE, new XAttribute("Name", x.Name ?? string.Empty), new XAttribute("Kind", x.Kind), new XAttribute("CauseRequired", x.CauseRequired)))));
         }
     }
 }

@@ -85,6 +85,22 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         }
 
         /// <summary>
+        /// True for a PDF, XML, GML or ZIPX (a nested package) file, by the extension of FileName.
+        /// </summary>
+        public bool IsPdf() { return HasExtension(".pdf"); }
+
+        public bool IsXml() { return HasExtension(".xml"); }
+
+        public bool IsGml() { return HasExtension(".gml"); }
+
+        public bool IsZipx() { return (FileName ?? string.Empty).IsZipx(); }
+
+        private bool HasExtension(string extension)
+        {
+            return Path.GetExtension(this.FileName ?? string.Empty).ToLower() == extension;
+        }
+
+        /// <summary>
         /// Builds the file name from the full number, so nested entries include the numbers of
         /// their parents. For example, number "1" under parent "2" gives "AttachmentData2.1.dat".
         /// Relation types not listed here return an empty string.

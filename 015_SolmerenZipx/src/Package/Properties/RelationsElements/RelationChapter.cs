@@ -100,6 +100,11 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         }
 
         /// <summary>
+        /// The package this one is an attachment of (a nested .zipx opened from its parent's tab).
+        /// </summary>
+        public String ParentZipxFileName { get; set; }
+
+        /// <summary>
         /// Konstruktor
         /// </summary>
         public ExternalLinks()

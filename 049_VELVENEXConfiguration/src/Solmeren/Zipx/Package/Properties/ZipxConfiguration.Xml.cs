@@ -200,6 +200,7 @@ namespace Solmeren.Zipx.Package.Properties
             AddToZipx(zipx, WorkingFolder);
             AddToZipx(zipx, Comments);
             AddToZipx(zipx, UnitAnnotations);
+            AddToZipx(zipx, UnitTrackingChanges);
         }
 
         public void AddToZipx(IZipxFile zipx, bool overrideFile)
@@ -297,6 +298,14 @@ namespace Solmeren.Zipx.Package.Properties
                     };
                 }
                 zipx.AppendFile(global::Solmeren.Zipx.ZipxFiles.UNIT_ANNOTATION, UnitAnnotations.GetXml());
+            }
+            else if (zipxConfigurationObject is UnitTrackingChanges)
+            {
+                // Written once the document is in tracking-changes mode or has recorded changes.
+                if (UnitTrackingChanges.TrackingChangesMode || UnitTrackingChanges.Any() || UnitTrackingChanges.UsersChanges.Count > 0)
+                {
+                    zipx.AppendFile(global::Solmeren.Zipx.ZipxFiles.UNIT_TRACKING_CHANGES, UnitTrackingChanges.GetXml());
+                }
             }
         }
  
@@ -430,6 +439,12 @@ namespace Solmeren.Zipx.Package.Properties
                 XElement comments = buffer.ToXElement();
                 Comments.LoadXml(comments);
             
+            }
+
+            buffer = zipx.GetFile(global::Solmeren.Zipx.ZipxFiles.UNIT_TRACKING_CHANGES);
+            if (buffer.IsNotNull())
+            {
+                UnitTrackingChanges.LoadXml(buffer.ToXElement());
             }
 
             buffer = zipx.GetFile(global::Solmeren.Zipx.ZipxFiles.UNIT_ANNOTATION);

@@ -1,0 +1,10 @@
+namespace Solmeren.Zipx.Package.Properties.NotesElements
+{
+    using System;
+    using System.Collections.Generic;
+
+    [Serializable]
+    public class UsersTrackingChanges : List<UserTrackingChange>
+    {
+    }
+}
