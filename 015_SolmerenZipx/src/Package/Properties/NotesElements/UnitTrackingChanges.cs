@@ -14,7 +14,7 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
     /// by unit and the acceptances of the document. All but the mode are kept in the package part
     /// Properties\trackingchanges.xml (GetXml / LoadXml).
     /// </summary>
-    public class UnitTrackingChanges : IEnumerable<UnitTrackingChange>
+    public partial class UnitTrackingChanges : IEnumerable<UnitTrackingChange>
     {
         private static readonly XmlSerializer UsersSerializer = new XmlSerializer(typeof(UsersTrackingChanges), new XmlRootAttribute("Users"));
         private static readonly XmlSerializer ChangesSerializer = new XmlSerializer(typeof(List<UnitTrackingChange>), new XmlRootAttribute("Changes"));
