@@ -1,18 +1,27 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit.API.Native;
 using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
+using Legislator.Configuration.Models;
 using Legislator.DependencyInjection;
+using Legislator.Forms.Controllers;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.NotesElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Export.Reports;
 using Xunit;
+using OpenXml = DocumentFormat.OpenXml;
 using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.Core
@@ -20,13 +29,16 @@ namespace Tests.Core
     /// <summary>
     /// The tracked changes of a document in tracking-changes mode: what two users mark in the editor (each in the
     /// colour the editor gives their user name in the options) is taken from the act's XML into the changes by
-    /// unit and user, saved with the package and read back; accepted and rejected changes leave the open ones.
+    /// unit and user, saved with the package and read back; accepted and rejected changes leave the open ones; a
+    /// binary attachment's tab offers acceptance as the configuration sets it; the "Historia zmian" report lists
+    /// the changes with their decisions.
     /// </summary>
     [Collection("ConfigFile")]
     public class TrackingChangesTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "track-" + Guid.NewGuid().ToString("N"));
-        private readonly ConfigFile config;
+        private readonly IConfigFileControllerSingleton configController;
+        private ConfigFile config;
 
         public TrackingChangesTests()
         {
@@ -34,14 +46,16 @@ namespace Tests.Core
             Directory.CreateDirectory(dir);
             VelvenexConfigFile.CustomDirectory = dir;
             VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            var controller = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
-            controller.LoadConfigFile(null, true);
-            config = controller.ConfigFile;
+            configController = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
+            configController.LoadConfigFile(null, true);
+            config = configController.ConfigFile;
         }
 
         public void Dispose()
         {
             config.EditorSettings.UserName = null;
+            config.EditorSettings.AcceptanceTypes.Clear();
+            config.EditorSettings.AcceptanceTypes.Disabled = true;
             VelvenexConfigFile.CustomDirectory = null;
             VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
             try { Directory.Delete(dir, true); } catch { }
@@ -50,7 +64,7 @@ namespace Tests.Core
         /// <summary>
         /// A package in tracking-changes mode with an act of two articles, opened in the editor.
         /// </summary>
-        internal static EditorControl OpenTrackedAct(string path, out ZipxConfiguration conf)
+        private static EditorControl OpenTrackedAct(string path, out ZipxConfiguration conf)
         {
             var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
                 "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie opłat", true);
@@ -73,7 +87,7 @@ namespace Tests.Core
         /// The user of the options as the changes are signed: the name and, for the report, the function and unit,
         /// in the colour the editor marks the user's changes with.
         /// </summary>
-        internal static UserTrackingChange User(ConfigFile config, EditorControl editor)
+        private static UserTrackingChange User(ConfigFile config, EditorControl editor)
         {
             return new UserTrackingChange
             {
@@ -90,7 +104,7 @@ namespace Tests.Core
         /// Anna adds "stawki i " in § 1 and saves; with the user name changed to Bogdan's in the options,
         /// Bogdan strikes out "z dniem ogłoszenia" in § 2 and saves.
         /// </summary>
-        internal static void TwoUsersEdit(ConfigFile config, EditorControl editor, ZipxConfiguration conf)
+        private static void TwoUsersEdit(ConfigFile config, EditorControl editor, ZipxConfiguration conf)
         {
             config.EditorSettings.UserName = "Anna Kowalska";
             config.EditorSettings.UserFunction = "radca prawny";
@@ -188,6 +202,131 @@ namespace Tests.Core
                 Assert.Equal("podlega", open.Changes.Single(x => x.Status == UnitTrackingChangeStatus.None).Text);
                 Assert.Equal(2, changes.UsersChanges.Single(x => x.Key == "Bogdan Nowak").ChangesCount);
             }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static BinaryAttachmentControl Open(Form form, UnitTrackingChangesStrategy strategy, string author)
+        {
+            var conf = new ZipxConfiguration { Mark = new Solmeren.Zipx.Package.Properties.MarkElements.Mark { TrackingChangesMode = true } };
+            conf.UnitTrackingChanges.Strategy = strategy;
+            conf.UnitTrackingChanges.Author = author;
+            var relation = new InternalRelation { Id = "z1", Number = "1", FileName = "Zalacznik1.pdf", RelationType = InternalRelationType.AttachmentBinary, AddedInTrackingChangesMode = true, UserWhoAddAnAttachment = "Bogdan Nowak" };
+            var control = new BinaryAttachmentControl(Path.Combine(Path.GetTempPath(), "akt.zipx"), relation,
+                DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>(), conf) { Dock = DockStyle.Fill };
+            form.Controls.Add(control);
+            return control;
+        }
+
+        [Fact]
+        public void AnAttachmentAddedInTrackingModeIsAcceptedOrRejectedAsTheConfigurationSets()
+        {
+            config.EditorSettings.UserName = "Anna Kowalska";
+            using (var form = new Form())
+            {
+                // acceptance types disabled (the default): one click accepts, rejecting asks for a cause
+                var control = Open(form, UnitTrackingChangesStrategy.AllUsers, null);
+                form.Show();
+                AcceptanceTypeData accepted = null, rejected = null;
+                control.AcceptChanges += (s, e) => accepted = e;
+                control.RejectChanges += (s, e) => rejected = e;
+                Field<DropDownButton>(control, "btnAcceptChanges").PerformClick();
+                Field<DropDownButton>(control, "btnRejectChanges").PerformClick();
+                Assert.Equal(UnitTrackingChangeStatus.Accepted, accepted.Kind);
+                Assert.False(accepted.CauseRequired);
+                Assert.Equal(UnitTrackingChangeStatus.Rejected, rejected.Kind);
+                Assert.True(rejected.CauseRequired);
+
+                // only the author may decide: the other users get no buttons
+                var notAuthor = Open(form, UnitTrackingChangesStrategy.AuthorOnly, "Bogdan Nowak");
+                Assert.False(Field<DropDownButton>(notAuthor, "btnAcceptChanges").Visible);
+                Assert.True(Field<DropDownButton>(control, "btnAcceptChanges").Visible);
+            }
+
+            // acceptance types set in the configuration file: one menu item each, handing on its type
+            var types = config.EditorSettings.AcceptanceTypes;
+            types.Disabled = false;
+            types.Add(new AcceptanceTypeData { Name = "Akceptacja z uwagami", Kind = UnitTrackingChangeStatus.Accepted });
+            types.Add(new AcceptanceTypeData { Name = "Odrzucenie merytoryczne", Kind = UnitTrackingChangeStatus.Rejected, CauseRequired = true });
+            configController.Save();
+            configController.LoadConfigFile(config.FilePath);
+            config = configController.ConfigFile;
+            using (var form = new Form())
+            {
+                var control = Open(form, UnitTrackingChangesStrategy.AuthorOnly, config.EditorSettings.GetTrackingChangesUserName(true));
+                form.Show();
+                AcceptanceTypeData rejected = null;
+                control.RejectChanges += (s, e) => rejected = e;
+                var menu = Field<PopupMenu>(control, "rejectPopupMenu");
+                Assert.Equal(new[] { "Odrzucenie merytoryczne" }, menu.ItemLinks.Cast<BarItemLink>().Select(x => x.Item.Caption));
+                menu.ItemLinks[0].Item.PerformClick();
+                Assert.Equal("Odrzucenie merytoryczne", rejected.Name);
+                Assert.True(rejected.CauseRequired);
+            }
+        }
+
+        [Fact]
+        public void TheChangeHistoryListsBothUsersChangesWithTheirDecisions()
+        {
+            ZipxConfiguration conf;
+            using (var editor = OpenTrackedAct(Path.Combine(dir, "akt.zipx"), out conf))
+            {
+                TwoUsersEdit(config, editor, conf);
+            }
+            var changes = conf.UnitTrackingChanges.SelectMany(x => x.Changes).ToList();
+            Decide(changes.Single(x => x.Added), UnitTrackingChangeStatus.Accepted, "Bogdan Nowak", "Akceptacja", null);
+            Decide(changes.Single(x => x.Deleted), UnitTrackingChangeStatus.Rejected, "Anna Kowalska", "Odrzucenie", "Termin zostaje.");
+            conf.Settings.TemporaryDirectory = dir;
+
+            using (var controller = new TrackingChangesReportController())
+            {
+                Assert.ThrowsAny<Exception>(() => controller.BuildReport(conf, TrackingChangesReportShowOption.DontShow));
+            }
+
+            var document = new Aspose.Words.Document();
+            var builder = new Aspose.Words.DocumentBuilder(document);
+            foreach (var part in new[] { "HeaderReportPartBuilder", "UsersChangesListReportPartBuilder", "TrackingChangesTimeRangeReportPartBuilder", "UnitChangesReportPartBuilder" })
+            {
+                var type = typeof(TrackingChangesReportController).Assembly.GetType("VELVENEX.Export.Reports." + part);
+                ((IReportPartBuilder)Activator.CreateInstance(type)).Render(builder, conf);
+            }
+            string path = Path.Combine(dir, "historia.docx");
+            document.Save(path);
+
+            using (var docx = OpenXml.Packaging.WordprocessingDocument.Open(path, false))
+            {
+                var body = docx.MainDocumentPart.Document.Body;
+                var users = body.Elements<OpenXml.Wordprocessing.Table>().First().Elements<OpenXml.Wordprocessing.TableRow>()
+                    .Select(r => r.Elements<OpenXml.Wordprocessing.TableCell>().Select(c => c.InnerText).ToArray()).ToList();
+                // both users with their change count and the accepted ones
+                Assert.Contains(users, r => r[0].StartsWith("Anna Kowalska") && r[0].Contains("radca prawny") && r[3] == "1" && r[4] == "1");
+                Assert.Contains(users, r => r[0].StartsWith("Bogdan Nowak") && r[0].Contains("sekretarz") && r[3] == "1" && r[4] == "0");
+
+                string text = body.InnerText;
+                Assert.Contains("Jednostka:§ 1", text);
+                Assert.Contains("Rada gminy ustala stawki i opłaty.", text);
+                Assert.Contains("Anna Kowalska (radca prawny, ) zaproponował dodanie treści.", text);
+                Assert.Contains("Bogdan Nowak (sekretarz, ) zaakceptował(a) poprawkę dnia", text);
+                Assert.Contains("Jednostka:§ 2", text);
+                Assert.Contains("Bogdan Nowak (sekretarz, ) zaproponował usunięcie treści.", text);
+                Assert.Contains("Anna Kowalska (radca prawny, ) odrzucił(a) poprawkę dnia", text);
+                Assert.Contains("Uzasadnienie: Termin zostaje.", text);
+            }
+        }
+
+        /// <summary>
+        /// A decision as the editor window records it on a change.
+        /// </summary>
+        private static void Decide(UnitTrackingChangeItem change, UnitTrackingChangeStatus status, string user, string acceptanceType, string cause)
+        {
+            change.Status = status;
+            change.StatusAuthor = user;
+            change.StatusDate = DateTime.Now;
+            change.AcceptanceType = acceptanceType;
+            change.StatusDescription = cause;
         }
     }
 }

@@ -29,18 +29,10 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
             var entry = UsersChanges.LastOrDefault(x => x.Key == user.Key && UserTrackingChange.SameColor(x.ChangeColor, user.ChangeColor));
             if (entry == null)
             {
-                entry = new UserTrackingChange
-                {
-                    Key = user.Key,
-                    UserName = user.UserName,
-                    AuthorName = user.AuthorName,
-                    AuthorFunction = user.AuthorFunction,
-                    AuthorOrganizationalUnit = user.AuthorOrganizationalUnit,
-                    ChangeColorName = user.ChangeColorName,
-                    StartDate = DateTime.Now,
-                    EndDate = DateTime.Now,
-                    ChangeNumber = UsersChanges.Count(x => x.Key == user.Key)
-                };
+                entry = Copy(user, user.ChangeColorName);
+                entry.StartDate = DateTime.Now;
+                entry.EndDate = DateTime.Now;
+                entry.ChangeNumber = UsersChanges.Count(x => x.Key == user.Key);
                 UsersChanges.Add(entry);
 
                 var entries = UsersChanges.Where(x => x.Key == user.Key).ToList();
@@ -170,15 +162,20 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
             var entry = UsersChanges.LastOrDefault(x => UserTrackingChange.SameColor(x.ChangeColor, color));
             if (entry != null || color.IsEmpty)
                 return entry ?? current;
-            return AddUser(new UserTrackingChange
+            return AddUser(Copy(current, color.ToHex()));
+        }
+
+        private static UserTrackingChange Copy(UserTrackingChange user, string colorName)
+        {
+            return new UserTrackingChange
             {
-                Key = current.Key,
-                UserName = current.UserName,
-                AuthorName = current.AuthorName,
-                AuthorFunction = current.AuthorFunction,
-                AuthorOrganizationalUnit = current.AuthorOrganizationalUnit,
-                ChangeColor = color
-            });
+                Key = user.Key,
+                UserName = user.UserName,
+                AuthorName = user.AuthorName,
+                AuthorFunction = user.AuthorFunction,
+                AuthorOrganizationalUnit = user.AuthorOrganizationalUnit,
+                ChangeColorName = colorName
+            };
         }
 
         private static bool SameChange(UnitTrackingChangeItem a, UnitTrackingChangeItem b)
