@@ -380,7 +380,9 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         AppendixSection, Section,
         // Units the tracking-changes code names that no element has: the record of an attachment opened for
         // editing (041 BinaryAttachmentControl) and a unit the ad-hoc change report leaves out of "treść usunięto" (042).
-        Task, Rub,
+        [Description("Edycja załącznika")]
+        Task,
+        Rub,
         // Other names 038 gives the editor's deeper tiret levels and the preamble: the same units.
         [Description("Podwójne tiret")]
         [ElementName("podwojne-tiret")]
