@@ -1,3 +1,4 @@
+using System.Reflection;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.OfficeMailbox.Services;
 using VELVENEX.Configuration;
@@ -45,7 +46,7 @@ namespace VELVENEX.Editor.UI.Common
                 UseProxy = proxyData.UseProxy,
                 UserName = proxyData.UserName
             };
-            var service = new OfficeMailboxServiceProxy(proxySettings, authData);
+            var service = CreateService(proxySettings, authData);
 
             // The sender of the session is the institution the database is registered to; it
             // replaces the stored institution as the main one.
@@ -96,7 +97,7 @@ namespace VELVENEX.Editor.UI.Common
                 UseProxy = proxyData.UseProxy,
                 UserName = proxyData.UserName
             };
-            var service = new OfficeMailboxServiceProxy(proxySettings, authData);
+            var service = CreateService(proxySettings, authData);
 
             // Existing bodies are removed before the download, so a failing service call leaves
             // the list empty or partly filled.
@@ -116,6 +117,24 @@ namespace VELVENEX.Editor.UI.Common
         }
 
         #endregion
+
+        /// <summary>
+        /// Opens the service session. Mono's WCF looks for the contract that the program's .config
+        /// names among the types of every loaded assembly, and the first time it stops at one whose
+        /// WPF control Mono cannot load (VELVENEX.Export's XPS viewer); it reads each assembly only
+        /// once, so the second try reaches the contract.
+        /// </summary>
+        private static OfficeMailboxServiceProxy CreateService(ProxySettings proxySettings, ServiceAuthorizationData authData)
+        {
+            try
+            {
+                return new OfficeMailboxServiceProxy(proxySettings, authData);
+            }
+            catch (ReflectionTypeLoadException)
+            {
+                return new OfficeMailboxServiceProxy(proxySettings, authData);
+            }
+        }
 
         #endregion
     }
