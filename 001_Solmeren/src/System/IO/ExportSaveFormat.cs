@@ -153,5 +153,11 @@ namespace System.IO {
         [Description("Dokument programu Word")]
         [Category("docx")]
         DocumentAmendment = 20,
+
+        // The edit files 037's InternalFileCreator writes into a package (the main content, descriptive
+        // attachments, justification); the editor loads them as OpenXml.
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        XHTML = 20,
     }
 }

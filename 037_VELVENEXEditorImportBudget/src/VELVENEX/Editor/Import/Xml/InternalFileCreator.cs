@@ -92,9 +92,11 @@ namespace VELVENEX.Editor.Import.Xml
                         XElement layoutXml = info.Xml.Clone().RemoveElements(false, "zalaczniki", "zalacznik_bin");
                         using (ControllerLegislator ctrlLeg = new ControllerLegislator(true /* removeLinks */))
                         {
-                            ctrlLeg.ExportToWordML(ExportSaveFormat.HTML, layoutXml,
+                            ctrlLeg.ExportToWordML(ExportSaveFormat.XHTML, layoutXml,
                                 zipx.Directory, zipxConfiguration, zipx.GetFilePath(ZipxFiles.MAIN_EDIT), printLegislativeVacatio);
                         }
+                        // the file written in the working folder goes into the package
+                        zipx.Save(ZipxFiles.MAIN_EDIT, zipx.GetFilePath(ZipxFiles.MAIN_EDIT));
                     }
                     else if (info.RelationType == InternalRelationType.Attachment)
                     {
@@ -123,9 +125,10 @@ namespace VELVENEX.Editor.Import.Xml
                                     string path = zipx.GetFilePath(ZipxFiles.GetContentFilePath(infoFileName));
                                     using (ControllerLegislator ctrlLeg = new ControllerLegislator(false /* removeLinks */))
                                     {
-                                        ctrlLeg.ExportAttachment(ExportSaveFormat.HTML, info.Xml, zipx.Directory,
+                                        ctrlLeg.ExportAttachment(ExportSaveFormat.XHTML, info.Xml, zipx.Directory,
                                         zipxConfiguration, path, true, true, SuteViewType.Legislator, xml);
                                     }
+                                    zipx.Save(ZipxFiles.GetContentFilePath(infoFileName), path);
 
                                 }
                             }
@@ -159,8 +162,9 @@ namespace VELVENEX.Editor.Import.Xml
                             using (ControllerLegislator ctrlLeg = new ControllerLegislator(true /* removeLinks */))
                             {
                                 string path = zipx.GetFilePath(ZipxFiles.GetContentFilePath(infoFileName));
-                                ctrlLeg.ExportAttachment(ExportSaveFormat.HTML, info.Xml, zipx.Directory, zipxConfiguration,
+                                ctrlLeg.ExportAttachment(ExportSaveFormat.XHTML, info.Xml, zipx.Directory, zipxConfiguration,
                                     path, true, false, SuteViewType.Legislator, xmlInfoList.OfType<XmlInfo>().GetMainInfo().Xml);
+                                zipx.Save(ZipxFiles.GetContentFilePath(infoFileName), path);
 
                                 InternalRelation relation = zipxConfiguration.InternalRelations.Where(xe => xe.FileName == infoFileName).FirstOrDefault();
                                 if (relation.IsNull())
@@ -191,8 +195,9 @@ namespace VELVENEX.Editor.Import.Xml
                             using (ControllerLegislator ctrlLeg = new ControllerLegislator(true /* removeLinks */))
                             {
                                 string path = zipx.GetFilePath(ZipxFiles.GetContentFilePath(infoFileName));
-                                ctrlLeg.ExportAttachment(ExportSaveFormat.HTML, info.Xml, zipx.Directory, zipxConfiguration,
+                                ctrlLeg.ExportAttachment(ExportSaveFormat.XHTML, info.Xml, zipx.Directory, zipxConfiguration,
                                     path, true, false, SuteViewType.Legislator, xmlInfoList.OfType<XmlInfo>().GetMainInfo().Xml);
+                                zipx.Save(ZipxFiles.GetContentFilePath(infoFileName), path);
 
                                 InternalRelation relation = zipxConfiguration.InternalRelations.Where(xe => xe.FileName == infoFileName).FirstOrDefault();
                                 if (relation.IsNull())
