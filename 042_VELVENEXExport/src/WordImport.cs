@@ -106,7 +106,9 @@ namespace VELVENEX.Export
                 using (IZipxFileController zipx = ZipxFileController.Open(zipxFilePath))
                 {
                     Mark mark = zipx.GetMark();
-                    if (mark.IsNotNull())
+                    // A package just made for the import has a mark without a title yet: the
+                    // title is recognized from the document below.
+                    if (mark.IsNotNull() && mark.FullTitle.IsNotNull())
                     {
                         mark.FullTitle.Visible = true;
                         if (mark.FullTitle.Numbers.IsNull())

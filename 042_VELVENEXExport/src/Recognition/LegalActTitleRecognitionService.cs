@@ -10,16 +10,17 @@ namespace Solmeren.Recognition.Services.Services
 {
     /// <summary>
     /// Reads the title of a legal act, e.g. "ROZPORZĄDZENIE MINISTRA ZDROWIA z dnia 3 marca
-    /// 2020 r. w sprawie ...": the kind from the first word, the issuing body up to "z dnia", the
-    /// date and the subject from "w sprawie" (or "o") on. A text whose first word names no kind of
-    /// act gives null.
+    /// 2020 r. w sprawie ...": the kind from the first word (after the act's number where that
+    /// stands first, as the program's own export lays it out), the issuing body up to "z dnia",
+    /// the date and the subject from the word "w sprawie" (or "o") on. A text whose first word
+    /// names no kind of act gives null.
     /// </summary>
     public class LegalActTitleRecognitionService
     {
         private static readonly CultureInfo Polish = new CultureInfo("pl-PL");
 
         private static readonly Regex Title = new Regex(
-            @"^\s*(?<kind>\p{L}+)(\s+(nr|NR|Nr)\s+\S+)?\s*(?<body>.*?)\s*(z\s+dnia\s+(?<day>\d{1,2})\s+(?<month>\p{L}+)\s+(?<year>\d{4})\s*r?\.?)?\s*(?<subject>(w\s+sprawie|o)\s.*)?$",
+            @"^\s*(\S*\d\S*\s+)?(?<kind>\p{L}+)(\s+(nr|NR|Nr)\s+\S+)?\s*(?<body>.*?)\s*(z\s+dnia\s+(?<day>\d{1,2})\s+(?<month>\p{L}+)\s+(?<year>\d{4})\s*r?\.?)?\s*(?<subject>\b(w\s+sprawie|o)\s.*)?$",
             RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
         private readonly JournalParser journalParser;
