@@ -163,7 +163,8 @@ namespace DevExpress.XtraEditors
         protected override void OnCreateControl()
         {
             var c = InnerControl;
-            ApplyProperties();
+            // properties applied again, then the value shown again: a list editor refills its items here
+            OnPropertiesChanged();
             base.OnCreateControl();
         }
 
