@@ -87,6 +87,12 @@ namespace SollalorServer
                     result["Date"] = date.Value.ToString("yyyy-MM-dd");
                 if ((meta.Attribute("typ") ?? meta.Attribute("nazwa")) != null)
                     result["Type"] = (string)(meta.Attribute("typ") ?? meta.Attribute("nazwa"));
+                if (xml.Attribute("id") != null)
+                    result["XmlId"] = (string)xml.Attribute("id");
+                // the issuing body: "organ-wydajacy" in the genitive, "organ-wydajacy-m" in the nominative
+                if (meta.Attribute("organ-wydajacy") != null)
+                    result["LegislativeBodies"] = new System.Collections.ArrayList { new Dictionary<string, object> {
+                        { "Name", (string)meta.Attribute("organ-wydajacy-m") ?? (string)meta.Attribute("organ-wydajacy") }, { "NameInGenetive", (string)meta.Attribute("organ-wydajacy") } } };
                 return result;
             }
             return null;
@@ -215,8 +221,17 @@ namespace SollalorServer
             foreach (var key in new[] { "Type", "Number" })
                 if (Text(metric, key) != null)
                     preview[key] = Text(metric, key);
+            if (Text(metric, "XmlId") != null)
+                preview["MarkId"] = Text(metric, "XmlId");
             if (Text(metric, "Subject") != null)
                 preview["Title"] = preview["FullTitle"] = Text(metric, "Subject");
+            object bodies;
+            var body = metric.TryGetValue("LegislativeBodies", out bodies) ? (bodies as System.Collections.IEnumerable)?.OfType<Dictionary<string, object>>().FirstOrDefault() : null;
+            if (body != null)
+            {
+                preview["LegislativeBodyName"] = Text(body, "Name");
+                preview["LegislativeBodyGenetiveName"] = Text(body, "NameInGenetive");
+            }
             return preview;
         }
 
