@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.OfficeMailbox.Services;
 using VELVENEX.Configuration;
@@ -61,6 +63,12 @@ namespace VELVENEX.Editor.UI.Common
                 Regon = institution.REGON,
                 IsMain = true
             });
+
+            // Its id in the office mailbox is the institution's UpeId, by which the Sollalor sign-in knows it.
+            var root = XElement.Load(ConfigFile.DEFAULT_FILE_PATH);
+            var element = root.Descendants(InstitutionData.NAME).First(x => (string)x.Attribute("ID") == institution.Id.ToString());
+            ConfigFile.AddConfigurationElementAttribute(element, "UpeId", institution.Id);
+            root.Save(ConfigFile.DEFAULT_FILE_PATH);
         }
 
         #endregion
