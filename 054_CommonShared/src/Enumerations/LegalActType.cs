@@ -18,13 +18,13 @@ namespace CommonShared.Enumerations
         Unknown = 1,
         [Description("Ustawa")]
         [Category("Ustawy")]
-        [Amendment(GenitiveName = "ustawy")]
+        [Amendment(Name = "ustawie", GenitiveName = "ustawy")]
         [ElementName("ustawa")]
         [Accusative("ustawę")]
         Ustawa = 2,
         [Description("Ustawa")]
         [Category("Ustawy")]
-        [Amendment(GenitiveName = "ustawy")]
+        [Amendment(Name = "ustawie", GenitiveName = "ustawy")]
         [ElementName("ustawa")]
         [Accusative("ustawę")]
         Act = 3,
@@ -42,49 +42,49 @@ namespace CommonShared.Enumerations
         LegalAct = 5,
         [Description("Uchwała")]
         [Category("Uchwały")]
-        [Amendment(GenitiveName = "uchwały")]
+        [Amendment(Name = "uchwale", GenitiveName = "uchwały")]
         [ElementName("uchwala")]
         [Accusative("uchwałę")]
         Uchwala = 6,
         [Description("Uchwała")]
         [Category("Uchwały")]
-        [Amendment(GenitiveName = "uchwały")]
+        [Amendment(Name = "uchwale", GenitiveName = "uchwały")]
         [ElementName("uchwala")]
         [Accusative("uchwałę")]
         Resolution = 7,
         [Description("Obwieszczenie")]
         [Category("Obwieszczenia")]
-        [Amendment(GenitiveName = "obwieszczenia")]
+        [Amendment(Name = "obwieszczeniu", GenitiveName = "obwieszczenia")]
         [ElementName("obwieszczenie")]
         [Accusative("obwieszczenie")]
         ComunicateOfProclamationOfTheUniformText = 8,
         [Description("Oświadczenie")]
         [Category("Oświadczenia")]
-        [Amendment(GenitiveName = "oświadczenia")]
+        [Amendment(Name = "oświadczeniu", GenitiveName = "oświadczenia")]
         [ElementName("oswiadczenie")]
         [Accusative("oświadczenie")]
         DeclarationOfTheAuthorities = 9,
         [Description("Porozumienie")]
         [Category("Porozumienia")]
-        [Amendment(GenitiveName = "porozumienia")]
+        [Amendment(Name = "porozumieniu", GenitiveName = "porozumienia")]
         [ElementName("porozumienie")]
         [Accusative("porozumienie")]
         PartnershipAgreement = 10,
         [Description("Ogłoszenie o porozumieniu")]
         [Category("Ogłoszenia o porozumieniu")]
-        [Amendment(GenitiveName = "ogłoszenia o porozumieniu")]
+        [Amendment(Name = "ogłoszeniu o porozumieniu", GenitiveName = "ogłoszenia o porozumieniu")]
         [ElementName("ogloszenie")]
         [Accusative("ogłoszenie o porozumieniu")]
         AgreementNoticePublishedOnWebSite = 11,
         [Description("Dokument techniczny")]
         [Category("Dokumentu technicznego")]
-        [Amendment(GenitiveName = "dokumentu technicznego")]
+        [Amendment(Name = "dokumencie technicznym", GenitiveName = "dokumentu technicznego")]
         [ElementName("dokument")]
         [Accusative("dokument techniczny")]
         TechnicalDocument = 12,
         [Description("Dokument")]
         [Category("Dokumentu")]
-        [Amendment(GenitiveName = "dokumentu")]
+        [Amendment(Name = "dokumencie", GenitiveName = "dokumentu")]
         [ElementName("dokument")]
         [Accusative("dokument")]
         DocumentActions = 13,
@@ -108,7 +108,7 @@ namespace CommonShared.Enumerations
         Packet = 16,
         [Description("Wyjaśnienie")]
         [Category("Wyjaśnienia")]
-        [Amendment(GenitiveName = "wyjaśnienia")]
+        [Amendment(Name = "wyjaśnieniu", GenitiveName = "wyjaśnienia")]
         [ElementName("wyjasnienie")]
         [Accusative("wyjaśnienie")]
         ActsExplanationTechnicalAndAdministrative = 17,
@@ -124,25 +124,25 @@ namespace CommonShared.Enumerations
         DeRep = 19,
         [Description("Uchwała organu stanowiącego")]
         [Category("Uchwały")]
-        [Amendment(GenitiveName = "uchwały")]
+        [Amendment(Name = "uchwale", GenitiveName = "uchwały")]
         [ElementName("uchwala")]
         [Accusative("uchwałę")]
         Legislature = 20,
         [Description("Zarządzenie")]
         [Category("Zarządzenia")]
-        [Amendment(GenitiveName = "zarządzenia")]
+        [Amendment(Name = "zarządzeniu", GenitiveName = "zarządzenia")]
         [ElementName("zarzadzenie")]
         [Accusative("zarządzenie")]
         GovernmentExecutive = 21,
         [Description("Zarządzenie organu wykonawczego")]
         [Category("Zarządzenia")]
-        [Amendment(GenitiveName = "zarządzenia")]
+        [Amendment(Name = "zarządzeniu", GenitiveName = "zarządzenia")]
         [ElementName("zarzadzenie")]
         [Accusative("zarządzenie")]
         LocalGovernmentExecutive = 22,
         [Description("Uchwała komisji wyborczej")]
         [Category("Uchwały")]
-        [Amendment(GenitiveName = "uchwały")]
+        [Amendment(Name = "uchwale", GenitiveName = "uchwały")]
         [ElementName("uchwala")]
         [Accusative("uchwałę")]
         ElectionCommissions = 23,

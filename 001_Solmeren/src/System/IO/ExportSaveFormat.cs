@@ -141,10 +141,12 @@ namespace System.IO {
         // The signer (036) exports the simple document with PZP ODP this way.
         DOCUMENT_SIMPLE_WITH_PZP_ODP = 216,
 
-        // The names 038's amendment controllers export the edit file with: Word XML, and the docx package.
-        [Description("Dokument XML programu Word")]
-        [Category("xml")]
-        WordML = 31,
+        // The names the edit files are exported with: 038's amendment controllers (the new amendment's
+        // edit file, the passage put into the editor) and 037's InternalFileCreator (the main content,
+        // descriptive attachments, justification). The editor loads them as OpenXml.
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        WordML = 20,
 
         [Description("Dokument programu Word")]
         [Category("docx")]
@@ -154,8 +156,6 @@ namespace System.IO {
         [Category("docx")]
         DocumentAmendment = 20,
 
-        // The edit files 037's InternalFileCreator writes into a package (the main content, descriptive
-        // attachments, justification); the editor loads them as OpenXml.
         [Description("Dokument programu Word")]
         [Category("docx")]
         XHTML = 20,
