@@ -639,10 +639,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								config.Mark.Keywords = AmendmentCommons.GetDocumentsKeywords(frm.Documents);
 								config.Mark.Collections = AmendmentCommons.GetDocumentsCollections(frm.Documents);
 
-								// This opens uPath even when it was never extracted, so the branch
-								// that falls back to the last document relies on Open handling a
-								// missing file.
-								using (var unifiedXmlFile = ZipxFileController.Open(uPath, null, false, false, false, dirPath))
+								// As above: when no consolidated package was extracted, the last
+								// document is the consolidated text.
+								using (var unifiedXmlFile = ZipxFileController.Open(uPath.FileExists() ? uPath : lastDocument.LocalFilePath, null, false, false, false, dirPath))
 								{
 									IZipxConfiguration unifiedConfiguration = ZipxConfigurationController.LoadZipxConf(unifiedXmlFile);
 									CopyAttachmentsFromUnifiedToConsolidation(unifiedXmlFile, xZipxFile, unifiedConfiguration);
