@@ -118,10 +118,27 @@ namespace Tests.Export
         }
 
         [Fact]
-        public void TheExportControllerNeedsItsAsposeLicence()
+        public void AnActIsExportedToDocxAndToPdf()
         {
-            // The licence is not part of this build, so the controller refuses to start.
-            Assert.ThrowsAny<Exception>(() => new ControllerLegislator());
+            var dir = NewDir();
+            var xml = Path.Combine(dir, "akt.xml");
+            File.WriteAllText(xml, "<rozporzadzenie id=\"a1\"><paragraf nr=\"1\" id=\"p1\"><akapit>Rozporządzenie wchodzi w życie z dniem ogłoszenia.</akapit></paragraf></rozporzadzenie>");
+            var conf = new Solmeren.Zipx.Package.Properties.ZipxConfiguration
+            {
+                DocumentOptions = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default
+            };
+            string docx = Path.Combine(dir, "akt.docx"), pdf = Path.Combine(dir, "akt.pdf");
+
+            using (var controller = new ControllerLegislator())
+            {
+                Assert.Equal(new[] { docx }, controller.Export(System.IO.ExportSaveFormat.Docx, xml, conf, docx));
+                Assert.Equal(new[] { pdf }, controller.Export(System.IO.ExportSaveFormat.Pdf, xml, conf, pdf));
+            }
+
+            using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(docx, false))
+                Assert.Contains("Rozporządzenie wchodzi w życie z dniem ogłoszenia.", doc.MainDocumentPart.Document.Body.InnerText.Replace('\u00A0', ' '));
+            using (var document = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
+                Assert.Equal(1, document.PageCount);
         }
     }
 }

@@ -302,6 +302,26 @@ namespace Tests.MainProgram
         }
 
         [Fact]
+        public void ANewActFromTheDefaultSettingsGetsTheTextTheEditorLoads()
+        {
+            // "Nowy akt prawny" with the metrics form answered by the default settings.
+            var configuration = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>().GetDefaultSettings();
+            configuration.Mark.FullTitle.Title = "w sprawie budżetu gminy";
+            string path = Path.Combine(dir, "nowy.zipx");
+
+            var created = form.CreateFileController.CreateFile(path, configuration, false);
+
+            Assert.True(created.Succeed);
+            using (var zipx = Solmeren.Zipx.ZipxFileController.Open(path))
+            using (var server = new DevExpress.XtraRichEdit.RichEditDocumentServer())
+            {
+                server.LoadDocument(new MemoryStream(zipx.GetFileData(Solmeren.Zipx.ZipxFiles.MAIN_EDIT)), DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                Assert.Contains("Rady Gminy Testowo", server.Text);
+                Assert.Contains("w sprawie budżetu gminy", server.Text);
+            }
+        }
+
+        [Fact]
         public void CloseAllClosesEveryDocument()
         {
             new Form() { MdiParent = form, Text = "akt 1" }.Show();
