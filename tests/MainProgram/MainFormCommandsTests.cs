@@ -316,7 +316,7 @@ namespace Tests.MainProgram
             using (var server = new DevExpress.XtraRichEdit.RichEditDocumentServer())
             {
                 server.LoadDocument(new MemoryStream(zipx.GetFileData(Solmeren.Zipx.ZipxFiles.MAIN_EDIT)), DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                Assert.Contains("Rady Gminy Testowo", server.Text);
+                Assert.Contains(configuration.Mark.FullTitle.GetLegislativeBodyNameGenetive(), server.Text);
                 Assert.Contains("w sprawie budżetu gminy", server.Text);
             }
         }
