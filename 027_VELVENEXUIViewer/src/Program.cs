@@ -125,6 +125,10 @@ namespace VELVENEX.UI.Viewer
             ResourcesController.ExtractChromium();
             Application.DoEvents();
 
+            // The splash draws on a thread of its own; it is closed before the main window is built,
+            // as the main program closes it once its start is done.
+            MetroSplashForm.Hide();
+
             Application.Run(new MainForm());
 
             // This runs only after the main form closes. When the OS major version is below 7, the

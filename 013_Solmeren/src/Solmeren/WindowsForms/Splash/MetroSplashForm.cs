@@ -37,11 +37,17 @@ namespace Solmeren.WindowsForms.Splash
         }
 
         /// <summary>
-        /// Closes the splash.
+        /// Closes the splash and returns once its window is gone: under Mono, text drawn on the
+        /// splash's thread while the caller's thread draws its own windows crashes the process.
         /// </summary>
         public static void Hide()
         {
             ApplicationStartsFormController.Hide();
+            while (ApplicationStartsFormController.IsBusy())
+            {
+                System.Threading.Thread.Sleep(10);
+                System.Windows.Forms.Application.DoEvents();
+            }
         }
     }
 }
