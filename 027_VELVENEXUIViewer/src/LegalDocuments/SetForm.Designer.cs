@@ -41,7 +41,7 @@ namespace VELVENEX.UI.Viewer.LegalDocuments
             this.tabs = new DevExpress.XtraTab.XtraTabControl();
             this.dockManagerImages = new DevExpress.Utils.ImageCollection(this.components);
             this.tabView = new DevExpress.XtraTab.XtraTabPage();
-            this.wb = new System.Windows.Forms.WebBrowser();
+            this.wb = new System.Windows.Forms.WebBrowserControl() { ToolbarVisible = false };
             this.tabXML = new DevExpress.XtraTab.XtraTabPage();
             this.txtXML = new ICSharpCode.TextEditor.TextEditorControl();
             this.tabPDF = new DevExpress.XtraTab.XtraTabPage();
@@ -335,7 +335,7 @@ namespace VELVENEX.UI.Viewer.LegalDocuments
         private DevExpress.XtraEditors.PanelControl clientPanel;
         private DevExpress.XtraTab.XtraTabControl tabs;
         private DevExpress.XtraTab.XtraTabPage tabView;
-        private System.Windows.Forms.WebBrowser wb;
+        private System.Windows.Forms.WebBrowserControl wb;
         private DevExpress.XtraTab.XtraTabPage tabXML;
         private DevExpress.XtraTab.XtraTabPage tabPDF;
         private DevExpress.Utils.ImageCollection dockManagerImages;

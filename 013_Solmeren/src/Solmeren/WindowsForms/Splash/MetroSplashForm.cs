@@ -8,6 +8,14 @@ namespace Solmeren.WindowsForms.Splash
     /// </summary>
     public static class MetroSplashForm
     {
+        static MetroSplashForm()
+        {
+            // Mono posts the calls of every thread (a BackgroundWorker's end, BeginInvoke) through one
+            // control, made on the thread that makes the first form. Made here, on the thread that
+            // starts the splash, and not on the splash's own thread, whose posts are lost once it ends.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+        }
+
         /// <summary>
         /// Shows the splash in the given theme with the program logo coloured as given.
         /// </summary>
