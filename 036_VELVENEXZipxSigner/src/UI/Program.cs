@@ -1,7 +1,13 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
+
+// The signer ships with the main program (Legislator) and reads its configuration.
+[assembly: AssemblyProduct("Legislator")]
 
 namespace VELVENEX.ZipxSigner.UI
 {
@@ -20,6 +26,17 @@ namespace VELVENEX.ZipxSigner.UI
             // MainForm takes its message box, log and configuration controllers from the container.
             Legislator.Configuration.Program.Main();
             Legislator.Forms.Program.Main();
+
+            // The configuration of the main program that starts the signer, chosen as the main program
+            // chooses it; where none is written yet (a new home folder) the default configuration.
+            try
+            {
+                DependencyInjectionController.Instance.GetInstance<IChooseConfigurationControllerSingleton>().ChooseConfiguration();
+            }
+            catch (FileNotFoundException)
+            {
+                DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+            }
 
             // The x86 build of the front end runs under its own file name.
             string appTitle = Process.GetCurrentProcess().ProcessName.EndsWith("x86", StringComparison.OrdinalIgnoreCase)
