@@ -1207,11 +1207,16 @@ namespace VELVENEX.ZipxSigner
 
                     zipxConf.SetId(lapxFile);
 
-                    zipxConf.AddToZipx(lapxFile, false);
                     // Signatures are removed and the PDF deleted before unlocking, so the unlocked
                     // package holds no stale signed output; comment removal errors are ignored.
                     lapxFile.RemoveSignatures(false, true);
                     lapxFile.FileDelete(ZipxFiles.PDF, true);
+
+                    // The mark tells the package's state once the signatures are gone, as after signing.
+                    zipxConf.Mark.IsSigned = lapxFile.IsSigned;
+                    zipxConf.Mark.IsSignedPartial = lapxFile.IsSignedPartial;
+                    zipxConf.Mark.IsFrozen = lapxFile.IsFrozen;
+                    zipxConf.AddToZipx(lapxFile, false);
 
                     lapxFile.UnlockFile();
 

@@ -84,5 +84,35 @@ namespace Tests.ZipxSigner
             using (var zipx = ZipxFileController.Open(path))
                 Assert.False(zipx.IsFrozen, "frozen after unblock");
         }
+
+        [Fact]
+        public void RemoveSignatures_TheMarkNoLongerSaysSigned()
+        {
+            // The signer's -delete command on a package whose mark says it is signed.
+            string path = Path.Combine(dir, "akt.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
+            using (ZipxFileController.Create(mark, path, null)) { }
+            var zipxConfController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                var xml = zipx.GetXml();
+                xml.Add(new System.Xml.Linq.XElement(System.Xml.Linq.XName.Get("Signature", "http://www.w3.org/2000/09/xmldsig#")));
+                zipx.AppendXml(xml);
+                var conf = zipxConfController.LoadZipxConf(zipx);
+                conf.Mark.IsSigned = zipx.IsSigned;
+                conf.AddToZipx(zipx, false);
+                zipx.SaveAll();
+                Assert.True(zipxConfController.LoadZipxConf(zipx).Mark.IsSigned, "signed before");
+            }
+
+            Assert.True(SignZipxController.RemoveSignatures(path));
+
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                Assert.False(zipx.IsSigned, "signature in the act");
+                Assert.False(zipxConfController.LoadZipxConf(zipx).Mark.IsSigned, "mark");
+            }
+        }
     }
 }

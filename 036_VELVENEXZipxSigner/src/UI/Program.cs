@@ -27,6 +27,10 @@ namespace VELVENEX.ZipxSigner.UI
             Legislator.Configuration.Program.Main();
             Legislator.Forms.Program.Main();
 
+            // An error of a command's window is shown, as the main program and the viewer show theirs;
+            // unhandled, Mono closes every window and the process is left running.
+            Application.ThreadException += (sender, e) => DependencyInjectionController.Instance.GetInstance<Legislator.Forms.Controllers.IMessageBoxControllerSingleton>().ShowException(e.Exception);
+
             // The configuration of the main program that starts the signer, chosen as the main program
             // chooses it; where none is written yet (a new home folder) the default configuration.
             try
