@@ -19,7 +19,21 @@ namespace VELVENEX.Editor.Update.UI
 				ApplicationPath = args[0];
 				DownloadUrl = args[1];
 				if (!string.IsNullOrEmpty(DownloadUrl))
-					Application.Run(new MainForm());
+				{
+					// A step that fails shows its message and closes the window, the program's end. Closed
+					// inside DoEvents (the download's end), its end message is taken by that DoEvents under
+					// Mono: once the window is gone it is posted again from the idle main loop.
+					var context = new ApplicationContext(new MainForm());
+					Application.Idle += (sender, e) =>
+					{
+						if (context.MainForm != null && context.MainForm.IsDisposed)
+						{
+							context.MainForm = null;
+							Application.Exit();
+						}
+					};
+					Application.Run(context);
+				}
 			}
 			else
 				MessageBox.Show("Nie przekazano wystarczającej liczby parametrów!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -92,7 +92,6 @@ namespace Tests.Updaters
                             if (form == null)
                                 return;
                             watch.Stop();
-                            form.Disposed += (s2, e2) => closed.Set();
                             if (!activate)
                                 return;
                             // From the idle main loop, as a window manager's message comes: inside a Tick Mono
@@ -116,8 +115,6 @@ namespace Tests.Updaters
                 }) { IsBackground = true };
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
-                // Under Mono the editor updater closed from a failed download's callback keeps its loop
-                // running without a window: its form's end is taken as the program's end.
                 return closed.WaitOne(TimeSpan.FromSeconds(90)) ? error : "The updater did not finish.";
             }
         }

@@ -57,7 +57,7 @@ namespace Tests.Updaters
         }
 
         [Fact]
-        public void EditorUpdateUi_FailedDownloadInstallsNothing()
+        public void EditorUpdateUi_FailedDownloadInstallsNothingAndEnds()
         {
             string install = NewInstallFolder();
             File.WriteAllText(Path.Combine(install, "DevExpress.Old.dll"), "x");
