@@ -32,15 +32,22 @@ namespace Tests.ZipxSigner
             try { Directory.Delete(dir, true); } catch { }
         }
 
-        private static void Ignore(VELVENEX.ZipxSigner.MessageType messageType, string message, Exception ex) { }
-
-        [Fact]
-        public void UpdateDateAndNumber_WritesNewDateAndNumberIntoThePackage()
+        /// <summary>A new act's package in the test folder.</summary>
+        private string NewPackage()
         {
             string path = Path.Combine(dir, "akt.zipx");
             var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
                 "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
             using (ZipxFileController.Create(mark, path, null)) { }
+            return path;
+        }
+
+        private static void Ignore(VELVENEX.ZipxSigner.MessageType messageType, string message, Exception ex) { }
+
+        [Fact]
+        public void UpdateDateAndNumber_WritesNewDateAndNumberIntoThePackage()
+        {
+            string path = NewPackage();
             var zipxConfController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
             using (var zipx = ZipxFileController.Open(path))
             {
@@ -64,10 +71,7 @@ namespace Tests.ZipxSigner
         public void BlockThenUnBlock_FreezesAndReleasesTheProject()
         {
             // Locking and unlocking as the main program's API calls them (BlockZipxAPI, UnBlockZipx).
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
-            using (ZipxFileController.Create(mark, path, null)) { }
+            string path = NewPackage();
 
             Assert.True(SignZipxController.BlockZipxAPI(path, false), "block");
 
@@ -89,10 +93,7 @@ namespace Tests.ZipxSigner
         public void RemoveSignatures_TheMarkNoLongerSaysSigned()
         {
             // The signer's -delete command on a package whose mark says it is signed.
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
-            using (ZipxFileController.Create(mark, path, null)) { }
+            string path = NewPackage();
             var zipxConfController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
             using (var zipx = ZipxFileController.Open(path))
             {
