@@ -65,8 +65,7 @@ namespace SollalorServer
         }
 
         /// <summary>
-        /// Number ("nr" or "numer"), date ("data"), type ("typ" or "nazwa"), issuing body ("organ-wydajacy-m", as LegislativeBodyNominative)
-        /// and title ("tytul", element or attribute) of the act
+        /// Number ("nr" or "numer"), date ("data"), type ("typ" or "nazwa") and title ("tytul", element or attribute) of the act
         /// XML (read on its "metryka" when it has one): the file itself or the first .xml in the package that has a title; null when none has one.
         /// </summary>
         public Dictionary<string, object> ReadTitle(string identifier, string fileName)
@@ -89,8 +88,12 @@ namespace SollalorServer
                 // The act's XML name of its type, as the service names the type (CommonShared's LegalActType).
                 if ((meta.Attribute("typ") ?? meta.Attribute("nazwa")) != null)
                     result["Type"] = ((string)(meta.Attribute("typ") ?? meta.Attribute("nazwa"))).GetEnumByElementName<CommonShared.Enumerations.LegalActType>().ToString();
-                if (meta.Attribute("organ-wydajacy-m") != null)
-                    result["LegislativeBodyNominative"] = (string)meta.Attribute("organ-wydajacy-m");
+                if (xml.Attribute("id") != null)
+                    result["XmlId"] = (string)xml.Attribute("id");
+                // the issuing body: "organ-wydajacy" in the genitive, "organ-wydajacy-m" in the nominative
+                if (meta.Attribute("organ-wydajacy") != null)
+                    result["LegislativeBodies"] = new System.Collections.ArrayList { new Dictionary<string, object> {
+                        { "Name", (string)meta.Attribute("organ-wydajacy-m") ?? (string)meta.Attribute("organ-wydajacy") }, { "NameInGenetive", (string)meta.Attribute("organ-wydajacy") } } };
                 return result;
             }
             return null;
@@ -243,21 +246,25 @@ namespace SollalorServer
             var metric = (Dictionary<string, object>)document["DocumentMetric"];
             var preview = new Dictionary<string, object> { { "Id", document["DocumentId"] }, { "InstitutionId", document["InstitutionId"] },
                 { "Status", metric.ContainsKey("IsProject") && true.Equals(metric["IsProject"]) ? "Project" : "Valid" }, { "Accessibility", "Public" } };
-            // The act's issuing body: the first of the metric's legislative bodies.
-            var body = (metric.ContainsKey("LegislativeBodies") ? metric["LegislativeBodies"] as System.Collections.IEnumerable : null)?.Cast<Dictionary<string, object>>().FirstOrDefault();
-            if (body != null)
-            {
-                preview["LegislativeBodyId"] = body["Id"];
-                preview["LegislativeBodyName"] = Text(body, "Name");
-            }
             var date = DateOf(metric.ContainsKey("Date") ? metric["Date"] : null);
             if (date.HasValue)
                 preview["Date"] = date.Value.ToString("yyyy-MM-dd");
             foreach (var key in new[] { "Type", "Number" })
                 if (Text(metric, key) != null)
                     preview[key] = Text(metric, key);
+            if (Text(metric, "XmlId") != null)
+                preview["MarkId"] = Text(metric, "XmlId");
             if (Text(metric, "Subject") != null)
                 preview["Title"] = preview["FullTitle"] = Text(metric, "Subject");
+            object bodies;
+            var body = metric.TryGetValue("LegislativeBodies", out bodies) ? (bodies as System.Collections.IEnumerable)?.OfType<Dictionary<string, object>>().FirstOrDefault() : null;
+            if (body != null)
+            {
+                preview["LegislativeBodyName"] = Text(body, "Name");
+                preview["LegislativeBodyGenetiveName"] = Text(body, "NameInGenetive");
+                if (body.ContainsKey("Id"))
+                    preview["LegislativeBodyId"] = body["Id"];
+            }
             return preview;
         }
 

@@ -226,15 +226,12 @@ namespace SollalorServer
                 var title = Store.ReadTitle(model["FileIdentifier"] as string, model["FileName"] as string);
                 if (title == null)
                     return Status(422, "no act metadata in the file");
-                // The issuing body named in the act, as the institution's legislative body.
-                object nominative;
-                if (title.TryGetValue("LegislativeBodyNominative", out nominative))
-                {
-                    title.Remove("LegislativeBodyNominative");
-                    var legislativeBody = Catalog.LegislativeBodyNamed(Convert.ToInt32(model["InstitutionId"]), nominative as string);
-                    if (legislativeBody != null)
-                        title["LegislativeBodies"] = new[] { new { Id = legislativeBody["Id"], Name = legislativeBody["Name"] } };
-                }
+                // The issuing body named in the act gets the id of the institution's legislative body of that name.
+                object bodies;
+                var issuing = title.TryGetValue("LegislativeBodies", out bodies) ? ((System.Collections.IList)bodies)[0] as Dictionary<string, object> : null;
+                var legislativeBody = issuing == null ? null : Catalog.LegislativeBodyNamed(Convert.ToInt32(model["InstitutionId"]), issuing["Name"] as string);
+                if (legislativeBody != null)
+                    issuing["Id"] = legislativeBody["Id"];
                 return Json(title);
             }
             if (method == "POST" && s.Length == 4 && path == "api/documents/documentalreadyexists")
