@@ -62,5 +62,36 @@ namespace Tests.Import
                 Assert.Equal("a1", relation.Parent);
             }
         }
+
+        [Fact]
+        public void TextAttachmentOfTheActGetsItsContentAndAnAttachmentRelation()
+        {
+            var configFile = new ConfigFileControllerSingleton();
+            configFile.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
+            string path = Path.Combine(dir, "obwieszczenie.zipx");
+            using (var zipx = ZipxFileController.Create(path))
+            {
+                zipx.Save(ZipxFiles.XML, new XElement("obwieszczenie", new XAttribute("id", "o1"),
+                    new XElement("zalaczniki", new XElement("zalacznik", new XAttribute("id", "z1"), new XAttribute("nr", "1"),
+                        new XElement("paragraf", new XAttribute("nr", "1"), "Uchwała wchodzi w życie z dniem podjęcia.")))), false);
+                zipx.Save(ZipxFiles.MAIN_EDIT, new byte[] { 1 }, false);
+                using (var creator = new InternalFileCreator(new ZipxConfigurationControllerSingleton(configFile)))
+                {
+                    creator.CreateInternalFiles(zipx, false);
+                }
+                zipx.SaveAll();
+            }
+
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                // the unified-text notice marks this relation (Attachment "1") as its consolidated text
+                InternalRelation relation = zipx.GetConfigFile<InternalRelations>().Single();
+                Assert.Equal(InternalRelationType.Attachment, relation.RelationType);
+                Assert.Equal("1", relation.Number);
+                Assert.Equal("z1", relation.Id);
+                Assert.Equal("o1", relation.Parent);
+                Assert.True(zipx.FileExists(ZipxFiles.GetContentFilePath(relation.FileName)));
+            }
+        }
     }
 }

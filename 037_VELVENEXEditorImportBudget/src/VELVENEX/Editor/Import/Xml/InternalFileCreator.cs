@@ -98,7 +98,8 @@ namespace VELVENEX.Editor.Import.Xml
                         // the file written in the working folder goes into the package
                         zipx.Save(ZipxFiles.MAIN_EDIT, zipx.GetFilePath(ZipxFiles.MAIN_EDIT));
                     }
-                    else if (info.RelationType == InternalRelationType.Attachment)
+                    // an attachment holding an island here; a text attachment gets its content and relation below
+                    else if (info.RelationType == InternalRelationType.Attachment && info.Xml.Elements().Any(x => x.Name.LocalName == "wyspa"))
                     {
                         IEnumerable<XElement> ele = info.Xml.Elements().Where(x => x.Name.LocalName == "wyspa");
                         XElement island = ele.FirstOrDefault();
@@ -154,7 +155,7 @@ namespace VELVENEX.Editor.Import.Xml
                             }
                         }
                     }
-                    else if (info.RelationType == InternalRelationType.AttachmentDescriptive)
+                    else if (info.RelationType == InternalRelationType.AttachmentDescriptive || info.RelationType == InternalRelationType.Attachment)
                     {
                         if (!zipx.FileExists(ZipxFiles.GetContentFilePath(infoFileName)))
                         {
