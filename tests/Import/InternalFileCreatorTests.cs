@@ -32,18 +32,18 @@ namespace Tests.Import
             try { Directory.Delete(dir, true); } catch { }
         }
 
-        [Fact]
-        public void BinaryAttachmentOfTheActBecomesANumberedInternalRelation()
+        /// <summary>
+        /// A package holding the act's XML, whose main content is there already (so only its parts
+        /// are worked on), after the creator made its internal files.
+        /// </summary>
+        private string CreateInternalFiles(XElement xml)
         {
             var configFile = new ConfigFileControllerSingleton();
             configFile.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
             string path = Path.Combine(dir, "akt.zipx");
             using (var zipx = ZipxFileController.Create(path))
             {
-                zipx.Save(ZipxFiles.XML, new XElement("akt", new XAttribute("id", "a1"),
-                    new XElement("tytul", "w sprawie budżetu"),
-                    new XElement("zalacznik_bin", new XAttribute("id", "z2"), new XAttribute("nazwa", "zalacznik_2.pdf"))), false);
-                // the main content is there already, so only the attachment is worked on
+                zipx.Save(ZipxFiles.XML, xml, false);
                 zipx.Save(ZipxFiles.MAIN_EDIT, new byte[] { 1 }, false);
                 using (var creator = new InternalFileCreator(new ZipxConfigurationControllerSingleton(configFile)))
                 {
@@ -51,6 +51,15 @@ namespace Tests.Import
                 }
                 zipx.SaveAll();
             }
+            return path;
+        }
+
+        [Fact]
+        public void BinaryAttachmentOfTheActBecomesANumberedInternalRelation()
+        {
+            string path = CreateInternalFiles(new XElement("akt", new XAttribute("id", "a1"),
+                new XElement("tytul", "w sprawie budżetu"),
+                new XElement("zalacznik_bin", new XAttribute("id", "z2"), new XAttribute("nazwa", "zalacznik_2.pdf"))));
 
             using (var zipx = ZipxFileController.Open(path))
             {
@@ -66,21 +75,9 @@ namespace Tests.Import
         [Fact]
         public void TextAttachmentOfTheActGetsItsContentAndAnAttachmentRelation()
         {
-            var configFile = new ConfigFileControllerSingleton();
-            configFile.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
-            string path = Path.Combine(dir, "obwieszczenie.zipx");
-            using (var zipx = ZipxFileController.Create(path))
-            {
-                zipx.Save(ZipxFiles.XML, new XElement("obwieszczenie", new XAttribute("id", "o1"),
-                    new XElement("zalaczniki", new XElement("zalacznik", new XAttribute("id", "z1"), new XAttribute("nr", "1"),
-                        new XElement("paragraf", new XAttribute("nr", "1"), "Uchwała wchodzi w życie z dniem podjęcia.")))), false);
-                zipx.Save(ZipxFiles.MAIN_EDIT, new byte[] { 1 }, false);
-                using (var creator = new InternalFileCreator(new ZipxConfigurationControllerSingleton(configFile)))
-                {
-                    creator.CreateInternalFiles(zipx, false);
-                }
-                zipx.SaveAll();
-            }
+            string path = CreateInternalFiles(new XElement("obwieszczenie", new XAttribute("id", "o1"),
+                new XElement("zalaczniki", new XElement("zalacznik", new XAttribute("id", "z1"), new XAttribute("nr", "1"),
+                    new XElement("paragraf", new XAttribute("nr", "1"), "Uchwała wchodzi w życie z dniem podjęcia.")))));
 
             using (var zipx = ZipxFileController.Open(path))
             {
