@@ -7,8 +7,8 @@ using System.Runtime.CompilerServices;
 namespace VELVENEX.Editor.SpellCheck.Properties;
 
 /// <summary>
-/// The part's embedded files: the Polish affix and dictionary files and the native Hunspell libraries. None of them is in
-/// this build, so each reads as null.
+/// The part's embedded files: the Polish affix and dictionary files (Debian's hunspell-pl) and the native Hunspell
+/// libraries (empty placeholders: not in the first commit).
 /// </summary>
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
 [CompilerGenerated]

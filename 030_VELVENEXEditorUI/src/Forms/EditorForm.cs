@@ -223,6 +223,7 @@ namespace VELVENEX.Editor.UI.Forms
 
                     this.ZipxLoaded?.Invoke(this, new EventArgs<IZipxFile>(zipx));
                 }
+                this.SpellCheckerHelper.OnDictionaryLoaded();
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
                 this.IsModified = false;

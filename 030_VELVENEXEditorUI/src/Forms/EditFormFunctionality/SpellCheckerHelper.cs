@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using Legislator.Forms;
 using Solmeren.Common;
@@ -7,7 +9,6 @@ using DevExpress.Spreadsheet;
 using Legislator.SpellCheck;
 using Solmeren.Common.Interfeces;
 using System.Linq;
-using Legislator.Logging;
 
 namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 {
