@@ -445,6 +445,8 @@ namespace DevExpress.XtraRichEdit
             base.OnMouseDown(e);
             Focus();
             int pos = PositionAt(e.Location);
+            // A right click outside the selection moves the caret there, so the menu (spelling suggestions) is of that word.
+            if (e.Button == MouseButtons.Right && (pos < document.Selection.Start.ToInt() || pos > document.Selection.End.ToInt())) MoveCaret(pos, false);
             if (e.Button == MouseButtons.Left)
             {
                 MoveCaret(pos, (ModifierKeys & Keys.Shift) != 0);
