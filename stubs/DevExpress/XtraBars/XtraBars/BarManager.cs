@@ -26,12 +26,16 @@ namespace DevExpress.XtraBars
             if (manager.MaxItemId <= item.Id) manager.MaxItemId = item.Id + 1;
         }
         public new void AddRange(IEnumerable<BarItem> items) { foreach (BarItem item in items) Add(item); }
+        /// <summary>An item taken from its manager leaves every bar and menu that shows it.</summary>
         public new bool Remove(BarItem item)
         {
             if (!base.Remove(item)) return false;
+            foreach (BarItemLink link in item.Links.ToArray())
+                if (link.Links != null) link.Links.Remove(link);
             if (item.Manager == manager) item.Manager = null;
             return true;
         }
+        public new void Clear() { foreach (BarItem item in ToArray()) Remove(item); }
         public BarItem this[string name] { get { return Find(i => i.Name == name); } }
     }
 
