@@ -28,10 +28,6 @@ namespace Tests.SpellCheck
             File.Copy(Path.Combine(BinDir, "SpellCheck", "TestData", "pl_PL.aff"), Path.Combine(dictionaries, "pl_PL.aff"), true);
             File.Copy(Path.Combine(BinDir, "SpellCheck", "TestData", "pl_PL.dic"), Path.Combine(dictionaries, "pl_PL.dic"), true);
             File.WriteAllText(Path.Combine(dictionaries, "CustomPolish.dic"), "Legislator\n");
-            // The libraries' resources are left out of this build; files already beside the program are kept, and
-            // the engine of this build never loads them.
-            File.WriteAllBytes(Path.Combine(root, "Hunspellx64.dll"), new byte[0]);
-            File.WriteAllBytes(Path.Combine(root, "Hunspellx86.dll"), new byte[0]);
             string host = Path.Combine(root, "SpellCheckHost.exe");
             using (var compiler = new CSharpCodeProvider())
             {
