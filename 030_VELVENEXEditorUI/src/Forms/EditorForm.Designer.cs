@@ -12,6 +12,18 @@ namespace VELVENEX.Editor.UI.Forms
 		private DevExpress.XtraBars.BarButtonItem btnSave;
 		private DevExpress.XtraBars.BarButtonItem btnSollalor;
 		private DevExpress.XtraBars.BarButtonItem btnUpe;
+		private DevExpress.XtraBars.Ribbon.RibbonPage rpFormatting;
+		private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgFormatting;
+		private DevExpress.XtraBars.BarButtonItem btnApplyFormatting;
+		private VELVENEX.Editor.UI.Controls.Ribbon.RenumerateUnitsBarButtonItem btnRenumerateUnits;
+		private VELVENEX.Editor.UI.Controls.Ribbon.SelectAllBarButtonItem btnSelectAll;
+		private VELVENEX.Editor.UI.Controls.Ribbon.RepairZipxFromXmlBarButtonItem btnRepairZipxFromXml;
+		public Legislator.Editor.Services.Commands.UI.LegislatorRichEditBarController EditorBarController;
+		public DevExpress.XtraEditors.PanelControl EditorPanel;
+		public DevExpress.XtraEditors.PanelControl StructurePanel;
+		public DevExpress.XtraEditors.SplitterControl PanelSplitter;
+		public DevExpress.XtraPdfViewer.PdfViewer MainPdfView;
+		public System.Windows.Forms.Timer timer;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -26,7 +38,20 @@ namespace VELVENEX.Editor.UI.Forms
 
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.tabs = new DevExpress.XtraTab.XtraTabControl();
+			this.EditorBarController = new Legislator.Editor.Services.Commands.UI.LegislatorRichEditBarController(this.components);
+			this.EditorPanel = new DevExpress.XtraEditors.PanelControl();
+			this.StructurePanel = new DevExpress.XtraEditors.PanelControl();
+			this.PanelSplitter = new DevExpress.XtraEditors.SplitterControl();
+			this.MainPdfView = new DevExpress.XtraPdfViewer.PdfViewer();
+			this.timer = new System.Windows.Forms.Timer(this.components);
+			this.btnApplyFormatting = new DevExpress.XtraBars.BarButtonItem();
+			this.btnRenumerateUnits = new VELVENEX.Editor.UI.Controls.Ribbon.RenumerateUnitsBarButtonItem();
+			this.btnSelectAll = new VELVENEX.Editor.UI.Controls.Ribbon.SelectAllBarButtonItem();
+			this.btnRepairZipxFromXml = new VELVENEX.Editor.UI.Controls.Ribbon.RepairZipxFromXmlBarButtonItem();
+			this.rpFormatting = new DevExpress.XtraBars.Ribbon.RibbonPage();
+			this.rpgFormatting = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
 			this.ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
 			this.btnSave = new DevExpress.XtraBars.BarButtonItem();
 			this.btnSollalor = new DevExpress.XtraBars.BarButtonItem();
@@ -37,16 +62,57 @@ namespace VELVENEX.Editor.UI.Forms
 			this.rpgPublish = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
 			((System.ComponentModel.ISupportInitialize)(this.tabs)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.ribbon)).BeginInit();
+			this.EditorPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// tabs
 			// 
 			this.tabs.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tabs.HeaderLocation = DevExpress.XtraTab.TabHeaderLocation.Bottom;
-			this.tabs.Location = new System.Drawing.Point(0, 147);
+			this.tabs.Location = new System.Drawing.Point(0, 0);
 			this.tabs.Name = "tabs";
-			this.tabs.Size = new System.Drawing.Size(902, 532);
+			this.tabs.Size = new System.Drawing.Size(636, 532);
 			this.tabs.TabIndex = 0;
+			this.tabs.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tabs_SelectedPageChanged);
+			// 
+			// EditorPanel
+			// 
+			this.EditorPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+			this.EditorPanel.Controls.Add(this.tabs);
+			this.EditorPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.EditorPanel.Location = new System.Drawing.Point(266, 147);
+			this.EditorPanel.Name = "EditorPanel";
+			this.EditorPanel.Size = new System.Drawing.Size(636, 532);
+			this.EditorPanel.TabIndex = 0;
+			// 
+			// StructurePanel
+			// 
+			this.StructurePanel.Dock = System.Windows.Forms.DockStyle.Left;
+			this.StructurePanel.Location = new System.Drawing.Point(0, 147);
+			this.StructurePanel.Name = "StructurePanel";
+			this.StructurePanel.Size = new System.Drawing.Size(260, 532);
+			this.StructurePanel.TabIndex = 2;
+			this.StructurePanel.Visible = false;
+			// 
+			// PanelSplitter
+			// 
+			this.PanelSplitter.Dock = System.Windows.Forms.DockStyle.Left;
+			this.PanelSplitter.Location = new System.Drawing.Point(260, 147);
+			this.PanelSplitter.Name = "PanelSplitter";
+			this.PanelSplitter.Size = new System.Drawing.Size(6, 532);
+			this.PanelSplitter.TabIndex = 3;
+			this.PanelSplitter.TabStop = false;
+			this.PanelSplitter.Visible = false;
+			// 
+			// MainPdfView
+			// 
+			this.MainPdfView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.MainPdfView.Name = "MainPdfView";
+			// 
+			// timer
+			// 
+			this.timer.Interval = 500;
+			this.timer.Tick += new System.EventHandler(this.timer_Tick);
 			// 
 			// ribbon
 			// 
@@ -57,15 +123,18 @@ namespace VELVENEX.Editor.UI.Forms
 			this.ribbon.ExpandCollapseItem,
 			this.btnSave,
 			this.btnSollalor,
-			this.btnUpe});
+			this.btnUpe,
+			this.btnApplyFormatting,
+			this.btnRenumerateUnits,
+			this.btnSelectAll,
+			this.btnRepairZipxFromXml});
 			this.ribbon.Location = new System.Drawing.Point(0, 0);
-			this.ribbon.MaxItemId = 4;
+			this.ribbon.MaxItemId = 8;
 			this.ribbon.Name = "ribbon";
 			this.ribbon.PageCategories.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageCategory[] {
 			this.rpcLegalAct});
 			this.ribbon.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.Office2010;
 			this.ribbon.ShowExpandCollapseButton = DevExpress.Utils.DefaultBoolean.False;
-			this.ribbon.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Hide;
 			this.ribbon.ShowToolbarCustomizeItem = false;
 			this.ribbon.Size = new System.Drawing.Size(902, 147);
 			this.ribbon.Toolbar.ShowCustomizeItem = false;
@@ -75,6 +144,7 @@ namespace VELVENEX.Editor.UI.Forms
 			// 
 			this.btnSave.Caption = "Zapisz";
 			this.btnSave.Id = 1;
+			this.btnSave.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S));
 			this.btnSave.Name = "btnSave";
 			this.btnSave.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnSave_ItemClick);
 			// 
@@ -92,12 +162,38 @@ namespace VELVENEX.Editor.UI.Forms
 			this.btnUpe.Name = "btnUpe";
 			this.btnUpe.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnUpe_ItemClick);
 			// 
+			// btnApplyFormatting
+			// 
+			this.btnApplyFormatting.Caption = "Stosowanie formatowania";
+			this.btnApplyFormatting.Id = 4;
+			this.btnApplyFormatting.Name = "btnApplyFormatting";
+			this.btnApplyFormatting.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnApplyFormatting_ItemClick);
+			// 
+			// btnRenumerateUnits
+			// 
+			this.btnRenumerateUnits.Controller = this.EditorBarController;
+			this.btnRenumerateUnits.Id = 5;
+			this.btnRenumerateUnits.Name = "btnRenumerateUnits";
+			// 
+			// btnSelectAll
+			// 
+			this.btnSelectAll.Controller = this.EditorBarController;
+			this.btnSelectAll.Id = 6;
+			this.btnSelectAll.Name = "btnSelectAll";
+			// 
+			// btnRepairZipxFromXml
+			// 
+			this.btnRepairZipxFromXml.Controller = this.EditorBarController;
+			this.btnRepairZipxFromXml.Id = 7;
+			this.btnRepairZipxFromXml.Name = "btnRepairZipxFromXml";
+			// 
 			// rpcLegalAct
 			// 
 			this.rpcLegalAct.Color = System.Drawing.Color.GreenYellow;
 			this.rpcLegalAct.Name = "rpcLegalAct";
 			this.rpcLegalAct.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
-			this.rpHome});
+			this.rpHome,
+			this.rpFormatting});
 			this.rpcLegalAct.Text = "Akt prawny";
 			// 
 			// rpHome
@@ -123,12 +219,31 @@ namespace VELVENEX.Editor.UI.Forms
 			this.rpgPublish.ShowCaptionButton = false;
 			this.rpgPublish.Text = "Publikacja";
 			// 
+			// rpFormatting
+			// 
+			this.rpFormatting.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+			this.rpgFormatting});
+			this.rpFormatting.Name = "rpFormatting";
+			this.rpFormatting.Text = "Formatowanie";
+			// 
+			// rpgFormatting
+			// 
+			this.rpgFormatting.ItemLinks.Add(this.btnApplyFormatting);
+			this.rpgFormatting.ItemLinks.Add(this.btnRenumerateUnits);
+			this.rpgFormatting.ItemLinks.Add(this.btnSelectAll);
+			this.rpgFormatting.ItemLinks.Add(this.btnRepairZipxFromXml);
+			this.rpgFormatting.Name = "rpgFormatting";
+			this.rpgFormatting.ShowCaptionButton = false;
+			this.rpgFormatting.Text = "Formatowanie";
+			// 
 			// EditorForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(902, 679);
-			this.Controls.Add(this.tabs);
+			this.Controls.Add(this.EditorPanel);
+			this.Controls.Add(this.PanelSplitter);
+			this.Controls.Add(this.StructurePanel);
 			this.Controls.Add(this.ribbon);
 			this.Name = "EditorForm";
 			this.Ribbon = this.ribbon;
@@ -136,6 +251,7 @@ namespace VELVENEX.Editor.UI.Forms
 			this.Text = "EditorForm";
 			((System.ComponentModel.ISupportInitialize)(this.tabs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.ribbon)).EndInit();
+			this.EditorPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 

@@ -5,17 +5,16 @@ namespace VELVENEX.Editor.UI.Forms
 {
     public partial class EditorForm
     {
-        public ApplyFormattingHelper ApplyFormattingHelper { get; private set; }
+        public ApplyFormattingHelper FormattingHelper { get; private set; }
 
         partial void CreateHelpers()
         {
-            this.ApplyFormattingHelper = new ApplyFormattingHelper(this);
-            this.ExportFileHelper = new ExportFileHelper(this);
+            this.FormattingHelper = new ApplyFormattingHelper(this);
         }
 
         partial void ApplyFormatting(EditorControl editor, bool needUpdateMark)
         {
-            this.ApplyFormattingHelper.ApplyFormattingForDocument(editor, false, needUpdateMark);
+            this.FormattingHelper.ApplyFormattingForDocument(editor, false, needUpdateMark);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -18,7 +19,10 @@ using DevExpress.XtraRichEdit.Commands;
 using DevExpress.XtraTab;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
+using Legislator.Editor;
 using Legislator.Forms.Controllers;
+using LegislProject.Classes.Enumerators;
+using Solmeren.Common.LegalActXml.Enumerations;
 using VELVENEX.Editor.Core;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Forms;
@@ -44,6 +48,8 @@ namespace VELVENEX.Editor.UI.Forms
 
         public bool IsModified { get; set; }
 
+        public bool Modified { get { return this.IsModified; } }
+
         public bool IsBusy { get; set; }
 
         public bool Saving { get; private set; }
@@ -58,6 +64,36 @@ namespace VELVENEX.Editor.UI.Forms
         public IMessageBoxControllerSingleton MessageBoxController { get; private set; }
 
         public IConfigFileControllerSingleton ConfigFileController { get; private set; }
+
+        public IZipxConfigurationControllerSingleton ZipxConfigurationController { get; private set; }
+
+        /// <summary>
+        /// Builds the act's XML from all tabs of the window (main text, attachments, comments, footnotes).
+        /// </summary>
+        public XmlTabHelper XmlTabHelper { get; private set; }
+
+        /// <summary>
+        /// The XML view (tabXML), created by XmlTabHelper the first time the XML is shown.
+        /// </summary>
+        public WebBrowser XmlViewer { get; set; }
+
+        /// <summary>
+        /// Set when the package opens as a locked PDF only (MainPdfView instead of the editor).
+        /// </summary>
+        public bool IsLockedPdfView { get; set; }
+
+        public BooleanValues IsFreeVersion
+        {
+            get { return this.ConfigFileController.ConfigFile.Register.IsFreeVersion ? BooleanValues.True : BooleanValues.False; }
+        }
+
+        /// <summary>
+        /// The relation of the selected attachment tab; null on the main text.
+        /// </summary>
+        public InternalRelation CurrentAttachment
+        {
+            get { return this.tabs.SelectedTabPage != null ? this.tabs.SelectedTabPage.Tag as InternalRelation : null; }
+        }
 
         /// <summary>
         /// Null while the export helper is not part of the build (see EditorForm.Helpers.cs).
@@ -101,8 +137,13 @@ namespace VELVENEX.Editor.UI.Forms
         public event EventHandler SigingOptionsMustByOpen;
         public event EventHandler ZipxLoadedCompleted;
         public event EventHandler DocumentSaved;
-        public event EventHandler<EventArgs<IZipxFile>> ZipxLoaded;
-        public event EventHandler<EventArgs<XElement>> XmlChanged;
+        public event EventHandler<EventArgs<IZipxFileController>> ZipxLoaded;
+
+        public event EventHandler<EventArgs<XElement, bool>> XmlChanged
+        {
+            add { this.XmlTabHelper.XmlChanged += value; }
+            remove { this.XmlTabHelper.XmlChanged -= value; }
+        }
 
         private EditorForm()
         {
@@ -110,12 +151,14 @@ namespace VELVENEX.Editor.UI.Forms
 
             this.MessageBoxController = DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>();
             this.ConfigFileController = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
+            this.ZipxConfigurationController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
         }
 
         public EditorForm(IZipxConfiguration zipxConf)
             : this()
         {
             this.ZipxConf = zipxConf;
+            this.XmlTabHelper = new XmlTabHelper(this);
             CreateHelpers();
 
             CreateMainEditor();
@@ -154,9 +197,107 @@ namespace VELVENEX.Editor.UI.Forms
             mainEditor.LinkClicked += Editor_LinkClicked;
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
+            this.EditorBarController.RichEditControl = mainEditor;
         }
 
-        private void Editor_LinkClicked(object sender, HyperlinkType type, HyperlinkClickEventArgs e)
+        /// <summary>
+        /// The editor of a tab page; null for a tab without one (a binary attachment).
+        /// </summary>
+        public EditorControl getEditor(XtraTabPage page)
+        {
+            return page.GetControl<EditorControl>();
+        }
+
+        private void tabs_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
+        {
+            this.RefreshRibbon();
+        }
+
+        /// <summary>
+        /// Binds the ribbon's editor items to the editor of the selected tab and shows the pages
+        /// that fit it.
+        /// </summary>
+        public void RefreshRibbon()
+        {
+            this.EditorBarController.RichEditControl = this.CurrentEditor;
+            this.ShowOrHideIslandRibbonPages();
+        }
+
+        /// <summary>
+        /// The formatting page acts on a text; it is hidden on a tab without an editor.
+        /// </summary>
+        public void ShowOrHideIslandRibbonPages()
+        {
+            var page = this.tabs.SelectedTabPage;
+            this.rpFormatting.Visible = page == null || page.GetControl<EditorControl>() != null;
+        }
+
+        public void SelectRibbonPageFormatting()
+        {
+            this.ribbon.SelectedPage = this.rpFormatting;
+        }
+
+        /// <summary>
+        /// Gives the editors of all tabs the zoom the user set in the main editor.
+        /// </summary>
+        public void UpdateZoom()
+        {
+            if (this.MainEditor.IsNull())
+                return;
+
+            foreach (XtraTabPage page in this.tabs.TabPages)
+            {
+                var editor = page.GetControl<EditorControl>();
+                if (editor.IsNotNull())
+                {
+                    editor.ZoomFactor = this.MainEditor.ZoomFactor;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Blocks the window (ribbon and editors) for an operation on the whole document, or gives it back.
+        /// </summary>
+        public void SetEditorMode(EditorMode mode)
+        {
+            bool enabled = mode != EditorMode.TotalBlocked;
+            this.ribbon.Enabled = enabled;
+            this.EditorPanel.Enabled = enabled;
+            this.UseWaitCursor = !enabled;
+        }
+
+        /// <summary>
+        /// Reads the act's mark (number, date, title, issuing body) from the head of the main text.
+        /// </summary>
+        public void UpdateMark()
+        {
+            if (this.MainEditor.IsNull())
+                return;
+
+            var legislativeBodies = new Dictionary<string, string>();
+            foreach (var body in VELVENEX.Configuration.ConfigFile.GetLegislativeBodyDataList())
+            {
+                if (body.NameNominative.IsNotNullOrEmpty())
+                {
+                    legislativeBodies[body.NameNominative] = body.NameGenitive;
+                }
+            }
+
+            string newLegislativeBody;
+            this.MainEditor.UpdateMark(legislativeBodies, out newLegislativeBody);
+        }
+
+        /// <summary>
+        /// Sprawdza czy wersja jest w trybie Demo (klucz standardowy z czwartym znakiem '8').
+        /// </summary>
+        public bool IsDemoVersion()
+        {
+            char demoKeyChar = '8';
+            var key = this.ConfigFileController.ConfigFile.StandardKey.Key;
+            return this.IsFreeVersion != BooleanValues.True && key.IsNotNullOrEmpty() && key.Length > 3 && key[3] == demoKeyChar;
+        }
+
+        public void Editor_LinkClicked(object sender, HyperlinkType type, HyperlinkClickEventArgs e)
         {
             this.LinkClicked?.Invoke(sender, type, e);
         }
@@ -202,7 +343,7 @@ namespace VELVENEX.Editor.UI.Forms
         {
             try
             {
-                using (IZipxFile zipx = ZipxFileController.Open(this.FileName))
+                using (IZipxFileController zipx = ZipxFileController.Open(this.FileName))
                 {
                     zipx.LockFile();
 
@@ -221,7 +362,7 @@ namespace VELVENEX.Editor.UI.Forms
                         this.ZipxConf.InternalRelations = new InternalRelations() { Id = this.ZipxConf.Mark.Id };
                     }
 
-                    this.ZipxLoaded?.Invoke(this, new EventArgs<IZipxFile>(zipx));
+                    this.ZipxLoaded?.Invoke(this, new EventArgs<IZipxFileController>(zipx));
                 }
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
@@ -234,8 +375,17 @@ namespace VELVENEX.Editor.UI.Forms
             finally
             {
                 this.IsZipxLoadedCompleted = true;
+                this.timer.Enabled = true;
                 this.ZipxLoadedCompleted?.Invoke(this, EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// Loads the package again into the window (after it was changed on disk).
+        /// </summary>
+        public void ReloadFile(string fileName)
+        {
+            this.OpenFile(fileName);
         }
 
         public void SaveAsFile(string fileName)
@@ -272,9 +422,9 @@ namespace VELVENEX.Editor.UI.Forms
         #endregion
 
         /// <summary>
-        /// Writes the edited document and the configuration into the package. A total save also
-        /// writes the act's XML built from the main editor. Without forceSave an unmodified
-        /// document that already has a file is not written again.
+        /// Writes the edited document, the configuration and the act's XML built from all tabs
+        /// (XmlTabHelper) into the package. Without forceSave or totalSave an unmodified document
+        /// that already has a file is not written again.
         /// </summary>
         public bool Save(bool totalSave, bool forceSave = false)
         {
@@ -302,15 +452,10 @@ namespace VELVENEX.Editor.UI.Forms
                         zipx.AppendFile(ZipxFiles.MAIN_EDIT, stream.ToArray());
                     }
 
-                    if (totalSave)
-                    {
-                        XElement xml = this.MainEditor.GetXml(true);
-                        zipx.AppendXml(xml);
-                        this.XmlChanged?.Invoke(this, new EventArgs<XElement>(xml));
-                    }
-
                     this.ZipxConf.AddToZipx(zipx);
                 }
+
+                this.XmlTabHelper.GetLegalActXml(true, true);
 
                 this.IsModified = false;
                 this.DocumentSaved?.Invoke(this, EventArgs.Empty);
@@ -446,7 +591,7 @@ namespace VELVENEX.Editor.UI.Forms
             }
 
             this.SignZipx(documentNumber, documentDate, isInitials);
-            this.OpenFile(this.FileName);
+            this.ReloadFile(this.FileName);
         }
 
         /// <summary>
@@ -458,12 +603,22 @@ namespace VELVENEX.Editor.UI.Forms
                 return;
 
             this.BlockZipx();
-            this.OpenFile(this.FileName);
+            this.ReloadFile(this.FileName);
         }
 
         private void btnSave_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.Save(false, true);
+        }
+
+        private void btnApplyFormatting_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            this.FormattingHelper.ApplyFormattingForDocument(this.CurrentEditor);
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            this.EditorBarController.OnUpdateUI();
         }
 
         private void btnSollalor_ItemClick(object sender, ItemClickEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Linq;
 using Solmeren.CommonClasses;
+using Solmeren.Zipx;
 using Solmeren.Zipx.Package;
 
 namespace VELVENEX.Editor.Core.Forms
@@ -13,12 +14,12 @@ namespace VELVENEX.Editor.Core.Forms
         /// <summary>
         /// Raised with the loaded package as its payload.
         /// </summary>
-        event EventHandler<EventArgs<IZipxFile>> ZipxLoaded;
+        event EventHandler<EventArgs<IZipxFileController>> ZipxLoaded;
 
         /// <summary>
         /// Raised with the changed XML element as its payload.
         /// </summary>
-        event EventHandler<EventArgs<XElement>> XmlChanged;
+        event EventHandler<EventArgs<XElement, bool>> XmlChanged;
 
         /// <summary>Applies the changes of the act's mark (metryka) to the open document (the main program calls it on a new or templated file).</summary>
         void ApplyMarkChanges();

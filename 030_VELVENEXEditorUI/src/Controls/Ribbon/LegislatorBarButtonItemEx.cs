@@ -1,5 +1,5 @@
+using System;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
-using Solmeren.Zipx.Package.RelationsZipx;
 using CommonShared;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Core.Controls;
-using VELVENEX.Editor.Core.Controls.DeltaSync;
 using VELVENEX.Editor.UI.Forms;
 using VELVENEX.Export;
 using Legislator.Editor.Services.Commands.UI;

@@ -93,7 +93,7 @@ namespace VELVENEX.Editor.UI.Controls.Ribbon {
                     zipx.FileDelete(ZipxFiles.MAIN_EDIT, true);
                     List<InternalRelation> rels = new List<InternalRelation>();
                     foreach (var rel in Window.ZipxConf.InternalRelations) {
-                        if (rel.RelationType == InternalRelationType.Content) {
+                        if (rel.RelationType == InternalRelationType.Attachment) {
                             var zf = ZipxFiles.GetContentFilePath(rel.FileName);
                             zipx.FileDelete(zf, true);
                             rels.Add(rel);

@@ -12,7 +12,6 @@ using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Export;
 using VELVENEX.Editor.Core.Controls;
 using LegislProject.Classes.Enumerators;
-using Solmeren.Common.Convert;
 using DevExpress.XtraRichEdit.API.Native;
 using System.Xml.Linq;
 using Solmeren.WindowsForms.Splash;
@@ -76,14 +75,14 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                     if (this.Form.CurrentAttachment.IsNotNull())
                     {
-                        if (this.Form.CurrentAttachment.RelationType == InternalRelationType.DescriptiveAttachment)
+                        if (this.Form.CurrentAttachment.RelationType == InternalRelationType.AttachmentDescriptive)
                         {
                             // Descriptive attachments are rejected before export; the exception is
                             // shown by the catch below.
                             throw new Exception("Do załączników opisowych nie można zastosować formatowania!");
                         }
 
-                        doc = editorControl.GetXml(true, this.Form.CurrentAttachment);
+                        doc = editorControl.GetXml(true, this.Form.CurrentAttachment, null);
                     }
                 }
 

@@ -24,7 +24,6 @@ using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using Solmeren.Common.Interfeces;
 using Solmeren.CommonClasses;
-using Solmeren.Zipx.Package.Properties.PersonalDataElements;
 using Solmeren.Core.UI.Views;
 using DevExpress.LookAndFeel;
 using Solmeren.WindowsForms.Splash;
@@ -91,8 +90,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         // The comment list is cleared once per build. The main-content, reasoning
                         // and opinion tabs then add their comments to the same list, so each build
                         // starts from an empty list.
-                        Form.ZipxConf.CreateComments();
-                        Form.ZipxConf.Comments.Clear();
+                        Form.ZipxConf.Comments = new Comments();
                         if ((this.Form.MainEditor.Document.Comments.Count > 0))
                         {
                             var comments = (from x in xml.Descendants()
@@ -104,7 +102,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                 string text = string.Empty;
                                 if (rtfText.IsNotNull())
                                 {
-                                    text = XElementExtensions.Value(rtfText);
+                                    text = rtfText.Value();
                                     // Removes the nodes in front of the RTF element as well as the
                                     // element itself. The tab loops below remove only the RTF
                                     // element.
@@ -113,12 +111,12 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                 }
                                 Form.ZipxConf.Comments.Add(new Comment
                                                                {
-                                                                   Date = new XmlDateTime(CommonSharedXAttributeExtensions.Value(comment.Attribute("data"))).Date,
-                                                                   Author = CommonSharedXAttributeExtensions.Value(comment.Attribute("autor")),
-                                                                   Initials = CommonSharedXAttributeExtensions.Value(comment.Attribute("inicjaly")),
-                                                                   Id = CommonSharedXAttributeExtensions.Value(comment.Attribute("id")),
+                                                                   Date = new XmlDateTime(comment.Attribute("data").Value()).Date,
+                                                                   Author = comment.Attribute("autor").Value(),
+                                                                   Initials = comment.Attribute("inicjaly").Value(),
+                                                                   Id = comment.Attribute("id").Value(),
                                                                    TabName = "tabEdit",
-                                                                   Text = CommonSharedXAttributeExtensions.Value(comment.Attribute("tresc")).Trim(),
+                                                                   Text = comment.Attribute("tresc").Value().Trim(),
                                                                    DisplayName = Comment.GetParentInfo(comment.Parent).ToString().Trim(),
                                                                    RtfText = text,
                                                                }
@@ -152,7 +150,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         {
                             InternalRelation relation = page.Tag as InternalRelation;
                             EditorControl editor = Form.getEditor(page);
-                            if (relation.RelationType == InternalRelationType.Attachment)
+                            if (relation.RelationType == InternalRelationType.AttachmentBinary)
                             {
                                 // załączniki binarne
 
@@ -211,14 +209,14 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                 }
 #endregion
                             }
-                            else if (relation.RelationType == InternalRelationType.MainContent)
+                            else if (relation.RelationType == InternalRelationType.Attachment)
                             {
 #region TREŚĆ AKTU
 
                                 // Main-content tabs count as attachments: the result goes into the
                                 // attachment container, and their comments are stored under the
                                 // tab name for the relation's number.
-                                var mainDocument = editor.GetXml(saveImages, relation);
+                                var mainDocument = editor.GetXml(saveImages, relation, null);
 
                                 if (editor.Document.Comments.Count > 0)
                                 {
@@ -232,17 +230,17 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                         string text = string.Empty;
                                         if (rtfText.IsNotNull())
                                         {
-                                            text = XElementExtensions.Value(rtfText);
+                                            text = rtfText.Value();
                                             rtfText.Remove();
                                         }
                                         Form.ZipxConf.Comments.Add(new Comment
                                                                        {
-                                                                           Date = new XmlDateTime(CommonSharedXAttributeExtensions.Value(comment.Attribute("data"))).Date,
-                                                                           Author = CommonSharedXAttributeExtensions.Value(comment.Attribute("autor")),
-                                                                           Initials = CommonSharedXAttributeExtensions.Value(comment.Attribute("inicjaly")),
-                                                                           Id = CommonSharedXAttributeExtensions.Value(comment.Attribute("id")),
+                                                                           Date = new XmlDateTime(comment.Attribute("data").Value()).Date,
+                                                                           Author = comment.Attribute("autor").Value(),
+                                                                           Initials = comment.Attribute("inicjaly").Value(),
+                                                                           Id = comment.Attribute("id").Value(),
                                                                            TabName = TabName.GetAttachmentTabName(relation.Number),
-                                                                           Text = CommonSharedXAttributeExtensions.Value(comment.Attribute("tresc")).Trim(),
+                                                                           Text = comment.Attribute("tresc").Value().Trim(),
                                                                            DisplayName = Comment.GetParentInfo(comment.Parent).ToString().Trim(),
                                                                            RtfText = text,
 
@@ -268,14 +266,14 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
 #endregion
                             }
-                            else if (relation.RelationType == InternalRelationType.MainReasoning)
+                            else if (relation.RelationType == InternalRelationType.Justification)
                             {
 #region UZASADNIENIE
                                 // The reasoning is only kept at this point and is added to the
                                 // document after the attachments and the opinion. Its orientation
                                 // is stored for the page-break check done there.
                                 mainOrientationLandscape = editor.IsLandscape;
-                                mainPageContent = editor.GetXml(saveImages, relation);
+                                mainPageContent = editor.GetXml(saveImages, relation, null);
 
                                 if (editor.Document.Comments.Count > 0)
                                 {
@@ -289,17 +287,17 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                         string text = string.Empty;
                                         if (rtfText.IsNotNull())
                                         {
-                                            text = XElementExtensions.Value(rtfText);
+                                            text = rtfText.Value();
                                             rtfText.Remove();
                                         }
                                         Form.ZipxConf.Comments.Add(new Comment
                                                                        {
-                                                                           Date = new XmlDateTime(CommonSharedXAttributeExtensions.Value(comment.Attribute("data"))).Date,
-                                                                           Author = CommonSharedXAttributeExtensions.Value(comment.Attribute("autor")),
-                                                                           Initials = CommonSharedXAttributeExtensions.Value(comment.Attribute("inicjaly")),
-                                                                           Id = CommonSharedXAttributeExtensions.Value(comment.Attribute("id")),
+                                                                           Date = new XmlDateTime(comment.Attribute("data").Value()).Date,
+                                                                           Author = comment.Attribute("autor").Value(),
+                                                                           Initials = comment.Attribute("inicjaly").Value(),
+                                                                           Id = comment.Attribute("id").Value(),
                                                                            TabName = "tabUzasadnienie",
-                                                                           Text = CommonSharedXAttributeExtensions.Value(comment.Attribute("tresc")).Trim(),
+                                                                           Text = comment.Attribute("tresc").Value().Trim(),
                                                                            DisplayName = Comment.GetParentInfo(comment.Parent).ToString().Trim(),
                                                                            RtfText = text,
 
@@ -310,13 +308,13 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                 }
 #endregion
                              }
-                            else if (relation.RelationType == InternalRelationType.Opinion)
+                            else if (relation.RelationType == InternalRelationType.OsrDocument)
                             {
 #region OPINIA
                                 // The opinion is kept here and added before the reasoning, after
                                 // the loop.
                                 secondOrientationLandscape = editor.IsLandscape;
-                                secondPageContent = editor.GetXml(saveImages, relation);
+                                secondPageContent = editor.GetXml(saveImages, relation, null);
 
                                 if (editor.Document.Comments.Count > 0)
                                 {
@@ -330,17 +328,17 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                         string text = string.Empty;
                                         if (rtfText.IsNotNull())
                                         {
-                                            text = XElementExtensions.Value(rtfText);
+                                            text = rtfText.Value();
                                             rtfText.Remove();
                                         }
                                         Form.ZipxConf.Comments.Add(new Comment
                                                                        {
-                                                                           Date = new XmlDateTime(CommonSharedXAttributeExtensions.Value(comment.Attribute("data"))).Date,
-                                                                           Author = CommonSharedXAttributeExtensions.Value(comment.Attribute("autor")),
-                                                                           Initials = CommonSharedXAttributeExtensions.Value(comment.Attribute("inicjaly")),
-                                                                           Id = CommonSharedXAttributeExtensions.Value(comment.Attribute("id")),
+                                                                           Date = new XmlDateTime(comment.Attribute("data").Value()).Date,
+                                                                           Author = comment.Attribute("autor").Value(),
+                                                                           Initials = comment.Attribute("inicjaly").Value(),
+                                                                           Id = comment.Attribute("id").Value(),
                                                                            TabName = "tabOsr",
-                                                                           Text = CommonSharedXAttributeExtensions.Value(comment.Attribute("tresc")).Trim(),
+                                                                           Text = comment.Attribute("tresc").Value().Trim(),
                                                                            DisplayName = Comment.GetParentInfo(comment.Parent).ToString().Trim(),
                                                                            RtfText = text,
 
@@ -352,7 +350,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 #endregion
 
                             }
-                            else if (relation.RelationType == InternalRelationType.OpinionDocument)
+                            else if (relation.RelationType == InternalRelationType.AttachmentDescriptive)
                             {                               
                                 // The editor content is saved to a temporary .docx, and those
                                 // bytes go into the XML.
@@ -479,7 +477,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             int lineNo = 0;
 
             // Only footnotes of the mark type are placed under the issuing body in the metadata.
-            IEnumerable<Footnote> markNotes = Form.ZipxConf.Footnotes.Where(xe => xe.Type == FootnoteType.MarkFootnote);
+            IEnumerable<Footnote> markNotes = Form.ZipxConf.Footnotes.Where(xe => xe.Type == FootnoteType.LegislativeBody);
             if (markNotes.Count() > 0)
             {
                 try
@@ -499,7 +497,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         // the same id in different casing is not added again.
                         bool exists = (from xe in metr.DescendantsAndSelf()
                                        where xe.Name.LocalName == "przypis" &&
-                                             CommonSharedXAttributeExtensions.Value(xe.Attribute("id")).ToLower() == item.Id.ToLower()
+                                             xe.Attribute("id").Value().ToLower() == item.Id.ToLower()
                                        select xe).Count() > 0;
 
                         if (!exists)
@@ -537,12 +535,12 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 {
                     Form.ZipxConf.Comments.Add(new Comment
                     {
-                        Date = new XmlDateTime(CommonSharedXAttributeExtensions.Value(comment.Attribute("data"))).Date,
-                        Author = CommonSharedXAttributeExtensions.Value(comment.Attribute("autor")),
-                        Initials = CommonSharedXAttributeExtensions.Value(comment.Attribute("inicjaly")),
-                        Id = CommonSharedXAttributeExtensions.Value(comment.Attribute("id")),
+                        Date = new XmlDateTime(comment.Attribute("data").Value()).Date,
+                        Author = comment.Attribute("autor").Value(),
+                        Initials = comment.Attribute("inicjaly").Value(),
+                        Id = comment.Attribute("id").Value(),
                         TabName = "tabUzasadnienie",
-                        Text = CommonSharedXAttributeExtensions.Value(comment.Attribute("tresc")).Trim(),
+                        Text = comment.Attribute("tresc").Value().Trim(),
                         DisplayName = Comment.GetParentInfo(comment.Parent).ToString().Trim()
                     }
                     );
@@ -570,7 +568,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                       select x).FirstOrDefault();
                 if (container.IsNull())
                 {
-                    container = new XElement(XName.Get("tresc-przypisow", NordariaNamespace), new XAttribute("id", CommonSharedStringExtensions.GenerateId(string.Empty)));
+                    container = new XElement(XName.Get("tresc-przypisow", NordariaNamespace), new XAttribute("id", string.Empty.GenerateId()));
                     xml.Add(container);
                 }
                 for (int i = startValue; i < fnXMLCollection.Count; i++)
@@ -622,7 +620,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     // current page are marked redactional, all others original text.
                     bool fnOnCurrentPage = Form.ZipxConf.DocumentOptions.TrescPrzypisow.FootNotesOnCurrentPage;
                     var fncontentXML = new XElement(XName.Get("tresc-przypisu", NordariaNamespace),
-                                                    new XAttribute("id", CommonSharedStringExtensions.GenerateId(string.Empty)),
+                                                    new XAttribute("id", string.Empty.GenerateId()),
                                                     new XAttribute("nr", fnNr),
                                                     new XAttribute("typ", fnOnCurrentPage ? TypeAttribute.GetValue(FootnoteContentType.Redactional) : TypeAttribute.GetValue(FootnoteContentType.OriginalText)),
                                                     new XAttribute("ref", fnId)
@@ -650,7 +648,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 string html = string.Empty;
                 // The root id is read before all ids are stripped, then added back, so the root
                 // keeps its identifier.
-                string id = CommonSharedXAttributeExtensions.Value(xml.Attribute("id"));
+                string id = xml.Attribute("id").Value();
                 if (removeIds)
                 {
                     xml.VELVENEX_RemoveAnyAttribute("id");
@@ -697,7 +695,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 }
                 else
                 {
-                    var file = Path.Combine(this.Form.ZipxConf.Settings.TemporaryDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".xml");
+                    var file = Path.Combine(this.Form.ZipxConf.Settings.TemporaryDirectory, string.Empty.GenerateId() + ".xml");
                     xml.Save(file);
                     // Opens the file with whatever program the system associates with .xml. The
                     // temporary file is not deleted here.
@@ -755,13 +753,13 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     {
                         // In spite of its name, master holds the child attachment, looked up among
                         // the container's direct children by the child relation's id.
-                        var master = (from xe in attachments.Elements() where CommonSharedXAttributeExtensions.Value(xe.Attribute("id")) == parent.Slave.Id select xe);
+                        var master = (from xe in attachments.Elements() where xe.Attribute("id").Value() == parent.Slave.Id select xe);
                         if (master.Count() > 0)
                         {
                             // The parent may be anywhere under the container, including a child
                             // already moved. This lets attachments nest more than one level deep.
                             var fromMaster = (from xe in attachments.Descendants()
-                                              where parent.Master.IsNotNull() && CommonSharedXAttributeExtensions.Value(xe.Attribute("id")) == parent.Master.Id
+                                              where parent.Master.IsNotNull() && xe.Attribute("id").Value() == parent.Master.Id
                                               select xe);
                             if (fromMaster.Count() > 0)
                             {
@@ -780,7 +778,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     else
                                     {
                                         // to jest uproszczony układ sekcji załączników - większość edytorów będzie dawała taki układ w xml-u.
-                                        destination = new XElement(XName.Get("zalaczniki", to.Name.NamespaceName), new XAttribute("id", CommonSharedStringExtensions.GenerateId(string.Empty)));
+                                        destination = new XElement(XName.Get("zalaczniki", to.Name.NamespaceName), new XAttribute("id", string.Empty.GenerateId()));
                                       to.Add(destination);
                                     }
 
@@ -834,7 +832,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         private void addTitleWithPageBreakePortai(XElement e, bool addAfterSelf)
         {
             // stwórz pusty tytuł, na jego początku wstaw podział strony portretowej
-            XElement child = new XElement(N("tytul"), new XAttribute("id", CommonSharedStringExtensions.GenerateId(string.Empty)));
+            XElement child = new XElement(N("tytul"), new XAttribute("id", string.Empty.GenerateId()));
             addPageBreakePortait(child);
 
             if (addAfterSelf)
@@ -852,7 +850,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             // Existing page breaks are removed first, so calling this again still leaves exactly
             // one break at the start of the element.
             parent.RemoveElements(false, "podzial-strony");
-            parent.AddFirst(new XElement(N("podzial-strony"), new XAttribute("orientacja", OrientationAttribute.GetValue(PageOrientationOptions.Portrait))));
+            parent.AddFirst(new XElement(N("podzial-strony"), new XAttribute("orientacja", OrientationAttribute.GetValue(OrientationValues.Portait))));
         }
 
         private XName N(string localName)
