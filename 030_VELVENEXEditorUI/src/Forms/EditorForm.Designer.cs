@@ -174,18 +174,21 @@ namespace VELVENEX.Editor.UI.Forms
 			this.btnRenumerateUnits.Controller = this.EditorBarController;
 			this.btnRenumerateUnits.Id = 5;
 			this.btnRenumerateUnits.Name = "btnRenumerateUnits";
+			this.btnRenumerateUnits.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
 			// 
 			// btnSelectAll
 			// 
 			this.btnSelectAll.Controller = this.EditorBarController;
 			this.btnSelectAll.Id = 6;
 			this.btnSelectAll.Name = "btnSelectAll";
+			this.btnSelectAll.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
 			// 
 			// btnRepairZipxFromXml
 			// 
 			this.btnRepairZipxFromXml.Controller = this.EditorBarController;
 			this.btnRepairZipxFromXml.Id = 7;
 			this.btnRepairZipxFromXml.Name = "btnRepairZipxFromXml";
+			this.btnRepairZipxFromXml.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
 			// 
 			// rpcLegalAct
 			// 

@@ -197,7 +197,7 @@ namespace VELVENEX.Editor.UI.Forms
             mainEditor.LinkClicked += Editor_LinkClicked;
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
-            this.EditorBarController.RichEditControl = mainEditor;
+            this.RefreshRibbon();
         }
 
         /// <summary>
