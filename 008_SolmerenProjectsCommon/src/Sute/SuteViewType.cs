@@ -45,5 +45,10 @@ namespace Solmeren.ProjectsCommon.Sute
         /// Dokument ze śledzeniem zmian (038 TrackingChangesAmendmentController)
         /// </summary>
         Tracking,
+
+        /// <summary>
+        /// Dokument otwarty w oknie edytora (030 ExportFileHelper)
+        /// </summary>
+        Editing,
     }
 }

@@ -106,8 +106,8 @@ namespace VELVENEX.Editor.UI.Forms
                             frm.CustomButton.Glyph = AssocQueryStringHelper.GetSmallIcon(fileName);
 
                             // pole powiadomień zbliżamy do koloru skina
-                            var skinColor = frm.notifyPanel.GetControlSkinColor();
-                            frm.notifyPanel.Appearance.ForeColor = skinColor.GetContrastedColor();
+                            var skinColor = VELVENEX.VelvenexBaseFormHelper.GetSkinColor(frm.notifyPanel);
+                            frm.notifyPanel.Appearance.ForeColor = VELVENEX.VelvenexBaseFormHelper.GetContrastedColor(skinColor);
                             // A white skin would give a white-to-white gradient. Gainsboro keeps
                             // the top of the panel visibly distinct.
                             frm.notifyPanel.Appearance.BackColor = skinColor.CompareColors(Color.White) ? Color.Gainsboro : ControlPaint.Light(skinColor);
@@ -160,7 +160,7 @@ namespace VELVENEX.Editor.UI.Forms
                         {
                             // Without in-app PDF support, the original file is launched directly
                             // rather than a temporary copy. The form is still shown.
-                            Process.Start(fileName);
+                            System.Diagnostics.Process.Start(fileName);
                         }
                     }
                     else
@@ -220,7 +220,7 @@ namespace VELVENEX.Editor.UI.Forms
                 label.Font = new Font(label.Font.FontFamily, 11);
                 // The font is set to 11 first, so shrinking starts from that size and only reduces
                 // it when the text does not fit.
-                label.ShrinkText();
+                label.SrinkText();
                 frm.notifyPanel.Controls.Add(label);
             }
             else
@@ -245,7 +245,7 @@ namespace VELVENEX.Editor.UI.Forms
                 fileName.FileCopy(tempFileName);
                 if (tempFileName.FileExists())
                 {
-                    Process.Start(tempFileName);
+                    System.Diagnostics.Process.Start(tempFileName);
                     return true;
                 }
                 else
@@ -270,9 +270,9 @@ namespace VELVENEX.Editor.UI.Forms
                 if (e.IsNotNull())
                 {
                     // Jeżeli wybrano link sieciowy, to nawiguj
-                    if ((e.Type == LinkType.Url || e.Type == LinkType.RelativePath) && isWebLink(e.Uri))
+                    if ((e.Type == LinkType.Url || e.Type == LinkType.LocalFile) && isWebLink(e.Uri))
                     {
-                        Process.Start(e.Uri);
+                        System.Diagnostics.Process.Start(e.Uri);
                     }
                 }
             }

@@ -16,5 +16,14 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         void Export(System.IO.ExportSaveFormat previewFileType, string dir);
 
         bool ExportAttachmentToPdf(string filePath, string pdfFilePath);
+
+        /// <summary>
+        /// Zapisuje dokument w podanym formacie do pliku wskazanego przez użytkownika; zwraca jego ścieżkę.
+        /// </summary>
+        string Export(System.IO.ExportSaveFormat previewFileType);
+
+        void ShowPdfPreview();
+
+        void PrintPdf();
     }
 }

@@ -141,6 +141,25 @@ namespace System.IO {
         // The signer (036) exports the simple document with PZP ODP this way.
         DOCUMENT_SIMPLE_WITH_PZP_ODP = 216,
 
+        // The editor's own PDF exports (030 ExportFileHelper, PdfCreatorHelper): PDF/A, the number the
+        // export (042) takes as a PDF, a PDF written to the given path without the save dialog, a PDF made
+        // through PdfCreatorHelper, and the one-file PDF such an export gives.
+        [Description("PDF/A")]
+        [Category("pdf")]
+        PdfA1 = 201,
+
+        [Description("Portable Document Format")]
+        [Category("pdf")]
+        PDFTempFile = 217,
+
+        [Description("Portable Document Format")]
+        [Category("pdf")]
+        CreatorPdf = 218,
+
+        [Description("Portable Document Format")]
+        [Category("pdf")]
+        PdfSingle = 219,
+
         // The names the edit files are exported with: 038's amendment controllers (the new amendment's
         // edit file, the passage put into the editor) and 037's InternalFileCreator (the main content,
         // descriptive attachments, justification). The editor loads them as OpenXml.

@@ -9,7 +9,6 @@ using CommonShared;
 using CommonShared.Extensions;
 using Ionic.Zip;
 using Legislator.Configuration;
-using Legislator.SpellCheck;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -45,7 +44,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 		/// </summary>
 		public void Export(string ext, string dir)
 		{
-			var e = ext.GetEnumByCategory<ExportSaveFormat>();
+			var e = EnumExtensions.GetEnumByCategory<ExportSaveFormat>(ext);
 
 			Export(e, dir);
 		}
@@ -269,7 +268,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 								conf.Mark.TemplateName = templateDialog.TemplateName;
 								conf.Mark.TemplateNumber = templateDialog.TemplateNumber;
 
-								conf.AddToZipx(path, false);
+								conf.AddToZipx(path);
 							}
 
 							if (ConfigFileController.IsRunFromNetworkShare())
@@ -311,7 +310,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 			if (ConfigFileController.ConfigFile.Administrative.SecureEditingOfTemplates && pass.IsNotNullOrEmpty())
 			{
 				var message = string.Empty;
-				if (MessageBoxController.InputBox("Wprowadź hasło", "Wprowadź hasło zabezpieczenia opcji programu", ref message, true) == DialogResult.OK)
+				if (DevExpress.XtraEditors.SolmerenMessageBox.InputBox("Wprowadź hasło", "Wprowadź hasło zabezpieczenia opcji programu", ref message, true) == DialogResult.OK)
 				{
 					if (message.Equals(pass))
 						return true;
@@ -338,7 +337,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 					string datasetFilePath = null;
 					// datasetFilePath is not used after the call. The main window is minimized
 					// only when the conversion produced a file.
-					string path = Form.WordController.ConvertZipxToWordDocument(Form.FileName, out datasetFilePath);
+					string path = Form.WordController.ConvertZipxToWordDocument(Form.FileName, ref datasetFilePath, null);
 
 					if (path.FileExists())
 					{
@@ -466,7 +465,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 				if (show && fileName.FileExists())
 				{
 					if (MessageBoxController.ShowQuestion("Czy otworzyć zapisany plik PDF?") == DialogResult.Yes)
-						Process.Start(fileName);
+						System.Diagnostics.Process.Start(fileName);
 				}
 			}
 			catch (Exception exc)
@@ -596,7 +595,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 						printPdfFile(null);
 					else
 					{
-						SavePreviewResult result = Form.PdfCreatorHelper.CreatePdf(print: false, saveModel: saveIfIsNotSaved);
+						SavePreviewResult result = Form.PdfCreatorHelper.CreatePdf(null, false, null, saveIfIsNotSaved);
 
 						if (result != null && result.FileName.FileExists())
 							ShowPdfFilePreview(result.FileName);
@@ -621,7 +620,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 			{
 				if (result.IsNull())
 				{
-					result = Form.PdfCreatorHelper.CreatePdf();
+					result = Form.PdfCreatorHelper.CreatePdf(null, false, null);
 				}
 
 
@@ -663,7 +662,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 					if (Form.CurrentEditor.IsNotNull())
 						Form.CurrentEditor.Enabled = false;
 
-					Process.Start(filePath);
+					System.Diagnostics.Process.Start(filePath);
 				}
 				finally
 				{
@@ -699,7 +698,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 				SavePreviewResult result = ExportWithoutSave(ExportSaveFormat.DOCX);
 				// Throws if the export returned no files, because Process.Start receives a null
 				// path. The exception is shown by the catch block.
-				Process.Start(result.FileName);
+				System.Diagnostics.Process.Start(result.FileName);
 			}
 			catch (Exception exc)
 			{
@@ -726,7 +725,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 				Cursor.Current = Cursors.WaitCursor;
 
 				SavePreviewResult result = ExportWithoutSave(ExportSaveFormat.ODT);
-				Process.Start(result.FileName);
+				System.Diagnostics.Process.Start(result.FileName);
 			}
 			catch (Exception exc)
 			{

@@ -58,13 +58,13 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         // export runs from memory.
         if (!saved && Form.FileName.IsNullOrEmpty())
         {
-          if (Form.ZipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.Base || x.IsWorksheet()).Count() > 0)
+          if (Form.ZipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.AttachmentBinary || x.IsWorksheet()).Count() > 0)
             saved = Form.Save(false, true);
         }
 
         if (weAreRefreshing && !saved)
         {
-          if (Form.ZipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.Base || x.IsWorksheet()).Count() > 0)
+          if (Form.ZipxConf.InternalRelations.Where(x => x.RelationType == InternalRelationType.AttachmentBinary || x.IsWorksheet()).Count() > 0)
             saved = Form.Save(false, true);
         }
       }
@@ -120,7 +120,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
       catch (Exception ex)
       {
         WaitForm.Hide();
-        ex.ShowException();
+        MessageBoxController.ShowException(ex);
       }
       // Null signals that the export failed. The error has already been shown to the user.
       return null;
