@@ -47,6 +47,11 @@ namespace Solmeren.ProjectsCommon.Sute
         Tracking,
 
         /// <summary>
+        /// Załącznik edytowany w oknie edytora (030 ApplyFormattingHelper, stosowanie formatowania)
+        /// </summary>
+        AttachmentEdit,
+
+        /// <summary>
         /// Dokument otwarty w oknie edytora (030 ExportFileHelper)
         /// </summary>
         Editing,
