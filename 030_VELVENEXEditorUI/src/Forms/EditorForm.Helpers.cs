@@ -10,6 +10,7 @@ namespace VELVENEX.Editor.UI.Forms
         partial void CreateHelpers()
         {
             this.FormattingHelper = new ApplyFormattingHelper(this);
+            this.ExportFileHelper = new ExportFileHelper(this);
         }
 
         partial void ApplyFormatting(EditorControl editor, bool needUpdateMark)

@@ -96,7 +96,7 @@ namespace VELVENEX.Editor.UI.Forms
         }
 
         /// <summary>
-        /// Null while the export helper is not part of the build (see EditorForm.Helpers.cs).
+        /// Made in EditorForm.Helpers.cs.
         /// </summary>
         public IExportFileHelper ExportFileHelper { get; private set; }
 

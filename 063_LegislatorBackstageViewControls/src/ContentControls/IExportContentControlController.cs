@@ -1,3 +1,6 @@
+using System;
+using Legislator.BackstageViewControls.Models;
+
 namespace Legislator.BackstageViewControls.ContentControls
 {
     /// <summary>
@@ -5,6 +8,11 @@ namespace Legislator.BackstageViewControls.ContentControls
     /// </summary>
     public interface IExportContentControlController : IContentControlController
     {
+        /// <summary>
+        /// Raised with the format of the export tile clicked.
+        /// </summary>
+        event EventHandler<ExportFormatEventArgs> ExportItemClick;
+
         /// <summary>
         /// Brings the part of the tab with that name into view.
         /// </summary>

@@ -192,6 +192,8 @@ namespace Legislator.UI
       this.BackstageView.StartupControlController.UpeItemClick += new EventHandler(this.StartupController_UpeItemClick);
       this.BackstageView.OptionsControlController.DisableRemovingOrphansAndWidowsChanged += new EventHandler(this.EditOptionsContainerControl_DisableRemovingOrphansAndWidowsChanged);
       this.BackstageView.BackButtonClick += new EventHandler(this.BackstageView_BackButtonClick);
+      this.BackstageView.ExportControlController.ExportItemClick += new EventHandler<ExportFormatEventArgs>(this.ExportControlController_ExportItemClick);
+      this.BackstageView.SelectedTabChanged += new BackstageViewItemEventHandler(this.BackstageView_SelectedTabChanged);
       this.BackstageViewCreateController.OptionsControl.ShowSignaturesForm += (sender, e) =>
     {
       using (AddSignatureForm frm = new AddSignatureForm { AdminMode = true })
@@ -208,6 +210,31 @@ namespace Legislator.UI
     private void BackstageView_BackButtonClick(object sender, EventArgs e)
     {
       this.HideBackstageView();
+    }
+
+    /// <summary>
+    /// The open document is exported in the tile's format to a file the user picks.
+    /// </summary>
+    private void ExportControlController_ExportItemClick(object sender, ExportFormatEventArgs e)
+    {
+      var editForm = this.ActiveMdiChild as IEditForm;
+      if (editForm.IsNull() || editForm.ExportFileHelper.IsNull())
+        return;
+      this.HideBackstageView();
+      editForm.ExportFileHelper.Export(EnumExtensions.GetEnumByCategory<ExportSaveFormat>(e.Extension));
+    }
+
+    /// <summary>
+    /// Each time the print tab is chosen, the open document's PDF is made anew for it.
+    /// </summary>
+    private void BackstageView_SelectedTabChanged(object sender, BackstageViewItemEventArgs e)
+    {
+      var editForm = this.ActiveMdiChild as IEditForm;
+      if (e.Item.Name != "printTabItem" || editForm.IsNull() || editForm.ExportFileHelper.IsNull())
+        return;
+      string dir = Path.Combine(ConfigFileController.TempDirectory, string.Empty.GenerateId());
+      editForm.ExportFileHelper.Export(ExportSaveFormat.PDFTempFile, dir);
+      this.BackstageView.PrintControlController.ShowPrintPreview(Path.Combine(dir, "akt.pdf"));
     }
 
     /// <summary>
