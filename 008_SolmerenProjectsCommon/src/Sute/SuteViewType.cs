@@ -50,5 +50,10 @@ namespace Solmeren.ProjectsCommon.Sute
         /// Załącznik edytowany w oknie edytora (030 ApplyFormattingHelper, stosowanie formatowania)
         /// </summary>
         AttachmentEdit,
+
+        /// <summary>
+        /// Dokument otwarty w oknie edytora (030 ExportFileHelper)
+        /// </summary>
+        Editing,
     }
 }
