@@ -364,6 +364,7 @@ namespace VELVENEX.Editor.UI.Forms
 
                     this.ZipxLoaded?.Invoke(this, new EventArgs<IZipxFileController>(zipx));
                 }
+                this.SpellCheckerHelper.OnDictionaryLoaded();
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
                 this.IsModified = false;
