@@ -1,4 +1,7 @@
 using System;
+using Legislator.DependencyInjection;
+using VELVENEX.Editor.Plugins.Core;
+using VELVENEX.Editor.Plugins.Managment;
 using VELVENEX.ZipxSigner;
 
 namespace VELVENEX.Editor.UI.Forms
@@ -13,7 +16,8 @@ namespace VELVENEX.Editor.UI.Forms
         {
             if (!isInitials)
             {
-                SignZipxController.SignZipxAPI(this.FileName, false, true, true, documentNumber, documentDate);
+                if (SignZipxController.SignZipxAPI(this.FileName, false, true, true, documentNumber, documentDate))
+                    this.ProcessPluginsEvents(x => x.DocumentWasSign(this.FileName));
                 return;
             }
 
@@ -26,7 +30,28 @@ namespace VELVENEX.Editor.UI.Forms
 
         partial void BlockZipx()
         {
-            SignZipxController.BlockZipxAPI(this.FileName);
+            if (SignZipxController.BlockZipxAPI(this.FileName))
+                this.ProcessPluginsEvents(x => x.DocumentWasLocked(this.FileName));
+        }
+
+        /// <summary>
+        /// Tells the plug-ins of the lock or signature as the main program tells them of a file
+        /// about to open: a plug-in switched off in its behaviour is skipped, a failing one reported.
+        /// </summary>
+        private void ProcessPluginsEvents(Action<IPluginLegislatorEvents> raise)
+        {
+            foreach (var item in DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>().GetPluginsImplementEvents())
+            {
+                try
+                {
+                    if (item.Behavior.IsNull() || item.Behavior.UsePlugin)
+                        raise(item.Events);
+                }
+                catch (Exception e)
+                {
+                    this.MessageBoxController.ShowException(e);
+                }
+            }
         }
     }
 }

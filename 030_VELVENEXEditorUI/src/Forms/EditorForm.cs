@@ -302,7 +302,7 @@ namespace VELVENEX.Editor.UI.Forms
                         zipx.AppendFile(ZipxFiles.MAIN_EDIT, stream.ToArray());
                     }
 
-                    if (totalSave)
+                    if (totalSave && !this.ZipxConf.Mark.IsLocked)
                     {
                         XElement xml = this.MainEditor.GetXml(true);
                         zipx.AppendXml(xml);
