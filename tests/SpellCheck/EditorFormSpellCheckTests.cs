@@ -4,14 +4,14 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
+using System.Text;
 using System.Windows.Forms;
+using Microsoft.CSharp;
 using DevExpress.XtraBars;
 using DevExpress.XtraRichEdit;
 using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
-using Microsoft.CSharp;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.WindowsForms.Splash;
@@ -31,58 +31,77 @@ namespace System.Runtime.CompilerServices
 namespace Tests.SpellCheck
 {
     /// <summary>
-    /// The program the test domain stands for: the parts read the program's folder from the entry assembly (the spell
-    /// checker writes NHunspell's native libraries beside it), which a test domain has not. Before any test, the domain
-    /// runs a small host exe of a folder of its own, which becomes its entry assembly.
+    /// The spell checker makes its engine once in a domain, first writing NHunspell's native libraries beside the entry
+    /// assembly; a test domain has none, so an editor window opened in it would stop on the checker's failure notice. There,
+    /// before any test, the engine is made from the test dictionary (domains with a program make their own).
     /// </summary>
-    internal static class TestProgramHost
+    internal static class TestDomainSpellCheckEngine
     {
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Run()
         {
             if (Assembly.GetEntryAssembly() != null) return;
-            string folder = Path.Combine(Path.GetTempPath(), "velvenex-tests-program-" + Process.GetCurrentProcess().Id);
-            Directory.CreateDirectory(folder);
-            string host = Path.Combine(folder, "TestProgramHost.exe");
-            using (var compiler = new CSharpCodeProvider())
-            {
-                var result = compiler.CompileAssemblyFromSource(new CompilerParameters(new[] { "System.dll" }, host) { GenerateExecutable = true },
-                    "static class TestProgramHost { static void Main() { } }");
-                if (result.Errors.HasErrors) throw new InvalidOperationException(string.Join(Environment.NewLine, result.Errors.Cast<CompilerError>()));
-            }
-            // on a thread of its own, as running a program sets its thread's apartment
-            var thread = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(host));
-            thread.Start();
-            thread.Join();
-            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(folder, true); } catch { } };
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SpellCheck", "TestData");
+            typeof(VELVENEX.Editor.SpellCheck.HunspellChecker).GetField("hunspell", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, new NHunspell.Hunspell(Path.Combine(data, "pl_PL.aff"), Path.Combine(data, "pl_PL.dic")));
         }
     }
 
-    /// <summary>Spell checking in the editor window as the main program opens a package.</summary>
-    [Collection("ConfigFile")]
-    public class EditorFormSpellCheckTests : IDisposable
+    /// <summary>
+    /// Spell checking in the editor window as the main program opens a package. The checker writes NHunspell's native
+    /// libraries beside the entry assembly, which the test domain has not (and WinForms is not at home in a second domain
+    /// under Mono), so the window opens in a process of its own whose program is a small host exe.
+    /// </summary>
+    public class EditorFormSpellCheckTests
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "spellcheck-" + Guid.NewGuid().ToString("N"));
-
-        public EditorFormSpellCheckTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
+        static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory;
 
         [Fact]
         public void AMisspeltWordOfTheOpenedActIsCorrectedFromTheContextMenusSuggestion()
         {
+            string root = Path.Combine(Path.GetTempPath(), "velvenex-editor-spellcheck-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            try
+            {
+                string host = Path.Combine(root, "EditorSpellCheckHost.exe");
+                using (var compiler = new CSharpCodeProvider())
+                {
+                    var compiled = compiler.CompileAssemblyFromSource(new CompilerParameters(new[] { "System.dll", typeof(EditorFormRunner).Assembly.Location }, host) { GenerateExecutable = true },
+                        "static class EditorSpellCheckHost { [System.STAThread] static void Main(string[] args) { Tests.SpellCheck.EditorFormRunner.Main(args); } }");
+                    Assert.False(compiled.Errors.HasErrors);
+                }
+                File.Copy(Path.Combine(BinDir, "Tests.dll.config"), host + ".config");
+                var start = new ProcessStartInfo("mono", "\"" + host + "\" \"" + root + "\"") { UseShellExecute = false };
+                start.EnvironmentVariables["MONO_PATH"] = BinDir;
+                using (var process = Process.Start(start))
+                {
+                    Assert.True(process.WaitForExit(120000));
+                }
+
+                string[] result = File.ReadAllLines(Path.Combine(root, "result.txt"), Encoding.UTF8);
+
+                Assert.Equal("Uchwala", result[0]);
+                Assert.Contains("§ 1. Uchwala się budżet gminy.", result[1]);
+            }
+            finally
+            {
+                try { Directory.Delete(root, true); } catch { }
+            }
+        }
+    }
+
+    /// <summary>The host's work: opens a package in the editor window and right-clicks a misspelt word of its text.</summary>
+    public static class EditorFormRunner
+    {
+        /// <summary>Writes to result.txt in the folder given the first item of the word's context menu and the text after the correction is chosen.</summary>
+        public static void Main(string[] args)
+        {
+            string dir = args[0], text = "§ 1. Uhwala się budżet gminy.", word = "Uhwala", suggestion = "Uchwala";
+            Legislator.UI.Program.RegisterControllers();
+            VelvenexConfigFile.CustomDirectory = dir;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+
             string path = Path.Combine(dir, "akt.zipx");
             var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
                 "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
@@ -90,7 +109,7 @@ namespace Tests.SpellCheck
             using (var content = new MemoryStream())
             using (var zipx = ZipxFileController.Create(mark, path, null))
             {
-                server.Text = "§ 1. Uhwala się budżet gminy.";
+                server.Text = text;
                 server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
                 zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
                 zipx.SaveAll();
@@ -106,19 +125,19 @@ namespace Tests.SpellCheck
                 {
                     Application.DoEvents();
                 }
+
                 var editor = form.MainEditor;
                 PopupMenu menu = null;
                 editor.BeforeShowPopupMenu += (s, e) => menu = e.Entity;
-
-                // a right click in the word, where it puts the caret
-                editor.Document.CaretPosition = editor.Document.CreatePosition(editor.Text.IndexOf("Uhwala") + 2);
+                // the caret in the word, where a right click puts it
+                editor.Document.CaretPosition = editor.Document.CreatePosition(editor.Text.IndexOf(word) + 2);
                 typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(editor, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
                 menu.HidePopup();
 
-                Assert.Equal("Uchwala", menu.ItemLinks[0].Item.Caption);
-                menu.ItemLinks[0].Item.PerformClick();
-                Assert.Contains("§ 1. Uchwala się budżet gminy.", editor.Text);
+                BarItem first = menu.ItemLinks[0].Item;
+                menu.ItemLinks.Cast<BarItemLink>().First(l => l.Item.Caption == suggestion).Item.PerformClick();
+                File.WriteAllLines(Path.Combine(dir, "result.txt"), new[] { first.Caption, editor.Text.Replace("\r", "").Replace("\n", " ") }, Encoding.UTF8);
             }
             finally
             {
