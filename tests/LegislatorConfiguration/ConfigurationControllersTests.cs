@@ -26,6 +26,7 @@ namespace Tests.LegislatorConfiguration
     {
         internal static readonly Lazy<bool> registered = new Lazy<bool>(() =>
         {
+            Tests.SpellCheck.TestDomainSpellCheckEngine.Run();
             return Legislator.UI.Program.RegisterControllers();
         });
 

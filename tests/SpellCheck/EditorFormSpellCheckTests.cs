@@ -22,25 +22,18 @@ using VELVENEX.Editor.UI.Forms;
 using Xunit;
 using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
-namespace System.Runtime.CompilerServices
-{
-    [AttributeUsage(AttributeTargets.Method)]
-    internal sealed class ModuleInitializerAttribute : Attribute { }
-}
-
 namespace Tests.SpellCheck
 {
     /// <summary>
     /// The spell checker makes its engine once in a domain, first writing NHunspell's native libraries beside the entry
-    /// assembly; a test domain has none, so an editor window opened in it would stop on the checker's failure notice. There,
-    /// before any test, the engine is made from the test dictionary (domains with a program make their own).
+    /// assembly; the test domain has none, so an editor window opened in it would stop on the checker's failure notice.
+    /// With the controllers' registration (ConfigurationControllersTests.registered), the test domain's engine is made
+    /// from the test dictionary.
     /// </summary>
     internal static class TestDomainSpellCheckEngine
     {
-        [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Run()
         {
-            if (Assembly.GetEntryAssembly() != null) return;
             string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SpellCheck", "TestData");
             typeof(VELVENEX.Editor.SpellCheck.HunspellChecker).GetField("hunspell", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, new NHunspell.Hunspell(Path.Combine(data, "pl_PL.aff"), Path.Combine(data, "pl_PL.dic")));
