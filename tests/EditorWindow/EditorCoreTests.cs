@@ -1,0 +1,185 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.XtraBars;
+using DevExpress.XtraRichEdit;
+using Legislator.Configuration;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.WindowsForms.Splash;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties.Formatting;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.UI;
+using VELVENEX.Editor.UI.Forms;
+using Xunit;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
+
+namespace Tests.EditorWindow
+{
+    /// <summary>
+    /// The editor window as the main program opens it: saving writes the act's XML, the
+    /// formatting and the ribbon's editor items act on the text.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class EditorCoreTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "editor-" + Guid.NewGuid().ToString("N"));
+
+        public EditorCoreTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            Directory.CreateDirectory(dir);
+            VelvenexConfigFile.CustomDirectory = dir;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+        }
+
+        public void Dispose()
+        {
+            VelvenexConfigFile.CustomDirectory = null;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        private string CreatePackage(string text)
+        {
+            string path = Path.Combine(dir, "akt.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
+            using (var server = new RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                server.Text = text;
+                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                zipx.SaveAll();
+            }
+            return path;
+        }
+
+        private static EditorForm Open(string path)
+        {
+            var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
+            string fileName = path;
+            var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
+            form.OpenFile(fileName);
+            form.Show();
+            var watch = Stopwatch.StartNew();
+            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+            }
+            Assert.True(form.IsZipxLoadedCompleted);
+            return form;
+        }
+
+        private static void Close(EditorForm form)
+        {
+            WaitForm.Hide();
+            form.AbortNow = true;
+            form.Close();
+            form.Dispose();
+        }
+
+        private static BarItem RibbonItem(EditorForm form, string caption)
+        {
+            return form.Ribbon.Items.Cast<BarItem>().Single(x => x.Caption == caption);
+        }
+
+        [Fact]
+        public void ZapiszWritesTheActXmlOfTheWindowAndReopeningShowsTheAppendedUnit()
+        {
+            string path = CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024.");
+            var form = Open(path);
+            try
+            {
+                var document = form.MainEditor.Document;
+                document.InsertText(document.Range.End, "\r\n§ 2. Uchwała wchodzi w życie z dniem podjęcia.");
+                RibbonItem(form, "Zapisz").PerformClick();
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                var unit = zipx.GetXml().Descendants().Single(x => x.Name.LocalName == "paragraf" && (string)x.Attribute("nr") == "2");
+                Assert.Contains("Uchwała wchodzi w życie z dniem podjęcia.", unit.Value);
+            }
+
+            form = Open(path);
+            try
+            {
+                Assert.Contains("§ 2. Uchwała wchodzi w życie z dniem podjęcia.", form.MainEditor.Text);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+    
+        [Fact]
+        public void StosowanieFormatowaniaRebuildsTheTextFromTheActsXmlWithItsMark()
+        {
+            var form = Open(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."));
+            try
+            {
+                form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
+                RibbonItem(form, "Stosowanie formatowania").PerformClick();
+
+                Assert.StartsWith("Uchwała Nr XII/45/2024", form.MainEditor.Text);
+                Assert.Contains("Uchwala się budżet gminy Testowo na rok 2024.", form.MainEditor.Text);
+                Assert.True(form.ZipxConf.Settings.IsFormatted);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void AutonumJednostekNumbersTheUnitsInOrder()
+        {
+            var form = Open(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024.\r\n§ 5. Wykonanie uchwały powierza się Wójtowi Gminy."));
+            try
+            {
+                form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
+                XElement structure = null;
+                form.XmlChanged += (sender, e) => structure = e.Entity;
+                RibbonItem(form, "Autonum. jednostek").PerformClick();
+
+                var numbers = structure.Descendants().Where(x => x.Name.LocalName == "paragraf").Select(x => (string)x.Attribute("nr"));
+                Assert.Equal(new[] { "1", "2" }, numbers);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void ZaznaczWszystkoSelectsTheWholeText()
+        {
+            var form = Open(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."));
+            try
+            {
+                RibbonItem(form, "Zaznacz wszystko").PerformClick();
+
+                var document = form.MainEditor.Document;
+                Assert.Equal(document.Range.Length, document.Selection.Length);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+    }
+}
