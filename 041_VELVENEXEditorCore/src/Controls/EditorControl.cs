@@ -1386,7 +1386,7 @@ namespace VELVENEX.Editor.Core.Controls
                         Paragraph p = this.GetParagraphAtCaretPosition();
                         if (p.IsNotNull()) {
                             var text = Document.GetText(p.Range);
-                            if (!string.IsNullOrWhiteSpace(text))
+                            if (string.IsNullOrWhiteSpace(text))
                             {
                                 try
                                 {
