@@ -249,6 +249,22 @@ namespace VELVENEX.Editor.UI.Forms
 			this.Ribbon = this.ribbon;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "EditorForm";
+			// 
+			// Export block (EditorForm.Export.cs): btnShowXpsPreview, the item ExportFileHelper.ShowXpsPreview
+			// names, in the group rpgExport
+			// 
+			this.btnShowXpsPreview = new DevExpress.XtraBars.BarButtonItem();
+			this.rpgExport = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+			this.btnShowXpsPreview.Caption = "Podgląd";
+			this.btnShowXpsPreview.Id = 20;
+			this.btnShowXpsPreview.Name = "btnShowXpsPreview";
+			this.btnShowXpsPreview.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnShowXpsPreview_ItemClick);
+			this.ribbon.Items.Add(this.btnShowXpsPreview);
+			this.rpgExport.ItemLinks.Add(this.btnShowXpsPreview);
+			this.rpgExport.Name = "rpgExport";
+			this.rpgExport.ShowCaptionButton = false;
+			this.rpgExport.Text = "Eksport";
+			this.rpHome.Groups.Add(this.rpgExport);
 			((System.ComponentModel.ISupportInitialize)(this.tabs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.ribbon)).EndInit();
 			this.EditorPanel.ResumeLayout(false);
@@ -256,5 +272,9 @@ namespace VELVENEX.Editor.UI.Forms
 		}
 
 		#endregion
+
+		// Export block
+		private DevExpress.XtraBars.BarButtonItem btnShowXpsPreview;
+		private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgExport;
 	}
 }

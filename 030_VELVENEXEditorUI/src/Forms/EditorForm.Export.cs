@@ -33,5 +33,10 @@ namespace VELVENEX.Editor.UI.Forms
         {
             return this.ExportFileHelper.Export(format);
         }
+
+        private void btnShowXpsPreview_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            this.ExportFileHelper.ShowXpsPreview();
+        }
     }
 }

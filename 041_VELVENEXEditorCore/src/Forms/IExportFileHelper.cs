@@ -24,6 +24,6 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
         void ShowPdfPreview();
 
-        void PrintPdf();
+        void ShowXpsPreview();
     }
 }
