@@ -197,7 +197,7 @@ namespace VELVENEX.Editor.UI.Forms
             mainEditor.LinkClicked += Editor_LinkClicked;
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
-            this.EditorBarController.RichEditControl = mainEditor;
+            this.RefreshRibbon();
         }
 
         /// <summary>
@@ -364,6 +364,7 @@ namespace VELVENEX.Editor.UI.Forms
 
                     this.ZipxLoaded?.Invoke(this, new EventArgs<IZipxFileController>(zipx));
                 }
+                this.SpellCheckerHelper.OnDictionaryLoaded();
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
                 this.IsModified = false;
@@ -455,7 +456,10 @@ namespace VELVENEX.Editor.UI.Forms
                     this.ZipxConf.AddToZipx(zipx);
                 }
 
-                this.XmlTabHelper.GetLegalActXml(true, true);
+                if (!this.ZipxConf.Mark.IsLocked)
+                {
+                    this.XmlTabHelper.GetLegalActXml(true, true);
+                }
 
                 this.IsModified = false;
                 this.DocumentSaved?.Invoke(this, EventArgs.Empty);
