@@ -32,7 +32,7 @@ namespace Tests.Jaltavel
 
         // The template resource is not in the build; the builder takes a template already installed
         // in its folder, so one holding the Jaltavel style names is put there when none is.
-        private static void EnsureTemplate()
+        internal static void EnsureTemplate()
         {
             var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Legislator", "Szablon aktu prawnego 4_0.dotm");
             if (File.Exists(path))

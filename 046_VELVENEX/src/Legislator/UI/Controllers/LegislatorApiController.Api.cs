@@ -257,7 +257,8 @@ namespace Legislator.UI.Controllers
             }
         }
         /// <summary>
-        /// Zapisuje dane w pliku ZIPX pod podaną ścieżką wewnętrzną.
+        /// Zapisuje dane w pliku ZIPX pod podaną ścieżką wewnętrzną; 048 writes a DOCX's part back
+        /// through it, so the archive is opened without the package's validation.
         /// </summary>
         public void AppendFileAs(string zipxFilePath, byte[] fileData, string internalPath)
         {
@@ -266,7 +267,7 @@ namespace Legislator.UI.Controllers
                 throw new FileNotFoundException("Wskazany plik ZIPX nie istnieje!");
             }
 
-            using (IZipxFileController file = ZipxFileController.Open(zipxFilePath))
+            using (IZipxFileController file = ZipxFileController.Open(zipxFilePath, null))
             {
                 file.Save(new ZipxFileInfo(internalPath), fileData, true);
             }
@@ -293,7 +294,8 @@ namespace Legislator.UI.Controllers
             return this.GetFile(zipxFilePath, string.Format("{0}\\{1}", CUSTOM_FOLDER, Path.GetFileName(fileName)));
         }
         /// <summary>
-        /// Zwraca plik znajdujący się wewnątrz pliku ZIPX (null, gdy go nie ma).
+        /// Zwraca plik znajdujący się wewnątrz pliku ZIPX (null, gdy go nie ma); 048 reads a DOCX's
+        /// parts through it too, so the archive is opened without the package's validation.
         /// </summary>
         public byte[] GetFile(string zipxFilePath, string fileName)
         {
@@ -302,7 +304,7 @@ namespace Legislator.UI.Controllers
                 throw new FileNotFoundException("Wskazany plik ZIPX nie istnieje!");
             }
 
-            using (IZipxFileController file = ZipxFileController.Open(zipxFilePath))
+            using (IZipxFileController file = ZipxFileController.Open(zipxFilePath, null, true))
             {
                 return file.GetFileData(fileName);
             }

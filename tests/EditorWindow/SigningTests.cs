@@ -1,0 +1,148 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraRichEdit;
+using DocumentFormat.OpenXml.Packaging;
+using Legislator.Configuration;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.WindowsForms.Splash;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.Plugins.Managment;
+using VELVENEX.Editor.UI;
+using VELVENEX.Editor.UI.Forms;
+using Xunit;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
+
+namespace Tests.EditorWindow
+{
+    /// <summary>
+    /// Blocking a package in the editor window as the program opens it: the plug-ins hear of it (048's Jaltavel plug-in,
+    /// in the Plugins folder beside the plug-in manager, adds its Word document), and a blocked package published from
+    /// the window stays blocked.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class SigningTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "signing-" + Guid.NewGuid().ToString("N"));
+        private readonly string path;
+
+        public SigningTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            Directory.CreateDirectory(dir);
+            VelvenexConfigFile.CustomDirectory = dir;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
+            var config = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
+            config.LoadConfigFile(null, true);
+            // on disk, as the program's first start leaves it: a package's formatting defaults to the file's
+            config.Save();
+
+            path = Path.Combine(dir, "budzet.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Miasta Testowo", "Rady Miasta Testowo", "w sprawie budżetu miasta", true);
+            using (var server = new RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                server.Text = "w sprawie budżetu miasta\r\n§ 1. Uchwala się budżet miasta Testowo na rok 2024.";
+                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                zipx.SaveAll();
+            }
+        }
+
+        public void Dispose()
+        {
+            VelvenexConfigFile.CustomDirectory = null;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        /// <summary>Opens the package in the editor window, runs the action on it, closing each message it shows.</summary>
+        private static void InEditor(string fileName, Action<EditorForm> action)
+        {
+            var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
+            try
+            {
+                form.OpenFile(fileName);
+                form.Show();
+                var watch = Stopwatch.StartNew();
+                while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.True(form.IsZipxLoadedCompleted);
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                    timer.Start();
+                    action(form);
+                }
+            }
+            finally
+            {
+                WaitForm.Hide();
+                form.AbortNow = true;
+                form.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void BlockingInTheEditorHandsThePackageToThePluginsAndJaltavelAddsItsDocument()
+        {
+            var plugins = DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>();
+            var pluginsDir = Path.Combine(Path.GetDirectoryName(typeof(IPluginManagerControllerSingleton).Assembly.Location), "Plugins");
+            Directory.CreateDirectory(pluginsDir);
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath), "VELVENEX.Editor.Jaltavel.DocBuilder.dll"), Path.Combine(pluginsDir, "VELVENEX.Editor.Jaltavel.DocBuilder.dll"), true);
+            File.WriteAllText(Path.Combine(dir, "VELVENEX.Editor.Jaltavel.DocBuilder.xml"), "<PluginConfiguration><UsePlugin>true</UsePlugin></PluginConfiguration>");
+            Tests.Jaltavel.JaltavelDocBuilderTests.EnsureTemplate();
+            // the plug-in's controller finds the program through the configuration its folder names, here the tests' folder
+            var conf = System.Xml.Linq.XElement.Load(VelvenexConfigFile.DEFAULT_FILE_PATH);
+            conf.SetAttributeValue("ApplicationPath", Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath));
+            conf.Save(VelvenexConfigFile.DEFAULT_FILE_PATH);
+            var choose = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Legislator", "ChooseConfigurationFile.xml");
+            new System.Xml.Linq.XElement("ConfigurationFile", VelvenexConfigFile.DEFAULT_FILE_PATH).Save(choose);
+            try
+            {
+                plugins.ReloadPlugins();
+                InEditor(path, form => form.BlockDocument());
+            }
+            finally
+            {
+                Directory.Delete(pluginsDir, true);
+                File.Delete(choose);
+                plugins.ReloadPlugins();
+            }
+
+            using (var zipx = ZipxFileController.Open(path))
+                Assert.True(zipx.IsFrozen);
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(path))
+                System.IO.Compression.ZipFileExtensions.ExtractToFile(zip.GetEntry("Akt_JALTAVEL.docx"), Path.Combine(dir, "jaltavel.docx"));
+            using (var doc = WordprocessingDocument.Open(Path.Combine(dir, "jaltavel.docx"), false))
+                Assert.Contains("Uchwala się budżet miasta Testowo na rok 2024.", doc.MainDocumentPart.Document.Body.InnerText);
+        }
+
+        [Fact]
+        public void ABlockedPackagePublishedFromTheEditorStaysBlocked()
+        {
+            InEditor(path, form => form.BlockDocument());
+            bool? blocked = null;
+            InEditor(path, form =>
+            {
+                form.SollalorButtonClicked += (s, e) =>
+                {
+                    using (var zipx = ZipxFileController.Open(e.Entity))
+                        blocked = zipx.IsBlocked;
+                };
+                form.Ribbon.Items.Cast<BarItem>().Single(x => x.Name == "btnSollalor").PerformClick();
+            });
+            Assert.True(blocked);
+        }
+    }
+}
