@@ -39,10 +39,7 @@ namespace Tests.EditorWindow
             Directory.CreateDirectory(dir);
             VelvenexConfigFile.CustomDirectory = dir;
             VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            var config = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
-            config.LoadConfigFile(null, true);
-            // on disk, as the program's first start leaves it: a package's formatting defaults to the file's
-            config.Save();
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
 
             path = Path.Combine(dir, "budzet.zipx");
             var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
@@ -54,6 +51,8 @@ namespace Tests.EditorWindow
                 server.Text = "w sprawie budżetu miasta\r\n§ 1. Uchwala się budżet miasta Testowo na rok 2024.";
                 server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
                 zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                // the formatting a package made with the program holds
+                zipx.SaveConfig(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default);
                 zipx.SaveAll();
             }
         }
@@ -69,27 +68,27 @@ namespace Tests.EditorWindow
         private static void InEditor(string fileName, Action<EditorForm> action)
         {
             var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
-            try
+            using (var timer = new Timer { Interval = 200 })
             {
-                form.OpenFile(fileName);
-                form.Show();
-                var watch = Stopwatch.StartNew();
-                while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-                    Application.DoEvents();
-                Assert.True(form.IsZipxLoadedCompleted);
-                using (var timer = new Timer { Interval = 200 })
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                timer.Start();
+                try
                 {
-                    timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
-                    timer.Start();
+                    form.OpenFile(fileName);
+                    form.Show();
+                    var watch = Stopwatch.StartNew();
+                    while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+                        Application.DoEvents();
+                    Assert.True(form.IsZipxLoadedCompleted);
                     action(form);
                 }
-            }
-            finally
-            {
-                WaitForm.Hide();
-                form.AbortNow = true;
-                form.Close();
-                form.Dispose();
+                finally
+                {
+                    WaitForm.Hide();
+                    form.AbortNow = true;
+                    form.Close();
+                    form.Dispose();
+                }
             }
         }
 
@@ -102,12 +101,12 @@ namespace Tests.EditorWindow
             File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath), "VELVENEX.Editor.Jaltavel.DocBuilder.dll"), Path.Combine(pluginsDir, "VELVENEX.Editor.Jaltavel.DocBuilder.dll"), true);
             File.WriteAllText(Path.Combine(dir, "VELVENEX.Editor.Jaltavel.DocBuilder.xml"), "<PluginConfiguration><UsePlugin>true</UsePlugin></PluginConfiguration>");
             Tests.Jaltavel.JaltavelDocBuilderTests.EnsureTemplate();
-            // the plug-in's controller finds the program through the configuration its folder names, here the tests' folder
-            var conf = System.Xml.Linq.XElement.Load(VelvenexConfigFile.DEFAULT_FILE_PATH);
-            conf.SetAttributeValue("ApplicationPath", Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath));
-            conf.Save(VelvenexConfigFile.DEFAULT_FILE_PATH);
+            // the plug-in's controller finds the program through the configuration file chosen for it, whose
+            // ApplicationPath is the program's folder, here the tests' folder
+            var host = Path.Combine(dir, "host.conf");
+            new System.Xml.Linq.XElement("Register", new System.Xml.Linq.XAttribute("ApplicationPath", Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath))).Save(host);
             var choose = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Legislator", "ChooseConfigurationFile.xml");
-            new System.Xml.Linq.XElement("ConfigurationFile", VelvenexConfigFile.DEFAULT_FILE_PATH).Save(choose);
+            new System.Xml.Linq.XElement("ConfigurationFile", host).Save(choose);
             try
             {
                 plugins.ReloadPlugins();
