@@ -128,7 +128,7 @@ namespace VELVENEX.Editor.UI
                                 // Justifications are left out, so a justification that shares a
                                 // number with the new attachment does not count as a duplicate.
                                 // The comparison is exact and case-sensitive.
-                                foreach (var rel in zipxConf.InternalRelations.Where(x => x.RelationType != InternalRelationType.UzasadnienieBinarne && x.RelationType != InternalRelationType.Justification))
+                                foreach (var rel in zipxConf.InternalRelations.Where(x => !x.IsJustificationBinary && x.RelationType != InternalRelationType.Justification))
                                 {
                                     if (rel.GetFullNumber(zipxConf.InternalRelations) == fullNumber)
                                     {
@@ -172,7 +172,7 @@ namespace VELVENEX.Editor.UI
                     // A fresh id is generated for every added relation, so adding a copy of info
                     // never reuses the id of info.
                     var newInfo = zipxConf.InternalRelations.Add(
-                        SuperiorityType.Normal,
+                        Solmeren.Common.Enumerations.SuperiorityType.Master,
                         relationType,
                         string.Empty.GenerateId(), //Unikalny identyfikator
                         isBinary ? addAttachmentForm.FileNameText : ZipxFiles.GetContentAttachmentFileName(number),
@@ -183,13 +183,9 @@ namespace VELVENEX.Editor.UI
                         addAttachmentForm.GenerateSimpleXmlChecked, //generowany
                         addAttachmentForm.DrawBinaryHeaderChecked,
                         addAttachmentForm.AmendmentNumberText,
-                        addAttachmentForm.AllowReplaceHeaderWhenMarkChangedChecked, //allowReplaceMarkWhenMarkChanged
-                        false,//drawFlag,
-                        false,//fromCanvas,
-                        null,//parentMark
-                        addAttachmentForm.DrawBinaryAsLinkChecked,
-                        false
+                        addAttachmentForm.AllowReplaceHeaderWhenMarkChangedChecked //allowReplaceMarkWhenMarkChanged
                         );
+                    newInfo.DrawBinaryAsLink = addAttachmentForm.DrawBinaryAsLinkChecked;
                     // The tracking flag and the user name are recorded on the relation so the
                     // addition can be credited in tracking-changes mode.
                     newInfo.AddedInTrackingChangesMode = zipxConf.UnitTrackingChanges.TrackingChangesMode;
@@ -301,7 +297,7 @@ namespace VELVENEX.Editor.UI
                         var duplicated = false;
                         if (zipxConf.InternalRelations.IsNotNull())
                         {
-                            foreach (var rel in zipxConf.InternalRelations.Where(x => x.RelationType != InternalRelationType.UzasadnienieBinarne && x.RelationType != InternalRelationType.Justification))
+                            foreach (var rel in zipxConf.InternalRelations.Where(x => !x.IsJustificationBinary && x.RelationType != InternalRelationType.Justification))
                             {
                                 if (rel.GetFullNumber(zipxConf.InternalRelations) == fullNumber)
                                 {
@@ -340,7 +336,7 @@ namespace VELVENEX.Editor.UI
                 }
 
                 var newInfo = zipxConf.InternalRelations.Add(
-                    SuperiorityType.Normal,
+                    Solmeren.Common.Enumerations.SuperiorityType.Master,
                     relType,
                     string.Empty.GenerateId(), //Unikalny identyfikator
                     showFileControl ? addAttachmentForm.FileNameText : ZipxFiles.GetContentAttachmentFileName(number2),
@@ -351,13 +347,9 @@ namespace VELVENEX.Editor.UI
                     addAttachmentForm.GenerateSimpleXmlChecked, //generowany
                     addAttachmentForm.DrawBinaryHeaderChecked,
                     addAttachmentForm.AmendmentNumberText,
-                    addAttachmentForm.AllowReplaceHeaderWhenMarkChangedChecked, //allowReplaceMarkWhenMarkChanged
-                    false,//drawFlag,
-                    false,//fromCanvas,
-                    null,//parentMark
-                    addAttachmentForm.DrawBinaryAsLinkChecked,
-                    false
+                    addAttachmentForm.AllowReplaceHeaderWhenMarkChangedChecked //allowReplaceMarkWhenMarkChanged
                 );
+                newInfo.DrawBinaryAsLink = addAttachmentForm.DrawBinaryAsLinkChecked;
                 
                 newInfo.AddedInTrackingChangesMode = zipxConf.UnitTrackingChanges.TrackingChangesMode;
                 newInfo.DrawBinaryTitle = addAttachmentForm.DrawBinaryTitleChecked;
@@ -536,7 +528,7 @@ namespace VELVENEX.Editor.UI
             frm.ParentAttachmentAdd(new InternalRelation { 
                 FileName = ZipxFiles.MAIN_EDIT.FileName, Id = string.Empty, Number = string.Empty,
                 Parent = null, RelationType = InternalRelationType.Main, Title = string.Empty,
-                Type = SuperiorityType.Normal });
+                Type = Solmeren.Common.Enumerations.SuperiorityType.Master });
             frm.ParentAttachmentSelectedIndex = 0;
             
             // Regulation impact assessments and changed attachments get only the main-document
@@ -554,7 +546,7 @@ namespace VELVENEX.Editor.UI
                         rel.RelationType != InternalRelationType.OZMienionyZalacznik &&
                         rel.RelationType != InternalRelationType.Justification &&
                         rel.RelationType != InternalRelationType.Main &&
-                        rel.RelationType != InternalRelationType.UzasadnienieBinarne &&
+                        !rel.IsJustificationBinary &&
                         rel.RelationType != InternalRelationType.OtherInformation)
                     {
                         // The edited relation is left out so it cannot be its own parent. This is

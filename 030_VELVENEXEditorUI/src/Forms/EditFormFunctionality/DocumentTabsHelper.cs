@@ -237,7 +237,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         }
 
                         // Only descriptive attachments show the ruler.
-                        editor.SetRulerVisibility(nai.RelationType == InternalRelationType.DescriptiveAttachmentStatusText);
+                        editor.SetRulerVisibility(nai.RelationType == InternalRelationType.AttachmentDescriptive);
                         // Margins are in centimetres; 2.54 is one inch.
                         editor.SetPageMargins(2.54f, 2.54f, 1.52f, 2.54f);
 
@@ -252,7 +252,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                         // Descriptive attachments created without createHeader still get a header
                         // when the relation asks for a binary-style header or title.
-                        if (nai.RelationType == InternalRelationType.DescriptiveAttachmentStatusText && !createHeader)
+                        if (nai.RelationType == InternalRelationType.AttachmentDescriptive && !createHeader)
                         {
                             if (nai.DrawBinaryHeader || nai.DrawBinaryTitle)
                             {
@@ -313,7 +313,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 // The file name is fixed as "JustificationData" plus the main editor's extension,
                 // which is consistent with at most one justification per document.
-                InternalRelation ai = Form.ZipxConf.InternalRelations.Add(SuperiorityType.LifeCycle, InternalRelationType.JustificationStatusText, CommonSharedStringExtensions.GenerateId(string.Empty), "JustificationData" + Form.MainEditor.DefaultExtension, "", "", "", "", Form.ZipxConf.Settings.GenerateSimpleXmlInAttachments, false, "", true, false, false, null);
+                InternalRelation ai = Form.ZipxConf.InternalRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Master, InternalRelationType.Justification, string.Empty.GenerateId(), "JustificationData" + Form.MainEditor.DefaultExtension, "", "", "", "", Form.ZipxConf.Settings.GenerateSimpleXmlInAttachments, false, "", true, false, false, null);
 
                 XtraTabPage page = AddAttachmentTab(ai, false, true, true);
 
@@ -353,7 +353,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 // Uses the fixed OSR file name from ZipxFiles, so only one such file can exist in
                 // the package.
-                InternalRelation ai = Form.ZipxConf.InternalRelations.Add(SuperiorityType.LifeCycle, InternalRelationType.OsrStatusText, CommonSharedStringExtensions.GenerateId(string.Empty), ZipxFiles.OSR.FileName, "", "", "", "", Form.ZipxConf.Settings.GenerateSimpleXmlInAttachments, false, "", true, false, false, null);
+                InternalRelation ai = Form.ZipxConf.InternalRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Master, InternalRelationType.OsrDocument, string.Empty.GenerateId(), ZipxFiles.OSR.FileName, "", "", "", "", Form.ZipxConf.Settings.GenerateSimpleXmlInAttachments, false, "", true, false, false, null);
 
                 XtraTabPage page = AddAttachmentTab(ai, false, true, true);
 
@@ -390,7 +390,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     Form.ZipxConf.InternalRelations = new InternalRelations { Id = Form.ZipxConf.Mark.Id };
                 }
 
-                ai.RelationType = InternalRelationType.DescriptiveAttachmentStatusText;
+                ai.RelationType = InternalRelationType.AttachmentDescriptive;
                 // The file name is derived from the number, so the number must be set before this
                 // line.
                 ai.FileName = ZipxFiles.GetContentAttachmentDescFileName(ai.Number);
@@ -446,8 +446,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 InternalRelation ai = new InternalRelation
                 {
-                    RelationType = InternalRelationType.DescriptiveAttachmentStatusText,
-                    Id = CommonSharedStringExtensions.GenerateId(string.Empty),
+                    RelationType = InternalRelationType.AttachmentDescriptive,
+                    Id = string.Empty.GenerateId(),
                     FileName = ZipxFiles.GetContentAttachmentDescFileName(nextNumber.ToString()),
                     Number = (nextNumber).ToString(),
                     GenerateSimpleXml = Form.ZipxConf.Settings.GenerateSimpleXmlInAttachments,
@@ -664,7 +664,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             // other types are looked up through the content path built by
                             // ZipxFiles.
                             if (att.RelationType == InternalRelationType.AttachmentBinary ||
-                                att.RelationType == InternalRelationType.Desc)
+                                att.RelationType == InternalRelationType.AttachmentDescriptive)
                             {
                                 if (!ctrl.FileExists(att.FileName))
                                 {
@@ -752,7 +752,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                     if (Form.ZipxConf.UnitTrackingChanges.TrackingChangesMode)
                     {
-                        var change = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == ai.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.BinaryAttachment || x.Unit.Unit == RedactionalUnit.DescriptiveAttachment || x.Unit.Unit == RedactionalUnit.Attachment)).FirstOrDefault();
+                        var change = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == ai.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.ZalacznikBinarny || x.Unit.Unit == RedactionalUnit.ZalacznikWyspa || x.Unit.Unit == RedactionalUnit.Zalacznik)).FirstOrDefault();
                         // The delete button is hidden when the latest tracked change for this
                         // attachment is an unresolved deletion, so it cannot be deleted twice.
                         if (change.IsNotNull() && change.Changes.Count > 0 && change.Changes.Last().Deleted && !ai.AcceptedOrRejected)
@@ -790,10 +790,10 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         InternalRelation _ai = sndr.InternalRelation;
                         UnitTrackingChanges unitChanges = Form.ZipxConf.UnitTrackingChanges;
                         var canAddUnitTrackingChange = false;
-                        var unitChange = unitChanges.Where(x => x.AttachmentId.Equals(_ai.Id) && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.BinaryAttachment)).FirstOrDefault();
+                        var unitChange = unitChanges.Where(x => x.AttachmentId.Equals(_ai.Id) && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.ZalacznikBinarny)).FirstOrDefault();
                         if (unitChange.IsNull())
                         {
-                            unitChange = new UnitTrackingChange() { VersionName = unitChanges.VersionName, BeforeRtfText = string.Empty, Unit = new UnitTrackingChangeRedactionalUnit() { Id = _ai.Id, Unit = RedactionalUnit.BinaryAttachment, UnitNumber = _ai.Number }, AttachmentId = _ai.Id, ParagraphIndex = 0, Users = new UsersTrackingChanges(), AfterRtfText = string.Empty, Changes = new UnitTrackingChangeItems() };
+                            unitChange = new UnitTrackingChange() { VersionName = unitChanges.VersionName, BeforeRtfText = string.Empty, Unit = new UnitTrackingChangeRedactionalUnit() { Id = _ai.Id, Unit = RedactionalUnit.ZalacznikBinarny, UnitNumber = _ai.Number }, AttachmentId = _ai.Id, ParagraphIndex = 0, Users = new UsersTrackingChanges(), AfterRtfText = string.Empty, Changes = new UnitTrackingChangeItems() };
                             canAddUnitTrackingChange = true;
                         }
 
@@ -910,7 +910,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         // rejection, and nothing is recorded.
                         using (SimpleEditorForm reasonForm = new SimpleEditorForm(null) { Text = "Przyczyna odrzucenia:", TrackingChanges = false, ShowDescriptionPanel = false, ShowEditBars = false, Width = 800, Height = 600, StartPosition = FormStartPosition.CenterParent })
                         {
-                            if (reasonForm.ShowDialog(this.MainForm()) == DialogResult.OK)
+                            if (reasonForm.ShowDialog(Form.MainForm()) == DialogResult.OK)
                             {
                                 // The text entered in the dialog replaces the default description
                                 // "Odrzucono dodanie …".
@@ -924,10 +924,10 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                         var changes = Form.ZipxConf.UnitTrackingChanges;
                         var canAddUnitTrackingChange = false;
-                        var unitChange = changes.Where(x => x.AttachmentId.Equals(_ai.Id) && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.BinaryAttachment)).FirstOrDefault();
+                        var unitChange = changes.Where(x => x.AttachmentId.Equals(_ai.Id) && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.ZalacznikBinarny)).FirstOrDefault();
                         if (unitChange.IsNull())
                         {
-                            unitChange = new UnitTrackingChange() { VersionName = changes.VersionName, BeforeRtfText = string.Empty, Unit = new UnitTrackingChangeRedactionalUnit() { Id = _ai.Id, Unit = RedactionalUnit.BinaryAttachment, UnitNumber = _ai.Number }, AttachmentId = _ai.Id, ParagraphIndex = 0, Users = new UsersTrackingChanges(), AfterRtfText = string.Empty, Changes = new UnitTrackingChangeItems() };
+                            unitChange = new UnitTrackingChange() { VersionName = changes.VersionName, BeforeRtfText = string.Empty, Unit = new UnitTrackingChangeRedactionalUnit() { Id = _ai.Id, Unit = RedactionalUnit.ZalacznikBinarny, UnitNumber = _ai.Number }, AttachmentId = _ai.Id, ParagraphIndex = 0, Users = new UsersTrackingChanges(), AfterRtfText = string.Empty, Changes = new UnitTrackingChangeItems() };
                             canAddUnitTrackingChange = true;
                         }
 
@@ -1062,7 +1062,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             DrawBinaryHeader = false,
                             FileName = newFileName,
                             GenerateSimpleXml = false,
-                            Id = CommonSharedStringExtensions.GenerateId(string.Empty),
+                            Id = string.Empty.GenerateId(),
                             IsConsolidation = false,
                             IsFormatted = false,
                             IsJustificationBinary = false,
@@ -1071,7 +1071,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             Parent = null,
                             RelationType = InternalRelationType.AttachmentBinary,
                             Title = string.Empty,
-                            Type = SuperiorityType.LifeCycle,
+                            Type = Solmeren.Common.Enumerations.SuperiorityType.Master,
                             AddedInTrackingChangesMode = Form.ZipxConf.UnitTrackingChanges.TrackingChangesMode,
                             UserWhoAddAnAttachment = Form.ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false)
                         };
@@ -1098,7 +1098,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         {
             foreach (XtraTabPage page in Form.EditorTabs.TabPages)
             {
-                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && ((page.Tag as InternalRelation).RelationType == InternalRelationType.OsrStatusText))
+                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && ((page.Tag as InternalRelation).RelationType == InternalRelationType.OsrDocument))
                 {
                     MessageBoxController.ShowWarning("Ocena skutków regulacji już znajduje się w tym dokumencie.");
                     return true;
@@ -1157,7 +1157,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             DrawBinaryHeader = false,
                             FileName = newFileName,
                             GenerateSimpleXml = false,
-                            Id = CommonSharedStringExtensions.GenerateId(string.Empty),
+                            Id = string.Empty.GenerateId(),
                             IsConsolidation = false,
                             IsFormatted = false,
                             IsJustificationBinary = true,
@@ -1165,7 +1165,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             Parent = null,
                             RelationType = InternalRelationType.AttachmentBinary,
                             Title = string.Empty,
-                            Type = SuperiorityType.LifeCycle,
+                            Type = Solmeren.Common.Enumerations.SuperiorityType.Master,
                             AddedInTrackingChangesMode = Form.ZipxConf.UnitTrackingChanges.TrackingChangesMode,
                             UserWhoAddAnAttachment = Form.ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false)
                         };
@@ -1209,7 +1209,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             if (res == DialogResult.Yes)
             {
                 // Nowy arkusz:
-                path = Path.Combine(ConfigFileController.TempDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".lws");
+                path = Path.Combine(ConfigFileController.TempDirectory, string.Empty.GenerateId() + ".lws");
 
                 using (LegislatorExcelConverter conv = new LegislatorExcelConverter())
                 {
@@ -1316,7 +1316,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             if (res == DialogResult.Yes)
             {
                 // Nowy arkusz:
-                path = Path.Combine(ConfigFileController.TempDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".lws");
+                path = Path.Combine(ConfigFileController.TempDirectory, string.Empty.GenerateId() + ".lws");
 
                 using (LegislatorExcelConverter conv = new LegislatorExcelConverter())
                 {
@@ -1362,7 +1362,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 InternalRelation ai = new InternalRelation
                 {
                     RelationType = InternalRelationType.AttachmentBinary,
-                    Id = CommonSharedStringExtensions.GenerateId(string.Empty),
+                    Id = string.Empty.GenerateId(),
                     FileName = path,
                     Number = (nr).ToString(),
                     DrawBinaryHeader = true,
@@ -1437,7 +1437,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     {
                         // Mark hyperlinks inside the old header are captured with their centring
                         // before the header is deleted, so the rebuild command can put them back.
-                        foreach (Hyperlink hyperlink in ((SubDocument)editor.Document).Hyperlinks.Where(f => f.Range.Start >= docRange.Start && f.Range.End <= docRange.End && f.NavigateUri.StartsWith(HyperlinkType.MarkHyperlink.GetDescription())))
+                        foreach (Hyperlink hyperlink in ((SubDocument)editor.Document).Hyperlinks.Where(f => f.Range.Start >= docRange.Start && f.Range.End <= docRange.End && f.NavigateUri.StartsWith(HyperlinkType.Footnote.GetDescription())))
                         {
                             isCenter = false;
                             Paragraph par = editor.Document.Paragraphs.Get(hyperlink.Range.Start);
@@ -1595,7 +1595,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 // expected to exist in UsersChanges.
                 var user = Form.ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(authorKey)).FirstOrDefault();
 
-                var unitChange = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == internalRelation.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.BinaryAttachment || x.Unit.Unit == RedactionalUnit.DescriptiveAttachment || x.Unit.Unit == RedactionalUnit.Attachment)).FirstOrDefault();
+                var unitChange = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == internalRelation.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.ZalacznikBinarny || x.Unit.Unit == RedactionalUnit.ZalacznikWyspa || x.Unit.Unit == RedactionalUnit.Zalacznik)).FirstOrDefault();
                 UnitTrackingChangeItem unitChangeItem = new UnitTrackingChangeItem()
                 {
                     Added = false,
@@ -1665,7 +1665,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
             if (Form.IsZipxLoadedCompleted && Form.ZipxConf.UnitTrackingChanges.TrackingChangesMode)
             {
-                var unitChange = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == internalRelation.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.BinaryAttachment || x.Unit.Unit == RedactionalUnit.DescriptiveAttachment || x.Unit.Unit == RedactionalUnit.Attachment)).FirstOrDefault();
+                var unitChange = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == internalRelation.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.ZalacznikBinarny || x.Unit.Unit == RedactionalUnit.ZalacznikWyspa || x.Unit.Unit == RedactionalUnit.Zalacznik)).FirstOrDefault();
 
                 // An entry already recorded for this attachment, for example when reopening a
                 // package, is left untouched, so reloading never records the addition twice.
@@ -1716,11 +1716,11 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
         private RedactionalUnit GetAttachmentUnitType(InternalRelation internalRelation)
         {
-            var type = RedactionalUnit.Attachment;
+            var type = RedactionalUnit.Zalacznik;
             if (internalRelation.RelationType == InternalRelationType.AttachmentBinary)
-                type = RedactionalUnit.BinaryAttachment;
-            else if (internalRelation.RelationType == InternalRelationType.DescriptiveAttachmentStatusText)
-                type = RedactionalUnit.DescriptiveAttachment;
+                type = RedactionalUnit.ZalacznikBinarny;
+            else if (internalRelation.RelationType == InternalRelationType.AttachmentDescriptive)
+                type = RedactionalUnit.ZalacznikWyspa;
             return type;
         }
 
@@ -1772,8 +1772,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     Form.ZipxConf.InternalRelations = new InternalRelations { Id = Form.ZipxConf.Mark.Id };
                 }
 
-                var ai = Form.ZipxConf.InternalRelations.Add(SuperiorityType.LifeCycle, InternalRelationType.AttachmentBinary,
-                    CommonSharedStringExtensions.GenerateId(string.Empty), fileName, nr.ToString(), "", "", "",
+                var ai = Form.ZipxConf.InternalRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Master, InternalRelationType.AttachmentBinary,
+                    string.Empty.GenerateId(), fileName, nr.ToString(), "", "", "",
                     false, Form.ZipxConf.DocumentOptions.ZalacznikBinarny.DrawBinaryHeader, "", true, false, false,
                     null);
 
@@ -1852,7 +1852,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         {
             foreach (XtraTabPage page in Form.EditorTabs.TabPages)
             {
-                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && (page.Tag as InternalRelation).RelationType == InternalRelationType.JustificationStatusText)
+                if (page.Tag.IsNotNull() && page.Tag is InternalRelation && (page.Tag as InternalRelation).RelationType == InternalRelationType.Justification)
                 {
                     MessageBoxController.ShowWarning("Uzasadnienie już znajduje się w tym dokumencie.");
                     return true;
@@ -1901,13 +1901,13 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 case InternalRelationType.AttachmentBinary:
                     return new LegalActAttachmentTabCreator(relation);
 
-                case InternalRelationType.JustificationStatusText:
+                case InternalRelationType.Justification:
                     return new LegalActJustificationTabCreator(relation);
 
-                case InternalRelationType.OsrStatusText:
+                case InternalRelationType.OsrDocument:
                     return new LegalActOsrTabCreator(relation);
 
-                case InternalRelationType.DescriptiveAttachmentStatusText:
+                case InternalRelationType.AttachmentDescriptive:
                     return new LegalActAttachmentDescriptiveTabCreator(relation);
 
                 default:

@@ -2,7 +2,6 @@ using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Core.Controls;
-using VELVENEX.Editor.Common.Enums;
 using VELVENEX.Export;
 using VELVENEX.Export.Redaction;
 using CommonShared.Extensions;
@@ -10,9 +9,9 @@ using System;
 using System.Windows.Forms;
 using CommonShared.Enumerations;
 using System.IO;
+using System.Xml.Linq;
 using Solmeren.Common.Interfeces;
 using Solmeren.Zipx.Package.Properties;
-using VELVENEX.Editor.Core.Helpers;
 using DevExpress.XtraTab;
 using CommonShared;
 using DevExpress.XtraEditors;
@@ -207,7 +206,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             XtraTabPage page = null;
                             EditorControl control = null;
 
-                            if (internalRelation.RelationType == InternalRelationType.BinaryFile)
+                            if (internalRelation.RelationType == InternalRelationType.AttachmentBinary)
                             {
                                 this.Form.SetInitializedText("Otwieranie pliku " + this.Form.FileName.FileGetName() + ".\r\nŁadowanie załacznika binarnego nr " + internalRelation.Number + "...");
 
@@ -216,7 +215,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                                 this.Form.DocumentTabsHelper.AddBinaryAttachmentControls(internalRelation, page, zipxController);
                             }
-                            else if (internalRelation.RelationType == InternalRelationType.Zalacznik)
+                            else if (internalRelation.RelationType == InternalRelationType.Attachment)
                             {
                                 this.Form.SetInitializedText("Otwieranie pliku " + this.Form.FileName.FileGetName() + ".\r\nŁadowanie załacznika nr " + internalRelation.Number + "...");
 
@@ -242,7 +241,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     control.LoadDocument(fileName);
                                 }
                             }
-                            else if (internalRelation.RelationType == InternalRelationType.ZalacznikOpisowy)
+                            else if (internalRelation.RelationType == InternalRelationType.AttachmentDescriptive)
                             {
                                 this.Form.SetInitializedText("Otwieranie pliku " + this.Form.FileName.FileGetName() + ".\r\nŁadowanie wyspy " + internalRelation.Number + "...");
 
@@ -268,11 +267,11 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     }
                                     catch
                                     {
-                                        control.LoadDocument(fileName, DocumentFormat.Rtf);
+                                        control.LoadDocument(fileName, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
                                     }
                                 }
                             }
-                            else if (internalRelation.RelationType == InternalRelationType.Uzasadnienie)
+                            else if (internalRelation.RelationType == InternalRelationType.Justification)
                             {
                                 this.Form.SetInitializedText("Otwieranie pliku " + this.Form.FileName.FileGetName() + ".\r\nŁadowanie uzasadnienia...");
 
@@ -290,7 +289,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     control.LoadDocument(fileName);
                                 }
                             }
-                            else if (internalRelation.RelationType == InternalRelationType.OcenaSkutkowRegulacji)
+                            else if (internalRelation.RelationType == InternalRelationType.OsrDocument)
                             {
                                 this.Form.SetInitializedText("Otwieranie pliku " + this.Form.FileName.FileGetName() + ".\r\nŁadowanie oceny skutków regulacji...");
 

@@ -29,7 +29,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
     public NotifyPanelHelper(EditorForm form) : base(form)
     {
-      IsConsolidationFile = BooleanValues.@false;
+      IsConsolidationFile = BooleanValues.False;
       LegalActEditor = null;
     }
 
@@ -78,22 +78,22 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
       var panel = Form.GetControl<PanelControl>("NotifyPanel");
       if (panel.IsNotNull())
       {
-        if (IsConsolidationFile == BooleanValues.@false)
+        if (IsConsolidationFile == BooleanValues.False)
         {
           // A file counts as consolidation when it has a Consolidation link whose superiority type
           // is Second.
-          if (conf.ExternalRelations.Links.Where(x => x.Name == LegalActRelationType.Consolidation && x.Type == SuperiorityType.Second).Count() > 0)
+          if (conf.ExternalRelations.Links.Where(x => x.Name == Solmeren.Common.Enumerations.LegalAct.LegalActRelationType.Unified && x.Type == Solmeren.Common.Enumerations.SuperiorityType.Unspecified).Count() > 0)
           {
-            IsConsolidationFile = BooleanValues.@true;
+            IsConsolidationFile = BooleanValues.True;
           }
           else
           {
-            IsConsolidationFile = BooleanValues.abstain;
+            IsConsolidationFile = BooleanValues.None;
           }
         }
         // This is taken before the consolidation-mark check below. A file marked only by a visible
         // ConsolidationMark is coloured as consolidation on the next call, not this one.
-        bool isConsolidationFile = IsConsolidationFile == BooleanValues.@true;
+        bool isConsolidationFile = IsConsolidationFile == BooleanValues.True;
 
         if (conf.Mark.FullTitle.Visible)
         {
@@ -101,8 +101,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
           // This can only fire if IsConsolidationFile is still @false. After the block above it is
           // always @true or abstain, so this check never changes it.
-          if (conf.Mark.ConsolidationMark.IsNotNull() && conf.Mark.ConsolidationMark.Visible == true && IsConsolidationFile == BooleanValues.@false)
-            IsConsolidationFile = BooleanValues.@true;
+          if (conf.Mark.ConsolidationMark.IsNotNull() && conf.Mark.ConsolidationMark.Visible == true && IsConsolidationFile == BooleanValues.False)
+            IsConsolidationFile = BooleanValues.True;
 
           var trackingColor = Color.FromArgb(91, 127, 0);
 
@@ -170,8 +170,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             {
               // A plain editable document with the standard metric uses the skin colour, with text
               // in a colour that contrasts with it.
-              var cc = panel.GetControlSkinColor();
-              panel.Appearance.ForeColor = cc.GetContrastedColor();
+              var cc = VELVENEX.VelvenexBaseFormHelper.GetSkinColor(panel);
+              panel.Appearance.ForeColor = VELVENEX.VelvenexBaseFormHelper.GetContrastedColor(cc);
               panel.Appearance.BackColor = cc;
             }
           }
@@ -225,7 +225,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         {
           nline = new SimpleButton
           {
-            Text = (conf.Mark.IsLocked || Form.IsFreeVersion == BooleanValues.@true) ? "Pokaż" : "Zmień",
+            Text = (conf.Mark.IsLocked || Form.IsFreeVersion == BooleanValues.True) ? "Pokaż" : "Zmień",
             Dock = DockStyle.Right,
             Tag = conf.Mark.IsLocked,
             Name = "NotifyPanelButton"
@@ -237,14 +237,14 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         }
         else
         {
-          nline.Text = (conf.Mark.IsLocked || Form.IsFreeVersion == BooleanValues.@true) ? "Pokaż" : "Zmień";
+          nline.Text = (conf.Mark.IsLocked || Form.IsFreeVersion == BooleanValues.True) ? "Pokaż" : "Zmień";
           nline.Tag = conf.Mark.IsLocked;
         }
 
-        var nlbl = panel.GetControl<LabelControl>("NotifyPanelLabel");
+        var nlbl = panel.GetControl<LabelShrinkableControl>("NotifyPanelLabel");
         if (nlbl.IsNull())
         {
-          nlbl = new LabelControl
+          nlbl = new LabelShrinkableControl
           {
             Dock = DockStyle.None,
             Anchor = AnchorStyles.Left | AnchorStyles.Right,
@@ -322,7 +322,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
     private void lbl_ClientSizeChanged(object sender, EventArgs e)
     {
-      (sender as LabelControl).ShrinkText();
+      (sender as LabelShrinkableControl).ShrinkText();
     }
 
     /// <summary>
@@ -343,7 +343,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
       }
       else
       {
-        if (Form.IsFreeVersion == BooleanValues.@true)
+        if (Form.IsFreeVersion == BooleanValues.True)
         {
           ZipxConfigurationForm.ShowConfiguration(Configuration, false, false, out _);
         }

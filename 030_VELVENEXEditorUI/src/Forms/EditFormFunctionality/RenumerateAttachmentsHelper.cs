@@ -12,9 +12,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTab;
 using Solmeren.Zipx.Package.Properties;
 using Legislator.DependencyInjection;
-using VELVENEX.Editor.Services.Abstract;
-using Legislator.Logging;
-using Solmeren.Shared.Text;
 
 namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 {
@@ -83,8 +80,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                 {
                                     // OtherType relations live under their plain name. All other
                                     // types live under the content path built by ZipxFiles.
-                                    ZipxFileInfo oldZfi = ir.RelationType == InternalRelationType.OtherType ? new ZipxFileInfo(oldFileName) : ZipxFiles.GetContentFilePath(oldFileName);
-                                    ZipxFileInfo newZfi = ir.RelationType == InternalRelationType.OtherType ? new ZipxFileInfo(newFileName) : ZipxFiles.GetContentFilePath(newFileName);
+                                    ZipxFileInfo oldZfi = ir.RelationType == InternalRelationType.AttachmentBinary ? new ZipxFileInfo(oldFileName) : ZipxFiles.GetContentFilePath(oldFileName);
+                                    ZipxFileInfo newZfi = ir.RelationType == InternalRelationType.AttachmentBinary ? new ZipxFileInfo(newFileName) : ZipxFiles.GetContentFilePath(newFileName);
 
                                     // Never overwrites an existing entry; the whole pass stops
                                     // with an exception instead.
@@ -96,7 +93,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     // If the rename fails, the old entry is dropped and the entry
                                     // is rebuilt from what the tab's editor holds, in the editor's
                                     // default format.
-                                    if (!z.RenameFile(oldZfi, newZfi))
+                                    if (!z.RenameFile(oldZfi.Path, newZfi.Path))
                                     {
                                         z.FileDelete(oldZfi, true);
 
@@ -312,9 +309,9 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     {
                         if (tab.Tag is InternalRelation ir)
                         {
-                            if (ir.IsNotNull() && !ir.IsJustificationBinary && !ir.IsOsrBinary && ir.RelationType != InternalRelationType.OtherJsonType && ir.RelationType != InternalRelationType.OtherContentType)
+                            if (ir.IsNotNull() && !ir.IsJustificationBinary && !ir.IsOsrBinary && ir.RelationType != InternalRelationType.Justification && ir.RelationType != InternalRelationType.OsrDocument)
                             {
-                                if (ir.RelationType == InternalRelationType.StenographicRecord || ir.RelationType == InternalRelationType.ReportRecord)
+                                if (ir.RelationType == InternalRelationType.Attachment || ir.RelationType == InternalRelationType.AttachmentDescriptive)
                                 {
                                     string sourceFileName = z.GetFilePath(ZipxFiles.GetContentFilePath(ir.FileName));
                                     // A record whose file is not on disk yet is written out from
@@ -324,7 +321,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                         RichEditControl richEditControl = tab.GetControl<RichEditControl>();
                                         if (richEditControl.IsNotNull())
                                         {
-                                            richEditControl.SaveDocument(sourceFileName, DocumentFormat.OpenXml);
+                                            richEditControl.SaveDocument(sourceFileName, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
                                         }
                                     }
 
@@ -332,7 +329,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     z.RenameFile(ir.FileName, ZipxFiles.GetContentFilePath(fileName).Path);
                                     ir.FileName = fileName;
                                 }
-                                else if (ir.RelationType == InternalRelationType.OtherType)
+                                else if (ir.RelationType == InternalRelationType.AttachmentBinary)
                                 {
                                     string fileName = "_" + ir.FileName;
                                     z.RenameFile(ir.FileName, fileName);
@@ -381,7 +378,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 if (tab.Tag.IsNotNull())
                 {
                     var ir = tab.Tag as InternalRelation;
-                    if (!ir.IsJustificationBinary && !ir.IsOsrBinary && ir.RelationType != InternalRelationType.OtherJsonType && ir.RelationType != InternalRelationType.OtherContentType && (tab.Tag as InternalRelation).Parent.IsNullOrEmpty())
+                    if (!ir.IsJustificationBinary && !ir.IsOsrBinary && ir.RelationType != InternalRelationType.Justification && ir.RelationType != InternalRelationType.OsrDocument && (tab.Tag as InternalRelation).Parent.IsNullOrEmpty())
                     {
                         items.Add(new RenumerateAttachmentsItem() { Relation = ir, TabPage = tab });
                     }
@@ -403,7 +400,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     if (tab.Tag.IsNotNull())
                     {
                         var ir = tab.Tag as InternalRelation;
-                        if (!ir.IsJustificationBinary && !ir.IsOsrBinary && ir.RelationType != InternalRelationType.OtherJsonType && ir.RelationType != InternalRelationType.OtherContentType && (tab.Tag as InternalRelation).Parent == item.Relation.Id)
+                        if (!ir.IsJustificationBinary && !ir.IsOsrBinary && ir.RelationType != InternalRelationType.Justification && ir.RelationType != InternalRelationType.OsrDocument && (tab.Tag as InternalRelation).Parent == item.Relation.Id)
                         {
                             RenumerateAttachmentsItem bi = new RenumerateAttachmentsItem(item) { Relation = ir, TabPage = tab };
                             item.Items.Add(bi);

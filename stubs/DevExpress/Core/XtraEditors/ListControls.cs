@@ -31,6 +31,11 @@ namespace DevExpress.XtraEditors
         protected override void OnClearComplete() { if (update == 0) Changed?.Invoke(); }
     }
 
+    public class ImageListBoxItemCollection : ListBoxItemCollection
+    {
+        public int Add(object value, int imageIndex) => Add(new ImageListBoxItem(value, imageIndex));
+    }
+
     public class CheckedListBoxItemCollection : ListBoxItemCollection
     {
         public new CheckedListBoxItem this[int index] { get => (CheckedListBoxItem)List[index]; set => List[index] = value; }
@@ -181,6 +186,8 @@ namespace DevExpress.XtraEditors
     {
         object imageList;
         protected override ListBox CreateListBox() => new ListBox { DrawMode = DrawMode.OwnerDrawFixed, ItemHeight = 18 };
+        protected override ListBoxItemCollection CreateItems() => new ImageListBoxItemCollection();
+        public new ImageListBoxItemCollection Items => (ImageListBoxItemCollection)base.Items;
         public object ImageList { get => imageList; set { imageList = value; var sz = ImageCollection.GetImageListSize(value); if (sz.Height > 0) ItemHeight = Math.Max(sz.Height + 2, Font.Height + 2); box.Invalidate(); } }
         protected override void DrawItemContent(DrawItemEventArgs e, ListBoxDrawItemEventArgs args)
         {

@@ -84,6 +84,20 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         Przeniesienie = 30,
 
         // Relations whose content files 038 deletes before the package's internal files are made again.
-        DocumentFileXml = 31
+        DocumentFileXml = 31,
+
+        // Relation kinds the attachment dialog (030 InternalRelationUI) keeps apart: another attachment, a changed
+        // attachment and other information.
+        [Description("Załącznik inny")]
+        [Category("załącznika innego")]
+        ZalacznikInny = 32,
+
+        [Description("Zmieniony załącznik")]
+        [Category("zmienionego załącznika")]
+        OZMienionyZalacznik = 33,
+
+        [Description("Inne informacje")]
+        [Category("innych informacji")]
+        OtherInformation = 34
     }
 }

@@ -136,6 +136,15 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
             return false;
         }
 
+        /// <summary>
+        /// The relation with the given Id; setting one replaces the relation of that Id in place.
+        /// </summary>
+        public InternalRelation this[string id]
+        {
+            get { return this.list.FirstOrDefault(xe => xe.Id == id); }
+            set { this.list[this.list.FindIndex(xe => xe.Id == id)] = value; }
+        }
+
         public bool ExistsByType(InternalRelationType type)
         {
             if (this.list != null && this.list.Count > 0)
