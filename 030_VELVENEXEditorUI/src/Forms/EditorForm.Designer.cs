@@ -24,6 +24,10 @@ namespace VELVENEX.Editor.UI.Forms
 		public DevExpress.XtraEditors.SplitterControl PanelSplitter;
 		public DevExpress.XtraPdfViewer.PdfViewer MainPdfView;
 		public System.Windows.Forms.Timer timer;
+		// E (EditorForm.Tabs.cs): the status bar with the opening text, the close-redaction item
+		private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
+		private DevExpress.XtraBars.BarStaticItem bsiInitializedText;
+		internal DevExpress.XtraBars.BarButtonItem btnCloseRedactionEdit;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -236,6 +240,23 @@ namespace VELVENEX.Editor.UI.Forms
 			this.rpgFormatting.ShowCaptionButton = false;
 			this.rpgFormatting.Text = "Formatowanie";
 			// 
+			// E (EditorForm.Tabs.cs): ribbonStatusBar, bsiInitializedText, btnCloseRedactionEdit
+			// 
+			this.ribbonStatusBar = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
+			this.bsiInitializedText = new DevExpress.XtraBars.BarStaticItem();
+			this.btnCloseRedactionEdit = new DevExpress.XtraBars.BarButtonItem();
+			this.bsiInitializedText.Name = "bsiInitializedText";
+			this.btnCloseRedactionEdit.Caption = "Zamknij edycję redakcji";
+			this.btnCloseRedactionEdit.Name = "btnCloseRedactionEdit";
+			this.btnCloseRedactionEdit.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+			this.btnCloseRedactionEdit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnCloseRedactionEdit_ItemClick);
+			this.ribbon.Items.Add(this.bsiInitializedText);
+			this.ribbon.Items.Add(this.btnCloseRedactionEdit);
+			this.rpgFile.ItemLinks.Add(this.btnCloseRedactionEdit);
+			this.ribbonStatusBar.ItemLinks.Add(this.bsiInitializedText);
+			this.ribbonStatusBar.Name = "ribbonStatusBar";
+			this.ribbonStatusBar.Ribbon = this.ribbon;
+			// 
 			// EditorForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -245,6 +266,7 @@ namespace VELVENEX.Editor.UI.Forms
 			this.Controls.Add(this.PanelSplitter);
 			this.Controls.Add(this.StructurePanel);
 			this.Controls.Add(this.ribbon);
+			this.Controls.Add(this.ribbonStatusBar);
 			this.Name = "EditorForm";
 			this.Ribbon = this.ribbon;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -1,7 +1,13 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraSpreadsheet.UI;
 using DevExpress.XtraTab;
+using Solmeren.CommonClasses;
+using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.UI.Forms.EditFormFunctionality;
@@ -15,9 +21,26 @@ namespace VELVENEX.Editor.UI.Forms
     /// </summary>
     public partial class EditorForm
     {
+        private EditorInitHelper editorInitHelper;
         private DocumentTabsHelper documentTabsHelper;
         private NotifyPanelHelper notifyPanelHelper;
         private RenumerateAttachmentsHelper renumerateAttachmentsHelper;
+
+        /// <summary>
+        /// Opens the package into the window; made when first asked for, its ZipxLoaded is the window's.
+        /// </summary>
+        public EditorInitHelper EditorInitHelper
+        {
+            get
+            {
+                if (this.editorInitHelper == null)
+                {
+                    this.editorInitHelper = new EditorInitHelper(this);
+                    this.editorInitHelper.ZipxLoaded += (sender, e) => this.ZipxLoaded?.Invoke(sender, e);
+                }
+                return this.editorInitHelper;
+            }
+        }
 
         public DocumentTabsHelper DocumentTabsHelper
         {
@@ -35,6 +58,19 @@ namespace VELVENEX.Editor.UI.Forms
         }
 
         /// <summary>
+        /// The spreadsheet bar items' binding to the sheet of a worksheet tab.
+        /// </summary>
+        internal SpreadsheetBarController spreadsheetBarController = new SpreadsheetBarController();
+
+        /// <summary>
+        /// The panel over the document that the notice bar docks in.
+        /// </summary>
+        internal DevExpress.XtraEditors.PanelControl panelMain
+        {
+            get { return this.EditorPanel; }
+        }
+
+        /// <summary>
         /// The redaction settings read from the package; null when it has none.
         /// </summary>
         public IRedactionSettings RedactionSettings { get; set; }
@@ -47,9 +83,90 @@ namespace VELVENEX.Editor.UI.Forms
             get { return this.EditorTabs.TabPages.Count(x => x.Tag is InternalRelation); }
         }
 
-        public EditorControl getEditor(XtraTabPage page)
+        /// <summary>
+        /// Creates the main editor when the window has none yet.
+        /// </summary>
+        public void createEditor()
         {
-            return page.IsNotNull() ? page.GetControl<EditorControl>() : null;
+            if (this.MainEditor.IsNull())
+            {
+                this.CreateMainEditor();
+            }
+        }
+
+        /// <summary>
+        /// Shows what the window is doing while it opens a package, in its status bar.
+        /// </summary>
+        public void SetInitializedText(string text, params object[] args)
+        {
+            this.bsiInitializedText.Caption = args.Length > 0 ? string.Format(text, args) : text;
+            this.ribbonStatusBar.Refresh();
+        }
+
+        /// <summary>
+        /// The tab headers are shown once the window holds more than its main document.
+        /// </summary>
+        public void setTabHeaderButtonsVisibility()
+        {
+            this.EditorTabs.ShowTabHeader = this.AttachmentCount > 0 ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
+        }
+
+        public void ShowTabHeaders()
+        {
+            this.setTabHeaderButtonsVisibility();
+        }
+
+        /// <summary>
+        /// The caret moved in an editor: the ribbon items refresh their state.
+        /// </summary>
+        public void Editor_ContentPlaceChanged(object sender, EventArgs e)
+        {
+            this.EditorBarController.OnUpdateUI();
+        }
+
+        /// <summary>
+        /// Removes an island's link from the text, keeping its text.
+        /// </summary>
+        public void Editor_DeleteLickClicked(object sender, VELVENEX.Editor.Core.HyperlinkType type, HyperlinkClickEventArgs e)
+        {
+            this.CurrentEditor.Document.Hyperlinks.Remove(e.Hyperlink);
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// The context menu is built anew on each right-click, so the links of the last one go first.
+        /// </summary>
+        public void Editor_BeforeShowPopupMenu(object sender, EventArgs<PopupMenu> e)
+        {
+            e.Entity.ItemLinks.Clear();
+        }
+
+        /// <summary>
+        /// Edits the act's mark (metryka) and rebuilds the main text and the notice bar from it.
+        /// </summary>
+        public void EditMark()
+        {
+            bool cancel;
+            ZipxConfigurationForm.ShowConfiguration(this.ZipxConf, false, false, out cancel);
+            if (!cancel)
+            {
+                this.ApplyMarkChanges();
+                this.NotifyPanelHelper.ShowOrHideNotifyPanel();
+                this.IsModified = true;
+            }
+        }
+
+        /// <summary>
+        /// Ends the editing of the redaction: its settings leave the package and the item hides.
+        /// </summary>
+        private void btnCloseRedactionEdit_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            using (IZipxFileController zipx = ZipxFileController.Open(this.FileName))
+            {
+                zipx.FileDelete(ZipxFiles.REDACTION, true);
+            }
+            this.RedactionSettings = null;
+            this.btnCloseRedactionEdit.Visibility = BarItemVisibility.Never;
         }
 
         /// <summary>

@@ -194,7 +194,6 @@ namespace VELVENEX.Editor.UI.Forms
             tabMain.Text = "Dokument główny";
 
             var mainEditor = new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
-            mainEditor.LinkClicked += Editor_LinkClicked;
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
             this.EditorBarController.RichEditControl = mainEditor;
@@ -328,6 +327,7 @@ namespace VELVENEX.Editor.UI.Forms
         {
             base.OnShown(e);
 
+            this.EditorInitHelper.Init();
             this.isEditorInitialized = true;
             if (this.FileName.IsNotNullOrEmpty() && !this.IsZipxLoadedCompleted)
             {
@@ -343,28 +343,15 @@ namespace VELVENEX.Editor.UI.Forms
         {
             try
             {
-                using (IZipxFileController zipx = ZipxFileController.Open(this.FileName))
+                // The tabs of an earlier opening go; EditorInitHelper makes them again from the package.
+                foreach (var page in this.tabs.TabPages.Where(x => x.Tag is InternalRelation).ToList())
                 {
-                    zipx.LockFile();
-
-                    this.ZipxConf.Mark.IsFrozen = zipx.IsFrozen;
-                    this.ZipxConf.Mark.IsSigned = zipx.IsSigned;
-                    this.ZipxConf.Mark.IsSignedPartial = zipx.IsSignedPartial;
-
-                    var data = zipx.GetFile(ZipxFiles.MAIN_EDIT);
-                    if (data.IsNotNull())
-                    {
-                        this.MainEditor.LoadDocument(data);
-                    }
-
-                    if (this.ZipxConf.InternalRelations.IsNull())
-                    {
-                        this.ZipxConf.InternalRelations = new InternalRelations() { Id = this.ZipxConf.Mark.Id };
-                    }
-
-                    this.ZipxLoaded?.Invoke(this, new EventArgs<IZipxFileController>(zipx));
+                    this.tabs.TabPages.Remove(page);
                 }
+                this.EditorInitHelper.OpenFile();
                 this.SpellCheckerHelper.OnDictionaryLoaded();
+                this.NotifyPanelHelper.CreateNotifyPanel();
+                this.NotifyPanelHelper.ShowOrHideNotifyPanel();
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
                 this.IsModified = false;

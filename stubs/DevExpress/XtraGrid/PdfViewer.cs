@@ -33,6 +33,14 @@ namespace DevExpress.XtraPdfViewer
             Invalidate();
         }
 
+        /// <summary>Opens a PDF from a stream, kept in a temporary file for rendering.</summary>
+        public void LoadDocument(Stream stream)
+        {
+            var filePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            using (var file = File.Create(filePath)) stream.CopyTo(file);
+            LoadDocument(filePath);
+        }
+
         public void CloseDocument() { path = null; pageSizes = new List<SizeF>(); Invalidate(); }
 
         /// <summary>The size of a page (numbered from 1) in inches.</summary>

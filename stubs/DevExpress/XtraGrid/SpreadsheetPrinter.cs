@@ -1,6 +1,7 @@
 // Stand-in for DevExpress Spreadsheet (written for this project from its callers): prints worksheets to PDF
 // (NuGet PDFsharp) by their print area, paper, margins and fit-to-page settings, and writes a range as an
 // HTML table; SpreadsheetControl shows and edits the active worksheet in a DataGridView.
+// SpreadsheetBarController holds the spreadsheet the bar items act on.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -273,5 +274,14 @@ namespace DevExpress.XtraSpreadsheet
             grid.RowCount = Math.Max(100, sheet.Rows.LastUsedIndex + 21);
             grid.Invalidate();
         }
+    }
+}
+
+namespace DevExpress.XtraSpreadsheet.UI
+{
+    /// <summary>Binds the spreadsheet bar items to the spreadsheet they act on.</summary>
+    public class SpreadsheetBarController : System.ComponentModel.Component
+    {
+        public SpreadsheetControl Control { get; set; }
     }
 }

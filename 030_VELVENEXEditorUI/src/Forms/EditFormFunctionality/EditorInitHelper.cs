@@ -376,7 +376,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 if (this.Form.MainEditor.IsNotNull())
                 {
                     //dodanie kontrolki w ogóle do formatki
-                    this.Form.EditorPanel.Controls.Add(this.Form.MainEditor);
+                    this.Form.EditorTabs.TabPages[0].Controls.Add(this.Form.MainEditor);
 
                     //użytkownik chce inny powiększenie niz domyślny dla dokumentu
                     this.Form.UpdateZoom();
@@ -385,7 +385,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     this.Form.StructurePanel.Controls.Add(this.Form.NavigateControl);
 
                     //obsluga zdarzen nawigacji po elementach dokumentu
-                    this.Form.MainEditor.ContentPlaceChanged += new EventHandler(this.Form.Editor_ContentPlaceChanged);
+                    this.Form.MainEditor.SelectionChanged += new EventHandler(this.Form.Editor_ContentPlaceChanged);
 
                     this.Form.MainEditor.LinkClicked += this.Form.Editor_LinkClicked;
 

@@ -241,10 +241,10 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
           nline.Tag = conf.Mark.IsLocked;
         }
 
-        var nlbl = panel.GetControl<LabelShrinkableControl>("NotifyPanelLabel");
+        var nlbl = panel.GetControl<LabelControl>("NotifyPanelLabel");
         if (nlbl.IsNull())
         {
-          nlbl = new LabelShrinkableControl
+          nlbl = new LabelControl
           {
             Dock = DockStyle.None,
             Anchor = AnchorStyles.Left | AnchorStyles.Right,
@@ -322,7 +322,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
     private void lbl_ClientSizeChanged(object sender, EventArgs e)
     {
-      (sender as LabelShrinkableControl).ShrinkText();
+      (sender as LabelControl).ShrinkText();
     }
 
     /// <summary>
