@@ -196,7 +196,7 @@ namespace VELVENEX.Editor.UI.Forms
             var mainEditor = new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
-            this.EditorBarController.RichEditControl = mainEditor;
+            this.RefreshRibbon();
         }
 
         /// <summary>
@@ -443,7 +443,10 @@ namespace VELVENEX.Editor.UI.Forms
                     this.ZipxConf.AddToZipx(zipx);
                 }
 
-                this.XmlTabHelper.GetLegalActXml(true, true);
+                if (!this.ZipxConf.Mark.IsLocked)
+                {
+                    this.XmlTabHelper.GetLegalActXml(true, true);
+                }
 
                 this.IsModified = false;
                 this.DocumentSaved?.Invoke(this, EventArgs.Empty);
