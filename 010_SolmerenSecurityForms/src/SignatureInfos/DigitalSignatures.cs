@@ -3,6 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Xml.Linq;
 using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using Solmeren.Security.SignatureInfos;
 
 namespace Solmeren.Security.Forms.SignatureInfos
 {
@@ -25,6 +27,22 @@ namespace Solmeren.Security.Forms.SignatureInfos
                     this.DigitalSignatureCollection.Add(new DigitalSignature(xsignature));
                 }
             }
+        }
+
+        /// <summary>
+        /// The signatures that countersign no other as roots, each countersignature under the
+        /// signature it countersigns, in document order.
+        /// </summary>
+        public List<DigitalSignatureTreeItem> GetDigitalSignatureTreeItems()
+        {
+            return getDigitalSignatureTreeItems(null);
+        }
+
+        private List<DigitalSignatureTreeItem> getDigitalSignatureTreeItems(XElement parentDSSignatureElement)
+        {
+            return this.DigitalSignatureCollection.Where(ds => ds.ParentDSSignatureElement == parentDSSignatureElement)
+                .Select(ds => new DigitalSignatureTreeItem() { Signature = ds, Items = getDigitalSignatureTreeItems(ds.DSSignatureElement) })
+                .ToList();
         }
 
         public void Dispose()

@@ -271,14 +271,14 @@ namespace VELVENEX.Editor.Core.Controls
             // Returns null if the root is reached without a match, or if the input is null.
             if (e.IsNotNull())
             {
-                if (e.Unit == RedactionalUnit.PARAGRAPH ||
-                    e.Unit == RedactionalUnit.CHAPTER ||
-                    e.Unit == RedactionalUnit.SECTION ||
-                    e.Unit == RedactionalUnit.DIVISION ||
-                    e.Unit == RedactionalUnit.SUBDIVISION ||
-                    e.Unit == RedactionalUnit.PART ||
-                    e.Unit == RedactionalUnit.ARTICLE ||
-                    e.Unit == RedactionalUnit.TITLE)
+                if (e.Unit == RedactionalUnit.Paragraph ||
+                    e.Unit == RedactionalUnit.Chapter ||
+                    e.Unit == RedactionalUnit.Section ||
+                    e.Unit == RedactionalUnit.Division ||
+                    e.Unit == RedactionalUnit.Subdivision ||
+                    e.Unit == RedactionalUnit.Part ||
+                    e.Unit == RedactionalUnit.Article ||
+                    e.Unit == RedactionalUnit.Title)
                 {
                     return e;
                 }
@@ -489,7 +489,7 @@ namespace VELVENEX.Editor.Core.Controls
 
                     lbl.Text += "<b>" + footNoteTextToolTip + "</b>) ";
                 }
-                else if(fN.Type == FootnoteType.FOOTNOTE || fN.Type == FootnoteType.TABLENOTE)
+                else if(fN.Type == FootnoteType.Normal || fN.Type == FootnoteType.TableNote)
                 {
                     footNoteTextToolTip = counter.ToString();
                     lbl.Text += "<b>" + footNoteTextToolTip + "</b>) ";
@@ -1260,10 +1260,10 @@ namespace VELVENEX.Editor.Core.Controls
             {
                 RedactionalUnit unit = tableOfContentControl.SelectedNode.Unit;
 
-                if(unit == RedactionalUnit.ATTACHMENT ||
-                  unit == RedactionalUnit.ATTACHMENT_HEADER ||
-                  unit == RedactionalUnit.ATTACHMENT_TITLE ||
-                  unit == RedactionalUnit.ATTACHMENT_TEXT)
+                if(unit == RedactionalUnit.Annex ||
+                  unit == RedactionalUnit.NaglowekZalacznika ||
+                  unit == RedactionalUnit.TytulZalacznika ||
+                  unit == RedactionalUnit.TrescZalacznika)
                 {
                     e.Cancel = true;
                 }

@@ -19,6 +19,13 @@ namespace VELVENEX.Editor.Core.Controls
 	{
 		private System.ComponentModel.IContainer components;
 		private TableOfContentTreeControl treeView;
+		private ContextMenuStrip popupMenu;
+		private ToolStripMenuItem mnuSetAreaName;
+		private ToolStripMenuItem mnuAddComment;
+		private ToolStripMenuItem mnuAppendProposion;
+		private ToolStripMenuItem mnuRepealProposion;
+		private ToolStripMenuItem mnuNewContentProposion;
+		private ToolStripMenuItem mnuTrackingChangesReport;
 
 		/// <summary>
 		/// Konstruktor.
@@ -110,6 +117,52 @@ namespace VELVENEX.Editor.Core.Controls
 			}
 			else
 				return null;
+		}
+
+		/// <summary>
+		/// The element of the unit that starts at the given paragraph of the main text or, with an
+		/// attachment id, of that attachment; null when no unit starts there.
+		/// </summary>
+		public TableOfContentTreeElement GetTableOfContentTreeElementByParagraphIndex(Int32 paragraphIndex, String attachmentId = null)
+		{
+			if (this.treeView.Entities == null)
+				return null;
+
+			return this.treeView.Entities.OfType<TableOfContentTreeElement>()
+				.Where(x => x.ParagraphIndex == paragraphIndex && (attachmentId == null || x.Id == attachmentId))
+				.LastOrDefault();
+		}
+
+		/// <summary>
+		/// Selects the element's node, which raises Navigate as a click on it does.
+		/// </summary>
+		public void DoNavigate(TableOfContentTreeElement element)
+		{
+			this.treeView.SelectElement(element);
+		}
+
+		/// <summary>
+		/// The element of the selected node; null when none is selected.
+		/// </summary>
+		public TableOfContentTreeElement SelectedNode
+		{
+			get { return this.treeView.SelectedTreeNode == null ? null : this.treeView.SelectedTreeNode.Tag as TableOfContentTreeElement; }
+		}
+
+		/// <summary>
+		/// Shows the annotation and proposal items only for a locked document (they are written to
+		/// the locked package); the change report is always offered. Returns whether any item shows.
+		/// </summary>
+		public Boolean SetPopupButtonsVisibility(Boolean isLocked)
+		{
+			this.mnuSetAreaName.Visible = isLocked;
+			this.mnuAddComment.Visible = isLocked;
+			this.mnuAppendProposion.Visible = isLocked;
+			this.mnuRepealProposion.Visible = isLocked;
+			this.mnuNewContentProposion.Visible = isLocked;
+			this.mnuTrackingChangesReport.Visible = true;
+
+			return this.popupMenu.Items.Cast<ToolStripItem>().Any(x => x.Available);
 		}
 
 		#endregion
@@ -212,6 +265,32 @@ namespace VELVENEX.Editor.Core.Controls
             this.treeView.AfterChecked += this.treeView_AfterChecked;
 
 			this.Controls.Add(this.treeView);
+
+			this.popupMenu = new ContextMenuStrip();
+			this.mnuSetAreaName = AddPopupItem("Nazwa obszaru", () => this.SetAreaName);
+			this.mnuAddComment = AddPopupItem("Dodaj komentarz", () => this.AddComment);
+			this.mnuAppendProposion = AddPopupItem("Propozycja dodania", () => this.AppendProposion);
+			this.mnuRepealProposion = AddPopupItem("Propozycja uchylenia", () => this.RepealProposion);
+			this.mnuNewContentProposion = AddPopupItem("Propozycja nowej treści", () => this.NewContentProposion);
+			this.mnuTrackingChangesReport = AddPopupItem("Raport zmian", () => this.TrackingChangesReport);
+		}
+
+		/// <summary>
+		/// A menu item that raises the event of the selected element; the event is read on click.
+		/// </summary>
+		private ToolStripMenuItem AddPopupItem(String text, Func<EventHandler<EventArgs<TableOfContentTreeElement>>> handler)
+		{
+			var item = new ToolStripMenuItem(text);
+			item.Click += (sender, e) =>
+			{
+				var element = this.SelectedNode;
+				if (element != null && handler() != null)
+				{
+					handler()(this, new EventArgs<TableOfContentTreeElement>(element));
+				}
+			};
+			this.popupMenu.Items.Add(item);
+			return item;
 		}
 		#endregion
 
@@ -227,6 +306,23 @@ namespace VELVENEX.Editor.Core.Controls
 		/// Zdarzenie odswiezenia zawartosci drzewa
 		/// </summary>
 		public event EventHandler<EventArgs> RefreshContent;
+
+		/// <summary>
+		/// Raised before the node menu shows; cancelling it keeps the menu closed.
+		/// </summary>
+		public event CancelEventHandler BeforePopup;
+
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> SetAreaName;
+
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> AddComment;
+
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> AppendProposion;
+
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> RepealProposion;
+
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> NewContentProposion;
+
+		public event EventHandler<EventArgs<TableOfContentTreeElement>> TrackingChangesReport;
 		#endregion
 
 		#region --Zdarzenia--
@@ -300,7 +396,23 @@ namespace VELVENEX.Editor.Core.Controls
 
         private void treeView_NodeMouseClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
         {
+            if (e.Button == MouseButtons.Right && e.Node != null)
+            {
+                // The clicked node is selected first, so the handlers of BeforePopup and of the
+                // items read it as SelectedNode.
+                this.treeView.SelectElement(e.Node.Tag as TableOfContentTreeElement);
 
+                var args = new CancelEventArgs();
+                if (this.BeforePopup != null)
+                {
+                    this.BeforePopup(this, args);
+                }
+
+                if (!args.Cancel)
+                {
+                    this.popupMenu.Show(this.treeView, this.treeView.PointToClient(Control.MousePosition));
+                }
+            }
         }
 
         void treeView_RefreshContent(object sender, EventArgs e)

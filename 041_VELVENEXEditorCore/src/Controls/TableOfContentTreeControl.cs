@@ -14,5 +14,12 @@ namespace VELVENEX.Editor.Core.Controls
     /// </summary>
     public partial class TableOfContentTreeControl  : TreeViewBaseControl<TableOfContentTreeElement, TableOfContentTreeElement>
     {
+        /// <summary>
+        /// Selects the element's node (raising AfterSelect); null clears the selection.
+        /// </summary>
+        public void SelectElement(TableOfContentTreeElement element)
+        {
+            SetSelectedTreeNode(element);
+        }
     }
 }

@@ -148,6 +148,19 @@ namespace VELVENEX.Editor.Core.Data
             }
         }
         #endregion
+        public int GetParagraphIndex()
+        {
+            return ParagraphIndex;
+        }
+        /// <summary>
+        /// The last unit within this one (the last child's last child, and so on), so its
+        /// paragraph ends the unit; null when the unit has no children.
+        /// </summary>
+        public TableOfContentTreeElement GetLastChild()
+        {
+            var last = m_Children.LastOrDefault();
+            return last == null ? null : (last.GetLastChild() ?? last);
+        }
         public TableOfContentTreeElement GetParentTabUnit()
         {
             return GetParentTabUnit(this);

@@ -22,5 +22,34 @@ namespace VELVENEX.Editor.Core.Forms
 
         /// <summary>Applies the changes of the act's mark (metryka) to the open document (the main program calls it on a new or templated file).</summary>
         void ApplyMarkChanges();
+
+        /// <summary>The configuration of the open package.</summary>
+        Solmeren.Zipx.Package.Properties.IZipxConfiguration ZipxConf { get; }
+
+        /// <summary>The path of the open package.</summary>
+        string FileName { get; }
+
+        /// <summary>Whether the program runs as the free version (the side panel then hides the legal basis).</summary>
+        Solmeren.Common.LegalActXml.Enumerations.BooleanValues IsFreeVersion { get; }
+
+        /// <summary>Whether the open act is a process version (the side panel then offers its unit menu).</summary>
+        Solmeren.Common.LegalActXml.Enumerations.BooleanValues IsProcessVersion { get; }
+
+        /// <summary>Saves the document of the given editor into the package.</summary>
+        void SaveToZipx(System.Windows.Forms.Control editor);
+
+        void Sign(bool isInitials, bool removeOldSign);
+
+        void VerifySignatures();
+
+        void ShowSignatures();
+
+        void AppendDateAndNumber();
+
+        void RemoveInitials(bool reload, bool removeSignatures, bool removeNonDigitalSignatures);
+
+        void RemoveSignatures();
+
+        void CreateSignatureInfoPdf();
     }
 }

@@ -60,7 +60,7 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
         /// Reads a colour as the package writes it: #RRGGBB, RRGGBB or AARRGGBB (a Color's Name), or a colour name.
         /// Empty for an empty or unknown name.
         /// </summary>
-        internal static Color ParseColor(string name)
+        public static Color ParseColor(string name)
         {
             if (string.IsNullOrEmpty(name))
                 return Color.Empty;
