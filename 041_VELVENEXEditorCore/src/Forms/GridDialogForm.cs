@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 
@@ -26,6 +28,7 @@ namespace VELVENEX.Editor.Core.Forms
     {
         private readonly LabelControl caption = new LabelControl { Dock = DockStyle.Top, AllowHtmlString = true, AutoSizeMode = LabelAutoSizeMode.Vertical, Padding = new Padding(10) };
         private readonly XtraTabControl tabs = new XtraTabControl { Dock = DockStyle.Fill };
+        private readonly HashSet<string> dateTimeFields = new HashSet<string>();
 
         public GridDialogForm(string text, params GridDialogFormDataItem[] items)
         {
@@ -42,6 +45,7 @@ namespace VELVENEX.Editor.Core.Forms
                 view.GridControl = grid;
                 view.OptionsBehavior.ReadOnly = true;
                 view.RowCellStyle += view_RowCellStyle;
+                view.CustomColumnDisplayText += view_CustomColumnDisplayText;
                 grid.DataSource = item.DataSource;
 
                 var page = new XtraTabPage { Text = item.Caption };
@@ -72,14 +76,14 @@ namespace VELVENEX.Editor.Core.Forms
         /// </summary>
         public void SetDateTimeColumn(string fieldName)
         {
-            foreach (var view in tabs.TabPages.Select(x => x.Controls.OfType<GridControl>().First().MainView).OfType<GridView>())
+            dateTimeFields.Add(fieldName);
+        }
+
+        private void view_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
+        {
+            if (dateTimeFields.Contains(e.Column.FieldName) && e.Value is DateTime)
             {
-                var column = view.Columns[fieldName];
-                if (column != null)
-                {
-                    column.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                    column.DisplayFormat.FormatString = "g";
-                }
+                e.DisplayText = ((DateTime)e.Value).ToString("g");
             }
         }
 

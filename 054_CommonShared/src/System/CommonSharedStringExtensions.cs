@@ -12,6 +12,14 @@ namespace System
     public static class CommonSharedStringExtensions
     {
         /// <summary>
+        /// The text's UTF-8 bytes as a base64 string (how a unit comment keeps its RTF text).
+        /// </summary>
+        public static string ToBase64String(this string text)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+        }
+
+        /// <summary>
         /// A new file path in the user's temporary folder with the given extension (with or
         /// without its dot); the file itself is not created.
         /// </summary>
