@@ -24,10 +24,17 @@ namespace VELVENEX.Editor.UI.Forms
 		public DevExpress.XtraEditors.SplitterControl PanelSplitter;
 		public DevExpress.XtraPdfViewer.PdfViewer MainPdfView;
 		public System.Windows.Forms.Timer timer;
-		// E (EditorForm.Tabs.cs): the status bar with the opening text, the close-redaction item
+		// E (EditorForm.Tabs.cs): the status bar with the opening text, the close-redaction item, the attachments group
 		private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
 		private DevExpress.XtraBars.BarStaticItem bsiInitializedText;
 		internal DevExpress.XtraBars.BarButtonItem btnCloseRedactionEdit;
+		private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgAttachments;
+		private DevExpress.XtraBars.BarButtonItem btnAddAttachment;
+		private DevExpress.XtraBars.BarButtonItem btnAddBinaryAttachment;
+		private DevExpress.XtraBars.BarButtonItem btnAddJustification;
+		private DevExpress.XtraBars.BarButtonItem btnAddOsr;
+		private DevExpress.XtraBars.BarButtonItem btnTabOrder;
+		private DevExpress.XtraBars.BarButtonItem btnRemoveAttachment;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -243,7 +250,7 @@ namespace VELVENEX.Editor.UI.Forms
 			this.rpgFormatting.ShowCaptionButton = false;
 			this.rpgFormatting.Text = "Formatowanie";
 			// 
-			// E (EditorForm.Tabs.cs): ribbonStatusBar, bsiInitializedText, btnCloseRedactionEdit
+			// E (EditorForm.Tabs.cs): ribbonStatusBar, bsiInitializedText, btnCloseRedactionEdit, the attachments group
 			// 
 			this.ribbonStatusBar = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
 			this.bsiInitializedText = new DevExpress.XtraBars.BarStaticItem();
@@ -259,6 +266,48 @@ namespace VELVENEX.Editor.UI.Forms
 			this.ribbonStatusBar.ItemLinks.Add(this.bsiInitializedText);
 			this.ribbonStatusBar.Name = "ribbonStatusBar";
 			this.ribbonStatusBar.Ribbon = this.ribbon;
+			this.rpgAttachments = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+			this.btnAddAttachment = new DevExpress.XtraBars.BarButtonItem();
+			this.btnAddBinaryAttachment = new DevExpress.XtraBars.BarButtonItem();
+			this.btnAddJustification = new DevExpress.XtraBars.BarButtonItem();
+			this.btnAddOsr = new DevExpress.XtraBars.BarButtonItem();
+			this.btnTabOrder = new DevExpress.XtraBars.BarButtonItem();
+			this.btnRemoveAttachment = new DevExpress.XtraBars.BarButtonItem();
+			this.btnAddAttachment.Caption = "Załącznik";
+			this.btnAddAttachment.Name = "btnAddAttachment";
+			this.btnAddAttachment.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAddAttachment_ItemClick);
+			this.btnAddBinaryAttachment.Caption = "Załącznik binarny";
+			this.btnAddBinaryAttachment.Name = "btnAddBinaryAttachment";
+			this.btnAddBinaryAttachment.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAddBinaryAttachment_ItemClick);
+			this.btnAddJustification.Caption = "Uzasadnienie";
+			this.btnAddJustification.Name = "btnAddJustification";
+			this.btnAddJustification.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAddJustification_ItemClick);
+			this.btnAddOsr.Caption = "Ocena skutków regulacji";
+			this.btnAddOsr.Name = "btnAddOsr";
+			this.btnAddOsr.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnAddOsr_ItemClick);
+			this.btnTabOrder.Caption = "Kolejność";
+			this.btnTabOrder.Name = "btnTabOrder";
+			this.btnTabOrder.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnTabOrder_ItemClick);
+			this.btnRemoveAttachment.Caption = "Usuń";
+			this.btnRemoveAttachment.Name = "btnRemoveAttachment";
+			this.btnRemoveAttachment.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnRemoveAttachment_ItemClick);
+			this.ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+			this.btnAddAttachment,
+			this.btnAddBinaryAttachment,
+			this.btnAddJustification,
+			this.btnAddOsr,
+			this.btnTabOrder,
+			this.btnRemoveAttachment});
+			this.rpgAttachments.ItemLinks.Add(this.btnAddAttachment);
+			this.rpgAttachments.ItemLinks.Add(this.btnAddBinaryAttachment);
+			this.rpgAttachments.ItemLinks.Add(this.btnAddJustification);
+			this.rpgAttachments.ItemLinks.Add(this.btnAddOsr);
+			this.rpgAttachments.ItemLinks.Add(this.btnTabOrder);
+			this.rpgAttachments.ItemLinks.Add(this.btnRemoveAttachment);
+			this.rpgAttachments.Name = "rpgAttachments";
+			this.rpgAttachments.ShowCaptionButton = false;
+			this.rpgAttachments.Text = "Załączniki";
+			this.rpHome.Groups.Add(this.rpgAttachments);
 			// 
 			// EditorForm
 			// 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -8,8 +9,10 @@ using DevExpress.XtraSpreadsheet.UI;
 using DevExpress.XtraTab;
 using Solmeren.CommonClasses;
 using Solmeren.Zipx;
+using Solmeren.Zipx.Package;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.Excel.Controls;
 using VELVENEX.Editor.UI.Forms.EditFormFunctionality;
 using VELVENEX.Export;
 
@@ -167,6 +170,66 @@ namespace VELVENEX.Editor.UI.Forms
             }
             this.RedactionSettings = null;
             this.btnCloseRedactionEdit.Visibility = BarItemVisibility.Never;
+        }
+
+        /// <summary>
+        /// Writes the document of each text tab (attachment, justification, OSR) and the sheet of
+        /// each worksheet tab into the package, under its relation's file.
+        /// </summary>
+        private void SaveInternalDocuments(IZipxFile zipx)
+        {
+            foreach (XtraTabPage page in this.EditorTabs.TabPages)
+            {
+                var relation = page.Tag as InternalRelation;
+                var editor = this.getEditor(page);
+                var sheet = page.GetControl<ExcelAttachmentControl>();
+                if (relation.IsNull())
+                    continue;
+
+                using (var stream = new MemoryStream())
+                {
+                    if (editor.IsNotNull())
+                    {
+                        editor.SaveDocument(stream, editor.DefaultFormat);
+                        zipx.AppendFile(ZipxFiles.GetContentFilePath(relation.FileName), stream.ToArray());
+                    }
+                    else if (sheet.IsNotNull())
+                    {
+                        sheet.Spreadsheet.Document.SaveDocument(stream, DevExpress.Spreadsheet.DocumentFormat.OpenXml);
+                        zipx.AppendFile(new ZipxFileInfo(relation.FileName), stream.ToArray());
+                    }
+                }
+            }
+        }
+
+        private void btnAddAttachment_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            this.DocumentTabsHelper.AddAttachmentTab();
+        }
+
+        private void btnAddBinaryAttachment_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            this.DocumentTabsHelper.AddBinaryAttachmentTab();
+        }
+
+        private void btnAddJustification_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            this.DocumentTabsHelper.AddJustificationTab();
+        }
+
+        private void btnAddOsr_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            this.DocumentTabsHelper.AddOsrTab();
+        }
+
+        private void btnTabOrder_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            new TabOrderFormController().Show(this.EditorTabs);
+        }
+
+        private void btnRemoveAttachment_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            this.RemoveSelectedAttachment();
         }
 
         /// <summary>

@@ -439,6 +439,7 @@ namespace VELVENEX.Editor.UI.Forms
                         this.MainEditor.SaveDocument(stream, this.MainEditor.DefaultFormat);
                         zipx.AppendFile(ZipxFiles.MAIN_EDIT, stream.ToArray());
                     }
+                    this.SaveInternalDocuments(zipx);
 
                     this.ZipxConf.AddToZipx(zipx);
                 }
