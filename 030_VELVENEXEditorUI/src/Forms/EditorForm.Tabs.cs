@@ -245,7 +245,7 @@ namespace VELVENEX.Editor.UI.Forms
         /// </summary>
         public EditorControl CreateEditorControl(InternalRelationType relationType)
         {
-            var editor = new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
+            var editor = new EditorControl(this.ZipxConf, relationType) { Dock = DockStyle.Fill };
             editor.LinkClicked += Editor_LinkClicked;
             editor.ContentChanged += Editor_ContentChanged;
             editor.DeleteLinkClicked += Editor_DeleteLickClicked;

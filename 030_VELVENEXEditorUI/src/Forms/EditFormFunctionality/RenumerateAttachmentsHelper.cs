@@ -326,7 +326,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                     }
 
                                     string fileName = "_" + ir.FileName;
-                                    z.RenameFile(ir.FileName, ZipxFiles.GetContentFilePath(fileName).Path);
+                                    z.RenameFile(ZipxFiles.GetContentFilePath(ir.FileName).Path, ZipxFiles.GetContentFilePath(fileName).Path);
                                     ir.FileName = fileName;
                                 }
                                 else if (ir.RelationType == InternalRelationType.AttachmentBinary)

@@ -43,10 +43,10 @@ namespace DevExpress.XtraRichEdit.Formats
             using (var r = new StreamReader(stream, Encoding.UTF8, true, 4096, true)) return r.ReadToEnd();
         }
 
-        /// <summary>Reads a document. An unknown content is told by its first bytes (a zip is DOCX, "{\rtf" is RTF).</summary>
+        /// <summary>Reads a document. An unknown content, or WordML (which the export writes as OpenXml under a .xml name), is told by its first bytes (a zip is DOCX, "{\rtf" is RTF).</summary>
         internal static DocumentModel Load(Stream stream, DocumentFormat format)
         {
-            if (format == DocumentFormat.Undefined || format == DocumentFormat.Doc)
+            if (format == DocumentFormat.Undefined || format == DocumentFormat.Doc || format == DocumentFormat.WordML)
             {
                 var ms = new MemoryStream();
                 stream.CopyTo(ms);

@@ -1,0 +1,223 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraTab;
+using Legislator.Configuration;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
+using Solmeren.Common.Enumerations;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.WindowsForms.Splash;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.UI;
+using VELVENEX.Editor.UI.Forms;
+using Xunit;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
+
+namespace Tests.EditorWindow
+{
+    /// <summary>
+    /// The window's internal-document tabs, through EditorForm as the main program opens a package
+    /// (IEditorControllerSingleton.OpenLegalActFromFile, OpenFile, Show).
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class DocumentTabsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "tabs-" + Guid.NewGuid().ToString("N"));
+
+        public DocumentTabsTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            Directory.CreateDirectory(dir);
+            VelvenexConfigFile.CustomDirectory = dir;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+        }
+
+        public void Dispose()
+        {
+            VelvenexConfigFile.CustomDirectory = null;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        private static byte[] Document(string text)
+        {
+            using (var server = new RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            {
+                server.Text = text;
+                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                return content.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// A package with the main text and the given relations; each text relation's content file
+        /// holds "&lt;its tab name&gt; tekst", a binary one a few bytes.
+        /// </summary>
+        private string CreatePackage(params InternalRelation[] relations)
+        {
+            string path = Path.Combine(dir, "uchwala.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                zipx.Save(ZipxFiles.MAIN_EDIT, Document("w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet."), false);
+                zipx.SaveConfig(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default);
+                var internalRelations = new InternalRelations();
+                foreach (var relation in relations)
+                {
+                    internalRelations.Add(relation);
+                    if (relation.RelationType == InternalRelationType.AttachmentBinary)
+                        zipx.Save(relation.FileName, new byte[] { 1, 2, 3 }, false);
+                    else
+                        zipx.Save(ZipxFiles.GetContentFilePath(relation.FileName), Document(relation.GetTabName() + " tekst"), false);
+                }
+                zipx.SaveConfig(internalRelations);
+                zipx.SaveAll();
+            }
+            return path;
+        }
+
+        private static InternalRelation Relation(InternalRelationType type, string id, string fileName, string number)
+        {
+            return new InternalRelation { Type = SuperiorityType.Master, RelationType = type, Id = id, FileName = fileName, Number = number, Title = string.Empty, BinaryAttachmentName = string.Empty, AmendmentNumber = string.Empty };
+        }
+
+        private static EditorForm Open(string path)
+        {
+            string fileName = path;
+            var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
+            // 018's checker writes its files beside the entry assembly, which the test host lacks
+            form.ZipxConf.Settings.UseSpellChecker = false;
+            form.OpenFile(fileName);
+            form.Show();
+            var watch = Stopwatch.StartNew();
+            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+                Application.DoEvents();
+            return form;
+        }
+
+        private static void Close(EditorForm form)
+        {
+            WaitForm.Hide();
+            form.AbortNow = true;
+            form.Close();
+            form.Dispose();
+        }
+
+        private static XtraTabPage[] RelationTabs(EditorForm form)
+        {
+            return form.EditorTabs.TabPages.Where(x => x.Tag is InternalRelation).ToArray();
+        }
+
+        [Fact]
+        public void APackageWithAttachmentsAndJustificationOpensWithATabForEach()
+        {
+            string path = CreatePackage(
+                Relation(InternalRelationType.Attachment, "z1", ZipxFiles.GetContentAttachmentFileName("1"), "1"),
+                Relation(InternalRelationType.AttachmentBinary, "z2", "Zalacznik2.pdf", "2"),
+                Relation(InternalRelationType.Justification, "u1", "JustificationData.dat", string.Empty));
+
+            var form = Open(path);
+            try
+            {
+                var tabs = RelationTabs(form);
+                Assert.Equal(new[] { "Załącznik 1", "Załącznik binarny 2", "Uzasadnienie" }, tabs.Select(x => x.Text));
+                Assert.Contains("Załącznik 1 tekst", form.getEditor(tabs[0]).Text);
+                Assert.NotNull(tabs[1].GetControl<BinaryAttachmentControl>());
+                Assert.Contains("Uzasadnienie tekst", form.getEditor(tabs[2]).Text);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void AnAttachmentAddedGetsItsTabAndRelationAndIsThereOnReopening()
+        {
+            string path = CreatePackage();
+
+            var form = Open(path);
+            try
+            {
+                // the attachment dialog (AddAttachmentForm) is accepted as it comes up
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<AddAttachmentForm>().FirstOrDefault();
+                        if (dialog != null)
+                            dialog.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    form.DocumentTabsHelper.AddAttachmentTab();
+                }
+
+                var tab = Assert.Single(RelationTabs(form));
+                var relation = Assert.Single(form.ZipxConf.InternalRelations);
+                Assert.Same(relation, tab.Tag);
+                Assert.Equal(InternalRelationType.Attachment, relation.RelationType);
+                Assert.Equal("1", relation.Number);
+                var editor = form.getEditor(tab);
+                editor.Document.AppendText("Wykaz jednostek budżetowych");
+                Assert.True(form.Save(false, true));
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            form = Open(path);
+            try
+            {
+                var tab = Assert.Single(RelationTabs(form));
+                Assert.Equal("Załącznik 1", tab.Text);
+                Assert.Contains("Wykaz jednostek budżetowych", form.getEditor(tab).Text);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void RenumberingGivesTheAttachmentsTheNumbersOfTheirTabOrder()
+        {
+            string path = CreatePackage(
+                Relation(InternalRelationType.Attachment, "z1", ZipxFiles.GetContentAttachmentFileName("1"), "1"),
+                Relation(InternalRelationType.Attachment, "z3", ZipxFiles.GetContentAttachmentFileName("3"), "3"));
+
+            var form = Open(path);
+            try
+            {
+                form.RenumerateAllAttachments();
+
+                var tabs = RelationTabs(form);
+                Assert.Equal(new[] { "Załącznik 1", "Załącznik 2" }, tabs.Select(x => x.Text));
+                var renumbered = (InternalRelation)tabs[1].Tag;
+                Assert.Equal("2", renumbered.Number);
+                Assert.Equal("AttachmentData2.dat", renumbered.FileName);
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                Assert.True(zipx.FileExists(ZipxFiles.GetContentFilePath("AttachmentData2.dat")));
+                Assert.False(zipx.FileExists(ZipxFiles.GetContentFilePath("AttachmentData3.dat")));
+            }
+        }
+    }
+}
