@@ -38,6 +38,11 @@ namespace VELVENEX.Editor.UI.Forms
                     this.navigateControl.RefreshContent += NavigateControl_RefreshContent;
                     this.navigateControl.ZipxOrLapxFileDownloaded += NavigateControl_ZipxOrLapxFileDownloaded;
                     this.navigateControl.TrackingChangesReport += NavigateControl_TrackingChangesReport;
+
+                    // The legend of the tracking-changes users follows the package as loaded and
+                    // the act as built again (nothing else updates it).
+                    this.ZipxLoaded += (sender, e) => this.navigateControl.UpdateUserColorsPanel();
+                    this.XmlChanged += (sender, e) => this.navigateControl.UpdateUserColorsPanel();
                 }
                 return this.navigateControl;
             }
@@ -75,7 +80,7 @@ namespace VELVENEX.Editor.UI.Forms
         {
             using (var controller = new TrackingChangesReportController())
             {
-                controller.BuildReport(this.ZipxConf, unit: e.Entity.Xml.Name.LocalName.GetRedactionalUnit(), unitNumber: e.Entity.UnitNumber, attachmentId: e.Entity.Id);
+                controller.BuildReport(this.ZipxConf, TrackingChangesReportShowOption.InternalWindow, unit: e.Entity.Xml.Name.LocalName.GetRedactionalUnit(), unitNumber: e.Entity.UnitNumber, attachmentId: e.Entity.Id);
             }
         }
 
