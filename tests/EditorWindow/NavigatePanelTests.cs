@@ -80,6 +80,8 @@ namespace Tests.EditorWindow
             var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
             string fileName = path;
             var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
+            // 018's checker writes its files beside the entry assembly, which the test host lacks
+            form.ZipxConf.Settings.UseSpellChecker = false;
             form.OpenFile(fileName);
             form.Show();
             var watch = Stopwatch.StartNew();
@@ -153,13 +155,14 @@ namespace Tests.EditorWindow
                 search.Text = "gminy";
                 search.PerformClick(search.Properties.Buttons[0]);
 
+                // the search ignores case: "gminy" of § 1 and "Gminy" of § 2
                 var results = All(All(panel).OfType<XtraTabControl>().First().SelectedTabPage).OfType<LabelControl>().ToList();
                 Assert.Equal(2, results.Count);
                 Assert.Contains("<b>gminy</b>", results[0].Text);
 
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(results[1], new object[] { EventArgs.Empty });
                 var selection = form.MainEditor.Document.Selection;
-                Assert.Equal("gminy", form.MainEditor.Document.GetText(selection));
+                Assert.Equal("Gminy", form.MainEditor.Document.GetText(selection));
                 Assert.True(selection.Start.ToInt() > Text.IndexOf("§ 2"));
             }
             finally
