@@ -193,7 +193,7 @@ namespace VELVENEX.Editor.UI.Forms
             tabMain.Name = "tabMain";
             tabMain.Text = "Dokument główny";
 
-            var mainEditor = new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
+            var mainEditor = this.ZipxConf.UnitTrackingChanges.TrackingChangesMode ? new TrackingChangesEditorControl(this.ZipxConf) { Dock = DockStyle.Fill } : new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
             mainEditor.LinkClicked += Editor_LinkClicked;
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
@@ -367,6 +367,7 @@ namespace VELVENEX.Editor.UI.Forms
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
                 this.IsModified = false;
+                this.InitializeTrackingChanges();
             }
             catch (Exception ex)
             {
@@ -452,6 +453,7 @@ namespace VELVENEX.Editor.UI.Forms
                         zipx.AppendFile(ZipxFiles.MAIN_EDIT, stream.ToArray());
                     }
 
+                    this.RecordTrackingChanges();
                     this.ZipxConf.AddToZipx(zipx);
                 }
 

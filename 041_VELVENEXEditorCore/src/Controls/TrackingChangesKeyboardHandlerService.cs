@@ -10,8 +10,8 @@ namespace VELVENEX.Editor.Core.Controls
 {
 /// <summary>
 /// Wraps the editor's default keyboard handler. Backspace, Delete, paste and cut are intercepted so
-/// original text is struck through in red rather than removed, while typed or pasted text is
-/// coloured green.
+/// original text is struck through in the user's colour rather than removed, while typed or pasted
+/// text is underlined in the user's colour (as the editor's MarkAsDeleted / MarkAsAdded mark it).
 /// </summary>
 public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapper
     {
@@ -105,7 +105,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             }
             else if (e.KeyCode == Keys.V && e.Control) // Paste
             {
-                // The default paste is suppressed so OnPaste can turn the clipboard content green
+                // The default paste is suppressed so OnPaste can mark the clipboard content as added
                 // first.
                 e.Handled = true;
 
@@ -367,10 +367,11 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                     // recoloured.
                     if (cp.ForeColor != null)
                     {
-                        if (!cp.ForeColor.Value.CompareColors(Color.Green))
+                        if (!IsAddedByUser(cp))
                         {
                             // Set as added in our selected color...
-                            cp.ForeColor = Color.Green;
+                            cp.ForeColor = control.GetUserColor();
+                            cp.Underline = UnderlineType.Single;
                             cp.Strikeout = StrikeoutType.None;
                         }
                     }
@@ -421,11 +422,16 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
             if (cp.ForeColor != null)
             {
-                // Original text stays and is struck through in red. The caret moves past it so
-                // repeated presses go on to the next character.
-                if (!cp.ForeColor.Value.CompareColors(Color.Green))
+                // Original text stays and is struck through in the user's colour. The caret moves
+                // past it so repeated presses go on to the next character. Text another user added
+                // keeps that user's colour as its underline colour.
+                if (!IsAddedByUser(cp))
                 {
-                    cp.ForeColor = Color.Red;
+                    if (cp.Underline == UnderlineType.Single && cp.Strikeout != StrikeoutType.Single)
+                    {
+                        cp.UnderlineColor = cp.ForeColor;
+                    }
+                    cp.ForeColor = control.GetUserColor();
                     cp.Strikeout = StrikeoutType.Single;
 
                     if (forward)
@@ -439,7 +445,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                 }
                 else
                 {
-                    // Delete our added character, since it's green,
+                    // Delete our added character, since it's in our colour and underlined,
                     // that means it was added and never part of the original text...
                     ((SubDocument)control.Document).Delete(range);
                 }
@@ -454,11 +460,11 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             // Check if all the chars are added only... 
             // If so, then we can just erase them, otherwise, 
             // we need to mark the ones that are actully in the doc
-            // (those staying green as red and striking out...)
+            // (those not added by the user are struck out in the user's colour...)
 
             int len = selection.Length;
-            // Records each character's colour before the selection is turned red, because the
-            // recolouring hides which ones were green.
+            // Records each character's colour before the selection is struck out, because the
+            // recolouring hides which ones the user added.
             int st = selection.Start.ToInt();
 
             var list = new List<RangeInfo>();
@@ -469,8 +475,8 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                 var cp1 = ((SubDocument)control.Document).BeginUpdateCharacters(range);
 
                 // Each single-character range has one colour, so a null colour is unexpected here.
-                // Such characters are skipped and never deleted.
-                if (cp1.ForeColor != null)
+                // Such characters are skipped and never deleted; so are those the user did not add.
+                if (cp1.ForeColor != null && IsAddedByUser(cp1))
                 {
                     list.Add(new RangeInfo
                     {
@@ -485,9 +491,9 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             // Flag our selected characters as deleted...
             var cp = ((SubDocument)control.Document).BeginUpdateCharacters(selection);
 
-            // The whole selection is marked first, and the originally green characters are then
+            // The whole selection is marked first, and the ones the user added are then
             // removed from it.
-            cp.ForeColor = Color.Red;
+            cp.ForeColor = control.GetUserColor();
             cp.Strikeout = StrikeoutType.Single;
 
             ((SubDocument)control.Document).EndUpdateCharacters(cp);
@@ -495,7 +501,6 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             // Delete all the added chars
 
             var listToDelete = list
-                .Where(xe => xe.ForeColor.CompareColors(Color.Green))
                 .OrderByDescending(xe => xe.Start);
 
             // Deleting from the highest start downward keeps the stored offsets of the earlier
@@ -520,7 +525,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
             if (control != null)
             {
-                // A hidden editor turns the clipboard content green without touching the target
+                // A hidden editor marks the clipboard content as added without touching the target
                 // document, then copies it back to the clipboard.
                 using (var rec = new DevExpress.XtraRichEdit.RichEditControl())
                 {
@@ -533,13 +538,14 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
                     var cp = ((SubDocument)rec.Document).BeginUpdateCharacters(range);
 
-                    cp.ForeColor = Color.Green;
+                    cp.ForeColor = control.GetUserColor();
+                    cp.Underline = UnderlineType.Single;
                     cp.Strikeout = StrikeoutType.None;
 
                     ((SubDocument)rec.Document).EndUpdateCharacters(cp);
 
                     ((SubDocument)rec.Document).SelectAll();
-                    // Replaces the clipboard content with the green copy.
+                    // Replaces the clipboard content with the marked copy.
                     rec.Document.Copy();
                 }
 
@@ -556,6 +562,14 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
                 control.Document.Paste();
             }
+        }
+
+        /// <summary>
+        /// Text the user added: in the user's colour, underlined and not struck out.
+        /// </summary>
+        private bool IsAddedByUser(CharacterProperties cp)
+        {
+            return cp.ForeColor.Value.CompareColors(control.GetUserColor()) && cp.Underline == UnderlineType.Single && cp.Strikeout != StrikeoutType.Single;
         }
 
         private void OnCut(KeyEventArgs e)
