@@ -42,15 +42,20 @@ namespace VELVENEX.Editor.UI.Forms
         }
 
         /// <summary>
-        /// On opening a document in tracking-changes mode: the user is added to its users, the editors offer
-        /// accepting and rejecting the change under the caret.
+        /// On opening a document in tracking-changes mode: the user is added to its users, whom the side panel
+        /// lists in their colours (a legend shown only in that mode), and the editors offer accepting and rejecting
+        /// the change under the caret.
         /// </summary>
         private void InitializeTrackingChanges()
         {
+            if (this.ZipxConf.UnitTrackingChanges.TrackingChangesMode)
+            {
+                this.ZipxConf.UnitTrackingChanges.AddUser(GetTrackingChangesUser());
+            }
+            this.NavigateControl.UpdateUserColorsPanel(this.ZipxConf);
             if (!this.ZipxConf.UnitTrackingChanges.TrackingChangesMode)
                 return;
 
-            this.ZipxConf.UnitTrackingChanges.AddUser(GetTrackingChangesUser());
             foreach (XtraTabPage page in this.EditorTabs.TabPages)
             {
                 var editor = getEditor(page);
@@ -81,6 +86,7 @@ namespace VELVENEX.Editor.UI.Forms
                     this.ZipxConf.UnitTrackingChanges.AddChanges(editor.GetXml(false), relation == null ? null : relation.Id, user);
                 }
             }
+            this.NavigateControl.UpdateUserColorsPanel(this.ZipxConf);
         }
 
         private void TrackingChanges_BeforeShowPopupMenu(object sender, EventArgs<PopupMenu> e)
@@ -213,6 +219,7 @@ namespace VELVENEX.Editor.UI.Forms
                 properties.Strikeout = StrikeoutType.None;
                 editor.Document.EndUpdateCharacters(properties);
             }
+            this.NavigateControl.UpdateUserColorsPanel(this.ZipxConf);
             this.IsModified = true;
         }
     }
