@@ -130,7 +130,7 @@ namespace Tests.Core
                 var changes = conf.UnitTrackingChanges;
 
                 // the panel's legend: both users in the colours their changes are marked in
-                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, changes.UserColors().Select(x => x.UserName));
+                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, changes.UserColors().Select(x => x.Author));
                 Assert.NotEqual(changes.UserColors()[0].GetColor().ToArgb(), changes.UserColors()[1].GetColor().ToArgb());
 
                 var units = changes.GetReportData().Single().Single();

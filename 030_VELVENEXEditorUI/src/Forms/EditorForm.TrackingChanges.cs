@@ -190,14 +190,14 @@ namespace VELVENEX.Editor.UI.Forms
             string text = editor.Document.GetText(range).TrimEnd('\r', '\n');
             string mark = GetChangeMark(editor, range.Start.ToInt(), editor.Document.Range.Length);
             bool deleted = mark.StartsWith("D");
-            string color = Color.FromArgb(int.Parse(mark.Substring(1))).ToHex();
+            int color = int.Parse(mark.Substring(1));
             var relation = editor.Parent is XtraTabPage ? (editor.Parent as XtraTabPage).Tag as InternalRelation : null;
             string attachmentId = relation == null ? string.Empty : relation.Id;
             var change = this.ZipxConf.UnitTrackingChanges.Reverse()
                 .Where(x => (x.AttachmentId ?? string.Empty) == attachmentId)
                 .SelectMany(x => x.Changes)
                 .FirstOrDefault(x => x.Status == UnitTrackingChangeStatus.None && x.Deleted == deleted && x.Text == text &&
-                    string.Equals(x.TextColor, color, StringComparison.OrdinalIgnoreCase));
+                    this.ZipxConf.UnitTrackingChanges.UsersChanges.Any(u => u.ChangeColorName == x.TextColor && u.ChangeColor.ToArgb() == color));
             if (change != null)
             {
                 change.Status = type.Kind;

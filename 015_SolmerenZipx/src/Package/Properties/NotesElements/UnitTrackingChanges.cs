@@ -72,7 +72,7 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
         /// </summary>
         public List<UserTrackingChangeColor> UserColors()
         {
-            return UsersChanges.Select(x => new UserTrackingChangeColor { UserName = x.ToString(), ColorName = x.ChangeColorName }).ToList();
+            return UsersChanges.Select(x => new UserTrackingChangeColor { Author = x.ToString(), ColorName = x.ChangeColorName }).ToList();
         }
 
         /// <summary>

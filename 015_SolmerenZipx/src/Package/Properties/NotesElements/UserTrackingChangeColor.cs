@@ -7,7 +7,7 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
     /// </summary>
     public class UserTrackingChangeColor
     {
-        public string UserName { get; set; }
+        public string Author { get; set; }
 
         public string ColorName { get; set; }
 
