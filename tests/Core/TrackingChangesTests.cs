@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.Services;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
 using DevExpress.XtraRichEdit.API.Native;
 using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
@@ -13,12 +17,15 @@ using Legislator.DependencyInjection;
 using Legislator.Forms.Controllers;
 using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.UI;
+using VELVENEX.Editor.UI.Forms;
 using VELVENEX.Export.Reports;
 using Xunit;
 using OpenXml = DocumentFormat.OpenXml;
@@ -327,6 +334,202 @@ namespace Tests.Core
             change.StatusDate = DateTime.Now;
             change.AcceptanceType = acceptanceType;
             change.StatusDescription = cause;
+        }
+        /// <summary>
+        /// A package in tracking-changes mode with an act of two paragraphs, opened in the editor window as the main
+        /// program opens it.
+        /// </summary>
+        private static EditorForm OpenTrackedWindow(string path)
+        {
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie opłat", true);
+            using (var server = new DevExpress.XtraRichEdit.RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                server.Text = "w sprawie opłat\r\n§ 1. Rada gminy ustala opłaty.\r\n§ 2. Uchwała wchodzi w życie z dniem ogłoszenia.";
+                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                zipx.SaveAll();
+            }
+            var conf = new ZipxConfiguration().LoadFromZipx(path);
+            conf.UnitTrackingChanges.TrackingChangesMode = true;
+            conf.AddToZipx(path);
+
+            string fileName = path;
+            var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
+            form.OpenFile(fileName);
+            form.Show();
+            var watch = Stopwatch.StartNew();
+            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+            }
+            Assert.True(form.IsZipxLoadedCompleted);
+            return form;
+        }
+
+        private static void Close(EditorForm form)
+        {
+            WaitForm.Hide();
+            form.AbortNow = true;
+            form.Close();
+            form.Dispose();
+        }
+
+        /// <summary>
+        /// Anna (the user of the options when the window opened) types "stawki" before "opłaty" in § 1 and saves;
+        /// with the user name changed to Bogdan's in the options, Bogdan strikes out "z dniem ogłoszenia" in § 2 with
+        /// Delete. The keys go to the editor's keyboard service as the window's keys do.
+        /// </summary>
+        private void TwoUsersEditInTheWindow(EditorForm form)
+        {
+            var editor = Assert.IsType<TrackingChangesEditorControl>(form.MainEditor);
+            var keys = editor.GetService<IKeyboardHandlerService>();
+            editor.Document.CaretPosition = editor.Document.FindAll("opłaty.", SearchOptions.None)[0].Start;
+            foreach (char c in "stawki")
+            {
+                var key = new KeyEventArgs((Keys)char.ToUpperInvariant(c));
+                keys.OnKeyDown(key);
+                keys.OnKeyPress(new KeyPressEventArgs(c));
+                keys.OnKeyUp(key);
+            }
+            Assert.True(form.Save(true));
+
+            config.EditorSettings.UserName = "Bogdan Nowak";
+            config.EditorSettings.UserFunction = "sekretarz";
+            editor.Document.Selection = editor.Document.FindAll("z dniem ogłoszenia", SearchOptions.None)[0];
+            keys.OnKeyDown(new KeyEventArgs(Keys.Delete));
+            Assert.True(form.Save(true));
+        }
+
+        /// <summary>
+        /// Accepts the addition and rejects the deletion from the text's menu, each with the item of the acceptance
+        /// type the configuration sets.
+        /// </summary>
+        private void DecideInTheWindow(EditorForm form)
+        {
+            config.EditorSettings.AcceptanceTypes.Disabled = false;
+            config.EditorSettings.AcceptanceTypes.Add(new AcceptanceTypeData { Name = "Akceptacja z uwagami", Kind = UnitTrackingChangeStatus.Accepted });
+            config.EditorSettings.AcceptanceTypes.Add(new AcceptanceTypeData { Name = "Odrzucenie merytoryczne", Kind = UnitTrackingChangeStatus.Rejected });
+            var editor = form.MainEditor;
+            foreach (var decision in new[] { Tuple.Create("stawki", "Zaakceptuj zmianę: Akceptacja z uwagami"), Tuple.Create("dniem", "Odrzuć zmianę: Odrzucenie merytoryczne") })
+            {
+                editor.Document.CaretPosition = editor.Document.CreatePosition(editor.Document.FindAll(decision.Item1, SearchOptions.None)[0].Start.ToInt() + 2);
+                typeof(EditorControl).GetMethod("ShowPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
+                var menu = Field<PopupMenu>(editor, "popupMenu");
+                menu.HidePopup();
+                menu.ItemLinks.Cast<BarItemLink>().Single(x => x.Item.Caption == decision.Item2).Item.PerformClick();
+            }
+            Assert.True(form.Save(true));
+        }
+
+        [Fact]
+        public void TwoUsersEditsInTheWindowAreSavedByUnitAndUserAndListedInThePanel()
+        {
+            string path = Path.Combine(dir, "akt.zipx");
+            config.EditorSettings.UserName = "Anna Kowalska";
+            var form = OpenTrackedWindow(path);
+            try
+            {
+                TwoUsersEditInTheWindow(form);
+                // the side panel's legend: both users in their colours
+                var legend = Assert.IsType<List<UserTrackingChangeColor>>(Field<GridControl>(form.NavigateControl, "gridUsersColors").DataSource);
+                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, legend.Select(x => x.Author));
+                Assert.NotEqual(legend[0].GetColor().ToArgb(), legend[1].GetColor().ToArgb());
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            var changes = new ZipxConfiguration().LoadFromZipx(path).UnitTrackingChanges;
+            var units = changes.GetReportData().Single().Single();
+            Assert.Equal(new[] { "§ 1", "§ 2" }, units.Select(x => x.GetFullNumber()));
+            var added = units[0].Changes.Last().Changes.Single();
+            Assert.True(added.Added);
+            Assert.Equal("stawki", added.Text);
+            Assert.Equal("Anna Kowalska", added.AuthorKey);
+            Assert.Equal(changes.UsersChanges[0].ChangeColorName, added.TextColor);
+            var deleted = units[1].Changes.Last().Changes.Single();
+            Assert.True(deleted.Deleted);
+            Assert.Equal("z dniem ogłoszenia", deleted.Text);
+            Assert.Equal("Bogdan Nowak", deleted.AuthorKey);
+            Assert.Equal(changes.UsersChanges[1].ChangeColorName, deleted.TextColor);
+        }
+
+        [Fact]
+        public void AChangeAcceptedAndOneRejectedFromTheTextsMenuChangeTheTextAndAreSavedWithThePackage()
+        {
+            string path = Path.Combine(dir, "akt.zipx");
+            config.EditorSettings.UserName = "Anna Kowalska";
+            var form = OpenTrackedWindow(path);
+            try
+            {
+                TwoUsersEditInTheWindow(form);
+                DecideInTheWindow(form);
+
+                // the addition stays and the struck-out text is back, both unmarked
+                Assert.Contains("§ 1. Rada gminy ustala stawki opłaty.", form.MainEditor.Text);
+                Assert.Contains("§ 2. Uchwała wchodzi w życie z dniem ogłoszenia.", form.MainEditor.Text);
+                Assert.DoesNotContain("tekst-", form.MainEditor.GetXml(false).ToString());
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            var read = new ZipxConfiguration().LoadFromZipx(path).UnitTrackingChanges.SelectMany(x => x.Changes).ToList();
+            var added = read.Single(x => x.Added);
+            Assert.Equal(UnitTrackingChangeStatus.Accepted, added.Status);
+            Assert.Equal("Akceptacja z uwagami", added.AcceptanceType);
+            Assert.Equal("Bogdan Nowak", added.StatusAuthor);
+            var deleted = read.Single(x => x.Deleted);
+            Assert.Equal(UnitTrackingChangeStatus.Rejected, deleted.Status);
+            Assert.Equal("Odrzucenie merytoryczne", deleted.AcceptanceType);
+        }
+
+        [Fact]
+        public void TheUnitsChangeReportOfThePanelListsItsChangesAndBothUsers()
+        {
+            config.EditorSettings.UserName = "Anna Kowalska";
+            config.EditorSettings.UserFunction = "radca prawny";
+            var form = OpenTrackedWindow(Path.Combine(dir, "akt.zipx"));
+            // the report shows in its window, which is closed as soon as it is open
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "WordPreviewDialogForm").ToList().ForEach(x => x.Close());
+            try
+            {
+                TwoUsersEditInTheWindow(form);
+                DecideInTheWindow(form);
+
+                // "Raport zmian" of § 2 (the act's third paragraph) in the table of contents
+                var toc = form.NavigateControl.TOC;
+                toc.DoNavigate(toc.GetTableOfContentTreeElementByParagraphIndex(2));
+                closer.Start();
+                Field<ToolStripMenuItem>(toc, "mnuTrackingChangesReport").PerformClick();
+
+                string path = Directory.GetFiles(Path.Combine(form.ZipxConf.Settings.TemporaryDirectory, form.ZipxConf.Mark.Id), "*.docx").Single();
+                using (var docx = OpenXml.Packaging.WordprocessingDocument.Open(path, false))
+                {
+                    var body = docx.MainDocumentPart.Document.Body;
+                    var users = body.Elements<OpenXml.Wordprocessing.Table>().First().Elements<OpenXml.Wordprocessing.TableRow>()
+                        .Select(r => r.Elements<OpenXml.Wordprocessing.TableCell>().Select(c => c.InnerText).ToArray()).ToList();
+                    Assert.Contains(users, r => r[0].StartsWith("Anna Kowalska") && r[3] == "1" && r[4] == "1");
+                    Assert.Contains(users, r => r[0].StartsWith("Bogdan Nowak") && r[3] == "1" && r[4] == "0");
+
+                    string text = body.InnerText;
+                    Assert.Contains("Jednostka:§ 2", text);
+                    Assert.DoesNotContain("Jednostka:§ 1", text);
+                    Assert.Contains("Bogdan Nowak (sekretarz, ) zaproponował usunięcie treści.", text);
+                    Assert.Contains("Bogdan Nowak (sekretarz, ) odrzucił(a) poprawkę dnia", text);
+                }
+            }
+            finally
+            {
+                closer.Dispose();
+                Close(form);
+            }
         }
     }
 }

@@ -75,7 +75,7 @@ namespace VELVENEX.Editor.UI.Forms
         {
             using (var controller = new TrackingChangesReportController())
             {
-                controller.BuildReport(this.ZipxConf, unit: e.Entity.Xml.Name.LocalName.GetRedactionalUnit(), unitNumber: e.Entity.UnitNumber, attachmentId: e.Entity.Id);
+                controller.BuildReport(this.ZipxConf, TrackingChangesReportShowOption.InternalWindow, e.Entity.Xml.Name.LocalName.GetRedactionalUnit(), e.Entity.UnitNumber, e.Entity.Id);
             }
         }
 
