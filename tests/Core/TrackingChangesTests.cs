@@ -354,6 +354,10 @@ namespace Tests.Core
             }
             var conf = new ZipxConfiguration().LoadFromZipx(path);
             conf.UnitTrackingChanges.TrackingChangesMode = true;
+            // the spell checker's dictionaries are not beside the tests; the document options a new act gets from the
+            // configuration (the tests' configuration has none)
+            conf.Settings.UseSpellChecker = false;
+            conf.DocumentOptions = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default;
             conf.AddToZipx(path);
 
             string fileName = path;
@@ -378,7 +382,7 @@ namespace Tests.Core
         }
 
         /// <summary>
-        /// Anna (the user of the options when the window opened) types "stawki" before "opłaty" in § 1 and saves;
+        /// Anna (the user of the options when the window opened) types "stawki " before "opłaty" in § 1 and saves;
         /// with the user name changed to Bogdan's in the options, Bogdan strikes out "z dniem ogłoszenia" in § 2 with
         /// Delete. The keys go to the editor's keyboard service as the window's keys do.
         /// </summary>
@@ -387,9 +391,9 @@ namespace Tests.Core
             var editor = Assert.IsType<TrackingChangesEditorControl>(form.MainEditor);
             var keys = editor.GetService<IKeyboardHandlerService>();
             editor.Document.CaretPosition = editor.Document.FindAll("opłaty.", SearchOptions.None)[0].Start;
-            foreach (char c in "stawki")
+            foreach (char c in "stawki ")
             {
-                var key = new KeyEventArgs((Keys)char.ToUpperInvariant(c));
+                var key = new KeyEventArgs(c == ' ' ? Keys.Space : (Keys)char.ToUpperInvariant(c));
                 keys.OnKeyDown(key);
                 keys.OnKeyPress(new KeyPressEventArgs(c));
                 keys.OnKeyUp(key);
@@ -417,7 +421,7 @@ namespace Tests.Core
             {
                 editor.Document.CaretPosition = editor.Document.CreatePosition(editor.Document.FindAll(decision.Item1, SearchOptions.None)[0].Start.ToInt() + 2);
                 typeof(EditorControl).GetMethod("ShowPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
-                var menu = Field<PopupMenu>(editor, "popupMenu");
+                var menu = (PopupMenu)typeof(EditorControl).GetField("popupMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
                 menu.HidePopup();
                 menu.ItemLinks.Cast<BarItemLink>().Single(x => x.Item.Caption == decision.Item2).Item.PerformClick();
             }
@@ -448,7 +452,7 @@ namespace Tests.Core
             Assert.Equal(new[] { "§ 1", "§ 2" }, units.Select(x => x.GetFullNumber()));
             var added = units[0].Changes.Last().Changes.Single();
             Assert.True(added.Added);
-            Assert.Equal("stawki", added.Text);
+            Assert.Equal("stawki ", added.Text);
             Assert.Equal("Anna Kowalska", added.AuthorKey);
             Assert.Equal(changes.UsersChanges[0].ChangeColorName, added.TextColor);
             var deleted = units[1].Changes.Last().Changes.Single();
