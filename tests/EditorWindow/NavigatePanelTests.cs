@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,9 +22,12 @@ using Solmeren.Security.Forms;
 using Solmeren.Security.SBXML.Signing;
 using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Data;
+using VELVENEX.Editor.Core.Forms;
 using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
@@ -217,6 +221,56 @@ namespace Tests.EditorWindow
                 var signature = root.Nodes.Cast<TreeListNode>().Single();
                 Assert.Contains("Jan Testowy", signature.GetValue(0).ToString());
                 Assert.Contains("Podpis całego dokumentu", signature.GetValue(0).ToString());
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+        [Fact]
+        public void ATrackingChangesPackageShowsItsUsersInTheLegendAndTheHistoryListsThemWithoutRenumberingThePackage()
+        {
+            string path = CreatePackage(Text);
+            var conf = new ZipxConfiguration().LoadFromZipx(path);
+            conf.UnitTrackingChanges.TrackingChangesMode = true;
+            conf.UnitTrackingChanges.UsersChanges.Add(new UserTrackingChange { Key = "Anna Kowalska", UserName = "Anna Kowalska", AuthorName = "Anna Kowalska", ChangeColor = Color.Red, ChangesCount = 1 });
+            conf.UnitTrackingChanges.UsersChanges.Add(new UserTrackingChange { Key = "Bogdan Nowak", UserName = "Bogdan Nowak", AuthorName = "Bogdan Nowak", ChangeColor = Color.Blue, ChangesCount = 1 });
+            conf.AddToZipx(path);
+            // tracking-changes mode asks for the user's name in the options
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().ConfigFile.EditorSettings.UserName = "Anna Kowalska";
+
+            var form = Open(path);
+            try
+            {
+                var legend = All(form.NavigateControl).OfType<GroupControl>().Single(x => x.Text == "Legenda");
+                Assert.True(legend.Visible);
+                var colors = Assert.IsAssignableFrom<IEnumerable<UserTrackingChangeColor>>(All(legend).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource);
+                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, colors.Select(x => x.UserName));
+
+                // "Pokaż historię zmian" opens the history dialog; it is read and closed while it shows
+                object history = null;
+                string caption = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<GridDialogForm>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        caption = dialog.CaptionText;
+                        history = All(dialog).OfType<DevExpress.XtraGrid.GridControl>().First().DataSource;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                All(legend).OfType<Button>().Single().PerformClick();
+                timer.Dispose();
+
+                Assert.Contains("Autor dokumentu", caption);
+                var changes = Assert.IsAssignableFrom<IEnumerable<UserTrackingChange>>(history).ToList();
+                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, changes.Select(x => x.Key));
+                Assert.Equal(new[] { 1, 1 }, changes.Select(x => x.ChangeNumber));
+                Assert.Equal(new[] { 0, 0 }, form.ZipxConf.UnitTrackingChanges.UsersChanges.Select(x => x.ChangeNumber));
             }
             finally
             {
