@@ -445,7 +445,10 @@ namespace VELVENEX.Editor.UI.Forms
                     this.ZipxConf.AddToZipx(zipx);
                 }
 
-                this.XmlTabHelper.GetLegalActXml(true, true);
+                if (!this.ZipxConf.Mark.IsLocked)
+                {
+                    this.XmlTabHelper.GetLegalActXml(true, true);
+                }
 
                 this.IsModified = false;
                 this.DocumentSaved?.Invoke(this, EventArgs.Empty);
