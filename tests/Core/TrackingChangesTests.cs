@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.Services;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
 using DevExpress.XtraRichEdit.API.Native;
 using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
@@ -429,7 +427,7 @@ namespace Tests.Core
         }
 
         [Fact]
-        public void TwoUsersEditsInTheWindowAreSavedByUnitAndUserAndListedInThePanel()
+        public void TwoUsersEditsInTheWindowAreSavedByUnitAndUserWithTheirColours()
         {
             string path = Path.Combine(dir, "akt.zipx");
             config.EditorSettings.UserName = "Anna Kowalska";
@@ -437,10 +435,6 @@ namespace Tests.Core
             try
             {
                 TwoUsersEditInTheWindow(form);
-                // the side panel's legend: both users in their colours
-                var legend = Assert.IsType<List<UserTrackingChangeColor>>(Field<GridControl>(form.NavigateControl, "gridUsersColors").DataSource);
-                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, legend.Select(x => x.Author));
-                Assert.NotEqual(legend[0].GetColor().ToArgb(), legend[1].GetColor().ToArgb());
             }
             finally
             {

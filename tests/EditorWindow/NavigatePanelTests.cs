@@ -233,7 +233,7 @@ namespace Tests.EditorWindow
             string path = CreatePackage(Text);
             var conf = new ZipxConfiguration().LoadFromZipx(path);
             conf.UnitTrackingChanges.TrackingChangesMode = true;
-            conf.UnitTrackingChanges.UsersChanges.Add(new UserTrackingChange { Key = "Anna Kowalska", UserName = "Anna Kowalska", AuthorName = "Anna Kowalska", ChangeColor = Color.Red, ChangesCount = 1 });
+            conf.UnitTrackingChanges.UsersChanges.Add(new UserTrackingChange { Key = "Anna Kowalska", UserName = "Anna Kowalska", AuthorName = "Anna Kowalska", ChangeColor = Color.Navy, ChangesCount = 1 });
             conf.UnitTrackingChanges.UsersChanges.Add(new UserTrackingChange { Key = "Bogdan Nowak", UserName = "Bogdan Nowak", AuthorName = "Bogdan Nowak", ChangeColor = Color.Blue, ChangesCount = 1 });
             conf.AddToZipx(path);
             // tracking-changes mode asks for the user's name in the options
@@ -245,7 +245,7 @@ namespace Tests.EditorWindow
                 var legend = All(form.NavigateControl).OfType<GroupControl>().Single(x => x.Text == "Legenda");
                 Assert.True(legend.Visible);
                 var colors = Assert.IsAssignableFrom<IEnumerable<UserTrackingChangeColor>>(All(legend).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource);
-                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, colors.Select(x => x.UserName));
+                Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, colors.Select(x => x.Author));
 
                 // "Pokaż historię zmian" opens the history dialog; it is read and closed while it shows
                 object history = null;

@@ -1,5 +1,6 @@
 using DevExpress.Services;
 using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 
 namespace VELVENEX.Editor.Core.Controls
 {
@@ -10,8 +11,8 @@ namespace VELVENEX.Editor.Core.Controls
     /// </summary>
     public class TrackingChangesEditorControl : EditorControl
     {
-        public TrackingChangesEditorControl(IZipxConfiguration zipxConf)
-            : base(zipxConf)
+        public TrackingChangesEditorControl(IZipxConfiguration zipxConf, InternalRelationType relationType = InternalRelationType.Cover)
+            : base(zipxConf, relationType)
         {
             this.TrackingChanges = true;
 
