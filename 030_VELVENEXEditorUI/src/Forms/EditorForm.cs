@@ -193,7 +193,7 @@ namespace VELVENEX.Editor.UI.Forms
             tabMain.Name = "tabMain";
             tabMain.Text = "Dokument główny";
 
-            var mainEditor = new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
+            var mainEditor = this.ZipxConf.UnitTrackingChanges.TrackingChangesMode ? new TrackingChangesEditorControl(this.ZipxConf) { Dock = DockStyle.Fill } : new EditorControl(this.ZipxConf) { Dock = DockStyle.Fill };
             mainEditor.ContentChanged += Editor_ContentChanged;
             tabMain.Controls.Add(mainEditor);
             this.RefreshRibbon();
@@ -355,6 +355,7 @@ namespace VELVENEX.Editor.UI.Forms
 
                 this.Text = Path.GetFileNameWithoutExtension(this.FileName);
                 this.IsModified = false;
+                this.InitializeTrackingChanges();
             }
             catch (Exception ex)
             {
@@ -441,6 +442,7 @@ namespace VELVENEX.Editor.UI.Forms
                     }
                     this.SaveInternalDocuments(zipx);
 
+                    this.RecordTrackingChanges();
                     this.ZipxConf.AddToZipx(zipx);
                 }
 
