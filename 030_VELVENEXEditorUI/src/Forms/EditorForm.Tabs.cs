@@ -107,16 +107,16 @@ namespace VELVENEX.Editor.UI.Forms
         }
 
         /// <summary>
-        /// The tab headers are shown once the window holds more than its main document.
+        /// The attachment items show only for a document that is not locked (signed or frozen).
         /// </summary>
         public void setTabHeaderButtonsVisibility()
         {
-            this.EditorTabs.ShowTabHeader = this.AttachmentCount > 0 ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
+            this.rpgAttachments.Visible = !this.ZipxConf.Mark.IsLocked;
         }
 
         public void ShowTabHeaders()
         {
-            this.setTabHeaderButtonsVisibility();
+            this.EditorTabs.ShowTabHeaders();
         }
 
         /// <summary>

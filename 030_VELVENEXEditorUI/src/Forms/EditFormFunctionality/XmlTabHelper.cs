@@ -191,7 +191,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                             orientation = PageOrientationOptions.Landscape;
                                     }
 
-                                    var attachmentXML = editor.GetXml(saveImages, relation, md5, orientation);
+                                    // A binary tab has no editor; the XML of a binary attachment is made from its relation alone.
+                                    var attachmentXML = (editor ?? Form.MainEditor).GetXml(saveImages, relation, md5, orientation);
 
                                     // After the break is added the flag is reset. A binary
                                     // attachment does not record its own orientation, so the next

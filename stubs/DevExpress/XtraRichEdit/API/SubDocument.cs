@@ -157,8 +157,13 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
             return MakeRange(start, start + len);
         }
 
+        /// <summary>Inserts the document of a file (as the editor's InsertDocument hands it); a string that names no file is taken as the content itself.</summary>
         public DocumentRange InsertDocumentContent(DocumentPosition pos, string content, DocumentFormat format)
         {
+            if (File.Exists(content))
+            {
+                using (var s = File.OpenRead(content)) return InsertModel(pos.ToInt(), Formats.DocumentIO.Load(s, Formats.DocumentIO.Detect(content, format)));
+            }
             var model = Formats.DocumentIO.Load(new MemoryStream(Formats.DocumentIO.ContentBytes(content, format)), format);
             return InsertModel(pos.ToInt(), model);
         }
