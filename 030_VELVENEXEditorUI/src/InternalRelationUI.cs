@@ -7,7 +7,6 @@ using Legislator.DependencyInjection;
 using CommonShared.Extensions;
 using System;
 using System.Linq;
-using CommonShared.Enumerations;
 using CommonShared;
 using System.Windows.Forms;
 using System.IO;

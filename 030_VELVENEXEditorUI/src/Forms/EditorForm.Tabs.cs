@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet.UI;
 using DevExpress.XtraTab;

@@ -3,7 +3,6 @@ using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
-using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using VELVENEX.Editor.Common.Commands;
 using VELVENEX.Editor.Common.Controls;

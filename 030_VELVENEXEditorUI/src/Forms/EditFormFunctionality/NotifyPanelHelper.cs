@@ -6,7 +6,6 @@ using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using CommonShared;
-using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
