@@ -169,6 +169,8 @@ namespace Tests.EditorWindow
                 Assert.Equal(InternalRelationType.Attachment, relation.RelationType);
                 Assert.Equal("1", relation.Number);
                 var editor = form.getEditor(tab);
+                // the attachment's header, made from the act's mark
+                Assert.Contains("Załącznik do uchwały Nr XII/45/2024", editor.Text);
                 editor.Document.AppendText("Wykaz jednostek budżetowych");
                 Assert.True(form.Save(false, true));
             }
