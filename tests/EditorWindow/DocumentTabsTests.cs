@@ -96,8 +96,6 @@ namespace Tests.EditorWindow
         {
             string fileName = path;
             var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
-            // 018's checker writes its files beside the entry assembly, which the test host lacks
-            form.ZipxConf.Settings.UseSpellChecker = false;
             form.OpenFile(fileName);
             form.Show();
             var watch = Stopwatch.StartNew();
