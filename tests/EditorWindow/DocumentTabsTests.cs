@@ -96,8 +96,6 @@ namespace Tests.EditorWindow
         {
             string fileName = path;
             var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
-            // 018's checker writes its files beside the entry assembly, which the test host lacks
-            form.ZipxConf.Settings.UseSpellChecker = false;
             form.OpenFile(fileName);
             form.Show();
             var watch = Stopwatch.StartNew();
@@ -169,6 +167,8 @@ namespace Tests.EditorWindow
                 Assert.Equal(InternalRelationType.Attachment, relation.RelationType);
                 Assert.Equal("1", relation.Number);
                 var editor = form.getEditor(tab);
+                // the attachment's header, made from the act's mark
+                Assert.Contains("Załącznik do uchwały Nr XII/45/2024", editor.Text);
                 editor.Document.AppendText("Wykaz jednostek budżetowych");
                 Assert.True(form.Save(false, true));
             }

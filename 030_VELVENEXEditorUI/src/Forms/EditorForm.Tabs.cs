@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraSpreadsheet.UI;
 using DevExpress.XtraTab;
@@ -107,16 +106,16 @@ namespace VELVENEX.Editor.UI.Forms
         }
 
         /// <summary>
-        /// The tab headers are shown once the window holds more than its main document.
+        /// The attachment items show only for a document that is not locked (signed or frozen).
         /// </summary>
         public void setTabHeaderButtonsVisibility()
         {
-            this.EditorTabs.ShowTabHeader = this.AttachmentCount > 0 ? DevExpress.Utils.DefaultBoolean.True : DevExpress.Utils.DefaultBoolean.False;
+            this.rpgAttachments.Visible = !this.ZipxConf.Mark.IsLocked;
         }
 
         public void ShowTabHeaders()
         {
-            this.setTabHeaderButtonsVisibility();
+            this.EditorTabs.ShowTabHeaders();
         }
 
         /// <summary>
