@@ -90,6 +90,7 @@ namespace Tests.LegislatorBackstageViewControls
         [InlineData("NewAmendmentItemClick")]
         [InlineData("NewConsolidationItemClick")]
         [InlineData("NewFromExistingItemClick")]
+        [InlineData("NewTrackingChangesAmendmentItemClick")]
         [InlineData("NewTechnicalAmendmentItemClick")]
         [InlineData("NewAttachmentModeDocumentItemClick")]
         [InlineData("NewBasedXmlFileItemClick")]

@@ -142,6 +142,7 @@ namespace Tests.MainProgram
         [Theory]
         [InlineData("NewAmendmentItemClick", "CreateNewAmendment")]
         [InlineData("NewConsolidationItemClick", "CreateNewConsolidation")]
+        [InlineData("NewTrackingChangesAmendmentItemClick", "CreateNewTrackingChangesAmendment")]
         [InlineData("NewTechnicalAmendmentItemClick", "CreateNewTechnicalAmendment")]
         [InlineData("NewAttachmentModeDocumentItemClick", "CreateNewAttachmentModeDocument")]
         [InlineData("NewMagicFileItemClick", "ShowMagicMainForm")]

@@ -39,7 +39,8 @@ namespace Legislator.BackstageViewControls.ContentControls
                     contentControl.AddTiles(
                         Tile(nameof(ITemplatesController.NewEmptyItemClick), "Nowy akt prawny", "Utwórz nowy plik dokumentu aktu prawnego w formacie ZIPX. Dodawaj treść aktu, obrazy i tabele oraz inne zasoby."),
                         Tile(nameof(ITemplatesController.NewAmendmentItemClick), "Nowy akt zmieniający", "Utwórz nowy plik dokumentu aktu prawnego zawierający zmiany do innych aktów prawnych."),
-                        Tile(nameof(ITemplatesController.NewFromExistingItemClick), "Nowy w trybie śledzenia zmian", "Utwórz nowy akt zmieniający w trybie śledzenia zmian treści tekstu źródłowego lub ostatniego tekstu ujednoliconego."),
+                        Tile(nameof(ITemplatesController.NewTrackingChangesAmendmentItemClick), "Nowy w trybie śledzenia zmian", "Utwórz nowy akt zmieniający w trybie śledzenia zmian treści tekstu źródłowego lub ostatniego tekstu ujednoliconego."),
+                        Tile(nameof(ITemplatesController.NewFromExistingItemClick), "Nowy na podstawie istniejącego", "Utwórz nowy dokument na podstawie istniejącego pliku dokumentu aktu prawnego."),
                         Tile(nameof(ITemplatesController.NewConsolidationItemClick), "Nowe obwieszczenie t.j.", "Utwórz nowy plik dokumentu zawierający obwieszczenie o ogłoszeniu tekstu jednolitego aktu prawnego."),
                         Tile(nameof(ITemplatesController.NewTechnicalAmendmentItemClick), "Nowa poprawka techniczna", "Utwórz nowy dokument poprawki technicznej."),
                         Tile(nameof(ITemplatesController.NewAttachmentModeDocumentItemClick), "Nowy dokument w trybie załącznika", "Utwórz nowy dokument o budowie załącznika."),

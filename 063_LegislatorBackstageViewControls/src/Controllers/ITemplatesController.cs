@@ -21,6 +21,7 @@ namespace Legislator.BackstageViewControls.Controllers
         event EventHandler NewAmendmentItemClick;
         event EventHandler NewConsolidationItemClick;
         event EventHandler NewFromExistingItemClick;
+        event EventHandler NewTrackingChangesAmendmentItemClick;
         event EventHandler NewTechnicalAmendmentItemClick;
         event EventHandler NewAttachmentModeDocumentItemClick;
         event EventHandler NewBasedXmlFileItemClick;

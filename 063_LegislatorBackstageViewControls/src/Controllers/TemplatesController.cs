@@ -21,6 +21,7 @@ namespace Legislator.BackstageViewControls.Controllers
         public event EventHandler NewAmendmentItemClick { add { AddItemClick(nameof(NewAmendmentItemClick), value); } remove { RemoveItemClick(nameof(NewAmendmentItemClick), value); } }
         public event EventHandler NewConsolidationItemClick { add { AddItemClick(nameof(NewConsolidationItemClick), value); } remove { RemoveItemClick(nameof(NewConsolidationItemClick), value); } }
         public event EventHandler NewFromExistingItemClick { add { AddItemClick(nameof(NewFromExistingItemClick), value); } remove { RemoveItemClick(nameof(NewFromExistingItemClick), value); } }
+        public event EventHandler NewTrackingChangesAmendmentItemClick { add { AddItemClick(nameof(NewTrackingChangesAmendmentItemClick), value); } remove { RemoveItemClick(nameof(NewTrackingChangesAmendmentItemClick), value); } }
         public event EventHandler NewTechnicalAmendmentItemClick { add { AddItemClick(nameof(NewTechnicalAmendmentItemClick), value); } remove { RemoveItemClick(nameof(NewTechnicalAmendmentItemClick), value); } }
         public event EventHandler NewAttachmentModeDocumentItemClick { add { AddItemClick(nameof(NewAttachmentModeDocumentItemClick), value); } remove { RemoveItemClick(nameof(NewAttachmentModeDocumentItemClick), value); } }
         public event EventHandler NewBasedXmlFileItemClick { add { AddItemClick(nameof(NewBasedXmlFileItemClick), value); } remove { RemoveItemClick(nameof(NewBasedXmlFileItemClick), value); } }

@@ -173,6 +173,7 @@ namespace Legislator.UI
       this.BackstageView.TemplatesControlController.TemplatesController.NewAmendmentItemClick += new EventHandler(this.TemplatesController_NewAmendmentItemClick);
       this.BackstageView.TemplatesControlController.TemplatesController.NewConsolidationItemClick += new EventHandler(this.TemplatesController_NewConsolidationItemClick);
       this.BackstageView.TemplatesControlController.TemplatesController.NewFromExistingItemClick += new EventHandler(this.TemplatesController_NewFromExistingItemClick);
+      this.BackstageView.TemplatesControlController.TemplatesController.NewTrackingChangesAmendmentItemClick += new EventHandler(this.TemplatesController_NewTrackingChangesAmendmentItemClick);
       this.BackstageView.TemplatesControlController.TemplatesController.NewTechnicalAmendmentItemClick += new EventHandler(this.TemplatesController_NewTechnicalAmendmentItemClick);
       this.BackstageView.TemplatesControlController.TemplatesController.NewAttachmentModeDocumentItemClick += new EventHandler(this.TemplatesController_NewAttachmentModeDocumentItemClick);
       this.BackstageView.TemplatesControlController.TemplatesController.NewBasedXmlFileItemClick += new EventHandler(this.TemplatesController_NewBasedXmlFileItemClick);
@@ -660,6 +661,14 @@ namespace Legislator.UI
     private void TemplatesController_NewTechnicalAmendmentItemClick(object sender, EventArgs e)
     {
       IOpenedFile openedFile = this.CreateFileController.CreateNewTechnicalAmendment(null);
+      if (!openedFile.Succeed)
+        return;
+      this.OpenFileController.OpenFile(openedFile.FilePath, this, true);
+    }
+
+    private void TemplatesController_NewTrackingChangesAmendmentItemClick(object sender, EventArgs e)
+    {
+      IOpenedFile openedFile = this.CreateFileController.CreateNewTrackingChangesAmendment();
       if (!openedFile.Succeed)
         return;
       this.OpenFileController.OpenFile(openedFile.FilePath, this, true);

@@ -341,6 +341,33 @@ namespace Legislator.UI.Controllers
         }
 
         /// <summary>
+        /// Tworzony w trybie śledzenia zmian treści aktu pobranego z SOLLALOR
+        /// </summary>
+        public IOpenedFile CreateNewTrackingChangesAmendment()
+        {
+            var filePath = default(string);
+            ThrowIfFreeVersion();
+            if (LoginToSollalorApi())
+            {
+                if (ConfigFileController.ConfigFile.LegislativeBodies.GetDefault().IsNotNull())
+                {
+                    using (var zalnolio = new ZalnolioController())
+                    {
+                        zalnolio.ClearEvents();
+                        zalnolio.Progress += zalnolio_Process;
+                        zalnolio.ProcessEnd += zalnolio_ProcessEnd;
+                        filePath = zalnolio.CreateNewTrackingChangesAmendment();
+                    }
+                }
+                else
+                {
+                    throw new Exception($"Nie zdefiniowano organów wydających!");
+                }
+            }
+            return new OpenedFile() { Succeed = filePath.FileExists() && new FileInfo(filePath).Length > 1, FilePath = filePath };
+        }
+
+        /// <summary>
         /// Tworzony na podstawie modelu dokumentu Załącznika
         /// </summary>
         public IOpenedFile CreateNewAttachmentModeDocument(string filePath = null)

@@ -19,6 +19,8 @@ namespace Legislator.UI.Controllers
 
         IOpenedFile CreateNewTechnicalAmendment(string filePath = null);
 
+        IOpenedFile CreateNewTrackingChangesAmendment();
+
         IOpenedFile CreateNewAttachmentModeDocument(string filePath = null);
 
         /// <summary>
