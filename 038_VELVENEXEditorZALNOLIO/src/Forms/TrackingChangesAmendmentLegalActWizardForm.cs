@@ -188,6 +188,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
 								zipxConfiguration.Mark.SollalorLegalActId = Document.LegalAct.Id.ToString();
 								// Id markera w SOLLALOR (nie mylić z elementem Guid repliki markera po znaku identyfikacyjnym unitId!)
 								zipxConfiguration.Mark.SollalorLegalActGuid = Document.LegalAct.MarkId;
+								zipxConfiguration.Mark.TrackingChangesMode = true;
 
 								var journalMark = Document.SollalorMark.Journal;
 								// When the journal mark is not empty, Year, Number and Position
