@@ -213,6 +213,54 @@ namespace Tests.EditorServices
         }
 
         [Fact]
+        public void TheTrackingChangesTileMakesAPackageOfTheChosenActInTrackingChangesMode()
+        {
+            // "Nowy w trybie śledzenia zmian": after the sign-in, 038's wizard downloads the act chosen on the server
+            // into a package that opens in tracking-changes mode.
+            string act = Package("akt.zipx", LegalActType.uchwala, "XII/45/2024", "Rada Miasta Testowo", "Rady Miasta Testowo", "w sprawie budżetu miasta");
+            server.Store.SavePart("seed", 1, File.ReadAllBytes(act));
+            server.Store.Merge("seed", "akt.zipx");
+            server.Store.SaveDocument(new Dictionary<string, object> { { "InstitutionId", 55 }, { "DocumentMetric", server.Store.ReadTitle("seed", "akt.zipx") },
+                { "FileModels", new System.Collections.ArrayList { new Dictionary<string, object> { { "Name", "akt.zipx" }, { "FileIdentiefier", "seed" }, { "IsZipxAttachment", true } } } } });
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().ConfigFile.LegislativeBodies.Add(new LegislativeBodyData(null) { NameNominative = "Rada Miasta Testowo", NameGenitive = "Rady Miasta Testowo", IsDefault = true });
+            Legislator.IOpenedFile created = null;
+
+            Answered(() => created = DependencyInjectionController.Instance.GetInstance<ICreateFileControllerSingleton>().CreateNewTrackingChangesAmendment(), form =>
+            {
+                if (form.Text == VELVENEX.Editor.Sollalor.Program.CAPTION && form.Controls.OfType<TextEdit>().Any())
+                    SignIn(form);
+                else if (form is SelectLegalActForm)
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        var menu = Tests.SystemPart.Ui.Find<SelectLegalActAdvanceMenuControl>(form);
+                        Tests.SystemPart.Ui.Find<TextEdit>(menu, t => t.Name == "txtTitle").Text = "budżetu";
+                        Tests.SystemPart.Ui.Find<SimpleButton>(menu, b => b.Text == "Wyszukaj").PerformClick();
+                        Tests.SystemPart.Ui.Find<SimpleButton>(form, b => b.Text == "Wybierz").PerformClick();
+                    }));
+                else
+                    // the wizard: Next chooses the act, then Next downloads it and Finish ends
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        var next = Tests.SystemPart.Ui.Find<Button>(form, b => b.Text.Contains("Next"));
+                        next.PerformClick();
+                        Tests.SystemPart.Ui.Pump(10000, () => next.Enabled);
+                        next.PerformClick();
+                        next.PerformClick();
+                    }));
+                return true;
+            });
+
+            Assert.True(created.Succeed);
+            using (var zipx = ZipxFileController.Open(created.FilePath))
+            {
+                var configuration = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>().LoadZipxConf(zipx);
+                Assert.True(configuration.UnitTrackingChanges.TrackingChangesMode);
+                Assert.Equal("w sprawie budżetu miasta", configuration.Mark.FullTitle.Title);
+                Assert.True(zipx.FileExists(ZipxFiles.MAIN_EDIT));
+            }
+        }
+
+        [Fact]
         public void TheActSelectionListsTheActsOfTheChosenCollection()
         {
             // an act of each legislative body, hence of each collection
