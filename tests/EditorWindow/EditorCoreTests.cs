@@ -136,6 +136,7 @@ namespace Tests.EditorWindow
                 RibbonItem(form, "Stosowanie formatowania").PerformClick();
 
                 Assert.StartsWith("Uchwała Nr XII/45/2024", form.MainEditor.Text);
+                Assert.Contains("§ 1.", form.MainEditor.Text.Replace('\u00A0', ' '));
                 Assert.Contains("Uchwala się budżet gminy Testowo na rok 2024.", form.MainEditor.Text);
                 Assert.True(form.ZipxConf.Settings.IsFormatted);
             }

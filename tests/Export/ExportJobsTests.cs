@@ -104,8 +104,6 @@ namespace Tests.Export
             {
                 DocumentOptions = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default
             };
-            // The number written in the line of the text.
-            conf.DocumentOptions.Paragraf.NrPosition = CommonShared.Enumerations.NumberPosition.inline;
 
             using (var builder = new LegalActBuilder(conf, new Document(), xml, NewDir()))
             {

@@ -420,6 +420,8 @@ namespace VELVENEX.Export.DocumentElements
                         }
                         retVal.Add(aParagraph);
                         break;
+                    case NumberPosition.Left:
+                    case NumberPosition.InDocumentRedactionBefore:
                     case NumberPosition.inline:
                         status = this.insertHistoricalStartChar(retVal);
                         if (this.Element.Attribute ("nr-indeks-gorny").IsNotNull()) {
