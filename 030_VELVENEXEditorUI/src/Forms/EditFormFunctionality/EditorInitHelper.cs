@@ -393,6 +393,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                     this.Form.MainEditor.BeforeShowPopupMenu += this.Form.Editor_BeforeShowPopupMenu;
 
+                    this.Form.MainEditor.LegalBasisFound += this.Form.Editor_LegalBasisFound;
+
                     //Dodaj obsługę zdarzenia aktywacji formatki
                     //wczytywanie pasków narzędzi na ekranie
                     this.Form.Activated += (o, e) => { this.MergeRibbons(false); };
