@@ -1,0 +1,146 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Legislator.Configuration;
+using Legislator.Configuration.Controllers;
+using Legislator.DependencyInjection;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.WindowsForms.Splash;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.Core.Controls;
+using VELVENEX.Editor.UI;
+using VELVENEX.Editor.UI.Forms;
+using VELVENEX.Legalis;
+using VELVENEX.Legalis.Controllers;
+using Xunit;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
+
+namespace Tests.EditorWindow
+{
+    /// <summary>
+    /// Enter after a "Na podstawie…" paragraph of a package the main program opens: the Legalis
+    /// service (here a listener of the test) recognises the act, which shows in the side panel.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class LegalBasisPanelTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "legalbasis-" + Guid.NewGuid().ToString("N"));
+
+        public LegalBasisPanelTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            Directory.CreateDirectory(dir);
+            VelvenexConfigFile.CustomDirectory = dir;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
+            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+        }
+
+        public void Dispose()
+        {
+            VelvenexConfigFile.CustomDirectory = null;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        private const string LegalBasis = "Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym uchwala się, co następuje:";
+
+        private const string Recognition = @"{ ""DefaultLegalBasisText"": ""Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym"",
+  ""LegalBasisActsTree"": [ { ""Display"": ""Ustawa z dnia 8 marca 1990 r. o samorządzie gminnym"", ""Title"": ""o samorządzie gminnym"", ""SolmerenSipId"": 16793509,
+    ""RelationKind"": ""MainAct"", ""Type"": ""Ustawa"", ""Status"": ""Current"", ""ExternalActInfo"": { ""Journal"": { ""Type"": ""Dz. U."", ""Year"": 2024, ""Position"": 609 }, ""Status"": ""Current"" },
+    ""Units"": [ { ""Display"": ""art. 18 ust. 2 pkt 15"", ""SolmerenSipId"": 1679350901, ""FullUnitMark"": ""art. 18 ust. 2 pkt 15"", ""Status"": ""Current"" } ] } ] }";
+
+        [Fact]
+        public void EnterAfterTheLegalBasisShowsTheRecognisedActInTheSidePanel()
+        {
+            string path = Path.Combine(dir, "akt.zipx");
+            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
+            using (var server = new RichEditDocumentServer())
+            using (var content = new MemoryStream())
+            using (var zipx = ZipxFileController.Create(mark, path, null))
+            {
+                server.Text = LegalBasis + "\r\n§ 1. Uchwala się budżet gminy Testowo na rok 2024.";
+                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
+                zipx.SaveAll();
+            }
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var legalis = (CurrentLegalRegulationsControllerSingleton)DependencyInjectionController.Instance.GetInstance<ICurrentLegalRegulationsControllerSingleton>();
+            string serviceUrl = legalis.ServiceUrl;
+            legalis.ServiceUrl = "http://localhost:" + port + "/";
+
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(legalis.ServiceUrl);
+                listener.Start();
+                string request = null;
+                var serve = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    request = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    byte[] body = Encoding.UTF8.GetBytes(Recognition);
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
+                string fileName = path;
+                var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
+                form.ZipxConf.Settings.UseSpellChecker = false;
+                try
+                {
+                    form.OpenFile(fileName);
+                    form.Show();
+                    var watch = Stopwatch.StartNew();
+                    while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+                        Application.DoEvents();
+
+                    // Enter at the end of the legal basis, as the keyboard gives it to the editor
+                    var editor = form.MainEditor;
+                    editor.Document.CaretPosition = editor.Document.CreatePosition(LegalBasis.Length);
+                    var key = new KeyEventArgs(Keys.Return);
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { key });
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.Return) });
+
+                    Assert.True(serve.Wait(10000));
+                    Assert.Contains("o samorządzie gminnym", request);
+                    watch.Restart();
+                    while (form.ZipxConf.ExternalRelations.SolmerenLegalBasis.LegalBasisActsTree == null && watch.ElapsedMilliseconds < 10000)
+                        Application.DoEvents();
+
+                    var panel = form.NavigateControl.GetControl<RegulationUsageControl>();
+                    Assert.NotNull(panel);
+                    var tree = (TreeList)typeof(RegulationUsageControl).GetField("tl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                    TreeListNode act = tree.Nodes.Cast<TreeListNode>().Single();
+                    Assert.Contains("o samorządzie gminnym", act.GetValue(0).ToString());
+                    Assert.Equal("art. 18 ust. 2 pkt 15", act.Nodes.Cast<TreeListNode>().Single().GetValue(0));
+                }
+                finally
+                {
+                    legalis.ServiceUrl = serviceUrl;
+                    WaitForm.Hide();
+                    form.AbortNow = true;
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+    }
+}
