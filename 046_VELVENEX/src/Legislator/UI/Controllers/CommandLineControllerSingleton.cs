@@ -205,7 +205,11 @@ namespace Legislator.UI.Controllers
                     openedFile = mdiParent.GetOpenFileResult(CurrentCommandLineFile.ExistingFilePath);
                     if (openedFile.Succeed)
                     {
-                        (openedFile.EditorForm as EditorForm).ZipxLoadedCompleted += Form_ZipxLoadedCompleted;
+                        // Under Mono the window loads its package while it is shown, before this line
+                        if ((openedFile.EditorForm as EditorForm).IsZipxLoadedCompleted)
+                            Form_ZipxLoadedCompleted(openedFile.EditorForm, EventArgs.Empty);
+                        else
+                            (openedFile.EditorForm as EditorForm).ZipxLoadedCompleted += Form_ZipxLoadedCompleted;
                     }
                 }
                 else if (CurrentCommandLineFile.SignDocument && CurrentCommandLineFile.ExistingFilePath.FileExists())
@@ -217,7 +221,11 @@ namespace Legislator.UI.Controllers
                     openedFile = mdiParent.GetOpenFileResult(CurrentCommandLineFile.ExistingFilePath);
                     if (openedFile.Succeed)
                     {
-                        (openedFile.EditorForm as EditorForm).ZipxLoadedCompleted += Form_ZipxLoadedCompleted;
+                        // Under Mono the window loads its package while it is shown, before this line
+                        if ((openedFile.EditorForm as EditorForm).IsZipxLoadedCompleted)
+                            Form_ZipxLoadedCompleted(openedFile.EditorForm, EventArgs.Empty);
+                        else
+                            (openedFile.EditorForm as EditorForm).ZipxLoadedCompleted += Form_ZipxLoadedCompleted;
                     }
                 }
 
