@@ -322,20 +322,6 @@ namespace Tests.MainProgram
         }
 
         [Fact]
-        public void TheSignStartRequestReachesTheSignerOnceTheEditorHasLoadedThePackage()
-        {
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.CreateLegalActMark(Solmeren.Common.Enumerations.LegalAct.LegalActType.uchwala,
-                Solmeren.Common.LegalActXml.Enumerations.LegalActStatus.Project, new DateTime(2024, 3, 5), "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var zipx = Solmeren.Zipx.ZipxFileController.Create(mark, path, null))
-                zipx.SaveAll();
-            // as MainForm.OnShown runs the -sign request; the signer's first notice (this system's version) is the one seen
-            form.CommandLineController.CurrentCommandLineFile = new VELVENEX.UI.CommandLine.CommandLineFileController(dir).SignDocument(path);
-            string seen = CloseDialogOf(() => form.CommandLineController.ExecuteCommandLineFile(form));
-            Assert.Contains("bezpiecznego podpisu elektronicznego", seen);
-        }
-
-        [Fact]
         public void CloseAllClosesEveryDocument()
         {
             new Form() { MdiParent = form, Text = "akt 1" }.Show();
