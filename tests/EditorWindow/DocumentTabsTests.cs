@@ -28,50 +28,17 @@ namespace Tests.EditorWindow
     /// (IEditorControllerSingleton.OpenLegalActFromFile, OpenFile, Show).
     /// </summary>
     [Collection("ConfigFile")]
-    public class DocumentTabsTests : IDisposable
+    public class DocumentTabsTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "tabs-" + Guid.NewGuid().ToString("N"));
-
-        public DocumentTabsTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
-        private static byte[] Document(string text)
-        {
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            {
-                server.Text = text;
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                return content.ToArray();
-            }
-        }
-
         /// <summary>
         /// A package with the main text and the given relations; each text relation's content file
         /// holds "&lt;its tab name&gt; tekst", a binary one a few bytes.
         /// </summary>
         private string CreatePackage(params InternalRelation[] relations)
         {
-            string path = Path.Combine(dir, "uchwala.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var zipx = ZipxFileController.Create(mark, path, null))
+            return CreatePackage(Path.Combine(dir, "uchwala.zipx"), "w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet.", zipx =>
             {
-                zipx.Save(ZipxFiles.MAIN_EDIT, Document("w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet."), false);
-                zipx.SaveConfig(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default);
+                SaveFormatting(zipx);
                 var internalRelations = new InternalRelations();
                 foreach (var relation in relations)
                 {
@@ -82,34 +49,12 @@ namespace Tests.EditorWindow
                         zipx.Save(ZipxFiles.GetContentFilePath(relation.FileName), Document(relation.GetTabName() + " tekst"), false);
                 }
                 zipx.SaveConfig(internalRelations);
-                zipx.SaveAll();
-            }
-            return path;
+            });
         }
 
         private static InternalRelation Relation(InternalRelationType type, string id, string fileName, string number)
         {
             return new InternalRelation { Type = SuperiorityType.Master, RelationType = type, Id = id, FileName = fileName, Number = number, Title = string.Empty, BinaryAttachmentName = string.Empty, AmendmentNumber = string.Empty };
-        }
-
-        private static EditorForm Open(string path)
-        {
-            string fileName = path;
-            var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
-            form.OpenFile(fileName);
-            form.Show();
-            var watch = Stopwatch.StartNew();
-            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-                Application.DoEvents();
-            return form;
-        }
-
-        private static void Close(EditorForm form)
-        {
-            WaitForm.Hide();
-            form.AbortNow = true;
-            form.Close();
-            form.Dispose();
         }
 
         private static XtraTabPage[] RelationTabs(EditorForm form)

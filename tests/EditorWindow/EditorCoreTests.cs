@@ -27,65 +27,11 @@ namespace Tests.EditorWindow
     /// formatting and the ribbon's editor items act on the text.
     /// </summary>
     [Collection("ConfigFile")]
-    public class EditorCoreTests : IDisposable
+    public class EditorCoreTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "editor-" + Guid.NewGuid().ToString("N"));
-
-        public EditorCoreTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
         private string CreatePackage(string text)
         {
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            using (var zipx = ZipxFileController.Create(mark, path, null))
-            {
-                server.Text = text;
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
-                zipx.SaveAll();
-            }
-            return path;
-        }
-
-        private static EditorForm Open(string path)
-        {
-            var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
-            string fileName = path;
-            var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
-            form.OpenFile(fileName);
-            form.Show();
-            var watch = Stopwatch.StartNew();
-            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-            }
-            Assert.True(form.IsZipxLoadedCompleted);
-            return form;
-        }
-
-        private static void Close(EditorForm form)
-        {
-            WaitForm.Hide();
-            form.AbortNow = true;
-            form.Close();
-            form.Dispose();
+            return CreatePackage(Path.Combine(dir, "akt.zipx"), text);
         }
 
         private static BarItem RibbonItem(EditorForm form, string caption)

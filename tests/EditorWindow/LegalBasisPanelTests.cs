@@ -34,26 +34,8 @@ namespace Tests.EditorWindow
     /// service (here a listener of the test) recognises the act, which shows in the side panel.
     /// </summary>
     [Collection("ConfigFile")]
-    public class LegalBasisPanelTests : IDisposable
+    public class LegalBasisPanelTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "legalbasis-" + Guid.NewGuid().ToString("N"));
-
-        public LegalBasisPanelTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
         private const string LegalBasis = "Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym uchwala się, co następuje:";
 
         private const string Recognition = @"{ ""DefaultLegalBasisText"": ""Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym"",
@@ -64,18 +46,7 @@ namespace Tests.EditorWindow
         [Fact]
         public void EnterAfterTheLegalBasisShowsTheRecognisedActInTheSidePanel()
         {
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            using (var zipx = ZipxFileController.Create(mark, path, null))
-            {
-                server.Text = LegalBasis + "\r\n§ 1. Uchwala się budżet gminy Testowo na rok 2024.";
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
-                zipx.SaveAll();
-            }
+            string path = CreatePackage(Path.Combine(dir, "akt.zipx"), LegalBasis + "\r\n§ 1. Uchwala się budżet gminy Testowo na rok 2024.");
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -100,17 +71,10 @@ namespace Tests.EditorWindow
                     context.Response.Close();
                 });
 
-                var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
-                string fileName = path;
-                var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
-                form.ZipxConf.Settings.UseSpellChecker = false;
+                EditorForm form = null;
                 try
                 {
-                    form.OpenFile(fileName);
-                    form.Show();
-                    var watch = Stopwatch.StartNew();
-                    while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-                        Application.DoEvents();
+                    form = Open(path, false);
 
                     // Enter at the end of the legal basis, as the keyboard gives it to the editor
                     var editor = form.MainEditor;
@@ -121,7 +85,7 @@ namespace Tests.EditorWindow
 
                     Assert.True(serve.Wait(10000));
                     Assert.Contains("o samorządzie gminnym", request);
-                    watch.Restart();
+                    var watch = Stopwatch.StartNew();
                     while (form.ZipxConf.ExternalRelations.SolmerenLegalBasis.LegalBasisActsTree == null && watch.ElapsedMilliseconds < 10000)
                         Application.DoEvents();
 
@@ -135,10 +99,8 @@ namespace Tests.EditorWindow
                 finally
                 {
                     legalis.ServiceUrl = serviceUrl;
-                    WaitForm.Hide();
-                    form.AbortNow = true;
-                    form.Close();
-                    form.Dispose();
+                    if (form != null)
+                        Close(form);
                 }
             }
         }

@@ -40,69 +40,18 @@ namespace Tests.EditorWindow
     /// contents, the document search and the signatures tab.
     /// </summary>
     [Collection("ConfigFile")]
-    public class NavigatePanelTests : IDisposable
+    public class NavigatePanelTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid().ToString("N"));
-
-        public NavigatePanelTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
         private const string Text = "§ 1. Uchwala się budżet gminy Testowo na rok 2024.\r\n§ 2. Wykonanie uchwały powierza się Wójtowi Gminy.";
 
         private string CreatePackage(string text)
         {
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            using (var zipx = ZipxFileController.Create(mark, path, null))
-            {
-                server.Text = text;
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
-                zipx.SaveAll();
-            }
-            return path;
+            return CreatePackage(Path.Combine(dir, "akt.zipx"), text);
         }
 
         private static EditorForm Open(string path)
         {
-            var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
-            string fileName = path;
-            var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
-            // 018's checker writes its files beside the entry assembly, which the test host lacks
-            form.ZipxConf.Settings.UseSpellChecker = false;
-            form.OpenFile(fileName);
-            form.Show();
-            var watch = Stopwatch.StartNew();
-            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-            }
-            Assert.True(form.IsZipxLoadedCompleted);
-            return form;
-        }
-
-        private static void Close(EditorForm form)
-        {
-            WaitForm.Hide();
-            form.AbortNow = true;
-            form.Close();
-            form.Dispose();
+            return Open(path, false);
         }
 
         private static IEnumerable<Control> All(Control control)

@@ -28,66 +28,30 @@ namespace Tests.EditorWindow
     /// the window stays blocked.
     /// </summary>
     [Collection("ConfigFile")]
-    public class SigningTests : IDisposable
+    public class SigningTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "signing-" + Guid.NewGuid().ToString("N"));
         private readonly string path;
 
         public SigningTests()
         {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-
-            path = Path.Combine(dir, "budzet.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Miasta Testowo", "Rady Miasta Testowo", "w sprawie budżetu miasta", true);
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            using (var zipx = ZipxFileController.Create(mark, path, null))
-            {
-                server.Text = "w sprawie budżetu miasta\r\n§ 1. Uchwala się budżet miasta Testowo na rok 2024.";
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
-                // the formatting a package made with the program holds
-                zipx.SaveConfig(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default);
-                zipx.SaveAll();
-            }
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
+            path = CreatePackage(Path.Combine(dir, "budzet.zipx"), "w sprawie budżetu miasta\r\n§ 1. Uchwala się budżet miasta Testowo na rok 2024.", SaveFormatting);
         }
 
         /// <summary>Opens the package in the editor window, runs the action on it, closing each message it shows.</summary>
         private static void InEditor(string fileName, Action<EditorForm> action)
         {
-            var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
             using (var timer = new Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
                 timer.Start();
+                var form = Open(fileName);
                 try
                 {
-                    form.OpenFile(fileName);
-                    form.Show();
-                    var watch = Stopwatch.StartNew();
-                    while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-                        Application.DoEvents();
-                    Assert.True(form.IsZipxLoadedCompleted);
                     action(form);
                 }
                 finally
                 {
-                    WaitForm.Hide();
-                    form.AbortNow = true;
-                    form.Close();
-                    form.Dispose();
+                    Close(form);
                 }
             }
         }

@@ -19,6 +19,7 @@ using Solmeren.Zipx;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
+using Tests.EditorWindow;
 using Xunit;
 using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
@@ -91,34 +92,11 @@ namespace Tests.SpellCheck
         {
             string dir = args[0], text = "§ 1. Uhwala się budżet gminy.", word = "Uhwala", suggestion = "Uchwala";
             Legislator.UI.Program.RegisterControllers();
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+            EditorWindowSandbox.UseConfiguration(dir);
 
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            using (var zipx = ZipxFileController.Create(mark, path, null))
-            {
-                server.Text = text;
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
-                zipx.SaveAll();
-            }
-
-            var form = (EditorForm)DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref path);
+            var form = EditorWindowSandbox.Open(EditorWindowSandbox.CreatePackage(Path.Combine(dir, "akt.zipx"), text));
             try
             {
-                form.OpenFile(path);
-                form.Show();
-                var watch = Stopwatch.StartNew();
-                while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 30000)
-                {
-                    Application.DoEvents();
-                }
-
                 var editor = form.MainEditor;
                 PopupMenu menu = null;
                 editor.BeforeShowPopupMenu += (s, e) => menu = e.Entity;
@@ -134,10 +112,7 @@ namespace Tests.SpellCheck
             }
             finally
             {
-                WaitForm.Hide();
-                form.AbortNow = true;
-                form.Close();
-                form.Dispose();
+                EditorWindowSandbox.Close(form);
             }
         }
     }
