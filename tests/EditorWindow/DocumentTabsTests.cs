@@ -1,17 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraTab;
-using Legislator.Configuration;
-using Legislator.Configuration.Controllers;
-using Legislator.DependencyInjection;
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
@@ -19,7 +12,6 @@ using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {

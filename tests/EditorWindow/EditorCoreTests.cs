@@ -1,24 +1,14 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraBars;
 using DevExpress.XtraRichEdit;
-using Legislator.Configuration;
-using Legislator.Configuration.Controllers;
-using Legislator.DependencyInjection;
-using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.Formatting;
-using Solmeren.Zipx.Package.RootElements.XmlFiles;
-using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {

@@ -3,18 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
-using Legislator.Configuration;
-using Legislator.Configuration.Controllers;
-using Legislator.DependencyInjection;
-using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.WindowsForms.Splash;
-using Solmeren.Zipx;
-using Solmeren.Zipx.Package.RootElements.XmlFiles;
-using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {

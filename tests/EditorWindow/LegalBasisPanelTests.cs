@@ -11,21 +11,12 @@ using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Legislator.Configuration;
-using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
-using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.WindowsForms.Splash;
-using Solmeren.Zipx;
-using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Core.Controls;
-using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using VELVENEX.Legalis;
 using VELVENEX.Legalis.Controllers;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {

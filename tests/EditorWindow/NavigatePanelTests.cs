@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -12,15 +11,12 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using SBX509;
-using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Security.Forms;
 using Solmeren.Security.SBXML.Signing;
-using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.NotesElements;
@@ -28,10 +24,8 @@ using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Data;
 using VELVENEX.Editor.Core.Forms;
-using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {
