@@ -62,19 +62,14 @@ namespace Tests.EditorWindow
                 Relation(InternalRelationType.AttachmentBinary, "z2", "Zalacznik2.pdf", "2"),
                 Relation(InternalRelationType.Justification, "u1", "JustificationData.dat", string.Empty));
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var tabs = RelationTabs(form);
                 Assert.Equal(new[] { "Załącznik 1", "Załącznik binarny 2", "Uzasadnienie" }, tabs.Select(x => x.Text));
                 Assert.Contains("Załącznik 1 tekst", form.getEditor(tabs[0]).Text);
                 Assert.NotNull(tabs[1].GetControl<BinaryAttachmentControl>());
                 Assert.Contains("Uzasadnienie tekst", form.getEditor(tabs[2]).Text);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
 
         [Fact]
@@ -82,8 +77,7 @@ namespace Tests.EditorWindow
         {
             string path = CreatePackage();
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 // the attachment dialog (AddAttachmentForm) is accepted as it comes up
                 using (var timer = new Timer { Interval = 100 })
@@ -108,23 +102,14 @@ namespace Tests.EditorWindow
                 Assert.Contains("Załącznik do uchwały Nr XII/45/2024", editor.Text);
                 editor.Document.AppendText("Wykaz jednostek budżetowych");
                 Assert.True(form.Save(false, true));
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var tab = Assert.Single(RelationTabs(form));
                 Assert.Equal("Załącznik 1", tab.Text);
                 Assert.Contains("Wykaz jednostek budżetowych", form.getEditor(tab).Text);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
 
         [Fact]
@@ -134,8 +119,7 @@ namespace Tests.EditorWindow
                 Relation(InternalRelationType.Attachment, "z1", ZipxFiles.GetContentAttachmentFileName("1"), "1"),
                 Relation(InternalRelationType.Attachment, "z3", ZipxFiles.GetContentAttachmentFileName("3"), "3"));
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 form.RenumerateAllAttachments();
 
@@ -144,11 +128,7 @@ namespace Tests.EditorWindow
                 var renumbered = (InternalRelation)tabs[1].Tag;
                 Assert.Equal("2", renumbered.Number);
                 Assert.Equal("AttachmentData2.dat", renumbered.FileName);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
 
             using (var zipx = ZipxFileController.Open(path))
             {

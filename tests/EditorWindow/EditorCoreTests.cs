@@ -33,17 +33,12 @@ namespace Tests.EditorWindow
         public void ZapiszWritesTheActXmlOfTheWindowAndReopeningShowsTheAppendedUnit()
         {
             string path = CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024.");
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var document = form.MainEditor.Document;
                 document.InsertText(document.Range.End, "\r\n§ 2. Uchwała wchodzi w życie z dniem podjęcia.");
                 RibbonItem(form, "Zapisz").PerformClick();
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
 
             using (var zipx = ZipxFileController.Open(path))
             {
@@ -51,22 +46,16 @@ namespace Tests.EditorWindow
                 Assert.Contains("Uchwała wchodzi w życie z dniem podjęcia.", unit.Value);
             }
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 Assert.Contains("§ 2. Uchwała wchodzi w życie z dniem podjęcia.", form.MainEditor.Text);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
     
         [Fact]
         public void StosowanieFormatowaniaRebuildsTheTextFromTheActsXmlWithItsMark()
         {
-            var form = Open(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."));
-            try
+            InEditor(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
             {
                 form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
                 RibbonItem(form, "Stosowanie formatowania").PerformClick();
@@ -75,18 +64,13 @@ namespace Tests.EditorWindow
                 Assert.Contains("§ 1.", form.MainEditor.Text.Replace('\u00A0', ' '));
                 Assert.Contains("Uchwala się budżet gminy Testowo na rok 2024.", form.MainEditor.Text);
                 Assert.True(form.ZipxConf.Settings.IsFormatted);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
 
         [Fact]
         public void AutonumJednostekNumbersTheUnitsInOrder()
         {
-            var form = Open(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024.\r\n§ 5. Wykonanie uchwały powierza się Wójtowi Gminy."));
-            try
+            InEditor(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024.\r\n§ 5. Wykonanie uchwały powierza się Wójtowi Gminy."), form =>
             {
                 form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
                 XElement structure = null;
@@ -95,28 +79,19 @@ namespace Tests.EditorWindow
 
                 var numbers = structure.Descendants().Where(x => x.Name.LocalName == "paragraf").Select(x => (string)x.Attribute("nr"));
                 Assert.Equal(new[] { "1", "2" }, numbers);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
 
         [Fact]
         public void ZaznaczWszystkoSelectsTheWholeText()
         {
-            var form = Open(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."));
-            try
+            InEditor(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
             {
                 RibbonItem(form, "Zaznacz wszystko").PerformClick();
 
                 var document = form.MainEditor.Document;
                 Assert.Equal(document.Range.Length, document.Selection.Length);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
     }
 }

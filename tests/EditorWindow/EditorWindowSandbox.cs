@@ -97,6 +97,20 @@ namespace Tests.EditorWindow
             return form;
         }
 
+        /// <summary>Opens the package in the editor window, runs the action on it and closes the window.</summary>
+        internal static void InEditor(string path, Action<EditorForm> action, bool useSpellChecker = true)
+        {
+            var form = Open(path, useSpellChecker);
+            try
+            {
+                action(form);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
         internal static void Close(EditorForm form)
         {
             WaitForm.Hide();

@@ -43,11 +43,6 @@ namespace Tests.EditorWindow
             return CreatePackage(Path.Combine(dir, "akt.zipx"), text);
         }
 
-        private static EditorForm Open(string path)
-        {
-            return Open(path, false);
-        }
-
         private static IEnumerable<Control> All(Control control)
         {
             foreach (Control child in control.Controls)
@@ -62,19 +57,13 @@ namespace Tests.EditorWindow
         public void TheTableOfContentsListsTheActsUnitsAndGoesToTheOneClicked()
         {
             string path = CreatePackage(Text);
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 // saving writes the act's XML into the package
                 Assert.True(form.Save(true, true));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var panel = form.NavigateControl;
                 Assert.Same(form.StructurePanel, panel.Parent);
@@ -84,18 +73,13 @@ namespace Tests.EditorWindow
                 panel.TOC.DoNavigate(units[1]);
                 var document = form.MainEditor.Document;
                 Assert.StartsWith("§ 2. Wykonanie", document.GetText(document.Paragraphs.Get(document.CaretPosition).Range));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
 
         [Fact]
         public void SearchListsEveryPlaceOfTheWordAndAClickSelectsIt()
         {
-            var form = Open(CreatePackage(Text));
-            try
+            InEditor(CreatePackage(Text), form =>
             {
                 var panel = form.NavigateControl;
                 var search = All(panel).OfType<ButtonEdit>().Single();
@@ -111,26 +95,17 @@ namespace Tests.EditorWindow
                 var selection = form.MainEditor.Document.Selection;
                 Assert.Equal("Gminy", form.MainEditor.Document.GetText(selection));
                 Assert.True(selection.Start.ToInt() > Text.IndexOf("§ 2"));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
 
         [Fact]
         public void TheSignaturesTabListsTheSignatureOfASignedPackage()
         {
             string path = CreatePackage(Text);
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 Assert.True(form.Save(true, true));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
 
             // the act's XML signed as the signer signs it
             string actPath = Path.Combine(dir, "akt.xml");
@@ -153,8 +128,7 @@ namespace Tests.EditorWindow
                 zipx.Save(ZipxFiles.XML, XElement.Load(actPath));
             }
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var panel = form.NavigateControl;
                 var signatures = All(panel).OfType<SignaturesControl>().Single();
@@ -164,11 +138,7 @@ namespace Tests.EditorWindow
                 var signature = root.Nodes.Cast<TreeListNode>().Single();
                 Assert.Contains("Jan Testowy", signature.GetValue(0).ToString());
                 Assert.Contains("Podpis całego dokumentu", signature.GetValue(0).ToString());
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
         [Fact]
         public void ATrackingChangesPackageShowsItsUsersInTheLegendAndTheHistoryListsThemWithoutRenumberingThePackage()
@@ -182,8 +152,7 @@ namespace Tests.EditorWindow
             // tracking-changes mode asks for the user's name in the options
             DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().ConfigFile.EditorSettings.UserName = "Anna Kowalska";
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var legend = All(form.NavigateControl).OfType<GroupControl>().Single(x => x.Text == "Legenda");
                 Assert.True(legend.Visible);
@@ -214,11 +183,7 @@ namespace Tests.EditorWindow
                 Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, changes.Select(x => x.Key));
                 Assert.Equal(new[] { 1, 1 }, changes.Select(x => x.ChangeNumber));
                 Assert.Equal(new[] { 0, 0 }, form.ZipxConf.UnitTrackingChanges.UsersChanges.Select(x => x.ChangeNumber));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
     }
 }

@@ -35,15 +35,7 @@ namespace Tests.EditorWindow
             {
                 timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
                 timer.Start();
-                var form = Open(fileName);
-                try
-                {
-                    action(form);
-                }
-                finally
-                {
-                    Close(form);
-                }
+                EditorWindowSandbox.InEditor(fileName, action);
             }
         }
 

@@ -19,16 +19,11 @@ namespace Tests.MainProgram
             // the main content as the editor saves it
             string path = CreatePackage(Path.Combine(dir, "akt.zipx"), "w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet gminy Testowo na rok 2024.");
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 Assert.Equal("akt", form.Text);
                 Assert.Contains("§ 1. Uchwala się budżet gminy Testowo na rok 2024.", form.MainEditor.Text);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
     }
 }
