@@ -1,17 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraTab;
-using Legislator.Configuration;
-using Legislator.Configuration.Controllers;
-using Legislator.DependencyInjection;
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Enumerations.LegalAct;
-using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
@@ -19,7 +12,6 @@ using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {
@@ -28,50 +20,17 @@ namespace Tests.EditorWindow
     /// (IEditorControllerSingleton.OpenLegalActFromFile, OpenFile, Show).
     /// </summary>
     [Collection("ConfigFile")]
-    public class DocumentTabsTests : IDisposable
+    public class DocumentTabsTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "tabs-" + Guid.NewGuid().ToString("N"));
-
-        public DocumentTabsTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
-        private static byte[] Document(string text)
-        {
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            {
-                server.Text = text;
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                return content.ToArray();
-            }
-        }
-
         /// <summary>
         /// A package with the main text and the given relations; each text relation's content file
         /// holds "&lt;its tab name&gt; tekst", a binary one a few bytes.
         /// </summary>
         private string CreatePackage(params InternalRelation[] relations)
         {
-            string path = Path.Combine(dir, "uchwala.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var zipx = ZipxFileController.Create(mark, path, null))
+            return CreatePackage(Path.Combine(dir, "uchwala.zipx"), "w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet.", zipx =>
             {
-                zipx.Save(ZipxFiles.MAIN_EDIT, Document("w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet."), false);
-                zipx.SaveConfig(Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default);
+                SaveFormatting(zipx);
                 var internalRelations = new InternalRelations();
                 foreach (var relation in relations)
                 {
@@ -82,34 +41,12 @@ namespace Tests.EditorWindow
                         zipx.Save(ZipxFiles.GetContentFilePath(relation.FileName), Document(relation.GetTabName() + " tekst"), false);
                 }
                 zipx.SaveConfig(internalRelations);
-                zipx.SaveAll();
-            }
-            return path;
+            });
         }
 
         private static InternalRelation Relation(InternalRelationType type, string id, string fileName, string number)
         {
             return new InternalRelation { Type = SuperiorityType.Master, RelationType = type, Id = id, FileName = fileName, Number = number, Title = string.Empty, BinaryAttachmentName = string.Empty, AmendmentNumber = string.Empty };
-        }
-
-        private static EditorForm Open(string path)
-        {
-            string fileName = path;
-            var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
-            form.OpenFile(fileName);
-            form.Show();
-            var watch = Stopwatch.StartNew();
-            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-                Application.DoEvents();
-            return form;
-        }
-
-        private static void Close(EditorForm form)
-        {
-            WaitForm.Hide();
-            form.AbortNow = true;
-            form.Close();
-            form.Dispose();
         }
 
         private static XtraTabPage[] RelationTabs(EditorForm form)
@@ -125,19 +62,14 @@ namespace Tests.EditorWindow
                 Relation(InternalRelationType.AttachmentBinary, "z2", "Zalacznik2.pdf", "2"),
                 Relation(InternalRelationType.Justification, "u1", "JustificationData.dat", string.Empty));
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var tabs = RelationTabs(form);
                 Assert.Equal(new[] { "Załącznik 1", "Załącznik binarny 2", "Uzasadnienie" }, tabs.Select(x => x.Text));
                 Assert.Contains("Załącznik 1 tekst", form.getEditor(tabs[0]).Text);
                 Assert.NotNull(tabs[1].GetControl<BinaryAttachmentControl>());
                 Assert.Contains("Uzasadnienie tekst", form.getEditor(tabs[2]).Text);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
 
         [Fact]
@@ -145,8 +77,7 @@ namespace Tests.EditorWindow
         {
             string path = CreatePackage();
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 // the attachment dialog (AddAttachmentForm) is accepted as it comes up
                 using (var timer = new Timer { Interval = 100 })
@@ -171,23 +102,14 @@ namespace Tests.EditorWindow
                 Assert.Contains("Załącznik do uchwały Nr XII/45/2024", editor.Text);
                 editor.Document.AppendText("Wykaz jednostek budżetowych");
                 Assert.True(form.Save(false, true));
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var tab = Assert.Single(RelationTabs(form));
                 Assert.Equal("Załącznik 1", tab.Text);
                 Assert.Contains("Wykaz jednostek budżetowych", form.getEditor(tab).Text);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
         }
 
         [Fact]
@@ -197,8 +119,7 @@ namespace Tests.EditorWindow
                 Relation(InternalRelationType.Attachment, "z1", ZipxFiles.GetContentAttachmentFileName("1"), "1"),
                 Relation(InternalRelationType.Attachment, "z3", ZipxFiles.GetContentAttachmentFileName("3"), "3"));
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 form.RenumerateAllAttachments();
 
@@ -207,11 +128,7 @@ namespace Tests.EditorWindow
                 var renumbered = (InternalRelation)tabs[1].Tag;
                 Assert.Equal("2", renumbered.Number);
                 Assert.Equal("AttachmentData2.dat", renumbered.FileName);
-            }
-            finally
-            {
-                Close(form);
-            }
+            });
 
             using (var zipx = ZipxFileController.Open(path))
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -12,15 +11,12 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Legislator.Configuration;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using SBX509;
-using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Security.Forms;
 using Solmeren.Security.SBXML.Signing;
-using Solmeren.WindowsForms.Splash;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.NotesElements;
@@ -28,10 +24,8 @@ using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.Core.Controls;
 using VELVENEX.Editor.Core.Data;
 using VELVENEX.Editor.Core.Forms;
-using VELVENEX.Editor.UI;
 using VELVENEX.Editor.UI.Forms;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.EditorWindow
 {
@@ -40,69 +34,13 @@ namespace Tests.EditorWindow
     /// contents, the document search and the signatures tab.
     /// </summary>
     [Collection("ConfigFile")]
-    public class NavigatePanelTests : IDisposable
+    public class NavigatePanelTests : EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid().ToString("N"));
-
-        public NavigatePanelTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Directory.CreateDirectory(dir);
-            VelvenexConfigFile.CustomDirectory = dir;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = ChooseConfigurationItem.Legislator.FileName;
-            DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
         private const string Text = "§ 1. Uchwala się budżet gminy Testowo na rok 2024.\r\n§ 2. Wykonanie uchwały powierza się Wójtowi Gminy.";
 
         private string CreatePackage(string text)
         {
-            string path = Path.Combine(dir, "akt.zipx");
-            var mark = LegalActController.CreateLegalActMark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
-                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu gminy", true);
-            using (var server = new RichEditDocumentServer())
-            using (var content = new MemoryStream())
-            using (var zipx = ZipxFileController.Create(mark, path, null))
-            {
-                server.Text = text;
-                server.SaveDocument(content, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-                zipx.Save(ZipxFiles.MAIN_EDIT, content.ToArray(), false);
-                zipx.SaveAll();
-            }
-            return path;
-        }
-
-        private static EditorForm Open(string path)
-        {
-            var controller = DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>();
-            string fileName = path;
-            var form = Assert.IsType<EditorForm>(controller.OpenLegalActFromFile(ref fileName));
-            // 018's checker writes its files beside the entry assembly, which the test host lacks
-            form.ZipxConf.Settings.UseSpellChecker = false;
-            form.OpenFile(fileName);
-            form.Show();
-            var watch = Stopwatch.StartNew();
-            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-            }
-            Assert.True(form.IsZipxLoadedCompleted);
-            return form;
-        }
-
-        private static void Close(EditorForm form)
-        {
-            WaitForm.Hide();
-            form.AbortNow = true;
-            form.Close();
-            form.Dispose();
+            return CreatePackage(Path.Combine(dir, "akt.zipx"), text);
         }
 
         private static IEnumerable<Control> All(Control control)
@@ -119,19 +57,13 @@ namespace Tests.EditorWindow
         public void TheTableOfContentsListsTheActsUnitsAndGoesToTheOneClicked()
         {
             string path = CreatePackage(Text);
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 // saving writes the act's XML into the package
                 Assert.True(form.Save(true, true));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var panel = form.NavigateControl;
                 Assert.Same(form.StructurePanel, panel.Parent);
@@ -141,18 +73,13 @@ namespace Tests.EditorWindow
                 panel.TOC.DoNavigate(units[1]);
                 var document = form.MainEditor.Document;
                 Assert.StartsWith("§ 2. Wykonanie", document.GetText(document.Paragraphs.Get(document.CaretPosition).Range));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
 
         [Fact]
         public void SearchListsEveryPlaceOfTheWordAndAClickSelectsIt()
         {
-            var form = Open(CreatePackage(Text));
-            try
+            InEditor(CreatePackage(Text), form =>
             {
                 var panel = form.NavigateControl;
                 var search = All(panel).OfType<ButtonEdit>().Single();
@@ -168,26 +95,17 @@ namespace Tests.EditorWindow
                 var selection = form.MainEditor.Document.Selection;
                 Assert.Equal("Gminy", form.MainEditor.Document.GetText(selection));
                 Assert.True(selection.Start.ToInt() > Text.IndexOf("§ 2"));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
 
         [Fact]
         public void TheSignaturesTabListsTheSignatureOfASignedPackage()
         {
             string path = CreatePackage(Text);
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 Assert.True(form.Save(true, true));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
 
             // the act's XML signed as the signer signs it
             string actPath = Path.Combine(dir, "akt.xml");
@@ -210,8 +128,7 @@ namespace Tests.EditorWindow
                 zipx.Save(ZipxFiles.XML, XElement.Load(actPath));
             }
 
-            form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var panel = form.NavigateControl;
                 var signatures = All(panel).OfType<SignaturesControl>().Single();
@@ -221,11 +138,7 @@ namespace Tests.EditorWindow
                 var signature = root.Nodes.Cast<TreeListNode>().Single();
                 Assert.Contains("Jan Testowy", signature.GetValue(0).ToString());
                 Assert.Contains("Podpis całego dokumentu", signature.GetValue(0).ToString());
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
         [Fact]
         public void ATrackingChangesPackageShowsItsUsersInTheLegendAndTheHistoryListsThemWithoutRenumberingThePackage()
@@ -239,8 +152,7 @@ namespace Tests.EditorWindow
             // tracking-changes mode asks for the user's name in the options
             DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().ConfigFile.EditorSettings.UserName = "Anna Kowalska";
 
-            var form = Open(path);
-            try
+            InEditor(path, form =>
             {
                 var legend = All(form.NavigateControl).OfType<GroupControl>().Single(x => x.Text == "Legenda");
                 Assert.True(legend.Visible);
@@ -271,11 +183,7 @@ namespace Tests.EditorWindow
                 Assert.Equal(new[] { "Anna Kowalska", "Bogdan Nowak" }, changes.Select(x => x.Key));
                 Assert.Equal(new[] { 1, 1 }, changes.Select(x => x.ChangeNumber));
                 Assert.Equal(new[] { 0, 0 }, form.ZipxConf.UnitTrackingChanges.UsersChanges.Select(x => x.ChangeNumber));
-            }
-            finally
-            {
-                Close(form);
-            }
+            }, useSpellChecker: false);
         }
     }
 }
