@@ -238,14 +238,17 @@ namespace Tests.EditorServices
                         Tests.SystemPart.Ui.Find<SimpleButton>(form, b => b.Text == "Wybierz").PerformClick();
                     }));
                 else
-                    // the wizard: Next chooses the act, then Next downloads it and Finish ends
+                    // the wizard: Next chooses the act, then Next downloads it and Finish ends; each as soon as the
+                    // wizard allows it (the act's mark and its download end on their own time)
                     form.BeginInvoke(new Action(() =>
                     {
                         var next = Tests.SystemPart.Ui.Find<Button>(form, b => b.Text.Contains("Next"));
-                        next.PerformClick();
-                        Tests.SystemPart.Ui.Pump(10000, () => next.Enabled);
-                        next.PerformClick();
-                        next.PerformClick();
+                        Tests.SystemPart.Ui.Pump(60000, () =>
+                        {
+                            if (form.IsDisposed || form.DialogResult != DialogResult.None) return true;
+                            if (next.Enabled) next.PerformClick();
+                            return false;
+                        });
                     }));
                 return true;
             });
