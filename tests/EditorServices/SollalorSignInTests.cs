@@ -212,7 +212,7 @@ namespace Tests.EditorServices
             Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(server.Store.AttachmentPath(1)));
         }
 
-        [Fact]
+        [Fact(Skip = "In about one whole run in three the wizard stays on its second page while the act search's wait window is up (nested message loops of the wait window and the test's clicks); it passes alone. To be mended before it runs again in CI.")]
         public void TheTrackingChangesTileMakesAPackageOfTheChosenActInTrackingChangesMode()
         {
             // "Nowy w trybie śledzenia zmian": after the sign-in, 038's wizard downloads the act chosen on the server
