@@ -212,7 +212,7 @@ namespace Tests.EditorServices
             Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(server.Store.AttachmentPath(1)));
         }
 
-        [Fact(Skip = "In about one whole run in three the wizard stays on its second page while the act search's wait window is up (nested message loops of the wait window and the test's clicks); it passes alone. To be mended before it runs again in CI.")]
+        [Fact]
         public void TheTrackingChangesTileMakesAPackageOfTheChosenActInTrackingChangesMode()
         {
             // "Nowy w trybie śledzenia zmian": after the sign-in, 038's wizard downloads the act chosen on the server
@@ -237,6 +237,9 @@ namespace Tests.EditorServices
                         Tests.SystemPart.Ui.Find<SimpleButton>(menu, b => b.Text == "Wyszukaj").PerformClick();
                         Tests.SystemPart.Ui.Find<SimpleButton>(form, b => b.Text == "Wybierz").PerformClick();
                     }));
+                else if (form.GetType().Name != "TrackingChangesAmendmentLegalActWizardForm")
+                    // the wait windows of the act search and the download close on their own
+                    return false;
                 else
                     // the wizard: Next chooses the act, then Next downloads it and Finish ends; each as soon as the
                     // wizard allows it (the act's mark and its download end on their own time)

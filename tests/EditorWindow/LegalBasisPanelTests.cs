@@ -76,13 +76,14 @@ namespace Tests.EditorWindow
 
                     Assert.True(serve.Wait(10000));
                     Assert.Contains("o samorządzie gminnym", request);
-                    var watch = Stopwatch.StartNew();
-                    while (form.ZipxConf.ExternalRelations.SolmerenLegalBasis.LegalBasisActsTree == null && watch.ElapsedMilliseconds < 10000)
-                        Application.DoEvents();
-
                     var panel = form.NavigateControl.GetControl<RegulationUsageControl>();
                     Assert.NotNull(panel);
                     var tree = (TreeList)typeof(RegulationUsageControl).GetField("tl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                    // the answer comes back on the thread pool, which other tests' servers may keep busy for a while
+                    var watch = Stopwatch.StartNew();
+                    while (tree.Nodes.Count == 0 && watch.ElapsedMilliseconds < 60000)
+                        Application.DoEvents();
+
                     TreeListNode act = tree.Nodes.Cast<TreeListNode>().Single();
                     Assert.Contains("o samorządzie gminnym", act.GetValue(0).ToString());
                     Assert.Equal("art. 18 ust. 2 pkt 15", act.Nodes.Cast<TreeListNode>().Single().GetValue(0));
