@@ -33,5 +33,16 @@ namespace Tests.EditorWindow
                 Assert.Single(twice.Split('\r').Where(x => x.StartsWith("Uchwała Nr XII/45/2024")));
             });
         }
+
+        [Fact]
+        public void FormattingKeepsTheSpaceBetweenTheUnitsNumberAndItsText()
+        {
+            InEditor(CreatePackage(Path.Combine(dir, "akt.zipx"), "§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
+            {
+                form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
+
+                Assert.Contains("§ 1.\u00A0Uchwala się budżet", Format(form));
+            });
+        }
     }
 }
