@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -146,6 +147,12 @@ namespace Tests.EditorServices
         /// <summary>Runs the call; each modal window it opens is handed to the answer until it takes it.</summary>
         private static void Answered(Action call, Func<Form, bool> answer)
         {
+            // Mono's WindowsFormsSynchronizationContext posts to one control made on the first thread that used it, and
+            // xunit runs tests on changing threads: the awaits of the code under test come back to this thread, which
+            // pumps below, as they come back to the program's one UI thread.
+            var marshal = new Control();
+            marshal.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, marshal);
             var answered = new HashSet<Form>();
             using (var timer = new Timer { Interval = 200 })
             {

@@ -52,7 +52,7 @@ namespace Tests.EditorWindow
                 listener.Prefixes.Add(legalis.ServiceUrl);
                 listener.Start();
                 string request = null;
-                var serve = Task.Run(() =>
+                Func<Task> serveOne = () => Task.Run(() =>
                 {
                     var context = listener.GetContext();
                     request = new StreamReader(context.Request.InputStream).ReadToEnd();
@@ -61,6 +61,7 @@ namespace Tests.EditorWindow
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 });
+                var serve = serveOne();
 
                 EditorForm form = null;
                 try
@@ -87,6 +88,19 @@ namespace Tests.EditorWindow
                     TreeListNode act = tree.Nodes.Cast<TreeListNode>().Single();
                     Assert.Contains("o samorządzie gminnym", act.GetValue(0).ToString());
                     Assert.Equal("art. 18 ust. 2 pkt 15", act.Nodes.Cast<TreeListNode>().Single().GetValue(0));
+
+                    // the tab's "Wyszukaj" checks the legal basis again; its button waits for the answer
+                    request = null;
+                    serve = serveOne();
+                    var search = (DevExpress.XtraBars.BarButtonItem)typeof(RegulationUsageControl).GetField("btnSearchAgain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                    search.PerformClick();
+                    Assert.False(search.Enabled);
+                    Assert.True(serve.Wait(10000));
+                    Assert.Contains("o samorządzie gminnym", request);
+                    watch.Restart();
+                    while (!search.Enabled && watch.ElapsedMilliseconds < 60000)
+                        Application.DoEvents();
+                    Assert.True(search.Enabled);
                 }
                 finally
                 {

@@ -38,6 +38,12 @@ namespace VELVENEX.Editor.UI.Forms
                     this.navigateControl.RefreshContent += NavigateControl_RefreshContent;
                     this.navigateControl.ZipxOrLapxFileDownloaded += NavigateControl_ZipxOrLapxFileDownloaded;
                     this.navigateControl.TrackingChangesReport += NavigateControl_TrackingChangesReport;
+                    this.navigateControl.LegalBasisReloadButtonClicked += NavigateControl_LegalBasisReloadButtonClicked;
+                    this.navigateControl.LegalBasisRebuildButtonClicked += NavigateControl_LegalBasisRebuildButtonClicked;
+                    this.navigateControl.LegalBasisAddActButtonClicked += NavigateControl_LegalBasisAddActButtonClicked;
+                    // The legal-basis tab's search button waits while the editor checks the legal basis.
+                    this.MainEditor.SomeTaskBegin += (sender, e) => this.navigateControl.GetControl<RegulationUsageControl>()?.BeginSomeTask();
+                    this.MainEditor.SomeTaskEnd += (sender, e) => this.navigateControl.GetControl<RegulationUsageControl>()?.EndSomeTask();
 
                     // The legend of the tracking-changes users follows the package as loaded and
                     // the act as built again (nothing else updates it).
