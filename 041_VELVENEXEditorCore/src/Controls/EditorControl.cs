@@ -606,7 +606,7 @@ namespace VELVENEX.Editor.Core.Controls
             var xml = modelDocument.GetLegalActXml(saveImages);
             // With the full title shown, the paragraphs before the act's content are the heading drawn
             // from the mark, which the XML holds as its metryka, so their elements are left out.
-            int contentStart = xml != null && ZipxConf?.Mark?.FullTitle?.Visible == true ? GetDocumentStartIndex() : -1;
+            int contentStart = xml != null && ZipxConf?.Mark?.FullTitle?.Visible == true && ZipxConf.Mark.FullTitle.Title != null ? GetDocumentStartIndex() : -1;
             if (contentStart > 0)
             {
                 int firstParagraph = Document.Paragraphs.Get(Document.CreatePosition(contentStart)).Index;
