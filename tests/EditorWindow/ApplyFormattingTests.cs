@@ -44,5 +44,17 @@ namespace Tests.EditorWindow
                 Assert.Contains("§ 1.\u00A0Uchwala się budżet", Format(form));
             });
         }
+
+        [Fact]
+        public void FormattingTwiceKeepsTheArticlesTextBeforeItsPoints()
+        {
+            InEditor(CreatePackage(Path.Combine(dir, "akt.zipx"), "Art. 1. Uchwala się budżet.\r\n1) pierwszy;\r\n2) drugi."), form =>
+            {
+                form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
+                string once = Format(form);
+
+                Assert.Equal(once, Format(form));
+            });
+        }
     }
 }
