@@ -30,7 +30,8 @@ namespace DevExpress.XtraRichEdit.Model
         public RunIndex Index { get { Layout(); return index; } }
         void Layout() { if (paragraph != null) paragraph.PieceTable.EnsureLayout(); }
 
-        public string GetPlainText(StringBuilder buffer) { return buffer.ToString(StartIndex, text.Length); }
+        /// <summary>The run's text; a paragraph mark reads as a line break ("\r\n"), as the document's text gives it.</summary>
+        public string GetPlainText(StringBuilder buffer) { return buffer.ToString(StartIndex, text.Length).Replace(PieceTable.ParagraphMark.ToString(), "\r\n"); }
         public string GetText() { return text; }
 
         public TextRunCharacterProperties CharacterProperties { get { return new TextRunCharacterProperties(this); } }
