@@ -708,7 +708,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
             {
                 // Line breaks are removed before parsing. Any string that is still not valid XML
                 // is rethrown with the full data text attached, which helps diagnosis.
-                fragment = XElement.Parse(data.Remove("\r\n", "\r"), LoadOptions.PreserveWhitespace);
+                fragment = XElement.Parse(data.Remove("\r\n"), LoadOptions.PreserveWhitespace);
                 fragment.Nodes().Where(x => x.NodeType == XmlNodeType.Text).Each(x =>
                   {
                       XText text = x as XText;
