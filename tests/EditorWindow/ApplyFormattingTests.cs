@@ -21,39 +21,19 @@ namespace Tests.EditorWindow
         }
 
         [Fact]
-        public void FormattingTwiceGivesTheTextOfFormattingOnceWithOneHeading()
-        {
-            InEditor(CreatePackage(Path.Combine(dir, "akt.zipx"), "§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
-            {
-                form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
-                string once = Format(form);
-                string twice = Format(form);
-
-                Assert.Equal(once, twice);
-                Assert.Single(twice.Split('\r').Where(x => x.StartsWith("Uchwała Nr XII/45/2024")));
-            });
-        }
-
-        [Fact]
-        public void FormattingKeepsTheSpaceBetweenTheUnitsNumberAndItsText()
-        {
-            InEditor(CreatePackage(Path.Combine(dir, "akt.zipx"), "§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
-            {
-                form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
-
-                Assert.Contains("§ 1.\u00A0Uchwala się budżet", Format(form));
-            });
-        }
-
-        [Fact]
-        public void FormattingTwiceKeepsTheArticlesTextBeforeItsPoints()
+        public void FormattingTwiceGivesTheTextOfFormattingOnceWithOneHeadingAndTheSpaceAfterEachNumber()
         {
             InEditor(CreatePackage(Path.Combine(dir, "akt.zipx"), "Art. 1. Uchwala się budżet.\r\n1) pierwszy;\r\n2) drugi."), form =>
             {
                 form.ZipxConf.DocumentOptions = DocumentOptionsData.Default;
                 string once = Format(form);
+                string twice = Format(form);
 
-                Assert.Equal(once, Format(form));
+                // the heading drawn from the mark, the article's text before its points and the numbers stay as once
+                Assert.Equal(once, twice);
+                Assert.Single(twice.Split('\r').Where(x => x.StartsWith("Uchwała Nr XII/45/2024")));
+                Assert.Contains("Art. 1.\u00A0Uchwala się budżet.\r\n", twice);
+                Assert.Contains("1)\u00A0pierwszy;", twice);
             });
         }
     }
