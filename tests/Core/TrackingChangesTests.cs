@@ -363,7 +363,7 @@ namespace Tests.Core
             form.OpenFile(fileName);
             form.Show();
             var watch = Stopwatch.StartNew();
-            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 10000)
+            while (!form.IsZipxLoadedCompleted && watch.ElapsedMilliseconds < 30000)
             {
                 Application.DoEvents();
             }

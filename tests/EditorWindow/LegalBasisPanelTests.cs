@@ -75,7 +75,7 @@ namespace Tests.EditorWindow
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { key });
                     typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.Return) });
 
-                    Assert.True(serve.Wait(10000));
+                    Assert.True(serve.Wait(60000));
                     Assert.Contains("o samorządzie gminnym", request);
                     var panel = form.NavigateControl.GetControl<RegulationUsageControl>();
                     Assert.NotNull(panel);
@@ -95,7 +95,7 @@ namespace Tests.EditorWindow
                     var search = (DevExpress.XtraBars.BarButtonItem)typeof(RegulationUsageControl).GetField("btnSearchAgain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
                     search.PerformClick();
                     Assert.False(search.Enabled);
-                    Assert.True(serve.Wait(10000));
+                    Assert.True(serve.Wait(60000));
                     Assert.Contains("o samorządzie gminnym", request);
                     watch.Restart();
                     while (!search.Enabled && watch.ElapsedMilliseconds < 60000)

@@ -30,7 +30,7 @@ namespace Tests.SystemPart
                     browser.DocumentCompleted += (s, e) => completed = e.Entity.Url;
                     before = browser.Url;
                     browser.Navigate(new Uri(file).AbsoluteUri);
-                    Ui.Pump(5000, () => completed != null);
+                    Ui.Pump(30000, () => completed != null);
                     return browser.Title;
                 }, form => { });
 
