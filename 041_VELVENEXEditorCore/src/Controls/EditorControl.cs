@@ -603,16 +603,7 @@ namespace VELVENEX.Editor.Core.Controls
             var modelDocument = new ModelDocument(this);
             modelDocument.XmlGenerateProgressChanged += model_XmlGenerateProgressChanged;
             modelDocument.LocateUnclosedCitationNeeded += model_LocateUnclosedCitationNeeded;
-            var xml = modelDocument.GetLegalActXml(saveImages);
-            // With the full title shown, the paragraphs before the act's content are the heading drawn
-            // from the mark, which the XML holds as its metryka, so their elements are left out.
-            int contentStart = xml != null && ZipxConf?.Mark?.FullTitle?.Visible == true && ZipxConf.Mark.FullTitle.Title != null ? GetDocumentStartIndex() : -1;
-            if (contentStart > 0)
-            {
-                int firstParagraph = Document.Paragraphs.Get(Document.CreatePosition(contentStart)).Index;
-                xml.Elements().Where(x => (int?)x.Attribute("par") < firstParagraph).Remove();
-            }
-            return xml;
+            return modelDocument.GetLegalActXml(saveImages);
         }
 
         private void model_LocateUnclosedCitationNeeded(object sender, EventArgs e) {

@@ -257,7 +257,11 @@ namespace VELVENEX.Editor.Core.DocumentModel
                 string rootName = mark?.FullTitle != null ? mark.FullTitle.Type.GetElementName() : null;
                 xml = new XElement(NamespaceHelper.N(string.IsNullOrEmpty(rootName) ? "dokument" : rootName), new XAttribute("id", string.Empty.GenerateId()));
             }
-            var logicElements = CreateLogicElements(Elements);
+            // With the full title shown, the paragraphs before the act's content (the editor's
+            // GetDocumentStartIndex) are the heading drawn from the mark, which the XML holds as its
+            // metryka: they make no elements of the text.
+            int contentStart = mark?.FullTitle != null && mark.FullTitle.Visible && mark.FullTitle.Title != null ? Control.GetDocumentStartIndex() : -1;
+            var logicElements = CreateLogicElements(Elements.Where(e => contentStart <= 0 || e.Range == null || e.Range.Start.ToInt() >= contentStart));
             using (var controller = new GetFlattenXmlController(OnXmlGenerateProgressChanged, logicElements, false))
             {
                 xml = controller.GetRepairedXml(xml);
