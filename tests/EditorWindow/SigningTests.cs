@@ -47,7 +47,6 @@ namespace Tests.EditorWindow
             Directory.CreateDirectory(pluginsDir);
             File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath), "VELVENEX.Editor.Jaltavel.DocBuilder.dll"), Path.Combine(pluginsDir, "VELVENEX.Editor.Jaltavel.DocBuilder.dll"), true);
             File.WriteAllText(Path.Combine(dir, "VELVENEX.Editor.Jaltavel.DocBuilder.xml"), "<PluginConfiguration><UsePlugin>true</UsePlugin></PluginConfiguration>");
-            Tests.Jaltavel.JaltavelDocBuilderTests.EnsureTemplate();
             // the plug-in's controller finds the program through the configuration file chosen for it, whose
             // ApplicationPath is the program's folder, here the tests' folder
             var host = Path.Combine(dir, "host.conf");

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -18,7 +17,7 @@ namespace Tests.Jaltavel
     {
         private class Metadata : IJaltavelLegalActMetadata
         {
-            public string Type => "uchwala";
+            public string Type { get; set; } = "uchwala";
             public string TypeText => "Uchwała";
             public IEnumerable<ILegalActAuthor> Authors => new ILegalActAuthor[0];
             public DateTime Date => new DateTime(2024, 3, 14);
@@ -30,38 +29,17 @@ namespace Tests.Jaltavel
             public string TypeGenetive => "uchwały";
         }
 
-        // The template resource is not in the build; the builder takes a template already installed
-        // in its folder, so one holding the Jaltavel style names is put there when none is.
-        internal static void EnsureTemplate()
-        {
-            var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Legislator", "Szablon aktu prawnego 4_0.dotm");
-            if (File.Exists(path))
-                return;
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (var doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
-            {
-                var main = doc.AddMainDocumentPart();
-                main.Document = new W.Document(new W.Body(new W.Paragraph()));
-                var styles = new W.Styles();
-                int i = 0;
-                foreach (JaltavelStyles s in Enum.GetValues(typeof(JaltavelStyles)))
-                {
-                    if (s == JaltavelStyles.NONE) continue;
-                    var name = ((DescriptionAttribute)typeof(JaltavelStyles).GetField(s.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false)[0]).Description;
-                    styles.Append(new W.Style(new W.StyleName { Val = name }) { Type = name.StartsWith("_") ? W.StyleValues.Character : W.StyleValues.Paragraph, StyleId = "S" + i++ });
-                }
-                main.AddNewPart<StyleDefinitionsPart>().Styles = styles;
-            }
-        }
-
         // Builds the act through 048's builder and returns (style name, text) of each body paragraph.
-        private static List<(string Style, string Text, bool InTable)> Build(string actXml)
+        private static List<(string Style, string Text, bool InTable)> Build(string actXml, string type = "uchwala")
         {
-            EnsureTemplate();
+            // the builder writes its shipped template into its folder when none is there
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Legislator");
+            File.Delete(Path.Combine(folder, "Szablon aktu prawnego 4_0.dotm"));
+            File.Delete(Path.Combine(folder, "Szablon tekstu jednolitego 4_0.dotm"));
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx");
             try
             {
-                var builder = new DocumentElementBuilder(XElement.Parse(actXml), new Metadata(), new PluginConfiguration());
+                var builder = new DocumentElementBuilder(XElement.Parse(actXml), new Metadata { Type = type }, new PluginConfiguration());
                 builder.BasePath = Path.GetTempPath();
                 Assert.True(builder.Execute());
                 builder.Document.Save(file);
@@ -108,6 +86,10 @@ namespace Tests.Jaltavel
             Assert.Contains(paragraphs, p => p.Text == "1.\u00A0Ulicy nadaje się nazwę „Lipowa”." && p.Style.StartsWith("UST", StringComparison.Ordinal));
             Assert.Contains(paragraphs, p => p.Text == "Art.\u00A02.\u00A0Uchwała wchodzi w życie po upływie 14 dni od dnia ogłoszenia." && p.Style.StartsWith("ART", StringComparison.Ordinal));
             Assert.Equal(new[] { "Odcinek", "Długość", "od ul. Leśnej do ul. Polnej", "420 m" }, paragraphs.Where(p => p.InTable).Select(p => p.Text).ToArray());
+
+            // a notice of a consolidated text is written from the other template
+            paragraphs = Build("<akt><metryka opis-typu='Obwieszczenie' data='2024-03-14T00:00:00Z'><tytul>w sprawie tekstu jednolitego</tytul></metryka></akt>", "obwieszczenie");
+            Assert.Contains(paragraphs, p => p.Text == "w sprawie tekstu jednolitego" && p.Style.StartsWith("TYTUŁ_OTJ", StringComparison.Ordinal));
         }
 
         [Fact]
