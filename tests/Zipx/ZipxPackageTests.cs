@@ -94,6 +94,17 @@ namespace Tests.Zipx
         }
 
         [Fact]
+        public void OsrRelationIsNamedAsTheRegulatoryImpactAssessment()
+        {
+            // As the editor's "OSR" adds it (DocumentTabsHelper): its tab and messages take the relation's name.
+            var relations = new InternalRelations();
+            var osr = relations.Add(Solmeren.Common.Enumerations.SuperiorityType.Master, InternalRelationType.OsrDocument, "osr1", ZipxFiles.OSR.FileName, "", "", "", "");
+
+            Assert.Equal("Ocena skutków regulacji", osr.GetTabName(relations));
+            Assert.Equal("oceny skutków regulacji", osr.RelationType.GetCategory());
+        }
+
+        [Fact]
         public void FilesAreCopiedBetweenPackagesUnderTheSamePath()
         {
             var source = ZipxController.ConvertToZipx(NewLapx(), Path.Combine(dir, "src.zipx"), null);

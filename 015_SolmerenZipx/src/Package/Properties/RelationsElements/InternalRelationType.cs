@@ -50,7 +50,11 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         TrackingChanges = 14,
         Document = 15,
         Agenda = 16,
+
+        [Description("Ocena skutków regulacji")]
+        [Category("oceny skutków regulacji")]
         OsrDocument = 17,
+
         OtherInitiatorType = 18,
         Brief = 19,
         Consultation = 20,
