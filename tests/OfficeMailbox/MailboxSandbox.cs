@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Xml.Linq;
 using Ionic.Zip;
 using OfficeMailboxServer;
@@ -18,6 +19,8 @@ using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.UI.Common;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.OfficeMailbox
 {
@@ -25,7 +28,9 @@ namespace Tests.OfficeMailbox
     /// The office-mailbox stand-in on a free port of 127.0.0.1 with its own data folder (one office
     /// "epoczta3_prv" sending to the voivode's office, user demo/demo), and an AppDomain whose config
     /// file names it as the client endpoint of the contract OfficeMailboxService.UPEv4WebServiceSoap,
-    /// as the program's config file does. The client code runs in that domain through Runner.
+    /// as the program's config file does. The client code runs in that domain through Runner. The domain
+    /// runs shadow copies of the assemblies, so it loads each as its code first needs it, as the program
+    /// does, and not at once all those the test domain has loaded for Tests.dll.
     /// </summary>
     sealed class MailboxSandbox : IDisposable
     {
@@ -36,6 +41,11 @@ namespace Tests.OfficeMailbox
 
         public string Dir { get; }
         public MailboxRunner Runner { get; }
+
+        public StartRunner NewStartRunner()
+        {
+            return (StartRunner)domain.CreateInstanceFromAndUnwrap(TestsDll, typeof(StartRunner).FullName);
+        }
 
         public MailboxSandbox()
         {
@@ -61,7 +71,7 @@ namespace Tests.OfficeMailbox
             new XElement("configuration", new XElement("system.serviceModel", new XElement("client",
                 new XElement("endpoint", new XAttribute("address", "http://127.0.0.1:" + port + "/UPEv4WebService.asmx"), new XAttribute("binding", "basicHttpBinding"),
                     new XAttribute("contract", "OfficeMailboxService.UPEv4WebServiceSoap"), new XAttribute("name", "UPEv4WebServiceSoap"))))).Save(config);
-            domain = AppDomain.CreateDomain(Dir, null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(TestsDll), ConfigurationFile = config });
+            domain = AppDomain.CreateDomain(Dir, null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(TestsDll), ConfigurationFile = config, ShadowCopyFiles = "true", CachePath = Path.Combine(Dir, "shadow") });
             Runner = (MailboxRunner)domain.CreateInstanceFromAndUnwrap(TestsDll, typeof(MailboxRunner).FullName);
         }
 
@@ -184,6 +194,41 @@ namespace Tests.OfficeMailbox
             {
                 return e.Message;
             }
+        }
+    }
+
+    /// <summary>
+    /// The main program's start in the sandbox domain. Its members name no mailbox type, so calling it loads the
+    /// mailbox client's assembly no earlier than the program's start does: after the program's assemblies.
+    /// </summary>
+    public class StartRunner : MarshalByRefObject
+    {
+        /// <summary>
+        /// The main program's start (Program.UpdateFromUpe) on a configuration in dir holding only the office
+        /// (DbName) and login (Autologin), with the program's assemblies of WPF controls loaded: the institution,
+        /// then the legislative bodies. Gives "name id UpeId" of the main institution and "nominative / genitive"
+        /// of each body, as Legislator's configuration reads them.
+        /// </summary>
+        public string[] DownloadAtStart(string dir)
+        {
+            VelvenexConfigFile.CustomDirectory = dir;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = "Legislator.Data.conf";
+            new XElement("Register", new XAttribute("DbName", "epoczta3_prv"),
+                new XElement("Autologin", new XAttribute("Login", "demo"), new XAttribute("Password", CryptographyProvider.Encrypt("demo")))).Save(VelvenexConfigFile.DEFAULT_FILE_PATH);
+            Assembly.Load("VELVENEX.Export");
+            Assembly.Load("Solmeren.Wpf.ControlLibrary.Xps");
+
+            OfficeMailboxHelper.DownloadInstitution();
+            OfficeMailboxHelper.DownloadLegislativeBodies();
+            return Read(VelvenexConfigFile.DEFAULT_FILE_PATH);
+        }
+
+        private static string[] Read(string path)
+        {
+            var config = new Legislator.Configuration.ConfigFile(path);
+            var institution = config.Institutions.GetDefault();
+            return new[] { institution.InstitutionName + " " + institution.InstitutionId + " " + institution.UpeId }
+                .Concat(config.LegislativeBodies.Select(b => b.NameNominative + " / " + b.NameGenitive)).ToArray();
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 
 namespace Tests.OfficeMailbox
@@ -66,6 +67,20 @@ namespace Tests.OfficeMailbox
             string[] missing = sandbox.Runner.Send(sent.IssueId, Path.Combine(sandbox.Dir, "brak.zip"));
             Assert.Equal("False", missing[0]);
             Assert.Contains("brak.zip", missing[1]);
+        }
+
+        [Fact]
+        public void AStartWritesTheInstitutionWithItsUpeIdAndBothLegislativeBodies()
+        {
+            string path = Path.Combine(sandbox.Dir, "data", "mailbox.xml");
+            var mailbox = XElement.Load(path);
+            mailbox.Elements("institution").First().Add(
+                new XElement("body", new XAttribute("id", 1), new XAttribute("nominative", "Rada Gminy Testowo"), new XAttribute("genitive", "Rady Gminy Testowo")),
+                new XElement("body", new XAttribute("id", 2), new XAttribute("nominative", "Wójt Gminy Testowo"), new XAttribute("genitive", "Wójta Gminy Testowo")));
+            mailbox.Save(path);
+
+            Assert.Equal(new[] { "Urząd Gminy Testowo 1 1", "Rada Gminy Testowo / Rady Gminy Testowo", "Wójt Gminy Testowo / Wójta Gminy Testowo" },
+                sandbox.NewStartRunner().DownloadAtStart(sandbox.Dir));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -128,19 +129,23 @@ namespace VELVENEX.Editor.UI.Common
 
         /// <summary>
         /// Opens the service session. Mono's WCF looks for the contract that the program's .config
-        /// names among the types of every loaded assembly, and the first time it stops at one whose
-        /// WPF control Mono cannot load (VELVENEX.Export's XPS viewer); it reads each assembly only
-        /// once, so the second try reaches the contract.
+        /// names among the types of every loaded assembly it has not read before; an assembly with
+        /// WPF controls, which Mono cannot load (VELVENEX.Export, Solmeren.Wpf.ControlLibrary.Xps),
+        /// ends that try with ReflectionTypeLoadException but counts as read. Each failed try thus
+        /// passes one more assembly, so the session is tried again until the contract is reached,
+        /// at most once for each loaded assembly.
         /// </summary>
         private static OfficeMailboxServiceProxy CreateService(ProxySettings proxySettings, ServiceAuthorizationData authData)
         {
-            try
+            for (var failures = 1; ; failures++)
             {
-                return new OfficeMailboxServiceProxy(proxySettings, authData);
-            }
-            catch (ReflectionTypeLoadException)
-            {
-                return new OfficeMailboxServiceProxy(proxySettings, authData);
+                try
+                {
+                    return new OfficeMailboxServiceProxy(proxySettings, authData);
+                }
+                catch (ReflectionTypeLoadException) when (failures < AppDomain.CurrentDomain.GetAssemblies().Length)
+                {
+                }
             }
         }
 
