@@ -323,6 +323,35 @@ namespace Tests.MainProgram
         }
 
         [Fact]
+        public void ADraftExportedToDocxIsImportedWithItsTitleTheConfiguredBodyAndItsUnits()
+        {
+            // The program's own export of a draft with no legal basis, then "Nowy na podstawie pliku Word".
+            string xml = Path.Combine(dir, "akt.xml"), docx = Path.Combine(dir, "akt.docx"), path = Path.Combine(dir, "akt.zipx");
+            File.WriteAllText(xml, "<uchwala xmlns=\"http://www.crd.gov.pl/xml/schematy/nordaria/2010/01/02\" id=\"a1\" status=\"projekt\" widoczny=\"tak\">"
+                + "<metryka id=\"m1\" status-aktu=\"projekt\" nazwa=\"uchwala\" numer=\"XVI/90/2024\" opis-typu=\"Uchwała\" data=\"2024-11-07T00:00:00Z\" widoczny=\"tak\" organ-wydajacy=\"Rady Gminy Testowo\">"
+                + "<organ-wydajacy id=\"o1\" glowny=\"tak\">Rady Gminy Testowo</organ-wydajacy><tytul id=\"t1\">w sprawie zmiany budżetu</tytul></metryka>"
+                + "<paragraf id=\"p1\" nr=\"1\"><fragment>Zmienia się budżet gminy.</fragment></paragraf>"
+                + "<paragraf id=\"p2\" nr=\"2\"><fragment>Uchwała wchodzi w życie z dniem podjęcia.</fragment></paragraf></uchwala>");
+            var conf = new Solmeren.Zipx.Package.Properties.ZipxConfiguration { DocumentOptions = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default };
+            using (var controller = new ControllerLegislator())
+                controller.Export(System.IO.ExportSaveFormat.Docx, xml, conf, docx);
+
+            Assert.True(form.CreateFileController.CreateNewBasedWordFile(docx, path).Succeed);
+
+            using (var zipx = Solmeren.Zipx.ZipxFileController.Open(path))
+            {
+                var title = zipx.GetMark().FullTitle;
+                Assert.Equal(Solmeren.Common.Enumerations.LegalAct.LegalActType.uchwala, title.Type);
+                Assert.Equal("Rada Gminy Testowo", title.GetLegislativeBodyNameNominative());
+                Assert.Equal(new DateTime(2024, 11, 7), title.Date.Date);
+                Assert.Equal("w sprawie zmiany budżetu", title.Title);
+                var text = new Aspose.Words.Document(new MemoryStream(zipx.GetFileData(Solmeren.Zipx.ZipxFiles.MAIN_EDIT))).GetText().Replace('\u00A0', ' ');
+                Assert.Contains("§ 1. Zmienia się budżet gminy.", text);
+                Assert.Contains("§ 2. Uchwała wchodzi w życie z dniem podjęcia.", text);
+            }
+        }
+
+        [Fact]
         public void CloseAllClosesEveryDocument()
         {
             new Form() { MdiParent = form, Text = "akt 1" }.Show();

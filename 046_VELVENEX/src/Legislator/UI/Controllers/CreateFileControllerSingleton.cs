@@ -679,6 +679,7 @@ namespace Legislator.UI.Controllers
                 if (legislativeBody.IsNotNull())
                 {
                     mark.FullTitle.SetLegislativeBody(legislativeBody.NameNominative, legislativeBody.NameGenitive);
+                    zipx.SaveConfig(mark);
                 }
             }
         }
