@@ -398,7 +398,7 @@ namespace VELVENEX.Editor.UI.Forms
                 if (sfd.ShowDialog(this) == DialogResult.OK)
                 {
                     this.SaveAsFile(sfd.FileName);
-                    this.MruMustByReload?.Invoke(this, EventArgs.Empty);
+                    this.MruMustByReload?.Invoke(this.FileName, EventArgs.Empty);
                 }
             }
         }
@@ -417,10 +417,13 @@ namespace VELVENEX.Editor.UI.Forms
         /// </summary>
         public bool Save(bool totalSave, bool forceSave = false)
         {
-            if (this.FileName.IsNullOrEmpty())
+            // A new act still in the program's temporary folder (emptied when the program ends) is
+            // saved where the user says, as PdfCreatorHelper tells such a package.
+            if (this.FileName.IsNullOrEmpty() || Path.GetDirectoryName(this.FileName) == this.ConfigFileController.TempDirectory)
             {
+                string tempFileName = this.FileName;
                 this.SaveAs();
-                return this.FileName.IsNotNullOrEmpty() && this.FileName.FileExists();
+                return this.FileName != tempFileName && this.FileName.FileExists();
             }
 
             if (!forceSave && !totalSave && !this.IsModified && this.FileName.FileExists())
