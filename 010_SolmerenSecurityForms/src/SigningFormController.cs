@@ -5,9 +5,13 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using SBCustomCertStorage;
+using SBPDF;
+using SBPDFSecurity;
 using SBXMLCore;
 using SBXMLSig;
 using Solmeren.CommonClasses;
+using Solmeren.Security.Forms.VisualSettingsPades;
 using Solmeren.Security.SBXML.Signing;
 
 namespace Solmeren.Security.Forms
@@ -15,7 +19,7 @@ namespace Solmeren.Security.Forms
     /// <summary>
     /// Signs an XML file with an enveloped XAdES signature: asks for the certificate when no
     /// settings are given, then signs on a background worker while the caller's window keeps
-    /// repainting.
+    /// repainting. A PDF gets a PAdES signature (SignPades).
     /// </summary>
     public static class SigningFormController
     {
@@ -38,13 +42,48 @@ namespace Solmeren.Security.Forms
         }
 
         /// <summary>
-        /// PAdES signing of a PDF needs SecureBlackbox's PDF module, which is absent (the stand-in
-        /// covers XML signing only) and is not replaced here: the PDF is left unsigned and false is
-        /// returned, as code without the module would.
+        /// Signs the PDF in place with a PAdES signature at the signing date, shown as the Legislator
+        /// stamp (signer and date) unless doNotShowPadesInPdf. The certificate is the settings' one;
+        /// without it the certificate dialog asks for it, and false is returned when it is cancelled.
         /// </summary>
         public static bool SignPades(string pdfFilePath, SignSettings settings, DateTime signDate, bool doNotShowPadesInPdf)
         {
-            return false;
+            if (signDate == DateTime.MinValue)
+                signDate = DateTime.Now;
+            if (settings == null || settings.Certificate == null)
+            {
+                OnShowDialog?.Invoke(null, new EventArgs<bool>(true));
+                try
+                {
+                    settings = WinCertStorageForm.GetSettings(settings == null || settings.QualifiedOnly, CounterSignOption.JustSignSeparate, signDate);
+                }
+                finally
+                {
+                    OnShowDialog?.Invoke(null, new EventArgs<bool>(false));
+                }
+                if (settings == null)
+                    return false;
+            }
+            IPadesVisualSetting visualSetting = new PadesVisualSettingsLegaislator();
+            using (var stream = new FileStream(pdfFilePath, FileMode.Open, FileAccess.ReadWrite))
+            using (var document = new TElPDFDocument())
+            {
+                document.Open(stream);
+                TElPDFSignature signature = document.get_Signatures(document.AddSignature());
+                var storage = new TElMemoryCertStorage();
+                storage.Add(settings.Certificate, true);
+                signature.Handler = new TElPDFPublicKeySecurityHandler { CertStorage = storage };
+                signature.SigningTime = signDate;
+                signature.Invisible = doNotShowPadesInPdf;
+                signature.WidgetProps.OffsetX = visualSetting.WidgetOffsetX;
+                signature.WidgetProps.OffsetY = visualSetting.WidgetOffsetY;
+                signature.WidgetProps.SignerCaption = "Podpisał: ";
+                signature.WidgetProps.SignerInfo = settings.Certificate.SubjectName.CommonName;
+                signature.WidgetProps.CustomText.Add(visualSetting.GetFormatedSigningDate(signDate), 4, 8, 8);
+                visualSetting.AddLogoToPades(null, signature);
+                document.Close(true);
+            }
+            return true;
         }
 
         public static bool SignAsync(string sourceFilePath, string destFilePath, bool overwriteDestFile, bool qualifiedOnly,

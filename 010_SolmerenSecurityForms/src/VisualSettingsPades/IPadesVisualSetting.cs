@@ -1,6 +1,5 @@
 using System;
 using System.Drawing.Printing;
-using Solmeren.Security.SBPadesSignature;
 
 namespace Solmeren.Security.Forms.VisualSettingsPades
 {
