@@ -32,14 +32,17 @@ namespace VELVENEX.ZipxSigner.UI
             Application.ThreadException += (sender, e) => DependencyInjectionController.Instance.GetInstance<Legislator.Forms.Controllers.IMessageBoxControllerSingleton>().ShowException(e.Exception);
 
             // The configuration of the main program that starts the signer, chosen as the main program
-            // chooses it; where none is written yet (a new home folder) the default configuration.
+            // chooses it; where none is written yet (a new home folder) the default configuration, written
+            // as the main program writes it: the formatting of a package without one is read from that file.
             try
             {
                 DependencyInjectionController.Instance.GetInstance<IChooseConfigurationControllerSingleton>().ChooseConfiguration();
             }
             catch (FileNotFoundException)
             {
-                DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().LoadConfigFile(null, true);
+                var configFileController = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
+                configFileController.LoadConfigFile(null, true);
+                configFileController.SaveAs(configFileController.GetDefaultFilePath());
             }
 
             // The x86 build of the front end runs under its own file name.
