@@ -46,6 +46,7 @@ namespace Tests.EditorWindow
                         document.InsertText(document.Range.End, "\r\n§ 2. Uchwała wchodzi w życie z dniem podjęcia.");
                         form.Ribbon.Items.Cast<BarItem>().Single(x => x.Caption == "Zapisz").PerformClick();
                         Assert.Equal(chosen, form.FileName);
+                        Assert.Equal("budzet", form.Text);
                     });
                 }
 

@@ -380,6 +380,7 @@ namespace VELVENEX.Editor.UI.Forms
         public void SaveAsFile(string fileName)
         {
             this.FileName = fileName;
+            this.Text = Path.GetFileNameWithoutExtension(fileName);
             this.Save(true, true);
         }
 
