@@ -135,9 +135,9 @@ namespace VELVENEX.Editor.UI.Forms
                 int i = this.Control.SelectedTabPageIndex + 1;
                 if (direction == MoveTabDirectionEnum.Up)
                 {
-                    // Pages at one-based positions 1 to 3 cannot move up, so the fourth page is
-                    // the highest a page can reach.
-                    if (i < 4)
+                    // The first listed page cannot move up past the pages before it, which hold
+                    // no relation.
+                    if (index < 1)
                     {
                         return;
                     }
