@@ -21,7 +21,11 @@ namespace Tests.EditorWindow
         public void ZapiszOfANewActAsksWhereAndWritesTheTypedTextThere()
         {
             string temp = CreatePackage(Path.Combine(DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().TempDirectory,
-                Guid.NewGuid().ToString("N") + ".zipx"), "§ 1. Uchwala się budżet gminy Testowo na rok 2024.", SaveFormatting);
+                Guid.NewGuid().ToString("N") + ".zipx"), "§ 1. Uchwala się budżet gminy Testowo na rok 2024.", zipx =>
+                {
+                    SaveFormatting(zipx);
+                    zipx.Save("Zalacznik1.pdf", new byte[] { 1, 2, 3 }, false);
+                });
             string chosen = Path.Combine(dir, "budzet.zipx");
             bool asked = false;
             try
@@ -52,7 +56,10 @@ namespace Tests.EditorWindow
 
                 Assert.True(asked);
                 using (var zipx = ZipxFileController.Open(chosen))
+                {
                     Assert.Contains("Uchwała wchodzi w życie z dniem podjęcia.", zipx.GetXml().Value);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, zipx.GetFileData("Zalacznik1.pdf"));
+                }
             }
             finally
             {

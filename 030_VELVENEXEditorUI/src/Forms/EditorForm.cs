@@ -379,6 +379,12 @@ namespace VELVENEX.Editor.UI.Forms
 
         public void SaveAsFile(string fileName)
         {
+            // The package is written under the new name with all its parts (binary attachments,
+            // signatures, the mark's id), and the window's text is saved into it.
+            if (this.FileName.FileExists() && this.FileName != fileName)
+            {
+                File.Copy(this.FileName, fileName, true);
+            }
             this.FileName = fileName;
             this.Text = Path.GetFileNameWithoutExtension(fileName);
             this.Save(true, true);
