@@ -732,7 +732,9 @@ namespace VELVENEX.UI.Viewer
         private void btnClose_ItemClick(object sender, BackstageViewItemEventArgs e)
         {
             HideMenu();
-            Application.Exit();
+            // Closed as Zamknij closes it: Mono's Application.Exit holds its list of forms while the windows' FormClosing
+            // runs, and a form's finalizer that SetForm's ClearMemory waits for needs that list.
+            this.Close();
         }
 
         private void btnOpenZipxFile_Click(object sender, EventArgs e)
