@@ -90,7 +90,7 @@ namespace SBPDF
             var options = new DigitalSignatureOptions
             {
                 PageIndex = 0,
-                Rectangle = Invisible ? new XRect(0, 0, 0, 0) : new XRect(WidgetProps.OffsetX, WidgetProps.OffsetY, WidgetProps.Width, WidgetProps.Height),
+                Rectangle = Invisible ? new XRect(0, 0, 0, 0) : new XRect(WidgetProps.OffsetX, WidgetProps.OffsetY, 140, 30),
                 AppearanceHandler = new WidgetAppearance(WidgetProps),
             };
             DigitalSignatureHandler.ForDocument(document, new CmsSigner(certificate, SigningTime), options);
@@ -101,8 +101,6 @@ namespace SBPDF
     {
         public int OffsetX { get; set; }
         public int OffsetY { get; set; }
-        public int Width { get; set; } = 140;
-        public int Height { get; set; } = 30;
         public string SignerCaption { get; set; } = string.Empty;
         public string SignerInfo { get; set; } = string.Empty;
         public TElPDFCustomTextCollection CustomText { get; } = new TElPDFCustomTextCollection();

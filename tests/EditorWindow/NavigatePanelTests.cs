@@ -43,7 +43,7 @@ namespace Tests.EditorWindow
             return CreatePackage(Path.Combine(dir, "akt.zipx"), text);
         }
 
-        private static IEnumerable<Control> All(Control control)
+        internal static IEnumerable<Control> All(Control control)
         {
             foreach (Control child in control.Controls)
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -9,6 +8,7 @@ using DevExpress.XtraBars.Ribbon;
 using Ionic.Zip;
 using VELVENEX.UI.Viewer;
 using VELVENEX.UI.Viewer.LegalDocuments;
+using Tests.EditorWindow;
 using Xunit;
 
 namespace Tests.Viewer
@@ -25,16 +25,6 @@ namespace Tests.Viewer
         public void Dispose()
         {
             try { Directory.Delete(dir, true); } catch { }
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control inner in All(child))
-                    yield return inner;
-            }
         }
 
         /// <summary>
@@ -65,8 +55,8 @@ namespace Tests.Viewer
                     if (dialog == null)
                         return;
                     timer.Stop();
-                    All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = xsp;
-                    All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                    NavigatePanelTests.All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = xsp;
+                    NavigatePanelTests.All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
                 };
                 main.Shown += (s, e) =>
                 {
@@ -74,7 +64,7 @@ namespace Tests.Viewer
                     main.Ribbon.Items.OfType<BarButtonItem>().Single(i => i.Caption == "Otwórz plik XSP").PerformClick();
                     opened = main.MdiChildren.OfType<SetForm>().Any(f => f.FileName == xsp);
                     main.BeginInvoke((MethodInvoker)(() =>
-                        All((BackstageViewControl)main.Ribbon.ApplicationButtonDropDownControl).OfType<RadioButton>().Single(b => b.Text == "Zakończ").PerformClick()));
+                        NavigatePanelTests.All((BackstageViewControl)main.Ribbon.ApplicationButtonDropDownControl).OfType<RadioButton>().Single(b => b.Text == "Zakończ").PerformClick()));
                 };
                 Application.Run(main);
                 ended.Set();
