@@ -29,8 +29,8 @@ namespace Tests.EditorWindow
             return form.EditorTabs.TabPages.Where(x => x.Tag is InternalRelation).Select(x => x.Text).ToArray();
         }
 
-        [Fact]
-        public void MovingTheBinaryAttachmentFirstAfterRemovingAttachment1RenumbersItTo1AndTheOrderIsSaved()
+        /// <summary>A package with Załącznik 1, Załącznik 2 and a binary attachment, Załącznik binarny 3.</summary>
+        private string CreatePackageWithThreeAttachments()
         {
             var relations = new[]
             {
@@ -38,7 +38,7 @@ namespace Tests.EditorWindow
                 Relation(InternalRelationType.Attachment, "z2", ZipxFiles.GetContentAttachmentFileName("2"), "2"),
                 Relation(InternalRelationType.AttachmentBinary, "z3", "Zalacznik3.pdf", "3"),
             };
-            string path = CreatePackage(Path.Combine(dir, "uchwala.zipx"), "w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet.", zipx =>
+            return CreatePackage(Path.Combine(dir, "uchwala.zipx"), "w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet.", zipx =>
             {
                 SaveFormatting(zipx);
                 zipx.Save(ZipxFiles.GetContentFilePath(relations[0].FileName), Document("Załącznik 1 tekst"), false);
@@ -49,6 +49,12 @@ namespace Tests.EditorWindow
                     internalRelations.Add(relation);
                 zipx.SaveConfig(internalRelations);
             });
+        }
+
+        [Fact]
+        public void MovingTheBinaryAttachmentFirstAfterRemovingAttachment1RenumbersItTo1AndTheOrderIsSaved()
+        {
+            string path = CreatePackageWithThreeAttachments();
 
             InEditor(path, form =>
             {
@@ -77,6 +83,25 @@ namespace Tests.EditorWindow
             });
 
             InEditor(path, form => Assert.Equal(new[] { "Załącznik binarny 1", "Załącznik 2" }, RelationTabs(form)));
+        }
+
+        [Fact]
+        public void RemovingAttachment1TakesItsFileOutOfThePackageSoTheOthersRenumberTo1And2()
+        {
+            string path = CreatePackageWithThreeAttachments();
+
+            InEditor(path, form =>
+            {
+                form.RemoveSelectedAttachment(form.EditorTabs.TabPages.Single(x => x.Text == "Załącznik 1"), true);
+                // what the order window's OK runs on Tak to "Czy przenumerować załączniki?"
+                form.RenumerateAllAttachments();
+                Assert.Equal(new[] { "Załącznik 1", "Załącznik binarny 2" }, RelationTabs(form));
+                Assert.True(form.Save(false, true));
+            });
+
+            using (var zipx = ZipxFileController.Open(path))
+                Assert.Equal(new[] { "Content/AttachmentData1.dat", "Zalacznik2.pdf" }, zipx.FindPattern("AttachmentData|Zalacznik").OrderBy(x => x));
+            InEditor(path, form => Assert.Contains("Załącznik 2 tekst", form.getEditor(form.EditorTabs.TabPages.Single(x => x.Text == "Załącznik 1")).Text));
         }
     }
 }

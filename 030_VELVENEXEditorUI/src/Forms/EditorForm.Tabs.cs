@@ -259,7 +259,8 @@ namespace VELVENEX.Editor.UI.Forms
 
         /// <summary>
         /// Removes the given (or selected) attachment tab after asking, unless forced. Under tracking
-        /// changes a removal not forced only marks the attachment deleted and keeps its tab.
+        /// changes a removal not forced only marks the attachment deleted and keeps its tab (and its file).
+        /// A removed attachment's file leaves the package at once, as renumbering changes its files.
         /// </summary>
         public bool RemoveSelectedAttachment(XtraTabPage page = null, bool force = false)
         {
@@ -280,6 +281,14 @@ namespace VELVENEX.Editor.UI.Forms
                 if (this.DocumentTabsHelper.RemoveAttachmentTrackingChangesInfo(relation, this.getEditor(page)))
                 {
                     return true;
+                }
+            }
+
+            if (this.FileName.FileExists())
+            {
+                using (IZipxFileController zipx = ZipxFileController.Open(this.FileName))
+                {
+                    zipx.FileDelete(this.getEditor(page).IsNotNull() ? ZipxFiles.GetContentFilePath(relation.FileName) : new ZipxFileInfo(relation.FileName), true);
                 }
             }
 
