@@ -1,24 +1,18 @@
 // Stand-in for SecureBlackbox (SBPDF, SBPDFSecurity), written for this project from its callers: a PDF opened from a stream gets a
 // signature (PAdES basic: a detached CMS signature, adbe.pkcs7.detached, made with BouncyCastle with the certificate's key, its
-// signing time a signed attribute), shown as a widget at its offsets on the first page unless invisible; Close(true) writes the
-// document back to the stream through PDFsharp's digital-signature handler. PDFsharp writes the whole file anew (it has no
-// incremental update), so signatures the PDF had before no longer match it.
+// signing time a signed attribute), shown as a widget at its offsets on the first page unless invisible, in a new field named
+// SignatureN (the first N not yet in the form); Close(true) writes it to the stream through iTextSharp.LGPLv2.Core as an incremental
+// update (the original bytes kept, the changed objects appended after them), so signatures the PDF had before stay valid.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using System.Threading.Tasks;
+using iTextSharp.text.pdf;
 using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.Cms;
 using Org.BouncyCastle.Cms;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509.Store;
-using PdfSharp.Drawing;
-using PdfSharp.Fonts;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Annotations;
-using PdfSharp.Pdf.IO;
-using PdfSharp.Pdf.Signatures;
 using SBPDFSecurity;
 
 namespace SBPDF
@@ -27,16 +21,20 @@ namespace SBPDF
     {
         private readonly List<TElPDFSignature> added = new List<TElPDFSignature>();
         private Stream stream;
-        private PdfDocument document;
+        private PdfReader document;
 
         public void Open(Stream pdf)
         {
             stream = pdf;
             pdf.Position = 0;
-            document = PdfReader.Open(pdf, PdfDocumentOpenMode.Modify);
+            using (var input = new MemoryStream())
+            {
+                pdf.CopyTo(input);
+                document = new PdfReader(input.ToArray());
+            }
         }
 
-        /// <summary>The index of a new signature, made when the document is closed with its changes; PDFsharp signs once per save.</summary>
+        /// <summary>The index of a new signature, made when the document is closed with its changes; one signature per incremental update.</summary>
         public int AddSignature()
         {
             if (added.Count > 0)
@@ -57,17 +55,17 @@ namespace SBPDF
             if (saveChanges)
             {
                 foreach (var signature in added)
-                    signature.Attach(document);
-                using (var output = new MemoryStream())
                 {
-                    document.Save(output, false);
+                    var output = new MemoryStream();
+                    signature.Attach(PdfStamper.CreateSignature(document, output, '\0', null, true).SignatureAppearance);
                     stream.Position = 0;
                     stream.SetLength(0);
-                    output.WriteTo(stream);
+                    byte[] signed = output.ToArray();
+                    stream.Write(signed, 0, signed.Length);
                     stream.Flush();
                 }
             }
-            document.Dispose();
+            document.Close();
             document = null;
         }
 
@@ -84,16 +82,26 @@ namespace SBPDF
         public bool Invisible { get; set; }
         public TElPDFSignatureWidgetProps WidgetProps { get; } = new TElPDFSignatureWidgetProps();
 
-        internal void Attach(PdfDocument document)
+        /// <summary>Signs through iText's external-signature path: the widget, the signature dictionary, the byte ranges hashed into the CMS.</summary>
+        internal void Attach(PdfSignatureAppearance appearance)
         {
             var certificate = Handler.CertStorage.get_Certificates(0).ToX509Certificate2(true);
-            var options = new DigitalSignatureOptions
-            {
-                PageIndex = 0,
-                Rectangle = Invisible ? new XRect(0, 0, 0, 0) : new XRect(WidgetProps.OffsetX, WidgetProps.OffsetY, 140, 30),
-                AppearanceHandler = new WidgetAppearance(WidgetProps),
-            };
-            DigitalSignatureHandler.ForDocument(document, new CmsSigner(certificate, SigningTime), options);
+            var signer = new CmsSigner(certificate, SigningTime);
+            var rect = Invisible ? new iTextSharp.text.Rectangle(0, 0, 0, 0) : new iTextSharp.text.Rectangle(WidgetProps.OffsetX, WidgetProps.OffsetY, WidgetProps.OffsetX + 140, WidgetProps.OffsetY + 30);
+            appearance.SetVisibleSignature(rect, 1, appearance.GetNewSigName());
+            appearance.SignDate = SigningTime;
+            appearance.Acro6Layers = true;
+            if (!Invisible)
+                WidgetAppearance.Draw(appearance.GetLayer(2), WidgetProps);
+            appearance.CryptoDictionary = new PdfSignature(PdfName.AdobePpklite, PdfName.AdbePkcs7Detached) { Date = new PdfDate(SigningTime), Name = signer.CertificateName };
+            int size = signer.GetSignatureSize();
+            appearance.PreClose(new System.util.NullValueDictionary<PdfName, int> { [PdfName.Contents] = size * 2 + 2 });
+            byte[] contents = new byte[size];
+            byte[] cms = signer.GetSignature(appearance.RangeStream);
+            Array.Copy(cms, contents, cms.Length);
+            var update = new PdfDictionary();
+            update.Put(PdfName.Contents, new PdfString(contents).SetHexWriting(true));
+            appearance.Close(update);
         }
     }
 
@@ -119,62 +127,36 @@ namespace SBPDF
     }
 
     /// <summary>The widget: a frame, the signer's caption and name on the top line, the custom lines below.</summary>
-    internal sealed class WidgetAppearance : IAnnotationAppearanceHandler
+    internal static class WidgetAppearance
     {
-        private readonly TElPDFSignatureWidgetProps props;
+        /// <summary>The widget's font, PDFsharp's own Segoe WP (Polish letters), embedded: no system font and no native library.</summary>
+        private static readonly Lazy<BaseFont> font = new Lazy<BaseFont>(() =>
+            BaseFont.CreateFont("SegoeWP.ttf", BaseFont.IDENTITY_H, BaseFont.EMBEDDED, false, PdfSharp.WPFonts.FontDataHelper.SegoeWP, null));
 
-        internal WidgetAppearance(TElPDFSignatureWidgetProps props)
+        internal static void Draw(PdfTemplate layer, TElPDFSignatureWidgetProps props)
         {
-            this.props = props;
-        }
-
-        public void DrawAppearance(XGraphics gfx, XRect rect)
-        {
-            gfx.DrawRectangle(new XPen(XColors.Gray, 0.5), 0.25, 0.25, rect.Width - 0.5, rect.Height - 0.5);
-            gfx.DrawString(props.SignerCaption + props.SignerInfo, WidgetFonts.Get(8), XBrushes.Black, 4, 11);
+            float width = layer.Width, height = layer.Height;
+            layer.SetRgbColorStroke(128, 128, 128);
+            layer.SetLineWidth(0.5f);
+            layer.Rectangle(0.25f, 0.25f, width - 0.5f, height - 0.5f);
+            layer.Stroke();
+            layer.SetRgbColorFill(0, 0, 0);
+            layer.BeginText();
+            layer.SetFontAndSize(font.Value, 8);
+            layer.SetTextMatrix(4, height - 11);
+            layer.ShowText(props.SignerCaption + props.SignerInfo);
             foreach (var item in props.CustomText.Items)
-                gfx.DrawString(item.Item1, WidgetFonts.Get(item.Item4), XBrushes.Black, item.Item2, rect.Height - item.Item3);
-        }
-    }
-
-    /// <summary>The widget's font, PDFsharp's own Segoe WP: installed as the font resolver (or the fallback) when none is yet.</summary>
-    internal sealed class WidgetFonts : IFontResolver
-    {
-        private const string Family = "Segoe WP";
-        private static readonly object sync = new object();
-        private static bool registered;
-
-        internal static XFont Get(double size)
-        {
-            lock (sync)
             {
-                if (!registered)
-                {
-                    registered = true;
-                    try
-                    {
-                        if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new WidgetFonts();
-                        else if (GlobalFontSettings.FallbackFontResolver == null) GlobalFontSettings.FallbackFontResolver = new WidgetFonts();
-                    }
-                    catch (InvalidOperationException) { }
-                }
+                layer.SetFontAndSize(font.Value, (float)item.Item4);
+                layer.SetTextMatrix((float)item.Item2, (float)item.Item3);
+                layer.ShowText(item.Item1);
             }
-            return new XFont(Family, size, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.Unicode));
-        }
-
-        public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
-        {
-            return familyName == Family ? new FontResolverInfo("wp:SegoeWP", isBold, isItalic) : null;
-        }
-
-        public byte[] GetFont(string faceName)
-        {
-            return PdfSharp.WPFonts.FontDataHelper.SegoeWP;
+            layer.EndText();
         }
     }
 
-    /// <summary>A detached CMS signature (SHA-256) of the bytes PDFsharp hands over, with the signer's certificate.</summary>
-    internal sealed class CmsSigner : IDigitalSigner
+    /// <summary>A detached CMS signature (SHA-256) of the signed byte ranges, with the signer's certificate.</summary>
+    internal sealed class CmsSigner
     {
         private readonly X509Certificate2 certificate;
         private readonly DateTime signingTime;
@@ -187,19 +169,19 @@ namespace SBPDF
 
         public string CertificateName => certificate.GetNameInfo(X509NameType.SimpleName, false);
 
-        public Task<int> GetSignatureSizeAsync()
+        public int GetSignatureSize()
         {
-            return Task.FromResult(certificate.RawData.Length + 4096);
+            return certificate.RawData.Length + 4096;
         }
 
-        public Task<byte[]> GetSignatureAsync(Stream stream)
+        public byte[] GetSignature(Stream stream)
         {
             byte[] data;
             using (var ms = new MemoryStream())
             {
                 var buffer = new byte[81920];
                 int read;
-                stream.Position = 0;
+                // iText's range stream ends with -1, not 0
                 while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
                     ms.Write(buffer, 0, read);
                 data = ms.ToArray();
@@ -211,7 +193,7 @@ namespace SBPDF
             var generator = new CmsSignedDataGenerator();
             generator.AddSigner(key, signer, CmsSignedGenerator.DigestSha256, attributes, null);
             generator.AddCertificates(X509StoreFactory.Create("Certificate/Collection", new X509CollectionStoreParameters(new[] { signer })));
-            return Task.FromResult(generator.Generate(new CmsProcessableByteArray(data), false).GetEncoded());
+            return generator.Generate(new CmsProcessableByteArray(data), false).GetEncoded();
         }
     }
 }

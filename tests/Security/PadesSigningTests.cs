@@ -37,5 +37,33 @@ namespace Tests.Security
                 File.Delete(pdf);
             }
         }
+
+        [Fact]
+        public void ASecondPadesSignatureLeavesTheFirstValid()
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), "pades-test-" + Guid.NewGuid().ToString("N") + ".pdf");
+            try
+            {
+                using (var document = new PdfDocument())
+                {
+                    document.AddPage();
+                    document.Save(pdf);
+                }
+                var settings = new SignSettings { Certificate = new TElX509Certificate(TestCertificate.Load()) };
+
+                Assert.True(SigningFormController.SignPades(pdf, settings, new DateTime(2024, 5, 6, 10, 0, 0), false));
+                Assert.True(SigningFormController.SignPades(pdf, settings, new DateTime(2024, 5, 7, 10, 0, 0), false));
+
+                var pdfsig = Process.Start(new ProcessStartInfo("pdfsig", "\"" + pdf + "\"") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+                string output = pdfsig.StandardOutput.ReadToEnd();
+                pdfsig.WaitForExit();
+                Assert.Contains("Signature #2:\n  - Signature Field Name: Signature2", output);
+                Assert.Equal(2, output.Split(new[] { "Signature is Valid" }, StringSplitOptions.None).Length - 1);
+            }
+            finally
+            {
+                File.Delete(pdf);
+            }
+        }
     }
 }
