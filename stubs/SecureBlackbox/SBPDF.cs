@@ -89,7 +89,6 @@ namespace SBPDF
             var signer = new CmsSigner(certificate, SigningTime);
             var rect = Invisible ? new iTextSharp.text.Rectangle(0, 0, 0, 0) : new iTextSharp.text.Rectangle(WidgetProps.OffsetX, WidgetProps.OffsetY, WidgetProps.OffsetX + 140, WidgetProps.OffsetY + 30);
             appearance.SetVisibleSignature(rect, 1, appearance.GetNewSigName());
-            appearance.SignDate = SigningTime;
             appearance.Acro6Layers = true;
             if (!Invisible)
                 WidgetAppearance.Draw(appearance.GetLayer(2), WidgetProps);
