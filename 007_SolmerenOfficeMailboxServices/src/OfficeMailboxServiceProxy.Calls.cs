@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
 using Solmeren.Common;
 using Solmeren.Common.Responses;
@@ -36,7 +37,7 @@ namespace Solmeren.OfficeMailbox.Services
 
         public OfficeMailboxServiceProxy(ProxySettings proxySettings, ServiceAuthorizationData authorizationData)
         {
-            this.client = new UPEv4WebServiceSoapClient();
+            this.client = CreateClient();
             var binding = this.client.Endpoint.Binding as BasicHttpBinding;
             if (binding != null && proxySettings != null)
             {
@@ -48,6 +49,28 @@ namespace Solmeren.OfficeMailbox.Services
                 }
             }
             this.StartNewSession(authorizationData);
+        }
+
+        /// <summary>
+        /// Makes the service client. Mono's WCF looks for the contract that the program's .config
+        /// names among the types of every loaded assembly it has not read before; an assembly with
+        /// WPF controls, which Mono cannot load (VELVENEX.Export, Solmeren.Wpf.ControlLibrary.Xps),
+        /// ends that try with ReflectionTypeLoadException but counts as read. Each failed try thus
+        /// passes one more assembly, so the client is made again until the contract is reached,
+        /// at most once for each loaded assembly.
+        /// </summary>
+        private static UPEv4WebServiceSoapClient CreateClient()
+        {
+            for (var failures = 1; ; failures++)
+            {
+                try
+                {
+                    return new UPEv4WebServiceSoapClient();
+                }
+                catch (ReflectionTypeLoadException) when (failures < AppDomain.CurrentDomain.GetAssemblies().Length)
+                {
+                }
+            }
         }
 
         public void StartNewSession(IServiceAuthorizationData authorizationData)

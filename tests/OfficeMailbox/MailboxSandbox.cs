@@ -223,6 +223,18 @@ namespace Tests.OfficeMailbox
             return Read(VelvenexConfigFile.DEFAULT_FILE_PATH);
         }
 
+        /// <summary>
+        /// The request wizard's join (006 RequestWizardFormPresenter.JoinOfficeMailboxService: a plain new proxy) as the
+        /// first mailbox client of the process, with the program's assemblies of WPF controls loaded, as when the start
+        /// downloads nothing: "joined" or the error's message.
+        /// </summary>
+        public string JoinFirst()
+        {
+            Assembly.Load("VELVENEX.Export");
+            Assembly.Load("Solmeren.Wpf.ControlLibrary.Xps");
+            return new MailboxRunner().JoinWith("demo");
+        }
+
         private static string[] Read(string path)
         {
             var config = new Legislator.Configuration.ConfigFile(path);

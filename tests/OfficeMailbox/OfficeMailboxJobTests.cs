@@ -84,6 +84,12 @@ namespace Tests.OfficeMailbox
         }
 
         [Fact]
+        public void TheWizardsJoinAsTheFirstClientOpensItsSession()
+        {
+            Assert.Equal("joined", sandbox.NewStartRunner().JoinFirst());
+        }
+
+        [Fact]
         public void WrongPasswordOpensNoSession()
         {
             Assert.Equal("joined", sandbox.Runner.JoinWith("demo"));

@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.OfficeMailbox.Services;
@@ -49,7 +47,7 @@ namespace VELVENEX.Editor.UI.Common
                 UseProxy = proxyData.UseProxy,
                 UserName = proxyData.UserName
             };
-            var service = CreateService(proxySettings, authData);
+            var service = new OfficeMailboxServiceProxy(proxySettings, authData);
 
             // The sender of the session is the institution the database is registered to; it
             // replaces the stored institution as the main one.
@@ -106,7 +104,7 @@ namespace VELVENEX.Editor.UI.Common
                 UseProxy = proxyData.UseProxy,
                 UserName = proxyData.UserName
             };
-            var service = CreateService(proxySettings, authData);
+            var service = new OfficeMailboxServiceProxy(proxySettings, authData);
 
             // Existing bodies are removed before the download, so a failing service call leaves
             // the list empty or partly filled.
@@ -126,28 +124,6 @@ namespace VELVENEX.Editor.UI.Common
         }
 
         #endregion
-
-        /// <summary>
-        /// Opens the service session. Mono's WCF looks for the contract that the program's .config
-        /// names among the types of every loaded assembly it has not read before; an assembly with
-        /// WPF controls, which Mono cannot load (VELVENEX.Export, Solmeren.Wpf.ControlLibrary.Xps),
-        /// ends that try with ReflectionTypeLoadException but counts as read. Each failed try thus
-        /// passes one more assembly, so the session is tried again until the contract is reached,
-        /// at most once for each loaded assembly.
-        /// </summary>
-        private static OfficeMailboxServiceProxy CreateService(ProxySettings proxySettings, ServiceAuthorizationData authData)
-        {
-            for (var failures = 1; ; failures++)
-            {
-                try
-                {
-                    return new OfficeMailboxServiceProxy(proxySettings, authData);
-                }
-                catch (ReflectionTypeLoadException) when (failures < AppDomain.CurrentDomain.GetAssemblies().Length)
-                {
-                }
-            }
-        }
 
         #endregion
     }
