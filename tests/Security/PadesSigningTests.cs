@@ -12,7 +12,7 @@ namespace Tests.Security
     public class PadesSigningTests
     {
         [Fact]
-        public void SignPadesSignsThePdfWithTheSettingsCertificate()
+        public void SignPadesSignsThePdfWithTheSettingsCertificateAndASecondSignatureLeavesTheFirstValid()
         {
             string pdf = Path.Combine(Path.GetTempPath(), "pades-test-" + Guid.NewGuid().ToString("N") + ".pdf");
             try
@@ -25,38 +25,12 @@ namespace Tests.Security
                 var settings = new SignSettings { Certificate = new TElX509Certificate(TestCertificate.Load()) };
 
                 Assert.True(SigningFormController.SignPades(pdf, settings, new DateTime(2024, 5, 6, 10, 0, 0), false));
-
-                var pdfsig = Process.Start(new ProcessStartInfo("pdfsig", "\"" + pdf + "\"") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
-                string output = pdfsig.StandardOutput.ReadToEnd();
-                pdfsig.WaitForExit();
+                string output = Pdfsig(pdf);
                 Assert.Contains("Signer Certificate Common Name: Jan Testowy", output);
                 Assert.Contains("Signature is Valid", output);
-            }
-            finally
-            {
-                File.Delete(pdf);
-            }
-        }
 
-        [Fact]
-        public void ASecondPadesSignatureLeavesTheFirstValid()
-        {
-            string pdf = Path.Combine(Path.GetTempPath(), "pades-test-" + Guid.NewGuid().ToString("N") + ".pdf");
-            try
-            {
-                using (var document = new PdfDocument())
-                {
-                    document.AddPage();
-                    document.Save(pdf);
-                }
-                var settings = new SignSettings { Certificate = new TElX509Certificate(TestCertificate.Load()) };
-
-                Assert.True(SigningFormController.SignPades(pdf, settings, new DateTime(2024, 5, 6, 10, 0, 0), false));
                 Assert.True(SigningFormController.SignPades(pdf, settings, new DateTime(2024, 5, 7, 10, 0, 0), false));
-
-                var pdfsig = Process.Start(new ProcessStartInfo("pdfsig", "\"" + pdf + "\"") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
-                string output = pdfsig.StandardOutput.ReadToEnd();
-                pdfsig.WaitForExit();
+                output = Pdfsig(pdf);
                 Assert.Contains("Signature #2:\n  - Signature Field Name: Signature2", output);
                 Assert.Equal(2, output.Split(new[] { "Signature is Valid" }, StringSplitOptions.None).Length - 1);
             }
@@ -64,6 +38,14 @@ namespace Tests.Security
             {
                 File.Delete(pdf);
             }
+        }
+
+        private static string Pdfsig(string pdf)
+        {
+            var pdfsig = Process.Start(new ProcessStartInfo("pdfsig", "\"" + pdf + "\"") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+            string output = pdfsig.StandardOutput.ReadToEnd();
+            pdfsig.WaitForExit();
+            return output;
         }
     }
 }
