@@ -19,7 +19,7 @@ namespace SBPDF
 {
     public class TElPDFDocument : IDisposable
     {
-        private readonly List<TElPDFSignature> added = new List<TElPDFSignature>();
+        private TElPDFSignature signature;
         private Stream stream;
         private PdfReader document;
 
@@ -34,36 +34,31 @@ namespace SBPDF
             }
         }
 
-        /// <summary>The index of a new signature, made when the document is closed with its changes; one signature per incremental update.</summary>
+        /// <summary>The index of the new signature, made when the document is closed with its changes (one per incremental update).</summary>
         public int AddSignature()
         {
-            if (added.Count > 0)
-                throw new NotSupportedException("Jeden podpis na zapis dokumentu.");
-            added.Add(new TElPDFSignature());
-            return added.Count - 1;
+            signature = new TElPDFSignature();
+            return 0;
         }
 
         public TElPDFSignature get_Signatures(int index)
         {
-            return added[index];
+            return signature;
         }
 
         public void Close(bool saveChanges)
         {
             if (document == null)
                 return;
-            if (saveChanges)
+            if (saveChanges && signature != null)
             {
-                foreach (var signature in added)
-                {
-                    var output = new MemoryStream();
-                    signature.Attach(PdfStamper.CreateSignature(document, output, '\0', null, true).SignatureAppearance);
-                    stream.Position = 0;
-                    stream.SetLength(0);
-                    byte[] signed = output.ToArray();
-                    stream.Write(signed, 0, signed.Length);
-                    stream.Flush();
-                }
+                var output = new MemoryStream();
+                signature.Attach(PdfStamper.CreateSignature(document, output, '\0', null, true).SignatureAppearance);
+                stream.Position = 0;
+                stream.SetLength(0);
+                byte[] signed = output.ToArray();
+                stream.Write(signed, 0, signed.Length);
+                stream.Flush();
             }
             document.Close();
             document = null;
