@@ -296,13 +296,14 @@ namespace VELVENEX.Editor.Core.DocumentModel
             return attachmentInfo.GenerateSimpleXml ? xml : Structure(xml);
         }
 
-        /// <summary>A graphic attachment: the attachment element naming its file by the hash.</summary>
+        /// <summary>A graphic attachment: the attachment element naming its file in the package and its hash.</summary>
         public XElement GetBinaryAttachmentXml(InternalRelation attachmentInfo, string hash, CommonShared.Enumerations.PageOrientationOptions worksheetOrientation)
         {
             OnXmlGenerateProgressChanged("Przygotowanie załącznika graficznego...", null);
             var xml = new XElement(NamespaceHelper.N("zalacznik-bin"),
                 new XAttribute("id", string.Empty.GenerateId()),
-                new XAttribute("href", hash ?? string.Empty));
+                new XAttribute("nazwa", attachmentInfo.FileName ?? string.Empty),
+                new XAttribute("hash", hash ?? string.Empty));
             if (!string.IsNullOrEmpty(attachmentInfo.Number))
             {
                 xml.Add(new XAttribute("nr", attachmentInfo.Number));
