@@ -2145,7 +2145,11 @@ namespace VELVENEX.Export
                     if (progressMethod.IsNotNull())
                         progressMethod?.Invoke("Utworzenie pliku PDF dokumentu głównego.\r\nProszę czekać...");
 
-                    ExportToWordML(ExportSaveFormat.Pdf, main.Xml, dir, zipxConf, mainDocumentPath, MetricaWidoczna, true, false, suteViewType, redactionSettings);
+                    // the main part without the parts that follow it as PDFs of their own
+                    var parts = new HashSet<XElement>(infos.Where(x => x != main).Select(x => x.Xml));
+                    var mainXml = new XElement(main.Xml);
+                    mainXml.Descendants().Zip(main.Xml.Descendants(), (copy, original) => parts.Contains(original) ? copy : null).Where(x => x != null).ToList().Remove();
+                    ExportToWordML(ExportSaveFormat.Pdf, mainXml, dir, zipxConf, mainDocumentPath, MetricaWidoczna, true, false, suteViewType, redactionSettings);
                     if (System.IO.File.Exists(mainDocumentPath) && new FileInfo(mainDocumentPath).Length > 0)
                         doc.Parts.Add(new DocumentPartInfo(mainDocumentPath) { RelationType = RelationsElements.InternalRelationType.Main });
                 }
