@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Solmeren.Common.Enumerations;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
@@ -30,23 +31,39 @@ namespace Tests.EditorWindow
                 SaveFormatting(zipx);
                 var relations = new InternalRelations
                 {
-                    new InternalRelation { Type = SuperiorityType.Master, RelationType = InternalRelationType.Attachment, Id = "z1", FileName = ZipxFiles.GetContentAttachmentFileName("1"), Number = "1" },
-                    new InternalRelation { Type = SuperiorityType.Master, RelationType = InternalRelationType.AttachmentBinary, Id = "z2", FileName = "Zalacznik2.pdf", Number = "2", Title = "Mapa gminy" },
+                    new InternalRelation { Type = SuperiorityType.Master, RelationType = InternalRelationType.AttachmentBinary, Id = "z1", FileName = "Zalacznik1.pdf", Number = "1", Title = "Mapa gminy" },
                 };
-                zipx.Save(ZipxFiles.GetContentFilePath(relations[0].FileName), Document("Wykaz sołectw gminy."), false);
-                zipx.Save(relations[1].FileName, File.ReadAllBytes(Path.ChangeExtension(map, ".pdf")), false);
+                zipx.Save(relations[0].FileName, File.ReadAllBytes(Path.ChangeExtension(map, ".pdf")), false);
                 zipx.SaveConfig(relations);
             });
 
-            InEditor(path, form => Assert.True(form.Save(false, true)));
+            // the text attachment is added in the editor, which opens its text with the attachment's header
+            InEditor(path, form =>
+            {
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        var dialog = System.Windows.Forms.Application.OpenForms.OfType<VELVENEX.Editor.UI.Forms.AddAttachmentForm>().FirstOrDefault();
+                        if (dialog != null)
+                            dialog.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    };
+                    timer.Start();
+                    form.DocumentTabsHelper.AddAttachmentTab();
+                }
+                var tab = form.EditorTabs.TabPages.Single(x => (x.Tag as InternalRelation)?.RelationType == InternalRelationType.Attachment);
+                form.getEditor(tab).Document.AppendText("Wykaz sołectw gminy.");
+                Assert.True(form.Save(false, true));
+            });
             Assert.True(SignZipxController.CreatePdfAPI(path, pdf));
 
             var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "-enc UTF-8 \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
             string text = pdftotext.StandardOutput.ReadToEnd().Replace('\u00A0', ' ');
             pdftotext.WaitForExit();
             Assert.Contains("Uchwala się budżet gminy.", text);
-            // the main part is rendered without the attachments, each of which follows it once
+            // the main part is rendered without the attachments, each of which follows it once, the text attachment under its header once
             Assert.Equal(2, text.Split(new[] { "Wykaz sołectw gminy." }, StringSplitOptions.None).Length);
+            Assert.Equal(2, text.Split(new[] { "Załącznik Nr 2 do uchwały" }, StringSplitOptions.None).Length);
             Assert.Contains("Mapa gminy Testowo.", text);
         }
     }

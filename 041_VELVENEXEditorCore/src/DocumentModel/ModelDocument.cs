@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -272,16 +272,28 @@ namespace VELVENEX.Editor.Core.DocumentModel
         /// <summary>
         /// An attachment's text as XML: an attachment (zalacznik) head with the relation's number
         /// before the text, or the justification/OSR root, then the units nested as in the main text.
+        /// The attachment's header at the top of its text ("Załącznik Nr 1 do uchwały ...") is its
+        /// do-aktu, not a paragraph of the text.
         /// </summary>
         public XElement GetLegalActAttachmentXml(bool saveImages, InternalRelation attachmentInfo)
         {
             SaveImages = saveImages;
             var elements = new List<DocumentElement>();
+            IEnumerable<DocumentElement> text = Elements;
             if (attachmentInfo.RelationType != InternalRelationType.Justification && attachmentInfo.RelationType != InternalRelationType.OsrDocument)
             {
                 elements.Add(new AttachmentElement(this, attachmentInfo.Number));
+                var header = Control != null ? RecognizeAttachmentMark(Control) : null;
+                if (header != null)
+                {
+                    var head = Control.Document.Paragraphs.Get(header.Range.Start);
+                    var name = new AttachmentNameElement(this, header.ToTheAct);
+                    name.SetLastRunIndex(((NativeParagraph)head).InnerParagraph.LastRunIndex);
+                    elements.Add(name);
+                    text = Elements.Where(e => e.Range == null || e.Range.Start.ToInt() >= head.Range.End.ToInt());
+                }
             }
-            elements.AddRange(Elements);
+            elements.AddRange(text);
             var logicElements = CreateLogicElements(elements);
             XElement xml;
             var settings = Control?.ZipxConf?.Settings;
