@@ -40,17 +40,7 @@ namespace Tests.EditorWindow
             // the text attachment is added in the editor, which opens its text with the attachment's header
             InEditor(path, form =>
             {
-                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    timer.Tick += (sender, e) =>
-                    {
-                        var dialog = System.Windows.Forms.Application.OpenForms.OfType<VELVENEX.Editor.UI.Forms.AddAttachmentForm>().FirstOrDefault();
-                        if (dialog != null)
-                            dialog.DialogResult = System.Windows.Forms.DialogResult.OK;
-                    };
-                    timer.Start();
-                    form.DocumentTabsHelper.AddAttachmentTab();
-                }
+                AddAttachment(form);
                 var tab = form.EditorTabs.TabPages.Single(x => (x.Tag as InternalRelation)?.RelationType == InternalRelationType.Attachment);
                 form.getEditor(tab).Document.AppendText("Wykaz sołectw gminy.");
                 Assert.True(form.Save(false, true));

@@ -79,18 +79,7 @@ namespace Tests.EditorWindow
 
             InEditor(path, form =>
             {
-                // the attachment dialog (AddAttachmentForm) is accepted as it comes up
-                using (var timer = new Timer { Interval = 100 })
-                {
-                    timer.Tick += (sender, e) =>
-                    {
-                        var dialog = Application.OpenForms.OfType<AddAttachmentForm>().FirstOrDefault();
-                        if (dialog != null)
-                            dialog.DialogResult = DialogResult.OK;
-                    };
-                    timer.Start();
-                    form.DocumentTabsHelper.AddAttachmentTab();
-                }
+                AddAttachment(form);
 
                 var tab = Assert.Single(RelationTabs(form));
                 var relation = Assert.Single(form.ZipxConf.InternalRelations);

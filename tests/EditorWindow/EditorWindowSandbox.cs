@@ -111,6 +111,22 @@ namespace Tests.EditorWindow
             }
         }
 
+        /// <summary>Adds a text attachment as the ribbon's "Załącznik" does, the attachment dialog (AddAttachmentForm) accepted as it comes up.</summary>
+        internal static void AddAttachment(EditorForm form)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<AddAttachmentForm>(Application.OpenForms));
+                    if (dialog != null)
+                        dialog.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                form.DocumentTabsHelper.AddAttachmentTab();
+            }
+        }
+
         internal static void Close(EditorForm form)
         {
             WaitForm.Hide();
