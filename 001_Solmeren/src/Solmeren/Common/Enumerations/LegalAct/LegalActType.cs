@@ -174,7 +174,7 @@ namespace Solmeren.Common.Enumerations.LegalAct
         [Accusative("porozumienie")]
         [ElementName("porozumienie")]
         [Amendment(
-            "porozumieniu", PluralName = "porozumień", GenitiveName = "porozumienia", AblativeName = "uchwałą", VerbName = "uchwala",
+            "porozumieniu", PluralName = "porozumień", GenitiveName = "porozumienia", AblativeName = "porozumieniem", VerbName = "uchwala",
             BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku"
             )]
         [EnumMember(Value = "porozumienie")]
