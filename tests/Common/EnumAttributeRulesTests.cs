@@ -17,6 +17,13 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void UnitNumberIsTakenFromAnAllCapsHeading()
+        {
+            Assert.Equal("IV", RedactionalUnit.Czesc.GetUnitNumber("CZĘŚĆ IV"));
+            Assert.Equal("IV", RedactionalUnit.Czesc.GetUnitNumber("Część IV"));
+        }
+
+        [Fact]
         public void RelationTypeFlagsComeFromItsAttributes()
         {
             Assert.True(LegalActRelationType.Repeal.IsInvalidating());

@@ -211,7 +211,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations
                 {
                     if (nf.HasPrefix)
                     {
-                        number = number.Remove(value.GetNumberPrefix()).Trim();
+                        number = Regex.Replace(number, Regex.Escape(value.GetNumberPrefix()), string.Empty, RegexOptions.IgnoreCase).Trim();
                     }
 
                     if (nf.HasPostfix)
