@@ -236,8 +236,8 @@ namespace System
         }
 
         /// <summary>
-        /// Returns 1–4. Quarter ends are midnight on the last day, so any time after 00:00 on 31
-        /// Mar, 30 Jun, 30 Sep or 31 Dec falls outside every range and gives 0.
+        /// Returns 1–4. Quarter ends are midnight on the last day, so only the date part is
+        /// compared and any time on 31 Mar, 30 Jun, 30 Sep or 31 Dec stays in its quarter.
         /// </summary>
         public static int QuarterOfDate(DateTime dDate)
         {
@@ -245,7 +245,7 @@ namespace System
 
             for (int i = 1; i <= 4; i++)
             {
-                if (dDate.IsBetween(GetStartOfQuarter(i, year), GetEndOfQuarter(i, year)))
+                if (dDate.Date.IsBetween(GetStartOfQuarter(i, year), GetEndOfQuarter(i, year)))
                 {
                     return i;
                 }
