@@ -737,9 +737,9 @@ namespace System
                     }
                 }
 
-                // True if any leading Roman digits were read, so "XYZ" returns true because of its
-                // "X", and lowercase input returns false.
-                return romanNumber > 0;
+                // True only if the whole text was read as Roman digits, so "XYZ" returns false,
+                // and lowercase input returns false.
+                return romanNumber > 0 && result.Length == 0;
             }
             return false;
         }
