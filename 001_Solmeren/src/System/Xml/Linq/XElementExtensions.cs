@@ -749,10 +749,11 @@ namespace System.Xml.Linq
                     {
                         if (element.Parent.Name.LocalName == name)
                             return element.Parent;
-                        else return GetParent(element.Parent, localNames);
                     }
 
                 }
+                if (element.Parent != null)
+                    return GetParent(element.Parent, localNames);
             }
             return null;
         }
@@ -941,7 +942,7 @@ namespace System.Xml.Linq
             {
                 string s= x.ToString();
                 if (stringToRemove != null)
-                    s.RemoveEx(stringToRemove);
+                    s = s.RemoveEx(stringToRemove);
                 return XElement.Parse(s.Trim());
             }
             return null;
@@ -1319,7 +1320,7 @@ namespace System.Xml.Linq
                                             found = true;
                                         }
                                         else if (ok)
-                                            elements.Add(xe);
+                                            elements.Add(xk);
                                     }
                                 }
                             }
