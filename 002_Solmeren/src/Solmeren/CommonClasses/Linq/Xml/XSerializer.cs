@@ -113,7 +113,7 @@ namespace Solmeren.CommonClasses.Linq.Xml
                                            where xe.Name.LocalName == item.Name
                                            select xe;
 
-                            if (elements.Count() > 0)
+                            if (elements.Count() > 0 && (item.CanWrite || (type.IsClass && type != typeof(String))))
                             {
                                 XElement el = elements.First();
                                 String propertyValue = el.Value;
@@ -177,6 +177,8 @@ namespace Solmeren.CommonClasses.Linq.Xml
 
                         foreach (PropertyInfo pInfo in pi)
                         {
+                            if (pInfo.GetIndexParameters().Length > 0)
+                                continue;
                             Type type = pInfo.PropertyType;
                             if (type.IsEnum)
                             {
