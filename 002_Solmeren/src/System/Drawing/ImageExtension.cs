@@ -224,7 +224,7 @@ namespace System.Drawing {
 
             //create a new empty bitmap to hold rotated image
             double theta = angle * Math.PI / 180.0;
-            double locked_theta = theta;
+            double locked_theta = theta % (2 * Math.PI);
 
             //吧角度限制在弧度内 也可以理解为取余
             while (locked_theta < 0.0)
