@@ -62,6 +62,7 @@ namespace System.IO {
                 }
 
                 value.Copy(destination);
+                value.Delete(true);
             }
             catch { }
         }
