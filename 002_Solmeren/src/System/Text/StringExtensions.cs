@@ -360,6 +360,7 @@ namespace System.Text {
             {
                 text = text.Replace(":", replaceTo);
                 text = text.Replace("/", replaceTo);
+                text = text.Replace("\\", replaceTo);
                 text = text.Replace("?", replaceTo);
                 text = text.Replace("*", replaceTo);
                 text = text.Replace("|", replaceTo);
