@@ -86,7 +86,7 @@ namespace Solmeren.Core.UI.Controls
                 else
                 {
                     // Only checked when the bottom test fails; this branch sends wParam 0.
-                    if (p.Y < Top + 100)
+                    if (p.Y < 100)
                     {
                         SendMessage(Handle, 277, 0, 0);
                     }
