@@ -85,7 +85,7 @@ namespace Solmeren.Infrastructure.Addresses
             Console.WriteLine(addresses.Count);
             // Each item searches the whole list for its parent, so the time grows with the square
             // of the row count. Items whose parent is not found stay unlinked.
-            foreach (AddressData item in addresses)
+            foreach (IAddressData item in addresses)
             {
                 if (!string.IsNullOrEmpty(item.ParentId) && item.LocationType != AddressesTypes.Province)
                 {
