@@ -10,7 +10,9 @@ using Solmeren.OfficeMailbox.Providers.LegalActs.Helpers;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Request.Content;
+using Address = Solmeren.OfficeMailbox.Services.OfficeMailboxService.Address;
 using Institution = Solmeren.OfficeMailbox.Services.OfficeMailboxService.Institution;
+using StreetSymbol = Solmeren.OfficeMailbox.Services.OfficeMailboxService.StreetSymbol;
 using User = Solmeren.OfficeMailbox.Services.OfficeMailboxService.User;
 using Solmeren.ProjectsCommon.ArchivePackages;
 using Xunit;
@@ -87,6 +89,23 @@ namespace Tests.OfficeMailbox
             var preview = back.GetPreview().Single();
             Assert.Equal("w sprawie budżetu", preview.Title);
             Assert.Equal(new[] { true, false }, preview.Files.Select(f => f.IsMain));
+        }
+
+        [Fact]
+        public void ARequestSavedTwiceOrReadBackAndSavedAgainIsWrittenTheSame()
+        {
+            RequestInfo info = Info(45);
+            info.Sender.Addresses = new[] { new Address { City = "Testowo", StreetSymbol = StreetSymbol.ul, StreetName = "Polna" } };
+            var request = new NonXmlRequest();
+            request.Create(info, true, new ILegalActInfo[] { NonXmlAct(File("uchwala.pdf", "%PDF")) });
+            string first = Path.Combine(dir, "first.xml"), again = Path.Combine(dir, "again.xml"), back = Path.Combine(dir, "back.xml");
+
+            request.Save(first);
+            request.Save(again);
+            new NonXmlRequest().Load(first).Save(back);
+
+            Assert.Equal(System.IO.File.ReadAllText(first), System.IO.File.ReadAllText(again));
+            Assert.Equal(System.IO.File.ReadAllText(first), System.IO.File.ReadAllText(back));
         }
 
         [Fact]

@@ -48,7 +48,7 @@ namespace Solmeren.OfficeMailbox.Request.Content
             this.InitInternalList();
             XElement item = new XElement(W("TrescDokumentu"));
             // wniosek is the implied kind, so the attribute is only written for other kinds.
-            // Reading a missing rodzaj leaves Kind at its default.
+            // Reading a missing rodzaj sets Kind to wniosek.
             if (this.Kind != XDocumentContentKind.wniosek)
             {
                 item.Add(new XAttribute("rodzaj", this.Kind.ToString()));
@@ -101,6 +101,10 @@ namespace Solmeren.OfficeMailbox.Request.Content
                 {
                     this.Kind = XDocumentContentKind.wniosek;
                 }
+            }
+            else
+            {
+                this.Kind = XDocumentContentKind.wniosek;
             }
             if (ea(e, "format"))
             {
