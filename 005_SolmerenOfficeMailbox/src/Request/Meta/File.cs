@@ -123,6 +123,7 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 		#region IRequestElement
 		public IEnumerable<XElement> GetXml()
 		{
+			InitInternalList();
 			// A null name is stored back as an empty string, so the element is always written,
 			// even if it is empty.
 			if(Value == null) Value = string.Empty;
