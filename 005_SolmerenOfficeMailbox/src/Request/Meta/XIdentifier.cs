@@ -17,7 +17,7 @@ namespace Solmeren.OfficeMailbox.Request.Meta
         {
             this.InitInternalList();
 
-            var result = new XElement(M("Identyfikator"), new XAttribute("typIdentyfikatora", Type),
+            var result = new XElement(M("Identyfikator"), this.Type == null ? null : new XAttribute("typIdentyfikatora", this.Type),
                 new XElement(M("Wartosc"), new XText(this.Value == null ? string.Empty : this.Value)));
 
             if (this.Entity != null)
