@@ -17,8 +17,8 @@ namespace Solmeren.OfficeMailbox.Request.Meta
             this.InitInternalList();
 
             var result = new XElement(I("InnyIdentyfikator"),
-                new XElement(I("TypIdentyfikatora"), new XText(this.Type)),
-                new XElement(I("WartoscIdentyfikatora"), new XText(this.Value)));
+                new XElement(I("TypIdentyfikatora"), new XText(this.Type ?? String.Empty)),
+                new XElement(I("WartoscIdentyfikatora"), new XText(this.Value ?? String.Empty)));
 
             this.L.Add(result);
             return this.L;
