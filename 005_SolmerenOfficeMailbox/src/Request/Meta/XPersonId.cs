@@ -70,8 +70,8 @@ namespace Solmeren.OfficeMailbox.Request.Meta
             this.InitInternalList();
 
             var result = new XElement(O("InnyIdentyfikator"),
-                new XElement(O("TypIdentyfikatora"), new XText(this.Type)),
-                new XElement(O("WartoscIdentyfikatora"), new XText(this.Value)));
+                new XElement(O("TypIdentyfikatora"), new XText(this.Type ?? String.Empty)),
+                new XElement(O("WartoscIdentyfikatora"), new XText(this.Value ?? String.Empty)));
             this.L.Add(result);
             return this.L;
         }
