@@ -122,6 +122,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
                 {
                     SetComboBoxPages(0);
                     _presenter.HideProgress();
+                    _complete = true;
                 }
                 if (listPagesID != null && listPagesID.Count > 0)
                 {
@@ -150,6 +151,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
         private void SetComboBoxPages(int pagesCount)
         {
             // A page count of zero still adds one page, so the combo never starts empty.
+            comboBoxPages.Items.Clear();
             if (pagesCount <= 0)
             {
                 comboBoxPages.Items.Add(1);
@@ -171,19 +173,18 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
             if (_hi != null)
             {
                 var select = _hi.Node.GetValue(tlcSelect).ToBool();
-                var row = treeList.GetNodeIndex(_hi.Node);
                 if (!select)
                 {
                     if (_hi.Node.Level == 1)
                     {
-                        treeList.Nodes[row][tlcSelect] = true;
+                        _hi.Node[tlcSelect] = true;
                     }
                 }
                 if (select)
                 {
                     if (_hi.Node.Level == 1)
                     {
-                        treeList.Nodes[row][tlcSelect] = false;
+                        _hi.Node[tlcSelect] = false;
                     }
                 }
             }
