@@ -13,6 +13,7 @@ using Solmeren.OfficeMailbox.Forms.Presentation;
 using Solmeren.OfficeMailbox.Forms.Presentation.Controls;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
+using Solmeren.OfficeMailbox;
 using Solmeren.OfficeMailbox.Models;
 using Solmeren.OfficeMailbox.Providers;
 using Solmeren.OfficeMailbox.Providers.ArchivePackages;
@@ -99,6 +100,18 @@ namespace Tests.OfficeMailboxForms
             Assert.Contains("jest już dodany", view.Errors.Single());
         }
 
+        [Fact]
+        public void AFailedRecipientLookupIsShownAndLeavesTheInfoStepEmpty()
+        {
+            var master = new Master(dir);
+            var view = new InfoView();
+            new RequestInfoControlPresenter(view, master);
+
+            master.RaiseSetupInfo();
+            Assert.Equal("Błąd pobrania danych instytucji odbiorczej!", view.Errors.Single());
+            Assert.Null(view.Number);
+        }
+
         class Packages : IArchivePackagesProvider
         {
             public string Next;
@@ -120,9 +133,10 @@ namespace Tests.OfficeMailboxForms
             public event EventHandler<EventArgs> SetupInfoControl;
             public event EventHandler<EventArgs<AsyncSources>> AsyncProcessCompleted;
             public void RaiseSetupContent() { SetupContentControl(this, EventArgs.Empty); }
+            public void RaiseSetupInfo() { SetupInfoControl(this, EventArgs.Empty); }
             public ILegalActsProvider GetLegalActProvider() { return Provider; }
             public IBaseRequest GetRequest() { return null; }
-            public void AsyncPrecess(AsyncProcessDelegate d, AsyncSources source) { d(); }
+            public void AsyncPrecess(AsyncProcessDelegate d, AsyncSources source) { d(); if (AsyncProcessCompleted != null) AsyncProcessCompleted(this, new EventArgs<AsyncSources>(source)); }
             public WizardTypes RequestType { get; set; }
             public int? GetIssueId() { return null; }
             public Institution GetRecipient() { return null; }
@@ -181,6 +195,19 @@ namespace Tests.OfficeMailboxForms
             public void SetRequestMode() { RequestMode = true; }
             public void SetWithdrawMode() { RequestMode = false; }
             public void Append() { AppendLegalAct(this, EventArgs.Empty); }
+        }
+
+        class InfoView : View, IRequestInfoControlView
+        {
+            public event SaveSenderSettingsHandler SaveSenderSettings;
+            public void SetSender(Institution sender) { }
+            public void SetRecipient(Institution recipient) { }
+            public string Number { get; set; }
+            public DateTime Date { get; set; }
+            public string FirstName { get; set; }
+            public string LastName { get; set; }
+            public string Position { get; set; }
+            public RequestInfo RequestInfo { get { return null; } }
         }
     }
 }

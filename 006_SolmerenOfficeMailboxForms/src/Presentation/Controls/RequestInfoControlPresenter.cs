@@ -187,7 +187,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
         /// The view is filled only after the async GetInfo work ends.
         /// </summary>
         void Master_AsyncProcessCompleted(object sender, EventArgs<AsyncSources> e) {
-            if (e.Entity == AsyncSources.GetInfo) {
+            if (e.Entity == AsyncSources.GetInfo && requestInfo != null) {
                 SetView();
                 ValidateInput();
             }
