@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Solmeren.CommonClasses;
 using Solmeren.CommonClasses.Networking;
+using Solmeren.Common.Responses;
 using LegalActType = Solmeren.Common.Enumerations.LegalAct.LegalActType;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Core.UI;
@@ -18,6 +19,7 @@ using Solmeren.OfficeMailbox.Models;
 using Solmeren.OfficeMailbox.Providers;
 using Solmeren.OfficeMailbox.Providers.ArchivePackages;
 using Solmeren.OfficeMailbox.Providers.ArchivePackages.Interfaces;
+using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
@@ -112,6 +114,18 @@ namespace Tests.OfficeMailboxForms
             Assert.Null(view.Number);
         }
 
+        [Fact]
+        public void APackageWithoutARequestLeavesSigningOfferedAndBlocksNext()
+        {
+            var master = new Master(dir);
+            var view = new SummaryView();
+            new RequestSummaryControlPresenter(view, master);
+
+            master.RaiseSetupSummary();
+            Assert.True(view.CanBeSigned);
+            Assert.False(view.LastValid);
+        }
+
         class Packages : IArchivePackagesProvider
         {
             public string Next;
@@ -134,6 +148,7 @@ namespace Tests.OfficeMailboxForms
             public event EventHandler<EventArgs<AsyncSources>> AsyncProcessCompleted;
             public void RaiseSetupContent() { SetupContentControl(this, EventArgs.Empty); }
             public void RaiseSetupInfo() { SetupInfoControl(this, EventArgs.Empty); }
+            public void RaiseSetupSummary() { SetupSummaryControl(this, EventArgs.Empty); }
             public ILegalActsProvider GetLegalActProvider() { return Provider; }
             public IBaseRequest GetRequest() { return null; }
             public void AsyncPrecess(AsyncProcessDelegate d, AsyncSources source) { d(); if (AsyncProcessCompleted != null) AsyncProcessCompleted(this, new EventArgs<AsyncSources>(source)); }
@@ -208,6 +223,19 @@ namespace Tests.OfficeMailboxForms
             public string LastName { get; set; }
             public string Position { get; set; }
             public RequestInfo RequestInfo { get { return null; } }
+        }
+
+        class SummaryView : View, IRequestSummaryControlView
+        {
+            public bool CanBeSigned;
+            public event EventHandler<EventArgs<bool>> ShowRequest;
+            public event EventHandler<EventArgs> SaveRequest;
+            public event EventHandler<EventArgs> SignRequest;
+            public event EventHandler<EventArgs<ActionResult>> SignCompleted;
+            public void PopulateRequestTree(LegalActInfoPreview[] legalActs) { }
+            public void SignRequestAsync(string requestPath, ProxySettings proxySettings) { }
+            public void SetSignVisibility(bool canBeSign) { CanBeSigned = canBeSign; }
+            public void ShowRequestPreview(string filePath) { }
         }
     }
 }

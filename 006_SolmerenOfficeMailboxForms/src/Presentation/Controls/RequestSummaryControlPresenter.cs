@@ -49,7 +49,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
         /// </summary>
         protected override bool IsValid() {
             IBaseRequest request = Master.GetRequest();
-            bool isSigned = request.IsSigned;
+            bool isSigned = request != null && request.IsSigned;
             View.SetSignVisibility(!isSigned);
             return isSigned;
         }
@@ -171,14 +171,15 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                     File.WriteAllText(transformFile, publicationKind, Encoding.UTF8);
                 }
 
-                XmlWriter xsltTransformer = XmlWriter.Create(outputFile);
-                XslCompiledTransform transform = new XslCompiledTransform();
-                XsltSettings setttings = new XsltSettings();
-                // Script blocks in the stylesheet are allowed to run during the transform.
-                setttings.EnableScript = true;
+                using (XmlWriter xsltTransformer = XmlWriter.Create(outputFile)) {
+                    XslCompiledTransform transform = new XslCompiledTransform();
+                    XsltSettings setttings = new XsltSettings();
+                    // Script blocks in the stylesheet are allowed to run during the transform.
+                    setttings.EnableScript = true;
 
-                transform.Load(transformFile, setttings, null);
-                transform.Transform(rqstDoc, xsltTransformer);
+                    transform.Load(transformFile, setttings, null);
+                    transform.Transform(rqstDoc, xsltTransformer);
+                }
                 View.ShowRequestPreview(outputFile);
             }
             finally {
