@@ -24,10 +24,6 @@ namespace Solmeren.OfficeMailbox.Forms.Security
         /// </summary>
         public event EventHandler<EventArgs<ActionResult>> Signed { add => cb += value; remove => cb -= value; }
 
-        /// <summary>
-        /// Kept between calls, so a handler receives whatever value this field holds when Sign
-        /// reaches the raise.
-        /// </summary>
         ActionResult result;
         EventHandler<EventArgs<ActionResult>> cb;
 
@@ -53,6 +49,10 @@ namespace Solmeren.OfficeMailbox.Forms.Security
                         tspSettings, (string[])null, new string[] { Path.GetFileName(filePath) }, DateTime.Now))
                 {
                     result = ActionResult.CreateSuccess();
+                }
+                else
+                {
+                    result = ActionResult.CreateError("Wniosek nie został podpisany!");
                 }
             }
             catch (Exception ex)
