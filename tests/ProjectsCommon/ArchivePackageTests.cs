@@ -112,6 +112,22 @@ namespace Tests.ProjectsCommon
         }
 
         [Fact]
+        public void FileWithoutAnExtensionIsReadAsADocument()
+        {
+            string package = Path.Combine(dir, "paczka.zip");
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("Dokumenty/Pismo", "a");
+                zip.AddEntry("Metadane/Pismo.xml", "<m/>");
+                zip.AddEntry("Sprawy/sprawa.xml", "<sprawa/>");
+                zip.Save(package);
+            }
+
+            using (var reader = ArchivePackage.ExtractPackage(package, dir))
+                Assert.Equal("Pismo", reader.GetDocument("Pismo").Files.Single().Name);
+        }
+
+        [Fact]
         public void DocumentWithATakenNameIsNumbered()
         {
             string file = Write("a.txt", "a");

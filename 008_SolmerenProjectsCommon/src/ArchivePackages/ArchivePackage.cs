@@ -162,7 +162,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
                                                         FileFormats.Xml.GetDescription()));
                     // Strips the extension text wherever it occurs, so for "a.pdf" the name is
                     // "a".
-                    string docName = f.Name.Replace(f.Extension, "");
+                    string docName = string.IsNullOrEmpty(f.Extension) ? f.Name : f.Name.Replace(f.Extension, "");
                     ArchivePackageDocument doc = new ArchivePackageDocument(docName, metadata, actionFile, files);
                     this.AddDocument(doc);
             }
