@@ -1,6 +1,7 @@
 using Solmeren.Infrastructure.Xml;
 using System.Xml.Linq;
 using System;
+using System.Globalization;
 
 namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata
 {
@@ -27,7 +28,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata
                 {
                     // Any text that cannot be parsed as a date clears Date instead of throwing, so
                     // a bad value is lost silently.
-                    Date = Convert.ToDateTime(value);
+                    Date = DateTime.Parse(value, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
                 }
                 catch
                 {
