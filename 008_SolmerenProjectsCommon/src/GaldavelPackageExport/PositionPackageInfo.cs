@@ -67,9 +67,11 @@ namespace Solmeren.ProjectsCommon.GaldavelPackageExport
             // The number is cast to the Journal.PrimalIdentifier enum and stored as its name; a
             // number with no matching member gives its digits as the text.
             PrimaryIdentifier = ((Journal.PrimalIdentifier)primaryIdentifier).ToString();
-            // Although JournalNumber is nullable, a DBNull here makes int.Parse throw, so it is
-            // never left null from this constructor.
-            JournalNumber = int.Parse(reader["Journal_Number"].ToString());
+            // A DBNull here leaves the nullable JournalNumber unset.
+            if (reader["Journal_Number"] != DBNull.Value)
+            {
+                JournalNumber = int.Parse(reader["Journal_Number"].ToString());
+            }
             Year = int.Parse(reader["YearNumber"].ToString());
             // A missing or DBNull date leaves PublicationDate at DateTime.MinValue; parsing
             // follows the current culture.
