@@ -246,7 +246,7 @@ namespace Solmeren.ProjectsCommon.Journal
                     break;
             }
 
-            return result;
+            return primaryIdentifier.ToString().StartsWith("WDU_") ? "Wojewody " + result : result;
         }
         
         /// <summary>
