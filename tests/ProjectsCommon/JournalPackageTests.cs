@@ -94,6 +94,18 @@ namespace Tests.ProjectsCommon
         }
 
         [Fact]
+        public void FileWithPolishLettersIsReadFromThePackage()
+        {
+            string path = Path.Combine(dir, "dziennik.zip");
+            using (var zip = new ZipFile(Encoding.GetEncoding(852)))
+            {
+                zip.AddEntry("101/załącznik.pdf", "%PDF");
+                zip.Save(path);
+            }
+            Assert.NotNull(new PositionFile(XElement.Parse("<plik nazwa-pliku=\"załącznik.pdf\"/>"), 101).GetFile(path));
+        }
+
+        [Fact]
         public void MissingPackageLeavesEverythingEmpty()
         {
             using (var package = new JournalPackage(Path.Combine(dir, "brak.zip")))

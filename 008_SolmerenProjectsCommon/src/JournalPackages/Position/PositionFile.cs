@@ -143,9 +143,9 @@ namespace Solmeren.ProjectsCommon.JournalPackages.Position
         /// <returns></returns>
         public byte[] GetFile(string zipFilePath)
         {
-            // Opens the zip anew; the default entry-name encoding is used here, unlike the code
-            // page 852 read in JournalPackage.
-            using (var zip = new ZipFile(zipFilePath))
+            // Opens the zip anew; entry names are read with code page 852, as in
+            // JournalPackage.
+            using (var zip = new ZipFile(zipFilePath, System.Text.Encoding.GetEncoding(852)))
             {
                 using (var ms = new MemoryStream())
                 {
