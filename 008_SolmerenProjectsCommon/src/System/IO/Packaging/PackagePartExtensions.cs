@@ -36,9 +36,14 @@ namespace System.IO.Packaging
 					{
 						array = new byte[stream.Length];
 						stream.Position = 0L;
-						// A single Read call assumes the whole part is returned at once; returns
+						// Reads repeatedly until the whole part is filled or the stream ends; returns
 						// null when the part is absent.
-						stream.Read(array, 0, (int)stream.Length);
+						int offset = 0;
+						int read;
+						while (offset < array.Length && (read = stream.Read(array, offset, array.Length - offset)) > 0)
+						{
+							offset += read;
+						}
 						stream.Close();
 					}
 					return array;
