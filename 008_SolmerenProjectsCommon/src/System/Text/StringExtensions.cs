@@ -35,10 +35,9 @@ namespace System.Text
 					// Order matters, since "<b" also matches "<br", so "<br />" must already be
 					// gone or it becomes a broken tag. One id is generated per call, so every
 					// paragraph gets the same id.
-					return text.Replace("<strong", "<wytluszczenie").Replace("</strong>", "</wytluszczenie>").Replace("<b", "<wytluszczenie").Replace("</b>", "</wytluszczenie>").Replace("<em", "<kursywa").Replace("</em>", "</kursywa>").Replace("<i", "<kursywa").Replace("</i>", "</kursywa>").Replace("<u", "<podkreslenie").Replace("</u>", "</podkreslenie>").Replace("<br />", string.Empty).Replace("<a ", "<link ")
+					return text.Replace("<br />", string.Empty).Replace("<img", "<link ").Replace("<strong", "<wytluszczenie").Replace("</strong>", "</wytluszczenie>").Replace("<b", "<wytluszczenie").Replace("</b>", "</wytluszczenie>").Replace("<em", "<kursywa").Replace("</em>", "</kursywa>").Replace("<i", "<kursywa").Replace("</i>", "</kursywa>").Replace("<u", "<podkreslenie").Replace("</u>", "</podkreslenie>").Replace("<a ", "<link ")
 						.Replace("href=", "typ=\"hiperlink\" cel=")
 						.Replace("</a>", "</link>")
-						.Replace("<img", "<link ")
 						.Replace("src=", "typ=\"zalacznik\" cel=")
 						.Replace("<sup", "<indeks-gorny")
 						.Replace("</sup>", "</indeks-gorny>")
@@ -84,10 +83,7 @@ namespace System.Text
 						}).Remove(new string[]
 						{
 							"\n"
-						}).Replace("&quot;", "\"").Replace("quot;", "\"").Replace("&amp;gt;", "&gt;").Replace("&amp;lt;", "&lt;").Replace("&amp;amp;amp;nbsp;", " ").Replace("&amp;amp;nbsp;", " ").Replace("&amp;nbsp;", " ").Replace("&nbsp;", " ").Replace("nbsp;", " ").Remove(new string[]
-						{
-							"&amp;"
-						}).Remove(new string[]
+						}).Replace("&quot;", "\"").Replace("quot;", "\"").Replace("&amp;gt;", "&gt;").Replace("&amp;lt;", "&lt;").Replace("&amp;amp;amp;nbsp;", " ").Replace("&amp;amp;nbsp;", " ").Replace("&amp;nbsp;", " ").Replace("&nbsp;", " ").Replace("nbsp;", " ").Replace("&amp;", "&").Remove(new string[]
 						{
 							"amp;"
 						}).Trim();
