@@ -21,22 +21,26 @@ namespace System.Xml.Linq
         /// <returns>XElement as string with given empty elements names.</returns>
         public static string ToString(this XElement e, params string[] names)
         {
-            // Serializes first and patches the text afterwards, so the tree itself is never
-            // changed; only the returned string differs.
+            // Works on a copy, so the tree itself is never changed; only the returned string
+            // differs.
             string result = e.ToString();
             if (names != null && names.Length > 0)
             {
-                var emptyElements = e.VELVENEX_GetEmptyElements(names);
+                XElement copy = new XElement(e);
+                var emptyElements = copy.VELVENEX_GetEmptyElements(names);
                 if (emptyElements.Count() > 0)
                 {
                     foreach (var el in emptyElements)
                     {
-                        // Each empty element's own text, for example <x a="1" />, is swapped for
-                        // an explicit pair such as <x a="1"></x>. Identical empty elements give
-                        // identical strings, so a single Replace already handles every copy of
-                        // that text.
-                        result = result.Replace(el.ToString(), el.ToString().Replace("/>", "></" + el.Name.LocalName + ">"));
+                        // An empty element such as <x a="1" /> is given empty content, so it is
+                        // written as an explicit pair such as <x a="1"></x>.
+                        if (el.IsEmpty)
+                        {
+                            el.Value = string.Empty;
+                        }
                     }
+
+                    result = copy.ToString();
                 }
             }
 
@@ -142,7 +146,7 @@ namespace System.Xml.Linq
                         if (ee.Count() > 0)
                         {
                             // From here on e refers to the element found in root. That element is
-                            // the one replaced and returned.
+                            // the one replaced.
                             e = ee.First();
                         }
                     }
@@ -150,15 +154,15 @@ namespace System.Xml.Linq
 
                 if (e.Parent != null)
                 {
-                    // The tree receives the reparsed copy ele, but the method returns e, which is
-                    // now detached and holds the content from before the append.
+                    // The tree receives the reparsed copy ele, which is also what the method
+                    // returns.
                     e.ReplaceWith(ele);
                 }
             }
 
-            // Callers that need the appended content must read it back from the tree, not from
-            // this return value.
-            return e;
+            // The returned element holds the appended content, whether or not it was placed in
+            // the tree.
+            return ele;
         }
 
         /// <summary>
@@ -405,9 +409,9 @@ namespace System.Xml.Linq
                                 where a.Name.NamespaceName == namespaceName
                                 select a;
 
-            foreach (var at in allAttributes)
+            foreach (var at in allAttributes.ToList())
             {
-                // Attributes are removed while the lazy attribute sequence is still being walked.
+                // Attributes are collected first and then removed.
                 at.Remove();
             }
         }
@@ -440,15 +444,14 @@ namespace System.Xml.Linq
         /// <param name="text">Value to be removed from element that has this value.</param>
         public static void VELVENEX_RemoveAnyStringFromElementValue(this XElement x, string text)
         {
-            var desc = from el in x.DescendantsAndSelf()
+            var desc = from el in x.DescendantNodes().OfType<XText>()
                        where el.Value != null && el.Value.Contains(text)
                        select el;
 
-            foreach (XElement d in desc)
+            foreach (XText d in desc)
             {
-                // SetValue replaces all child nodes with the flattened text, so markup inside any
-                // matched element is lost, not only the text.
-                d.SetValue(d.Value.Replace(text, string.Empty));
+                // Only text nodes are changed, so markup inside the elements is kept.
+                d.Value = d.Value.Replace(text, string.Empty);
             }
         }
 
@@ -1593,10 +1596,11 @@ namespace System.Xml.Linq
 
                         try
                         {
-                            // Without a parent, ReplaceWith throws and the failure is ignored.
+                            // Without a parent, ReplaceWith throws and the rebuilt element is
+                            // returned instead.
                             x.ReplaceWith(result);
                         }
-                        catch { }
+                        catch { return result; }
                     }
                 }
             }
