@@ -84,8 +84,8 @@ namespace Solmeren.Security.SBXML.Common
         {
             return new TElX509CertificateValidator()
             {
-                CheckCRL = false,
-                CheckOCSP = false,
+                CheckCRL = true,
+                CheckOCSP = true,
                 MandatoryCRLCheck = false,
                 MandatoryOCSPCheck = false
             };
