@@ -982,7 +982,7 @@ namespace Solmeren.Security.SBXML.Signing
                     break;
 
                 case "zip":
-                    type = "application/x-msdownload";
+                    type = "application/zip";
                     break;
 
                 case "bmp":
