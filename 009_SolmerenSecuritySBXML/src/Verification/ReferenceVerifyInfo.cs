@@ -122,24 +122,26 @@ namespace Solmeren.Security.SBXML.Verification
                 this.Id = reference.ID;
                 if (!fileNotFound)
                 {
+                    bool digestFailed = false;
                     try
                     {
                         reference.UpdateDigestValue();
                     }
                     catch (Exception ex)
                     {
+                        digestFailed = true;
                         this.Result = VerifyResult.vrInvalid;
                         if (!hideErrors)
                         {
                             this.ResultText += " - <color=red>" + this.ReferenceDescription + " zweryfikowana negatywnie.<br>  " + ex.Message + "</color><br>";
                         }
                     }
-                    if (SBUtils.__Global.CompareMem(reference.DigestValue, originalReferenceDigest))
+                    if (!digestFailed && SBUtils.__Global.CompareMem(reference.DigestValue, originalReferenceDigest))
                     {
                         this.Result = VerifyResult.vrOk;
                         this.ResultText += " - <color=green>" + this.ReferenceDescription + " zweryfikowana poprawnie.</color><br>";
                     }
-                    else
+                    else if (!digestFailed)
                     {
                         if (!hideErrors)
                         {
