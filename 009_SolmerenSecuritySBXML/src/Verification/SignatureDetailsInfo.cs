@@ -98,6 +98,10 @@ namespace Solmeren.Security.SBXML.Verification
                 {
                     if (si.TimestampCertificate.Signature.Length == 0)
                     {
+                        if (v.XAdESProcessor.Timestamp == null)
+                        {
+                            return null;
+                        }
                         si.TimestampCertificate = v.XAdESProcessor.Timestamp.GetSignerCertificate();
                     }
                     return si.TimestampCertificate;
