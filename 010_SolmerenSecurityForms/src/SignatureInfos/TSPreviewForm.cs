@@ -86,7 +86,7 @@ namespace Solmeren.Security.Forms.SignatureInfos
                                 int idxGroupTimeStamp = lv.Groups.Add(groupTimeStamp);
                                 AppendListViewItem(lv, "Wersja", "V" + tsp.TimeStampInfo.SerialNumber.SignValue.ToString(), idxGroupTimeStamp);
                                 AppendListViewItem(lv, "Numer seryjny", BitConverter.ToString(tsp.TimeStampInfo.SerialNumber.ToByteArray()).Replace("-", " "), idxGroupTimeStamp);
-                                AppendListViewItem(lv, "Token transakcji", BitConverter.ToString(tsp.TimeStampInfo.Nonce.ToByteArray()), idxGroupTimeStamp);
+                                AppendListViewItem(lv, "Token transakcji", tsp.TimeStampInfo.Nonce == null ? "" : BitConverter.ToString(tsp.TimeStampInfo.Nonce.ToByteArray()), idxGroupTimeStamp);
                                 // Falls back to the signer's issuer when the token names no TSA.
                                 AppendListViewItem(lv, "Urząd znakowania czasem", tsp.TimeStampInfo.Tsa == null ? tsp.SignerID.IssuerAsString : tsp.TimeStampInfo.Tsa.Name.ToString(), idxGroupTimeStamp);
                                 AppendListViewItem(lv, "Algorytm", getAlgorithm(tsp.TimeStampInfo.MessageImprintAlgOid), idxGroupTimeStamp);
