@@ -71,6 +71,13 @@ namespace Tests.SystemPart
         }
 
         [Fact]
+        public void ADownloadGoesOnWhenTheServerCannotNameTheFile()
+        {
+            var browser = new WebBrowserControl { AlwaysDownloadFilesContains = new[] { "pobierz" } };
+            Assert.True(browser.OnBeforeBrowse(null, new Request("http://127.0.0.1:1/pobierz"), NavigationType.Other, false));
+        }
+
+        [Fact]
         public void LoadErrorPageNamesTheHostTheAddressAndTheError()
         {
             var browser = new WebBrowserControl();

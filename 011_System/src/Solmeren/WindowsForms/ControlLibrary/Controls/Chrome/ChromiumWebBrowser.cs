@@ -587,7 +587,12 @@ namespace Solmeren.WindowsForms.ControlLibrary.Controls.Chrome {
                 if (StatusTextChanged.IsNotNull())
                     StatusTextChanged("Pobieranie informacji o pliku...", EventArgs.Empty);
 
-                string name = webClient.GetContentFileName(url);
+                string name = string.Empty;
+                try {
+                    name = webClient.GetContentFileName(url);
+                } catch (Exception ex) {
+                    Common.Utils.WriteException(ex);
+                }
                 if (name.IsNotNullOrEmpty()) {
                     filePath = Path.Combine(tempPath, name.Trim());
                     if (filePath.FileExists())
@@ -618,8 +623,13 @@ namespace Solmeren.WindowsForms.ControlLibrary.Controls.Chrome {
                     if (browser.IsNotNull()) {
                         browser.IsDownloading = false;
                         string path = e.UserState.ToString();
-                        if (path.FileExists())
-                            Process.Start(path);
+                        if (path.FileExists()) {
+                            try {
+                                Process.Start(path);
+                            } catch (Exception ex) {
+                                Common.Utils.WriteException(ex);
+                            }
+                        }
                     }
                 }
 
