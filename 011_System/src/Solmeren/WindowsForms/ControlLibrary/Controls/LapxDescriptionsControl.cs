@@ -69,7 +69,7 @@ namespace Solmeren.WindowsForms.ControlLibrary.Controls
 		{
 			Note d = LapxDescriptionForm.Add();
 			// A null result means nothing was added, so the list is left as it is.
-			if (d != null)
+			if (d != null && this.Descriptions != null)
 			{
 				this.Descriptions.Add(d);
 				this.LoadDescriptionControls();
