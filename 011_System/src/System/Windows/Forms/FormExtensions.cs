@@ -32,14 +32,16 @@ namespace System.Windows.Forms
         {
             if (text.IsNotNullOrEmpty())
             {
-                bool comp = false;
+                bool comp = true;
 
                 string value = text;
 
                 while (comp)
                 {
-                    if (graphics.MeasureString(value, font).Width.ToInt() > width)
+                    if (value.Length >= 2 && graphics.MeasureString(value, font).Width.ToInt() > width)
                         value = value.Substring(0, value.Length - 2);
+                    else
+                        comp = false;
                 }
 
                 return value;
