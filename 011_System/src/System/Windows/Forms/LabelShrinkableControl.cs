@@ -48,8 +48,8 @@ namespace System.Windows.Forms
             try
             {
                 var size = TextRenderer.MeasureText(orginal, Font);
-                int widthText = size.Width * lines; // amount of lines
-                int widthLabel = Width;
+                int widthText = size.Width;
+                int widthLabel = Width * lines; // amount of lines
                 var text = string.Empty;
                 if (widthText > widthLabel)
                 {
