@@ -12,6 +12,7 @@ namespace System.Windows.Forms {
     public partial class ThumbnailListView : System.Windows.Forms.ListView
     {
         private string folderName = string.Empty;
+        private string[] pendingFiles;
         public event EventHandler OnLoadComplete;
 
         /// <summary>
@@ -73,8 +74,16 @@ namespace System.Windows.Forms {
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            string[] files = pendingFiles;
+            pendingFiles = null;
+
             if (OnLoadComplete != null)
                 OnLoadComplete(this, new EventArgs());
+
+            if (files != null && worker != null && !worker.IsBusy)
+            {
+                worker.RunWorkerAsync(files);
+            }
         }
 
         /// <summary>
@@ -136,6 +145,7 @@ namespace System.Windows.Forms {
         {
             if (worker != null && worker.IsBusy)
             {
+                pendingFiles = fileList;
                 worker.CancelAsync();
             }
 
@@ -155,9 +165,8 @@ namespace System.Windows.Forms {
             }
             this.EndUpdate();
 
-            // If a cancel request is still pending from a previous run, no new run is started
-            // here.
-            if (worker != null && !worker.CancellationPending)
+            // If a previous run is still stopping, this run starts when that one completes.
+            if (worker != null && !worker.IsBusy)
             {
                 worker.RunWorkerAsync(fileList);
             }
@@ -208,7 +217,8 @@ namespace System.Windows.Forms {
                 {
                 }
             }
-            else
+            // A thumbnail of a run being cancelled is dropped, so it never lands on the new list.
+            else if (!worker.CancellationPending)
             {
                 // on UI thread, so just set the image
                 try
@@ -270,6 +280,7 @@ namespace System.Windows.Forms {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 g.DrawImage(image, x, y, w, h);
             }
+            image.Dispose();
 
             Pen myPen = new Pen(penColor, 1);
             Graphics grfx = Graphics.FromImage(newImg);
@@ -327,7 +338,7 @@ namespace System.Windows.Forms {
         }
 
         /// <summary>
-        /// Each path is rebuilt from the current folder and the item text. Files that no longer
+        /// Each path is taken from the item's Tag. Files that no longer
         /// exist are left out.
         /// </summary>
         public string[] CheckedPaths()
@@ -339,7 +350,7 @@ namespace System.Windows.Forms {
             {
                 if (item.Checked)
                 {
-                    path = Path.Combine(this.folderName, item.Text);
+                    path = item.Tag as string;
                     if (File.Exists(path))
                     {
                         paths.Add(path);
@@ -356,6 +367,7 @@ namespace System.Windows.Forms {
         /// </summary>
         public void CancelLoad()
         {
+            pendingFiles = null;
             if (worker != null && worker.IsBusy)
             {
                 worker.CancelAsync();
