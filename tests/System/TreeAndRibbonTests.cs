@@ -59,6 +59,18 @@ namespace Tests.SystemPart
             Assert.False(tree.FindNode((object)"a1").IsExpanded);
         }
 
+        [Fact]
+        public void RebuildingATreeWhoseNodesShareANameWorks()
+        {
+            var tree = new TreeView();
+            tree.Nodes.Add("Pierwszy");
+            tree.Nodes.Add("Drugi");
+
+            TreeViewUtils.BuildTree(tree, Act, Images(), Color.Black, Color.Silver);
+
+            Assert.Equal("b1", tree.Nodes.Cast<TreeNode>().Single().Name);
+        }
+
         private static RibbonControl Ribbon(params string[] names)
         {
             var ribbon = new RibbonControl();

@@ -19,13 +19,13 @@ namespace System.Windows.Forms
         /// <returns>Zapisany stan drzewa jako słownik treeNode.Name -> treeNode.IsExpanded</returns>
         public static Dictionary<string, bool> SaveTreeState(this TreeView tree)
         {
-            // Dictionary.Add throws ArgumentException on a repeated key, so two nodes with the
-            // same Name make saving fail.
+            // Nodes sharing the same Name share one entry; the last such node in depth-first
+            // order decides its value.
             var treeState = new Dictionary<string, bool>();
 
             foreach (var node in GetNodes(tree))
             {
-                treeState.Add(node.Name, node.IsExpanded);
+                treeState[node.Name] = node.IsExpanded;
             }
 
             return treeState;
