@@ -26,6 +26,8 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 		internal string FilePath { get; private set; }
 		#endregion public properties
 
+		private XpsDocument xpsDocument;
+
 		#region constructors
 		/// <summary>
 		/// Konstruktor.
@@ -85,11 +87,11 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 				fontUri.Value = resourcesPath + fontUri.Value;
 			}
 
-			xRoot.Save(filePath);
-
 			FixedDocument doc;
-			using (var stream = new FileStream(filePath, FileMode.Open))
+			using (var stream = new MemoryStream())
 			{
+				xRoot.Save(stream);
+				stream.Position = 0;
 				doc = System.Windows.Markup.XamlReader.Load(stream) as FixedDocument;
 			}
 
@@ -102,11 +104,14 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 
 		private void loadXpsFile(string filePath)
 		{
-			using (XpsDocument document = new XpsDocument(filePath, FileAccess.Read))
+			XpsDocument document = new XpsDocument(filePath, FileAccess.Read);
+			if (this.xpsDocument != null)
 			{
-				this.documentViewer.Document = document.GetFixedDocumentSequence();
-				this.documentViewer.UpdateLayout();
+				this.xpsDocument.Close();
 			}
+			this.xpsDocument = document;
+			this.documentViewer.Document = document.GetFixedDocumentSequence();
+			this.documentViewer.UpdateLayout();
 		}
         #endregion private functions
 
@@ -153,7 +158,7 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 							}
 							else
 							{
-								throw new Exception("Wskazany plik '" + uri + "'" + Environment.NewLine + "nie istnieje we wskazanej lokalizacji.");
+								MessageBox.Show("Wskazany plik '" + uri + "'" + Environment.NewLine + "nie istnieje we wskazanej lokalizacji.");
 							}
 						}
 					}
