@@ -88,9 +88,9 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
                     }
                 }
             }
-            // isBinaryJustification only affects the default file name. IsJustificationBinary on
-            // the new entry keeps its constructor value of false.
-            InternalRelation rv = new InternalRelation { Id = id, FileName = filename, Type = type, RelationType = relationType, Title = title, Number = number, Parent = parent, BinaryAttachmentName = binaryAttachmentName, GenerateSimpleXml = generateSimpleXml, DrawBinaryHeader = drawBinaryHeader, AmendmentNumber = amendmentNumber, AllowReplaceHeaderWhenMarkChanged = allowReplaceHeaderWhenMarkChanged, IsConsolidation = isConsolidation };
+            // isBinaryJustification affects the default file name and sets IsJustificationBinary on
+            // the new entry.
+            InternalRelation rv = new InternalRelation { Id = id, FileName = filename, Type = type, RelationType = relationType, Title = title, Number = number, Parent = parent, BinaryAttachmentName = binaryAttachmentName, GenerateSimpleXml = generateSimpleXml, DrawBinaryHeader = drawBinaryHeader, AmendmentNumber = amendmentNumber, AllowReplaceHeaderWhenMarkChanged = allowReplaceHeaderWhenMarkChanged, IsConsolidation = isConsolidation, IsJustificationBinary = isBinaryJustification };
             // There is no duplicate check, so repeated ids or file names are all added.
             this.list.Add(rv);
             return rv;
