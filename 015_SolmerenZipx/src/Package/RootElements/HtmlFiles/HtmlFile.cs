@@ -125,9 +125,9 @@ namespace Solmeren.Zipx.Package.RootElements.HtmlFiles
                 var body = x.Elements().Where(xe => xe.Name.LocalName == "body").FirstOrDefault();
                 if (body != null)
                 {
-                    // Only direct "tbody" children of body are removed, and then a freshly built
-                    // header is put first.
-                    var table = body.Elements().Where(xe => xe.Name.LocalName == "tbody");
+                    // Only direct "tbody" and "metryczka" div children of body are removed, and
+                    // then a freshly built header is put first.
+                    var table = body.Elements().Where(xe => xe.Name.LocalName == "tbody" || (xe.Name.LocalName == "div" && xe.GetClassName() == "metryczka"));
                     int count = table.Count();
                     if (count > 0)
                     {
