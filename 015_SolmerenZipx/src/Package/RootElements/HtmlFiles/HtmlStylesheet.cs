@@ -209,8 +209,8 @@ namespace Solmeren.Zipx.Package.RootElements.HtmlFiles
         #region Public Methods
 
         /// <summary>
-        /// Stored through the same "name: value" parsing as parsed items, so a value containing ':'
-        /// is cut at that colon.
+        /// Stored through the same "name: value" parsing as parsed items; only the first ':'
+        /// separates the name from the value.
         /// </summary>
         public void Add(string name, string value)
         { _Items.Add(new StyleSheetItem(name + ": " + value)); }
@@ -253,7 +253,7 @@ namespace Solmeren.Zipx.Package.RootElements.HtmlFiles
             try
             {
                 _style = style;
-                var parameter = _style.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+                var parameter = _style.Split(new[] { ':' }, 2, StringSplitOptions.RemoveEmptyEntries);
                 var name = parameter[0].Trim();
                 // With no ':' this index throws; the catch leaves Name and Value null, so Style
                 // returns null and the item is not rendered.
