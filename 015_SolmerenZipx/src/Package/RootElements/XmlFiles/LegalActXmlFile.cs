@@ -328,9 +328,8 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
         /// </summary>
         public bool HasAttachments
         {
-            // Uses Elements with an unqualified name, so it finds "zalacznik" only in no
-            // namespace, unlike the local-name lookups elsewhere.
-            get { return XmlDocument.DescendantsAndSelf().Elements("zalacznik").Count() > 0; }
+            // Matches "zalacznik" by local name, so elements in any namespace count.
+            get { return XmlDocument.DescendantsAndSelf().Elements().Where(e => e.Name.LocalName == "zalacznik").Count() > 0; }
         }
 
         /// <summary>
@@ -353,8 +352,9 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 
         public IEnumerator<LegalActXmlAttachment> GetEnumerator()
         {
-            // Enumerates only binary attachments and uses the field directly, so it throws until
-            // BinaryAttachments has been read once.
+            // Enumerates only binary attachments, building the list on first use.
+            if (binaryAttachments == null)
+                SetBinaryAttachments();
             return binaryAttachments.GetEnumerator();
         }
 
@@ -364,7 +364,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return binaryAttachments.GetEnumerator();
+            return GetEnumerator();
         }
 
         #endregion
