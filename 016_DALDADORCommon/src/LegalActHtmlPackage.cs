@@ -117,13 +117,19 @@ namespace DALDADOR.Common
                             continue;
                         }
 
+                        if (entry.IsDirectory)
+                        {
+                            Directory.CreateDirectory(filePath);
+                            continue;
+                        }
+
                         using (var stream = new MemoryStream())
                         {
                             entry.Extract(stream);
                             var data = stream.ToArray();
-                            // Entries are written flat into the target folder, and an entry whose
-                            // path contains a subfolder fails because that folder is never
-                            // created.
+                            // Entries keep their relative paths, and any missing subfolder is
+                            // created before the file is written.
+                            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                             using (var writer = new BinaryWriter(File.Open(filePath, FileMode.Create)))
                             {
                                 writer.Write(data);
