@@ -3,6 +3,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
+    using System.Globalization;
     using System.Linq;
     using System.Xml.Linq;
 
@@ -511,7 +512,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
                                             : (int?)this.LegalActMark.InstitutionId;
                 string actName = item.Element("legal-act").Value;
                 DateTime? actValidFrom = item.Element("legal-act").Attribute("valid-from") != null
-                                        ? DateTime.Parse(item.Element("legal-act").Attribute("valid-from").Value)
+                                        ? DateTime.Parse(item.Element("legal-act").Attribute("valid-from").Value, CultureInfo.GetCultureInfo("pl-PL"))
                                         : (DateTime?)null;
                 var i = new LegalActSectionRelation((LegalActRelationType)type, superiority, actId, actInstitutionId, actName, actValidFrom);
                 result.Add(i);
