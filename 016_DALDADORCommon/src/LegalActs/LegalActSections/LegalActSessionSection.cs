@@ -9,7 +9,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     /// Reads and writes the session element. Its fields come from the element's children and their
     /// id attributes.
     /// </summary>
-    public class LegalActSessionSection : LegalActSectionBase<LegalActHistorySection>, ILegalActSessionSection
+    public class LegalActSessionSection : LegalActSectionBase<LegalActSessionSection>, ILegalActSessionSection
     {
         [ElementName("id")]
         public int? Id
