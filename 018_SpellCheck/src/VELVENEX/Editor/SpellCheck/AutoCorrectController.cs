@@ -93,7 +93,9 @@ namespace VELVENEX.Editor.SpellCheck {
                 loadAutoCorrectFile();
             }
             else {
-                this.createAutoCorrectFile();
+                if (!string.IsNullOrEmpty(AutoCorrectFilePath)) {
+                    this.createAutoCorrectFile();
+                }
                 loadAutoCorrectFile();
             }
             return this;
