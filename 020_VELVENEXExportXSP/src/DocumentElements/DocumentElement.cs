@@ -142,14 +142,12 @@ namespace VELVENEX.Export.XSP.DocumentElements
         /// <returns></returns>
         private DocumentElement FindParent(DocumentElement e, string name)
         {
-            // The walk stops at the node with no ParentDocumentElement. That topmost node is never
-            // compared by name, and the search then returns null.
+            // The walk stops at the node with no ParentDocumentElement, and the search then
+            // returns null.
             if(e.ParentDocumentElement != null)
             {
-                // The match is the ElementName of the node being visited, but its parent is
-                // returned. For example, FindParent("punkt") started at a "punkt" yields the
-                // element that contains it.
-                if (e.ElementName == name)
+                // Each ancestor is compared by ElementName, and the first match is returned.
+                if (e.ParentDocumentElement.ElementName == name)
                 {
                     return e.ParentDocumentElement;
                 }
