@@ -512,7 +512,7 @@ namespace VELVENEX.Project
                                                             // directory yet. A name that already exists is
                                                             // handled in the else branch instead of being
                                                             // overwritten.
-                                                            ZipxFiles.ExtractFile(this.ProjectFile.ZipxFile, fileAttachment, this.ProjectFile.ProjectDir);
+                                                            ZipxFiles.ExtractFile(f, fileAttachment, this.ProjectFile.ProjectDir);
                                                         }
                                                         else
                                                         {
@@ -529,7 +529,7 @@ namespace VELVENEX.Project
                                                                 // nothing is extracted.
                                                                 string newName = Path.GetFileNameWithoutExtension(fileAttachment) + ".a" + Path.GetExtension(fileAttachment);
                                                                 elem.Value = newName;
-                                                                ZipxFiles.ExtractFileAs(this.ProjectFile.ZipxFile, fileAttachment, Path.Combine(this.ProjectFile.ProjectDir, newName));
+                                                                ZipxFiles.ExtractFileAs(f, fileAttachment, Path.Combine(this.ProjectFile.ProjectDir, newName));
                                                             }
                                                         }
                                                     }
