@@ -950,6 +950,11 @@ namespace VELVENEX.Project
                     SaveEditorVersion(false);
                     DoProgress("Tworzenie pliku XML...");
                     XElement xel = Html2Xml.GetXmlAsync(File.ReadAllText(ProjectFile.TempHtmlFilePath, Encoding.UTF8), CurrentProjectInfo, false);
+                    if (xel != null)
+                    {
+                        DoProgress("Zapisywanie pliku XML...");
+                        xel.Save(ProjectFile.XmlFilePath);
+                    }
                 }
                 quickMerge(type, null);
             }
