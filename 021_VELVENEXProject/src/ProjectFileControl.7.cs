@@ -626,9 +626,9 @@ namespace VELVENEX.Project
                     XElement root = XElementEx.ParseEx(editorVersion);
                     var r = root.DescendantsAndSelf().Where(x => x.Attribute("id") != null && x.Attribute("id").Value == targetElement.Id);
                     var l = root.DescendantsAndSelf().Where(x => x.Attribute("id") != null && x.Attribute("id").Value == sourceElement.Id);
-                    // When either id is missing from the XML, nothing moves and only IsModified is
-                    // set.
-                    if (r.Count() > 0 && l.Count() > 0)
+                    // When either id is missing from the XML, or the target lies inside the source,
+                    // nothing moves and only IsModified is set.
+                    if (r.Count() > 0 && l.Count() > 0 && !l.First().Descendants().Contains(r.First()))
                     {
                         XElement n = l.First().VELVENEX_CloneByAttribute("id");
 
@@ -968,7 +968,7 @@ namespace VELVENEX.Project
         }
         private HtmlElement parseLineAsDash(string line)
         {
-          return parseLineAs(line, "tiret", '-');
+          return parseLineAs(line, "tiret", line.StartsWith('\uF02D' + string.Empty) ? '\uF02D' : '-');
         }
         private HtmlElement parseLineAsEmDash(string line)
         {
