@@ -775,10 +775,9 @@ namespace VELVENEX.Project
                     DoProgress("Tworzenie pliku PDF...");
                     using (ControllerLegislator c = new ControllerLegislator(false))
                     {
-                        // This branch always reads ProjectFile.XmlFilePath and the project zipx,
-                        // not the xmlFilePath parameter, which is only checked for existence
-                        // above.
-                        c.ExportToPdf(ProjectFile.ZipxFile, new XmlInfo().GetAllParts(File.ReadAllText(ProjectFile.XmlFilePath), ProjectFile.ZipxConf.InternalRelations, ProjectFile.ZipxConf.DocumentOptions.Uzasadnienie.GenerateJustificationWithMainDocument), fileName, showPdfExportProgress, false);
+                        // This branch reads the xmlFilePath parameter together with the project
+                        // zipx.
+                        c.ExportToPdf(ProjectFile.ZipxFile, new XmlInfo().GetAllParts(File.ReadAllText(xmlFilePath), ProjectFile.ZipxConf.InternalRelations, ProjectFile.ZipxConf.DocumentOptions.Uzasadnienie.GenerateJustificationWithMainDocument), fileName, showPdfExportProgress, false);
                     }                    
                 }
                 if (doShow)
