@@ -189,7 +189,11 @@ namespace VELVENEX.Project
                     }
                     // The method's result is CurrentElement, so this chooses the element returned
                     // to the caller: the inner paragraph when text was forced into one.
-                    CurrentElement = textAsSubParagraph ? paragraph : newElement;
+                    if (!(smartAppending && sameType && parentId != null))
+                    {
+                        HtmlElement chosenElement = textAsSubParagraph ? paragraph : newElement;
+                        CurrentElement = Editor.Document.GetElementById(chosenElement.Id) ?? chosenElement;
+                    }
                 }
             }
             catch (COMException cex)
