@@ -745,7 +745,7 @@ namespace VELVENEX.Project
         /// <returns>The inserted element</returns>
         public HtmlElement InsertSection(HtmlElement parent, string insertText)
         {
-            return InsertSection(CurrentElement, insertText, true);
+            return InsertSection(parent ?? CurrentElement, insertText, true);
         }
 
         /// <summary>
@@ -902,7 +902,7 @@ namespace VELVENEX.Project
                     }
                     else
                     {
-                        result = false;
+                        return false;
                     }
                 }
             }
