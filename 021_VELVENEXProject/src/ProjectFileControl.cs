@@ -378,7 +378,12 @@ namespace VELVENEX.Project
         {
             get
             {
-                // CurrentElement is not checked for null here, unlike in CanInsertText.
+                // CurrentElement is checked for null here, as in CanInsertText.
+                if (CurrentElement == null)
+                {
+                    return false;
+                }
+
                 var className = CurrentElement.GetClassName();
                 // Besides every place that takes text, a footnote can also go on the
                 // issuing-authority element.
