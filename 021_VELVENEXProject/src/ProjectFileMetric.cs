@@ -160,7 +160,7 @@ namespace VELVENEX.Project
             var legislativeBody = VELVENEX.Configuration.ConfigFile.GetLegislativeBodyDataDefault();
             if (legislativeBody != null)
                 this.txtLegislativeBody.EditValue = legislativeBody.NameNominative;
-            else
+            else if (m_CurrentProject != null && m_CurrentProject.TempLegislativeBody != null)
                 this.txtLegislativeBody.EditValue = m_CurrentProject.TempLegislativeBody.NameNominative;
         }
 
@@ -341,7 +341,7 @@ namespace VELVENEX.Project
                     if (sender != null)
                     {
                         var legalActSender = sender as LookUpEdit;
-                        if (legalActSender != null)
+                        if (legalActSender != null && legalActSender == this.txtLegalActType)
                         {
                             // Header type by act type: "ustawa" gives OZK, "wyrok" gives Wyrok,
                             // "decyzja" gives Decyzja, and anything else gives Domyslny.
@@ -428,7 +428,7 @@ namespace VELVENEX.Project
 
                     // Options edited on the settings tab take precedence over m_Options, as in
                     // SaveProject.
-                    BackgroundWorkerArgument arg = new BackgroundWorkerArgument() { Options = this.documentOptionsControl.IsLoaded ? this.documentOptionsControl.Save() : this.m_Options, FileName = fileName, XmlData = previewXml };
+                    BackgroundWorkerArgument arg = new BackgroundWorkerArgument() { Options = (this.documentOptionsControl.IsLoaded ? this.documentOptionsControl.Save() : this.m_Options).Clone(), FileName = fileName, XmlData = previewXml };
                     this.backgroundWorker.RunWorkerAsync(arg);
                 }
             }
@@ -444,12 +444,10 @@ namespace VELVENEX.Project
             if (arg != null)
             {
                 var docOptions = arg.Options;
-                // The footer is hidden only while the header preview is written. The saved flag is
-                // then put back on the same options object.
-                var isFooterVisible = docOptions.Footer.Visible;
+                // The options are the worker's own copy, so hiding the footer for the header
+                // preview leaves the form's options untouched.
                 docOptions.Footer.Visible = false;
                 Export.Controller.BuildHeaderPreview(ExportSaveFormat.Html, arg.XmlData, docOptions, arg.FileName);
-                docOptions.Footer.Visible = isFooterVisible;
             }
         }
 
