@@ -44,5 +44,17 @@ namespace Tests.Project
             Assert.Null(controller.GetPrevImage);
             Assert.Same(controller.ImageSettingsList[0], controller.GetNextImage);
         }
+
+        [Fact]
+        public void PagingTwicePastTheLastImageStillReturnsTheLastOneOnPrevious()
+        {
+            var controller = new ImageSettingsController();
+            controller.ImageSettingsList.AddRange(new[] { Image(1, true), Image(2, true) });
+
+            Assert.Same(controller.ImageSettingsList[1], controller.GetLastImage);
+            Assert.Null(controller.GetNextImage);
+            Assert.Null(controller.GetNextImage);
+            Assert.Same(controller.ImageSettingsList[1], controller.GetPrevImage);
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace VELVENEX.Project.Bestia.Documents
         {
             get
             {
-                if (CountImages < imageIndex)
+                if (CountImages <= imageIndex)
                 {
                     return null;
                 }
