@@ -256,7 +256,10 @@ namespace VELVENEX.Project.Excel.Internals
                    charsCount += run.Text.Length;
                }
                if (!paragraph.Equals(wordCell.LastParagraph))
+               {
                    excelCell.PutValue(excelCell.StringValue + "\n");
+                   charsCount++;
+               }
            }
 
            // Alignment comes from the first paragraph only. Cells emptied by the merge cleanup
