@@ -510,9 +510,15 @@ namespace VELVENEX.Project.Excel
                     {
                         try
                         {
+                            // By the time ItemClick fires, a Check-style button has already toggled,
+                            // so Down is the state the user just chose. Only the clicked flag is
+                            // added or removed; the cell's other style flags are kept.
+                            SD.Font cellFont = Sheet.Cells[row, column].GetFont();
+                            SD.FontStyle flag = this.getNewStyle(e.Item);
+                            SD.FontStyle newStyle = (e.Item as BarButtonItem).Down ? (cellFont.Style | flag) : (cellFont.Style & ~flag);
                             // The Font(Font, FontStyle) constructor keeps the family and size of
                             // the cell's font and replaces only its style.
-                            SD.Font font = new SD.Font(Sheet.Cells[row, column].GetFont(), this.getNewStyle(e.Item));
+                            SD.Font font = new SD.Font(cellFont, newStyle);
                             Sheet.Cells[row, column].SetFont(font);
                         }
                         catch { /*no meter effect*/ }
@@ -525,20 +531,14 @@ namespace VELVENEX.Project.Excel
         }
 
         /// <summary>
-        /// Returns only one style flag, never a combination. Pressing Bold on an italic cell gives
-        /// a Bold-only font, so italic and underline are dropped. Releasing any button gives
-        /// Regular, which clears all three.
+        /// Returns the single style flag that belongs to the clicked button, or Regular for any
+        /// other item. The caller adds or removes it from the cell's existing style.
         /// </summary>
         private SD.FontStyle getNewStyle(BarItem item)
         {
-            // By the time ItemClick fires, a Check-style button has already toggled, so Down is
-            // the state the user just chose.
-            if ((item as BarButtonItem).Down)
-            {
-                if (item.Name == "btnBold") return SD.FontStyle.Bold;
-                if (item.Name == "btnItalic") return SD.FontStyle.Italic;
-                if (item.Name == "btnUnderline") return SD.FontStyle.Underline;
-            }
+            if (item.Name == "btnBold") return SD.FontStyle.Bold;
+            if (item.Name == "btnItalic") return SD.FontStyle.Italic;
+            if (item.Name == "btnUnderline") return SD.FontStyle.Underline;
             return SD.FontStyle.Regular;
         }
 

@@ -94,6 +94,23 @@ namespace Tests.Project
         }
 
         [Fact]
+        public void BoldPressedOnAnItalicCellKeepsItalic()
+        {
+            using (var form = new TableEditorForm())
+            {
+                form.Show();
+                form.Sheet.Cells[0, 0].SetFont(new System.Drawing.Font("Arial", 10, System.Drawing.FontStyle.Italic));
+                form.Sheet.SetFocusedCell(0, 0);
+
+                ((DevExpress.XtraBars.BarButtonItem)typeof(TableEditorForm).GetField("btnBold", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).PerformClick();
+
+                var font = form.Sheet.Cells[0, 0].GetFont();
+                Assert.True(font.Bold);
+                Assert.True(font.Italic);
+            }
+        }
+
+        [Fact]
         public void EmptyHtmlWritesNoFile()
         {
             string path = Path.Combine(Path.GetTempPath(), "pusta-" + Guid.NewGuid().ToString("N") + ".xlsx");
