@@ -81,6 +81,14 @@ namespace Tests.ProjectFormats
         }
 
         [Fact]
+        public void EscapedAmpersandIsWrittenAsACharacter()
+        {
+            var x = Act(Header + "<div class=\"paragraf\" id=\"p1\"><span class=\"nr\">§ 1.</span><div class=\"text\">Kowalski &amp;amp; syn</div></div>");
+
+            Assert.Equal("Kowalski & syn", x.Descendants(N + "paragraf").Single().Value);
+        }
+
+        [Fact]
         public void NumberWithBracketIsSplitIntoNumberAndSuperscript()
         {
             var x = Act(Header + "<div class=\"artykul\" id=\"a1\"><span class=\"nr\">Art. 12(3).</span><p>Treść.</p></div>");

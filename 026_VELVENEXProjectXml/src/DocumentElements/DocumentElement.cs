@@ -262,7 +262,7 @@ namespace VELVENEX.Project.Xml.DocumentElements
                     }
                     else
                     {
-                        parent.Add(new XText(value));
+                        parent.Add(new XText(tmp.Value));
                     }
                 }
                 else if (node as XElement != null)
