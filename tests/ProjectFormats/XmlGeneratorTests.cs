@@ -89,6 +89,14 @@ namespace Tests.ProjectFormats
         }
 
         [Fact]
+        public void HardSpaceBesideEscapedAmpersandOrBracketsIsConverted()
+        {
+            var x = Act(Header + "<div class=\"paragraf\" id=\"p1\"><span class=\"nr\">§ 1.</span><div class=\"text\">A &amp;amp; B[]C &lt;&gt;</div></div>");
+
+            Assert.Equal("A & B\u00A0C <>", x.Descendants(N + "paragraf").Single().Value);
+        }
+
+        [Fact]
         public void NumberWithBracketIsSplitIntoNumberAndSuperscript()
         {
             var x = Act(Header + "<div class=\"artykul\" id=\"a1\"><span class=\"nr\">Art. 12(3).</span><p>Treść.</p></div>");

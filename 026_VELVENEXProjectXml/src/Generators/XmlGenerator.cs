@@ -132,7 +132,7 @@ namespace VELVENEX.Project.Xml.Generators
                 {
                     // "[]" marks a hard space. Escaped angle brackets are turned into character
                     // references, then parsed back so the node holds the real characters.
-                    xml = @"<opakowanie>" + xText.Value.Replace("[]", "&#160;").Replace("&gt;", "&#62;").Replace("&lt;", "&#60;") + @"</opakowanie>";
+                    xml = @"<opakowanie>" + xText.Value.Replace("&", "&amp;").Replace("<", "&lt;").Replace("[]", "&#160;").Replace("&amp;gt;", "&#62;").Replace("&amp;lt;", "&#60;") + @"</opakowanie>";
                     eee = XElement.Parse(xml);
                     xText.Value = eee.Value;
                 }
