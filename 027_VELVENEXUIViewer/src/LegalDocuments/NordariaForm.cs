@@ -164,7 +164,8 @@ namespace VELVENEX.UI.Viewer.LegalDocuments
 
         private void unloadPdf()
         {
-            this.WebViewer.Close();
+            if (this.WebViewer != null)
+                this.WebViewer.Close();
             this.tabView.Controls.Clear();
             this.WebViewer = null;
             this.PDFLoaded = false;
@@ -198,9 +199,10 @@ namespace VELVENEX.UI.Viewer.LegalDocuments
         {
             try
             {
-                // The viewer is dropped before signing; loadPDF rebuilds it only on the success
-                // path, because PDFLoaded is false and tabView is empty.
-                this.WebViewer.Close();
+                // The viewer is dropped before signing; loadPDF rebuilds it afterwards, because
+                // PDFLoaded is false and tabView is empty.
+                if (this.WebViewer != null)
+                    this.WebViewer.Close();
                 this.tabView.Controls.Clear();
                 this.WebViewer = null;
                 this.PDFLoaded = false;
@@ -221,8 +223,8 @@ namespace VELVENEX.UI.Viewer.LegalDocuments
                             tspOptions,
                             ref ss,
                             DateTime.Now);
-                    // A cancelled or failed signing leaves the PDF tab empty; only the finally
-                    // block below runs.
+                    // On a cancelled or failed signing only the finally block below runs, which
+                    // reloads the PDF tab.
                     if (!signed)
                         return;
                     try
@@ -249,6 +251,14 @@ namespace VELVENEX.UI.Viewer.LegalDocuments
             {
                 // Runs on success, failure and cancel alike, so the button state always follows
                 // what is in akt.xml on disk.
+                try
+                {
+                    loadPDF();
+                }
+                catch (Exception x)
+                {
+                    DevExpress.XtraEditors.VelvenexMessageBox.ShowException(x);
+                }
                 setSignedFlag();
                 this.btnSignInfo.Enabled = this.IsSigned;
                 this.btnVerify.Enabled = this.IsSigned;
