@@ -43,7 +43,7 @@ namespace VELVENEX.Update.UI
                 string message = "Błąd podczas wypakowywania biblioteki ICSharpCode.SharpZipLib.dll";
                 WriteLogEntry(message + "\r\n" + exc.ToString(), UpdateLogStatus.Error);
                 MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                Application.Exit();
+                Environment.Exit(1);
             }
 
             Downloader = new WebClient();
