@@ -73,16 +73,19 @@ namespace VELVENEX.Editor.UI.Controls.Options
             EditorSettingsData editorSettingsData = ConfigFile.GetEditorSettingsData();
             DocumentOptionsData documentOptionsData = ConfigFile.GetDocumentOptionsData();
 
-            // Both records must be present; if either is missing, the card keeps the defaults from
-            // initialize (XPS, Times New Roman, 11).
-            if (editorSettingsData != null && documentOptionsData != null)
+            // Each record is loaded when present; if the editor settings are missing, the card keeps
+            // the defaults from initialize (XPS, Times New Roman, 11).
+            if (documentOptionsData != null)
+            {
+                this.txtParagraphLogic_Edit.EditValue = documentOptionsData.Paragraf.NrPosition.GetDescription();
+                this.txtArticleLogic_Edit.EditValue = documentOptionsData.Artykul.NrPosition.GetDescription();
+            }
+
+            if (editorSettingsData != null)
             {
                 // Logic is stored as an int and cast back to the enum so it matches the lookup's
                 // data source items.
                 this.txtLogic.EditValue = (Solmeren.Zipx.Package.Properties.SettingsElements.SettingsLogic)editorSettingsData.Logic;
-
-                this.txtParagraphLogic_Edit.EditValue = documentOptionsData.Paragraf.NrPosition.GetDescription();
-                this.txtArticleLogic_Edit.EditValue = documentOptionsData.Artykul.NrPosition.GetDescription();
 
                 this.txtAllowParagraphs_Edit.EditValue = editorSettingsData.AllowParagraphs;
                 this.txtAllowAttachmentsParagraphs_Edit.EditValue = editorSettingsData.AllowAttachmentsParagraphs;
