@@ -19,10 +19,12 @@ namespace VELVENEX.Editor.UI.Controls.Ribbon {
         protected override void OnContentPlaceChanged(object sender, EventArgs e) {
             base.OnContentPlaceChanged(sender, e);
             if (Editor.IsNotNull()) {
-                // The check only runs while an editor exists, so with no editor the last Enabled
-                // state stays. Renumbering is offered only for an editable editor inside an
+                // The check only runs while an editor exists; with no editor the button is
+                // disabled. Renumbering is offered only for an editable editor inside an
                 // EditorForm that is not tracking changes.
                 Enabled = Window != null && Editor != null && !Editor.ReadOnly && !Editor.TrackingChanges;
+            } else {
+                Enabled = false;
             }
         }
         /// <summary>
