@@ -84,6 +84,7 @@ namespace VELVENEX.Editor.UI.Controls.Ribbon {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+            if (Window == null) return;
             var t = Window.MessageBoxController.ShowWarningQuestion("Czy chcesz przywrócić zawartość tego pliku z dokumentu XML?");
             if (t == DialogResult.Yes) {
                 // The package is opened from the window's saved file path, so the rebuild works on
