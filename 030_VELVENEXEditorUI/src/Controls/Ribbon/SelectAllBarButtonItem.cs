@@ -40,8 +40,10 @@ namespace VELVENEX.Editor.UI.Controls.Ribbon {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-            // No null check here; the click relies on Enabled having been set while an editor was
-            // present.
+            // The button may still be enabled after the last editor was closed, so there may be no editor.
+            if (this.Editor == null) {
+                return;
+            }
             this.Editor.Document.SelectAll();
         }
     }
