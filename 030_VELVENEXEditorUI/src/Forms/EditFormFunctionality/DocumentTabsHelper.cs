@@ -1075,8 +1075,12 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             UserWhoAddAnAttachment = Form.ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false)
                         };
 
-                        // Assumes InternalRelations already exists. Unlike the text variants, this
-                        // method does not create the collection.
+                        // Like the text variants, the collection is created when it is missing.
+                        if (Form.ZipxConf.InternalRelations.IsNull())
+                        {
+                            Form.ZipxConf.InternalRelations = new InternalRelations { Id = Form.ZipxConf.Mark.Id };
+                        }
+
                         Form.ZipxConf.InternalRelations.Add(ir);
 
                         XtraTabPage page = this.AddAttachmentTab(ir, false, false, false);
@@ -1169,8 +1173,12 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             UserWhoAddAnAttachment = Form.ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false)
                         };
 
-                        // Like AddBinaryOsr, this relies on InternalRelations already being
-                        // non-null.
+                        // Like AddBinaryOsr, this creates InternalRelations when it is missing.
+                        if (Form.ZipxConf.InternalRelations.IsNull())
+                        {
+                            Form.ZipxConf.InternalRelations = new InternalRelations { Id = Form.ZipxConf.Mark.Id };
+                        }
+
                         Form.ZipxConf.InternalRelations.Add(ir);
 
                         XtraTabPage page = this.AddAttachmentTab(ir, false, false, false);
@@ -1261,6 +1269,11 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 ai.UserWhoAddAnAttachment = Form.ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false);
 
                 ai = InternalRelationUI.GetNewInfo(ai, Form.ZipxConf);
+
+                if (ai.IsNull())
+                {
+                    return null;
+                }
 
                 using (IZipxFileController zipx = ZipxFileController.Open(Form.FileName, null, false, false))
                 {
