@@ -103,10 +103,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                                 if (rtfText.IsNotNull())
                                 {
                                     text = rtfText.Value();
-                                    // Removes the nodes in front of the RTF element as well as the
-                                    // element itself. The tab loops below remove only the RTF
-                                    // element.
-                                    rtfText.NodesBeforeSelf().Remove();
+                                    // Removes only the RTF element, as the tab loops below do.
                                     rtfText.Remove();
                                 }
                                 Form.ZipxConf.Comments.Add(new Comment
@@ -409,14 +406,14 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             addAttachmentPageBreak(secondPageContent);
                             lastAttachmentIsLandscape = false;
                         }
+                        AppendFootnotesContent(secondPageContent, 0);
                         xml.Add(secondPageContent);
                     }
                     //reasoning goes third in the document.
                     if (mainPageContent.IsNotNull())
                     {
-                        // The footnotes counted here are the opinion's, not the reasoning's. The
-                        // method does nothing when there is no opinion.
-                        AppendFootnotesContent(secondPageContent, 0);
+                        // The footnotes counted here are the reasoning's.
+                        AppendFootnotesContent(mainPageContent, 0);
                         if (lastAttachmentIsLandscape && !mainOrientationLandscape)
                         {
                             addAttachmentPageBreak(mainPageContent);
