@@ -251,7 +251,7 @@ namespace VELVENEX.Editor.UI.Forms
                 else
                 {
                     // A failed copy throws instead of returning false. When called from the ribbon
-                    // button, nothing in the click handler catches it.
+                    // button, the click handler reports it in a message box.
                     throw new FileNotFoundException("Nie udało się skopiować pliku do podglądu w domyślnym programie!", tempFileName);
                 }
             }
@@ -306,9 +306,17 @@ namespace VELVENEX.Editor.UI.Forms
         {
             // The Tag is filled in by ShowDocument only when a custom action is supplied, which is
             // also the only case where this button's group is visible.
-            var customButtonInfo = e.Item.Tag as CustomButtonInfo;
-            var method = customButtonInfo.Method;
-            method(customButtonInfo.FileName);
+            var messageBoxController = DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>();
+            try
+            {
+                var customButtonInfo = e.Item.Tag as CustomButtonInfo;
+                var method = customButtonInfo.Method;
+                method(customButtonInfo.FileName);
+            }
+            catch (Exception err)
+            {
+                messageBoxController.ShowException(err);
+            }
         }
 
         protected override void Dispose(bool disposing)
