@@ -86,6 +86,33 @@ namespace Tests.EditorWindow
         }
 
         [Fact]
+        public void TheOrderWindowOpenedFromAnotherEditorListsThatEditorsTabs()
+        {
+            string path = CreatePackageWithThreeAttachments();
+            string other = Path.Combine(dir, "uchwala2.zipx");
+            File.Copy(path, other);
+
+            var first = Open(path);
+            try
+            {
+                InEditor(other, second =>
+                {
+                    second.RemoveSelectedAttachment(second.EditorTabs.TabPages.Single(x => x.Text == "Załącznik 1"), true);
+                    first.Ribbon.Items.Cast<BarItem>().Single(x => x.Caption == "Kolejność").PerformClick();
+                    second.Ribbon.Items.Cast<BarItem>().Single(x => x.Caption == "Kolejność").PerformClick();
+                    var order = Application.OpenForms.Cast<Form>().Single(x => x.Text == "Kolejność załączników");
+                    var list = (ImageListBoxControl)order.Controls.Find("list", true).Single();
+                    Assert.Equal(new[] { "Załącznik 2", "Załącznik binarny 3" }, list.Items.Cast<object>().Select(x => x.ToString()));
+                    order.Close();
+                });
+            }
+            finally
+            {
+                Close(first);
+            }
+        }
+
+        [Fact]
         public void RemovingAttachment1TakesItsFileOutOfThePackageSoTheOthersRenumberTo1And2()
         {
             string path = CreatePackageWithThreeAttachments();

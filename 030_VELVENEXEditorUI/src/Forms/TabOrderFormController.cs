@@ -26,13 +26,18 @@ namespace VELVENEX.Editor.UI.Forms
 
         public void Show(XtraTabControl control)
         {
-            this.tabs = control;
-            // An open order window is reused and its list reloaded instead of opening a second
-            // one.
+            // An open order window for the same tab control is reused and its list reloaded
+            // instead of opening a second one; one for another control is closed first.
+            TabOrderForm openForm = null;
             foreach (Form form in Application.OpenForms)
             {
                 if (form is TabOrderForm)
                 {
+                    if (((TabOrderForm)form).Control != control)
+                    {
+                        openForm = form as TabOrderForm;
+                        break;
+                    }
                     this.tabOrderForm = form as TabOrderForm;
                     this.tabOrderForm.Activate();
                     this.tabOrderForm.LoadControl(-1);
@@ -40,6 +45,11 @@ namespace VELVENEX.Editor.UI.Forms
                 }
             }
 
+            if (openForm != null)
+            {
+                openForm.Close();
+            }
+            this.tabs = control;
             this.tabOrderForm = new TabOrderForm(control);
             // The handler is attached only to a newly created window.
             this.tabOrderForm.FormClosed += this.OnFormClosed;
