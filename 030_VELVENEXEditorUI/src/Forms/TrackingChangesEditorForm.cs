@@ -360,9 +360,24 @@ namespace VELVENEX.Editor.UI.Forms
 				// Suggests a copy beside the current file, e.g. "act.zipx" becomes
 				// "act.Kopia.zipx".
 				sfd.FileName = !string.IsNullOrEmpty(this.FileName) ? this.FileName.Replace(".zipx", ".Kopia.zipx") : string.Empty;
-				if (sfd.ShowDialog() == DialogResult.OK && save(sfd.FileName, false))
+				if (sfd.ShowDialog() == DialogResult.OK)
 				{
-					this.FileName = sfd.FileName;
+					if (!string.IsNullOrEmpty(this.FileName) && !string.Equals(Path.GetFullPath(this.FileName), Path.GetFullPath(sfd.FileName), StringComparison.OrdinalIgnoreCase))
+					{
+						try
+						{
+							File.Copy(this.FileName, sfd.FileName, true);
+						}
+						catch (Exception ex)
+						{
+							VelvenexMessageBox.ShowException(ex);
+							return;
+						}
+					}
+					if (save(sfd.FileName, false))
+					{
+						this.FileName = sfd.FileName;
+					}
 				}
 			}
 		}
