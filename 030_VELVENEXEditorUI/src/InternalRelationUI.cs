@@ -10,6 +10,7 @@ using System.Linq;
 using CommonShared;
 using System.Windows.Forms;
 using System.IO;
+using System.Collections.Generic;
 
 namespace VELVENEX.Editor.UI
 {
@@ -90,7 +91,7 @@ namespace VELVENEX.Editor.UI
                                 // Opening the file and closing it at once tests only whether it
                                 // can be opened; any failure, not just a lock, gets the "open in
                                 // another program" warning.
-                                using (new FileStream(addAttachmentForm.FileNameText, FileMode.Open)) { }
+                                using (new FileStream(addAttachmentForm.FileNameText, FileMode.Open, FileAccess.Read)) { }
                             }
                             catch
                             {
@@ -265,7 +266,7 @@ namespace VELVENEX.Editor.UI
                     {
                         try
                         {
-                            using (new FileStream(addAttachmentForm.FileNameText, FileMode.Open)) { }
+                            using (new FileStream(addAttachmentForm.FileNameText, FileMode.Open, FileAccess.Read)) { }
                         }
                         catch
                         {
@@ -366,9 +367,7 @@ namespace VELVENEX.Editor.UI
         /// <returns></returns>
         public static InternalRelation EditInfo(InternalRelation info, IZipxConfiguration zipxConf)
         {
-            // Unlike the add dialogs, editing does not check for Polish characters, reserved
-            // file-name characters or blank numbers, and it does not test whether the binary file
-            // can be opened.
+            // Unlike the add dialogs, editing does not test whether the binary file can be opened.
             var messageBoxController = DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>();
             var isZipx = info.IsZipx();
             var isWorksheet = info.IsWorksheet();
@@ -429,12 +428,31 @@ namespace VELVENEX.Editor.UI
                     }
 
                     newNumber = addAttachmentForm.NumberText;
+                    if (newNumber.IsNullOrWhiteSpace())
+                    {
+                        messageBoxController.ShowWarning("Nie wpisano numeru załącznika.");
+                        continue;
+                    }
+                    if (newNumber.HasPolishChars())
+                    {
+                        messageBoxController.ShowWarning("Numer nie może zawierać polskich znaków diakrytycznych.");
+                        continue;
+                    }
+                    if (newNumber.HasInvalidFileNameChars())
+                    {
+                        messageBoxController.ShowWarning("Numer nie może zawierać znaków zastrzeżonych dla ścieżek i nazw plików.");
+                        continue;
+                    }
+                    if (addAttachmentForm.ParentAttachmentSelectedIndex != 0 && IsDescendantOf(addAttachmentForm.ParentAttachment, info, zipxConf.InternalRelations))
+                    {
+                        messageBoxController.ShowWarning("Nie można wybrać załącznika podrzędnego jako nadrzędnego.");
+                        continue;
+                    }
                     var fullNumber = addAttachmentForm.ParentAttachmentSelectedIndex == 0 ? newNumber : addAttachmentForm.ParentAttachment.GetFullNumber(zipxConf.InternalRelations) + "." + newNumber;
                     var duplicated = false;
-                    // The duplicate check runs only when the number changed. Moving an attachment
-                    // under another parent with the same number is therefore not checked, even
-                    // though its full number changes.
-                    if (newNumber != info.Number)
+                    // The duplicate check runs when the number or the full number changed, so
+                    // moving an attachment under another parent is checked too.
+                    if (newNumber != info.Number || (zipxConf.InternalRelations.IsNotNull() && fullNumber != info.GetFullNumber(zipxConf.InternalRelations)))
                     {
                         if (zipxConf.InternalRelations.IsNotNull())
                         {
@@ -516,6 +534,19 @@ namespace VELVENEX.Editor.UI
                     }
                 }
             }
+        }
+
+        private static bool IsDescendantOf(InternalRelation rel, InternalRelation ancestor, IEnumerable<InternalRelation> relations)
+        {
+            var visited = new HashSet<InternalRelation>();
+            var current = rel;
+            while (current.IsNotNull() && visited.Add(current))
+            {
+                if (current == ancestor) { return true; }
+                var parentId = current.Parent;
+                current = parentId.IsNullOrEmpty() || relations.IsNull() ? null : relations.FirstOrDefault(x => x.Id == parentId);
+            }
+            return false;
         }
 
         private static void LoadParents(IZipxConfiguration zipxConf, AddAttachmentForm frm, InternalRelation info)
