@@ -90,9 +90,9 @@ namespace Tests.Core
         }
 
         [Fact]
-        public void SortingIndexOrderLeavesHiddenEntriesOut()
+        public void SortingIndexOrderIncludesHiddenEntries()
         {
-            Assert.Equal(new[] { "Niemcy", "Czechy", "Polska" }, NewDictionary().GetAllOrderedBySortingIndex().Select(c => c.Name));
+            Assert.Equal(new[] { "Atlantyda", "Niemcy", "Czechy", "Polska" }, NewDictionary().GetAllOrderedBySortingIndex().Select(c => c.Name));
         }
 
         [Fact]

@@ -36,9 +36,9 @@ namespace Solmeren.Core.DictionaryFramework
 
         public IEnumerable<T> GetAllOrderedBySortingIndex()
         {
-            // Hidden entries are left out here too, so this matches
-            // GetAllVisibleOrderedBySortingIndex.
-            return this.GetAllVisible().OrderBy(q => q.SortingIndex);
+            // Hidden entries are included here, as in the other orderings;
+            // GetAllVisibleOrderedBySortingIndex leaves them out.
+            return this.GetCollection().OrderBy(q => q.SortingIndex);
         }
 
         public IEnumerable<T> GetAllVisibleOrderedByName()
