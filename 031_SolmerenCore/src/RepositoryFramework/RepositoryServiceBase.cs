@@ -17,9 +17,8 @@ namespace Solmeren.Core.RepositoryFramework
         /// </summary>
         public Session Session
         {
-            // The private session field is never assigned here, so when no UnitOfWork was given
-            // this returns null.
-            get { return this.UnitOfWork ?? session; }
+            // When no UnitOfWork was given, a session is created on first use and reused after.
+            get { return this.UnitOfWork ?? (session ?? (session = new Session())); }
         }
 
         /// <summary>
