@@ -130,6 +130,21 @@ namespace Tests.Core
         }
 
         [Fact]
+        public void AChangeSavedTwiceInEditModeIsLoggedOnce()
+        {
+            var saved = Stored("Raz", "F");
+            var service = NewService();
+            var entity = service.GetBy(saved.Oid);
+
+            entity.SetEditMode();
+            entity.City = "G";
+            service.SaveAndCommit(entity);
+            service.SaveAndCommit(entity);
+
+            Assert.Single(new ActivityLogService(new UnitOfWork()).GetAll(entity).Where(l => l.Type == ActivityLog.ModificationTypes.Modyfied));
+        }
+
+        [Fact]
         public void SecondSaveStampsUpdatedOnUnlessImported()
         {
             var saved = Stored("Daty", "E");

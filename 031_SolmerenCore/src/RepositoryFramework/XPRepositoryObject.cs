@@ -145,6 +145,9 @@ namespace Solmeren.Core.RepositoryFramework
 		protected override void OnSaved()
 		{
 			base.OnSaved();
+			activityLog.Clear();
+			if (entityClone != null)
+				entityClone = Clone();
 		}
 
 		/// <summary>
@@ -402,6 +405,8 @@ namespace Solmeren.Core.RepositoryFramework
 					if ((property.PropertyType.BaseType != null) && property.PropertyType.BaseType.Name == "XPBaseCollection")
 					{
 						var baseCollection = property.GetValue(this, null) as XPBaseCollection;
+						if (baseCollection != null && !entityCloneCollections.ContainsKey(property.Name))
+							entityCloneCollections.Add(property.Name, new List<XPObject>());
 
                         // Collections not marked with a true CanBeModified attribute keep
                         // references to the live children, enough for add/remove detection. Marked
