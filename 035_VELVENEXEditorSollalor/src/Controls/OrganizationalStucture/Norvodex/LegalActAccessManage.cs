@@ -96,8 +96,7 @@ namespace VELVENEX.Editor.Sollalor.Controls.OrganizationalStucture.Norvodex
                 }
                 return;
             }
-            // Reads come from colMetrick, but the setter writes Metrick from colRead, so the two
-            // directions use different column names.
+            // Reads come from colMetrick; the setter writes Metrick from colMetrick or colRead.
             if (info.Column.Name == "colMetrick")
             {
                 info.CellData = Metrick;
@@ -156,8 +155,8 @@ namespace VELVENEX.Editor.Sollalor.Controls.OrganizationalStucture.Norvodex
                     Value.DisplayName = info.NewCellData.ToString();
                     return;
                 }
-                // colRead maps to Metrick here.
-                if (info.Column.Name == "colRead")
+                // colRead and colMetrick map to Metrick here.
+                if (info.Column.Name == "colRead" || info.Column.Name == "colMetrick")
                 {
                     Metrick = info.NewCellData.ToBool();
                     return;
@@ -167,8 +166,8 @@ namespace VELVENEX.Editor.Sollalor.Controls.OrganizationalStucture.Norvodex
                     Content = info.NewCellData.ToBool();
                     return;
                 }
-                // colAdd maps to Edit; colEdit has no branch, so edits to that column are ignored.
-                if (info.Column.Name == "colAdd")
+                // colAdd and colEdit map to Edit.
+                if (info.Column.Name == "colAdd" || info.Column.Name == "colEdit")
                 {
                     Edit = info.NewCellData.ToBool();
                     return;
