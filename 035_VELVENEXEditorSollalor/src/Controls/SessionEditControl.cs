@@ -119,7 +119,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
 
 		public bool IsValid()
 		{
-			var type = TermType;
+			var type = txtMeetingType.EditValue as TermType?;
 			// Checks run in order term, number, date, and only the first missing field is
 			// reported. Meeting type and description are not required.
 			if (this.Term == null)
