@@ -463,9 +463,9 @@ namespace VELVENEX.Editor.Sollalor.Controls
             {
                 try
                 {
-                    // The record index is cast straight to an OfficialJournal value, so this
-                    // relies on enum values matching list positions.
-                    e.Value = ((OfficialJournal)e.RecordIndex).GetDescription();
+                    // The record index points into the filtered, sorted journal list bound as the
+                    // data source.
+                    e.Value = ((List<OfficialJournal>)this.txtJournalName.Properties.DataSource)[e.RecordIndex].GetDescription();
                 }
                 catch { }
             }
