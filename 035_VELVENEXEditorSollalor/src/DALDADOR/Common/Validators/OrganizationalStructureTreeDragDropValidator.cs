@@ -58,9 +58,11 @@ namespace DALDADOR.Common.Validators
 
         private ActionResult<string> IsSoreceElementMovingToOwnChild(ITree<OrganizationalStructureTreeElement, TreeElementPreview> soureceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
         {
+            if (destinationElement.Tag.Id == soureceElement.Tag.Id)
+                return ActionResult<string>.CreateError("Nie możesz przenieść elementu nadrzędnego do jego dziecka");
             var sourceChildren = soureceElement.GetChildren;
             bool isChildren = false;
-            // Only descendants of the source are searched, down to any depth, and nodes are
+            // The source itself and its descendants, down to any depth, are searched, and nodes are
             // compared by Id.
             foreach (OrganizationalStructureTreeElement sourceChild in sourceChildren)
             {
