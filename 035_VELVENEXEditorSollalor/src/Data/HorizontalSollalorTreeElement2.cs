@@ -50,8 +50,8 @@ namespace VELVENEX.Editor.Sollalor.Data
         }
 
         /// <summary>
-        /// Fixed types sort ahead of others; between two fixed tags this returns 1 only when this
-        /// tag's number is lower, otherwise 0, so it never returns a negative value.
+        /// Fixed types sort ahead of others; between two fixed tags this returns 1 when this
+        /// tag's number is lower, -1 when it is higher, otherwise 0.
         /// </summary>
         public int CompareTo(ITree<HorizontalSollalorTreeElement2, TreeElementPreview> other)
         {
@@ -61,11 +61,15 @@ namespace VELVENEX.Editor.Sollalor.Data
                 {
                     return 1;
                 }
+                if (Tag.ToInt() > other.Tag.ToInt())
+                {
+                    return -1;
+                }
                 return 0;
             }
             else if (Tag.Type.IsFixed())
             {
-                return 0;
+                return -1;
             }
             else if (other.Tag.Type.IsFixed())
             {
