@@ -168,8 +168,26 @@ namespace VELVENEX.Editor.Sollalor.Data
             {
                 if (keywords.ContainsKey(keyword.Guid))
                 {
-                    // Only the Tag is replaced; the children, reference and merge maps keep the
-                    // relations built from the old keyword.
+                    // The Tag is replaced and the parent-child lists follow the new parent; the
+                    // reference and merge maps keep the relations built from the old keyword.
+                    foreach (var pair in this.children)
+                    {
+                        if (pair.Key != keyword.ParentGuid)
+                        {
+                            pair.Value.Remove(keyword.Guid);
+                        }
+                    }
+                    if (keyword.ParentGuid.HasValue)
+                    {
+                        if (!this.children.ContainsKey(keyword.ParentGuid.Value))
+                        {
+                            children.Add(keyword.ParentGuid.Value, new List<Guid>());
+                        }
+                        if (!children[keyword.ParentGuid.Value].Contains(keyword.Guid))
+                        {
+                            children[keyword.ParentGuid.Value].Add(keyword.Guid);
+                        }
+                    }
                     this.keywords[keyword.Guid].Tag = keyword;
                 }
             }
