@@ -49,8 +49,8 @@ namespace VELVENEX.Editor.Sollalor.Data
         }
 
         /// <summary>
-        /// Fixed types sort ahead of others; for two fixed tags this returns 1 only when this tag's
-        /// number is smaller, otherwise 0.
+        /// Fixed types sort ahead of others; for two fixed tags this returns 1 when this tag's
+        /// number is smaller, -1 when it is larger, otherwise 0.
         /// </summary>
         public int CompareTo(ITree<OrganizationalStructureTreeElement, TreeElementPreview> other)
         {
@@ -60,11 +60,11 @@ namespace VELVENEX.Editor.Sollalor.Data
                 {
                     return 1;
                 }
-                return 0;
+                return Tag.ToInt() > other.Tag.ToInt() ? -1 : 0;
             }
             else if (Tag.Type.IsFixed())
             {
-                return 0;
+                return -1;
             }
             else if (other.Tag.Type.IsFixed())
             {
