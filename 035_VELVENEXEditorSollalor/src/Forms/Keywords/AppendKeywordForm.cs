@@ -237,9 +237,13 @@ namespace VELVENEX.Editor.Sollalor.Forms.Keywords
             }
             catch (Exception exc)
             {
-                // Exceptions are shown here and then fall through to a success result, so the
-                // dialog still closes with OK.
+                // Exceptions are shown here, the old name is restored and an error is returned,
+                // so the dialog stays open.
                 SolmerenMessageBox.ShowError(exc.Message);
+
+                Keyword.Name = oldName;
+
+                return ActionResult.CreateError("Nie udało się uaktualnić hasła skorowidza!");
             }
             finally
             {
