@@ -346,7 +346,12 @@ namespace VELVENEX.Editor.Sollalor.Forms.OrganizationalStructure
             if (IsValid())
             {
                 // commonDescription is set only when Setup managed to load the element; if loading
-                // failed it stays null and reading its Id throws here.
+                // failed it stays null and the save is refused here.
+                if (commonDescription == null)
+                {
+                    VelvenexMessageBox.ShowWarning("Nie udało się wczytać elementu!");
+                    return;
+                }
                 var el = new cs.CommonDescription
                 {
                     Id = commonDescription.Id,
@@ -374,8 +379,8 @@ namespace VELVENEX.Editor.Sollalor.Forms.OrganizationalStructure
         /// </summary>
         protected override void Setup()
         {
-            // Only edit mode loads existing data; when loading fails the fields stay empty and no
-            // message is shown here.
+            // Only edit mode loads existing data; when loading fails the fields stay empty and a
+            // warning is shown here.
             if (IsUpdate)
             {
                 var element = GetElement();
@@ -386,6 +391,10 @@ namespace VELVENEX.Editor.Sollalor.Forms.OrganizationalStructure
                     txtName.Text = commonDescription.Name;
                     txtDescription.Text = commonDescription.Description;
 
+                }
+                else
+                {
+                    VelvenexMessageBox.ShowWarning(element.Success ? "Nie udało się wczytać elementu!" : element.Message);
                 }
             }
 
