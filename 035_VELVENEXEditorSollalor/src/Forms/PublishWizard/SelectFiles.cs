@@ -128,8 +128,7 @@ namespace VELVENEX.Editor.Sollalor.Forms.PublishWizard
                             return false;
 
                         // A single file goes down the zipx branch or the ordinary-files branch;
-                        // with more than one file neither runs, and the method returns true
-                        // without publishing anything.
+                        // more than one file always goes down the ordinary-files branch.
                         if (openFileDialog.FileNames.Count() == 1)
                         {
                             var fi = new FileInfo(openFileDialog.FileName);
@@ -149,6 +148,7 @@ namespace VELVENEX.Editor.Sollalor.Forms.PublishWizard
                             return true;
                         }
 
+                        PublishOtherFiles(openFileDialog.FileNames);
                         return true;
                     }
 
