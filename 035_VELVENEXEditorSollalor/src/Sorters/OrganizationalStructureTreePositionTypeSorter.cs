@@ -25,9 +25,7 @@ namespace VELVENEX.Editor.Sollalor.Sorters
             var thisSortingIndex = thisTag.GetSortingIndex();
             var otherSortingIndex = otherTag.GetSortingIndex();
 
-            bool isThisLower = thisSortingIndex <= otherSortingIndex;
-            var isThisLowerInt = isThisLower.ToInt();
-            return isThisLowerInt;
+            return thisSortingIndex.CompareTo(otherSortingIndex);
         }
     }
 }
