@@ -137,11 +137,11 @@ namespace VELVENEX.ZipxSigner
         private void UpdateAttachmentsToActText(SignFilesHelper filehelper, XElement xml)
         {
             // Only a direct "zalaczniki" child in the root's namespace is searched; the "do-aktu"
-            // elements below it are matched with no namespace.
+            // elements below it are matched in the same namespace.
             XElement attachElement = xml.Elements(XName.Get("zalaczniki", xml.Name.NamespaceName)).FirstOrDefault();
             if (attachElement != null)
             {
-                foreach (XElement x in attachElement.Descendants("do-aktu"))
+                foreach (XElement x in attachElement.Descendants(XName.Get("do-aktu", xml.Name.NamespaceName)))
                 {
                     var attachName = x.VELVENEX_GetAttributeValue("id");
                     Solmeren.Security.SBXML.Signing.SigningController.ChangeDateAndNumberInAttachments(
