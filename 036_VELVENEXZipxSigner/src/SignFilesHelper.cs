@@ -110,15 +110,17 @@ namespace VELVENEX.ZipxSigner
 
             var m = ZipxConf.Mark;
             // When the package has no mark, it is rebuilt from the metadata element in the XML and
-            // written into the package; any failure is ignored. The local m is still the value
-            // read first, so the reads below use that value.
+            // written into the package; any failure is ignored. The local m is read again
+            // afterwards, so the reads below use the rebuilt mark.
             if (m.IsNull())
             {
                 try
                 {
-                    var xml = ZipxFile.GetXml().GetElement(false, "metryka", "metryczka");
+                    var root = ZipxFile.GetXml();
+                    var xml = root.GetElement(false, "metryka", "metryczka");
                     if (xml.IsNotNull())
                     {
+                        ZipxConf.Mark = new Solmeren.Zipx.Package.Properties.MarkElements.Mark { Id = root.Attribute("id").Value(string.Empty.GenerateId()) };
                         ZipxConf.Mark.SetLegalActMark(xml);
                         ZipxConf.AddToZipx(ZipxFile, false);
                     }
@@ -128,6 +130,8 @@ namespace VELVENEX.ZipxSigner
 
                 }
             }
+
+            m = ZipxConf.Mark;
 
             //1. wuytanie statusu połącznne z ZipxConf.Mark
             TempLegalActStatus = m.Status;

@@ -90,6 +90,24 @@ namespace Tests.ZipxSigner
         }
 
         [Fact]
+        public void BlockZipxAPI_RebuildsAMissingMarkFromTheAct()
+        {
+            string path = NewPackage();
+            var zipxConfController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                zipxConfController.LoadZipxConf(zipx).AddToZipx(zipx, true);
+                zipx.FileDelete(ZipxFiles.MARK, true);
+                zipx.SaveAll();
+            }
+
+            Assert.True(SignZipxController.BlockZipxAPI(path, false), "block");
+
+            using (var zipx = ZipxFileController.Open(path))
+                Assert.Equal("XII/45/2024", zipxConfController.LoadZipxConf(zipx).Mark.FullTitle.Numbers.Default.Number);
+        }
+
+        [Fact]
         public void RemoveSignatures_TheMarkNoLongerSaysSigned()
         {
             // The signer's -delete command on a package whose mark says it is signed.
