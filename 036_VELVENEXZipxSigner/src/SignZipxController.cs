@@ -334,6 +334,10 @@ namespace VELVENEX.ZipxSigner
                     {
                         SaveAfterSign();
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
             }
             catch (Exception ex)
@@ -593,7 +597,7 @@ namespace VELVENEX.ZipxSigner
                         {
                             var pdfFilePath = fileHelper.ZipxFile.GetFilePath(ZipxFiles.PDF);
                             // With document date as signing date, the temporary act date is used;
-                            // it stays MinValue when no custom date was passed to the constructor.
+                            // it is read from the mark when the helper is built.
                             var signDate = administrativeDataSettings.UseDocumentDateAsSigningDate ? fileHelper.TempLegalActDate : DateTime.Now;
                             if (pdfFilePath.FileExists())
                             {
