@@ -666,7 +666,7 @@ namespace VELVENEX.Editor.Import.Budget
                     SqlCommand command = new SqlCommand(
                         "SELECT pwz.wpfpw_Wyszczegolnienie FROM [Bestia].[dbo].[uch_WPFWzorzec] AS wz INNER JOIN" +
                                         " [Bestia].[dbo].[uch_WPFPozycjaWzorca] AS pwz ON pwz.wpfpw_wpfw_ID = wz.wpfw_ID AND pwz.wpfpw_Symbol = @symbol WHERE" +
-                                        " wz.wpfw_DlaTabeli = 'uch_WPF' AND ((wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo <= @year) OR (wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo IS NULL))", c);
+                                        " wz.wpfw_DlaTabeli = 'uch_WPF' AND ((wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo >= @year) OR (wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo IS NULL))", c);
                     command.Parameters.AddWithValue("@symbol", symbol ?? string.Empty);
                     // The year is sent as an int parameter, so it is never formatted into the SQL
                     // text.
@@ -716,7 +716,7 @@ namespace VELVENEX.Editor.Import.Budget
                     SqlCommand command = new SqlCommand(
                         "SELECT pwz.wpfpw_Wyszczegolnienie, pwz.wpfpw_StylWiersza FROM [Bestia].[dbo].[uch_WPFWzorzec] AS wz INNER " +
                                         "JOIN [Bestia].[dbo].[uch_WPFPozycjaWzorca] AS pwz ON pwz.wpfpw_wpfw_ID = wz.wpfw_ID AND pwz.wpfpw_Symbol = @symbol WHERE wz.wpfw_DlaTabeli = " +
-                                        "'uch_WPFPrzedsiewziecia' AND ((wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo <= @year) OR (wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo IS NULL))", c);
+                                        "'uch_WPFPrzedsiewziecia' AND ((wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo >= @year) OR (wz.wpfw_RokOd <= @year AND wz.wpfw_RokDo IS NULL))", c);
                     command.Parameters.AddWithValue("@symbol", symbol ?? string.Empty);
                     command.Parameters.AddWithValue("@year", budgetYear);
 
