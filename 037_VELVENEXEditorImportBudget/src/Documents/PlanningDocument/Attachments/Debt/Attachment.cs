@@ -131,8 +131,9 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.D
             row.Add( name );
 
             // One header column per year inclusive, e.g. 2011 to 2014 gives four columns; if
-            // YearFrom exceeds YearTo there are none.
-            for( int key = this.yearFrom; key <= this.yearTo; key++ )
+            // YearFrom exceeds YearTo, or either year is unset, there are none.
+            int lastYear = ( this.yearFrom > 0 && this.yearTo > 0 ) ? this.yearTo : this.yearFrom - 1;
+            for( int key = this.yearFrom; key <= lastYear; key++ )
             {
                 XElement yearTitle = new XElement( "td", new XAttribute( "style", "text-align: center; font-weight: bold;border: 1px solid #000000; text-align:center" ) );
                 yearTitle.Value = key.ToString();
@@ -142,7 +143,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.D
             mainTable.Add( row );
 
             for( int counter = 0; counter < this.specifications.Count; counter++ )
-                this.specifications[ counter ].RenderHTML( mainTable, this.yearFrom, this.yearTo );
+                this.specifications[ counter ].RenderHTML( mainTable, this.yearFrom, lastYear );
 
             div.Add( mainTable );
 
