@@ -124,7 +124,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.W
                         // The dot is swapped for a comma because parsing uses the current culture,
                         // which is expected to use a decimal comma; the currency format's " zł"
                         // suffix is then removed to leave a plain amount.
-                        xValue.Value = String.Format("{0:C}", Convert.ToSingle(position.Forecasts[key].Replace('.', ','))).Replace(" zł", "");
+                        xValue.Value = String.Format("{0:C}", Convert.ToDecimal(position.Forecasts[key].Replace('.', ','))).Replace(" zł", "");
                         xRow.Add(xValue);
                     }
 
