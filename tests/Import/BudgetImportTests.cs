@@ -1,7 +1,10 @@
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 using DebtForecast = VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.Debt.Attachment;
+using Rb28sParagraph = VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s.Paragraph;
 
 namespace Tests.Import
 {
@@ -11,6 +14,24 @@ namespace Tests.Import
     /// </summary>
     public class BudgetImportTests
     {
+        [Fact]
+        public void ReportAmountsWithADecimalPointAreReadUnderADotCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var paragraph = new Rb28sParagraph();
+                paragraph.LoadXML(new XElement("Pozycja", new XElement("P4", "0"), new XElement("PL", "1234.50"), new XElement("WW", "12,5")));
+                Assert.Equal(1234.5f, paragraph.PL);
+                Assert.Equal(12.5f, paragraph.WW);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void DebtForecastWithoutAStartYearHasNoYearColumns()
         {

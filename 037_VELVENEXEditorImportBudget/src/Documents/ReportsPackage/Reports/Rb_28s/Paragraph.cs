@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
 {
@@ -91,44 +92,44 @@ namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
 
             if (element.Element("PL") != null)
             {
-                // The dot is replaced with a comma before Convert.ToSingle, which parses with the
-                // current culture, so values are read correctly where the comma is the decimal
-                // separator. Missing elements leave the field at 0.
-                PL = Convert.ToSingle(element.Element("PL").Value.Replace(".", ","));
+                // A comma is replaced with a dot before Convert.ToSingle, which parses with the
+                // invariant culture, so values are read correctly whatever the current culture.
+                // Missing elements leave the field at 0.
+                PL = Convert.ToSingle(element.Element("PL").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             if (element.Element("ZA") != null)
             {
-                ZA = Convert.ToSingle(element.Element("ZA").Value.Replace(".", ","));
+                ZA = Convert.ToSingle(element.Element("ZA").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             if (element.Element("WW") != null)
             {
-                WW = Convert.ToSingle(element.Element("WW").Value.Replace(".", ","));
+                WW = Convert.ToSingle(element.Element("WW").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             if (element.Element("ZO") != null)
             {
-                ZO = Convert.ToSingle(element.Element("ZO").Value.Replace(".", ","));
+                ZO = Convert.ToSingle(element.Element("ZO").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             if (element.Element("ZW") != null)
             {
-                ZW = Convert.ToSingle(element.Element("ZW").Value.Replace(".", ","));
+                ZW = Convert.ToSingle(element.Element("ZW").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             if (element.Element("WN") != null)
             {
-                WN = Convert.ToSingle(element.Element("WN").Value.Replace(".", ","));
+                WN = Convert.ToSingle(element.Element("WN").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             if (element.Element("LU") != null)
             {
-                LU = Convert.ToSingle(element.Element("LU").Value.Replace(".", ","));
+                LU = Convert.ToSingle(element.Element("LU").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
 
             if (element.Element("RB") != null)
             {
-                RB = Convert.ToSingle(element.Element("RB").Value.Replace(".", ","));
+                RB = Convert.ToSingle(element.Element("RB").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
 
             if (element.Element("WFS") != null)
             {
-                WFS = Convert.ToSingle(element.Element("WFS").Value.Replace(".", ","));
+                WFS = Convert.ToSingle(element.Element("WFS").Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
 
             if (element.Element("Uwagi") != null)
