@@ -151,6 +151,10 @@ namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
                 XElement paragraphTitle = new XElement("td", new XAttribute("style", "font-weight: bold; border: 1px solid  #000000;"));
                 paragraphTitle.Value = "Paragraf"; 
                 row.Add(paragraphTitle);
+
+                XElement nameTitle = new XElement("td", new XAttribute("style", "font-weight: bold; border: 1px solid  #000000;"));
+                nameTitle.Value = "Nazwa";
+                row.Add(nameTitle);
                 
                 XElement flagTitle = new XElement("td", new XAttribute("style", "font-weight: bold; border: 1px solid  #000000;"));
                 flagTitle.Value = "Plan";
