@@ -129,7 +129,7 @@ namespace VELVENEX.Editor.Import.Budget.Forms
                 availableYears.Add(attachment.PlanningDocument.Header.BudgetYear + 1);
                 availableYears.Add(attachment.PlanningDocument.Header.BudgetYear + 2);
 
-                SetWPFProjectYears(selectedYears.ToArray(), availableYears.ToArray());
+                SetWPFProjectYears(availableYears.ToArray(), selectedYears.ToArray());
             }
 
             // registr to events 
