@@ -378,6 +378,7 @@ namespace VELVENEX.Editor.Import.Forms
                 // jump from metadata straight to the attachment settings. Because of that jump,
                 // the legal basis preview is never refreshed on that path.
                 if (documentType == DocumentType.PLANNING_DOCUMENT &&
+                    e.Direction == Direction.Forward &&
                     e.PrevPage == wizardPageMetadata &&
                     planningDocument.ContainsResolutionBody)
                 {
@@ -394,9 +395,17 @@ namespace VELVENEX.Editor.Import.Forms
                 // ZAŁĄCZNIKI -> Wczytywanie USTAWIEŃ
                 if (e.Page == wizardPageAttachmentsSettings)
                 {
-                    // A new list of controls is built on each entry to this page and appended to
-                    // the page without removing earlier ones, so entering the page again adds a
-                    // fresh set next to the previous one.
+                    // A new list of controls is built on each entry to this page; the set from an
+                    // earlier entry is removed first, so only one set is shown.
+                    if (attachmentSettingsControls != null)
+                    {
+                        foreach (ImportAttachmentSettings oldControl in attachmentSettingsControls)
+                        {
+                            wizardPageAttachmentsSettings.Controls.Remove(oldControl);
+                            oldControl.Dispose();
+                        }
+                    }
+
                     attachmentSettingsControls = new List<ImportAttachmentSettings>();
 
                     foreach (AttachmentBase attachment in planningDocument.Attachments)
