@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using Legislator.Configuration.Controllers;
@@ -88,6 +89,25 @@ namespace Tests.Import
                 Assert.Equal("z1", relation.Id);
                 Assert.Equal("o1", relation.Parent);
                 Assert.True(zipx.FileExists(ZipxFiles.GetContentFilePath(relation.FileName)));
+            }
+        }
+
+        [Fact]
+        public void ImportedZipKeepsTheAttachmentsInNumberOrder()
+        {
+            string zip = Path.Combine(dir, "akt.zip");
+            using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(archive.CreateEntry("akt.xml").Open()))
+                writer.Write(new XElement("uchwala", new XAttribute("id", "a1"),
+                    new XElement("metryka", new XAttribute("numer", "XII/45/2024"), new XAttribute("data", "2024-03-05T00:00:00Z"), new XAttribute("nazwa", "uchwala"),
+                        new XElement("tytul", "w sprawie budżetu")),
+                    Enumerable.Range(1, 11).Select(n => new XElement("zalacznik_bin", new XAttribute("id", "z" + n), new XAttribute("nazwa", "zalacznik_" + n + ".pdf")))));
+            var configFile = new ConfigFileControllerSingleton();
+            configFile.LoadConfigFile(Path.Combine(dir, "Legislator.Data.conf"), true);
+            using (var creator = new InternalFileCreator(new ZipxConfigurationControllerSingleton(configFile)))
+            using (var zipx = creator.ImportNordariaZip(zip, Path.Combine(dir, "akt.zipx")))
+            {
+                Assert.Equal(Enumerable.Range(1, 11).Select(n => n.ToString()), zipx.GetConfigFile<InternalRelations>().Select(r => r.Number));
             }
         }
     }

@@ -427,7 +427,7 @@ namespace VELVENEX.Editor.Import.Xml
             {
                 // uaktualnienie kolejności załączników
                 InternalRelations irsNew = new InternalRelations { Id = irs.Id };
-                irsNew.AddRange(irs.OrderBy(x => x.Number.PadRight(3, '_').PadLeft(6, '0')));
+                irsNew.AddRange(irs.OrderBy(x => x.Number.PadLeft(x.Number.Length + 6 - x.Number.TakeWhile(char.IsDigit).Count(), '0'), StringComparer.Ordinal));
                 zipx.SaveConfig(irsNew, false);
             }
         }
