@@ -214,6 +214,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
                 // cs stays null when neither the temp copy nor the package content file exists.
                 // The tree is then left empty and SourceDocumentXml stays null.
                 if (cs.IsNotNull())
+                using (cs)
                 {
                     SourceDocumentXml = cs.GetXml();
 
