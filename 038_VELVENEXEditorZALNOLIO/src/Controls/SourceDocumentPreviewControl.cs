@@ -56,9 +56,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
           {
             tableOfContentControl.Populate(xml, true);
 
-            // When the PDF viewer is supported but the package has no PDF or no viewer is
-            // returned, no preview is shown; XPS is used only when unsupported or when navigation
-            // reports an error.
+            // XPS is used when the PDF viewer is unsupported, when the package has no PDF or no
+            // viewer is returned, or when navigation reports an error.
             if (PdfViewerController.IsSupported)
             {
               String pdfPath = zipx.GetFilePath(ZipxFiles.PDF);
@@ -78,6 +77,14 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
                     createXpsPreview(zipx, xml);
                   }
                 }
+                else
+                {
+                  createXpsPreview(zipx, xml);
+                }
+              }
+              else
+              {
+                createXpsPreview(zipx, xml);
               }
             }
             else
