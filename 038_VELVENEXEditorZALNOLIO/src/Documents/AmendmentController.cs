@@ -705,7 +705,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                                 {
                                     var firstUpt = AmendmentCommons.GetAmendmentUnitPathText(folderItem, item.First(), itemType);
                                     var lastUpt = AmendmentCommons.GetAmendmentUnitPathText(folderItem, item.Last(), itemType);
-                                    attachmentText = firstUpt.Text + "-" + item.Last().UnitNumber;
+                                    attachmentText += firstUpt.Text + "-" + item.Last().UnitNumber;
                                 }
                                 else
                                 {
@@ -948,8 +948,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// <summary>
         /// Builds the new package in order: the zipx, then its configuration, then the XML. Legal
         /// basis must run before paragraphs, because copyFootnotes fills xFootnotesTexts, which
-        /// AddParagraphs appends. Any exception here is only written to the console, and Execute
-        /// still returns the file name.
+        /// AddParagraphs appends. Any exception here is written to the console and passed on to
+        /// Execute, which shows it and returns null.
         /// </summary>
         private void createAmendmentFile(string fileName, Mark mark, AmendmentLegalActInfo amendmentInfo, List<SourceLegalActInfo> sourceDocuments)
         {
@@ -1084,8 +1084,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             }
             catch (Exception e)
             {          
-                // Failures here are not shown to the user; only the message reaches the console.
+                // The message is written to the console and the exception is passed on to the caller.
                 Console.WriteLine(e.Message);
+                throw;
             }
             finally
             {
@@ -1145,9 +1146,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 
                 // The last source with a non-empty journal decides the publication wording of the
                 // final paragraph.
-                var section = sourceInfo.SollalorMark.Journal;
+                var section = sourceInfo.SollalorMark?.Journal;
 
-                if (!section.IsEmpty)
+                if (section.IsNotNull() && !section.IsEmpty)
                 {
                     intro += section.ToString() + ", wprowadza się następujące zmiany:";
                     journal = section;
@@ -1233,6 +1234,10 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         // still ends with ":" keeps its own ending.
                         txt = txt.Trim().Remove("zarządzam co następuje:", "zarządzam, co następuje:", "zarządza co następuje:", "zarządza, co następuje:",
                                                 "uchwala co następuje:", "uchwala, co następuje:");
+                        var lastText = xLegalBasis.DescendantNodes().OfType<XText>().LastOrDefault();
+                        if (lastText.IsNotNull())
+                            lastText.Value = lastText.Value.Remove("zarządzam co następuje:", "zarządzam, co następuje:", "zarządza co następuje:", "zarządza, co następuje:",
+                                                                   "uchwala co następuje:", "uchwala, co następuje:").TrimEnd();
                         if (!txt.Trim().EndsWith(":"))
                         {
                             string legalBasisEnding = string.Empty;
@@ -1367,7 +1372,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         }
 
         /// <summary>
-        /// Each call that finds footnotes starts a new xFootnotesTexts element. Every footnote also
+        /// The first call that finds footnotes creates xFootnotesTexts; later calls add to it. Every footnote also
         /// reloads both configurations and rewrites the amendment package's configuration.
         /// </summary>
         private void copyFootnotes(IZipxFileController amendmentLapx, IZipxFileController sourceDocumentLapx, XElement xLegalBasis)
@@ -1375,7 +1380,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             var footnotesInParagraph = xLegalBasis.Descendants().Where(xe => xe.Name.LocalName == "przypis");
             if (footnotesInParagraph.Count() > 0)
             {
-                xFootnotesTexts = new XElement("tresc-przypisow",
+                if (xFootnotesTexts.IsNull())
+                    xFootnotesTexts = new XElement("tresc-przypisow",
                                                       new XAttribute("id", string.Empty.GenerateId()));
 
                 foreach (var footnote in footnotesInParagraph)
@@ -1435,8 +1441,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
         /// same unit, a suffix is appended. For example, "2" followed by "3" gives "2" + prim, so
         /// "2a" by default. For "2a" followed by "2b", the bumped last letter equals the next
         /// number, so it falls back to "2a" + prim. With no same-unit successor the number is
-        /// incremented: "2" becomes 3. Letters and amendments are rendered with letters, articles
-        /// in Roman numerals, and everything else as a plain number.
+        /// incremented: "2" becomes 3. Letters and amendments are rendered with letters, and
+        /// everything else, articles included, as a plain number.
         /// </summary>
         private AmendmentAddedUnitText getAmendmentAddedUnitText(TableOfContentTreeElement treeElement, string prim = "a")
         {
@@ -1485,7 +1491,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         else if (treeElement.Unit == RedactionalUnit.Poprawka)
                             result = num.ConvertDecString(false);
                         else if (treeElement.Unit == RedactionalUnit.Artykul)
-                            result = num.ArabicToRoman();
+                            result = num.ToString();
                         else
                             result = num.ToString();
                     }
