@@ -1103,7 +1103,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     currfootnoteTextElement = footnoteTextElement.Clone();
                     currfootnoteTextElement.Attribute("ref").Value = footnoteId;
                     currfootnoteTextElement.Attribute("id").Value = string.Empty.GenerateId();
-                    currfootnoteTextElement.Attribute("wprowadzenie").Remove();
+                    currfootnoteTextElement.Attributes("wprowadzenie").Remove();
                     currfootnoteTextElement.Nodes().Remove();
                 }
                 if (!cit.Value().Trim().IsNullOrEmpty())
@@ -1133,7 +1133,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     {
                         cit.Name = XName.Get("tytul", cit.Name.NamespaceName);
                     }
-                    if (a.Parent.IsNotNull())
+                    if (a.Parent.IsNotNull() && footnoteTextElement.Attribute("wprowadzenie") == null)
                     {
                         var parent = a.Parent;
                         var text = !isTechnicalAmendment ? parent.Text : string.Empty;
@@ -1151,7 +1151,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         footnoteTextElement.Add(XElement.Parse(prefix).Nodes());
                     }
                     var footnoteSection = getFootnotesContainer(editedSection, comparativeXml);
-                    if (footnoteSection.IsNotNull())
+                    if (footnoteSection.IsNotNull() && footnoteTextElement.Parent == null)
                     {
                         footnoteSection.Add(footnoteTextElement);
                     }
@@ -1298,7 +1298,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     currfootnoteTextElement = footnoteTextElement.Clone();
                     currfootnoteTextElement.Attribute("ref").Value = footnoteId;
                     currfootnoteTextElement.Attribute("id").Value = string.Empty.GenerateId();
-                    currfootnoteTextElement.Attribute("wprowadzenie").Remove();
+                    currfootnoteTextElement.Attributes("wprowadzenie").Remove();
                     currfootnoteTextElement.Nodes().Remove();
                 }
                 cit.Add(new XElement(XName.Get("przypis-nowelizacyjny", editedSection.Name.NamespaceName),
