@@ -606,7 +606,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 								IZipxConfiguration config = ZipxConfigurationController.LoadZipxConf(xZipxFile);
 
 								var editorSettings = ConfigFileController.ConfigFile.EditorSettings;
-								config.DocumentOptions = ConfigFileController.ConfigFile.Formatting;
+								config.DocumentOptions = ConfigFileController.ConfigFile.Formatting.Clone();
 
 								//wymyslona metryka dla dokumentu ujednoliconego
 								config.DocumentOptions.LegalActHeader.Number.ShowAlways = false;
@@ -788,8 +788,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 		/// <summary>
 		/// The exception is numbered with the current point. When the previous tree sibling is also
 		/// an exception, both join the group and the method returns true. When the run ends and a
-		/// group is pending, the group is written out first. Returns false only for a lone
-		/// exception with nothing pending.
+		/// group is pending, the group is written out first. Returns false for a lone
+		/// exception, so that the caller writes it.
 		/// </summary>
 		private bool AddExceptionToGroup(SourceLegalActInfo sd, TableOfContentTreeElement ex, List<TableOfContentTreeElement> group, ref int pointIndex, XElement secondParagraph, AmendmentLegalActInfo alai)
 		{
@@ -811,7 +811,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 				if (group.Count > 0)
 				{
 					pointIndex = GroupExceptions(sd, group, pointIndex, secondParagraph, alai);
-					return true;
+					return false;
 				}
 				else
 				{
