@@ -235,11 +235,13 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         LegalActDate = source.LegalAct.Date ?? DateTime.MinValue,
                         LegalActNumber = source.LegalAct.Number,
 
-                        LegislativeBody = new Solmeren.Zipx.Package.Properties.AmendmentElements.AmendmentsLegislativeBody
+                        LegislativeBody = source.LegislativeBody.IsNotNull()
+                            ? new Solmeren.Zipx.Package.Properties.AmendmentElements.AmendmentsLegislativeBody
                         {
                             Nominative = source.LegislativeBody.Nominative,
                             Genetive = source.LegislativeBody.Genetive,
-                        },
+                        }
+                            : null,
 
                         LegalActTitle = source.LegalAct.Title,
                         FileName = Path.GetFileName(source.LocalFilePath),
