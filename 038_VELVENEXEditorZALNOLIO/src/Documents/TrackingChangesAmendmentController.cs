@@ -109,15 +109,15 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     fullTitle += amendmentConfiguration.Mark.FullTitle.Title.RemoveLastChar(".");
                 }
                 // Creates the new package as a draft with the composed title. The first
-                // legislative body is read here without a null check.
+                // legislative body may be missing, in which case its names are empty.
                 ZipxFileController.Create(
                     new Mark(
                     amendmentConfiguration.Mark.FullTitle.Type,
                     LegalActStatus.Draft,
                      DateTime.Now,
                     string.Empty,
-                    amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Nominative,
-                    amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Genetive,
+                    amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First?.Nominative ?? string.Empty,
+                    amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First?.Genetive ?? string.Empty,
                     fullTitle, true),
                     path);
             }
@@ -136,7 +136,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     LegislativeBodies = new MarkLegislativeBodies(),
                     Numbers = new MarkNumbers()
                 };
-                nes.LegislativeBodies.Add(amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Nominative, amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Genetive);
+                if (amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.IsNotNull())
+                    nes.LegislativeBodies.Add(amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Nominative, amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Genetive);
                 // The new draft has no number yet, so the default number is set to an empty
                 // string.
                 nes.Numbers.Add(MarkNumberType.Default, string.Empty);
@@ -163,8 +164,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     LegalActNumber = amendmentConfiguration.Mark.FullTitle.Numbers.Default.Number,
                     LegislativeBody = new AmendmentsLegislativeBody
                     {
-                        Nominative = amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Nominative,
-                        Genetive = amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First.Genetive
+                        Nominative = amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First?.Nominative,
+                        Genetive = amendmentConfiguration.Mark.FullTitle.LegislativeBodies.First?.Genetive
                     },
                     LegalActDate = amendmentConfiguration.Mark.FullTitle.Date,
                     LegalActTitle = amendmentConfiguration.Mark.FullTitle.Title,
