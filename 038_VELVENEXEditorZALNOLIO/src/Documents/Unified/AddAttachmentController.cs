@@ -55,6 +55,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 newRelation.IsJustificationBinary = relation.IsJustificationBinary;
                 newRelation.RelationType = relation.RelationType;
                 newRelation.Title = relation.Title;
+                newRelation.FileName = relation.FileName;
                 newRelation.Type = relation.Type;
                 newRelation.UserWhoAddAnAttachment = relation.UserWhoAddAnAttachment;
                 newRelation.Number = relation.AmendmentNumber;
@@ -226,7 +227,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                     }
                     else
                     {
-                        return AddAttachmentAfterPrevious(e.NextElement(), attachment, num, prim);
+                        if (AddAttachmentAfterPrevious(e.NextElement(), attachment, num, prim) == false)
+                        {
+                            e.AddAfterSelf(attachment);
+                        }
+                        return true;
                     }
                 }
             }
