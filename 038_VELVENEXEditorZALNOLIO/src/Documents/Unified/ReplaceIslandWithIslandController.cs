@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
@@ -33,10 +34,10 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
            IZipxFileController sourceDocument, IZipxFileController amendmentDocument,
            AmendmentUnitText amendmentUnit = null, IZipxConfiguration unifiedZipxConf = null, IZipxConfiguration amendmentZipxConf = null)
         {
-            // Both names come from the attachment elements' own name attribute and resolve under
-            // the content folder.
-            ZipxFileInfo nameSourceIslandXml = Solmeren.Zipx.ZipxFiles.GetContentFilePath(sourceDocumentAttachmentXml.Attribute("nazwa").Value);
-            ZipxFileInfo pathAmendment = Solmeren.Zipx.ZipxFiles.GetContentFilePath(amendmentDocumentAttachmentXml.Attribute("nazwa").Value);
+            // Both names come from the name attribute of the island inside each attachment and
+            // resolve under the content folder.
+            ZipxFileInfo nameSourceIslandXml = Solmeren.Zipx.ZipxFiles.GetContentFilePath(sourceDocumentAttachmentXml.Elements().First(e => e.Name.LocalName == "wyspa").Attribute("nazwa").Value);
+            ZipxFileInfo pathAmendment = Solmeren.Zipx.ZipxFiles.GetContentFilePath(amendmentDocumentAttachmentXml.Elements().First(e => e.Name.LocalName == "wyspa").Attribute("nazwa").Value);
             // The amendment data is read before anything is written, so a failed read leaves the
             // source file untouched.
             byte[] fileData = amendmentDocument.GetFileData(pathAmendment);
