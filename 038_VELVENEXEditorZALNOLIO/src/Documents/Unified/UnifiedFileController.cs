@@ -215,11 +215,6 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 					Id = id
 				};
 
-				if (UnifiedZipxConf.DocumentOptions == null)
-				{
-					UnifiedZipxConf.DocumentOptions = ConfigFileController.ConfigFile.Formatting;
-				}
-
 				UnifiedZipxConf.Footnotes = new Footnotes()
 				{
 					Id = id
@@ -245,6 +240,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 						UnifiedZipxConf.InternalRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Unspecified, xmlInfo.RelationType, xmlInfo.Id, xmlInfo.FileName, xmlInfo.Number, xmlInfo.Title, "", "");
 					}
 				}
+			}
+
+			if (UnifiedZipxConf.DocumentOptions == null)
+			{
+				UnifiedZipxConf.DocumentOptions = ConfigFileController.ConfigFile.Formatting.Clone();
 			}
 
 			// This applies even when the configuration was not rebuilt.
@@ -449,11 +449,12 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 			XElement unifiedXml = unifiedFile.GetXml();
 
 			UnifiedZipxConf = ZipxConfigurationController.LoadZipxConf(unifiedFile);
+
+			RepairUnifiedZipxConf(unifiedXml);
+
 			// Continuous numbering is always switched on for the consolidated text, whatever the
 			// loaded configuration held.
 			UnifiedZipxConf.DocumentOptions.TrescPrzypisow.ContinuousNumbering = true;
-
-			RepairUnifiedZipxConf(unifiedXml);
 
 			// The finally block writes UnifiedZipxConf back to the package even when a change
 			// throws, so settings changed before the failure are kept.
@@ -555,6 +556,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 				if (amendmentItem.CitationElement.IsNotNull())
 				{
 					var amendmentItemElements = amendmentItem.CitationElement.Elements().ToArray();
+					XElement firstAddedChild = null;
 					// This runs backwards so that AddAfterSelf keeps the citation order. For a, b,
 					// c it inserts c, then b before c, then a before b, which gives a, b, c after
 					// the previous element.
@@ -564,14 +566,21 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 						FootnotesController.AddFootnote(AmendmentZipxConf, element, previousElement, amendmentItem.Parent, amendmentItem.AmendmentType);
 
 						// When the names match, the new element is a sibling of the previous one.
-						// Otherwise it is added as the previous element's last child.
+						// Otherwise the new elements are added, in citation order, as the previous
+						// element's last children.
 						if (previousElement.Name.LocalName == element.Name.LocalName)
 						{
 							previousElement.AddAfterSelf(element);
 						}
+						else if (firstAddedChild.IsNotNull())
+						{
+							firstAddedChild.AddBeforeSelf(element);
+							firstAddedChild = firstAddedChild.PreviousNode as XElement;
+						}
 						else
 						{
 							previousElement.Add(element);
+							firstAddedChild = previousElement.LastNode as XElement;
 						}
 					}
 				}
