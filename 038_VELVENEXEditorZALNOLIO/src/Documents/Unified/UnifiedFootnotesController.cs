@@ -145,6 +145,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
                 legalActDescriptorLocalText += " " + mark.FullTitle.Title;
             }
             genericFootnoteText += ".";
+            genericFootnoteText = System.Security.SecurityElement.Escape(genericFootnoteText);
 
             // A no-break space is replaced by the serialized "nbsp" element so that, once the text
             // is parsed below, it becomes a real element node and not a character.

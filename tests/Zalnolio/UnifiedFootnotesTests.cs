@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Solmeren.Common.Enumerations.LegalAct;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.AmendmentElements;
+using Solmeren.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.RootElements.Common;
+using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using VELVENEX.Editor.ZALNOLIO.Documents.Unified;
+using Xunit;
+using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
+
+namespace Tests.Zalnolio
+{
+    /// <summary>
+    /// The footnote that the unified text gives a changed unit names the amending act.
+    /// </summary>
+    [Collection("ConfigFile")]
+    public class UnifiedFootnotesTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "unified-" + Guid.NewGuid().ToString("N"));
+
+        public UnifiedFootnotesTests()
+        {
+            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
+            Tests.EditorWindow.EditorWindowSandbox.UseConfiguration(dir);
+        }
+
+        public void Dispose()
+        {
+            VelvenexConfigFile.CustomDirectory = null;
+            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        [Fact]
+        public void AddFootnote_NamesAnAmendingActWhoseTitleHoldsAnAmpersand()
+        {
+            var conf = new ZipxConfiguration
+            {
+                Mark = new Mark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5), "XII/45/2024",
+                    "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie opłat & podatków", true),
+                WorkingFolder = new AmendmentWorkingFolder()
+            };
+            var act = LegalActController.CreateLegalAct(conf.Mark.GetLegalActMark()).XmlDocument;
+            var unit = new XElement(NamespaceHelper.N("artykul"), new XAttribute("id", "A1"), new XAttribute("nr", "1"), "tekst");
+            act.Add(unit);
+
+            new UnifiedFootnotesController().AddFootnote(conf, unit, unit, null, AmendmentsItemType.Change);
+
+            Assert.Contains("w sprawie opłat & podatków", act.Descendants(NamespaceHelper.N("tresc-przypisu")).Single().Value);
+        }
+    }
+}
