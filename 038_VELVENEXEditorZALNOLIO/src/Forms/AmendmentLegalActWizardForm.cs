@@ -67,6 +67,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
 
         string finishText = string.Empty;
         bool isUniformChange;  //czy jest to akt zmieniający tekst jednolity
+        LegalActPreview uniformLegalAct;
         long currentProgress;
 
         #region Initialization of form and controls
@@ -354,10 +355,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
             // A title containing the uniform-text phrase is treated as a uniform-text act. The
             // phrase is removed, and the first remaining word is read as the real act type. The
             // main act's Title and Type are then overwritten in place, which changes what the grid
-            // and later steps show.
-            isUniformChange = selectedTitle.Contains("w sprawie ogłoszenia jednolitego tekstu");
+            // and later steps show. The act is remembered, so a later pass keeps it uniform-text
+            // without stripping it again.
+            isUniformChange = selectedTitle.Contains("w sprawie ogłoszenia jednolitego tekstu") || mainLegalAct == uniformLegalAct;
             string title = string.Empty;
-            if (isUniformChange)
+            if (isUniformChange && mainLegalAct != uniformLegalAct)
             {
                 selectedTitle = selectedTitle.Remove("w sprawie ogłoszenia jednolitego tekstu").Trim();
                 string typeName = selectedTitle.Split(' ').FirstOrDefault();
@@ -370,6 +372,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
                     setLegalActType(selectedType.GetDescription());
                     mainLegalAct.Title = selectedTitle;
                     mainLegalAct.Type = selectedType;
+                    uniformLegalAct = mainLegalAct;
                 }
             }
             //
@@ -694,6 +697,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
                 catch (Exception ex)
                 {
                     MessageBoxController.ShowException(ex);
+                    finishText = string.Empty;
                 }
                 finally
                 {
