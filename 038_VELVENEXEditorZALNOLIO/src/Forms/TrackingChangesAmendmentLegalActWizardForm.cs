@@ -102,7 +102,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
 								finally
 								{
 									c.btnAdd.Enabled = true;
-									c.btnRemove.Enabled = (c.grid.DataSource as List<SourceLegalActInfo>).Count > 0;
+									c.btnRemove.Enabled = c.grid.DataSource is List<SourceLegalActInfo> gridList && gridList.Count > 0;
 									c.page1.AllowNext = true;
 									c.page1.AllowCancel = true;
 								}
