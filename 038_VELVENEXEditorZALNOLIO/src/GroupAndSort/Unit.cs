@@ -203,9 +203,9 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
         private const string PATTERN_LETTER = @"(?<letter>[a-z]+)";
 
         /// <summary>
-        /// Maps a number to a decimal used as the sort key. "12a" becomes 12 plus the converted
-        /// letter after a decimal comma, a superscript 3 on "5" becomes 5,3, a bare letter is
-        /// converted on its own, and a null unit gives -1.
+        /// Maps a number to a decimal used as the sort key. "12a" becomes 12 plus an ordered
+        /// fraction of the converted letter, a superscript 3 on "5" becomes 5 plus an ordered
+        /// fraction of 3, a bare letter is converted on its own, and a null unit gives -1.
         /// </summary>
         public static decimal GetNumberValue(this UnitBase e)
         {
@@ -214,13 +214,13 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                 var match = GetMatch(PATTERN, e.Number.Trim());
                 if (match.IsNotNull() && match.Success)
                 {
-                    // The comma is the decimal separator that ToDecimal is given to parse here.
-                    var number = $"{match.Groups["number"].Value},{match.Groups["letter"].Value.ConvertStringDec()}";
-                    return number.ToDecimal();
+                    // The letter is added as a fraction below one that keeps its order.
+                    var number = match.Groups["number"].Value.ToDecimal() + GetFraction(match.Groups["letter"].Value.ConvertStringDec());
+                    return number;
                 }
                 if (e.SubNumber.ToInt() != 0)
                 {
-                    return $"{e.Number},{e.SubNumber}".ToDecimal();
+                    return e.Number.ToDecimal() + GetFraction(e.SubNumber.ToInt());
                 }
                 if (GetMatch(PATTERN_LETTER, e.Number.Trim()).Success)
                 {
@@ -230,6 +230,11 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
             }
 
             return -1m;
+        }
+
+        private static decimal GetFraction(decimal value)
+        {
+            return value / (Math.Abs(value) + 1m);
         }
 
         private static System.Text.RegularExpressions.Match GetMatch(string pattern, string text)
