@@ -27,6 +27,8 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
 
             getAttachmentStreamResult.ContinueWith(t =>
             {
+              try
+              {
                 if (t.Exception.IsNotNull())
                 {
                     isBusy = false;
@@ -56,7 +58,15 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
 
                     }
                 }
+              }
+              catch (Exception ex)
+              {
+                error = ex;
+              }
+              finally
+              {
                 isBusy = false;
+              }
             });
 
             while (isBusy)
