@@ -43,7 +43,14 @@ namespace VELVENEX.Editor.Services.RestApi
             var client = this.httpClientProvider.GetClient();
             var info = string.Format("{0}/GetVersion", ControllerName);
             var result = client.GetAsync(info);
-            result.Wait();
+            try
+            {
+                result.Wait();
+            }
+            catch (AggregateException)
+            {
+                return false;
+            }
 
             if (result.Result.IsSuccessStatusCode)
             {
