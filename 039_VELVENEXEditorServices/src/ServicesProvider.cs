@@ -505,9 +505,9 @@ namespace VELVENEX.Editor.Services
             IConfigFileControllerSingleton configFileControllerSingleton = logFileControler.ConfigFileController;
             RegisterData register = configFileControllerSingleton.ConfigFile.Register;
             SollalorSettingsData sollalorSettinsData = configFileControllerSingleton.ConfigFile.SollalorSettings;
-            string login = sollalorSettinsData.SollalorLogin;
-            string encryptedPassword = sollalorSettinsData.SollalorPassword;
-            bool UseSollalorAutologin = sollalorSettinsData.UseSollalorAutologin;
+            string login = sollalorSettinsData?.SollalorLogin;
+            string encryptedPassword = sollalorSettinsData?.SollalorPassword;
+            bool UseSollalorAutologin = sollalorSettinsData?.UseSollalorAutologin ?? false;
             InstitutionData defaultInstitution = configFileControllerSingleton.ConfigFile.Institutions.GetDefault();
             if (defaultInstitution.IsNull())
                 throw new Exception("Nie zdefiniowano żadnej instytucji!");
@@ -516,7 +516,7 @@ namespace VELVENEX.Editor.Services
             // The stored password is sent as it is in settings, replacing the encrypted value set
             // just above.
             loginData.Password = encryptedPassword;
-            if (sollalorSettinsData.InstitutionId > 0)
+            if (sollalorSettinsData.IsNotNull() && sollalorSettinsData.InstitutionId > 0)
                 loginData.InstitutionId = sollalorSettinsData.InstitutionId;
             return loginData;
         }
