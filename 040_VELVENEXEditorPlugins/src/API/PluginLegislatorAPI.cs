@@ -102,7 +102,11 @@ namespace VELVENEX.Editor.Plugins.API
             {
                 //если файл был переименован, то возвращаем путь к переименованному файлу
                 if (filePath != newFilePath)
+                {
+                    if (File.Exists(newFilePath))
+                        File.Delete(newFilePath);
                     File.Move(filePath, newFilePath); 
+                }
                 // For example, format category pdf and name report give dir\akt.pdf renamed to
                 // dir\report.pdf; with no name given both paths are equal and no move occurs.
                 return newFilePath;
