@@ -56,15 +56,28 @@ namespace VELVENEX.Editor.Plugins.Managment
 
                 var currentPluginInfo = PluginManagerController.GetPlugins().Where(x => x.Plugin.PluginId == plugin.Id).FirstOrDefault();
 
-                int currentInstalledPluginVersion = currentPluginInfo.IsNotNull() ? currentPluginInfo.Plugin.PluginVersion.ToString().Remove(".").Trim().ToInt() : 0;
-                int currentMainVersion = CurrentVersion.Remove(".").Trim().ToInt();
-                int fromVersion = FromVersion.Remove(".").Trim().ToInt();
-                int toVersion = ToVersion.Remove(".").Trim().ToInt();
-                int pluginVersion = PluginVersion.Remove(".").Trim().ToInt();
+                string currentInstalledPluginVersion = currentPluginInfo.IsNotNull() ? currentPluginInfo.Plugin.PluginVersion.ToString() : "0";
+                string currentMainVersion = CurrentVersion;
 
-                IsActual = currentMainVersion.IsBetween(fromVersion, toVersion);
-                IsInstalled = currentInstalledPluginVersion == pluginVersion;
+                IsActual = CompareVersions(currentMainVersion, FromVersion) >= 0 && CompareVersions(currentMainVersion, ToVersion) <= 0;
+                IsInstalled = CompareVersions(currentInstalledPluginVersion, PluginVersion) == 0;
             }
+        }
+
+        private static int CompareVersions(string left, string right)
+        {
+            string[] a = left.Trim().Split('.');
+            string[] b = right.Trim().Split('.');
+            for (int i = 0; i < Math.Max(a.Length, b.Length); i++)
+            {
+                int x = i < a.Length ? a[i].Trim().ToInt() : 0;
+                int y = i < b.Length ? b[i].Trim().ToInt() : 0;
+                if (x != y)
+                {
+                    return x.CompareTo(y);
+                }
+            }
+            return 0;
         }
 
         public override string ToString()
