@@ -106,8 +106,10 @@ namespace VELVENEX.Editor.Core.Commands.Common
                     // table together with its surrounding marks.
                     if (Data != null)
                     {
+                        int start = createdTable.Range.Start.ToInt() - 1;
                         DocumentRange range = Control.Document.CreateRange(createdTable.Range.Start.ToInt() - 1, createdTable.Range.End.ToInt() + 1);
                         Control.Document.Delete(range);
+                        Control.Document.CaretPosition = Control.Document.CreatePosition(start);
 
                     }
                 }
