@@ -42,6 +42,7 @@ namespace VELVENEX.Editor.Core.Commands.Common
                         .First().Value.ToInt();
                 }
                 catch { throw new ArgumentNullException("Parametry nowego przypisu"); }
+                Control.Document.BeginUpdate();
                 addHyperlink(displayText, url);
 
                 // The caret has been moved to the end of the link, so the plain space is added
