@@ -224,7 +224,7 @@ namespace VELVENEX.Editor.Core.Commands.Common
                     value = " ";
 
                     // Tworzy pole rodzaju upoważnienia, czyli wedlug czyjegos wzoru lub też "z poczwarzenia" czy jak kto woli
-                    var authorityTypeField = Control.Document.Fields.Create(cell.Range.Start, fieldPrefix + "AUTHORITYTYPE");
+                    var authorityTypeField = Control.Document.Fields.Create(Control.Document.CaretPosition, fieldPrefix + "AUTHORITYTYPE");
                     if (authorityTypeField != null)
                     {
                         authorityTypeField.ShowCodes = false;
