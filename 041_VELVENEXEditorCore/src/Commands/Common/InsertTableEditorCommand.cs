@@ -58,7 +58,7 @@ namespace VELVENEX.Editor.Core.Commands.Common
 					}
 					else if (parameter.Id == EditorCommandParameterId.BorderEditorCommandParameterId)
 					{
-						// The border value is read but never applied to the created table.
+						// The border value is applied to the table created by the direct API call.
 						border = parameter.Value.ToBool();
 					}
 				}
@@ -67,6 +67,15 @@ namespace VELVENEX.Editor.Core.Commands.Common
 			try
 			{
 				Table t = Control.Document.Tables.Create(Control.Document.CaretPosition, rows, columns, AutoFitBehaviorType.FixedColumnWidth);
+				if (!border)
+				{
+					t.Borders.Top.LineStyle = TableBorderLineStyle.None;
+					t.Borders.Bottom.LineStyle = TableBorderLineStyle.None;
+					t.Borders.Left.LineStyle = TableBorderLineStyle.None;
+					t.Borders.Right.LineStyle = TableBorderLineStyle.None;
+					t.Borders.InsideHorizontalBorder.LineStyle = TableBorderLineStyle.None;
+					t.Borders.InsideVerticalBorder.LineStyle = TableBorderLineStyle.None;
+				}
 				// Result is set only when the direct API call works; the fallback path leaves it
 				// unset.
 				Result = t;
