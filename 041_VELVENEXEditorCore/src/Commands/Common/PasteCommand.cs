@@ -234,6 +234,18 @@ namespace VELVENEX.Editor.Core.Commands.Common
             {
                 width = (section.Page.Width - (section.Margins.Left + section.Margins.Right)).CentimetersToPixels(Control.DpiX).ToInt();
             }
+            else if (Control.Document.Unit == DocumentUnit.Inch)
+            {
+                width = ((section.Page.Width - (section.Margins.Left + section.Margins.Right)) * Control.DpiX).ToInt();
+            }
+            else if (Control.Document.Unit == DocumentUnit.Millimeter)
+            {
+                width = ((section.Page.Width - (section.Margins.Left + section.Margins.Right)) / 25.4f * Control.DpiX).ToInt();
+            }
+            else if (Control.Document.Unit == DocumentUnit.Point)
+            {
+                width = ((section.Page.Width - (section.Margins.Left + section.Margins.Right)) / 72f * Control.DpiX).ToInt();
+            }
 
             // Integer division truncates, so the height can come out up to one pixel short.
             int newHeight = (image.Size.Height * width) / image.Size.Width;
