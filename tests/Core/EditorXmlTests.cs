@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
+using DevExpress.XtraRichEdit.API.Native;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.SettingsElements;
@@ -76,6 +77,21 @@ namespace Tests.Core
                 Assert.Equal(2, subParagraphs.Count);
                 Assert.Equal(2, subParagraphs[0].Elements().Count(x => x.Name.LocalName == "punkt"));
                 Assert.Equal(2, xml.Descendants().Count(x => x.Name.LocalName == "artykul"));
+            }
+        }
+
+        [Fact]
+        public void PodstawaPrawnaIsWrittenInTheNewParagraphAtTheCaret()
+        {
+            using (var editor = CreateEditor(
+                "o zmianie ustawy o samorządzie gminnym",
+                "Art. 1. Ustawa wchodzi w życie po upływie 14 dni od dnia ogłoszenia."))
+            {
+                editor.Document.CaretPosition = editor.Document.FindAll("Art. 1.", SearchOptions.None)[0].Start;
+                editor.ExecuteCommand(VELVENEX.Editor.Common.Commands.EditorCommandId.InsertLegalBasisEditorCommandId);
+
+                Assert.StartsWith("Na podstawie", editor.Document.GetText(editor.Document.Paragraphs[1].Range));
+                Assert.EndsWith("ogłoszenia.", editor.Document.GetText(editor.Document.Paragraphs[2].Range).TrimEnd());
             }
         }
     }

@@ -64,9 +64,9 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other.LegalBasis
                 }
             }
 
-            // AppendText writes at the document end, not at the new paragraph. Bold and caps are
-            // cleared only on the appended range.
-            var range = Control.Document.AppendText(text);
+            // InsertText writes at the start of the new paragraph. Bold and caps are
+            // cleared only on the inserted range.
+            var range = Control.Document.InsertText(paragraph.Range.Start, text);
             var cp = Control.Document.BeginUpdateCharacters(range);
             cp.Bold = false;
             cp.AllCaps = false;
