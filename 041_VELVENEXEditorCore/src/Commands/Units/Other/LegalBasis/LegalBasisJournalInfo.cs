@@ -228,9 +228,8 @@ namespace VELVENEX.Editor.Core.Commands.Units.Other.LegalBasis
         private static IEnumerable<Match> GetMatches(string text, string pattern)
         {
             var regex = new Regex(pattern.Trim(), RegexOptions.Multiline);
-            // Indexes refer to the trimmed text, so they are offset from the original when it has
-            // leading whitespace.
-            var Matches = regex.Matches(text.Trim());
+            // Indexes refer to the original text.
+            var Matches = regex.Matches(text);
             foreach (Match Match in Matches)
             {
                 if (Match.Success)
