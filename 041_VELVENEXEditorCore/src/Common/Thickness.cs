@@ -154,13 +154,13 @@ namespace VELVENEX.Editor.Core.Common
                         t.bottom = t.bottom.ConvertPointToPixels(dpi);
                         t.left = t.left.ConvertPointToPixels(dpi);
                         break;
-                    // Millimeter values go through the centimetre converters, so the numbers are
-                    // treated as centimetres.
+                    // Millimeter values go through the centimetre converters after division by
+                    // ten.
                     case GraphicsUnit.Millimeter:
-                        t.top = t.top.ConvertCentimetersToPixels(dpi);
-                        t.right = t.right.ConvertCentimetersToPixels(dpi);
-                        t.bottom = t.bottom.ConvertCentimetersToPixels(dpi);
-                        t.left = t.left.ConvertCentimetersToPixels(dpi);
+                        t.top = (t.top / 10f).ConvertCentimetersToPixels(dpi);
+                        t.right = (t.right / 10f).ConvertCentimetersToPixels(dpi);
+                        t.bottom = (t.bottom / 10f).ConvertCentimetersToPixels(dpi);
+                        t.left = (t.left / 10f).ConvertCentimetersToPixels(dpi);
                         break;
                     default:
                         break;
@@ -175,10 +175,10 @@ namespace VELVENEX.Editor.Core.Common
                         t.left = t.left.ConvertPixelsToPoint(dpi);
                         break;
                     case GraphicsUnit.Millimeter:
-                        t.top = t.top.ConvertPixelsToCentimeters(dpi);
-                        t.right = t.right.ConvertPixelsToCentimeters(dpi);
-                        t.bottom = t.bottom.ConvertPixelsToCentimeters(dpi);
-                        t.left = t.left.ConvertPixelsToCentimeters(dpi);
+                        t.top = t.top.ConvertPixelsToCentimeters(dpi) * 10f;
+                        t.right = t.right.ConvertPixelsToCentimeters(dpi) * 10f;
+                        t.bottom = t.bottom.ConvertPixelsToCentimeters(dpi) * 10f;
+                        t.left = t.left.ConvertPixelsToCentimeters(dpi) * 10f;
                         break;
                     default:
                         break;
