@@ -138,11 +138,15 @@ namespace VELVENEX.Editor.Core.Controls
 		{
 			// This does nothing unless a configuration is present and tracking-changes mode is on.
 			// The author entry is looked up by the editor's tracking-changes user name. If that
-			// user has no entry, `users` is null and reading its colour throws.
+			// user has no entry, nothing is recorded.
 			if (this.ZipxConf.IsNotNull() && this.ZipxConf.UnitTrackingChanges.TrackingChangesMode)
 			{
 				var authorKey = this.ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false);
 				var users = this.ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(authorKey)).FirstOrDefault();
+				if (users.IsNull())
+				{
+					return;
+				}
 
 				#region TrackingChangeItem
 				var trackingChange = new UnitTrackingChangeItem()
@@ -431,9 +435,15 @@ namespace VELVENEX.Editor.Core.Controls
 				{
 					if (extPath.FileGetExt() == "gml" || extPath.FileGetExt() == "xml")
 					{
-						xmlViewer.LoadXml(XElement.Load(extPath));
-						xmlViewer.Visible = true;
-						return;
+						try
+						{
+							xmlViewer.LoadXml(XElement.Load(extPath));
+							xmlViewer.Visible = true;
+							return;
+						}
+						catch (Exception)
+						{
+						}
 					}
 				}
 
