@@ -155,8 +155,7 @@ namespace VELVENEX.Editor.Core.Controls
         /// </summary>
         public ChangeColorButton()
         {
-            // Only this constructor creates the dialog, glyphs and popup; the overloads that take
-            // a manager do none of this, so colorDialog and the popup stay null there.
+            // Every constructor creates the dialog, glyphs and popup in the same way.
             InitializeComponent();
             drawImages();
             initializePopup();
@@ -238,6 +237,10 @@ namespace VELVENEX.Editor.Core.Controls
         public ChangeColorButton(DevExpress.XtraBars.BarManager manager, string caption)
             : base(manager, caption)
         {
+            InitializeComponent();
+            drawImages();
+            initializePopup();
+            EditValueChanged += new EventHandler(ChangeColorButton_EditValueChanged);
         }
 
         /// <summary>
@@ -255,6 +258,10 @@ namespace VELVENEX.Editor.Core.Controls
         public ChangeColorButton(DevExpress.XtraBars.BarManager manager, string caption, int imageIndex)
             : base(manager, caption, imageIndex)
         {
+            InitializeComponent();
+            drawImages();
+            initializePopup();
+            EditValueChanged += new EventHandler(ChangeColorButton_EditValueChanged);
         }
 
         /// <summary>
@@ -273,6 +280,10 @@ namespace VELVENEX.Editor.Core.Controls
         public ChangeColorButton(DevExpress.XtraBars.BarManager manager, string caption, int imageIndex, DevExpress.XtraBars.BarShortcut shortcut)
             : base(manager, caption, imageIndex, shortcut)
         {
+            InitializeComponent();
+            drawImages();
+            initializePopup();
+            EditValueChanged += new EventHandler(ChangeColorButton_EditValueChanged);
         }
 
         private void drawImages()
