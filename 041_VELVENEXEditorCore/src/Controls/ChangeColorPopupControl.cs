@@ -64,12 +64,20 @@ namespace VELVENEX.Editor.Core.Controls
         }
 
         /// <summary>
-        /// This constructor skips the default one, so no ChangeColorControl is added and control
-        /// stays null; the popup shows nothing and never raises its events.
+        /// This constructor adds and wires the ChangeColorControl in the same way as the default one.
         /// </summary>
         public ChangeColorPopupControl(IContainer container)
             : base(container)
         {
+            control = new ChangeColorControl()
+            {
+                Dock = DockStyle.Fill
+            };
+
+            control.ColorChanged += new EventHandler(control_ColorChanged);
+            control.CustomColorChanged += new EventHandler(control_CustomColorChanged);
+
+            Controls.Add(control);
         }
     }
 }
