@@ -397,6 +397,7 @@ namespace VELVENEX.Editor.Core.Controls
                 if (Path.GetExtension(filename).ToLower().Contains("xml"))
                 {
                     this.LoadDocument(filename, DocumentFormat.WordML);
+                    return;
                 }
             }
             catch
@@ -454,7 +455,7 @@ namespace VELVENEX.Editor.Core.Controls
         public DocumentPosition InsertDocument(string fileName)
         {
             var format = this.DefaultFormat;
-            var extenstion = System.IO.Path.GetExtension(fileName);
+            var extenstion = System.IO.Path.GetExtension(fileName).ToLower();
             if (extenstion.Contains("docx"))
             {
                 format = DevExpress.XtraRichEdit.DocumentFormat.OpenXml;
@@ -1000,7 +1001,7 @@ namespace VELVENEX.Editor.Core.Controls
                     if (paraText.ToLower().Contains(text.ToLower()) || text.ToLower().Contains(paraText.ToLower()))
                     {
                         docPosition = p.Range.End;
-                        index++;
+                        index = p.Index;
                         end = p.Range.End.ToInt();
                         break;
                     }
@@ -1067,7 +1068,7 @@ namespace VELVENEX.Editor.Core.Controls
                 var idx = GetAttachmentTitleEndIndex(title);
                 if (idx != -1)
                 {
-                    attachmentRange = Document.CreateRange(attachmentRange.Start, idx);
+                    attachmentRange = Document.CreateRange(attachmentRange.Start, idx - attachmentRange.Start.ToInt());
                     return attachmentRange;
                 }
 
@@ -1548,7 +1549,7 @@ namespace VELVENEX.Editor.Core.Controls
                         if (!p.IsInList)
                         {
                             ILogicElement e = ModelDocument.GetLogicElementClass(new ParagraphElement(new ModelDocument(this), p));
-                            if (e.CommandId == EditorCommandId.InsertLegalBasisEditorCommandId)
+                            if (e != null && e.CommandId == EditorCommandId.InsertLegalBasisEditorCommandId)
                             {
                                 para = p;
                                 break;
@@ -2902,6 +2903,10 @@ namespace VELVENEX.Editor.Core.Controls
                 // This must run after closeSpan has written the gridSpan values, because it
                 // deletes the merge markers that those values were counted from.
                 removeEmptyHMerge(table);
+                if (table.Descendants(XName.Get("vMerge", table.Name.NamespaceName)).Any(v => v.Attribute(XName.Get("val", table.Name.NamespaceName)) == null))
+                {
+                    needToSave = true;
+                }
                 repairEmptyVMerge(table);
             }
             if (needToSave)
