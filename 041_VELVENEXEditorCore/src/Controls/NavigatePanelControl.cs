@@ -851,6 +851,13 @@ namespace VELVENEX.Editor.Core.Controls
                    tableOfContentControl.Populate(actXmlFile.XmlDocument , true);
                 }
 
+               this.tableOfContentControl.BeforePopup -= tableOfContentControl_BeforePopup;
+               this.tableOfContentControl.SetAreaName -= tableOfContentControl_SetAreaName;
+               this.tableOfContentControl.AddComment -= TableOfContentControl_AddComment;
+               this.tableOfContentControl.AppendProposion -= TableOfContentControl_AppendProposion;
+               this.tableOfContentControl.RepealProposion -= TableOfContentControl_RepealProposion;
+               this.tableOfContentControl.NewContentProposion -= TableOfContentControl_NewContentProposion;
+               this.tableOfContentControl.TrackingChangesReport -= TableOfContentControl_TrackingChangesReport;
                this.tableOfContentControl.BeforePopup += tableOfContentControl_BeforePopup;
                this.tableOfContentControl.SetAreaName += tableOfContentControl_SetAreaName;
                this.tableOfContentControl.AddComment += TableOfContentControl_AddComment;
@@ -1003,19 +1010,19 @@ namespace VELVENEX.Editor.Core.Controls
             // action does nothing.
             if (this.Control.ZipxConf.Mark.IsLocked)
             {
+                // The annotation list is created on demand. It takes the mark id, which ties
+                // it to this act.
+                if (this.Control.ZipxConf.UnitAnnotations.IsNull())
+                {
+                    this.Control.ZipxConf.UnitAnnotations = new UnitAnnotations()
+                    {
+                        Id = this.Control.ZipxConf.Mark.Id
+                    };
+                }
+
                 using (var frm = new UnitAnnotationForm(this.Control.ZipxConf.UnitAnnotations.Areas))
                 {
                     UnitAnnotation annotation = null;
-
-                    // The annotation list is created on demand. It takes the mark id, which ties
-                    // it to this act.
-                    if (this.Control.ZipxConf.UnitAnnotations.IsNull())
-                    {
-                        this.Control.ZipxConf.UnitAnnotations = new UnitAnnotations()
-                        {
-                            Id = this.Control.ZipxConf.Mark.Id
-                        };
-                    }
 
                     // At most one annotation per unit. An existing one is matched by UnitId and
                     // edited in place.
@@ -1077,8 +1084,10 @@ namespace VELVENEX.Editor.Core.Controls
 
                         // Only the annotations part of the archive config is written here. The
                         // document body is not saved.
-                        var file = ZipxFileController.Open(this.EditorForm.FileName, null, readOnly: false);
-                        file.SaveConfig(this.Control.ZipxConf.UnitAnnotations);
+                        using (var file = ZipxFileController.Open(this.EditorForm.FileName, null, readOnly: false))
+                        {
+                            file.SaveConfig(this.Control.ZipxConf.UnitAnnotations);
+                        }
                     }
                 }
             }
@@ -1123,6 +1132,8 @@ namespace VELVENEX.Editor.Core.Controls
                                 Id = this.Control.ZipxConf.Mark.Id
                             };
                         }
+
+                        annotation = this.Control.ZipxConf.UnitAnnotations.Where(x => x.UnitId == e.UnitId).FirstOrDefault();
 
                         if (annotation.IsNull())
                         {
@@ -1185,8 +1196,10 @@ namespace VELVENEX.Editor.Core.Controls
                         }
 
                         /// Zapisz do pliku.
-                        var file = ZipxFileController.Open(this.EditorForm.FileName, null, readOnly: false);
-                        file.SaveConfig(this.Control.ZipxConf.UnitAnnotations);
+                        using (var file = ZipxFileController.Open(this.EditorForm.FileName, null, readOnly: false))
+                        {
+                            file.SaveConfig(this.Control.ZipxConf.UnitAnnotations);
+                        }
 
                         // The editor is made writable only for the comment insert and the save.
                         // The finally block locks it again even if the command or the save throws.
