@@ -101,6 +101,8 @@ namespace VELVENEX.Editor.Core.Controls
 
     private void mnuSaveAs_Click(object sender, EventArgs e)
     {
+      if (pb.Image == null)
+        return;
       // The dialog offers only the current image's own format.
       String ext = pb.Image.GetExtension();
       string filter = ext.Remove("*", ".").ToUpper();
