@@ -1015,7 +1015,11 @@ namespace VELVENEX.Editor.Core.Controls
             if (this.ConfigFileController.ConfigFile.EditorSettings.OpenLegalisInDefaultBrowser)
             {
                 // Otwórz
-                Process.Start(url);
+                if (Uri.TryCreate(url, UriKind.Absolute, out Uri uri) &&
+                    (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+                {
+                    Process.Start(url);
+                }
             }
             else
             {
