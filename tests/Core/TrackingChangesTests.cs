@@ -457,6 +457,30 @@ namespace Tests.Core
         }
 
         [Fact]
+        public void AnArrowKeyAfterATypedSymbolLeavesTheOriginalTextUnmarked()
+        {
+            ZipxConfiguration conf;
+            using (OpenTrackedAct(Path.Combine(dir, "akt.zipx"), out conf))
+            using (var editor = new TrackingChangesEditorControl(conf))
+            {
+                editor.Document.AppendText("§ 1. Rada gminy ustala opłaty.");
+                var keys = editor.GetService<IKeyboardHandlerService>();
+                editor.Document.CaretPosition = editor.Document.FindAll("ustala", SearchOptions.None)[0].Start;
+                var comma = new KeyEventArgs(Keys.Oemcomma);
+                keys.OnKeyDown(comma);
+                keys.OnKeyPress(new KeyPressEventArgs(','));
+                keys.OnKeyUp(comma);
+                var right = new KeyEventArgs(Keys.Right);
+                keys.OnKeyDown(right);
+                keys.OnKeyUp(right);
+
+                int at = editor.Document.FindAll(",ustala", SearchOptions.None)[0].Start.ToInt();
+                Assert.Equal(UnderlineType.Single, editor.Document.BeginUpdateCharacters(at, 1).Underline);
+                Assert.Equal(UnderlineType.None, editor.Document.BeginUpdateCharacters(at + 1, 1).Underline);
+            }
+        }
+
+        [Fact]
         public void AChangeAcceptedAndOneRejectedFromTheTextsMenuChangeTheTextAndAreSavedWithThePackage()
         {
             string path = Path.Combine(dir, "akt.zipx");

@@ -62,6 +62,8 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
         // OnKeyDown is called when key is down.
         public override void OnKeyDown(KeyEventArgs e)
         {
+            // Keys without a key press must not reuse the character of an earlier key.
+            currentKey = (char)0;
             // Get caret position.
             int pos = control.Document.CaretPosition.ToInt();
 
@@ -118,11 +120,14 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                 OnCut(e);
             }
             else if (control != null
+                && !IsCopyOrNavigationKey(e)
                 && control.Document.Selection != null
                 && control.Document.Selection.Length > 0)
             {
                 // For any keys with selected text, mark it as handled!
                 e.Handled = true;
+                // None keeps OnKeyUp from colouring text for this key.
+                type = TrackingChangesType.None;
                 // Typing over a selection is swallowed, so selected original text can never be
                 // replaced without being marked.
                 return;
@@ -285,6 +290,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                     e.KeyCode == Keys.Subtract ||
                     e.KeyCode == Keys.Decimal ||
                     e.KeyCode == Keys.Divide ||
+                    e.KeyCode == Keys.Space ||
                     e.KeyCode == Keys.Return)
                 {
                     found = true;
@@ -381,6 +387,19 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
                 System.Windows.Forms.Application.DoEvents();
             }
+        }
+
+        private static bool IsCopyOrNavigationKey(KeyEventArgs e)
+        {
+            return (e.Control && (e.KeyCode == Keys.C || e.KeyCode == Keys.ControlKey))
+                || e.KeyCode == Keys.Left
+                || e.KeyCode == Keys.Right
+                || e.KeyCode == Keys.Up
+                || e.KeyCode == Keys.Down
+                || e.KeyCode == Keys.Home
+                || e.KeyCode == Keys.End
+                || e.KeyCode == Keys.PageUp
+                || e.KeyCode == Keys.PageDown;
         }
 
         private char GetChar(KeyEventArgs e)
