@@ -162,11 +162,14 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl {
                             }
                             var previousParagraph = paragraphs[i - 1];
                             if (previousParagraph.Alignment == DevExpress.XtraRichEdit.API.Native.ParagraphAlignment.Center) {
-                                var textRuns2 = element.GetRuns(paragraph.FirstRunIndex, paragraph.LastRunIndex);
-                                foreach (var run in textRuns2) {
+                                var subDocument = ((RichEditControl)this.DocumentElement.Document.Control).Document as SubDocument;
+                                var previousProperties = subDocument.BeginUpdateCharacters(previousParagraph.Range);
+                                try {
                                     if (!isPreviousParagrapCenter) {
-                                        isPreviousParagrapCenter = run.FontBold;
+                                        isPreviousParagrapCenter = previousProperties.Bold != false;
                                     }
+                                } finally {
+                                    subDocument.EndUpdateCharacters(previousProperties);
                                 }
                             }
                         }
