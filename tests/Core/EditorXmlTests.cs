@@ -81,6 +81,26 @@ namespace Tests.Core
         }
 
         [Fact]
+        public void BoldTextOfAnArticleStaysBoldInItsParagraphOrSubParagraph()
+        {
+            using (var editor = CreateEditor(
+                "Art. 1. § 1. Rada gminy ustala opłaty.",
+                "Art. 2. 1. Stawka wynosi 2. Opłata."))
+            {
+                foreach (var text in new[] { "opłaty", "2. Opłata" })
+                {
+                    var cp = editor.Document.BeginUpdateCharacters(editor.Document.FindAll(text, SearchOptions.None)[0]);
+                    cp.Bold = true;
+                    editor.Document.EndUpdateCharacters(cp);
+                }
+                XElement xml = editor.GetXml(false);
+
+                var bold = xml.Descendants().Where(x => (string)x.Attribute("wytluszczenie") == "tak");
+                Assert.Equal(new[] { "paragraf: opłaty", "ustep: 2. Opłata" }, bold.Select(x => x.Parent.Name.LocalName + ": " + x.Value));
+            }
+        }
+
+        [Fact]
         public void PodstawaPrawnaIsWrittenInTheNewParagraphAtTheCaret()
         {
             using (var editor = CreateEditor(

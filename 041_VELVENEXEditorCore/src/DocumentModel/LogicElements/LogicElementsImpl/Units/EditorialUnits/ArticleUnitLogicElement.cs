@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Solmeren.Common.LegalActXml;
@@ -85,7 +86,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                 {
                     // Elements with an indeks-gorny attribute are never treated as the paragraph
                     // start.
-                    if (SubParagraphUnitLogicElement.IsAs(item.Value()) && item.Attribute("indeks-gorny").IsNull())
+                    if (!tmp && SubParagraphUnitLogicElement.IsAs(item.Value()) && item.Attribute("indeks-gorny").IsNull())
                     {
                         var subParagrapth = new SubParagraphUnitLogicElement(new DummyDocumentElement(item.Value()));
                         ustep.Add(new XAttribute("nr", subParagrapth.GetUnitNumber()));
@@ -128,7 +129,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                 artykul.Attribute("nr").Value = match.Groups["PARAGRAPH_NUMBER"].Value;
                 // Every occurrence of the matched "§ n. " text is removed from the value, not only
                 // the first.
-                artykul.Value = artykul.Value.Replace(match.Groups["PARAGRAPH"].Value, "");
+                foreach (var textNode in artykul.DescendantNodes().OfType<XText>().ToList())
+                {
+                    textNode.Value = textNode.Value.Replace(match.Groups["PARAGRAPH"].Value, "");
+                }
                 artykulNowy.Add(artykul);
                 return artykulNowy;
 
