@@ -102,7 +102,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
             {
                 // Only direct children named childName are numbered. Deeper ones are handled when
                 // their own parent is visited.
-                var descendants = xml.Descendants().Where((x) =>
+                var descendants = xml.DescendantsAndSelf().Where((x) =>
                     x.HasElements && x.Elements().Where(y => y.Name.LocalName == childName).Count() > 0);
 
                 foreach (var element in descendants)
