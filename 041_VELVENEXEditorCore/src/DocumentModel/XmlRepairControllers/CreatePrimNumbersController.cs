@@ -159,7 +159,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 (x.FirstNode as XText).Value =
                     (x.FirstNode as XText).Value.Substring((x.FirstNode as XText).Value.IndexOf(".") + 1);
             }
-            if (x.FirstElement().FirstNode is XText && x.FirstElement().Value().Trim().StartsWith("."))
+            if (x.FirstElement().IsNotNull() && x.FirstElement().FirstNode is XText && x.FirstElement().Value().Trim().StartsWith("."))
             {
                 (x.FirstElement().FirstNode as XText).Value =
                     (x.FirstElement().FirstNode as XText).Value.Substring((x.FirstElement().FirstNode as XText).Value.IndexOf(".") + 1);
