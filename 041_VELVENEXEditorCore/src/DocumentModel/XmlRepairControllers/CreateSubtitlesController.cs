@@ -124,13 +124,13 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 }
             }
 
-            // The query is lazy and is evaluated again by Each. Since that happens after renaming,
-            // elements already renamed still match because only attribute values are tested.
+            // The matches are collected into a list before any element is renamed or moved, so
+            // moving an element does not affect which elements are visited.
             var secondaryTitles = xml.Descendants().Where(x => x.Name.LocalName != "paragraf" && x.Name.LocalName != "artykul"
                 && x.Name.LocalName != "uzasadnienie"
                 && x.Attribute("symbol-wysrodkowany").IsNotNull() &&
                 x.Attribute("symbol-wysrodkowany").Value() == NumberAlignmentAttribute.GetValue(true)
-                );
+                ).ToList();
             if (secondaryTitles.Count() > 0)
             {
                 secondaryTitles.Each(e =>
