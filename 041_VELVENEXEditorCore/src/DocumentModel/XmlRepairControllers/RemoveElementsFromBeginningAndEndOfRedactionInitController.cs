@@ -95,6 +95,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                     else if (recognizeFirstNode && xn == e.FirstNode && xn.NodeType == XmlNodeType.Element)
                     {
                         RemoveFirst(xn as XElement, false);
+                        break;
                     }
                     else if (!(xn.NodeType == XmlNodeType.Text && xn.Value().IsNullOrWhiteSpace()))
                     {
