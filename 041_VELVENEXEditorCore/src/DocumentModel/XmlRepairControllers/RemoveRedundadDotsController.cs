@@ -80,14 +80,23 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                     //Znajdź początek przypisu
                     if (xeParrent.HasElements && xeParrent.FirstElement().Name.LocalName == "przypis")
                     {
-                        // The title is inserted after the leading run of footnotes; this loop
-                        // assumes a non-footnote element follows them.
+                        // The title is inserted after the leading run of footnotes, or after the
+                        // last footnote when no other element follows them.
                         XElement first = xeParrent.FirstElement();
-                        while (first.Name.LocalName == "przypis")
+                        XElement last = first;
+                        while (first != null && first.Name.LocalName == "przypis")
                         {
+                            last = first;
                             first = first.NextElement();
                         }
-                        first.AddBeforeSelf(temp);
+                        if (first != null)
+                        {
+                            first.AddBeforeSelf(temp);
+                        }
+                        else
+                        {
+                            last.AddAfterSelf(temp);
+                        }
                     }
                     else
                     {
