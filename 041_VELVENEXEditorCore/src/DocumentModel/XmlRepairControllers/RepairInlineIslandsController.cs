@@ -19,15 +19,18 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 for (int i = 0; i < xes.Length; i++)
                 {
                     XElement xe = xes[i];
-                    if (xe.Parent.IsNotNull())
+                    if (xe.Parent.IsNotNull() && xe.Parent.Parent.IsNotNull())
                     {
                         XElement parent = xe.Parent;
 
                         // The island takes its parent's place and the parent is then deleted
-                        // together with all its other content.
+                        // together with all its other content, once no island is left in it.
                         parent.AddBeforeSelf(xe);
                         xe.Remove();
-                        parent.Remove();
+                        if (!parent.Elements().Intersect(xes).Any())
+                        {
+                            parent.Remove();
+                        }
                     }
                 }
             }
