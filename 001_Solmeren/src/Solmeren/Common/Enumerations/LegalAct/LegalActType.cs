@@ -830,7 +830,7 @@ namespace Solmeren.Common.Enumerations.LegalAct
         [Accusative("zalecenie")]
         [ElementName("zalecenie")]
         [Amendment(
-            "zaleceniu", PluralName = "zaleceń", AblativeName = "zleceniem", VerbName = "",
+            "zaleceniu", PluralName = "zaleceń", AblativeName = "zaleceniem", VerbName = "",
             BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku"
             )]
         [EnumMember(Value = "zalecenie")]
