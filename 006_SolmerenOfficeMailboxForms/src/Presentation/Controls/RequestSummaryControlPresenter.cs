@@ -130,6 +130,10 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                     "Request" + FileFormats.Xml.GetDescription());
                 XPathDocument rqstDoc = null;
                 IBaseRequest request = Master.GetRequest();
+                if (request == null) {
+                    View.ShowErrorMessage("Błędy format paczki archiwalnej!");
+                    return;
+                }
                 request.Save(requestXmlPath);
                 rqstDoc = new XPathDocument(requestXmlPath);
                 string outputFile = Path.Combine(Path.GetDirectoryName(requestXmlPath),
