@@ -66,10 +66,8 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
                 {
                     wniosekXml = System.Xml.Linq.XElement.Load(reader);
                 }
-                // Every Identyfikator element must carry typIdentyfikatora, because its value is
-                // read without a null check.
                 IEnumerable<System.Xml.Linq.XElement> symboleEx = 
-                    wniosekXml.Descendants().Where(xe => xe.Name.LocalName == "Identyfikator" && xe.Attribute("typIdentyfikatora").Value == "Symbol");
+                    wniosekXml.Descendants().Where(xe => xe.Name.LocalName == "Identyfikator" && (string)xe.Attribute("typIdentyfikatora") == "Symbol");
                 if (symboleEx.Count() > 0)
                 {
                     System.Xml.Linq.XElement symbolEx = symboleEx.First();
