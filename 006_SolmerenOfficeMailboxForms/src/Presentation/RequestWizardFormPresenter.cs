@@ -696,7 +696,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation {
 
         private void View_RemoveSignature(object sender, System.EventArgs e) {
             var request = GetRequest();
-            var isSigned = request.IsSigned;
+            var isSigned = request != null && request.IsSigned;
             if(isSigned) {
                 // Declining the removal blocks going back, so the signed package is not left half
                 // handled.
