@@ -100,9 +100,11 @@ namespace Tests.ProjectsCommon
             using (var zip = new ZipFile(Encoding.GetEncoding(852)))
             {
                 zip.AddEntry("101/załącznik.pdf", "%PDF");
+                zip.AddEntry("dziennik-śląski.pdf", "%PDF");
                 zip.Save(path);
             }
             Assert.NotNull(new PositionFile(XElement.Parse("<plik nazwa-pliku=\"załącznik.pdf\"/>"), 101).GetFile(path));
+            Assert.NotNull(new JournalFile(XElement.Parse("<plik nazwa-pliku=\"dziennik-śląski.pdf\"/>")).GetFile(path));
         }
 
         [Fact]

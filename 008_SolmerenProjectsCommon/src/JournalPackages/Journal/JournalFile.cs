@@ -41,7 +41,7 @@ namespace Solmeren.ProjectsCommon.JournalPackages.Journal
         /// </summary>
         public byte[] GetFile(string zipFilePath)
         {
-            using (var zip = new ZipFile(zipFilePath))
+            using (var zip = new ZipFile(zipFilePath, System.Text.Encoding.GetEncoding(852)))
             {
                 using (var ms = new MemoryStream())
                 {
