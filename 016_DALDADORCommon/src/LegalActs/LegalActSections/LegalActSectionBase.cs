@@ -130,9 +130,9 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 				return null;
 			}
 
-			// DateTime.Parse uses the current culture and throws on text it cannot parse; a
-			// missing element gives null instead.
-			return DateTime.Parse(xml.Element((XName)name).Value);
+			// The text is parsed with the Polish culture it is written in and throws when it
+			// cannot be parsed; a missing element gives null instead.
+			return DateTime.Parse(xml.Element((XName)name).Value, System.Globalization.CultureInfo.GetCultureInfo("pl-PL"));
 		}
 
 		protected bool GetBool(string name)
