@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.Debt
@@ -96,7 +97,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.D
 
                     try
                     {
-                        position.Value = Convert.ToSingle( positionElement.GetElement( true, "Wartosc" ).Value.Replace( '.', ',' ) );
+                        position.Value = Convert.ToSingle( positionElement.GetElement( true, "Wartosc" ).Value.Replace( ',', '.' ), CultureInfo.InvariantCulture );
                     }
                     catch { }
                     
