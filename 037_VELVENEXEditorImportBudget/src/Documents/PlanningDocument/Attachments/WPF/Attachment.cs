@@ -2,6 +2,7 @@ using System;
 using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.WPF
@@ -121,10 +122,10 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.W
                     foreach (string key in this.positions[0].Forecasts.Keys)
                     {
                         var xValue = new XElement("td", new XAttribute("style", String.Format("font-weight: normal;border: 1px solid black;font-size: {0}; text-align: right;", fontSize)));
-                        // The dot is swapped for a comma because parsing uses the current culture,
-                        // which is expected to use a decimal comma; the currency format's " zł"
-                        // suffix is then removed to leave a plain amount.
-                        xValue.Value = String.Format("{0:C}", Convert.ToDecimal(position.Forecasts[key].Replace('.', ','))).Replace(" zł", "");
+                        // A comma is swapped for a dot and the amount is parsed with the invariant
+                        // culture; the currency format's " zł" suffix is then removed to leave a
+                        // plain amount.
+                        xValue.Value = String.Format("{0:C}", Convert.ToDecimal(position.Forecasts[key].Replace(',', '.'), CultureInfo.InvariantCulture)).Replace(" zł", "");
                         xRow.Add(xValue);
                     }
 
