@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.WPFProject
@@ -100,11 +101,10 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.W
             this.TargetName = element.GetElement(true, "NazwaCel").Value;
             this.Entity = element.GetElement(true, "JednostkaOdpowiedzialna").Value;
             
-            // The dot is swapped for a comma so the current-culture parse reads it as a decimal
-            // separator, e.g. "1234.50" becomes 1234,5; this only holds under a culture whose
-            // separator is a comma.
-            this.Inputs = Convert.ToSingle(element.GetElement(true, "naklady").Value.Replace('.', ','));
-            this.LiabilitiesLimit = Convert.ToSingle(element.GetElement(true, "LimitZobowiazan").Value.Replace('.', ','));
+            // A comma is swapped for a dot and the amount is parsed with the invariant culture,
+            // e.g. "1234,50" becomes 1234.5, whatever the current culture.
+            this.Inputs = Convert.ToSingle(element.GetElement(true, "naklady").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+            this.LiabilitiesLimit = Convert.ToSingle(element.GetElement(true, "LimitZobowiazan").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
 
             this.YearFrom = element.GetElement(true, "rokod").Value;
             this.YearTo = element.GetElement(true, "rokdo").Value;
@@ -114,7 +114,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.W
             foreach (XElement subElement in element.Elements("Limit"))
                 this.limits.Add(
                     Convert.ToInt32(subElement.Attribute("Rok").Value), 
-                    Convert.ToSingle(subElement.Value.Replace('.', ',')));
+                    Convert.ToSingle(subElement.Value.Replace(',', '.'), CultureInfo.InvariantCulture));
 
             foreach (XElement taskElement in element.Element("Zadania").Elements("Zadanie"))
             {
