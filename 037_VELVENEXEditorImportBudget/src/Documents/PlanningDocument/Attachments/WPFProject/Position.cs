@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.WPFProject
@@ -52,15 +53,15 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.W
             {
                 fromPreviousPD = true;
             }
-            // Dots become commas so Convert.ToSingle reads the decimal part under a comma-decimal
-            // culture, e.g. "1500.25" becomes "1500,25".
-            Inputs = Convert.ToSingle(element.GetElement(true, "naklady", true).Value.Replace('.', ','));
-            LiabilitiesLimit = Convert.ToSingle(element.GetElement(true, "LimitZobowiazan", true).Value.Replace('.', ','));
+            // Commas become dots so Convert.ToSingle reads the decimal part with the invariant
+            // culture, e.g. "1500,25" becomes "1500.25".
+            Inputs = Convert.ToSingle(element.GetElement(true, "naklady", true).Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+            LiabilitiesLimit = Convert.ToSingle(element.GetElement(true, "LimitZobowiazan", true).Value.Replace(',', '.'), CultureInfo.InvariantCulture);
             foreach (XElement limitElement in element.Elements("Limit"))
             {
                 // Each year may appear only once. A repeated "Rok" makes Dictionary.Add throw
                 // ArgumentException.
-                limits.Add(Convert.ToInt32(limitElement.Attribute("Rok").Value), Convert.ToSingle(limitElement.Value.Replace('.', ',')));
+                limits.Add(Convert.ToInt32(limitElement.Attribute("Rok").Value), Convert.ToSingle(limitElement.Value.Replace(',', '.'), CultureInfo.InvariantCulture));
             }
             Project project;
             // A missing "Przedsiewziecia" element makes Element return null and this loop throw.
