@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Xml.Linq;
 namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.IE
 {
@@ -116,9 +117,9 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.I
                         // Here paragraph and value elements are required: a missing one throws
                         // rather than skipping the position. Duplicates are not merged.
                         seventeen.Symbol = xPosition.GetElement(true, "paragraf", true).Value;
-                        // Dot is swapped for a comma because parsing uses the current culture,
-                        // expected to use a decimal comma.
-                        seventeen.Value = Convert.ToSingle(xPosition.GetElement(true, "wartosc", true).Value.Replace('.', ','));
+                        // Comma is swapped for a dot and the value is parsed with the invariant
+                        // culture.
+                        seventeen.Value = Convert.ToSingle(xPosition.GetElement(true, "wartosc", true).Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                         seventeen.P4 = xPosition.GetChildElement("P4").Value();
                         this.paragraphs.Add(seventeen);
                         continue;
