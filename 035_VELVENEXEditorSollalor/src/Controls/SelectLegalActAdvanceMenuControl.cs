@@ -227,7 +227,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
             {
                 try
                 {
-                    e.Value = ((LegalActStatus)e.RecordIndex).GetDescription();
+                    e.Value = ((List<LegalActStatus>)cbxStatus.Properties.DataSource)[e.RecordIndex].GetDescription();
                 }
                 catch (Exception) { }
             }
