@@ -32,13 +32,15 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
         }
 
         /// <summary>
-        /// Shows the page under the caption; without an address the SIP button is disabled.
+        /// Shows the page under the caption; without a web address the SIP button is disabled.
         /// </summary>
         public void LoadData(string html, string caption, string sipUrl)
         {
             this.Text = caption;
             this.sipUrl = sipUrl;
-            this.btnOpenInSip.Enabled = !string.IsNullOrEmpty(sipUrl);
+            Uri uri;
+            this.btnOpenInSip.Enabled = Uri.TryCreate(sipUrl, UriKind.Absolute, out uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
             this.browser.LoadHtmlText(html);
         }
     }
