@@ -1018,7 +1018,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         LegalActId = item.LegalAct.Id,
                         LegalActType = item.LegalAct.Type.GetDescription().GetEnumByDescription<LegalActType>(),
                         LegalActNumber = item.LegalAct.Number,
-                        LegislativeBody = new AmendmentsLegislativeBody() { Nominative = item.LegislativeBody.Nominative, Genetive = item.LegislativeBody.Genetive },
+                        LegislativeBody = item.LegislativeBody.IsNotNull() ? new AmendmentsLegislativeBody() { Nominative = item.LegislativeBody.Nominative, Genetive = item.LegislativeBody.Genetive } : null,
                         LegalActDate = item.LegalAct.Date.HasValue ? item.LegalAct.Date.Value : System.DateTime.MinValue,
                         LegalActTitle = item.LegalAct.Title,
                         FileName = Path.GetFileName(item.LocalFilePath),
