@@ -103,7 +103,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
 							XElement content = legalActXmlFile.XmlDocument;
 
 							var sd = frm.Documents.Where(d => d.IsDefault).First();
-							var text = $"Na podstawie art.16 ust.3 ustawy z dnia 20 lipca 2000 r. o ogłaszaniu aktów normatywnych i niektórych innych aktów prawnych ogłasza się w załączniku do niniejszego obwieszczenia jednolity tekst {sd.LegalAct.Type.GetAmendmentGenitiveName()}{(string.IsNullOrEmpty(sd.LegalAct.Number) ? string.Empty : $" Nr {sd.LegalAct.Number} ")}{sd.LegislativeBody.Genetive} {(sd.LegalAct.Date.HasValue ? $"{sd.LegalAct.Date.Value.GetDateName("z")} " : string.Empty)}{sd.LegalAct.Title}";
+							var text = $"Na podstawie art.16 ust.3 ustawy z dnia 20 lipca 2000 r. o ogłaszaniu aktów normatywnych i niektórych innych aktów prawnych ogłasza się w załączniku do niniejszego obwieszczenia jednolity tekst {sd.LegalAct.Type.GetAmendmentGenitiveName()}{(string.IsNullOrEmpty(sd.LegalAct.Number) ? string.Empty : $" Nr {sd.LegalAct.Number} ")}{sd.LegislativeBody?.Genetive} {(sd.LegalAct.Date.HasValue ? $"{sd.LegalAct.Date.Value.GetDateName("z")} " : string.Empty)}{sd.LegalAct.Title}";
 
 							var journal = sd.SollalorMark.Journal;
 
