@@ -970,8 +970,9 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 // otherwise with "."; duplicate dots are then collapsed.
                 prefix += getRepealEndMark(editedSection);
                 prefix = prefix.RemoveDuplicateCharacters('.');
-                // Non-breaking spaces become nbsp elements before the text is parsed as XML. The
-                // span is parsed, so markup characters in the parent text would throw.
+                // Markup characters are escaped and non-breaking spaces become nbsp elements
+                // before the text is parsed as XML.
+                prefix = System.Security.SecurityElement.Escape(prefix);
                 prefix = prefix.Replace('\u00A0'.ToString(), new XElement(NamespaceHelper.N("nbsp")).ToString());
                 prefix = "<span>" + prefix + "</span>";
                 footnoteTextElement.Add(XElement.Parse(prefix).Nodes());
@@ -1146,6 +1147,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         footnoteTextElement.Add(new XAttribute("wprowadzenie", prefix + " " + GetAmendmentLegalActTypeText(isTechnicalAmendment, xmlMark)));
                         prefix += getAmendmentFootnoteText(xmlMark, isTechnicalAmendment);
                         prefix = prefix.RemoveDuplicateCharacters('.');
+                        prefix = System.Security.SecurityElement.Escape(prefix);
                         prefix = prefix.Replace('\u00A0'.ToString(), new XElement(NamespaceHelper.N("nbsp")).ToString());
                         prefix = "<span>" + prefix + "</span>";
                         footnoteTextElement.Add(XElement.Parse(prefix).Nodes());
@@ -1321,6 +1323,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     currfootnoteTextElement.Add(new XAttribute("wprowadzenie", prefix + " " + GetAmendmentLegalActTypeText(isTechnicalAmendment, xmlMark)));
                     prefix += getAmendmentFootnoteText(xmlMark, isTechnicalAmendment);
                     prefix = prefix.RemoveDuplicateCharacters('.');
+                    prefix = System.Security.SecurityElement.Escape(prefix);
                     prefix = prefix.Replace('\u00A0'.ToString(), new XElement(NamespaceHelper.N("nbsp")).ToString());
                     prefix = "<span>" + prefix + "</span>";
                     currfootnoteTextElement.Add(XElement.Parse(prefix).Nodes());
