@@ -141,10 +141,6 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 {
                     Id = xmlId
                 };
-                if (unifiedLapcConf.DocumentOptions == null)
-                {
-                    unifiedLapcConf.DocumentOptions = ConfigFileController.ConfigFile.Formatting;
-                }
                 unifiedLapcConf.Footnotes = new Footnotes
                 {
                     Id = xmlId
@@ -170,8 +166,10 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                     }
                 }
             }
-            // DocumentOptions is used here without a null check, so a package that has a Mark but
-            // no DocumentOptions throws at this line.
+            if (unifiedLapcConf.DocumentOptions == null)
+            {
+                unifiedLapcConf.DocumentOptions = ConfigFileController.ConfigFile.Formatting.Clone();
+            }
             unifiedLapcConf.DocumentOptions.TrescPrzypisow.FootNotesOnCurrentPage = true;
             // Order matters: references with no matching text are removed first, texts are then
             // moved into their containers, numbering follows, and the short multi-reference texts
