@@ -914,12 +914,12 @@ namespace VELVENEX.UI.Controls.StartPageControls
                 var xml = XElement.Load(path);
                 if (xml != null)
                 {
-                    int currentVersion = Application.ProductVersion.Remove(".").Trim().ToInt();
-                    int latestVersion =
-                        xml.Element("version").Value().Remove(".").Trim().ToInt();
+                    var currentVersion = Application.ProductVersion.Split('.').Select(x => x.Trim().ToInt());
+                    var latestVersion = xml.Element("version").Value().Split('.').Select(x => x.Trim().ToInt());
 
                     this.latestVersion = xml.Element("version").Value();
-                    bool isUpdated = latestVersion > currentVersion;
+                    // Compared part by part, so 1.10 is later than 1.9.
+                    bool isUpdated = latestVersion.Zip(currentVersion, (l, c) => l.CompareTo(c)).FirstOrDefault(x => x != 0) > 0;
 
                     if (isUpdated)
                     {
