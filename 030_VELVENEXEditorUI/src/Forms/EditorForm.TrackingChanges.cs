@@ -27,7 +27,7 @@ namespace VELVENEX.Editor.UI.Forms
         /// The user as the tracked changes are signed in this window (the user name of the options, read anew each
         /// time, so a name changed in the options gives another user), in the colour the editor marks with.
         /// </summary>
-        private UserTrackingChange GetTrackingChangesUser()
+        internal UserTrackingChange GetTrackingChangesUser()
         {
             var settings = this.ConfigFileController.ConfigFile.EditorSettings;
             return new UserTrackingChange

@@ -1603,9 +1603,8 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 RedactionalUnit type = GetAttachmentUnitType(internalRelation);
                 string authorKey = ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false);
-                // user is dereferenced below without a null check, so the current tracking user is
-                // expected to exist in UsersChanges.
-                var user = Form.ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(authorKey)).FirstOrDefault();
+                // A user with no entry yet (renamed in the options) gets one, as on opening.
+                var user = Form.ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(authorKey)).FirstOrDefault() ?? Form.ZipxConf.UnitTrackingChanges.AddUser(Form.GetTrackingChangesUser());
 
                 var unitChange = Form.ZipxConf.UnitTrackingChanges.Where(x => x.AttachmentId == internalRelation.Id && x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.ZalacznikBinarny || x.Unit.Unit == RedactionalUnit.ZalacznikWyspa || x.Unit.Unit == RedactionalUnit.Zalacznik)).FirstOrDefault();
                 UnitTrackingChangeItem unitChangeItem = new UnitTrackingChangeItem()
@@ -1696,7 +1695,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     RedactionalUnit type = GetAttachmentUnitType(internalRelation);
                     string authorKey = ConfigFileController.ConfigFile.EditorSettings.GetTrackingChangesUserName(false);
 
-                    var user = Form.ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(authorKey)).FirstOrDefault();
+                    var user = Form.ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(authorKey)).FirstOrDefault() ?? Form.ZipxConf.UnitTrackingChanges.AddUser(Form.GetTrackingChangesUser());
                     var unitChangeItem = new UnitTrackingChangeItem()
                     {
                         Added = true,
