@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common.Enumerations.LegalAct;
@@ -11,7 +10,6 @@ using Solmeren.Zipx.Package.RootElements.Common;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using VELVENEX.Editor.ZALNOLIO.Documents.Unified;
 using Xunit;
-using VelvenexConfigFile = VELVENEX.Configuration.ConfigFile;
 
 namespace Tests.Zalnolio
 {
@@ -19,23 +17,8 @@ namespace Tests.Zalnolio
     /// The footnote that the unified text gives a changed unit names the amending act.
     /// </summary>
     [Collection("ConfigFile")]
-    public class UnifiedFootnotesTests : IDisposable
+    public class UnifiedFootnotesTests : Tests.EditorWindow.EditorWindowSandbox
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "unified-" + Guid.NewGuid().ToString("N"));
-
-        public UnifiedFootnotesTests()
-        {
-            Assert.True(Tests.LegislatorConfiguration.ConfigurationControllersTests.registered.Value);
-            Tests.EditorWindow.EditorWindowSandbox.UseConfiguration(dir);
-        }
-
-        public void Dispose()
-        {
-            VelvenexConfigFile.CustomDirectory = null;
-            VelvenexConfigFile.DEFAULT_FILE_NAME = "VELVENEX.Data.conf";
-            try { Directory.Delete(dir, true); } catch { }
-        }
-
         [Fact]
         public void AddFootnote_NamesAnAmendingActWhoseTitleHoldsAnAmpersand()
         {

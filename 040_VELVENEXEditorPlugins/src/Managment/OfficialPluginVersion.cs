@@ -57,14 +57,13 @@ namespace VELVENEX.Editor.Plugins.Managment
                 var currentPluginInfo = PluginManagerController.GetPlugins().Where(x => x.Plugin.PluginId == plugin.Id).FirstOrDefault();
 
                 string currentInstalledPluginVersion = currentPluginInfo.IsNotNull() ? currentPluginInfo.Plugin.PluginVersion.ToString() : "0";
-                string currentMainVersion = CurrentVersion;
 
-                IsActual = CompareVersions(currentMainVersion, FromVersion) >= 0 && CompareVersions(currentMainVersion, ToVersion) <= 0;
+                IsActual = CompareVersions(CurrentVersion, FromVersion) >= 0 && CompareVersions(CurrentVersion, ToVersion) <= 0;
                 IsInstalled = CompareVersions(currentInstalledPluginVersion, PluginVersion) == 0;
             }
         }
 
-        private static int CompareVersions(string left, string right)
+        public static int CompareVersions(string left, string right)
         {
             string[] a = left.Trim().Split('.');
             string[] b = right.Trim().Split('.');

@@ -914,12 +914,8 @@ namespace VELVENEX.UI.Controls.StartPageControls
                 var xml = XElement.Load(path);
                 if (xml != null)
                 {
-                    var currentVersion = Application.ProductVersion.Split('.').Select(x => x.Trim().ToInt());
-                    var latestVersion = xml.Element("version").Value().Split('.').Select(x => x.Trim().ToInt());
-
                     this.latestVersion = xml.Element("version").Value();
-                    // Compared part by part, so 1.10 is later than 1.9.
-                    bool isUpdated = latestVersion.Zip(currentVersion, (l, c) => l.CompareTo(c)).FirstOrDefault(x => x != 0) > 0;
+                    bool isUpdated = VELVENEX.Editor.Plugins.Managment.OfficialPluginVersion.CompareVersions(this.latestVersion, Application.ProductVersion) > 0;
 
                     if (isUpdated)
                     {
