@@ -340,8 +340,11 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
             this.SetProgressText("Optymalizacja XML", progressText);
             // Usuniêcie bia³ych pustych has³ wlaczajac przenoszenie bia³ego has³a z pocz¹tku lub ³añcucha wczeœniejszego has³a
             xml = this.MoveFragmentsWithSpacesToPreviousFragment(xml);
+            // Indentation that earlier reparses of formatted text left (a line break with spaces) is
+            // no text of the act and goes; whitespace without a line break is a space of the text and stays.
+            System.Xml.Linq.Extensions.Remove(System.Linq.Enumerable.Where(System.Linq.Enumerable.OfType<System.Xml.Linq.XText>(xml.DescendantNodes()), (System.Xml.Linq.XText x) => (string.IsNullOrWhiteSpace(x.Value) && x.Value.Contains("\n"))));
             // Na skutek wczeœniejszego has³a mog¹ siê powstaæ nastêpne powtarzaj¹ce siê has³a musimy jeszcze raz przeci¹gn¹æ XML
-            xml = System.Xml.Linq.XElement.Parse(xml.ToString());
+            xml = System.Xml.Linq.XElement.Parse(xml.ToString(System.Xml.Linq.SaveOptions.DisableFormatting), System.Xml.Linq.LoadOptions.PreserveWhitespace);
             // Przeci¹gniêcie ³añcuchów powtarzaj¹cych siê elementów którym mo¿na przypisaæ dowoln¹ iloœæ atrybutów
             xml = xml.MergeSameSuccessiveElements("fragment", true, false);
             // Przenoszenie atryburów has³a i zawartoœci has³a do nadrzêdnego elementu o ile has³o nie posiada innych has³ ni¿ bia³e has³a
@@ -431,10 +434,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers {
             }
             //jak jest atrybut podpisy w tabeli przenie do elementu podpisy
             System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement> tablesWithAttributeSignature = System.Linq.Enumerable.Where(xml.Descendants(), (System.Xml.Linq.XElement x) => ((x.Name.LocalName == "tabela-word") && x.HasAttribute("podpisy") && (x.Parent.Name.LocalName != "podpisy")));
-            // The query is lazy and the parent check is re-evaluated while tables are moved into
-            // podpisy, so moved tables drop out of it during enumeration.
+            // The query is materialised before tables are moved into podpisy, so the tree can
+            // change safely during the loop.
             if (System.Linq.Enumerable.Count(tablesWithAttributeSignature) > 0) {
-                foreach (System.Xml.Linq.XElement table in tablesWithAttributeSignature) {
+                foreach (System.Xml.Linq.XElement table in System.Linq.Enumerable.ToArray(tablesWithAttributeSignature)) {
                     System.Xml.Linq.XElement signatures = table.GetNearestElement("podpisy");
                     if (signatures.IsNull()) {
                         // With no podpisy nearby, one is created in the enclosing zalacznik,
