@@ -530,8 +530,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                 // document order.
                 var citationEndChar = citation.DescendantNodesAndSelf().Where(x => x is XText && (x as XText).Value.TrimEnd().EndsWith("”")).FirstOrDefault() as XText;
 
-                // Every closing quote in that text node is removed, not only the trailing one.
-                citationEndChar.Value = citationEndChar.Value.Replace("”", string.Empty);
+                // Only the trailing closing quote in that text node is removed.
+                citationEndChar.Value = citationEndChar.Value.Remove(citationEndChar.Value.LastIndexOf('”'), 1);
             }
         }
 
