@@ -281,6 +281,7 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
                 PrimalIdentifierInfo config = this.txtPrimalIdentifier.EditValue as PrimalIdentifierInfo;
                 if (config.IsNotNull())
                 {
+                    Boolean requestStarted = false;
                     try
                     {
                         // Busy state is shown while the controls are disabled so a second province
@@ -297,32 +298,45 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
                             // controls goes through SafeInvoke.
                             task.ContinueWith(t =>
                             {
-                                if (t.Exception.IsNotNull())
+                                try
                                 {
-                                    LogFileController.LogException(t.Exception);
-                                }
-                                else
-                                {
-                                    // A null result means the chosen province had no decisions;
-                                    // the current list is left as it is and a warning is shown.
-                                    if (t.Result.IsNotNull())
+                                    if (t.Exception.IsNotNull())
                                     {
-                                        this.SafeInvoke(c =>
-                                        {
-                                            c.similarLegalActs = t.Result;
-                                            c.loadLegalActs();
-                                        });
+                                        LogFileController.LogException(t.Exception);
                                     }
                                     else
                                     {
-                                        this.SafeInvoke(c =>
+                                        // A null result means the chosen province had no decisions;
+                                        // the current list is left as it is and a warning is shown.
+                                        if (t.Result.IsNotNull())
                                         {
-                                            c.MessageBoxController.ShowWarning("Nie znaleziono rozstrzygnięć nadzorczych / wyroków z wybranego województwa!");
-                                        });
-                                    }
+                                            this.SafeInvoke(c =>
+                                            {
+                                                c.similarLegalActs = t.Result;
+                                                c.loadLegalActs();
+                                            });
+                                        }
+                                        else
+                                        {
+                                            this.SafeInvoke(c =>
+                                            {
+                                                c.MessageBoxController.ShowWarning("Nie znaleziono rozstrzygnięć nadzorczych / wyroków z wybranego województwa!");
+                                            });
+                                        }
 
+                                    }
+                                }
+                                finally
+                                {
+                                    this.SafeInvoke(c =>
+                                    {
+                                        c.pictureBoxProgress.Visible = false;
+                                        c.grid.Enabled = true;
+                                        c.txtPrimalIdentifier.Enabled = true;
+                                    });
                                 }
                             });
+                            requestStarted = true;
                         }
                     }
                     catch (AggregateException aex)
@@ -338,11 +352,14 @@ namespace VELVENEX.Editor.Core.Forms.Spartakus
                     }
                     finally
                     {
-                        // Runs as soon as the request has been started, not when it finishes, so
-                        // the spinner and disabled state last only for that moment.
-                        this.pictureBoxProgress.Visible = false;
-                        this.grid.Enabled = true;
-                        this.txtPrimalIdentifier.Enabled = true;
+                        // Restores the controls here only if the request could not be started;
+                        // otherwise the continuation restores them when it finishes.
+                        if (!requestStarted)
+                        {
+                            this.pictureBoxProgress.Visible = false;
+                            this.grid.Enabled = true;
+                            this.txtPrimalIdentifier.Enabled = true;
+                        }
                     }
                 }
             }
