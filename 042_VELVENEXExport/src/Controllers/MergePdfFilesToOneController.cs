@@ -47,8 +47,8 @@ namespace VELVENEX.Export.Controllers
             if (!file.Exists)
                 throw new FileNotFoundException("Nie znaleziono scalonego pliku. Scalanie dokumentów PDF nie powiodło się!", file.FullName);
 
-            // An output file of zero bytes also counts as a failed merge.
-            if (file.Exists && file.Length == 0)
+            // A failed concatenation or an output file of zero bytes also counts as a failed merge.
+            if (!result || file.Length == 0)
                 throw new Exception("Scalanie dokumentów PDF nie powiodło się!");
 
             return outFilePath;
