@@ -257,7 +257,10 @@ namespace VELVENEX.Export.Controls
                     xamlRoot.Save(path);
 
                     // załadowanie pliku XAML jako obiektu FixedDocument do późniejszego wykorzystania np. wysyłania na drukarkę
-                    FDocument = XamlReader.Load(new FileStream(path, FileMode.Open)) as FixedDocument;
+                    using (FileStream stream = new FileStream(path, FileMode.Open))
+                    {
+                        FDocument = XamlReader.Load(stream) as FixedDocument;
+                    }
 
                     // załadowanie pliku XAML do Viewera
                     if (FDocument.IsNotNull())
