@@ -75,6 +75,7 @@ namespace VELVENEX.Export.Controls
             #region Getting print queue
             // Get print queue.
             PrintQueue printQueue = printDialog.PrintQueue;
+            printQueue.UserPrintTicket = printDialog.PrintTicket;
             #endregion
 
             // Printing.
