@@ -32,6 +32,7 @@ namespace Aspose.Words
         public const char LineBreakChar = '\v';
         public const char ParagraphBreakChar = '\r';
         public const char PageBreakChar = '\f';
+        public const char SectionBreakChar = '\f';
         public const char CellChar = '\a';
         public const char TabChar = '\t';
         public const char NonBreakingSpaceChar = '\u00a0';

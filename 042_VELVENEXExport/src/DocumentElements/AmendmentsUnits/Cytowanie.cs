@@ -42,7 +42,7 @@ public class Cytowanie : SectionElement, IAmendmentElement
     {
         // An empty current paragraph is reused so the opening mark lands on it rather than on a
         // blank line left behind.
-        string text = Builder.CurrentParagraph.GetText();
+        string text = Builder.CurrentParagraph.GetText().TrimEnd(ControlChar.ParagraphBreakChar, ControlChar.SectionBreakChar, ControlChar.CellChar);
         Paragraph p = (string.IsNullOrEmpty(text)) ? Builder.CurrentParagraph : Builder.InsertParagraph();
 
         // The index is taken before child nodes are written, so it still points at the first
