@@ -58,6 +58,25 @@ namespace VELVENEX.Export.DocumentElements
         }
 
         /// <summary>
+        /// Alignment the element is laid out with. The element's own alignment overrides Format's
+        /// only when no redaction settings are active; Format, which all elements of one kind
+        /// share, is left as it is.
+        /// </summary>
+        public virtual TextAlignment Alignment
+        {
+            get
+            {
+                if (ElementAlignment != TextAlignment.None
+                    && Builder.RedactionSettings.IsNull())
+                {
+                    // jeśli jest ustalone wyjustowanie dla elementu w Schemacie No to ustawiam je
+                    return ElementAlignment;
+                }
+                return Format.Alignment;
+            }
+        }
+
+        /// <summary>
         /// Aplikuje formatowanie do paragrafu
         /// </summary>
         protected virtual void ApplyElementFormatting(Paragraph p)
@@ -84,16 +103,8 @@ namespace VELVENEX.Export.DocumentElements
             pFormat.SpaceBefore = Format.SpaceBefore;
 
 
-            // The element's own alignment overrides Format only when no redaction settings are
-            // active; otherwise the alignment already in Format is kept.
-            if (ElementAlignment != TextAlignment.None
-                && Builder.RedactionSettings.IsNull())
-            {
-                // jeśli jest ustalone wyjustowanie dla elementu w Schemacie No to ustawiam je
-                Format.Alignment = ElementAlignment;
-            }
             // TextAlignment.None and any unlisted value leave the paragraph alignment untouched.
-            switch (Format.Alignment)
+            switch (Alignment)
             {
                 case TextAlignment.Left:
                     // ForceAlign turns a left-aligned paragraph into a justified one.

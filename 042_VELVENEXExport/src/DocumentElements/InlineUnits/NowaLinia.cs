@@ -30,7 +30,7 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
 
             // The && binds tighter than ||. The NlAsNewParagraph option alone is enough to enter
             // this branch.
-            if (ParentRedactionElement.IsNotNull() && ParentRedactionElement.Format.Alignment == CommonShared.Enumerations.TextAlignment.Justify ||
+            if (ParentRedactionElement.IsNotNull() && ParentRedactionElement.Alignment == CommonShared.Enumerations.TextAlignment.Justify ||
                 Builder.Options.LegalActFormatting.NlAsNewParagraph)
             {
                 // Inside DoAktu, or in legislator mode, a soft line break is kept even when a
