@@ -45,8 +45,8 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
             string content = Element.Attribute("tresc").Value();
             DateTime date = new Solmeren.Common.LegalActXml.XmlDateTime(Element.Attribute("data").Value()).Date;
 
-            // A comment with empty "tresc" produces no comment, does not write its child nodes,
-            // and does not advance the comment id.
+            // A comment with empty "tresc" produces no comment and does not advance the comment
+            // id; only its child nodes are written.
             if (content.IsNotNullOrEmpty())
             {
                 Aspose.Words.Comment comment = new Aspose.Words.Comment(Builder.Document, author, initials, date);
@@ -119,6 +119,10 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
                 Builder.InsertNode(commentRangeEnd);
 
                 Builder.CommentId++;
+            }
+            else
+            {
+                ExecuteNodes();
             }
             return this;
         }
