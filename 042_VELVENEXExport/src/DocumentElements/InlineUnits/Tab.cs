@@ -30,7 +30,7 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
             {
                 // A missing or unparsable "pozycja" gives 0, which means a plain tab character is
                 // written instead of a stop.
-                double position = Element.Attribute("pozycja").Value.ToDouble(0);
+                double position = Element.Attribute("pozycja").Value().ToDouble(0);
                 if (position != 0)
                 {
                     TabAlignment alignment = TabAlignment.Left;
