@@ -197,7 +197,14 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
             }
             else
             {
-                // On a portrait section the height-minus-width difference is added.
+                // A portrait attachment on a portrait section uses just the configured indent.
+                if (orientation == Solmeren.Common.LegalActXml.OrientationAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.OrientationValues.Portait))
+                {
+                    format.LeftIndent = atElementFormating.LeftIndent.CentimetersToPoints();
+                    _leftIndent = false;
+                    return;
+                }
+                // Otherwise on a portrait section the height-minus-width difference is added.
                 num = this.Builder.CurrentSection.PageSetup.PageHeight - this.Builder.CurrentSection.PageSetup.PageWidth;
             }
             format.LeftIndent = num + atElementFormating.LeftIndent.CentimetersToPoints();
