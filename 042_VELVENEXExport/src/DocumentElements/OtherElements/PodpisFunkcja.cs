@@ -24,7 +24,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             if (Builder.IsLegislatorApplyFormatingMode) {
                 // In editing mode each <nl/> break becomes a literal "|", so the function stays on
                 // one line.
-                this.Element = XElement.Parse(this.Element.ToString().Replace("<nl/>", "|"));
+                this.Element = XElement.Parse(this.Element.ToString().Replace("<nl />", "|").Replace("<nl/>", "|"));
             }
             bool isBold = Builder.Options.Podpisy.SignatureFunctionBold && !Builder.IsLegislatorApplyFormatingMode;
             if (Builder.IsLegislatorApplyFormatingMode)
