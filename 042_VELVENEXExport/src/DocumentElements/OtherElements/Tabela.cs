@@ -641,9 +641,9 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 			element.VELVENEX_RenameAttribute("oid", "id");
 			element.VELVENEX_RenameAttribute("odleglosc-akapitu", "cellpadding");
 			element.VELVENEX_RenameAttribute("szerokosc-krawedzi", "cellspacing");
-			// Source widths are removed here; each cell gets its width from the style built below
-			// instead.
-			element.VELVENEX_RemoveAnyAttribute("szerokosc");
+			// Source widths become the width attribute; each cell's style built below takes its
+			// width from it.
+			element.VELVENEX_RenameAttribute("szerokosc", "width");
 			element.VELVENEX_RenameAttribute("wyrownanie-w-pionie", "valign");
 			element.VELVENEX_RenameAttribute("wyrownanie", "align");
 			element.VELVENEX_RenameAttribute("scal-pionowo", "rowspan");
