@@ -277,10 +277,10 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
                             else
                             {
                                 // Reads the vertical-merge count of the XML cell in that slot and
-                                // skips that many columns. This assumes the slot holds an
-                                // XElement; a TableMatrixCell there would fail the cast.
-                                int colps = (((XElement)cellsMatrix[currentRow, i])
-                                    .Attribute("scal-pionowo").Value("0")).ToInt();
+                                // skips that many columns. A slot holding anything other than an
+                                // XElement counts as 0 and skips nothing.
+                                int colps = ((cellsMatrix[currentRow, i] as XElement)?
+                                    .Attribute("scal-pionowo")).Value("0").ToInt();
                                 for (int j = 1; j < colps; j++)
                                 {
                                     i++;
