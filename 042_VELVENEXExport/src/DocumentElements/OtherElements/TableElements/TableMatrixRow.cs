@@ -43,7 +43,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
 
         public double GetCellsWidth()
         {
-            return this.m_Cells.Sum<TableMatrixCell>(a => a.Width);
+            return this.m_Cells.Sum<TableMatrixCell>(a => a == null ? 0 : a.Width);
         }
 
         /// <summary>
