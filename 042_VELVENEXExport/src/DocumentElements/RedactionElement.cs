@@ -491,9 +491,9 @@ namespace VELVENEX.Export.DocumentElements
 
                                 // Removes leading nodes until the first nbsp element is reached,
                                 // so that nbsp padding replaces the space that ends the number.
-                                do {
+                                while (firstElement.FirstNode != padding) {
                                     firstElement.FirstNode.Remove ();
-                                } while (firstElement.FirstNode != padding);
+                                }
                             }
                         }
                         break;
@@ -501,7 +501,7 @@ namespace VELVENEX.Export.DocumentElements
             }
 
             // The tracking colour is taken from the first fragment, descending through ustep
-            // wrappers. This cast assumes every node is a Run, which a box-mode Paragraph is not.
+            // wrappers. A box-mode Paragraph has the colour applied to its runs.
             retVal = this.setTrackingChangesColorToNumber(retVal, this.Element.FirstElement());
             return retVal.ToArray();
         }
@@ -521,9 +521,8 @@ namespace VELVENEX.Export.DocumentElements
                 var trackingInserted = firstElement.Attribute("tekst-dodany").Value().ToBool();
                 var trackingDeleted = firstElement.Attribute("tekst-skreslony").Value().ToBool();
 
-                foreach (var item in retVal)
+                foreach (var run in retVal.SelectMany(n => n is Paragraph ? (n as Paragraph).Runs.Cast<Run>() : new[] { (Run)n }))
                 {
-                    var run = (Run)item;
                     run.Font.Color = trackingDeletedColor;
 
                     if (trackingDeleted)
