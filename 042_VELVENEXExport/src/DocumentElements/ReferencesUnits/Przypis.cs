@@ -66,7 +66,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                 XElement footNoteTextElem = FindFootnoteContentText(ElementNumber, Id, Builder.Xml);
                 string footNoteType = GetFootnoteType(footNoteTextElem);
 
-                AddStandardFootnote(Builder, this, GetElementId(Element), footNote, footNoteType);
+                AddStandardFootnote(Builder, this, GetElementId(Element), footNote, footNoteType, ElementNumber);
             }
             else if (Builder.IsLegislatorApplyFormatingMode)
             {
@@ -222,13 +222,14 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
         /// <summary>
         /// Inserts a footnote or endnote whose body is rendered from the XML content. Footnotes are
         /// marked like "3)" and endnotes like "[3]". When no body element is found, nothing is
-        /// inserted, but the builder formatting is still reset.
+        /// inserted, but the builder formatting is still reset. Without an id the body is looked up
+        /// by footNoteElementNR, the element's own number, when it is given, else by footNoteNR.
         /// </summary>
-        public static void AddStandardFootnote(LegalActBuilder builder, DocumentElement sender, string footNoteID, string footNoteNR, string footNoteType)
+        public static void AddStandardFootnote(LegalActBuilder builder, DocumentElement sender, string footNoteID, string footNoteNR, string footNoteType, string footNoteElementNR = null)
         {
             int footNoteFontSize = (int)builder.Font.Size;
             string footNoteNrWithoutBrackets = RemoveBrackets(footNoteNR);
-            XElement footNoteTextElem = FindFootnoteContentText(footNoteNR, footNoteID, builder.Xml);
+            XElement footNoteTextElem = FindFootnoteContentText(footNoteElementNR ?? footNoteNR, footNoteID, builder.Xml);
             Aspose.Words.Paragraph paragraphWithFootnoteNumber = null;
 
             FootnoteType fnType = (footNoteType == TypeAttribute.GetValue(FootnoteContentType.Enum) ? FootnoteType.Footnote : FootnoteType.Endnote);
