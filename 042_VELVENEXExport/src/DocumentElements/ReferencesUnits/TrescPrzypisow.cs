@@ -57,8 +57,8 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
                         // Quotes are swapped before substitution, so a single quote inside a font
                         // name also becomes a double quote.
                         html = html.Replace("'", "\"");
-                        html = html.Replace("$FONT_FAMILY$", Builder.Options.TrescPrzypisow.FontFamily);
-                        html = html.Replace("$FONT_SIZE$", Builder.Options.TrescPrzypisow.FontSize.ToString());
+                        html = html.Replace("$FONT_FAMILY$", (Builder.Options.TrescPrzypisow ?? FootNoteElementFormatting.Empty).FontFamily);
+                        html = html.Replace("$FONT_SIZE$", (Builder.Options.TrescPrzypisow ?? FootNoteElementFormatting.Empty).FontSize.ToString());
                         Builder.InsertHtml(html);
 
                         // The table just inserted is taken to be the last table in the current
