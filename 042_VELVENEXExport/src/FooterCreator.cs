@@ -297,12 +297,15 @@ namespace VELVENEX.Export
             builder.CellFormat.Borders.Bottom.LineStyle = LineStyle.Single;
             builder.CellFormat.Width = tableWidth / 3;
             builder.CellFormat.TopPadding = 5;
-            // Page numbering in this section continues from the journal's last page number, stored
+            // Page numbering in the first section continues from the journal's last page number, stored
             // in the footer options and set on both the builder and the section.
-            builder.Options.Footer.PageStartingNumber = builder.RedactionSettings.LastPageNumber;
-            builder.PageSetup.RestartPageNumbering = true;
-            builder.PageSetup.PageStartingNumber = builder.Options.Footer.PageStartingNumber;
-            sect.PageSetup.PageStartingNumber = builder.Options.Footer.PageStartingNumber;
+            if (sect == builder.Document.FirstSection)
+            {
+                builder.Options.Footer.PageStartingNumber = builder.RedactionSettings.LastPageNumber;
+                builder.PageSetup.RestartPageNumbering = true;
+                builder.PageSetup.PageStartingNumber = builder.Options.Footer.PageStartingNumber;
+                sect.PageSetup.PageStartingNumber = builder.Options.Footer.PageStartingNumber;
+            }
             headerCenterCell.FirstParagraph.ParagraphFormat.Alignment = ParagraphAlignment.Center;
             builder.Write("–");
             builder.InsertField("PAGE", "");
