@@ -25,7 +25,7 @@ namespace VELVENEX.Export
                         shape.ImageData.IsNotNull()
                         && !string.IsNullOrEmpty(shape.ImageData.SourceFullName))
                     {
-                        args.ImageFileName = shape.ImageData.SourceFullName;
+                        args.ImageFileName = System.IO.Path.GetFileName(shape.ImageData.SourceFullName);
                     }
                 }
             }
