@@ -13,12 +13,13 @@ namespace VELVENEX.Export
         {
             List<PdfPageInformation> pdfPageInformations = new List<PdfPageInformation>();
 
-            // The same stream is read both by Document and by PdfPageEditor; the editor binds to
-            // it after Document has already consumed it.
+            // The same stream is read both by Document and by PdfPageEditor; it is rewound before
+            // the editor binds to it, since Document has already read it to its end.
             using (Document pdfDocument = new Document(currentStream))
             {
                 int pdfPages = pdfDocument.Pages.Count;
                 PdfPageEditor pdfPageEditor = new PdfPageEditor();
+                currentStream.Seek(0, SeekOrigin.Begin);
                 pdfPageEditor.BindPdf(currentStream);
 
                 // Page numbers are 1-based and run from 1 through pdfPages inclusive.
