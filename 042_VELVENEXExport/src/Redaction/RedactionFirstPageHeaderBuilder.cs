@@ -117,33 +117,35 @@ namespace VELVENEX.Export.Redaction
         /// </summary>
         public static SizeF CalculateTextSize(string text, string fontFamily, int fontSize)
         {
-            var font = new Font(fontFamily, fontSize);
+            using (var font = new Font(fontFamily, fontSize))
             // A TextBox is created only to get a Graphics object whose DPI matches the screen.
-            var textBox = new System.Windows.Forms.TextBox();
-            System.Drawing.Graphics g = textBox.CreateGraphics();
-            if (string.IsNullOrEmpty(text))
+            using (var textBox = new System.Windows.Forms.TextBox())
+            using (System.Drawing.Graphics g = textBox.CreateGraphics())
             {
-                return System.Drawing.Size.Empty;
+                if (string.IsNullOrEmpty(text))
+                {
+                    return System.Drawing.Size.Empty;
+                }
+
+                if (font.IsNull())
+                {
+                    throw new ArgumentNullException("Czcionka, na podstawie, której zostanie obliczony rozmiar tekstu nie może być pusta.");
+                }
+
+                var flags = System.Windows.Forms.TextFormatFlags.NoPrefix | System.Windows.Forms.TextFormatFlags.PreserveGraphicsClipping | System.Windows.Forms.TextFormatFlags.NoPadding;
+                // A 32767 x 32767 bound leaves the text room so it is measured on one unbroken line.
+                var textSize = System.Windows.Forms.TextRenderer.MeasureText(g, text, font, new Size(32767, 32767), flags);
+
+                // Pixels are converted to points with the device DPI. At 96 DPI, 128 pixels gives 96
+                // points.
+                var sizeF = new System.Drawing.SizeF()
+                {
+                    Width = textSize.Width.ConvertToPoint(g.DpiX),
+                    Height = textSize.Height.ConvertToPoint(g.DpiY)
+                };
+
+                return sizeF;
             }
-
-            if (font.IsNull())
-            {
-                throw new ArgumentNullException("Czcionka, na podstawie, której zostanie obliczony rozmiar tekstu nie może być pusta.");
-            }
-
-            var flags = System.Windows.Forms.TextFormatFlags.NoPrefix | System.Windows.Forms.TextFormatFlags.PreserveGraphicsClipping | System.Windows.Forms.TextFormatFlags.NoPadding;
-            // A 32767 x 32767 bound leaves the text room so it is measured on one unbroken line.
-            var textSize = System.Windows.Forms.TextRenderer.MeasureText(g, text, font, new Size(32767, 32767), flags);
-          
-            // Pixels are converted to points with the device DPI. At 96 DPI, 128 pixels gives 96
-            // points.
-            var sizeF = new System.Drawing.SizeF()
-            {
-                Width = textSize.Width.ConvertToPoint(g.DpiX),
-                Height = textSize.Height.ConvertToPoint(g.DpiY)
-            };
-
-            return sizeF;
         }
 
         public void Dispose()
