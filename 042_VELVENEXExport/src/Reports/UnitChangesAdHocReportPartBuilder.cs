@@ -302,8 +302,8 @@ namespace VELVENEX.Export.Reports
 					UnitTextCells = new List<UnitInCellInfo>();
 				}
 				// The number cell is remembered so that later rows can mark it or attach nodes to
-				// remove. The lookups at 615 and 623 assume this list already exists, so a unit is
-				// expected to pass through here before any after-text row is written.
+				// remove. The lookups in the after-text row also cope with a list that does not
+				// exist yet, when no unit has passed through here before.
 				UnitTextCells.Add(new UnitInCellInfo { Cell = cell });
 
 				// The number cell is First and this cell merges into it, so the number spans the
@@ -509,9 +509,9 @@ namespace VELVENEX.Export.Reports
 						var usr = change.Users.Where(x => x.Key.Equals(change_.AuthorKey)).FirstOrDefault();
 						Builder.Write(change_.Date.ToShortDateTimeStringPL() + (usr.IsNotNull() ? " przez " + usr.ToString() : string.Empty));
 						Builder.EndRow();
-						// The edit row has already ended. When wording follows, the next row needs
+						// The edit row has already ended. When a result row follows, the next row needs
 						// its own merged first cell to stay in the label's column.
-						if (change_.RtfText.IsNotNullOrEmpty()) InsertVerticalMergeEmptyCell();
+						if (change_.Status != UnitTrackingChangeStatus.None || change_.RtfText.IsNotNullOrEmpty()) InsertVerticalMergeEmptyCell();
 					}
 					// A result row is written only when the change has a decision or wording.
 					// Changes with neither produce no row here.
@@ -562,11 +562,14 @@ namespace VELVENEX.Export.Reports
 						else
 						{
 							var status = ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key == change_.AuthorKey).FirstOrDefault();
-							Builder.Font.Color = status.ChangeColor;
-							Builder.Bold = true;
-							Builder.Write(status.AuthorName + " ");
-							Builder.Bold = false;
-							Builder.Write("(" + status.AuthorFunction + ", " + status.AuthorOrganizationalUnit + ") ");
+							if (status.IsNotNull())
+							{
+								Builder.Font.Color = status.ChangeColor;
+								Builder.Bold = true;
+								Builder.Write(status.AuthorName + " ");
+								Builder.Bold = false;
+								Builder.Write("(" + status.AuthorFunction + ", " + status.AuthorOrganizationalUnit + ") ");
+							}
 							Builder.Font.Color = Color.Black;
 							Builder.Write(change_.Added ? "zaproponował dodanie treści." : "zaproponował usunięcie treści.");
 							// The person who proposed withdrawing the correction is listed only
@@ -694,7 +697,7 @@ namespace VELVENEX.Export.Reports
 							// This takes the most recently registered unit-number cell. Only units
 							// without children register one, so for a unit with children it
 							// belongs to an earlier leaf unit.
-							var info = UnitTextCells.LastOrDefault();
+							var info = UnitTextCells?.LastOrDefault();
 							if (info.IsNotNull())
 							{
 								info.Nodes.Add(n);
@@ -705,7 +708,7 @@ namespace VELVENEX.Export.Reports
 						// number cell.
 						if (nt.Contains("\x0007")) 
 						{
-							var ui = UnitTextCells.LastOrDefault();
+							var ui = UnitTextCells?.LastOrDefault();
 							if(ui.IsNotNull() && !ui.UnitInCell)
 							{
 								ui.UnitInCell = true;
