@@ -232,7 +232,7 @@ namespace VELVENEX.Export.Reports
                     // Runs only after EndTable, so every unit header cell already holds its final
                     // paragraph. The note is appended to the last Run of that paragraph, and
                     // headers whose paragraph has no Run are left unchanged.
-                    UnitTextCells.ForEach((UnitInCellInfo info) =>
+                    UnitTextCells?.ForEach((UnitInCellInfo info) =>
                     {
                         if (info.UnitInCell)
                         {
@@ -252,7 +252,7 @@ namespace VELVENEX.Export.Reports
                     // removing them cannot shift the builder's position while rows are still being
                     // inserted. A node whose parent is gone is skipped, so a second removal is
                     // harmless.
-                    UnitTextCells.ForEach((UnitInCellInfo info) =>
+                    UnitTextCells?.ForEach((UnitInCellInfo info) =>
                     {
                         if (info.Nodes.Count > 0)
                         {
@@ -269,6 +269,8 @@ namespace VELVENEX.Export.Reports
 
                         }
                     });
+
+                    UnitTextCells?.Clear();
 
                     // The builder is moved out of the finished table so the next version's table
                     // starts after it.
@@ -324,8 +326,8 @@ namespace VELVENEX.Export.Reports
                 Builder.Bold = true;
 
                 Builder.Write(unit.GetFullNumber());
-                // The list is created lazily on the first unit header and keeps growing across
-                // versions and tables within one Render call.
+                // The list is created lazily on the first unit header and is cleared after each
+                // table, so it holds only the current table's unit headers.
                 if(UnitTextCells.IsNull())
                 {
                     UnitTextCells = new List<UnitInCellInfo>();
@@ -590,6 +592,7 @@ namespace VELVENEX.Export.Reports
                         var writer = ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key.Equals(change.AuthorKey)).FirstOrDefault();
 
                         Builder.Write(change.Date.ToShortDateTimeStringPL() + (writer.IsNotNull() ? (" przez " + writer.ToString()) : string.Empty));
+                        mergeHorizontalValue = true;
 
                         Builder.EndRow();
                         
@@ -664,11 +667,14 @@ namespace VELVENEX.Export.Reports
                             var user = ZipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.Key == change.AuthorKey).FirstOrDefault();
                             // A review row takes its color and identity from the change author
                             // looked up among all recorded users.
-                            Builder.Font.Color = user.ChangeColor;
-                            Builder.Bold = true;
-                            Builder.Write(user.AuthorName + " ");
-                            Builder.Bold = false;
-                            Builder.Write("(" + user.AuthorFunction + ", " + user.AuthorOrganizationalUnit + ") ");
+                            if (user.IsNotNull())
+                            {
+                                Builder.Font.Color = user.ChangeColor;
+                                Builder.Bold = true;
+                                Builder.Write(user.AuthorName + " ");
+                                Builder.Bold = false;
+                                Builder.Write("(" + user.AuthorFunction + ", " + user.AuthorOrganizationalUnit + ") ");
+                            }
                             Builder.Font.Color = Color.Black;
                             Builder.Write(change.Added ? "zaproponował dodanie treści." : "zaproponował usunięcie treści.");
 
@@ -745,7 +751,7 @@ namespace VELVENEX.Export.Reports
                     }
                 }
 
-                // No content row was written, so the caption's row is closed with two empty cells.
+                // No row was written after the caption, so the caption's row is closed with two empty cells.
                 // This keeps it at three cells, matching the other rows of the merged region.
                 if (!mergeHorizontalValue)
                 {
