@@ -42,15 +42,16 @@ namespace VELVENEX.Export.Reports
             Builder.Writeln("Osoby biorące udział w procesie procedowania dokumentu: ");
             Builder.Writeln();
 
-            // Borders set here on the table builder apply to every cell inserted until EndTable,
+            // Borders are set on this table once its rows exist, so they apply to every cell,
             // in both header rows and all data rows.
-            Builder.StartTable().SetBorders(LineStyle.Thick, 1.0, Color.Gray);
+            var table = Builder.StartTable();
 
             // The header builds two rows with vertical and horizontal merges, so the data rows
             // must add exactly six cells each, in the same column order.
             createTableHeader();
             createTableRows();
 
+            table.SetBorders(LineStyle.Thick, 1.0, Color.Gray);
             Builder.EndTable();
             Builder.Writeln();
             // Clears the formatting on the paragraph after the table, so the bold caption style
