@@ -321,9 +321,10 @@ namespace VELVENEX.Export.Stampers
             {
                 if (node is XText t)
                 {
-                    // Each text node is trimmed, so spacing between nodes must come from the XML
-                    // markup itself.
-                    string value = (node as XText).Value.Trim();                    
+                    // Each text node is trimmed; whitespace at its edges is kept as a single space
+                    // so words next to inline elements stay apart.
+                    string raw = (node as XText).Value;
+                    string value = raw.Trim();                    
 
                     // [DATA] and [NR] placeholders are filled from the mark, else with padding
                     // when ShowAlways is set, else removed.
@@ -351,7 +352,9 @@ namespace VELVENEX.Export.Stampers
                     {
                         value = value.Replace("[NR]", string.Empty);
                     }
-                    text += value;
+                    bool needsLeadingSpace  = raw.Length > 0 && char.IsWhiteSpace(raw[0]) && text.Length > 0 && !char.IsWhiteSpace(text[text.Length - 1]);
+                    bool needsTrailingSpace = value.Length > 0 && char.IsWhiteSpace(raw[raw.Length - 1]);
+                    text += (needsLeadingSpace ? " " : string.Empty) + value + (needsTrailingSpace ? " " : string.Empty);
                 }
                 else if (node is XElement)
                 {
