@@ -74,7 +74,7 @@ namespace VELVENEX.Export.Stampers
                 foreach (Page page in doc.Pages)
                 {
                    
-                    if (currPageNoInCurrentPart>part.PagesCount)
+                    while (currPageNoInCurrentPart>part.PagesCount && currPartNo + 1 < documentInfo.Parts.Count)
                     {
                         currPageNoInCurrentPart        = 1;
                         currPartNo++;
