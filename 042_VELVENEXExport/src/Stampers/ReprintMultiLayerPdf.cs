@@ -23,8 +23,8 @@ namespace VELVENEX.Export.Stampers
                 if (StringExtensions.FileExists(pdfFilePath))
                 {
                     bool executed = false;
-                    // The temp file goes in a "Legislator" subfolder of the temp path. Save only
-                    // works if that folder already exists; when it does not, executed stays false.
+                    // The temp file goes in a "Legislator" subfolder of the temp path. That folder
+                    // is created before Save if it does not exist yet.
                     string tempFilePath = Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId() + ".pdf");
                     if (DocumentHasLayers(pdfFilePath))
                     {
@@ -74,6 +74,7 @@ namespace VELVENEX.Export.Stampers
                                 page.PageInfo.Margin.Left = 0;
                                 page.PageInfo.Margin.Right = 0;
 
+                                ms.Position = 0;
                                 System.Drawing.Image newImage = System.Drawing.Image.FromStream(ms);
                                 Rectangle imageRectangle = new Rectangle(0, 0, newImage.Width, newImage.Height);
                                 // A wider-than-tall image gets a landscape page, otherwise a
@@ -107,11 +108,13 @@ namespace VELVENEX.Export.Stampers
                                         imageRectangle = new Rectangle(0, 0, Aspose.Pdf.PageSize.A4.Width, Aspose.Pdf.PageSize.A4.Height);
                                     }
                                 }
+                                ms.Position = 0;
                                 page.AddImage(ms, imageRectangle);
                             }
 
                             // executed is set only after the file is confirmed on disk, so a
                             // failed save never overwrites the source.
+                            Directory.CreateDirectory(Path.GetDirectoryName(tempFilePath));
                             doc.Save(tempFilePath);
                             executed = StringExtensions.FileExists(tempFilePath);
                         }
