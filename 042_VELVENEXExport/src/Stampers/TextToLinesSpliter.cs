@@ -19,9 +19,16 @@ namespace VELVENEX.Export.Stampers
                 formatting.Zalacznik.HeaderFontFamily = formatting.LegalActFormatting.FontFamily;
             }
 
-            // Unlike StamperBase, this does not catch lookup exceptions and does not register the
-            // system Fonts folder.
-            Font arialFont = FontRepository.FindFont(formatting.Zalacznik.HeaderFontFamily, FontStyles.Regular);
+            // Unlike StamperBase, this does not register the system Fonts folder.
+            Font arialFont = null;
+
+            try
+            {
+                arialFont = FontRepository.FindFont(formatting.Zalacznik.HeaderFontFamily, FontStyles.Regular);
+            }
+            catch
+            {
+            }
 
             if (arialFont.IsNull())
             {
