@@ -105,7 +105,8 @@ namespace VELVENEX.Export
             {
                 using (IZipxFileController zipx = ZipxFileController.Open(zipxFilePath))
                 {
-                    Mark mark = zipx.GetMark();
+                    // A package without a mark gets a new one, with a new id.
+                    Mark mark = zipx.GetMark() ?? new Mark();
                     // A package just made for the import has a mark without a title yet: the
                     // title is recognized from the document below.
                     if (mark.IsNotNull() && mark.FullTitle.IsNotNull())
@@ -123,8 +124,6 @@ namespace VELVENEX.Export
                     // headings. Each number names the attachment's tab, its content file and its
                     // relation number.
                     int attIdx = 1;
-                    // mark.Id is read here without a null check, even though the main-part branch
-                    // below tests the mark for null.
                     InternalRelations relations = new InternalRelations()
                     {
                         Id = mark.Id
@@ -324,7 +323,7 @@ namespace VELVENEX.Export
                             BeginNewSection(documents, originalDoc, ref builder, ref insertAfterNode, ref dstStory, ref importer, originalSection, ref sectionChanged, DocumentType.Attachment);
                             beginNewSection = true;
                         }
-                        else if (p.Runs.Count > 0 && !p.IsInCell && text.TrimStartSpaces().ToLower() == "uzasadnienie")
+                        else if (p.Runs.Count > 0 && !p.IsInCell && text.TrimStartSpaces().Trim().ToLower() == "uzasadnienie")
                         {
                             BeginNewSection(documents, originalDoc, ref builder, ref insertAfterNode, ref dstStory, ref importer, originalSection, ref sectionChanged, DocumentType.Justification);
                             beginNewSection = true;
