@@ -49,12 +49,14 @@ namespace mshtml
     {
         IHTMLElementCollection cells { get; }
         int sectionRowIndex { get; }
+        int rowIndex { get; }
         object insertCell(int index);
         void deleteCell(int index);
     }
 
     public interface IHTMLTableCell
     {
+        int cellIndex { get; }
         int colSpan { get; set; }
         int rowSpan { get; set; }
         object width { get; set; }

@@ -74,10 +74,10 @@ namespace System.Windows.Forms
                 foreach (HtmlElement child in e.Children)
                 {
                     // Each child is converted through its OuterHtml. A child that fails to convert
-                    // gives null, so c.Attribute would throw. The class must equal className
+                    // gives null and is skipped. The class must equal className
                     // exactly, so "a b" does not match "a".
                     XElement c = child.ToXElement();
-                    if (c.Attribute("class") != null && c.Attribute("class").Value == className)
+                    if (c != null && c.Attribute("class") != null && c.Attribute("class").Value == className)
                     {
                         return child;
                     }
@@ -308,7 +308,7 @@ namespace System.Windows.Forms
                                                 Point location = new Point(0,0);
 
                                                 // Relative moves are counted from the screen origin
-                                                // set by the absolute move above. The client offset
+                                                // set by the absolute move above. The screen offset
                                                 // of the host is applied first, then the caret
                                                 // offset. Relative MOVE amounts go through the
                                                 // system mouse speed and acceleration settings, so
@@ -317,9 +317,8 @@ namespace System.Windows.Forms
                                                 {
                                                     // host.Parent must not be null here. The host
                                                     // location is taken to screen coordinates through
-                                                    // its parent and then back into the form's client
-                                                    // coordinates. Without a form the offset stays 0,0.
-                                                    location = pform.PointToClient(host.Parent.PointToScreen(host.Location));
+                                                    // its parent. Without a form the offset stays 0,0.
+                                                    location = host.Parent.PointToScreen(host.Location);
                                                 }
                                                 mouse_event(MOUSEEVENTF.MOVE, location.X.ToUint(), location.Y.ToUint(), 0, IntPtr.Zero);
                                                 mouse_event(MOUSEEVENTF.MOVE, point.x.ToUint(), point.y.ToUint(), 0, IntPtr.Zero);
@@ -564,7 +563,7 @@ namespace System.Windows.Forms
             foreach (mshtml.IHTMLTableRow r in table.rows)
             {
                 mshtml.IHTMLElement cell =
-                  (mshtml.IHTMLElement)r.insertCell(index);
+                  (mshtml.IHTMLElement)r.insertCell(Math.Min(index, Row_GetCellCount(r)));
 
                 // set the text for the newly created cell
                 cell.id = StringExtensions.GenerateId();
@@ -596,13 +595,12 @@ namespace System.Windows.Forms
 
                         if (direction == RowDirection.After)
                         {
-                            // The row index is span-adjusted, and insertRow takes it as a position
-                            // in the table's rows collection.
-                            row = table.insertRow(e.GetRowIndex() +1);
+                            // insertRow takes a position in the table's rows collection.
+                            row = table.insertRow(GetTableRowIndex(ie) +1);
                         }
                         else
                         {
-                            int index = e.GetRowIndex();
+                            int index = GetTableRowIndex(ie);
                             row = table.insertRow(index);
                         }
                         if (row != null)
@@ -668,9 +666,8 @@ namespace System.Windows.Forms
                     mshtml.IHTMLTable table = GetParentTable(el);
                     if (table != null)
                     {
-                        int rowIndex = e.GetRowIndex();
-                        // GetRowIndex returns 0 rather than -1 when the cell is not found, so this
-                        // check does not stop deletion of the first row.
+                        int rowIndex = GetTableRowIndex(el);
+                        // The index is -1 when the element is not inside a table row.
                         if (rowIndex > -1)
                         {
                             table.deleteRow(rowIndex);
@@ -789,13 +786,13 @@ namespace System.Windows.Forms
                                         // The table needs an id that resolves through the
                                         // document, or tab is null.
                                         HtmlElement tab = e.Document.GetElementById(((mshtml.IHTMLElement)table).id);
-                                        if (!string.IsNullOrEmpty(tab.OuterHtml))
+                                        if (tab != null && !string.IsNullOrEmpty(tab.OuterHtml))
                                         {
                                             XElement x = Html2Xhtml.ConvertTextToXElement(tab.OuterHtml.Trim());
                                             if (x != null)
                                             {
                                                 IEnumerable<XElement> el2 =
-                                                    x.DescendantsAndSelf().Where(xe => xe.Attribute("id").Value.ContainsInTable(true, l.ToArray()));
+                                                    x.DescendantsAndSelf().Where(xe => xe.Attribute("id") != null && xe.Attribute("id").Value.ContainsInTable(true, l.ToArray()));
                                                 if (el2.Count() > 0)
                                                 {
                                                     foreach (var xe in el2)
@@ -858,7 +855,7 @@ namespace System.Windows.Forms
                             {
                                 case MergeDirection.Horizontal:
                                     {
-                                        int rowIndex = el.GetRowIndex();
+                                        int rowIndex = GetTableRowIndex(cell as mshtml.IHTMLElement);
                                         mshtml.IHTMLTableRow row = GetRow(table, rowIndex);
                                         if (row == null)
                                         {
@@ -866,7 +863,6 @@ namespace System.Windows.Forms
                                         }
                                         if (row != null)
                                         {
-                                            int colIndex = cell.GetColIndex();
                                             int colsCount = row.GetColumnsCount();
                                             // Nothing is merged when the cell already spans the
                                             // whole row width.
@@ -874,19 +870,23 @@ namespace System.Windows.Forms
                                             {
                                                 return;
                                             }
-                                            if (colIndex + 1 <= colsCount)
+                                            if (cell.cellIndex + 1 < Row_GetCellCount(row))
                                             {
                                                 try
                                                 {
                                                     // Removes the neighbouring cell so the widened cell
-                                                    // takes its place. If the call throws, the cell at
-                                                    // colIndex is removed instead.
-                                                    row.deleteCell(colIndex + 1);
+                                                    // takes its place. If the call throws, nothing is
+                                                    // merged.
+                                                    row.deleteCell(cell.cellIndex + 1);
                                                 }
                                                 catch
                                                 {
-                                                    row.deleteCell(colIndex);
+                                                    return;
                                                 }
+                                            }
+                                            else
+                                            {
+                                                return;
                                             }
                                         }
                                         // colSpan 0 is treated as 1, so the first merge always
@@ -906,11 +906,11 @@ namespace System.Windows.Forms
                                             mshtml.IHTMLTableRow row2 = GetRow(table, rowindex + 1);
                                             if (row2 != null)
                                             {
-                                                int maxind = row2.GetColumnsCount();
-                                                // An index past the next row's width is clamped to
-                                                // its last cell. The cell at that position in the
+                                                int maxind = Row_GetCellCount(row2);
+                                                // An index past the next row's last cell is clamped to
+                                                // that cell. The cell at that position in the
                                                 // next row is removed, and its content is lost.
-                                                if (index > maxind)
+                                                if (index >= maxind)
                                                 {
                                                     index = maxind - 1;
                                                 }
@@ -1170,6 +1170,26 @@ namespace System.Windows.Forms
             return rows.item(o, o) as mshtml.IHTMLTableRow;
         }
 
+        private static int GetTableRowIndex(mshtml.IHTMLElement el)
+        {
+            mshtml.IHTMLTableRow row = (el as mshtml.IHTMLTableRow) ?? (FindParent(el, "TR") as mshtml.IHTMLTableRow);
+            return row != null ? row.rowIndex : -1;
+        }
+
+        private static IHTMLTableCell Row_GetCellAtCol(IHTMLTableRow row, int colindex)
+        {
+            int current = 0;
+            foreach (IHTMLTableCell c in row.cells)
+            {
+                current += (c.colSpan > 0 ? c.colSpan : 1);
+                if (colindex < current)
+                {
+                    return c;
+                }
+            }
+            return null;
+        }
+
         private static mshtml.IHTMLTableRow GetRow(mshtml.IHTMLTableCell cell)
         {
             mshtml.IHTMLElement currentElement = cell as mshtml.IHTMLElement;
@@ -1196,7 +1216,7 @@ namespace System.Windows.Forms
 
         /// <summary>
         /// Walks rows by collection index until GetRow returns null. In each row it removes the
-        /// cell at position colindex in the cells collection.
+        /// cell covering visual column colindex, or narrows it when it spans more columns.
         /// </summary>
         private static void DeleteCol(IHTMLTable table, int colindex)
         {
@@ -1209,7 +1229,12 @@ namespace System.Windows.Forms
                 {
                     break;
                 }
-                IHTMLTableCell cell = Row_GetCell(row, colindex);
+                IHTMLTableCell cell = Row_GetCellAtCol(row, colindex);
+                if (cell != null && cell.colSpan > 1)
+                {
+                    cell.colSpan -= 1;
+                    cell = null;
+                }
                 if (cell != null)
                 {
                     RemoveNode(cell as IHTMLElement, true);
