@@ -62,6 +62,12 @@ namespace mshtml
         object width { get; set; }
     }
 
+    public interface IHTMLControlRange
+    {
+        int length { get; }
+        IHTMLElement item(int index);
+    }
+
     public interface IHTMLTxtRange
     {
         string text { get; set; }

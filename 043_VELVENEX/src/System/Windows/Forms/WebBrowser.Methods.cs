@@ -327,8 +327,14 @@ namespace System.Windows.Forms
             var selection = Selection(editor);
             if (selection != null)
             {
-                // Non-null only when the selection's range is itself an image element.
-                return selection.createRange() as IHTMLImgElement;
+                // Non-null only when the selection's range is, or holds first, an image element.
+                var created = selection.createRange();
+                var controlRange = created as IHTMLControlRange;
+                if (controlRange != null && controlRange.length > 0)
+                {
+                    return controlRange.item(0) as IHTMLImgElement;
+                }
+                return created as IHTMLImgElement;
             }
             return null;
         }
@@ -658,6 +664,27 @@ namespace System.Windows.Forms
                                     if (winResult != null)
                                     {
                                         bFind = true;
+                                    }
+                                }
+                                else
+                                {
+                                    // A first search from the top keeps looking for later matches
+                                    // until one lies inside the allowed sections.
+                                    while (!bFind)
+                                    {
+                                        m_FindTextRange.collapse(false);
+                                        if (!m_FindTextRange.findText(text, totalLength, flag))
+                                        {
+                                            break;
+                                        }
+                                        result = FindParentElementByClassName(m_FindTextRange, true, "text", "podstawa-prawna", "preambula", "tytul", "srodtytul", "blok", "fragment", "td");
+                                        if (result != null && result.Element != null)
+                                        {
+                                            bFind = true;
+                                            m_FindTextRange.select();
+                                            m_FindTextRange.scrollIntoView(true);
+                                            m_LastText = text;
+                                        }
                                     }
                                 }
 
