@@ -13,6 +13,7 @@ using VELVENEX.Configuration;
 using Solmeren.Common;
 using Solmeren.CommonClasses;
 using System.Reflection;
+using System.Security;
 
 namespace System.Xml
 {
@@ -357,14 +358,14 @@ namespace System.Xml
 
                         _text += "</strong>";
 
-                        _text += result.First().VELVENEX_InnerText();
+                        _text += SecurityElement.Escape(result.First().VELVENEX_InnerText());
 
-                        _text +=string.Format(" - <strong>{0}</strong>", ex.Attribute("przypis").Value);
+                        _text +=string.Format(" - <strong>{0}</strong>", SecurityElement.Escape(ex.Attribute("przypis").Value));
 
-                        // The note text is built as markup and parsed. A body containing "<" or
-                        // "&" makes Parse throw, which also ends the loop through the outer catch.
+                        // The note text is built as markup and parsed. The body and attribute
+                        // values are escaped before they are placed in the markup.
                         var element = XElement.Parse(string.Format(
-                            "<span class=\"przypis\" id=\"{0}\"><span class=\"nrl\" id=\"{1}\" style=\"color: red; font-weight: bold;\">{2})</span><span class=\"text\" id=\"{3}\">{4}</span></span>", ex.Attribute("przypis-id").Value, StringExtensions.GenerateId(), ex.Attribute("nr").Value, StringExtensions.GenerateId(), _text));
+                            "<span class=\"przypis\" id=\"{0}\"><span class=\"nrl\" id=\"{1}\" style=\"color: red; font-weight: bold;\">{2})</span><span class=\"text\" id=\"{3}\">{4}</span></span>", SecurityElement.Escape(ex.Attribute("przypis-id").Value), StringExtensions.GenerateId(), SecurityElement.Escape(ex.Attribute("nr").Value), StringExtensions.GenerateId(), _text));
 
                         ex.ReplaceWith(element);
                     }
@@ -385,10 +386,10 @@ namespace System.Xml
         {
             try
             {
-                // ReplaceWith while enumerating Elements() can end the loop early, because the
-                // replaced element loses its sibling link. Siblings after a replacement may then
-                // be left unprocessed.
-                foreach (XElement element in node.Elements())
+                // The children are copied into an array first, because ReplaceWith while
+                // enumerating Elements() would end the loop early, as the replaced element loses
+                // its sibling link.
+                foreach (XElement element in node.Elements().ToArray())
                 {
                     element.VELVENEX_RenameAnyElement("wytluszczenie", "strong");
                     element.VELVENEX_RenameAnyElement("kursywa", "i");
