@@ -605,9 +605,15 @@ namespace VELVENEX.Project.Zipx
                 legislativeBodyData2Value = legislativeBody.NameNominative;
             }
 
-            // getTempFileName also sets ProjectDir; a caller-given name leaves ProjectDir null,
-            // which the Extract call then receives.
+            // getTempFileName also sets ProjectDir; a caller-given name gets a fresh folder under
+            // the VELVENEX temp directory.
             OriginalFileName = originalFileName == null ? getTempFileName() : originalFileName;
+
+            if (ProjectDir == null)
+            {
+                ProjectDir = Path.Combine(Path.Combine(Path.GetTempPath(), "VELVENEX"), string.Empty.GenerateId());
+                Directory.CreateDirectory(ProjectDir);
+            }
             ZipxFile = ZipxController.Create(
                 LegalActController.CreateLegalActMark(
                     LegalActType.ustawa,
