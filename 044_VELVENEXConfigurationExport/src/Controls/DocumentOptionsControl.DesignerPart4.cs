@@ -80,6 +80,7 @@ namespace VELVENEX.Configuration.Export.Controls
 			this.LegalActHeader_DateEmptySpace.ShowToolTips = false;
 			this.LegalActHeader_DateEmptySpace.Size = new System.Drawing.Size(132, 20);
 			this.LegalActHeader_DateEmptySpace.TabIndex = 4;
+			this.LegalActHeader_DateEmptySpace.EditValueChanged += new System.EventHandler(this.OnEditValueChanged);
 			// 
 			// LegalActHeader_DateEmptySpaceCount
 			// 
@@ -97,6 +98,7 @@ namespace VELVENEX.Configuration.Export.Controls
 			this.LegalActHeader_DateEmptySpaceCount.Properties.SpinStyle = DevExpress.XtraEditors.Controls.SpinStyles.Vertical;
 			this.LegalActHeader_DateEmptySpaceCount.Size = new System.Drawing.Size(55, 20);
 			this.LegalActHeader_DateEmptySpaceCount.TabIndex = 5;
+			this.LegalActHeader_DateEmptySpaceCount.EditValueChanged += new System.EventHandler(this.OnEditValueChanged);
 			// 
 			// labelControl79
 			// 
