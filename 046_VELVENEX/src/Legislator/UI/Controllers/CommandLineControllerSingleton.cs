@@ -489,9 +489,8 @@ namespace Legislator.UI.Controllers
 
         /// <summary>
         /// Starts Legislator.exe from the entry assembly's folder with the given arguments joined
-        /// by spaces. Only arguments that are existing file paths get quoted, so a non-file
-        /// argument containing spaces reaches the new process split into several. Nothing happens
-        /// when the exe is missing.
+        /// by spaces. Arguments that are existing file paths or contain spaces get quoted, so each
+        /// reaches the new process as one argument. Nothing happens when the exe is missing.
         /// </summary>
         public void RunLegislatorExe(params string[] args)
         {
@@ -501,7 +500,7 @@ namespace Legislator.UI.Controllers
             {
                 foreach (string arg in args)
                 {
-                    if (File.Exists(arg))
+                    if (File.Exists(arg) || arg.Contains(" "))
                     {
                         argsString += "\"" + arg + "\"" + " ";
                     }
@@ -1120,10 +1119,9 @@ namespace Legislator.UI.Controllers
         #region Form_ZipxLoadedCompleted
         /// <summary>
         /// Runs when an editor opened for block or sign has finished loading. The work is
-        /// marshalled onto the main form's thread. The first branch fires whenever the existing
-        /// file is present, so in practice it always signs with the number and date. The
-        /// SignDocument and BlockDocument branches are reached only when that file is missing, and
-        /// they repeat the same file check, so they never run.
+        /// marshalled onto the main form's thread. The first branch signs with the number and date
+        /// when signing is requested and a number is given. Otherwise the SignDocument branch signs
+        /// plainly and the BlockDocument branch blocks the document.
         /// </summary>
         private void Form_ZipxLoadedCompleted(object sender, EventArgs e)
         {
@@ -1137,7 +1135,7 @@ namespace Legislator.UI.Controllers
                 (mdiParent as Form).SafeInvoke(x =>
                 {
                     var form = sender as EditorForm;
-                    if (form.IsNotNull() && commandLineFile.ExistingFilePath.FileExists())
+                    if (form.IsNotNull() && commandLineFile.SignDocument && commandLineFile.DocumentNumber.IsNotNullOrEmpty() && commandLineFile.ExistingFilePath.FileExists())
                     {
                         form.Sign(commandLineFile.DocumentNumber, commandLineFile.DocumentDate, false, false);
                     }
