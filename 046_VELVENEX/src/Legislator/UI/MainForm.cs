@@ -990,7 +990,7 @@ namespace Legislator.UI
         {
           System.IO.DirectoryInfo tmpinfo = new DirectoryInfo(ConfigFileController.TempDirectory);
           foreach (var toDelete in tmpinfo.GetDirectories())
-            if (!dir.Contains("Magic!@#$"))
+            if (!toDelete.FullName.Contains("Magic!@#$"))
               ApplicationErrorHandlingController.Instance.DeleteTempDirectory(toDelete.FullName);
         }
         else
