@@ -782,6 +782,8 @@ namespace VELVENEX.UI.Forms {
               VelvenexMessageBox.ShowWarning("Wpisane hasło nie jest poprawne!");
               return;
             }
+          } else {
+            return;
           }
         }
         showFileLoadText("Trwa ładowanie opcji programu...");
