@@ -181,7 +181,10 @@ namespace VELVENEX.UI {
             if (f2.AbortLoad) {
               f2.Close();
             }
-            ((RibbonForm)this).Ribbon.SelectedPage = (this.ActiveMdiChild as ILegalDocument).Ribbon.Pages[0];
+            ILegalDocument legalDocument = this.ActiveMdiChild as ILegalDocument;
+            if (legalDocument != null) {
+              ((RibbonForm)this).Ribbon.SelectedPage = legalDocument.Ribbon.Pages[0];
+            }
           }
         }
       } finally {
