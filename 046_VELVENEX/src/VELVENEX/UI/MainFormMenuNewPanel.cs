@@ -121,7 +121,7 @@ namespace VELVENEX.UI
         {
             // Clear only removes controls without disposing them, so the template buttons are
             // disposed first.
-            foreach (object c in flowPanel.Controls)
+            foreach (object c in flowPanel.Controls.Cast<object>().ToList())
             {
                 if (c is AppMenuButton)
                 {
