@@ -509,9 +509,17 @@ namespace VELVENEX.UI
             }
             catch (Exception exception)
             {
-                // After an error, e.Cancel keeps the value it had so far, so a close that was not
-                // cancelled still proceeds into the cleanup below.
+                // After an error while saving (IsClosing was set for the save), closing is
+                // cancelled so that unsaved changes are kept, and listeners are told that the
+                // application close was stopped.
                 DevExpress.XtraEditors.VelvenexMessageBox.ShowException(exception, "Błąd podczas zamykania projektu.\r\n\r\nOpis błędu:\r\n" + exception.Message);
+                if (this.IsClosing)
+                {
+                    this.IsClosing = false;
+                    e.Cancel = true;
+                    if (this.AppCloseStateChanged != null)
+                        this.AppCloseStateChanged(this, new AppCloseStateEventArgs(false, false));
+                }
             }
             finally
             {
@@ -705,13 +713,23 @@ namespace VELVENEX.UI
             // The already open package of the project is preferred; the target file is opened only
             // when the project has none.
             Solmeren.Zipx.Package.IZipxFile zipx = CurrentProject != null && CurrentProject.ZipxFile != null ? CurrentProject.ZipxFile : null;
+            bool openedHere = false;
             if (zipx == null)
+            {
                 zipx = ZipxController.Open(dialogResult.FileName);
+                openedHere = zipx != null;
+            }
 
             // For a signed package, its properties are written to the new file name before the
             // project data is written.
             if (zipx != null && zipx.IsSigned)
                 zipx.SaveProperties(dialogResult.FileName);
+
+            if (openedHere)
+            {
+                zipx.Close(true);
+                zipx.Dispose();
+            }
 
             WriteLapxFileData(dialogResult.FileName);
 
