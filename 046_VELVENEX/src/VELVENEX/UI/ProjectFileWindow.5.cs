@@ -674,17 +674,23 @@ namespace VELVENEX.UI
                     }
                     break;
                 case ProjectControlTabs.TjHistoryEditor:
-                    // Unlike the Editor branch, ViewerTj is used here without a null check.
-                    if (btnPreview_ShowFindToolbar.Down)
-                        ProjectControl.ViewerTj.ShowFindToolbar();
-                    else
-                        ProjectControl.ViewerTj.HideToolbars();
+                    // As in the Editor branch, ViewerTj is used only when it is not null.
+                    if (ProjectControl.ViewerTj != null)
+                    {
+                        if (btnPreview_ShowFindToolbar.Down)
+                            ProjectControl.ViewerTj.ShowFindToolbar();
+                        else
+                            ProjectControl.ViewerTj.HideToolbars();
+                    }
                     break;
                 case ProjectControlTabs.ThHistoryEditor:
-                    if (btnPreview_ShowFindToolbar.Down)
-                        ProjectControl.ViewerTh.ShowFindToolbar();
-                    else
-                        ProjectControl.ViewerTh.HideToolbars();
+                    if (ProjectControl.ViewerTh != null)
+                    {
+                        if (btnPreview_ShowFindToolbar.Down)
+                            ProjectControl.ViewerTh.ShowFindToolbar();
+                        else
+                            ProjectControl.ViewerTh.HideToolbars();
+                    }
                     break;
             }
         }
