@@ -502,14 +502,13 @@ namespace VELVENEX.UI
         private static bool Sign(ProjectFileWindow frm)
         {
             bool result = false;
+            // IsSiging is read from a static method, so it is shared by every window in the
+            // process. Signing, NORDARIA export and signature removal all test it, so none of them
+            // can start while another is running.
+            if (IsSiging)
+                return result;
             try
             {
-                // IsSiging is read from a static method, so it is shared by every window in the
-                // process. Signing, NORDARIA export and signature removal all test it, so none of them
-                // can start while another is running.
-                if (IsSiging)
-                    return result;
-
                 Solmeren.Common.Utils.ClearMemory();
                 IsSiging = true;
 
@@ -806,13 +805,17 @@ namespace VELVENEX.UI
                 {
                     doNotRefreshRibbon = true;
                     // A null result means nothing was saved and the window stays as it is.
-                    // Otherwise this window is aborted and the saved file is loaded again through
-                    // the main form.
+                    // Otherwise, when hosted by MainForm, this window is aborted and the saved file
+                    // is loaded again through the main form.
                     var saveToFile = RemoveSignatures();
                     if (saveToFile != null)
                     {
-                        AbortNow();
-                        (MainForm as MainForm).LoadLapxFile(saveToFile);
+                        var mainForm = MainForm as MainForm;
+                        if (mainForm != null)
+                        {
+                            AbortNow();
+                            mainForm.LoadLapxFile(saveToFile);
+                        }
                     }
                 }
             }
