@@ -451,9 +451,10 @@ namespace VELVENEX.UI
                 {
                     if (this.MainForm.FaqData == null)
                     {
-                        this.MainForm.FaqData = new System.Collections.Generic.List<VELVENEX.BlogEngine.Post>();
-                        this.MainForm.FaqData.AddRange(BlogController.GetPosts(proxy));
-                        this.MainForm.FaqData.AddRange(BlogController.GetImportant(proxy));
+                        var faqData = new System.Collections.Generic.List<VELVENEX.BlogEngine.Post>();
+                        faqData.AddRange(BlogController.GetPosts(proxy));
+                        faqData.AddRange(BlogController.GetImportant(proxy));
+                        this.MainForm.FaqData = faqData;
                         e.Result = true;
                     }
                 }
