@@ -157,10 +157,10 @@ namespace VELVENEX.Editor.Plugins.Core.API
                                     {
                                         if (parametersInfo.Length != parameters.Length)
                                         {
-                                            // Covers a params-array last parameter of exactly the
-                                            // same array type: the whole argument array is wrapped
-                                            // and passed as that one argument.
-                                            if (parametersInfo.Length != 0 && parameters.GetType().IsArray && parametersInfo[parametersInfo.Length - 1].ParameterType.IsArray && parametersInfo[parametersInfo.Length - 1].ParameterType == parameters.GetType())
+                                            // Covers a method whose only parameter is a params array
+                                            // of exactly the same array type: the whole argument
+                                            // array is wrapped and passed as that one argument.
+                                            if (parametersInfo.Length == 1 && parameters.GetType().IsArray && parametersInfo[parametersInfo.Length - 1].ParameterType.IsArray && parametersInfo[parametersInfo.Length - 1].ParameterType == parameters.GetType())
                                                 return mi.Invoke(null, new object[] { parameters });
                                             else if (parametersInfo.Length > parameters.Length)
                                             {
@@ -223,10 +223,9 @@ namespace VELVENEX.Editor.Plugins.Core.API
                                                         if (!verificationSuccess && isInInheritanceHierarchy(type2, parametersInfo[i].ParameterType))
                                                         {
                                                             verificationSuccess = true;
-                                                            // This break leaves the argument loop at the first
-                                                            // base-class match, so later arguments are not
-                                                            // checked.
-                                                            break;
+                                                            // A base-class match moves on to check the next
+                                                            // argument.
+                                                            continue;
                                                         }
 
                                                         if (!verificationSuccess)
