@@ -95,9 +95,9 @@ namespace VELVENEX.Editor.Plugins.Core.API
                                                 if (!verificationSuccess && getBaseType(type2, parametersInfo[i].ParameterType))
                                                 {
                                                     verificationSuccess = true;
-                                                    // As in Invoker, the first base-class match stops
-                                                    // the argument check early.
-                                                    break;
+                                                    // A base-class match moves on to the next
+                                                    // argument.
+                                                    continue;
                                                 }
 
                                                 if (!verificationSuccess)
