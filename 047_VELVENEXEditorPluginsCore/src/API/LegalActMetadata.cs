@@ -134,9 +134,10 @@ namespace VELVENEX.Editor.Plugins.Core.API
             else if (IsFrozen)
                 output += " (Zablokowany)";
             output += " Autor: ";
-            // Authors is null until set, in which case this loop throws.
-            foreach (var author in Authors)
-                output += author.NameNominative + " ";
+            // Authors is null until set, in which case no author is listed.
+            if (Authors != null)
+                foreach (var author in Authors)
+                    output += author.NameNominative + " ";
             return output;
         }
 
