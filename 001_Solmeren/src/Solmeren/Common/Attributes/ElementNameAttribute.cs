@@ -79,7 +79,7 @@ namespace Solmeren.Common.Attributes
                 {
                     foreach (Type type in types)
                     {
-                        if (type.IsClass && !type.IsAbstract)
+                        if (type != null && type.IsClass && !type.IsAbstract)
                         {
                             try
                             {
