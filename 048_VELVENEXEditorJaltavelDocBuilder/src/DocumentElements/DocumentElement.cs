@@ -171,6 +171,8 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements
                     if (e.Name.LocalName == "komorka")
                     {
                         removePageBreakFromDescendingNodes(node);
+                        if ((node as XElement).Name.LocalName == "podzial-strony")
+                            continue;
                     }
                     ExecuteElement(node as XElement);
                 }
@@ -443,8 +445,8 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements
                         if (p.IsNotNull())
                         {
                             var keep = false;
-                            // Nodes are matched by their serialized text. This scan does not stop
-                            // at the first match, so the last node after the match wins.
+                            // Nodes are matched by their serialized text. This scan stops at the
+                            // first node after the match.
                             foreach (var item in p.Nodes())
                             {
                                 if (item.ToString() == e.ToString())
@@ -452,6 +454,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements
                                 else if (keep)
                                 {
                                     nextNode = item;
+                                    break;
                                 }
                             }
                         }
@@ -673,7 +676,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements
                     if (p.IsNotNull())
                     {
                         var keep = false;
-                        // Unlike the scan in addScriptSpace, this one stops at the first node
+                        // Like the scan in addScriptSpace, this one stops at the first node
                         // after the match.
                         foreach (var item in p.Nodes())
                         {
@@ -756,7 +759,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements
 
         private void removePageBreakFromDescendingNodes(XNode node)
         {
-            var pageBreaks = (node as XElement).DescendantsAndSelf().Where(ee => ee.Name.LocalName == "podzial-strony");
+            var pageBreaks = (node as XElement).DescendantsAndSelf().Where(ee => ee.Name.LocalName == "podzial-strony" && ee.Parent != null);
             if (pageBreaks.IsNotNull() && pageBreaks.Count() > 0)
             {
                 pageBreaks.Remove();
@@ -971,6 +974,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements
                         else
                         {
                             node = prevNode;
+                            name = string.Empty;
                             continue;
                         }
                     }
