@@ -62,7 +62,8 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.A
 					Builder.Write(islandAnchorInfo);
 					// Alignment and bold are reset after writing so the following content is not
 					// right-aligned or bold.
-					illandAnchor.ParagraphFormat.Alignment = Aspose.Words.ParagraphAlignment.Left;
+					Builder.InsertParagraph();
+					Builder.ParagraphFormat.Alignment = Aspose.Words.ParagraphAlignment.Left;
 					Builder.Font.Bold = false;
 					return this;
 				}
