@@ -122,6 +122,11 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 
                 foreach (var cell in row)
                 {
+                    if (cell.IsNull())
+                    {
+                        continue;
+                    }
+
                     var xcell = new XElement("td",
                         new XAttribute("ColumnSpan", cell.ColumnSpan.ToString()),
                         new XAttribute("ColumnIndex", cell.ColumnIndex),
@@ -165,8 +170,9 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
             matrix.UseBorder = e.Attribute("obramowanie").Value(BooleanValues.True.GetDescription()) == BooleanValues.True.GetDescription();
             matrix.Id = e.Attribute("id").Value();
 
-            // When e has no child elements columnsWidth keeps the widths from the previous call,
-            // which then decide AutoCellWidth below.
+            // When e has no child elements columnsWidth stays empty, so AutoCellWidth below
+            // keeps its default.
+            columnsWidth = new List<double>();
             if (e.IsNotNull() && e.HasElements)
             {
                 var tableRows = e.Elements().Where(row => row.Name.LocalName == "wiersz").ToList();
@@ -252,10 +258,11 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
                             }
                             else
                             {
-                                // Reads "scal-pionowo" from the occupying object cast to XElement;
-                                // a TableMatrixCell placed by AddCell is not an XElement, so this
-                                // cast only succeeds if the slot holds an XElement.
-                                int mergedRowsNumber = ((XElement)cellsMatrix[currentRow, index]).Attribute("scal-pionowo").Value("0").ToInt();
+                                // Reads "scal-pionowo" only when the occupying object is an XElement;
+                                // any other occupant, such as a TableMatrixCell placed by AddCell,
+                                // is simply skipped.
+                                var occupyingElement = cellsMatrix[currentRow, index] as XElement;
+                                int mergedRowsNumber = occupyingElement.IsNotNull() ? occupyingElement.Attribute("scal-pionowo").Value("0").ToInt() : 0;
                                 for (int innercount = 1; innercount < mergedRowsNumber; innercount++)
                                 {
                                     index++;
