@@ -207,16 +207,19 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 								}
 								if (run.Text.Contains("przypis;"))
 								{
-									string[] footnoteElements = run.Text.Split(';');
+									int markerStart = run.Text.IndexOf("przypis;");
+									int markerEnd = run.Text.IndexOf(')', markerStart);
+									string marker = markerEnd < 0 ? run.Text.Substring(markerStart) : run.Text.Substring(markerStart, markerEnd - markerStart + 1);
+									string[] footnoteElements = marker.Split(';');
 									// The footnote needs at least three ';'-separated parts;
 									// shorter markers are left as text.
 									if (footnoteElements != null && footnoteElements.Length > 2)
 									{
 										string referenceId = footnoteElements[1];
 										string footnoteText = footnoteElements[2].Remove(")").Trim();
-										// The marker text is cleared before the footnote is added,
-										// so only the reference mark stays in the paragraph.
-										run.Text = string.Empty;
+										// The marker text is removed before the footnote is added,
+										// so the surrounding run text stays in the paragraph.
+										run.Text = run.Text.Substring(0, markerStart) + (markerEnd < 0 ? string.Empty : run.Text.Substring(markerEnd + 1));
 										builder.MoveTo(run.ParentParagraph);
 										ReferencesUnits.Footnote.AddStandardFootnote(builder, sender, referenceId, footnoteText, FootnoteType.Footnote);
 									}
