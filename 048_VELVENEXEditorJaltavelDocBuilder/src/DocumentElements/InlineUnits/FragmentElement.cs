@@ -39,8 +39,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.InlineUnits
                 }
                 else if (GetFontItalic())
                 {
-                    // A subscript that is italic only gets the superscript-italic style.
-                    style =  JaltavelStyles.Style_IG_K_indeks_górny_i_kursywa;
+                    style =  JaltavelStyles.Style_ID_K_indeks_dolny_i_kursywa;
                 }
                 else
                 {
@@ -76,8 +75,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.InlineUnits
             }
             else if (GetFontItalic())
             {
-                // A fragment that is italic only gets the bold-italic style.
-                style = JaltavelStyles.Style_P_K_pogrubienie_kursywa;
+                style = JaltavelStyles.Style_K_kursywa;
             }
 
             // The style is chosen once and applied to every direct text node. Child elements are
