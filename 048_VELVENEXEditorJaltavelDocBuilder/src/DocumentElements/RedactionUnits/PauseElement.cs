@@ -73,14 +73,13 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.RedactionUnits
         }
 
         /// <summary>
-        /// Returns the local name of the nearest preceding sibling node, or an empty string when
-        /// there is none. A preceding text or comment node is not an XElement, so the cast yields
-        /// null and reading Name would throw.
+        /// Returns the local name of the nearest preceding sibling element, or an empty string when
+        /// there is none. Preceding text and comment nodes are not XElements and are skipped.
         /// </summary>
         private string GetPreviousElementName()
         {
             var elementName=string.Empty;
-            var xNodes= this.XmlElement.NodesBeforeSelf();
+            var xNodes= this.XmlElement.ElementsBeforeSelf();
             var nodeLastOrDefualt = xNodes.LastOrDefault();
 
             if (nodeLastOrDefualt != null)
