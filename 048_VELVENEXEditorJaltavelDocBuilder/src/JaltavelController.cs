@@ -59,11 +59,12 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder
 
                 foreach (XElement pPr in content.Descendants().Where(x => x.Name.LocalName == "pPr"))
                 {
-                    // Paragraphs with a named style lose all direct paragraph properties, so the
-                    // style alone decides their look; paragraphs without pStyle keep theirs.
+                    // Paragraphs with a named style lose their direct paragraph properties except
+                    // section properties and list numbering, so the style decides their look;
+                    // paragraphs without pStyle keep theirs.
                     if (pPr.Elements().Where(x => x.Name.LocalName == "pStyle").Count() > 0)
                     {
-                        pPr.Elements().Where(x => x.Name.LocalName != "pStyle").Remove();
+                        pPr.Elements().Where(x => x.Name.LocalName != "pStyle" && x.Name.LocalName != "sectPr" && x.Name.LocalName != "numPr").Remove();
                     }
                 } 
 
