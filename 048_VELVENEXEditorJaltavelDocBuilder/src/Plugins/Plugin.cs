@@ -251,8 +251,9 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.Plugins
                     var jaltavelBuffer = ControllerInstance.GetFile(currentDocumentPath, CONST_JALTAVEL_DOCUMENT_FILE_NAME);
                     if (jaltavelBuffer.IsNotNull())
                     {
-                        // The copy lands in the Legislator subfolder of the temp path;
-                        // File.WriteAllBytes throws if that folder does not exist yet.
+                        // The copy lands in the Legislator subfolder of the temp path,
+                        // which is created first if it does not exist yet.
+                        Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Legislator"));
                         var destinationFileName = Path.Combine(Path.GetTempPath(), @"Legislator\" + CONST_JALTAVEL_DOCUMENT_FILE_NAME);
 
                         File.WriteAllBytes(destinationFileName, jaltavelBuffer);
