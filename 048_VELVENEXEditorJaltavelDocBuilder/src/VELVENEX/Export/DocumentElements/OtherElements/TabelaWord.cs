@@ -154,7 +154,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
                 t.AllowAutoFit = false;
             }
             // A single-cell table is fitted to the page width instead of keeping fixed widths.
-            if (t.Rows.Count == 1 && t.Rows[0].Cells.Count == 1)
+            if (t != null && t.Rows.Count == 1 && t.Rows[0].Cells.Count == 1)
             {
                 t.AllowAutoFit = true;
                 t.AutoFit(Aspose.Words.Tables.AutoFitBehavior.AutoFitToWindow);
