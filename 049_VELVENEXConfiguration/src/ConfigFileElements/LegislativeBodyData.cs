@@ -128,15 +128,18 @@ namespace VELVENEX.Configuration.ConfigFileElements
                         // in the file and must match LoadAll.
                         IEnumerable<XElement> legislativeBodyElements = legislativeBodies.Elements().Where(qe =>
                             qe.Attribute("Name").Value == this.NameNominative && qe.Attribute("NameGenetive").Value == this.NameGenitive);
-                        // A new entry is written without LegalActTypes; those are stored only when
-                        // an existing entry is updated, so a first save drops them.
+                        // A new entry is written with its LegalActTypes; an empty list writes no
+                        // such element.
                         if (legislativeBodyElements.Count() == 0)
                             legislativeBodies.Add(new XElement(NAME,
                                 new XAttribute("Name", this.NameNominative),
                                 new XAttribute("NameGenetive", this.NameGenitive),
                                 new XAttribute("IsDefault", this.IsDefault),
                                 new XAttribute("IsBelongToUs", this.IsBelongToUs),
-                                new XElement("FootnoteText", new XText(this.FootnoteText))
+                                new XElement("FootnoteText", new XText(this.FootnoteText)),
+                                this.LegalActTypes.Count > 0
+                                    ? new XElement("LegalActTypes", this.LegalActTypes.Select(t => new XElement("Item", new XText(t.ToString()))))
+                                    : null
                                 ));
                         else
                         {
