@@ -206,7 +206,7 @@ namespace VELVENEX.Configuration.ConfigFileElements
 
                             // These lines assume that the Address element and the four attributes
                             // already exist; if one is missing, a NullReferenceException is thrown
-                            // and swallowed by the empty catch, and nothing is written.
+                            // to the caller, and nothing is written.
                             xProxy.Element("Address").Value = this.Address;
                             xProxy.Attribute("CustomProxy").Value = this.CustomProxy.ToString();
                             xProxy.Attribute("Local").Value = this.BypassProxyOnLocal.ToString();
@@ -246,6 +246,7 @@ namespace VELVENEX.Configuration.ConfigFileElements
             }
             catch
             {
+                throw;
             }
         }
 
