@@ -1398,15 +1398,15 @@ namespace SBASCommon
         }
 
         /// <summary>
-        /// Throws 9996 for a missing file. The file times are read as local times.
+        /// Throws 9996 for a missing file. The file times are read as UTC times.
         /// </summary>
         public virtual void GetFileOptions(String FilePath)
         {
             if (!File.Exists(FilePath))
                 throw new EElASMessageError(String.Format("The file '{0}' does not exist", FilePath), 9996, 0);
             FFileName = Path.GetFileName(FilePath);
-            FFileCreated = File.GetCreationTime(FilePath);
-            FFileModified = File.GetLastWriteTime(FilePath);
+            FFileCreated = File.GetCreationTimeUtc(FilePath);
+            FFileModified = File.GetLastWriteTimeUtc(FilePath);
             FContentType = DetectContentType();
         }
 
@@ -1416,9 +1416,9 @@ namespace SBASCommon
                 throw new EElASMessageError(String.Format("The file '{0}' does not exist", FilePath), 9996, 0);
             // Only times that were set (nonzero OLE date) are applied to the file.
             if (FFileCreated.ToOADate() != 0)
-                File.SetCreationTime(FilePath, FFileCreated);
+                File.SetCreationTimeUtc(FilePath, FFileCreated);
             if (FFileModified.ToOADate() != 0)
-                File.SetLastWriteTime(FilePath, FFileModified);
+                File.SetLastWriteTimeUtc(FilePath, FFileModified);
         }
 
         /// <summary>
