@@ -87,7 +87,7 @@ namespace SecureBlackbox.SSLSocket.Client
 		/// <summary>Destructor.</summary>
 		~ElClientSSLSocket()
 		{
-			this.Dispose(true);
+			this.Dispose(false);
 			GC.SuppressFinalize(this);
 		}
 
@@ -127,7 +127,7 @@ namespace SecureBlackbox.SSLSocket.Client
 				if (transport.Blocking)
 				{
 					int StartTime = Environment.TickCount;
-					while (!ciphersRenegotiated && !errorOccured)
+					while (!ciphersRenegotiated && !closed && !errorOccured)
 					{
 						if (transport.Poll(1000000, SelectMode.SelectRead))
 						{
@@ -611,6 +611,7 @@ namespace SecureBlackbox.SSLSocket.Client
 
 		private void OnSecureClientCloseConnection(object sender, TSBCloseReason reason)
 		{
+			this.closeReason = reason;
 			this.OnSecureCloseConnection();
 		}
 
