@@ -110,5 +110,22 @@ namespace Tests.Import
                 Assert.Equal(Enumerable.Range(1, 11).Select(n => n.ToString()), zipx.GetConfigFile<InternalRelations>().Select(r => r.Number));
             }
         }
+
+        [Fact]
+        public void ImportedWordDocumentHasItsJustificationSplitOut()
+        {
+            var doc = new Aspose.Words.Document();
+            var builder = new Aspose.Words.DocumentBuilder(doc);
+            builder.Writeln("§ 1. Uchwala się budżet gminy.");
+            builder.Writeln("Uzasadnienie");
+            builder.Writeln("Budżet jest potrzebny.");
+            string docx = Path.Combine(dir, "uchwala.docx"), path = Path.Combine(dir, "uchwala.zipx");
+            doc.Save(docx, Aspose.Words.SaveFormat.Docx);
+
+            VELVENEX.Export.WordImport.Instance.CreateZipxFromWordDocument(docx, path);
+
+            using (var zipx = ZipxFileController.Open(path))
+                Assert.Equal(InternalRelationType.Justification, zipx.GetConfigFile<InternalRelations>().Single().RelationType);
+        }
     }
 }
