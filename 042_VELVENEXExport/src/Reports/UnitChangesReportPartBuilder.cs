@@ -550,7 +550,7 @@ namespace VELVENEX.Export.Reports
                     }
 
                     // A modified change gets its own "Rozpoczęto edycję" row, which is ended here.
-                    // If RTF text follows, the next row again needs a vertically merged first
+                    // If a content row follows, the next row again needs a vertically merged first
                     // cell.
                     if (change.Modified)
                     {
@@ -596,7 +596,7 @@ namespace VELVENEX.Export.Reports
 
                         Builder.EndRow();
                         
-                        if(change.RtfText.IsNotNullOrEmpty())
+                        if(change.Status != 0 || change.RtfText.IsNotNullOrEmpty())
                         {
                             InsertVerticalMergeEmptyCell();
                         }
