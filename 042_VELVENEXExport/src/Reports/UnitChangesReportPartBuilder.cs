@@ -846,7 +846,7 @@ namespace VELVENEX.Export.Reports
                     {
                         Builder.Font.Italic = true;
                         Builder.Write("treść usunięto");
-                        var lastUnit = UnitTextCells.LastOrDefault();
+                        var lastUnit = UnitTextCells?.LastOrDefault();
                         if (lastUnit.IsNotNull())
                         {
                             lastUnit.Nodes.Add(node);
@@ -858,7 +858,7 @@ namespace VELVENEX.Export.Reports
                     // " (występuje w komórce tabeli)" is appended to its last run.
                     if(unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Zalacznik && text.Contains("\a"))
                     {
-                        var lastUnit = UnitTextCells.LastOrDefault();
+                        var lastUnit = UnitTextCells?.LastOrDefault();
                         if(lastUnit.IsNotNull() && !lastUnit.UnitInCell)
                         {
                             lastUnit.UnitInCell = true;
