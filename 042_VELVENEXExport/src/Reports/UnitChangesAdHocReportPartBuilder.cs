@@ -508,6 +508,7 @@ namespace VELVENEX.Export.Reports
 						Builder.Font.ClearFormatting();
 						var usr = change.Users.Where(x => x.Key.Equals(change_.AuthorKey)).FirstOrDefault();
 						Builder.Write(change_.Date.ToShortDateTimeStringPL() + (usr.IsNotNull() ? " przez " + usr.ToString() : string.Empty));
+						end = true;
 						Builder.EndRow();
 						// The edit row has already ended. When a result row follows, the next row needs
 						// its own merged first cell to stay in the label's column.
@@ -636,7 +637,7 @@ namespace VELVENEX.Export.Reports
 						Builder.EndRow();
 					}
 				}
-				// When no result row was ended, the row opened by the label cell is still open.
+				// When no row was ended, the row opened by the label cell is still open.
 				// Two empty cells fill it so it matches the three-column layout before EndRow.
 				if(!end)
 				{
