@@ -92,9 +92,9 @@ namespace VELVENEX.Export.Reports
 				// next version starts.
 				var table = Builder.StartTable();
 
-				table.SetBorders(LineStyle.Single, 0.5, Color.Black);
-
 				var cell = Builder.InsertCell();
+				// Table-wide borders need a row in the table, so they are set after its first cell.
+				table.SetBorders(LineStyle.Single, 0.5, Color.Black);
 				cell.CellFormat.PreferredWidth = PreferredWidth.Auto;
 				cell.CellFormat.HorizontalMerge = CellMerge.First;
 				cell.CellFormat.Shading.BackgroundPatternColor = Color.Red;
