@@ -323,6 +323,50 @@ namespace Tests.Core
         }
 
         /// <summary>
+        /// The text of the report's part "Historia procedowania wg jednostek redakcyjnych".
+        /// </summary>
+        private static string UnitChangesReport(ZipxConfiguration conf)
+        {
+            var builder = new Aspose.Words.DocumentBuilder(new Aspose.Words.Document());
+            var type = typeof(TrackingChangesReportController).Assembly.GetType("VELVENEX.Export.Reports.UnitChangesReportPartBuilder");
+            ((IReportPartBuilder)Activator.CreateInstance(type)).Render(builder, conf);
+            return builder.Document.GetText();
+        }
+
+        [Fact]
+        public void TheChangeHistoryListsADecidedChangeWhoseProposerIsNotAmongTheRecordedUsers()
+        {
+            ZipxConfiguration conf;
+            using (var editor = OpenTrackedAct(Path.Combine(dir, "akt.zipx"), out conf))
+            {
+                TwoUsersEdit(config, editor, conf);
+            }
+            Decide(conf.UnitTrackingChanges.SelectMany(x => x.Changes).Single(x => x.Added), UnitTrackingChangeStatus.Accepted, "Bogdan Nowak", null, null);
+            conf.UnitTrackingChanges.UsersChanges.RemoveAll(x => x.Key == "Anna Kowalska");
+
+            string text = UnitChangesReport(conf);
+            Assert.Contains("zaproponował dodanie treści.", text);
+            Assert.Contains("Bogdan Nowak (sekretarz, ) zaakceptował(a) poprawkę dnia", text);
+        }
+
+        [Fact]
+        public void TheChangeHistoryShowsAParagraphWhoseOwnWordingIsStruckOutBeforeItsSubsection()
+        {
+            ZipxConfiguration conf;
+            using (var editor = OpenTrackedAct(Path.Combine(dir, "akt.zipx"), out conf))
+            {
+                config.EditorSettings.UserName = "Bogdan Nowak";
+                editor.MarkAsDeleted(editor.Document.FindAll("Rada gminy ustala opłaty.", SearchOptions.None)[0]);
+                editor.MarkAsDeleted(editor.Document.FindAll("podlega", SearchOptions.None)[0]);
+                conf.UnitTrackingChanges.AddChanges(editor.GetXml(false), null, User(config, editor));
+            }
+
+            string text = UnitChangesReport(conf);
+            Assert.Contains("treść usunięto", text);
+            Assert.Contains("Jednostka:\a§ 1 ust. 2", text);
+        }
+
+        /// <summary>
         /// A decision as the editor window records it on a change.
         /// </summary>
         private static void Decide(UnitTrackingChangeItem change, UnitTrackingChangeStatus status, string user, string acceptanceType, string cause)
