@@ -897,8 +897,9 @@ namespace System.Windows.Forms
                                 case MergeDirection.Vertical:
                                     {
                                         int index = cell.GetColIndex();
-                                        int rowindex = el.GetRowIndex();
-                                        // rowindex is the span-adjusted value from GetRowIndex.
+                                        // rowindex is the last row the cell spans, as a position in
+                                        // the table's rows collection.
+                                        int rowindex = GetTableRowIndex(cell as mshtml.IHTMLElement) + (cell.rowSpan > 1 ? cell.rowSpan - 1 : 0);
                                         // GetRow returns null past the last row, and then no cell
                                         // is deleted below.
                                         if (rowindex + 1 <= table.rows.length)
