@@ -352,6 +352,24 @@ namespace Tests.MainProgram
         }
 
         [Fact]
+        public void ACommandFileAskingOnlyToBlockBlocksTheDocument()
+        {
+            string path = Tests.EditorWindow.EditorWindowSandbox.CreatePackage(Path.Combine(dir, "akt.zipx"), "w sprawie budżetu gminy\r\n§ 1. Uchwala się budżet gminy Testowo.", Tests.EditorWindow.EditorWindowSandbox.SaveFormatting);
+            string command = Path.Combine(dir, "polecenie.xml");
+            using (var controller = new VELVENEX.UI.CommandLine.CommandLineFileController(null))
+                controller.SaveCommandLineFile(new VELVENEX.UI.CommandLine.Model.CommandLineFile { BlockDocument = true, ExistingFilePath = path }, command);
+
+            CloseDialogOf(() => form.CommandLineController.ExecuteCommandLineFile(command, form, out _));
+            form.CommandLineController.CurrentCommandLineFile = null;
+
+            using (var zipx = Solmeren.Zipx.ZipxFileController.Open(path))
+            {
+                Assert.True(zipx.IsFrozen);
+                Assert.False(zipx.IsSigned);
+            }
+        }
+
+        [Fact]
         public void CloseAllClosesEveryDocument()
         {
             new Form() { MdiParent = form, Text = "akt 1" }.Show();
