@@ -101,6 +101,16 @@ namespace Tests.Jaltavel
             Assert.Contains(paragraphs, p => p.Text == $"z dnia .................... {DateTime.Now.Year} r.");
         }
 
+        // a cell merged down over a row of one empty cell, and a page break inside a cell, keep the table
+        [Fact]
+        public void TableWithCellMergedDownOverEmptyRowAndPageBreakInCellIsWritten()
+        {
+            var paragraphs = Build(@"<akt><metryka opis-typu='Uchwała' data='2024-03-14T00:00:00Z'><tytul>w sprawie opłat</tytul></metryka>
+  <tabela><wiersz><komorka scal-pionowo='2'>Opłata<podzial-strony/></komorka><komorka>10 zł</komorka></wiersz><wiersz><komorka/></wiersz></tabela></akt>");
+
+            Assert.Equal(new[] { "Opłata", "10 zł" }, paragraphs.Where(p => p.InTable && p.Text != "").Select(p => p.Text).ToArray());
+        }
+
         [Fact]
         public void BuilderRefusesMissingActXml()
         {
