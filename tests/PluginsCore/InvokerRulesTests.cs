@@ -15,6 +15,8 @@ namespace Tests.PluginsCore
             public string Call(string text) { return "string:" + text; }
             public string Call(int number) { return "int:" + number; }
             public string Call(Mode mode) { return "mode:" + mode; }
+            public string Pair(System.Exception error, int number) { return "int:" + number; }
+            public string Pair(System.Exception error, string text) { return "string:" + text; }
             protected string Hidden() { return "hidden"; }
             protected string Secret { get { return "secret"; } }
         }
@@ -28,6 +30,13 @@ namespace Tests.PluginsCore
                 Assert.Equal("int:2", invoker.InvokeMethod<string>(new Target(), "Call", 2));
                 Assert.Equal("mode:Second", invoker.InvokeMethod<string>(new Target(), "Call", Mode.Second));
             }
+        }
+
+        [Fact]
+        public void ArgumentsAfterOneMatchedThroughItsBaseClassAreChecked()
+        {
+            using (var invoker = new InvokerBase())
+                Assert.Equal("string:a", invoker.InvokeMethod(new Target(), "Pair", new System.ArgumentException(), "a"));
         }
 
         [Fact]
