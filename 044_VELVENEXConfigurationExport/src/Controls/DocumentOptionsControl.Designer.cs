@@ -739,6 +739,7 @@ namespace VELVENEX.Configuration.Export.Controls
             this.Footer_ShowPageTotalText.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Far;
             this.Footer_ShowPageTotalText.Size = new System.Drawing.Size(260, 19);
             this.Footer_ShowPageTotalText.TabIndex = 89;
+            this.Footer_ShowPageTotalText.EditValueChanged += new System.EventHandler(this.OnEditValueChanged);
             // 
             // Footer_RestartPageNumberingForAttachments
             // 
