@@ -83,6 +83,20 @@ namespace Tests.EditorWindow
         }
 
         [Fact]
+        public void ZapiszKeepsTheSpaceBetweenTwoNonBreakingSpaces()
+        {
+            InEditor(CreatePackage("§ 1. Uchwala się\u00A0 \u00A0budżet gminy."), form =>
+            {
+                XElement structure = null;
+                form.XmlChanged += (sender, e) => structure = e.Entity;
+                RibbonItem(form, "Zapisz").PerformClick();
+
+                // the non-breaking spaces are empty elements, so without the space the words run together
+                Assert.Equal(" Uchwala się budżet gminy.", structure.Descendants().Single(x => x.Name.LocalName == "paragraf").Value);
+            });
+        }
+
+        [Fact]
         public void ZaznaczWszystkoSelectsTheWholeText()
         {
             InEditor(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
