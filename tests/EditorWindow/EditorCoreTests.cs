@@ -97,6 +97,19 @@ namespace Tests.EditorWindow
         }
 
         [Fact]
+        public void ZapiszRemovesOnlyTheClosingMarkOfACitation()
+        {
+            string path = CreatePackage("§ 1. W uchwale Nr I/1/2020 § 2 otrzymuje brzmienie:\r\n„§ 2. Pojęcie „gmina” oznacza gminę Testowo.”\r\n§ 2. Uchwała wchodzi w życie z dniem podjęcia.");
+            InEditor(path, form => RibbonItem(form, "Zapisz").PerformClick());
+
+            using (var zipx = ZipxFileController.Open(path))
+            {
+                var citation = zipx.GetXml().Descendants().Single(x => x.Name.LocalName == "cytowanie");
+                Assert.Equal("Pojęcie „gmina” oznacza gminę Testowo.", citation.Value);
+            }
+        }
+
+        [Fact]
         public void ZaznaczWszystkoSelectsTheWholeText()
         {
             InEditor(CreatePackage("§ 1. Uchwala się budżet gminy Testowo na rok 2024."), form =>
