@@ -113,6 +113,14 @@ namespace Tests.Configuration
         }
 
         [Fact]
+        public void NewLegislativeBodyIsSavedWithItsActTypes()
+        {
+            StartWith("VELVENEX.Data.conf");
+            ConfigFile.SetLegislativeBodyData(new LegislativeBodyData { NameNominative = "Wójt Gminy", NameGenitive = "Wójta Gminy", LegalActTypes = { LegalActType.LocalGovernmentExecutive } });
+            Assert.Equal(LegalActType.LocalGovernmentExecutive, ConfigFile.GetLegislativeBodyData().Single().LegalActTypes.Single());
+        }
+
+        [Fact]
         public void ActTypeIsGuessedFromTheBodyName()
         {
             Assert.Equal(LegalActType.LocalGovernmentExecutive, new LegislativeBodyData { NameNominative = "Burmistrz Miasta" }.GetDefaultLegalActType());
