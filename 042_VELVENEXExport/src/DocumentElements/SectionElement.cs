@@ -97,6 +97,13 @@ namespace VELVENEX.Export.DocumentElements
 
         }
 
+        private TextAlignment? preparedAlignment;
+
+        /// <summary>
+        /// The alignment prepareFormatting worked out for this element, when there is one.
+        /// </summary>
+        public override TextAlignment Alignment => preparedAlignment ?? base.Alignment;
+
         protected void ApplyElementFormatting(ElementFormatting format, Paragraph p)
         {
             // The result is stored in Format by prepareFormatting; the reassigned local is not
@@ -125,24 +132,26 @@ namespace VELVENEX.Export.DocumentElements
         {
             if (format.IsNull())
             {
-                // A null format falls back to ElementFormatting.Default, and its Alignment is then
-                // changed in place.
+                // A null format falls back to ElementFormatting.Default.
                 format = ElementFormatting.Default;
             }
 
             Format = format;
 
+            // The alignment is kept on this element; Format, which all elements of one kind share,
+            // is left as it is.
+            preparedAlignment = Format.Alignment;
             if (ElementAlignment != TextAlignment.None)
             {
-                Format.Alignment = ElementAlignment;
+                preparedAlignment = ElementAlignment;
             }
             else if (Format.Alignment == TextAlignment.Default)
             {
-                Format.Alignment = Builder.Options.LegalActFormatting.Alignment;
+                preparedAlignment = Builder.Options.LegalActFormatting.Alignment;
             }
             else if (ElementName == "akapit")
             {
-                Format.Alignment = Builder.Options.LegalActFormatting.Alignment;
+                preparedAlignment = Builder.Options.LegalActFormatting.Alignment;
             }
             return format;
         }

@@ -252,7 +252,7 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
         {
             if (Parent.IsNotNull() && Parent is Akapit akapit && akapit.Format.IsNotNull())
             {
-                switch (akapit.Format.Alignment)
+                switch (akapit.Alignment)
                 {
                     case CommonShared.Enumerations.TextAlignment.Left:
                         Builder.CurrentParagraph.ParagraphFormat.Alignment = ParagraphAlignment.Left;
