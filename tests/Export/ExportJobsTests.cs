@@ -21,6 +21,21 @@ namespace Tests.Export
             return dir;
         }
 
+        private static Document BuildAct(string body, Action<LegalActBuilder> set = null)
+        {
+            var xml = System.Xml.Linq.XElement.Parse("<uchwala id=\"a1\">" + body + "</uchwala>");
+            var conf = new Solmeren.Zipx.Package.Properties.ZipxConfiguration
+            {
+                DocumentOptions = Solmeren.Zipx.Package.Properties.Formatting.DocumentOptionsData.Default
+            };
+            using (var builder = new LegalActBuilder(conf, new Document(), xml, NewDir()))
+            {
+                set?.Invoke(builder);
+                new VELVENEX.Export.DocumentElements.RootElement(xml.Name.LocalName, xml, builder).Execute();
+                return builder.Document;
+            }
+        }
+
         [Fact]
         public void SplitsAnActIntoItsMainDocumentAndAttachments()
         {
@@ -137,6 +152,15 @@ namespace Tests.Export
                 Assert.Contains("Rozporządzenie wchodzi w życie z dniem ogłoszenia.", doc.MainDocumentPart.Document.Body.InnerText.Replace('\u00A0', ' '));
             using (var document = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
                 Assert.Equal(1, document.PageCount);
+        }
+
+        [Fact]
+        public void ACommentWithoutTextKeepsTheCommentedText()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><akapit>Ala <komentuj id=\"k1\" autor=\"X\">ma kota</komentuj>.</akapit></paragraf>",
+                b => b.Options.LegalActFormatting.ShowCommentsInPDF = true);
+
+            Assert.Contains("ma kota", doc.GetText());
         }
     }
 }
