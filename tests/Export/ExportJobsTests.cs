@@ -162,5 +162,15 @@ namespace Tests.Export
 
             Assert.Contains("ma kota", doc.GetText());
         }
+
+        [Fact]
+        public void ABoxedNumberTakesTheColourOfTheFirstFragment()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><fragment kolor=\"FF0000\">Tekst.</fragment></paragraf>",
+                b => b.Options.Paragraf.NrPosition = CommonShared.Enumerations.NumberPosition.box);
+
+            var number = doc.GetChildNodes(NodeType.Run, true).Cast<Run>().First(r => r.Text.StartsWith("§"));
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), number.Font.Color.ToArgb());
+        }
     }
 }
