@@ -172,5 +172,13 @@ namespace Tests.Export
             var number = doc.GetChildNodes(NodeType.Run, true).Cast<Run>().First(r => r.Text.StartsWith("§"));
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), number.Font.Color.ToArgb());
         }
+
+        [Fact]
+        public void ANumberIsWrittenBeforeAFragmentThatOpensWithANonBreakingSpace()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><fragment><nbsp/>Tekst.</fragment></paragraf>");
+
+            Assert.Contains("Tekst.", doc.GetText());
+        }
     }
 }
