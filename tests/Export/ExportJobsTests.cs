@@ -180,5 +180,17 @@ namespace Tests.Export
 
             Assert.Contains("Tekst.", doc.GetText());
         }
+
+        [Fact]
+        public void AFootnoteFindsItsTextByItsOwnNumberWhenNumberingStartsLater()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><akapit>Tekst<przypis nr=\"1\"/>.</akapit></paragraf>"
+                + "<tresc-przypisow><tresc-przypisu nr=\"1\">Objaśnienie.</tresc-przypisu></tresc-przypisow>",
+                b => { b.FootnoteSupported = true; b.Document.FootnoteOptions.StartNumber = 3; });
+
+            var footnote = (Aspose.Words.Notes.Footnote)doc.GetChildNodes(NodeType.Footnote, true)[0];
+            Assert.Equal("3)", footnote.ReferenceMark);
+            Assert.Contains("Objaśnienie.", footnote.GetText());
+        }
     }
 }
