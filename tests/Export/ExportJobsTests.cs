@@ -192,5 +192,15 @@ namespace Tests.Export
             Assert.Equal("3)", footnote.ReferenceMark);
             Assert.Contains("Objaśnienie.", footnote.GetText());
         }
+
+        [Fact]
+        public void FootnoteTextsAreWrittenWithoutFootnoteOptions()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><akapit>Tekst.</akapit></paragraf>"
+                + "<tresc-przypisow><tresc-przypisu nr=\"1\">Objaśnienie.</tresc-przypisu></tresc-przypisow>",
+                b => b.Options.TrescPrzypisow = null);
+
+            Assert.Contains("Objaśnienie.", doc.GetText());
+        }
     }
 }
