@@ -202,5 +202,16 @@ namespace Tests.Export
 
             Assert.Contains("Objaśnienie.", doc.GetText());
         }
+
+        [Fact]
+        public void AnElementsOwnAlignmentIsNotPassedToTheNextElementOfItsKind()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><ustep nr=\"1\">A.</ustep><ustep nr=\"2\" wyrownanie=\"do-prawej\">B.</ustep><ustep nr=\"3\">C.</ustep></paragraf>"
+                + "<paragraf nr=\"2\" id=\"p2\"><akapit wyrownanie=\"do-prawej\">D.</akapit><podwyliczenie>E.</podwyliczenie></paragraf>");
+
+            var paragraphs = doc.GetChildNodes(NodeType.Paragraph, true).Cast<Paragraph>().ToList();
+            Assert.Equal(ParagraphAlignment.Justify, paragraphs.First(p => p.GetText().Contains("C.")).ParagraphFormat.Alignment);
+            Assert.Equal(ParagraphAlignment.Justify, paragraphs.First(p => p.GetText().Contains("E.")).ParagraphFormat.Alignment);
+        }
     }
 }
