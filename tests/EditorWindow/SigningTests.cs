@@ -52,6 +52,7 @@ namespace Tests.EditorWindow
             var host = Path.Combine(dir, "host.conf");
             new System.Xml.Linq.XElement("Register", new System.Xml.Linq.XAttribute("ApplicationPath", Path.GetDirectoryName(new Uri(typeof(SigningTests).Assembly.CodeBase).LocalPath))).Save(host);
             var choose = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Legislator", "ChooseConfigurationFile.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(choose));
             new System.Xml.Linq.XElement("ConfigurationFile", host).Save(choose);
             try
             {
