@@ -1,4 +1,4 @@
-// Data contracts of the office-mailbox SOAP service (ePocztaV4Service) that the client, 005 and the
+// Data contracts of the office-mailbox SOAP service (ePocztaV4Service) that the client, Solmeren.OfficeMailbox and the
 // forms read and fill; written for this project from those callers. Members carry no Order, so they
 // travel in ordinal name order.
 #pragma warning disable 1591

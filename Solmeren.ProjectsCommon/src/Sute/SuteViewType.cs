@@ -42,17 +42,17 @@ namespace Solmeren.ProjectsCommon.Sute
         Signer,
 
         /// <summary>
-        /// Dokument ze śledzeniem zmian (038 TrackingChangesAmendmentController)
+        /// Dokument ze śledzeniem zmian (VELVENEX.Editor.ZALNOLIO's TrackingChangesAmendmentController)
         /// </summary>
         Tracking,
 
         /// <summary>
-        /// Załącznik edytowany w oknie edytora (030 ApplyFormattingHelper, stosowanie formatowania)
+        /// Załącznik edytowany w oknie edytora (VELVENEX.Editor.UI's ApplyFormattingHelper, stosowanie formatowania)
         /// </summary>
         AttachmentEdit,
 
         /// <summary>
-        /// Dokument otwarty w oknie edytora (030 ExportFileHelper)
+        /// Dokument otwarty w oknie edytora (VELVENEX.Editor.UI's ExportFileHelper)
         /// </summary>
         Editing,
     }

@@ -162,12 +162,12 @@ namespace Solmeren.Zipx.Common
         IXmlInfo Parent { get; }
 
         /// <summary>
-        /// The export (042) draws the title of a binary attachment.
+        /// The export (VELVENEX.Export) draws the title of a binary attachment.
         /// </summary>
         bool DrawBinaryTitle { get; }
 
         /// <summary>
-        /// The export (042) draws a binary attachment as a link to its file.
+        /// The export (VELVENEX.Export) draws a binary attachment as a link to its file.
         /// </summary>
         bool DrawBinaryAsLink { get; }
 

@@ -19,7 +19,7 @@ namespace Solmeren.Common
 		public const string NA_PODSTAWIE = "Na podstawie ";
 
 		/// <summary>
-		/// The dash string of a dash unit of the given level: "–", "– –", "– – –" and so on (038 GroupAndSort Unit).
+		/// The dash string of a dash unit of the given level: "–", "– –", "– – –" and so on (VELVENEX.Editor.ZALNOLIO's GroupAndSort Unit).
 		/// </summary>
 		public static string GetDashStringValue(int count)
 		{

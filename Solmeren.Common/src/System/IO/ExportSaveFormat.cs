@@ -90,7 +90,7 @@ namespace System.IO {
         [Category("pdf")]
         FULL_PDF = 200,
 
-        // The names the export (042) uses. Those that Aspose.Words saves to carry its SaveFormat
+        // The names the export (VELVENEX.Export) uses. Those that Aspose.Words saves to carry its SaveFormat
         // number, as the members above do, so the export hands them on by a cast.
         [Description("Portable Document Format")]
         [Category("pdf")]
@@ -120,7 +120,7 @@ namespace System.IO {
         [Category("gif")]
         Gif = 105,
 
-        // The names the editor (041 EditorControl.DefaultSaveFormat) gives the rich-edit formats.
+        // The names the editor (VELVENEX.Editor.Core's EditorControl.DefaultSaveFormat) gives the rich-edit formats.
         [Description("Dokument programu Word 97-2003")]
         [Category("doc")]
         Doc = 10,
@@ -138,11 +138,11 @@ namespace System.IO {
         HtmlEmbeded = 213,
         HtmlBinary = 214,
         Template = 215,
-        // The signer (036) exports the simple document with PZP ODP this way.
+        // The signer (VELVENEX.ZipxSigner) exports the simple document with PZP ODP this way.
         DOCUMENT_SIMPLE_WITH_PZP_ODP = 216,
 
-        // The editor's own PDF exports (030 ExportFileHelper, PdfCreatorHelper): PDF/A, the number the
-        // export (042) takes as a PDF, a PDF written to the given path without the save dialog, a PDF made
+        // The editor's own PDF exports (VELVENEX.Editor.UI's ExportFileHelper, PdfCreatorHelper): PDF/A, the number the
+        // export (VELVENEX.Export) takes as a PDF, a PDF written to the given path without the save dialog, a PDF made
         // through PdfCreatorHelper, and the one-file PDF such an export gives.
         [Description("PDF/A")]
         [Category("pdf")]
@@ -160,8 +160,8 @@ namespace System.IO {
         [Category("pdf")]
         PdfSingle = 219,
 
-        // The names the edit files are exported with: 038's amendment controllers (the new amendment's
-        // edit file, the passage put into the editor) and 037's InternalFileCreator (the main content,
+        // The names the edit files are exported with: VELVENEX.Editor.ZALNOLIO's amendment controllers (the new amendment's
+        // edit file, the passage put into the editor) and VELVENEX.Editor.Import's InternalFileCreator (the main content,
         // descriptive attachments, justification). The editor loads them as OpenXml.
         [Description("Dokument programu Word")]
         [Category("docx")]

@@ -148,7 +148,7 @@ namespace System.IO {
         Any,
 
         /// <summary>
-        /// Suffix of a package file's metadata file; 008's ArchivePackage reads it back as name + ".xml".
+        /// Suffix of a package file's metadata file; Solmeren.ProjectsCommon's ArchivePackage reads it back as name + ".xml".
         /// </summary>
         [Description(".xml")]
         META,

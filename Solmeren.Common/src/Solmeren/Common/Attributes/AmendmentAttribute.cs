@@ -12,7 +12,8 @@ namespace Solmeren.Common.Attributes
         public string VerbName { get; set; }
         public string BindingFrom { get; set; }
         public string MultipleFootnotesText { get; set; }
-        // How the act names itself ("this act"), as 038 GroupAndSort words an amendment pointing at its own attachment.
+        // How the act names itself ("this act"), as VELVENEX.Editor.ZALNOLIO's GroupAndSort words an amendment
+        // pointing at its own attachment.
         public string This { get; set; }
 
         public AmendmentAttribute()

@@ -815,14 +815,14 @@ namespace Solmeren.Common.Enumerations
 
         NoneSelected = 237,
 
-        // Journals the export (042) tells apart when it draws a redaction header.
+        // Journals the export (VELVENEX.Export) tells apart when it draws a redaction header.
         PulsMedycynyDlaLekarzy = 238,
         PulsFarmacjiDlaFarmaceutow = 239,
         DziennikUrzedowSamorzaduTerytorialnego = 240,
         DziennikUrzedowWojewodz = 241,
         PulsRzeczyPospolitejPolitykaInformacyjnaNBP = 242,
 
-        // Monitor Polski as 038 AmendmentController names it.
+        // Monitor Polski as VELVENEX.Editor.ZALNOLIO's AmendmentController names it.
         [GenetiveName("Monitor Polski"),
         Voivodeship(Enumerations.Voivodeship.MAZOWIECKIE),
         Symbol("MONIOR_POLSKI"),
@@ -830,7 +830,7 @@ namespace Solmeren.Common.Enumerations
         PublishAddress("")]
         Monitor_Polski = MONIOR_POLSKI,
 
-        // The journal 038's amendment controllers fall back to when the act names none, or one not listed.
+        // The journal VELVENEX.Editor.ZALNOLIO's amendment controllers fall back to when the act names none, or one not listed.
         Common = 243,
         Other = 244
     }

@@ -50,11 +50,11 @@ namespace Solmeren.Common.Enumerations
 
         NONE,
 
-        // A journal of no type above (038 TrackingChangesAmendmentController).
+        // A journal of no type above (VELVENEX.Editor.ZALNOLIO's TrackingChangesAmendmentController).
         Other,
 
         /// <summary>
-        ///  Dziennik Urzędowy Wojewody Mazowieckiego (035's journal step, for the capital city)
+        ///  Dziennik Urzędowy Wojewody Mazowieckiego (VELVENEX.Editor.Sollalor's journal step, for the capital city)
         /// </summary>
         [Description("Dziennik Urzędowy Wojewody Mazowieckiego")]
         DziennikUrzedowyWojewodyMazowieckiego,

@@ -25,7 +25,7 @@ namespace Solmeren.Common.Enumerations
         Unspecified = 2,
 
         /// <summary>
-        /// Of equal rank: a budget attachment kept inside the main document (037).
+        /// Of equal rank: a budget attachment kept inside the main document (VELVENEX.Editor.Import).
         /// </summary>
         Equal = 3
     }

@@ -1,7 +1,7 @@
 namespace Solmeren.Common.LegalActXml
 {
     /// <summary>
-    /// Names of the legal-act XML elements that the editor's XML repair steps (041) look for.
+    /// Names of the legal-act XML elements that the editor's XML repair steps (VELVENEX.Editor.Core) look for.
     /// </summary>
     public static class CommonNodeNames
     {

@@ -12,7 +12,7 @@ namespace Solmeren.Common.LegalActXml
 	/// </summary>
 	public static class XElementName
 	{
-		/// <summary>The empty tag of an element, e.g. "&lt;nl/&gt;" (041 writes run text through it before parsing).</summary>
+		/// <summary>The empty tag of an element, e.g. "&lt;nl/&gt;" (VELVENEX.Editor.Core writes run text through it before parsing).</summary>
 		public static string GetXmlTag(string name) { return "<" + name + "/>"; }
 		public static string GetStartXmlTag(string name) { return "<" + name + ">"; }
 		public static string GetEndXmlTag(string name) { return "</" + name + ">"; }
@@ -440,7 +440,7 @@ namespace Solmeren.Common.LegalActXml
 			return valueName.GetDescription();
 		}
 
-		/// <summary>The yes/no value of an island's "w-tresci" attribute (041 RepairInlineIslandsController).</summary>
+		/// <summary>The yes/no value of an island's "w-tresci" attribute (VELVENEX.Editor.Core's RepairInlineIslandsController).</summary>
 		public static string GetValue(bool value)
 		{
 			return BinaryHeaderAttribute.GetValue(value);
@@ -550,7 +550,7 @@ namespace Solmeren.Common.LegalActXml
 
 	#region FootnoteReferenceAttribute
 	/// <summary>
-	/// Whether a footnote is a reference to another one (export, 042).
+	/// Whether a footnote is a reference to another one (VELVENEX.Export).
 	/// </summary>
 	public static class FootnoteReferenceAttribute
 	{
@@ -569,7 +569,7 @@ namespace Solmeren.Common.LegalActXml
 
 	#region InTableAttribute
 	/// <summary>
-	/// Whether signatures are laid out in a table (export, 042).
+	/// Whether signatures are laid out in a table (VELVENEX.Export).
 	/// </summary>
 	public static class InTableAttribute
 	{
@@ -588,7 +588,7 @@ namespace Solmeren.Common.LegalActXml
 
 	#region BinaryTitleAttribute
 	/// <summary>
-	/// Whether a binary attachment shows its title (export, 042).
+	/// Whether a binary attachment shows its title (VELVENEX.Export).
 	/// </summary>
 	public static class BinaryTitleAttribute
 	{
@@ -607,7 +607,7 @@ namespace Solmeren.Common.LegalActXml
 
 	#region BinaryAsLinkAttribute
 	/// <summary>
-	/// Whether a binary attachment is drawn as a link (export, 042).
+	/// Whether a binary attachment is drawn as a link (VELVENEX.Export).
 	/// </summary>
 	public static class BinaryAsLinkAttribute
 	{

@@ -795,7 +795,7 @@ namespace System.Xml.Linq
 
         /// <summary>
         /// The value of an element, text or comment node as the overloads for those types give it; defaultValue for
-        /// other nodes (041 reads the first node of an element this way).
+        /// other nodes (VELVENEX.Editor.Core reads the first node of an element this way).
         /// </summary>
         public static string Value(this XNode node, string defaultValue)
         {
@@ -1175,7 +1175,7 @@ namespace System.Xml.Linq
         }
 
         /// <summary>
-        /// Whether the element has at least one of the named attributes (041 tracked-changes fragments).
+        /// Whether the element has at least one of the named attributes (VELVENEX.Editor.Core's tracked-changes fragments).
         /// </summary>
         public static bool HasAnyAttribute(this XElement element, params string[] names)
         {

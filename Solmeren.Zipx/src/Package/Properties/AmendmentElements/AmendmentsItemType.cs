@@ -29,14 +29,14 @@ namespace Solmeren.Zipx.Package.Properties.AmendmentElements
         [Description("Pominięcie")]
         Omission = 3,
 
-        // An item that makes no amendment (038 SourceDocumentControl skips it when locking source elements).
+        // An item that makes no amendment (VELVENEX.Editor.ZALNOLIO's SourceDocumentControl skips it when locking source elements).
         None = 4,
-        // Kinds of the amendment links read by 038 XmlAmendmentInfo: aa:// (amendment),
+        // Kinds of the amendment links read by VELVENEX.Editor.ZALNOLIO's XmlAmendmentInfo: aa:// (amendment),
         // ac:// (comparative) and ar:// (attachment).
         Amendment = 5,
         Comparative = 6,
         Attachment = 7,
-        // Units left out of a consolidated text (038 ConsolidationController footnotes them by Category).
+        // Units left out of a consolidated text (VELVENEX.Editor.ZALNOLIO's ConsolidationController footnotes them by Category).
         Exceptions = 8
     }
 }

@@ -12,7 +12,7 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
         Normal = 0,
         LegislativeBody = 1,
         Title = 2,
-        // A note under a table, numbered with the footnotes in the editor's side panel (041 NavigatePanelControl).
+        // A note under a table, numbered with the footnotes in the editor's side panel (VELVENEX.Editor.Core's NavigatePanelControl).
         TableNote = 3
     }
 }

@@ -17,7 +17,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         Withdrawn = 2,
         /// <summary>Nie zdefiniowano.</summary>
         None = 3,
-        /// <summary>In implementation (the budget import, 037, marks the budget it creates).</summary>
+        /// <summary>In implementation (the budget import, VELVENEX.Editor.Import, marks the budget it creates).</summary>
         Implementation = 4,
     }
 
@@ -29,9 +29,9 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
         SOLLALOR = 0,
         SIP = 1,
         Kancelaria = 2,
-        // No outside source: the act is made in the editor (037's budget import).
+        // No outside source: the act is made in the editor (VELVENEX.Editor.Import's budget import).
         None = 3,
-        // Sources 038's amendment controllers give the acts they create: the council, the original act (technical
+        // Sources VELVENEX.Editor.ZALNOLIO's amendment controllers give the acts they create: the council, the original act (technical
         // amendment) and an act made without the e-learning service (tracking changes).
         Rada = 4,
         Orginal = 5,

@@ -18,7 +18,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 
         Journal = 5,
 
-        // The act numbers 038's amendment and technical amendment controllers add to the full title.
+        // The act numbers VELVENEX.Editor.ZALNOLIO's amendment and technical amendment controllers add to the full title.
         Rok = 6,
 
         ShortCutTitle = 7

@@ -38,7 +38,7 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         public bool IsJustificationBinary { get; set; }
 
         /// <summary>
-        /// A binary attachment drawn as a link to its file instead of its pages (export, 042).
+        /// A binary attachment drawn as a link to its file instead of its pages (VELVENEX.Export).
         /// </summary>
         public bool DrawBinaryAsLink { get; set; }
 
@@ -48,7 +48,8 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         public bool IsOsrBinary { get; set; }
 
         /// <summary>
-        /// Tracking-changes state of an attachment (030 DocumentTabsHelper, 041 BinaryAttachmentControl, 038 unified text).
+        /// Tracking-changes state of an attachment (VELVENEX.Editor.UI's DocumentTabsHelper,
+        /// VELVENEX.Editor.Core's BinaryAttachmentControl, VELVENEX.Editor.ZALNOLIO's unified text).
         /// </summary>
         public bool AddedInTrackingChangesMode { get; set; }
         public bool DeleteInTrackingChangesMode { get; set; }

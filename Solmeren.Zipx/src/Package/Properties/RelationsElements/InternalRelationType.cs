@@ -38,10 +38,10 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         [Category("dokumentu głównego")]
         Main = 7,
 
-        // The relation type an EditorControl (041) gets when its caller names none.
+        // The relation type an EditorControl (VELVENEX.Editor.Core) gets when its caller names none.
         Cover = 8,
 
-        // Document parts the export (042) tells apart when it builds and stamps a PDF.
+        // Document parts the export (VELVENEX.Export) tells apart when it builds and stamps a PDF.
         Appendix = 9,
         Annex = 10,
         Signature = 11,
@@ -60,21 +60,22 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         Consultation = 20,
         Preamble = 21,
 
-        // Attachments the editor (041/030) keeps as text but outside the legal form, and as a table.
+        // Attachments the editor (VELVENEX.Editor.Core/VELVENEX.Editor.UI) keeps as text but outside the legal form, and as a table.
         AttachmentNotLegalForm = 22,
         AttachmentTable = 23,
 
-        // The editor the main program (046) opens for a Bestia project document.
+        // The editor the main program (VELVENEX.UI) opens for a Bestia project document.
         Bestia = 24,
 
-        // The editor the signer (036) fills the act header and title in, after a change of date or number.
+        // The editor the signer (VELVENEX.ZipxSigner) fills the act header and title in, after a change of date or number.
         FillForm = 25,
 
-        // Relations of islands the unified-text controllers (038) name files for: forbidden islands and table images.
+        // Relations of islands the unified-text controllers (VELVENEX.Editor.ZALNOLIO) name files for:
+        // forbidden islands and table images.
         IslandZakazane = 26,
         TableImage = 27,
 
-        // Relations 038 AmendmentController gives an attachment the amendment repeals, adds anew or rewords.
+        // Relations VELVENEX.Editor.ZALNOLIO's AmendmentController gives an attachment the amendment repeals, adds anew or rewords.
         [Description("Usunięcie")]
         [Category("usunięcia")]
         Usuniecie = 28,
@@ -87,10 +88,10 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         [Category("przeniesienia")]
         Przeniesienie = 30,
 
-        // Relations whose content files 038 deletes before the package's internal files are made again.
+        // Relations whose content files VELVENEX.Editor.ZALNOLIO deletes before the package's internal files are made again.
         DocumentFileXml = 31,
 
-        // Relation kinds the attachment dialog (030 InternalRelationUI) keeps apart: another attachment, a changed
+        // Relation kinds the attachment dialog (VELVENEX.Editor.UI's InternalRelationUI) keeps apart: another attachment, a changed
         // attachment and other information.
         [Description("Załącznik inny")]
         [Category("załącznika innego")]

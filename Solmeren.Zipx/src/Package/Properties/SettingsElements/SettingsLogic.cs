@@ -16,7 +16,8 @@ namespace Solmeren.Zipx.Package.Properties.SettingsElements
         [Description("Logika dokumentów wychodzących")]
         OutgoingDocuments = 2,
 
-        // The logic 038 TrackingChangesAmendmentController stores; the tracking changes editor (030) switches it to LegalAct.
+        // The logic VELVENEX.Editor.ZALNOLIO's TrackingChangesAmendmentController stores; the tracking changes
+        // editor (VELVENEX.Editor.UI) switches it to LegalAct.
         Velvenex = 3
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Solmeren.Zipx.Package.Properties.WordFormatting
 {
     /// <summary>
-    /// Paragraph layout taken over from a Word document, section by section; the export (042)
+    /// Paragraph layout taken over from a Word document, section by section; the export (VELVENEX.Export)
     /// applies it to the paragraph of the same id.
     /// </summary>
     public class Formatting

@@ -10,12 +10,12 @@ namespace Solmeren.Common.Enumerations.LegalAct
         Projekt = 2,
         Akt_prawny = 3,
         Unspecified = 4,
-        // The budget resolution the budget import (037) creates.
+        // The budget resolution the budget import (VELVENEX.Editor.Import) creates.
         Resolution = 5,
-        // The attachment model document and the annex the main program (046) creates and opens.
+        // The attachment model document and the annex the main program (VELVENEX.UI) creates and opens.
         Model = 6,
         Annex = 7,
-        // The names 038's amendment controllers give the project and the attachment documents.
+        // The names VELVENEX.Editor.ZALNOLIO's amendment controllers give the project and the attachment documents.
         Project = Projekt,
         Zalacznik = Annex
     }

@@ -143,7 +143,8 @@ namespace Solmeren.Common.Enumerations.LegalAct
          ElementName("Anonimizacja"), Description("Anonimizacja")]
         Anonymisation = 21,
 
-        // The act a package wraps (038 AmendmentLegalActWizardForm reads the package's link to it), as CommonShared names it.
+        // The act a package wraps (VELVENEX.Editor.ZALNOLIO's AmendmentLegalActWizardForm reads the package's
+        // link to it), as CommonShared names it.
         [Description("Akt w pakiecie")]
         ActInPackage = 22,
     }

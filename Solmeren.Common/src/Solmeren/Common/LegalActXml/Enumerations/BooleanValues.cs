@@ -19,7 +19,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         /// None carries no Description; only True and False have attribute text ("tak", "nie").
         /// </summary>
         None,
-        // The names 038 ConsolidationController writes table borders and bold/italic with.
+        // The names VELVENEX.Editor.ZALNOLIO's ConsolidationController writes table borders and bold/italic with.
         [Description("tak")]
         Yes,
         [Description("nie")]

@@ -31,11 +31,11 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         Dokument,
         [Description("wzor")]
         Wzor,
-        // Island types the unified-text controllers (038 Documents/Unified) tell apart.
+        // Island types the unified-text controllers (VELVENEX.Editor.ZALNOLIO's Documents/Unified) tell apart.
         TABLE_IMAGE,
         MaterialZrodlowy,
         TablicaKolorow,
-        // Island types the amendment controllers (038) read through GetXmlEnum: the header and the content of an
+        // Island types the amendment controllers (VELVENEX.Editor.ZALNOLIO) read through GetXmlEnum: the header and the content of an
         // attachment, an island interpreting a rule, and a document island (a docx file: Docx under another name).
         [Description("naglowek-zalacznika")]
         [XmlEnum("naglowek-zalacznika")]
@@ -46,7 +46,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("zasadzie-wykladni")]
         [XmlEnum("zasadzie-wykladni")]
         ZasadzieWykladni,
-        // The island 026's Wyspa writes for an attachment file.
+        // The island VELVENEX.Project.Xml's Wyspa writes for an attachment file.
         [Description("rozdzial2b")]
         Rozdzial2b,
         [Description("docx")]

@@ -46,11 +46,11 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         /// Stan, z którym API tworzy nowy akt.
         /// </summary>
         A1,
-        // Statuses the consolidation and technical amendment controllers (038) give the acts they create.
+        // Statuses the consolidation and technical amendment controllers (VELVENEX.Editor.ZALNOLIO) give the acts they create.
         ProjectOfConsolidationAct,
         ConsolidationAct,
         TechnicalFilingWithExecutionDate,
-        // The project status as 038's amendment controllers name it: read by its texts as Project. Not aliases of
+        // The project status as VELVENEX.Editor.ZALNOLIO's amendment controllers name it: read by its texts as Project. Not aliases of
         // Project, as the runtime would then name Project so when the mark is written (ToString).
         [Category("Projekt")]
         [Description("projekt")]

@@ -55,7 +55,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [Description("pmlt")]
         Pmlt,
 
-        // Links the editor (041) writes for its own hyperlinks: a link with no visible target, an
+        // Links the editor (VELVENEX.Editor.Core) writes for its own hyperlinks: a link with no visible target, an
         // island, and the ae://, aa://, ac://, ar:// links to other units' islands.
         [Description("ukryty")]
         Hidden,
@@ -69,10 +69,11 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         ACIsland,
         [Description("ar")]
         ARIsland,
-        // Link kinds the 038 GroupAndSort controller sorts amendments by (quoting, new wording, omitted unit,
+        // Link kinds the VELVENEX.Editor.ZALNOLIO GroupAndSort controller sorts amendments by (quoting, new wording, omitted unit,
         // norms area turned off) and a link with no target document.
         Quoting, RewordValue, OmittRedactionalUnitValue, AreaOfNormsTurnOffValue, brakDokumentuDocelowego,
-        // The link closing an amendment ("[Zakończenie nowelizacji aktu]", 038 amendment controllers, 041 repair).
+        // The link closing an amendment ("[Zakończenie nowelizacji aktu]", VELVENEX.Editor.ZALNOLIO's
+        // amendment controllers, VELVENEX.Editor.Core's repair).
         [Description("nowelizacja")]
         AmendmentEnd,
         [Description("nowelizacja")]
@@ -81,17 +82,18 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         External,
         [Description("nowelizacja")]
         EndtagOfAmendingProvision,
-        // The amendment links 038 AmendmentSaveController collects: the aa://, ac:// and ar:// links XmlAmendmentInfo reads.
+        // The amendment links VELVENEX.Editor.ZALNOLIO's AmendmentSaveController collects: the aa://, ac://
+        // and ar:// links XmlAmendmentInfo reads.
         [Description("aa")]
         NowelizacjaPoZmianie,
         [Description("ac")]
         Porownanie,
         [Description("ar")]
         NowelizacjaPoUjednoliceniu,
-        // A picture link whose target is the image file (038 ConsolidationController).
+        // A picture link whose target is the image file (VELVENEX.Editor.ZALNOLIO's ConsolidationController).
         [Description("obraz")]
         PicturePath,
-        // The add, change and repeal links as 038 ConsolidationController names them: the same links.
+        // The add, change and repeal links as VELVENEX.Editor.ZALNOLIO's ConsolidationController names them: the same links.
         [Description("dodaj")]
         NormOrderAddition = AmendmentAddingTag,
         [Description("zmien")]

@@ -291,7 +291,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
 
         Typing,
 
-        // Units the export (042) names in English that have no Polish member above.
+        // Units the export (VELVENEX.Export) names in English that have no Polish member above.
         Pro,
         Liquid,
         InisgitaPar,
@@ -321,7 +321,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [NumberFormat(Value = "– – – – –")]
         Pietatiret,
 
-        // Names the table of contents (041 TableOfContent*) uses: the units it shows, by English name,
+        // Names the table of contents (VELVENEX.Editor.Core's TableOfContent*) uses: the units it shows, by English name,
         Part, Book, Title, LongTitle, Division, Subdivision, Chapter, Paragraph, Article, Subparagraph, Point, Letter,
         Preambule, LegalBase, Annex, BinaryAnnex, DescriptiveAnnex, Appendix, Justification, Citation, Table,
         AttachmentSignature, ChangingSignature,
@@ -329,7 +329,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [ElementName("ustep")] ust, [ElementName("punkt")] pkt, [ElementName("litera")] lit, [ElementName("tiret")] tir,
         czesc, dzial, rozdzial, oddzial, paragraf, artykul, akapit, tabela, zalacznik, uzasadnienie, cz,
         jednostkaRedakcyjnaWyliczenia, statdef, statobj, redakcjaUzasadnienia,
-        // The deeper tiret levels of the editor (041 dash units), by their XML elements.
+        // The deeper tiret levels of the editor (VELVENEX.Editor.Core's dash units), by their XML elements.
         [Description("Podwójne tiret")]
         [ElementName("podwojne-tiret")]
         [NumberPattern("^((-|–)(\\s)?){2}")]
@@ -346,20 +346,22 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         [ElementName("popiatne-tiret")]
         [NumberPattern("^((-|–)(\\s)?){5}")]
         PopiatneTiret,
-        // The formatting area the editor's XML nesting (041) steps over between a unit and the one before it.
+        // The formatting area the editor's XML nesting (VELVENEX.Editor.Core) steps over between a unit and the one before it.
         FormattingArea,
-        // Units the ZALNOLIO source document tree (038) offers neither for change nor repeal, and the spreadsheet attachment.
+        // Units the ZALNOLIO source document tree (VELVENEX.Editor.ZALNOLIO) offers neither for change nor
+        // repeal, and the spreadsheet attachment.
         [Description("Wprowadzenie")]
         [ElementName("wprowadzenie")]
         Intro,
         UnitAdd, InterChanged, DifferenceFormula, DifferenceFormulaAmendment, Spreadsheet,
-        // A unit of a consolidation change whose element name is empty (038 ConsolidationChangeItemInfo).
+        // A unit of a consolidation change whose element name is empty (VELVENEX.Editor.ZALNOLIO's ConsolidationChangeItemInfo).
         NotDefined,
-        // An appendix unit tested by 038 AmendmentCommons alongside the attachments.
+        // An appendix unit tested by VELVENEX.Editor.ZALNOLIO's AmendmentCommons alongside the attachments.
         appendix2,
-        // The sub-point element and the fallback for any other element name, as the 038 GroupAndSort units read them.
+        // The sub-point element and the fallback for any other element name, as the VELVENEX.Editor.ZALNOLIO
+        // GroupAndSort units read them.
         podpunkt, Inny,
-        // Units the ZALNOLIO amendment controllers (038) tell apart: the opening part of an act, an amendment
+        // Units the ZALNOLIO amendment controllers (VELVENEX.Editor.ZALNOLIO) tell apart: the opening part of an act, an amendment
         // (numbered by letters) and the parts of an attachment.
         [Description("Przyczółek")]
         Przyczolek,
@@ -373,17 +375,18 @@ namespace Solmeren.Common.LegalActXml.Enumerations {
         NaglowekZalacznika,
         [Description("Treść załącznika")]
         TrescZalacznika,
-        // The number the dash closing an amendment gets (038 TrackingChangesAmendmentController): a tiret's dash.
+        // The number the dash closing an amendment gets (VELVENEX.Editor.ZALNOLIO's TrackingChangesAmendmentController): a tiret's dash.
         [NumberFormat(Value = "-")]
         AmendmentDashMark,
-        // Units 038 ConsolidationController words in the feminine, beside Chapter and Paragraph.
+        // Units VELVENEX.Editor.ZALNOLIO's ConsolidationController words in the feminine, beside Chapter and Paragraph.
         AppendixSection, Section,
         // Units the tracking-changes code names that no element has: the record of an attachment opened for
-        // editing (041 BinaryAttachmentControl) and a unit the ad-hoc change report leaves out of "treść usunięto" (042).
+        // editing (VELVENEX.Editor.Core's BinaryAttachmentControl) and a unit the ad-hoc change report leaves
+        // out of "treść usunięto" (VELVENEX.Export).
         [Description("Edycja załącznika")]
         Task,
         Rub,
-        // Other names 038 gives the editor's deeper tiret levels and the preamble: the same units.
+        // Other names VELVENEX.Editor.ZALNOLIO gives the editor's deeper tiret levels and the preamble: the same units.
         [Description("Podwójne tiret")]
         [ElementName("podwojne-tiret")]
         [NumberPattern("^((-|–)(\\s)?){2}")]
