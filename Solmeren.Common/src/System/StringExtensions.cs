@@ -528,8 +528,7 @@ namespace System
                     // Day
                     kresko += d[0].Trim().PadLeft(2, '0');
 
-                    var dupa = kresko.ToDateTime();
-                    return dupa;
+                    return kresko.ToDateTime();
                 }
                 catch
                 {

@@ -78,8 +78,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
 
         internal List<ILegalActInfo> GetSelectedAct()
         {
-            List<ILegalActInfo> selectedAct = _presenter.GetSelectedAct();
-            return selectedAct;
+            return _presenter.GetSelectedAct();
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
 
         internal List<RequestAttachment> GetSelectedActOnTree()
         {
-            var selectedAct = _presenter.GetSelectedActOnTree();
-            return selectedAct;
+            return _presenter.GetSelectedActOnTree();
         }
 
 

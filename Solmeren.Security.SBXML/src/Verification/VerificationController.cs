@@ -34,8 +34,7 @@ namespace Solmeren.Security.SBXML.Verification
             {
                 SigningController.Initialize(); 
             }
-            var signaturesVerifyInfo = new SignaturesVerifyInfo().Verify(xmlFilePath, hideErrors, doNotVerifyTimeStamp, doNotVerifyReference);
-            return signaturesVerifyInfo; 
+            return new SignaturesVerifyInfo().Verify(xmlFilePath, hideErrors, doNotVerifyTimeStamp, doNotVerifyReference);
         }
 
         public static SignaturesVerifyInfo Verify(IZipxFile zipxFile)
@@ -65,8 +64,7 @@ namespace Solmeren.Security.SBXML.Verification
             // Only the package's XML entry is verified. This path calls the three-argument Verify,
             // so reference checking is not controlled here.
             var xmlFilePath = Path.Combine(tempPath, ZipxFiles.XML.FileName);
-            var signaturesVerifyInfo = new SignaturesVerifyInfo().Verify(xmlFilePath, hideErrors, doNotVerifyTimeStamp);
-            return signaturesVerifyInfo; 
+            return new SignaturesVerifyInfo().Verify(xmlFilePath, hideErrors, doNotVerifyTimeStamp);
         }
     }
 }

@@ -38,8 +38,7 @@ namespace Solmeren.Spartakus.XmlServices
                     {
                         return null;
                     }
-                    var model = (XmlPackageModel)Serializer.Deserialize(reader);
-                    return model;
+                    return (XmlPackageModel)Serializer.Deserialize(reader);
                 }
             }
         }

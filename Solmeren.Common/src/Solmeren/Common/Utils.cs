@@ -467,8 +467,7 @@ namespace Solmeren.Common
 
 										if (obj != null)
 										{
-											var result = obj as T;
-											return result;
+											return obj as T;
 										}
 									}
 								}

@@ -25,8 +25,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
         {
             if (Master != null)
             {
-                var piwa = Master.GetIssues(pageID);
-                return piwa;
+                return Master.GetIssues(pageID);
             }
             return null;
         }
@@ -44,8 +43,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
         {
             if (Master != null)
             {
-                var piwa = Master.GetPagesId();
-                return piwa;
+                return Master.GetPagesId();
             }
             return null;
         }

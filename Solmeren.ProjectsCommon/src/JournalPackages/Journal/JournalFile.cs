@@ -53,8 +53,7 @@ namespace Solmeren.ProjectsCommon.JournalPackages.Journal
                         if (entry != null)
                         {
                             entry.Extract(ms);
-                            var bytes = ms.ToArray();
-                            return bytes;
+                            return ms.ToArray();
                         }
                     }
                     catch (System.Exception)

@@ -156,8 +156,7 @@ namespace Solmeren.ProjectsCommon.JournalPackages.Position
                         if (entry != null)
                         {
                             entry.Extract(ms);
-                            var bytes = ms.ToArray();
-                            return bytes;
+                            return ms.ToArray();
                         }
                     }
                     catch (System.Exception)

@@ -137,8 +137,7 @@ namespace DevExpress.XtraBars.Ribbon
             // The skin is read from the default look-and-feel on every call, so returned colours
             // follow a skin change and should not be cached.
             Skin skin = GridSkins.GetSkin(UserLookAndFeel.Default);
-            Color color = skin.GetSystemColor(Color.FromKnownColor(KnownColor.Window));
-            return color;
+            return skin.GetSystemColor(Color.FromKnownColor(KnownColor.Window));
         }
         /// <summary>
         /// 淺灰色底色
@@ -147,8 +146,7 @@ namespace DevExpress.XtraBars.Ribbon
         public Color GetFormBackgroundColor()
         {
             Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
-            Color color = skin.GetSystemColor(Color.FromKnownColor(KnownColor.Control));
-            return color;
+            return skin.GetSystemColor(Color.FromKnownColor(KnownColor.Control));
         }
         /// <summary>
         /// 黑色為底
@@ -157,8 +155,7 @@ namespace DevExpress.XtraBars.Ribbon
         public Color GetFormForeColor()
         {
             Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
-            Color color = skin.GetSystemColor(Color.FromKnownColor(KnownColor.ControlText));
-            return color;
+            return skin.GetSystemColor(Color.FromKnownColor(KnownColor.ControlText));
         }
 
         /// <summary>
@@ -168,15 +165,13 @@ namespace DevExpress.XtraBars.Ribbon
         public Color GetLinkForeColor()
         {
             Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
-            Color color = skin.GetSystemColor(Color.FromKnownColor(KnownColor.HotTrack));
-            return color;
+            return skin.GetSystemColor(Color.FromKnownColor(KnownColor.HotTrack));
         }
 
         public Color GetHeaderForeColor()
         {
             Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
-            Color color = skin.GetSystemColor(Color.FromKnownColor(KnownColor.InfoText));
-            return color;
+            return skin.GetSystemColor(Color.FromKnownColor(KnownColor.InfoText));
         }
 
         /// <summary>

@@ -53,8 +53,7 @@ namespace System.Windows.Forms
 
         public static bool IsNotNullAndDisposed(this Control o)
         {
-            bool retval = (o != null && !o.IsDisposed);
-            return retval;
+            return o != null && !o.IsDisposed;
         }
 
         #region Application

@@ -220,14 +220,12 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
         private IEnumerable<XElement> GetBinaryAttachments()
         {
             // Both spellings of the binary attachment element name are accepted.
-            var data = XmlDocument.DescendantsAndSelf().Where(e => e.Name.LocalName == "zalacznik_bin"  || e.Name.LocalName == "zalacznik-bin");
-            return data;
+            return XmlDocument.DescendantsAndSelf().Where(e => e.Name.LocalName == "zalacznik_bin"  || e.Name.LocalName == "zalacznik-bin");
         }
 
         private IEnumerable<XElement> GetInternalAttachments()
         {
-            var data = XmlDocument.DescendantsAndSelf().Where(e => e.Name.LocalName == "zalacznik");
-            return data;
+            return XmlDocument.DescendantsAndSelf().Where(e => e.Name.LocalName == "zalacznik");
         }
 
         private void ReplaceMark(LegalActMark mark)
