@@ -61,7 +61,7 @@ namespace Solmeren.Zipx.Package.Properties
             // ModifiedDate. Nested objects get only an Id, and only when safeId is set.
             if (IsMainElement || drillDownItems)
             {
-                xElement.Add(new XAttribute((XName)"Id", Id), new XAttribute((XName)"ModifiedDate", ModifiedDate));
+                xElement.Add(new XAttribute("Id", Id), new XAttribute("ModifiedDate", ModifiedDate));
                     
                 if (isIZipxList)
                 {
@@ -87,7 +87,7 @@ namespace Solmeren.Zipx.Package.Properties
             }
             else if (safeId)
             {
-                xElement.Add(new XAttribute((XName)"Id", Id));
+                xElement.Add(new XAttribute("Id", Id));
             }
 
             foreach (var property in properties)
@@ -156,7 +156,7 @@ namespace Solmeren.Zipx.Package.Properties
                             {
                                 if (isIZipxList)
                                 {
-                                    xElement.Add(new XAttribute((XName)property.Name, value));
+                                    xElement.Add(new XAttribute(property.Name, value));
                                 }
                                 else if(value.ToString().Contains("\r\n"))
                                 {
@@ -183,7 +183,7 @@ namespace Solmeren.Zipx.Package.Properties
                             }
                             else if (isIZipxList)
                             {
-                                xElement.Add(new XAttribute((XName)property.Name, value));
+                                xElement.Add(new XAttribute(property.Name, value));
                             }
                             else
                             {
