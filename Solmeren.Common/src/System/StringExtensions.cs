@@ -506,11 +506,11 @@ namespace System
                     // DateTime.Now.
                     string[] d = newDateName.Split(' ');
 
-                    string kresko = string.Empty;
+                    string dateText = string.Empty;
 
                     // Year
-                    kresko += d[2];
-                    kresko += "-";
+                    dateText += d[2];
+                    dateText += "-";
 
                     // Month
                     for (int i = 0; i < 12; i++)
@@ -521,14 +521,14 @@ namespace System
                         // fails.
                         string month = System.Globalization.DateTimeFormatInfo.CurrentInfo.MonthGenitiveNames[i];
                         if (d[1].Trim() == month)
-                            kresko += (i + 1).ToString().PadLeft(2, '0');
+                            dateText += (i + 1).ToString().PadLeft(2, '0');
                     }
-                    kresko += "-";
+                    dateText += "-";
 
                     // Day
-                    kresko += d[0].Trim().PadLeft(2, '0');
+                    dateText += d[0].Trim().PadLeft(2, '0');
 
-                    return kresko.ToDateTime();
+                    return dateText.ToDateTime();
                 }
                 catch
                 {

@@ -343,9 +343,9 @@ namespace System
                 // 2024-03-15. A null string throws inside the try and yields MinValue.
                 if (o.Length != 6) return DateTime.MinValue;
                 int year = int.Parse(o.Substring(0, 2)) + 2000;
-                int mouth = int.Parse(o.Substring(2, 2));
+                int month = int.Parse(o.Substring(2, 2));
                 int day = int.Parse(o.Substring(4, 2));
-                return new DateTime(year, mouth,day);
+                return new DateTime(year, month,day);
             }
             catch
             {

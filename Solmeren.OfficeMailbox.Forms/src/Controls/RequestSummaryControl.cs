@@ -183,9 +183,9 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
         /// <param name="filePath">Plik, ktorego zawartosc ma byc wyswietlona w podgladzie.</param>
         public void ShowRequestPreview(string filePath)
         {
-            RequestPreviewForm fom = new RequestPreviewForm(filePath);
+            RequestPreviewForm form = new RequestPreviewForm(filePath);
             // This is modal and returns only after the preview window is closed.
-            fom.ShowDialog();
+            form.ShowDialog();
         }
 
         #endregion

@@ -50,15 +50,15 @@ namespace Solmeren.WindowsForms.ControlLibrary.Controls
 						 select xe;
 				foreach (var note in qx)
 				{
-					LapxDescriptionControl danc = new LapxDescriptionControl(note);
-					danc.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
-					danc.EditButtonClicked += new EventHandler(this.descriptionControl_EditButtonClicked);
-					danc.DeleteButtonClicked += new EventHandler(this.descriptionControl_DeleteButtonClicked);
-					this.table.Controls.Add(danc);
+					LapxDescriptionControl descriptionControl = new LapxDescriptionControl(note);
+					descriptionControl.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
+					descriptionControl.EditButtonClicked += new EventHandler(this.descriptionControl_EditButtonClicked);
+					descriptionControl.DeleteButtonClicked += new EventHandler(this.descriptionControl_DeleteButtonClicked);
+					this.table.Controls.Add(descriptionControl);
 					// Pending messages are processed before and after each row's DoResize, so rows
 					// are handled one at a time as they are added.
 					Application.DoEvents();
-					danc.DoResize();
+					descriptionControl.DoResize();
 					this.table.Invalidate();
 					Application.DoEvents();
 				}
