@@ -19,7 +19,7 @@ namespace VELVENEX.Editor.Core
         [Description("island://")]
         InlineAttachment,
 
-        // A link to a draft (fragment of a legal act) and to a package, handled by the main program (046).
+        // A link to a draft (fragment of a legal act) and to a package, handled by the main program (VELVENEX.UI).
         [Description("draft://")]
         Draft,
 

@@ -75,7 +75,7 @@ namespace VELVENEX.Editor.Common.Commands
         public static readonly EditorCommandId AppendThreeDashUnitEditorCommandId = new EditorCommandId(1052);
         public static readonly EditorCommandId AppendFourDashUnitEditorCommandId = new EditorCommandId(1053);
         public static readonly EditorCommandId AppendFiveDashUnitEditorCommandId = new EditorCommandId(1054);
-        // Commands of the editor (041) with no id above: the em-dash unit, the comment unit and the
+        // Commands of the editor (VELVENEX.Editor.Core) with no id above: the em-dash unit, the comment unit and the
         // legal-basis links to the previous paragraph.
         public static readonly EditorCommandId AppendEmDashUnitEditorCommandId = new EditorCommandId(1055);
         public static readonly EditorCommandId AppendCommentUnitEditorCommandId = new EditorCommandId(1056);
