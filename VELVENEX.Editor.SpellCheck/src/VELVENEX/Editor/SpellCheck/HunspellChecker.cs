@@ -99,29 +99,29 @@ namespace VELVENEX.Editor.SpellCheck
             {
                 // Keys are word start offsets in text, which always increase, so Add never meets a
                 // duplicate key.
-                Dictionary<int, string> dictionary = new Dictionary<int, string>();
-                string str = string.Empty;
+                Dictionary<int, string> words = new Dictionary<int, string>();
+                string word = string.Empty;
                 // The index parameter is reused below as the start of the current word; startPos
                 // keeps where scanning began.
                 int startPos = index;
                 for (int i = startPos; i < text.Length; i++)
                 {
                     char ch = text[i];
-                    bool flag = false;
-                    foreach (char ch2 in this.Separators)
+                    bool isSeparator = false;
+                    foreach (char separator in this.Separators)
                     {
-                        if (ch2 == ch)
+                        if (separator == ch)
                         {
-                            flag = true;
+                            isSeparator = true;
                             break;
                         }
                     }
-                    if (flag)
+                    if (isSeparator)
                     {
-                        if (!string.IsNullOrEmpty(str))
+                        if (!string.IsNullOrEmpty(word))
                         {
-                            dictionary.Add(index, str);
-                            str = string.Empty;
+                            words.Add(index, word);
+                            word = string.Empty;
                         }
                         // The next word can start no earlier than the character after this
                         // separator. For "ab cd" with a space separator and index 0, the entries
@@ -130,26 +130,26 @@ namespace VELVENEX.Editor.SpellCheck
                     }
                     else
                     {
-                        str = str + ch;
+                        word = word + ch;
                     }
                 }
                 // A word running to the end of the text has no trailing separator, so it is stored
                 // here.
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(word))
                 {
-                    dictionary.Add(index, str);
+                    words.Add(index, word);
                 }
-                foreach (KeyValuePair<int, string> pair in dictionary)
+                foreach (KeyValuePair<int, string> pair in words)
                 {
                     if (!string.IsNullOrEmpty(pair.Value))
                     {
-                        string str2 = pair.Value.Trim();
+                        string trimmedWord = pair.Value.Trim();
                         // A lone hyphen or en dash between spaces is punctuation, not a word, so
                         // it is never flagged.
-                        if ((str2 != "-") && (str2 != "–"))
+                        if ((trimmedWord != "-") && (trimmedWord != "–"))
                         {
-                            bool flag2 = hunspell.Spell(pair.Value);
-                            if (!flag2 && !this.ExistsInAuxiliaryDictionary(pair.Value))
+                            bool isCorrect = hunspell.Spell(pair.Value);
+                            if (!isCorrect && !this.ExistsInAuxiliaryDictionary(pair.Value))
                             {
                                 this.CurrentWord = pair.Value.Trim();
                                 // Offset and length refer to the original text, so the editor can
@@ -201,10 +201,10 @@ namespace VELVENEX.Editor.SpellCheck
         {
             try
             {
-                string[] strArray = File.ReadAllLines(this.AuxiliaryDictionaryPath);
-                foreach (string str in strArray)
+                string[] lines = File.ReadAllLines(this.AuxiliaryDictionaryPath);
+                foreach (string line in lines)
                 {
-                    if (str.Trim().ToLower().Contains(word.Trim().ToLower()))
+                    if (line.Trim().ToLower().Contains(word.Trim().ToLower()))
                     {
                         return true;
                     }
@@ -259,14 +259,14 @@ namespace VELVENEX.Editor.SpellCheck
         /// </summary>
         public Suggestions GetSuggestions(string word)
         {
-            List<string> list = hunspell.Suggest(word);
-            if (list != null)
+            List<string> suggestions = hunspell.Suggest(word);
+            if (suggestions != null)
             {
                 Suggestions currentSuggestions = new Suggestions();
                 this.CurrentSuggestions = currentSuggestions;
-                foreach (string str in list)
+                foreach (string suggestion in suggestions)
                 {
-                    currentSuggestions.Add(str);
+                    currentSuggestions.Add(suggestion);
                 }
                 return this.CurrentSuggestions;
             }
