@@ -912,16 +912,16 @@ namespace VELVENEX.Editor.Core.Controls
                         return p;
                     }
                 }
-                IEnumerable<Paragraph> ipe = null;
+                IEnumerable<Paragraph> paragraphs = null;
                 Paragraph previousP = null;
-                var tech = element.GetTreeElements();
+                var treeElements = element.GetTreeElements();
                 Int32 i = 0;
-                foreach (var te in tech)
+                foreach (var te in treeElements)
                 {
-                    ipe = GetParagraphs(te, i);
-                    if (ipe != null)
+                    paragraphs = GetParagraphs(te, i);
+                    if (paragraphs != null)
                     {
-                        previousP = ipe.FirstOrDefault();
+                        previousP = paragraphs.FirstOrDefault();
                         if (previousP != null)
                         {
                             i = previousP.Index;

@@ -87,12 +87,12 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                         // Read before the first element is removed, so it still points to the
                         // second element.
                         var nextElement = firstElement.ElementsAfterSelf().FirstOrDefault();
-                        var testing = firstElement.Value();
+                        var number = firstElement.Value();
                         // The first child's text becomes nr, for example "2" gives nr="2". An
                         // empty first child is kept and not used as the number.
-                        if (testing.IsNotNullOrEmpty())
+                        if (number.IsNotNullOrEmpty())
                         {
-                            subParagraph.AddOrUpdateAttribute("nr", testing);
+                            subParagraph.AddOrUpdateAttribute("nr", number);
                             firstElement.Remove();
                         }
                         if (nextElement.IsNotNull() && nextElement.Attribute("indeks-gorny").IsNotNull())
