@@ -208,7 +208,7 @@ namespace VELVENEX.Editor.Core.Commands.Common
                 var section = Control.Document.GetSection(Control.Document.CaretPosition);
                 float pageWidth = section.Page.Width - (section.Margins.Left + section.Margins.Right);
 
-                float newHeight = (float)((image.Size.Height * pageWidth) / image.Size.Width);
+                float newHeight = (image.Size.Height * pageWidth) / image.Size.Width;
 
                 if (pageWidth < image.Size.Width || newHeight < image.Size.Height)
                 {
