@@ -53,8 +53,7 @@ namespace VELVENEX.Editor.Core.Common
             // The journal symbol from the register configuration is passed to the check, so
             // results depend on the configured journal.
             string journalAbbrevation = ConfigFileController.ConfigFile.Register.Journal.GetSymbol();
-            LegalBasisFullCheckModel model = await LegalisController.LegalBasisFullCheck(legalBasis, validFrom, journalAbbrevation);
-            return model;
+            return await LegalisController.LegalBasisFullCheck(legalBasis, validFrom, journalAbbrevation);
         }
 
         /// <summary>

@@ -189,8 +189,7 @@ namespace VELVENEX.Editor.Core.Common
 
         public object Clone()
         {
-            Thickness t = new Thickness(top, right, bottom, left, unit);
-            return t;
+            return new Thickness(top, right, bottom, left, unit);
         }
 
         /// <summary>
