@@ -4,8 +4,8 @@ using VELVENEX.Editor.SpellCheck;
 namespace Legislator.SpellCheck
 {
     /// <summary>
-    /// The spell checker that every editor of the program shares: 018's Hunspell checker over the Polish
-    /// dictionary, made when it is first asked for.
+    /// The spell checker that every editor of the program shares: VELVENEX.Editor.SpellCheck's Hunspell
+    /// checker over the Polish dictionary, made when it is first asked for.
     /// </summary>
     public class SpellCheckerController
     {

@@ -68,7 +68,7 @@ namespace VELVENEX.UI.Viewer.LegalDocuments.LapxDocument
 
         /// <summary>
         /// The time-stamp server is reached through the proxy of the configuration file, as the office-mailbox
-        /// signing does (006 SigningHelper).
+        /// signing does (Solmeren.OfficeMailbox.Forms SigningHelper).
         /// </summary>
         public static Solmeren.Security.SBXML.Signing.TspProxySettings GetProxySettings()
         {

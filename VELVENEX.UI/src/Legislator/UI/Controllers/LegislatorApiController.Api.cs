@@ -257,8 +257,8 @@ namespace Legislator.UI.Controllers
             }
         }
         /// <summary>
-        /// Zapisuje dane w pliku ZIPX pod podaną ścieżką wewnętrzną; 048 writes a DOCX's part back
-        /// through it, so the archive is opened without the package's validation.
+        /// Zapisuje dane w pliku ZIPX pod podaną ścieżką wewnętrzną; VELVENEX.Editor.Jaltavel.DocBuilder
+        /// writes a DOCX's part back through it, so the archive is opened without the package's validation.
         /// </summary>
         public void AppendFileAs(string zipxFilePath, byte[] fileData, string internalPath)
         {
@@ -294,8 +294,9 @@ namespace Legislator.UI.Controllers
             return this.GetFile(zipxFilePath, string.Format("{0}\\{1}", CUSTOM_FOLDER, Path.GetFileName(fileName)));
         }
         /// <summary>
-        /// Zwraca plik znajdujący się wewnątrz pliku ZIPX (null, gdy go nie ma); 048 reads a DOCX's
-        /// parts through it too, so the archive is opened without the package's validation.
+        /// Zwraca plik znajdujący się wewnątrz pliku ZIPX (null, gdy go nie ma);
+        /// VELVENEX.Editor.Jaltavel.DocBuilder reads a DOCX's parts through it too, so the archive is opened
+        /// without the package's validation.
         /// </summary>
         public byte[] GetFile(string zipxFilePath, string fileName)
         {

@@ -6,7 +6,7 @@ using SollalorMainForm = VELVENEX.Editor.Sollalor.Forms.MainForm;
 namespace Legislator.UI.Controllers
 {
     /// <summary>
-    /// Opens the Sollalor module's window (Baza Aktów Własnych, 035's MainForm) once the user has signed
+    /// Opens the Sollalor module's window (Baza Aktów Własnych, VELVENEX.Editor.Sollalor's MainForm) once the user has signed
     /// in: as an MDI child of the main window, or modal where asked; with a package to publish, the window
     /// opens the publishing wizard on it.
     /// </summary>

@@ -7,7 +7,7 @@ using Legislator.Configuration.Controllers;
 namespace Legislator.UI.Controllers
 {
     /// <summary>
-    /// Legalis inside the editor: a window of the main program with 011's Legalis browser, as the
+    /// Legalis inside the editor: a window of the main program with Solmeren.System's Legalis browser, as the
     /// editor settings ask (ShowLegalisInsideEditor); a link is otherwise opened in the system's
     /// browser when OpenLegalisInDefaultBrowser is set. False when neither runs, so the caller falls
     /// back to the web address.
