@@ -34,15 +34,15 @@ namespace VELVENEX.UI {
           try {
             // Lookup is by caption and can throw when the "Akt prawny" category is not merged; the
             // exception is ignored and the selected page stays as it was.
-            RibbonPage ribbonPage = ((RibbonForm)this).Ribbon.MergedCategories["Akt prawny"].Pages["Opcje aktu"];//jezeli jest dostepna wybierz zakladke z opcji aktu
+            RibbonPage ribbonPage = this.Ribbon.MergedCategories["Akt prawny"].Pages["Opcje aktu"];//jezeli jest dostepna wybierz zakladke z opcji aktu
             if (ribbonPage != null) {
-              ((RibbonForm)this).Ribbon.SelectedPage = ribbonPage;
+              this.Ribbon.SelectedPage = ribbonPage;
             }
 
           } catch { }
         }
       }
-      ((RibbonForm)this).Ribbon.EnabledRibbon();
+      this.Ribbon.EnabledRibbon();
       // Every opened-project button is reset first, so at most one stays checked and none are
       // checked when no child or no Tag is active.
       if (rgOpenedProjects.ItemLinks.Count > 0) {
@@ -81,11 +81,10 @@ namespace VELVENEX.UI {
 
     private void LoadToolbar() {
       try {
-        DevExpress.XtraBars.Ribbon.RibbonForm ribbonForm = (DevExpress.XtraBars.Ribbon.RibbonForm)this;
         // Errors here are only logged, so the form still opens with default ribbon settings.
-        ribbonForm.Ribbon.ApplicationButtonAnimationLength = 0;
-        ribbonForm.Ribbon.ToolbarLocation = RibbonQuickAccessToolbarLocation.Hidden;
-        ribbonForm.Ribbon.ShowToolbarCustomizeItem = false;
+        this.Ribbon.ApplicationButtonAnimationLength = 0;
+        this.Ribbon.ToolbarLocation = RibbonQuickAccessToolbarLocation.Hidden;
+        this.Ribbon.ShowToolbarCustomizeItem = false;
         btnSaveLapx.ItemShortcut = new BarShortcut(Keys.Control | Keys.S);
         btnOpenZipx.ItemShortcut = new BarShortcut(Keys.Control | Keys.O);
       } catch (Exception e) {
@@ -183,7 +182,7 @@ namespace VELVENEX.UI {
             }
             ILegalDocument legalDocument = this.ActiveMdiChild as ILegalDocument;
             if (legalDocument != null) {
-              ((RibbonForm)this).Ribbon.SelectedPage = legalDocument.Ribbon.Pages[0];
+              this.Ribbon.SelectedPage = legalDocument.Ribbon.Pages[0];
             }
           }
         }
@@ -214,7 +213,7 @@ namespace VELVENEX.UI {
         XSPForm.XSPSaved += new XSPSavedHandler(XSPForm_XSPSaved);
         XSPForm.MdiParent = this;
         XSPForm.Show();
-        ((RibbonForm)this).Ribbon.SelectedPage = ((RibbonForm)(this.ActiveMdiChild as XSPCreatorForm)).Ribbon.Pages[0];
+        this.Ribbon.SelectedPage = ((RibbonForm)(this.ActiveMdiChild as XSPCreatorForm)).Ribbon.Pages[0];
       } catch (Exception ex) {
         VelvenexMessageBox.ShowException(ex);
       }
@@ -231,7 +230,7 @@ namespace VELVENEX.UI {
           if (f2.AbortLoad) {
             f2.Close();
           }
-          ((RibbonForm)this).Ribbon.SelectedPage = (this.ActiveMdiChild as ILegalDocument).Ribbon.Pages[0];
+          this.Ribbon.SelectedPage = (this.ActiveMdiChild as ILegalDocument).Ribbon.Pages[0];
           XSPForm.Close();
           this.XSPForm = null;
         }

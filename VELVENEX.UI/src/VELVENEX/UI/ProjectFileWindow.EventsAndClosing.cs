@@ -377,7 +377,7 @@ namespace VELVENEX.UI
                 this.TurnOnTimers(this, new EventArgs());
             this.EnableTimer(500);
             RefreshRibbon();
-            MainForm.Ribbon.StatusBar.MergeStatusBar(((RibbonForm)this).Ribbon.StatusBar);
+            MainForm.Ribbon.StatusBar.MergeStatusBar(this.Ribbon.StatusBar);
         }
 
         private void ProjectControl_MetricSaved(object sender, EventArgs e)
