@@ -291,7 +291,7 @@ namespace VELVENEX.UI
             {
                 return
                     "http://download.vendor.example/velvenex." + new AssemblyInformation(Assembly.GetExecutingAssembly()).Version +
-                    ((int)type == (int)VelvenexUpdateInstallerType.ZIP ? ".zip" : ".msi");
+                    (type == VelvenexUpdateInstallerType.ZIP ? ".zip" : ".msi");
             }
 
             try
@@ -324,7 +324,7 @@ namespace VELVENEX.UI
 
                     return
                         "http://download.vendor.example/velvenex." + newestVersion +
-                        ((int)type == (int)VelvenexUpdateInstallerType.ZIP ? ".zip" : ".msi");
+                        (type == VelvenexUpdateInstallerType.ZIP ? ".zip" : ".msi");
                 }
             }
             catch (Exception ex)

@@ -8,7 +8,7 @@ namespace VELVENEX.UI
         private static bool IsMetryczkaElement(XElement xe)
         {
             // Exact, case-sensitive comparison.
-            return XElementExtensions.Value(xe.Attribute((XName)"class")) == "metryczka";
+            return XElementExtensions.Value(xe.Attribute("class")) == "metryczka";
         }
 
         static ProjectFileWindow()

@@ -88,7 +88,7 @@ namespace Legislator.UI.Controllers
             }
             set
             {
-                this.ExtensionSet("title", (object)value);
+                this.ExtensionSet("title", value);
             }
         }
 
