@@ -54,11 +54,11 @@ namespace VELVENEX.UI.Viewer.Options
         /// Sets Enabled on direct children of c only, not nested ones. A child listed in without
         /// keeps its current state; with no list, every child is set.
         /// </summary>
-        private void DisableOrEnableControls(System.Windows.Forms.Control c, bool flag, params System.Windows.Forms.Control[] without)
+        private void DisableOrEnableControls(System.Windows.Forms.Control c, bool enabled, params System.Windows.Forms.Control[] without)
         {
             foreach (System.Windows.Forms.Control control in c.Controls)
             {
-                bool disableThis = false;
+                bool isExcluded = false;
 
                 if (without != null)
                 {
@@ -66,15 +66,15 @@ namespace VELVENEX.UI.Viewer.Options
                     {
                         if (control2 == control)
                         {
-                            disableThis = true;
+                            isExcluded = true;
                             break;
                         }
                     }
                 }
 
-                if (!disableThis)
+                if (!isExcluded)
                 {
-                    control.Enabled = flag;
+                    control.Enabled = enabled;
                 }
             }
         }

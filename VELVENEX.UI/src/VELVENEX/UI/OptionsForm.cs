@@ -495,14 +495,14 @@ namespace VELVENEX.UI
 
             if (tabs.SelectedTab == tabProxySettings)
             {
-                bool flag = this.proxyOptions_UseProxy.Checked;
+                bool useProxy = this.proxyOptions_UseProxy.Checked;
 
                 // Address, port and local bypass are editable only when a proxy is used with
                 // custom settings (type index 1).
-                this.proxyOptions_Address.Enabled = (flag && this.proxyOptions_ProxyType.SelectedIndex == 1 ? true : false);
-                this.proxyOptions_Local.Enabled = (flag && this.proxyOptions_ProxyType.SelectedIndex == 1 ? true : false);
-                this.proxyOptions_Port.Enabled = (flag && this.proxyOptions_ProxyType.SelectedIndex == 1 ? true : false);
-                this.proxyOptions_ProxyType.Enabled = flag;
+                this.proxyOptions_Address.Enabled = (useProxy && this.proxyOptions_ProxyType.SelectedIndex == 1 ? true : false);
+                this.proxyOptions_Local.Enabled = (useProxy && this.proxyOptions_ProxyType.SelectedIndex == 1 ? true : false);
+                this.proxyOptions_Port.Enabled = (useProxy && this.proxyOptions_ProxyType.SelectedIndex == 1 ? true : false);
+                this.proxyOptions_ProxyType.Enabled = useProxy;
 
                 // Enables or disables the whole credentials group with UseProxy, except the three
                 // text boxes. Those follow only whether "log in as" (index 2) is chosen, whatever
@@ -688,26 +688,26 @@ namespace VELVENEX.UI
         /// Enables or disables direct children of c only, not nested controls, skipping any listed
         /// in without.
         /// </summary>
-        private void DisableOrEnableControls(Control c, bool flag, params Control[] without)
+        private void DisableOrEnableControls(Control c, bool enabled, params Control[] without)
         {
-            bool ok;
+            bool isExcluded;
             foreach (Control cc in c.Controls)
             {
-                ok = false;
+                isExcluded = false;
                 if (without != null)
                 {
                     foreach (Control loop in without)
                     {
                         if (loop == cc)
                         {
-                            ok = true;
+                            isExcluded = true;
                             break;
                         }
                     }
                 }
-                if (!ok)
+                if (!isExcluded)
                 {
-                    cc.Enabled = flag;
+                    cc.Enabled = enabled;
                 }
             }
         }

@@ -364,7 +364,7 @@ namespace VELVENEX.UI
             // current element between steps.
             Application.DoEvents();
 
-            var flag = HorizontalJustificationValues.Unspecified;
+            var justification = HorizontalJustificationValues.Unspecified;
             if (ProjectControl.CurrentElement != null)
             {
                 // An element with a null InnerText but an Id is looked up again in the editor
@@ -383,27 +383,27 @@ namespace VELVENEX.UI
                     // The element's own align attribute wins. The real parent's attribute is read
                     // only when the element's is null or empty. Values are trimmed and lowercased,
                     // so " Center " gives Center, and "middle" counts as Justify. Any other value,
-                    // or an exception, leaves the flag Unspecified.
+                    // or an exception, leaves the justification Unspecified.
                     var align = ProjectControl.CurrentElement.GetAttribute("align");
                     if (!string.IsNullOrEmpty(align))
                     {
                         switch (align.Trim().ToLower())
                         {
                             case "left":
-                                flag = HorizontalJustificationValues.Left;
+                                justification = HorizontalJustificationValues.Left;
                                 break;
 
                             case "right":
-                                flag = HorizontalJustificationValues.Right;
+                                justification = HorizontalJustificationValues.Right;
                                 break;
 
                             case "center":
-                                flag = HorizontalJustificationValues.Center;
+                                justification = HorizontalJustificationValues.Center;
                                 break;
 
                             case "middle":
                             case "justify":
-                                flag = HorizontalJustificationValues.Justify;
+                                justification = HorizontalJustificationValues.Justify;
                                 break;
                         }
                     }
@@ -415,20 +415,20 @@ namespace VELVENEX.UI
                             switch (align.Trim().ToLower())
                             {
                                 case "left":
-                                    flag = HorizontalJustificationValues.Left;
+                                    justification = HorizontalJustificationValues.Left;
                                     break;
 
                                 case "right":
-                                    flag = HorizontalJustificationValues.Right;
+                                    justification = HorizontalJustificationValues.Right;
                                     break;
 
                                 case "center":
-                                    flag = HorizontalJustificationValues.Center;
+                                    justification = HorizontalJustificationValues.Center;
                                     break;
 
                                 case "middle":
                                 case "justify":
-                                    flag = HorizontalJustificationValues.Justify;
+                                    justification = HorizontalJustificationValues.Justify;
                                     break;
                             }
                         }
@@ -441,7 +441,7 @@ namespace VELVENEX.UI
 
             // Unspecified falls back to the editor's own query state. Any other value presses
             // exactly one of the four buttons.
-            this.refreshHorizontalJustifyButtons(flag);
+            this.refreshHorizontalJustifyButtons(justification);
 
             Application.DoEvents();
 
