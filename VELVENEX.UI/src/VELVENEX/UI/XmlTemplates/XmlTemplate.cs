@@ -116,8 +116,7 @@ namespace VELVENEX.UI.XmlTemplates
           }
           // The handled field is stripped so the recursive call reaches the next bracket. Any
           // exception ends the scan silently, and fields already found stay.
-          string text1 = text.Remove(field);
-          text = text1.Remove("[]");
+          text = text.Remove(field).Remove("[]");
           fillFieldsList(text, l);
         }
         catch { }
