@@ -63,16 +63,16 @@ namespace VELVENEX.Editor.Update.UI
 			{
 				while (IsEditorRunning())
 				{
-					P("Zamykanie aplikacji \"Legislator\"...");
+					ShowProgress("Zamykanie aplikacji \"Legislator\"...");
 					Application.DoEvents();
 					KillEditor();
 					Thread.Sleep(500);
 					Application.DoEvents();
 				}
 				Application.DoEvents();
-				P("Odinstalowanie poprzedniej wersji...");
+				ShowProgress("Odinstalowanie poprzedniej wersji...");
 				RemoveOldFiles();
-				P("Instalowanie nowej wersji...");
+				ShowProgress("Instalowanie nowej wersji...");
 				if (RecursiveCopy(UpdateFileDir, Program.ApplicationPath))
 					FinalizeInstallation();
 			}
@@ -101,7 +101,7 @@ namespace VELVENEX.Editor.Update.UI
 			{
 				try
 				{
-					P(string.Format("Usuwanie pliku {0}...", Path.GetFileName(f)));
+					ShowProgress(string.Format("Usuwanie pliku {0}...", Path.GetFileName(f)));
 					File.Delete(f);
 					Application.DoEvents();
 				}
@@ -113,7 +113,7 @@ namespace VELVENEX.Editor.Update.UI
 		{
 			try
 			{
-				P(string.Format("Kończenie..."));
+				ShowProgress(string.Format("Kończenie..."));
 				progressBar.Style = ProgressBarStyle.Marquee;
 				Application.DoEvents();
 				if (MessageBox.Show("System został zaktualizowany do najnowszej wersji.\r\nCzy uruchomić teraz aplikację \"Legislator\" ?",
@@ -135,7 +135,7 @@ namespace VELVENEX.Editor.Update.UI
 		{
 			try
 			{
-				P("Rozpakowanie aktualizacji...");
+				ShowProgress("Rozpakowanie aktualizacji...");
 				UpdateFileDir = Path.Combine(Path.GetTempPath(), "Legislator\\Update");
 				if (Directory.Exists(UpdateFileDir))
 				{
@@ -165,7 +165,7 @@ namespace VELVENEX.Editor.Update.UI
 		{
 			try
 			{
-				P("Pobieranie aktualizacji...");
+				ShowProgress("Pobieranie aktualizacji...");
 				UpdateFileDir = Path.Combine(Path.GetTempPath(), "Legislator");
 				if (!Directory.Exists(UpdateFileDir))
 					Directory.CreateDirectory(UpdateFileDir);
@@ -244,7 +244,7 @@ namespace VELVENEX.Editor.Update.UI
 			{
 				progressBar.Style = ProgressBarStyle.Continuous;
 				progressBar.Maximum = 100;
-				P(string.Format("Pobieranie aktualizacji ({0} Mb z {1} Mb) ...",
+				ShowProgress(string.Format("Pobieranie aktualizacji ({0} Mb z {1} Mb) ...",
 					e.BytesReceived / MB,
 					e.TotalBytesToReceive / MB));
 				progressBar.Value = e.ProgressPercentage;
@@ -260,14 +260,14 @@ namespace VELVENEX.Editor.Update.UI
 				Close();
 			}
 			DownloadComplette = true;
-			P("Pobieranie zakończone.");
+			ShowProgress("Pobieranie zakończone.");
 		}
 
 		private void ExtractZipLib()
 		{
 			try
 			{
-				P("Rozpakowanie biblioteki ZIP...");
+				ShowProgress("Rozpakowanie biblioteki ZIP...");
 				
 				String directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 				String path = Path.Combine(directory, "ICSharpCode.SharpZipLib.dll");
@@ -282,7 +282,7 @@ namespace VELVENEX.Editor.Update.UI
 			}
 		}
 
-		private void P(string text)
+		private void ShowProgress(string text)
 		{
 			try
 			{
@@ -350,7 +350,7 @@ namespace VELVENEX.Editor.Update.UI
 					progressBar.Value += 1;
 				if (Path.GetFileName(f) == "Thumbs.db")
 					continue;
-				P(String.Format("Instalowanie pliku {0}...", f.Replace(origDir, String.Empty)));
+				ShowProgress(String.Format("Instalowanie pliku {0}...", f.Replace(origDir, String.Empty)));
 				Application.DoEvents();
 				var oriFile = new FileInfo(f);
 				var destFile = new FileInfo(f.Replace(origDir, destDir));
