@@ -1719,12 +1719,11 @@ namespace Legislator.UI.Controllers
                 // Adjacent equal "fragment", bold and all-caps elements are merged before the
                 // fragment contents are lifted into their parents, so neighbouring runs join into
                 // one.
-                XElement xml2 = xml
+                return xml
                     .MergeSameSuccessiveElements("fragment")
                     .MergeSameSuccessiveElements("wytluszczenie")
                     .MergeSameSuccessiveElements("wszystkie-wersaliki")
                     .MoveElementContentToParent("fragment");
-                return xml2;
             }
             else
             {
