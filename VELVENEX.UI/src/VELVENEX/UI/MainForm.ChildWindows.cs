@@ -202,10 +202,10 @@ namespace VELVENEX.UI {
         // Only one creator form is kept: a hidden one is dropped and replaced, and a visible one
         // is brought to front.
         if (XSPForm != null) {
-          if (!((Form)XSPForm).Visible) {
+          if (!XSPForm.Visible) {
             XSPForm = null;
           } else {
-            ((Form)XSPForm).Activate();
+            XSPForm.Activate();
             return;
           }
         }
@@ -213,7 +213,7 @@ namespace VELVENEX.UI {
         XSPForm.XSPSaved += new XSPSavedHandler(XSPForm_XSPSaved);
         XSPForm.MdiParent = this;
         XSPForm.Show();
-        this.Ribbon.SelectedPage = ((RibbonForm)(this.ActiveMdiChild as XSPCreatorForm)).Ribbon.Pages[0];
+        this.Ribbon.SelectedPage = (this.ActiveMdiChild as XSPCreatorForm).Ribbon.Pages[0];
       } catch (Exception ex) {
         VelvenexMessageBox.ShowException(ex);
       }
