@@ -532,14 +532,14 @@ namespace VELVENEX.UI.Viewer
                             OpenFileZipx(filename);
                             break;
                         case "zip":
-                            var dzpx = new NordariaForm(filename);
-                            dzpx.MdiParent = this;
-                            dzpx.Show();
+                            var nordariaForm = new NordariaForm(filename);
+                            nordariaForm.MdiParent = this;
+                            nordariaForm.Show();
 
-                            if (dzpx.AbortLoad)
-                                dzpx.Close();
-                            dzpx.Ribbon.Images = Ribbon.Images;
-                            dzpx.Ribbon.LargeImages = Ribbon.LargeImages;
+                            if (nordariaForm.AbortLoad)
+                                nordariaForm.Close();
+                            nordariaForm.Ribbon.Images = Ribbon.Images;
+                            nordariaForm.Ribbon.LargeImages = Ribbon.LargeImages;
                             break;
                         case "xsp":
                             var xsp = new SetForm(filename);
