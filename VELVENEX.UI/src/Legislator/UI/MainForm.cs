@@ -529,13 +529,13 @@ namespace Legislator.UI
             this.GetOpenFileResult(filePath);
           else if (lower.Equals("xml"))
           {
-            IOpenedFile openedFile = this.CreateFileController.CreateNewBasedXmlFile(filePath, newName: null, savedInContext: true);
+            IOpenedFile openedFile = this.CreateFileController.CreateNewBasedXmlFile(filePath, saveAsTemporaryFile: true);
             if (openedFile.Succeed)
               this.GetOpenFileResult(openedFile.FilePath);
           }
           else if (lower.Equals("docx") || lower.Equals("doc") || lower.Equals("odt"))
           {
-            IOpenedFile openedFile = this.OpenFileController.CreateFileController.CreateNewBasedWordFile(filePath, newName: null, savedInContext: true);
+            IOpenedFile openedFile = this.OpenFileController.CreateFileController.CreateNewBasedWordFile(filePath, saveAsTemporaryFile: true);
             if (openedFile.Succeed)
               this.GetOpenFileResult(openedFile.FilePath);
           }
@@ -550,7 +550,7 @@ namespace Legislator.UI
             }
             else
             {
-              IOpenedFile openedFile = this.CreateFileController.CreateNewBasedNordariaFile(filePath, newName: null, savedInContext: true);
+              IOpenedFile openedFile = this.CreateFileController.CreateNewBasedNordariaFile(filePath, saveAsTemporaryFile: true);
               if (openedFile.Succeed)
                 this.GetOpenFileResult(openedFile.FilePath);
             }

@@ -23,16 +23,13 @@ namespace Legislator.UI.Controllers
 
         IOpenedFile CreateNewAttachmentModeDocument(string filePath = null);
 
-        /// <summary>
-        /// newName is the path of the new document; savedInContext keeps it as a temporary file.
-        /// </summary>
-        IOpenedFile CreateNewBasedXmlFile(string xmlFilePath = null, string newName = null, bool savedInContext = false);
+        IOpenedFile CreateNewBasedXmlFile(string xmlFilePath = null, string filePath = null, bool saveAsTemporaryFile = false);
 
-        IOpenedFile CreateNewBasedNordariaFile(string nordariaFilePath = null, string newName = null, bool savedInContext = false);
+        IOpenedFile CreateNewBasedNordariaFile(string nordariaFilePath = null, string filePath = null, bool saveAsTemporaryFile = false);
 
         IOpenedFile CreateNewBasedLapxFile(string lapxFilePath = null, string filePath = null);
 
-        IOpenedFile CreateNewBasedWordFile(string wordFilePath = null, string newName = null, bool savedInContext = false);
+        IOpenedFile CreateNewBasedWordFile(string wordFilePath = null, string filePath = null, bool saveAsTemporaryFile = false);
 
         void ShowMagicMainForm();
     }
