@@ -1,4 +1,4 @@
-// Stand-in for the blog web service (SOAP, namespace http://tempuri.org/) that 017's BlogImporter
+// Stand-in for the blog web service (SOAP, namespace http://tempuri.org/) that VELVENEX.BlogEngine's BlogImporter
 // calls, written for this project: a local HTTP server answering GetPosts, GetLatestPosts,
 // GetTemplatesList and GetTemplateData from a data folder:
 //   posts.xml      <posts><post id="" category="" modified="2024-01-31T10:00:00"><title/><content/></post></posts>

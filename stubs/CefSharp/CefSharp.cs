@@ -1,5 +1,5 @@
 // Stand-in for CefSharp (the Chromium browser for .NET), written for this project: a plain browser
-// with no Chromium engine. Only the members that 011's ChromiumWebBrowser calls are here; WebView
+// with no Chromium engine. Only the members that Solmeren.System's ChromiumWebBrowser calls are here; WebView
 // (CefSharp.WinForms) fetches pages itself and shows their text.
 using System;
 using System.Collections.Generic;

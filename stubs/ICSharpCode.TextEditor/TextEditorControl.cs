@@ -1,5 +1,5 @@
 // Stand-in for ICSharpCode.TextEditor: a plain text box in place of the editor control, holding only the members
-// this project's callers use (027 SetForm shows an act's XML read-only).
+// this project's callers use (VELVENEX.UI.Viewer SetForm shows an act's XML read-only).
 using System.IO;
 using System.Text;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
 // Stand-in for the office-mailbox SOAP service (ePocztaV4Service, namespace
-// http://mailbox.example/ePocztaV4Service) that 007's client calls, written for this project: a local
-// HTTP server taking SOAP 1.1 document/literal calls and handing each operation to MailboxStore.
+// http://mailbox.example/ePocztaV4Service) that Solmeren.OfficeMailbox.Services' client calls, written for this
+// project: a local HTTP server taking SOAP 1.1 document/literal calls and handing each operation to MailboxStore.
 // Members of the answers go out in ordinal name order, the order the client's data contracts read.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 // Stand-in for the Microsoft Office Word interop library (Microsoft.Office.Interop.Word), written for this project:
-// only the members 023's ConverterController calls. It stands for a machine on which Word is not installed: starting
-// the Word application fails the way COM does when the class is not registered, so nothing is opened or saved.
+// only the members VELVENEX.Project.Doc's ConverterController calls. It stands for a machine on which Word is not
+// installed: starting the Word application fails the way COM does when the class is not registered, so nothing is
+// opened or saved.
 using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Word

@@ -1,4 +1,4 @@
-// Stand-in for the Sollalor REST services (the publication server that 039's FileUploadSrvice,
+// Stand-in for the Sollalor REST services (the publication server that VELVENEX.Editor.Services' FileUploadSrvice,
 // PublishDocumentApiService and AttachmentsRestApiClient call), written for this project.
 // Start: SollalorServer.exe <port> [data folder]; it listens on http://127.0.0.1:<port>/ until Enter or end of input.
 // Accounts: SollalorServer.exe adduser <data folder> <login> <password> <institution id> [role ...] (e.g. admin, editor).

@@ -1,5 +1,5 @@
 // Stand-in for the Sollalor REST services, written for this project: a local HTTP server on local data.
-// Routes (those 039's clients call):
+// Routes (those VELVENEX.Editor.Services' clients call):
 //   POST api/FileUpload/Upload/{institutionId}      multipart part (flowFilename, flowIdentifier, flowChunkNumber + bytes)
 //   POST api/FileUpload/UploadComplete              merges the parts of FileIdentifier into one file
 //   POST api/FileUpload/GetTitleFromDocument        reads number, date, type and title from the merged act (.zipx/.xml)

@@ -1,5 +1,5 @@
 // Stand-in for the mshtml COM interop library (Microsoft.mshtml), written for this project: only the document
-// interfaces and members that 043's WebBrowser / HtmlElement extensions call. The objects come from the browser's
+// interfaces and members that VELVENEX's WebBrowser / HtmlElement extensions call. The objects come from the browser's
 // HtmlDocument.DomDocument; where the browser's document does not implement them, the callers' casts give null.
 namespace mshtml
 {

@@ -1,5 +1,5 @@
 // Stand-in for the mshtml COM interop library (Microsoft.mshtml), written for this project: element, node, table and
-// text-range interfaces with the members 043's WebBrowser / HtmlElement extensions call.
+// text-range interfaces with the members VELVENEX's WebBrowser / HtmlElement extensions call.
 using System.Collections;
 
 namespace mshtml

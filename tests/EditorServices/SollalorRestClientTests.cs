@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.EditorServices
 {
     /// <summary>
-    /// 039's REST clients (file upload, publishing, attachments) against a listener on 127.0.0.1.
+    /// VELVENEX.Editor.Services' REST clients (file upload, publishing, attachments) against a listener on 127.0.0.1.
     /// HttpClientProvider keeps one static client, so these run in one class, one after another,
     /// each pointing the client at its own listener.
     /// </summary>

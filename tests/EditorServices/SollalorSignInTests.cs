@@ -35,8 +35,8 @@ namespace Tests.EditorServices
     /// Sign-in to Sollalor, and the calls after it, against the stand-in server (stubs/SollalorServer) on 127.0.0.1, reached
     /// through the configuration file's Sollalor service address; the server holds institution 55 with two legislative bodies,
     /// each with its act collection: the amendment wizard's calls through ServicesProvider.Connect, publishing a package
-    /// through 046's controller (sign-in, the Baza Aktów Własnych window, its publishing wizard), and choosing an act in
-    /// SelectLegalActForm by its collection.
+    /// through VELVENEX.UI's controller (sign-in, the Baza Aktów Własnych window, its publishing wizard), and choosing an
+    /// act in SelectLegalActForm by its collection.
     /// </summary>
     [Collection("ConfigFile")]
     public class SollalorSignInTests : IDisposable
@@ -222,8 +222,8 @@ namespace Tests.EditorServices
         [Fact]
         public void TheTrackingChangesTileMakesAPackageOfTheChosenActInTrackingChangesMode()
         {
-            // "Nowy w trybie śledzenia zmian": after the sign-in, 038's wizard downloads the act chosen on the server
-            // into a package that opens in tracking-changes mode.
+            // "Nowy w trybie śledzenia zmian": after the sign-in, VELVENEX.Editor.ZALNOLIO's wizard downloads the act
+            // chosen on the server into a package that opens in tracking-changes mode.
             string act = Package("akt.zipx", LegalActType.uchwala, "XII/45/2024", "Rada Miasta Testowo", "Rady Miasta Testowo", "w sprawie budżetu miasta");
             server.Store.SavePart("seed", 1, File.ReadAllBytes(act));
             server.Store.Merge("seed", "akt.zipx");

@@ -12,7 +12,8 @@ namespace Tests.EditorWindow
 {
     /// <summary>
     /// The PDF of an act saved in the editor window with a text and a binary attachment, made as the signer's
-    /// "-pdf" makes it from the package's akt.xml (036 SignZipxController.CreatePdfAPI, 042 ExportToPdf).
+    /// "-pdf" makes it from the package's akt.xml (VELVENEX.ZipxSigner SignZipxController.CreatePdfAPI,
+    /// VELVENEX.Export ExportToPdf).
     /// </summary>
     [Collection("ConfigFile")]
     public class AttachmentsPdfTests : EditorWindowSandbox

@@ -85,7 +85,7 @@ namespace Tests.EditorWindow
         {
             string fileName = path;
             var form = Assert.IsType<EditorForm>(DependencyInjectionController.Instance.GetInstance<IEditorControllerSingleton>().OpenLegalActFromFile(ref fileName));
-            // 018's checker writes its files beside the entry assembly, which the test host lacks
+            // VELVENEX.Editor.SpellCheck's checker writes its files beside the entry assembly, which the test host lacks
             if (!useSpellChecker)
                 form.ZipxConf.Settings.UseSpellChecker = false;
             form.OpenFile(fileName);

@@ -14,9 +14,9 @@ using Xunit;
 namespace Tests.EditorWindow
 {
     /// <summary>
-    /// Blocking a package in the editor window as the program opens it: the plug-ins hear of it (048's Jaltavel plug-in,
-    /// in the Plugins folder beside the plug-in manager, adds its Word document), and a blocked package published from
-    /// the window stays blocked.
+    /// Blocking a package in the editor window as the program opens it: the plug-ins hear of it
+    /// (VELVENEX.Editor.Jaltavel.DocBuilder's plug-in, in the Plugins folder beside the plug-in manager, adds its Word
+    /// document), and a blocked package published from the window stays blocked.
     /// </summary>
     [Collection("ConfigFile")]
     public class SigningTests : EditorWindowSandbox

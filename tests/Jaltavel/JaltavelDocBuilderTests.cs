@@ -29,7 +29,8 @@ namespace Tests.Jaltavel
             public string TypeGenetive => "uchwały";
         }
 
-        // Builds the act through 048's builder and returns (style name, text) of each body paragraph.
+        // Builds the act through VELVENEX.Editor.Jaltavel.DocBuilder's builder and returns (style name, text) of each
+        // body paragraph.
         private static List<(string Style, string Text, bool InTable)> Build(string actXml, string type = "uchwala")
         {
             // the builder writes its shipped template into its folder when none is there

@@ -224,9 +224,9 @@ namespace Tests.OfficeMailbox
         }
 
         /// <summary>
-        /// The request wizard's join (006 RequestWizardFormPresenter.JoinOfficeMailboxService: a plain new proxy) as the
-        /// first mailbox client of the process, with the program's assemblies of WPF controls loaded, as when the start
-        /// downloads nothing: "joined" or the error's message.
+        /// The request wizard's join (Solmeren.OfficeMailbox.Forms RequestWizardFormPresenter.JoinOfficeMailboxService:
+        /// a plain new proxy) as the first mailbox client of the process, with the program's assemblies of WPF controls
+        /// loaded, as when the start downloads nothing: "joined" or the error's message.
         /// </summary>
         public string JoinFirst()
         {

@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.OfficeMailbox
 {
     /// <summary>
-    /// Building a request from acts, sending its package and listing what was sent, through 005's
-    /// request and package classes and 007's client against the office-mailbox stand-in.
+    /// Building a request from acts, sending its package and listing what was sent, through Solmeren.OfficeMailbox's
+    /// request and package classes and Solmeren.OfficeMailbox.Services' client against the office-mailbox stand-in.
     /// </summary>
     public class OfficeMailboxJobTests : IDisposable
     {

@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests.OfficeMailbox
 {
     /// <summary>
-    /// The request kinds of 005: what they attach, how a saved request is read back from its package.
+    /// The request kinds of Solmeren.OfficeMailbox: what they attach, how a saved request is read back from its package.
     /// </summary>
     public class RequestRulesTests : IDisposable
     {

@@ -12,7 +12,7 @@ using Aspose.Words.Properties;
 
 namespace Aspose.Words
 {
-    /// <summary>Numbers as the project's own export format enum (001 ExportSaveFormat) gives them.</summary>
+    /// <summary>Numbers as the project's own export format enum (Solmeren.Common ExportSaveFormat) gives them.</summary>
     public enum SaveFormat
     {
         Unknown = 0, Doc = 10, Dot = 11, Docx = 20, Docm = 21, Dotx = 22, Dotm = 23, FlatOpc = 24, Rtf = 30, WordML = 31,

@@ -61,7 +61,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     {
         readonly NativeSubDocument document;
         internal Hyperlink(NativeSubDocument document, Model.Field field) { this.document = document; Inner = field; }
-        /// <summary>For callers that keep a hyperlink's data in a class of their own (041 HyperlinkInfo); such an object has no field in a document.</summary>
+        /// <summary>For callers that keep a hyperlink's data in a class of their own (VELVENEX.Editor.Core HyperlinkInfo); such an object has no field in a document.</summary>
         protected Hyperlink() { }
         internal Model.Field Inner { get; private set; }
         public Field Field { get { return new Field(document, Inner); } }
