@@ -201,29 +201,29 @@ namespace DevExpress.Skins
     {
         public const string SkinButton = "Button", SkinForm = "Form", SkinLabel = "Label", SkinGroupPanel = "GroupPanel", SkinTextBorder = "TextBorder";
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Common", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Common", (ISkinProvider)lookAndFeel);
+        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Common", lookAndFeel);
     }
     public class GridSkins
     {
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Grid", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Grid", (ISkinProvider)lookAndFeel);
+        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Grid", lookAndFeel);
     }
     public class RibbonSkins
     {
         public const string SkinQuickToolbarButtonGlyph = "QuickToolbarButtonGlyph", SkinFormApplicationButton = "FormApplicationButton";
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Ribbon", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Ribbon", (ISkinProvider)lookAndFeel);
+        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Ribbon", lookAndFeel);
     }
     public class DockingSkins
     {
         public const string SkinDockWindow = "DockWindow";
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Docking", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Docking", (ISkinProvider)lookAndFeel);
+        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Docking", lookAndFeel);
     }
     public class TabSkins
     {
         public const string SkinTabPane = "TabPane", SkinTabHeader = "TabHeader";
         public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Tab", provider);
-        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Tab", (ISkinProvider)lookAndFeel);
+        public static Skin GetSkin(UserLookAndFeel lookAndFeel) => SkinManager.Default.GetSkin("Tab", lookAndFeel);
     }
 }
