@@ -399,7 +399,7 @@ namespace DevExpress.XtraEditors
 
         public bool Horizontal { get => horizontal; set { horizontal = value; split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; ApplyPosition(); } }
         public int SplitterPosition { get => splitterPosition; set { splitterPosition = value; ApplyPosition(); } }
-        public SplitFixedPanel FixedPanel { get => fixedPanel; set { fixedPanel = value; split.FixedPanel = value == SplitFixedPanel.Panel1 ? FixedPanel2.Panel1 : value == SplitFixedPanel.Panel2 ? FixedPanel2.Panel2 : FixedPanel2.None; ApplyPosition(); } }
+        public SplitFixedPanel FixedPanel { get => fixedPanel; set { fixedPanel = value; split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None; ApplyPosition(); } }
         public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
         public SplitPanelVisibility PanelVisibility
         {
@@ -437,12 +437,6 @@ namespace DevExpress.XtraEditors
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); ApplyPosition(); }
 
         public override string Text { get => base.Text; set => base.Text = value; }
-    }
-
-    /// <summary>Maps to the WinForms FixedPanel names.</summary>
-    internal static class FixedPanel2
-    {
-        public const FixedPanel None = System.Windows.Forms.FixedPanel.None, Panel1 = System.Windows.Forms.FixedPanel.Panel1, Panel2 = System.Windows.Forms.FixedPanel.Panel2;
     }
 
     public class SplitterControl : Splitter, ISupportLookAndFeel
