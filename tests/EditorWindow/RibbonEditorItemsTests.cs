@@ -17,7 +17,7 @@ namespace Tests.EditorWindow
     /// formatting and the ribbon's editor items act on the text.
     /// </summary>
     [Collection("ConfigFile")]
-    public class EditorCoreTests : EditorWindowSandbox
+    public class RibbonEditorItemsTests : EditorWindowSandbox
     {
         private string CreatePackage(string text)
         {
