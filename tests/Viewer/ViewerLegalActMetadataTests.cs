@@ -10,7 +10,7 @@ using VELVENEX.UI.Viewer.LegalDocuments;
 using VELVENEX.UI.Viewer.LegalDocuments.LapxDocument;
 using Xunit;
 
-namespace Tests.Project
+namespace Tests.Viewer
 {
     public class ViewerLegalActMetadataTests : IDisposable
     {
