@@ -1032,7 +1032,7 @@ namespace VELVENEX.Editor.Core.Controls
                 string temp = this.ConfigFileController.TempDirectory;
 
                 // Utwórz model
-                var model = new k<string>(url);
+                var model = new LegalisMessage<string>(url);
                 string tempFile = Path.Combine(temp, $"{string.Empty.GenerateId()}.json");
                 model.SerializeObject().Save(tempFile);
 
