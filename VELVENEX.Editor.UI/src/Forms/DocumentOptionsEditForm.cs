@@ -9,8 +9,8 @@ using VELVENEX.Configuration.Export.Controls;
 namespace VELVENEX.Editor.UI.Forms
 {
     /// <summary>
-    /// The formatting options of one package (its DocumentOptions), edited in 044's options control
-    /// and written back into the package on OK.
+    /// The formatting options of one package (its DocumentOptions), edited in
+    /// VELVENEX.Configuration.Export's options control and written back into the package on OK.
     /// </summary>
     public class DocumentOptionsEditForm : XtraForm
     {

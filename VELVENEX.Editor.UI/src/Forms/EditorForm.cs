@@ -178,7 +178,7 @@ namespace VELVENEX.Editor.UI.Forms
 
         /// <summary>
         /// Signs the saved package; implemented in EditorForm.Signing.cs, which is built with the
-        /// signer (036).
+        /// signer (VELVENEX.ZipxSigner).
         /// </summary>
         partial void SignZipx(string documentNumber, DateTime? documentDate, bool isInitials);
 

@@ -41,7 +41,7 @@ namespace Solmeren.Zipx.Package.Properties
         public AmendmentWorkingFolder WorkingFolder { get; set; }
         public Comments Comments { get; set; }
         public UnitAnnotations UnitAnnotations { get; set; }
-        // Word paragraph layout the export (042) applies; nothing in the package sets it yet.
+        // Word paragraph layout the export (VELVENEX.Export) applies; nothing in the package sets it yet.
         public WordFormatting.Formatting WordFormatting { get; set; }
 
         private UnitTrackingChanges unitTrackingChanges;
