@@ -87,8 +87,7 @@ namespace VELVENEX.Editor.UI.Forms
         public static IZipxConfiguration ShowConfiguration(IZipxConfiguration configuration, bool readOnly, ref bool asDefault)
         {
             bool cancel;
-            var result = ShowConfiguration(configuration, readOnly, asDefault, out cancel, out asDefault);
-            return result;
+            return ShowConfiguration(configuration, readOnly, asDefault, out cancel, out asDefault);
         }
 
         public static IZipxConfiguration ShowConfiguration(IZipxConfiguration configuration, bool readOnly, bool asDefault, out bool cancel)

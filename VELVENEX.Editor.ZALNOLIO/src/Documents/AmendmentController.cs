@@ -1432,8 +1432,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
             string text = (nf.HasAmendmentName ? nf.AmendmentName : treeElement.Unit.GetDescription());
             text += " " + treeElement.UnitNumber;
 
-            AmendmentAddedUnitText aaut = new AmendmentAddedUnitText(treeElement.UnitNumber, text, nf.Prefix, nf.Postfix, treeElement.Unit);
-            return aaut;
+            return new AmendmentAddedUnitText(treeElement.UnitNumber, text, nf.Prefix, nf.Postfix, treeElement.Unit);
         }
 
         /// <summary>

@@ -445,8 +445,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
         private LegalActType GetLegalActType()
         {
             var legislativeModel = txtLegalActType_Edit.EditValue as LegalActTypeInfo;
-            var selectedType = legislativeModel.Type;
-            return selectedType;
+            return legislativeModel.Type;
         }
 
         /// <summary>
@@ -504,8 +503,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
 
         private MarkLegislativeBody GetLegislativeBody()
         {
-            var legislativeModel = txtLB1_Edit.EditValue as MarkLegislativeBody;
-            return legislativeModel;
+            return txtLB1_Edit.EditValue as MarkLegislativeBody;
         }
 
         /// <summary>

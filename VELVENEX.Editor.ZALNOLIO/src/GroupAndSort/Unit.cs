@@ -215,8 +215,7 @@ namespace VELVENEX.Editor.ZALNOLIO.GroupAndSort
                 if (match.IsNotNull() && match.Success)
                 {
                     // The letter is added as a fraction below one that keeps its order.
-                    var number = match.Groups["number"].Value.ToDecimal() + GetFraction(match.Groups["letter"].Value.ConvertStringDec());
-                    return number;
+                    return match.Groups["number"].Value.ToDecimal() + GetFraction(match.Groups["letter"].Value.ConvertStringDec());
                 }
                 if (e.SubNumber.ToInt() != 0)
                 {

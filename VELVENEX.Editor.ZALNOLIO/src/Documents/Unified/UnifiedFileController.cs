@@ -431,8 +431,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 						dstTempDirw.DirectoryDelete();
 					}
 
-					var op1UnifiedZipxFile = ZipxFileController.Open(destCopyFolderZipxFilePath, null, false, false, false, dstTempDirw);
-					return op1UnifiedZipxFile;
+					return ZipxFileController.Open(destCopyFolderZipxFilePath, null, false, false, false, dstTempDirw);
 				}
 			}
 			// Null is returned when no configuration or no matching folder entry exists.

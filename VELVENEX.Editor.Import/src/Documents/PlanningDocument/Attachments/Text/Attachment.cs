@@ -34,8 +34,7 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.T
 
         public override XElement RenderHTML()
         {
-            XElement div = new XElement( "span" );
-            return div;
+            return new XElement( "span" );
         }
         #endregion
     }
