@@ -287,7 +287,7 @@ namespace VELVENEX.Configuration.ConfigFileElements
                 Genetive = this.NameGenitive,
                 Nominative = this.NameNominative
             };
-            ((ZipxXmlBase)legislativeBody).Id = string.Empty.GenerateId();
+            legislativeBody.Id = string.Empty.GenerateId();
             return legislativeBody;
         }
         #endregion

@@ -431,7 +431,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Controls
                     grSelectedItem.Visible = false;
                 }
 
-                SelectedItem = (TableOfContentTreeElement)e.Entity;
+                SelectedItem = e.Entity;
             }
             else
             {
