@@ -290,7 +290,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                         "akapit",
                         new XAttribute("nr", "1"),
                         new XAttribute("id", string.Empty.GenerateId()),
-                        new XText(((char)160).ToString()))
+                        new XText(UnicodeCharacters.NoBreakingSpace.ToString()))
                         );
 
 
