@@ -444,8 +444,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
 
         private LegalActType GetLegalActType()
         {
-            var legislativeModel = txtLegalActType_Edit.EditValue as LegalActTypeInfo;
-            return legislativeModel.Type;
+            var legalActTypeInfo = txtLegalActType_Edit.EditValue as LegalActTypeInfo;
+            return legalActTypeInfo.Type;
         }
 
         /// <summary>

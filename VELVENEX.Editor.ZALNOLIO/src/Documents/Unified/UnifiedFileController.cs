@@ -405,11 +405,11 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 					{
 						// If the working-folder file is not on disk, it is taken from the
 						// amendment package's content. The copy below needs it to exist.
-						var kk1ZipxKontentPath = ZipxFiles.GetContentFilePath(amendmentItem.FileName);
-						byte[] kk1ZipxKontentData = AmendmentZipx.GetFileData(kk1ZipxKontentPath);
-						if (kk1ZipxKontentData.IsNotNull())
+						var contentFilePath = ZipxFiles.GetContentFilePath(amendmentItem.FileName);
+						byte[] contentFileData = AmendmentZipx.GetFileData(contentFilePath);
+						if (contentFileData.IsNotNull())
 						{
-							File.WriteAllBytes(amendmentZipxFilePath, kk1ZipxKontentData);
+							File.WriteAllBytes(amendmentZipxFilePath, contentFileData);
 						}
 					}
 
@@ -424,14 +424,14 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 
 					// A leftover extraction folder from an earlier run is cleared so the package
 					// is not opened over stale files.
-					var dstTempDirw = Path.Combine(ConfigFileController.TempDirectory, destCopyFolderZipxFileName.FileGetShortName());
-					if (dstTempDirw.DirectoryExists())
+					var destTempDirectory = Path.Combine(ConfigFileController.TempDirectory, destCopyFolderZipxFileName.FileGetShortName());
+					if (destTempDirectory.DirectoryExists())
 					{
-						dstTempDirw.DirectoryFilesDelete();
-						dstTempDirw.DirectoryDelete();
+						destTempDirectory.DirectoryFilesDelete();
+						destTempDirectory.DirectoryDelete();
 					}
 
-					return ZipxFileController.Open(destCopyFolderZipxFilePath, null, false, false, false, dstTempDirw);
+					return ZipxFileController.Open(destCopyFolderZipxFilePath, null, false, false, false, destTempDirectory);
 				}
 			}
 			// Null is returned when no configuration or no matching folder entry exists.
