@@ -198,14 +198,14 @@ namespace VELVENEX.Configuration.Export.Controls
 		{
 			// The combo text is mapped back to the enum by its description. This only works
 			// because the constructor fills the combo from the same descriptions.
-			format.Alignment = (TextAlignment) typeof(TextAlignment).GetEnumByDescriptionAttributeString((string) Alignment.Text);
+			format.Alignment = (TextAlignment) typeof(TextAlignment).GetEnumByDescriptionAttributeString(Alignment.Text);
 			format.LeftIndent = LeftIndent.Value.ToDouble();
 			format.RightIndent = RightIndent.Value.ToDouble();
 			format.FirstLineIndent = FirstLineIndent.Value.ToDouble();
 			format.LeftIndentWithPrior = LeftIndentWithPrior.Checked;
 			format.SpaceBefore = SpaceBefore.Value.ToDouble();
 			format.SpaceAfter = SpaceAfter.Value.ToDouble();
-			format.LineSpacing = (LineSpacingValue)typeof(LineSpacingValue).GetEnumByDescriptionAttributeString((string)LineSpacing.Text);
+			format.LineSpacing = (LineSpacingValue)typeof(LineSpacingValue).GetEnumByDescriptionAttributeString(LineSpacing.Text);
 			format.IsBold = IsBold.Checked;
 			format.IsCaps = IsCaps.Checked;
 			format.KeepTogether = KeepTogether.Checked;
