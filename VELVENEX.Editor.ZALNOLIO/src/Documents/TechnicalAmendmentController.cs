@@ -626,8 +626,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents
                 // no arguments are therefore passed through unchanged.
                 if (args != null && args.Length > 0)
                 {
-                    var msg = message;
-                    message = string.Format(msg, args);
+                    message = string.Format(message, args);
                 }
                 Process(this, new EventArgs<string>(message));
             }

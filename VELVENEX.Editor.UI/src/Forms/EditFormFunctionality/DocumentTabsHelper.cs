@@ -1277,12 +1277,10 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 using (IZipxFileController zipx = ZipxFileController.Open(Form.FileName, null, false, false))
                 {
-                    var p = path;
-
                     // Example: number " 3 " and path "x.lws" give "Zalacznik3.lws". The ".lws"
                     // extension is what routes it to the spreadsheet control.
-                    ai.FileName = "Zalacznik" + ai.Number.Trim() + Path.GetExtension(p);
-                    zipx.Save(ai.FileName, File.ReadAllBytes(p));
+                    ai.FileName = "Zalacznik" + ai.Number.Trim() + Path.GetExtension(path);
+                    zipx.Save(ai.FileName, File.ReadAllBytes(path));
                     int attachmentCount = GetAttachmentCount;
 
                     XtraTabPage page = this.AddAttachmentTab(ai, false, false, false);
@@ -1390,11 +1388,9 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                 {
                     using (IZipxFileController zipx = ZipxFileController.Open(Form.FileName, null, false, false))
                     {
-                        var p = path;
+                        ai.FileName = "Zalacznik" + ai.Number.Trim() + Path.GetExtension(path);
 
-                        ai.FileName = "Zalacznik" + ai.Number.Trim() + Path.GetExtension(p);
-
-                        zipx.Save(ai.FileName, File.ReadAllBytes(p));
+                        zipx.Save(ai.FileName, File.ReadAllBytes(path));
                         int attachmentCount = GetAttachmentCount;
 
                         XtraTabPage page = this.AddAttachmentTab(ai, false, false, false);
@@ -1427,8 +1423,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
         {
             if (ir.RelationType == InternalRelationType.Attachment && ir.AllowReplaceHeaderWhenMarkChanged)
             {
-                XtraTabPage tab = tabp;
-                EditorControl editor = Form.getEditor(tab);
+                EditorControl editor = Form.getEditor(tabp);
 
                 string tekst = string.Empty;
 

@@ -55,9 +55,7 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
 
                 // Unlike the embedded-document case, the names are used as they stand, with no
                 // content-path resolution.
-                var sourceFilePath =documentFileName;
-
-                byte[] fileData = amendmentDocument.GetFileData(sourceFilePath);
+                byte[] fileData = amendmentDocument.GetFileData(documentFileName);
                 sourceDocument.Save(newFileName.FileName, fileData, false);
 
                 if (newFileName.SourceRelation.IsNotNull())
