@@ -1429,7 +1429,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 // Only the first section's page settings are saved and restored.
                 var fPaperKind = (int)editor.Document.Sections[0].Page.PaperKind;
-                var fLandscape = (int)(editor.Document.Sections[0].Page.Landscape ? 1 : 0);
+                var fLandscape = editor.Document.Sections[0].Page.Landscape ? 1 : 0;
 
                 editor.ZipxConf = Form.ZipxConf;
                 ModelDocument.AttachmentMark mark = editor.GetAttachmentMark();
