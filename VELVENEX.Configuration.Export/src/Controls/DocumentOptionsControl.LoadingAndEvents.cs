@@ -499,13 +499,13 @@ namespace VELVENEX.Configuration.Export.Controls
 
 				// Records whether the control was disabled before the load. If it was, the
 				// disabled state is applied again after the load and the control is repainted.
-				bool isBeforeLegislatorLoaded = this.Enabled;
+				bool wasEnabledBeforeLoad = this.Enabled;
 
 				this.LoadFromFile(this.settingsList.EditValue.ToString());
 
-				if (!isBeforeLegislatorLoaded)
+				if (!wasEnabledBeforeLoad)
 				{
-					this.EnableOrDisableControls(isBeforeLegislatorLoaded);
+					this.EnableOrDisableControls(wasEnabledBeforeLoad);
 					this.Invalidate();
 				}
 			}
