@@ -483,7 +483,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
 
                 // The form may have been closed above, so panels and the timer are touched only if
                 // it still exists.
-                if (this.Form.IsNotNullAndDisposed())
+                if (this.Form.IsNotNullAndNotDisposed())
                 {
                     if (!this.Form.IsLockedPdfView)
                     {

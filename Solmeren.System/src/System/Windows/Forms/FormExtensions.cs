@@ -51,7 +51,7 @@ namespace System.Windows.Forms
         }
 
 
-        public static bool IsNotNullAndDisposed(this Control o)
+        public static bool IsNotNullAndNotDisposed(this Control o)
         {
             return o != null && !o.IsDisposed;
         }

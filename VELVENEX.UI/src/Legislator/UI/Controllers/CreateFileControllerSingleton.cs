@@ -721,7 +721,7 @@ namespace Legislator.UI.Controllers
                                 // Only one MagicMainForm is kept per main window. An existing
                                 // instance is shown or activated and the method returns, and the
                                 // finally block still hides the wait form.
-                                if (child is MagicMainForm && child.IsNotNullAndDisposed())
+                                if (child is MagicMainForm && child.IsNotNullAndNotDisposed())
                                 {
                                     if (child.Visible)
                                     {

@@ -577,7 +577,7 @@ namespace Legislator.UI.Controllers
             EditorForm editorForm = OpenLegislatorFile(filePath, MdiParent);
             // The completion handler is attached so formatting is applied once the reloaded
             // package finishes loading.
-            if (editorForm.IsNotNullAndDisposed())
+            if (editorForm.IsNotNullAndNotDisposed())
             {
                 editorForm.ZipxLoadedCompleted += Form_ZipxOrLapxFileDownloaded_ZipxLoadedCompleted;
             }
