@@ -154,17 +154,17 @@ namespace VELVENEX.Editor.Core
         public const int Right = TableRowAlignment.Right;
     }
 
-    /// <summary>Whether the signatory signs for someone else ("z up.", SignatureFormData.AuthorityType).</summary>
+    /// <summary>How the signatory signs for someone else (SignatureFormData.AuthorityType): in their stead, or "z up.".</summary>
     public static class AuthorityType
     {
-        public const int None = 0;
+        public const int InsteadOf = 0;
         public const int UnderTheAuthorityOf = 1;
     }
 
     /// <summary>The same values under the name the manually formatted signature uses.</summary>
     public static class SignatureAuthorityType
     {
-        public const int None = AuthorityType.None;
+        public const int InsteadOf = AuthorityType.InsteadOf;
         public const int Under = AuthorityType.UnderTheAuthorityOf;
     }
 
@@ -209,7 +209,7 @@ namespace VELVENEX.Editor.Core
                 Title = Box(2).Text.Trim(),
                 Function = Box(3).Text.Trim(),
                 ApprovedBy = Box(4).Text.Trim(),
-                AuthorityType = underAuthority.Checked ? AuthorityType.UnderTheAuthorityOf : AuthorityType.None,
+                AuthorityType = underAuthority.Checked ? AuthorityType.UnderTheAuthorityOf : AuthorityType.InsteadOf,
                 Alignment = right.Checked ? TableRowAlignment.Right : TableRowAlignment.Left,
                 Type = data.Type
             };
