@@ -8,7 +8,7 @@ using VELVENEX.Editor.Sollalor.Controls;
 namespace VELVENEX.Editor.Sollalor.Forms
 {
     /// <summary>
-    /// Dialog for choosing one legal act of the SOLLALOR server (written from 038's calls): it hosts
+    /// Dialog for choosing one legal act of the SOLLALOR server (written from VELVENEX.Editor.ZALNOLIO's calls): it hosts
     /// SelectLegalActControl, which searches the server by number, title, type, status, legislative body,
     /// collection and dates; the chosen act is in SelectedItem after OK.
     /// </summary>
