@@ -231,12 +231,12 @@ namespace VELVENEX.Project
 
         private HtmlElement insertHigherOrderElement(HtmlElement parent, string cName, string cDisplayName, string title)
         {
-            return insertHigherOrderElement(parent, cName, cDisplayName, title, -1);
+            return insertHigherOrderElement(parent, cName, cDisplayName, title, UNDEFINED_NUM);
         }
 
         /// <summary>
         /// Inserts book, part, title, division, chapter, subdivision, justification or attachment
-        /// units. num -1 means derive the number by counting existing units.
+        /// units. num UNDEFINED_NUM means derive the number by counting existing units.
         /// </summary>
         private HtmlElement insertHigherOrderElement(HtmlElement parent, string cName, string cDisplayName, string title, int num)
         {
@@ -258,7 +258,7 @@ namespace VELVENEX.Project
                     parentClassName = string.Empty;
                     parent = null;
                 }
-                if (num == -1)
+                if (num == UNDEFINED_NUM)
                 {
                     if (parent != null && !string.IsNullOrEmpty(parentClassName))
                     {
@@ -319,27 +319,27 @@ namespace VELVENEX.Project
 
         public HtmlElement InsertBook() { return InsertBook(CurrentElement); }
         public HtmlElement InsertBook(int num) { return InsertBook(CurrentElement, num); }
-        public HtmlElement InsertBook(HtmlElement parent) { return InsertBook(parent, -1); }
+        public HtmlElement InsertBook(HtmlElement parent) { return InsertBook(parent, UNDEFINED_NUM); }
         public HtmlElement InsertBook(HtmlElement parent, int num) { return insertHigherOrderElement(parent, "ksiega", "Księga", string.Empty, num); }
         public HtmlElement InsertPart() { return InsertPart(CurrentElement); }
         public HtmlElement InsertPart(int num) { return InsertPart(CurrentElement, num); }
-        public HtmlElement InsertPart(HtmlElement parent) { return InsertPart(parent, -1); }
+        public HtmlElement InsertPart(HtmlElement parent) { return InsertPart(parent, UNDEFINED_NUM); }
         public HtmlElement InsertPart(HtmlElement parent, int num) { return insertHigherOrderElement(parent, "czesc", "Część", string.Empty, num); }
         public HtmlElement InsertTitle() { return InsertTitle(CurrentElement); }
         public HtmlElement InsertTitle(int num) { return InsertTitle(CurrentElement, num); }
-        public HtmlElement InsertTitle(HtmlElement parent) { return InsertTitle(parent, -1); }
+        public HtmlElement InsertTitle(HtmlElement parent) { return InsertTitle(parent, UNDEFINED_NUM); }
         public HtmlElement InsertTitle(HtmlElement parent, int num) { return insertHigherOrderElement(parent, "tyt", "Tytuł", string.Empty, num); }
         public HtmlElement InsertDivision() { return InsertDivision(CurrentElement); }
         public HtmlElement InsertDivision(int num) { return InsertDivision(CurrentElement, num); }
-        public HtmlElement InsertDivision(HtmlElement parent) { return InsertDivision(parent, -1); }
+        public HtmlElement InsertDivision(HtmlElement parent) { return InsertDivision(parent, UNDEFINED_NUM); }
         public HtmlElement InsertDivision(HtmlElement parent, int num) { return insertHigherOrderElement(parent, "dzial", "Dział", string.Empty, num); }
         public HtmlElement InsertChapter() { return InsertChapter(CurrentElement); }
         public HtmlElement InsertChapter(int num) { return InsertChapter(CurrentElement, num); }
-        public HtmlElement InsertChapter(HtmlElement parent) { return InsertChapter(parent, -1); }
+        public HtmlElement InsertChapter(HtmlElement parent) { return InsertChapter(parent, UNDEFINED_NUM); }
         public HtmlElement InsertChapter(HtmlElement parent, int num) { return insertHigherOrderElement(parent, "rozdzial", "Rozdział", string.Empty, num); }
         public HtmlElement InsertSubDivision() { return InsertSubDivision(CurrentElement); }
         public HtmlElement InsertSubDivision(int num) { return InsertSubDivision(CurrentElement, num); }
-        public HtmlElement InsertSubDivision(HtmlElement parent) { return InsertSubDivision(parent, -1); }
+        public HtmlElement InsertSubDivision(HtmlElement parent) { return InsertSubDivision(parent, UNDEFINED_NUM); }
         public HtmlElement InsertSubDivision(HtmlElement parent, int num) { return insertHigherOrderElement(parent, "oddzial", "Oddział", string.Empty, num); }
         public HtmlElement InsertJustification() { return insertHigherOrderElement(null, "uzasadnienie", "Uzasadnienie"); }
 

@@ -203,8 +203,8 @@ namespace VELVENEX.Project
 
 		public HtmlElement AppendElement(string name)
 		{
-			// -1 is passed as the number when the caller gives none.
-			return AppendElement(name, -1);
+			// UNDEFINED_NUM is passed as the number when the caller gives none.
+			return AppendElement(name, UNDEFINED_NUM);
 		}
 
 		public HtmlElement AppendElement(string name, int num)
