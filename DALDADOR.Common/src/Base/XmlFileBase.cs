@@ -22,7 +22,7 @@ namespace DALDADOR.Common.Base
 		/// </summary>
 		protected static XElement GetElement(XElement root, string name, int id)
 		{
-			XElement xml = root.Elements((XName)name).Where(la => la.Attribute((XName)"id") != null && int.Parse(la.Attribute((XName)"id").Value) == id).FirstOrDefault();
+			XElement xml = root.Elements(name).Where(la => la.Attribute("id") != null && int.Parse(la.Attribute("id").Value) == id).FirstOrDefault();
 
 			return xml;
 		}
@@ -33,7 +33,7 @@ namespace DALDADOR.Common.Base
 		/// </summary>
 		protected static XElement GetElement(XElement root, int id, string name)
 		{
-			XElement xml = root.Elements((XName)name).Where(la => la.Element((XName)"id") != null && int.Parse(la.Element((XName)"id").Value) == id).FirstOrDefault();
+			XElement xml = root.Elements(name).Where(la => la.Element("id") != null && int.Parse(la.Element("id").Value) == id).FirstOrDefault();
 
 			return xml;
 		}
@@ -49,11 +49,11 @@ namespace DALDADOR.Common.Base
 		/// </summary>
 		protected static XElement GetCollection(XElement root, string name, bool createIfAny)
 		{
-			XElement collection = root.Element((XName)name);
+			XElement collection = root.Element(name);
 
 			if (createIfAny && collection == null)
 			{
-				collection = new XElement((XName)name);
+				collection = new XElement(name);
 
 				root.Add(collection);
 			}

@@ -34,7 +34,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 			{
 				// If the base mark lacks this section, BaseXml is null here and the following
 				// Clone call receives null.
-				BaseXml = legalActMark.BaseXml.Element((XName)section.GetElementName());
+				BaseXml = legalActMark.BaseXml.Element(section.GetElementName());
 
 				// The section edits a clone, so BaseXml keeps the original for diffing.
 				Xml = BaseXml.Clone();
@@ -74,17 +74,17 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		protected abstract void Parse();
 		protected int? GetAttributeId(string name)
 		{
-			if (Xml.Element((XName)name) == null)
+			if (Xml.Element(name) == null)
 			{
 				return null;
 			}
 
-			if (Xml.Element((XName)name).Attribute((XName)"id") == null)
+			if (Xml.Element(name).Attribute("id") == null)
 			{
 				return null;
 			}
 
-			return Xml.Element((XName)name).Attribute((XName)"id").Value.ToInt();
+			return Xml.Element(name).Attribute("id").Value.ToInt();
 		}
 
 		protected int? GetInt(string name)
@@ -105,34 +105,34 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 
 		protected int? GetInt(XElement xml, string name)
 		{
-			if (xml.Element((XName)name) == null)
+			if (xml.Element(name) == null)
 			{
 				return null;
 			}
 
-			return xml.Element((XName)name).Value.ToInt();
+			return xml.Element(name).Value.ToInt();
 		}
 
 		protected string GetString(XElement xml, string name)
 		{
-			if (xml.Element((XName)name) == null)
+			if (xml.Element(name) == null)
 			{
 				return string.Empty;
 			}
 
-			return xml.Element((XName)name).Value;
+			return xml.Element(name).Value;
 		}
 
 		protected DateTime? GetDate(XElement xml, string name)
 		{
-			if (xml.Element((XName)name) == null)
+			if (xml.Element(name) == null)
 			{
 				return null;
 			}
 
 			// The text is parsed with the Polish culture it is written in and throws when it
 			// cannot be parsed; a missing element gives null instead.
-			return DateTime.Parse(xml.Element((XName)name).Value, System.Globalization.CultureInfo.GetCultureInfo("pl-PL"));
+			return DateTime.Parse(xml.Element(name).Value, System.Globalization.CultureInfo.GetCultureInfo("pl-PL"));
 		}
 
 		protected bool GetBool(string name)
@@ -142,12 +142,12 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 
 		protected bool GetBool(XElement xml, string name)
 		{
-			if (xml.Element((XName)name) == null)
+			if (xml.Element(name) == null)
 			{
 				return false;
 			}
 
-			return xml.Element((XName)name).Value.ToBool();
+			return xml.Element(name).Value.ToBool();
 		}
 		/// <summary>
 		/// Only properties of T that have a non-empty element name take part in the diff.
@@ -209,7 +209,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		{
 			foreach (string element in GetElementsName())
 			{
-				XElement legalActBaseXmlProperty = xml.Element((XName)element);
+				XElement legalActBaseXmlProperty = xml.Element(element);
 				if (legalActBaseXmlProperty != null)
 				{
 					string currentValue = legalActBaseXmlProperty.Value;
@@ -225,7 +225,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		{
 			foreach (string element in GetElementsName())
 			{
-				XElement legalActChangerXmlProperty = xml.Element((XName)element);
+				XElement legalActChangerXmlProperty = xml.Element(element);
 				if (legalActChangerXmlProperty != null)
 				{
 					string changerValue = legalActChangerXmlProperty.Value;
@@ -252,7 +252,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 
 		protected string GetValue(XElement xml, string name)
 		{
-			XElement element = xml.Element((XName)name);
+			XElement element = xml.Element(name);
 
 			if (element != null)
 			{
