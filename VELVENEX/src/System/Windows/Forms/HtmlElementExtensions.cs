@@ -1148,11 +1148,11 @@ namespace System.Windows.Forms
         private static void CalculateCellWidths(int numberofcols)
         {
             // calculate the cell width in percentage terms
-            int defaultwidth = (int)(100 / numberofcols);
+            int defaultwidth = 100 / numberofcols;
             m_cellwidth = String.Format("{0}{1}", defaultwidth.ToString(), "%");
             // the last col width is the percentage + the remainder
             // eg 7 widths will be 100/7 = 14 plus 2
-            defaultwidth = defaultwidth + (int)(100 % numberofcols);
+            defaultwidth = defaultwidth + 100 % numberofcols;
             m_lastcellwidth = String.Format("{0}{1}", defaultwidth.ToString(), "%");
         }
 
@@ -1162,7 +1162,7 @@ namespace System.Windows.Forms
         /// </summary>
         private static mshtml.IHTMLTableRow GetRow(IHTMLTable table, int rowindex)
         {
-            mshtml.IHTMLElementCollection rows = table.rows as mshtml.IHTMLElementCollection;
+            mshtml.IHTMLElementCollection rows = table.rows;
             if (rows == null)
             {
                 return null;
@@ -1248,7 +1248,7 @@ namespace System.Windows.Forms
                     }
 
                     // recalculate the cell widths
-                    IHTMLElementCollection cells = row.cells as IHTMLElementCollection;
+                    IHTMLElementCollection cells = row.cells;
                     // calculate the cell width in percentage terms
                     CalculateCellWidths(cells.length);
 
@@ -1351,7 +1351,7 @@ namespace System.Windows.Forms
             {
                 return 0;
             }
-            IHTMLElementCollection cells = row.cells as IHTMLElementCollection;
+            IHTMLElementCollection cells = row.cells;
             if (cells != null)
             {
                 return cells.length;
@@ -1366,7 +1366,7 @@ namespace System.Windows.Forms
         {
             {
                 IHTMLTableRow r = row;
-                IHTMLElementCollection cells = r.cells as IHTMLElementCollection;
+                IHTMLElementCollection cells = r.cells;
                 if (cells == null)
                 {
                     return null;
