@@ -89,8 +89,7 @@ namespace VELVENEX.Editor.Services
             try
             {
                 // Posts through the shared client; the request message built above is not sent.
-                var t = Client.PostAsync(requestEndpoint, httpContent);
-                return t;
+                return Client.PostAsync(requestEndpoint, httpContent);
             }
             catch (Exception e)
             {

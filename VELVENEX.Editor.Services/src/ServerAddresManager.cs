@@ -124,8 +124,7 @@ namespace VELVENEX.Editor.Services
             var nextInUrlIndex = address.LastIndexOf("/ws/");
             if (nextInUrlIndex > 0)
             {
-                var result = address.Substring(0, nextInUrlIndex +1);
-                return result;
+                return address.Substring(0, nextInUrlIndex +1);
             }
             return address;
         }

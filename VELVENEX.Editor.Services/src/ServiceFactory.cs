@@ -125,8 +125,7 @@ namespace VELVENEX.Editor.Services
         {
             AttachmentsRestApiClient attachmentsService;
             attachmentsService = new AttachmentsRestApiClient(httpClient, AddresManager, token);
-            var clientProxy = new BufferedFileTransferRestService(attachmentsService, token);
-            return clientProxy;
+            return new BufferedFileTransferRestService(attachmentsService, token);
         }
 
         private IFileTransferServiceProxy InitializeStreamedFileTransferService(Guid token)

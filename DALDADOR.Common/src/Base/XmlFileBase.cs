@@ -22,9 +22,7 @@ namespace DALDADOR.Common.Base
 		/// </summary>
 		protected static XElement GetElement(XElement root, string name, int id)
 		{
-			XElement xml = root.Elements(name).Where(la => la.Attribute("id") != null && int.Parse(la.Attribute("id").Value) == id).FirstOrDefault();
-
-			return xml;
+			return root.Elements(name).Where(la => la.Attribute("id") != null && int.Parse(la.Attribute("id").Value) == id).FirstOrDefault();
 		}
 
 		/// <summary>
@@ -33,9 +31,7 @@ namespace DALDADOR.Common.Base
 		/// </summary>
 		protected static XElement GetElement(XElement root, int id, string name)
 		{
-			XElement xml = root.Elements(name).Where(la => la.Element("id") != null && int.Parse(la.Element("id").Value) == id).FirstOrDefault();
-
-			return xml;
+			return root.Elements(name).Where(la => la.Element("id") != null && int.Parse(la.Element("id").Value) == id).FirstOrDefault();
 		}
 
 		protected static XElement GetCollection(XElement root, string name)

@@ -136,8 +136,7 @@ namespace VELVENEX.Editor.Services.Proxies
 
         private string GetCorrectAddress(string address, int year, int number, int position)
         {
-            string fullAddress = string.Format("{0}api/legalact?year={1}&position={2}", address, year, position);
-            return fullAddress;
+            return string.Format("{0}api/legalact?year={1}&position={2}", address, year, position);
         }
     }
 }

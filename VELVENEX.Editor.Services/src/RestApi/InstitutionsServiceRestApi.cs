@@ -46,8 +46,7 @@ namespace VELVENEX.Editor.Services.RestApi
                 var r = jsonResult.Result;
                 // Deserialised with ServiceStack.Text; an empty body gives a null institution
                 // rather than an exception.
-                var institution = r.FromJson<Institution>();
-                return institution;
+                return r.FromJson<Institution>();
             }
 
             // Reached only for a non-success status; the task normally has no exception here, so

@@ -126,8 +126,7 @@ namespace VELVENEX.Editor.Services.RestApi
                     }
                 }
 
-                var token = anoumousLoginResult.Value;
-                return token;
+                return anoumousLoginResult.Value;
             }
             else
             {

@@ -39,8 +39,7 @@ namespace VELVENEX.Editor.Services.RestApi
                 var jsonResult = result.Result.Content.ReadAsStringAsync();
                 var r = jsonResult.Result;
                 // A null or empty body deserialises to null, not to an empty collection.
-                var keywords = r.FromJson<ReadOnlyCollection<Keyword>>();
-                return keywords;
+                return r.FromJson<ReadOnlyCollection<Keyword>>();
             }
             else
             {
@@ -143,8 +142,7 @@ namespace VELVENEX.Editor.Services.RestApi
             {
                 var jsonResult = result.Result.Content.ReadAsStringAsync();
                 var r = jsonResult.Result;
-                var keywords = r.FromJson<ReadOnlyCollection<Keyword>>();
-                return keywords;
+                return r.FromJson<ReadOnlyCollection<Keyword>>();
             }
             else
             {

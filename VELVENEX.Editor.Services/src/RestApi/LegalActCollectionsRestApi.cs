@@ -57,8 +57,7 @@ namespace VELVENEX.Editor.Services.RestApi
             //when projects, return empty as such functions on project should not be available yet
             if (type == LegalActCollectionType.Project)
             {
-                List<LegalActCollection> list = new List<LegalActCollection>();
-                return list;
+                return new List<LegalActCollection>();
             }
 
             return GetAllBags();
@@ -89,9 +88,7 @@ namespace VELVENEX.Editor.Services.RestApi
                     return new List<LegalActCollection>().AsReadOnly();
                 }
 
-                var bags = content.FromJson<ReadOnlyCollection<LegalActCollection>>();
-
-                return bags;
+                return content.FromJson<ReadOnlyCollection<LegalActCollection>>();
             }
             else
             {

@@ -123,8 +123,7 @@ namespace VELVENEX.Editor.Services.RestApi
                 // throws, whereas a non-success status returns null.
                 if (mark.Contains("legal"))
                 {
-                    var element = XElement.Parse(mark);
-                    return element;
+                    return XElement.Parse(mark);
                 }
                 else
                 {

@@ -60,8 +60,7 @@ namespace VELVENEX.Editor.Services.RestApi
                 string Result = content.Result;
                 // ServiceStack.Text matches JSON keys to property names. Keys missing from the
                 // body leave their properties at default values.
-                OrganizationalStructureService.UserCommon responseResult = Result.FromJson<OrganizationalStructureService.UserCommon>();
-                return responseResult;
+                return Result.FromJson<OrganizationalStructureService.UserCommon>();
             }
             else
             {
@@ -89,8 +88,7 @@ namespace VELVENEX.Editor.Services.RestApi
                     var content = result.Result.Content.ReadAsStringAsync();
                     string Result = content.Result;
                     // An empty JSON array yields an empty list.
-                    List<UserRoleModel> responseResult = Result.FromJson<List<UserRoleModel>>();
-                    return responseResult;
+                    return Result.FromJson<List<UserRoleModel>>();
                 }
                 else
                 {

@@ -78,8 +78,7 @@ namespace VELVENEX.Editor.Sollalor.Data
             {
                 if (!string.IsNullOrEmpty(Path) && System.IO.File.Exists(Path))
                 {
-                    var fileInfo = new FileInfo(Path);
-                    return fileInfo;
+                    return new FileInfo(Path);
                 }
                 else
                 {

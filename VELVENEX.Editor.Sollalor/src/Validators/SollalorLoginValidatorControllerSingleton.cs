@@ -290,8 +290,7 @@ namespace VELVENEX.Editor.Sollalor.Validators
                 throw new Exception("Błąd weryfikacji instytucji");
             }
 
-            var dialogResult = this.VerifieIsUserExist(institutionId, useActiveDirectory, configurationsService);
-            return dialogResult;
+            return this.VerifieIsUserExist(institutionId, useActiveDirectory, configurationsService);
         }
 
         private DialogResult VerifieIsUserExist(int institutionId, bool useActiveDirectory, IConfigurationsServiceProxyClient configurationsService)

@@ -71,8 +71,7 @@ namespace VELVENEX.Project.Bestia.Documents
             {
                 fileCollection.AddRange(di.GetFiles(extension));
             }
-            FileInfo[] files = (FileInfo[])fileCollection.ToArray(typeof(FileInfo));
-            return files;
+            return (FileInfo[])fileCollection.ToArray(typeof(FileInfo));
         }
 
         /// <summary>

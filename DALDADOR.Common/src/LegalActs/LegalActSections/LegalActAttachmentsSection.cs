@@ -132,8 +132,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     {
       foreach (XElement item in this.GetElements(xml))
       {
-        LegalActMarkModification modification = new LegalActMarkModification(this.Section, "attachment", item.Value(), string.Empty);
-        yield return modification;
+        yield return new LegalActMarkModification(this.Section, "attachment", item.Value(), string.Empty);
       }
     }
 
@@ -141,8 +140,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     {
       foreach (XElement item in this.GetElements(xml))
       {
-        LegalActMarkModification modification = new LegalActMarkModification(this.Section, "attachment", string.Empty, item.Value());
-        yield return modification;
+        yield return new LegalActMarkModification(this.Section, "attachment", string.Empty, item.Value());
       }
     }
 

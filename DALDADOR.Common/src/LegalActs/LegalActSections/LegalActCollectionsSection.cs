@@ -128,9 +128,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		{
 			foreach (LegalActSectionCollection item in GetCollections(xml))
 			{
-				LegalActMarkModification modification = new LegalActMarkModification(Section, "collection", item.Name, string.Empty);
-
-				yield return modification;
+				yield return new LegalActMarkModification(Section, "collection", item.Name, string.Empty);
 			}
 		}
 
@@ -138,9 +136,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		{
 			foreach (LegalActSectionCollection item in GetCollections(xml))
 			{
-				LegalActMarkModification modification = new LegalActMarkModification(Section, "collection", string.Empty, item.Name);
-
-				yield return modification;
+				yield return new LegalActMarkModification(Section, "collection", string.Empty, item.Name);
 			}
 		}
 
@@ -153,9 +149,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 				int? id = element.Attribute("id") == null ? null as int? : element.Attribute("id").Value.ToInt();
 				if (id != null)
 				{
-					LegalActSectionCollection collection = new LegalActSectionCollection((int)id, element.Value);
-
-					yield return collection;
+					yield return new LegalActSectionCollection((int)id, element.Value);
 				}
 			}
 		}

@@ -53,8 +53,7 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
             {
                 var responsTask = Task.Result.Content.ReadAsStringAsync();
                 var resposString = responsTask.Result;
-                var zipxInfo = resposString.FromJson<FileDescriptionResult>();
-                return zipxInfo;
+                return resposString.FromJson<FileDescriptionResult>();
             }
             else
             {
@@ -78,8 +77,7 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
 
             if (responsMessage.IsSuccessStatusCode)
             {
-                var respons = await responsMessage.Content.ReadAsByteArrayAsync();
-                return respons;
+                return await responsMessage.Content.ReadAsByteArrayAsync();
             }
             else
                 throw new Exception($"Nie uddało się pobrać informacji o pliku");
@@ -105,8 +103,7 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
                 // ToArray on a Stream is an extension from the project's own namespaces, not a
                 // method of Stream itself.
                 var buf = privatebufer.ToArray();
-                var result = ActionResult<byte[]>.CreateSuccess(buf);
-                return result;
+                return ActionResult<byte[]>.CreateSuccess(buf);
             }
             else
             {

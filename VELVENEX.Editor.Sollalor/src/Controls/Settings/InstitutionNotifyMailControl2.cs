@@ -211,9 +211,7 @@ namespace VELVENEX.Editor.Sollalor.Controls.Settings
     private bool IsValid(string text)
     {
       // Returns true when the text contains at least one {LINK}. The match is case-sensitive.
-      var validResult = text.Contains("{LINK}");
-
-      return validResult;
+      return text.Contains("{LINK}");
     }
 
     /// <summary>

@@ -42,8 +42,7 @@ namespace VELVENEX.Editor.Services.RestApi.Publish.ModelAct
             {
                 var responsTask = Task.Result.Content.ReadAsStringAsync();
                 var resposString = responsTask.Result;
-                var dataFronPart = resposString.FromJson<LegalActTitleViewModel>();
-                return dataFronPart;
+                return resposString.FromJson<LegalActTitleViewModel>();
             }
             else
             {
@@ -109,8 +108,7 @@ namespace VELVENEX.Editor.Services.RestApi.Publish.ModelAct
             {
                 var responsTask = Task.Result.Content.ReadAsStringAsync();
                 var resposString = responsTask.Result;
-                var dataFronPart = resposString.FromJson<bool>();
-                return dataFronPart;
+                return resposString.FromJson<bool>();
             }
             else
             {

@@ -658,9 +658,7 @@ namespace VELVENEX.Project.Zipx
             // Path for file
             string fileName = guid + ".zipx";
 
-            string tempFileName = Path.Combine(directoryPath, fileName);
-
-            return tempFileName;
+            return Path.Combine(directoryPath, fileName);
         }
 
         /// <summary>
