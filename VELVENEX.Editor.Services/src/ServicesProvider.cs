@@ -507,7 +507,6 @@ namespace VELVENEX.Editor.Services
             SollalorSettingsData sollalorSettinsData = configFileControllerSingleton.ConfigFile.SollalorSettings;
             string login = sollalorSettinsData?.SollalorLogin;
             string encryptedPassword = sollalorSettinsData?.SollalorPassword;
-            bool UseSollalorAutologin = sollalorSettinsData?.UseSollalorAutologin ?? false;
             InstitutionData defaultInstitution = configFileControllerSingleton.ConfigFile.Institutions.GetDefault();
             if (defaultInstitution.IsNull())
                 throw new Exception("Nie zdefiniowano żadnej instytucji!");

@@ -74,7 +74,6 @@ namespace VELVENEX.Editor.Services.RestApi
 
         public List<UserRoleModel> GetUserRoles()
         {
-            List<UserRoleModel> rolesForUser = new List<UserRoleModel>();
             HttpClient client = httpClientProvider.GetClient();
                 // The leading slash makes this resolve from the host root and drop any path in the
                 // base address, unlike the route in GetUser.
