@@ -64,7 +64,7 @@ namespace VELVENEX.Editor.Services
         /// </summary>
         private static HttpClient Client { get; set; }
 
-        public void SetBarelToken(string token)
+        public void SetBearerToken(string token)
         {
             barrelToken = token;
         }

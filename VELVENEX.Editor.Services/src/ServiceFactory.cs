@@ -72,7 +72,7 @@ namespace VELVENEX.Editor.Services
             clientProxy = new InstitutionsServiceRestApi(httpClient, AddresManager, token);
             return clientProxy;
         }
-        public IPublishDocumentApiService InitializePublishDocumentServce()
+        public IPublishDocumentApiService InitializePublishDocumentService()
         {
             PublishDocumentApiService clientRestApi;
             clientRestApi = new PublishDocumentApiService(httpClient , AddresManager);
@@ -89,7 +89,7 @@ namespace VELVENEX.Editor.Services
         /// <summary>
         /// The upload client is always created with progress notification on, whatever the file-transfer mode.
         /// </summary>
-        internal IFileUploadSrvice GetFileUplloadServie(Guid _token)
+        internal IFileUploadSrvice GetFileUploadService(Guid _token)
         {
             FileUploadSrvice fileUploadService;
             fileUploadService = new FileUploadSrvice(httpClient, notifyProgressOn: true, AddresManager, _token);

@@ -140,7 +140,7 @@ namespace VELVENEX.Editor.Services
             {
                 try     // może być problem gdy metoda jest umieszcona w konstruktorze np. gdy jest niedostępny service, może wyjść wyjatek i program mogło się wywrócić
                 {
-                    _publishDocumentApiService = serviceFactory.InitializePublishDocumentServce();
+                    _publishDocumentApiService = serviceFactory.InitializePublishDocumentService();
                 }
                 catch (Exception e)
                 {
@@ -223,7 +223,7 @@ namespace VELVENEX.Editor.Services
         {
             if (_fileUploadService == null)
             {
-                _fileUploadService = serviceFactory.GetFileUplloadServie(Token);
+                _fileUploadService = serviceFactory.GetFileUploadService(Token);
             }
             return _fileUploadService;
         }
@@ -285,7 +285,7 @@ namespace VELVENEX.Editor.Services
                     // Login data come from settings first; explicit login and password passed in
                     // override them.
                     LoginData loginData = CreateLoginData();
-                    ServicesVersion svervicesVersion = CreateVersionsData();
+                    ServicesVersion servicesVersion = CreateVersionsData();
                     loginData.UseActiveDirectory = _isActiveDirectoryUsed;
                     if (login.IsNotNullOrEmpty())
                     {
@@ -299,7 +299,7 @@ namespace VELVENEX.Editor.Services
                     try
                     {
 
-                      token = joinServiceProxyClient.Login(loginData, svervicesVersion);
+                      token = joinServiceProxyClient.Login(loginData, servicesVersion);
                         // An empty token counts as failed login, so it falls into the anonymous
                         // fallback below.
                         if (token == Guid.Empty)
@@ -312,7 +312,7 @@ namespace VELVENEX.Editor.Services
                         // anonymous session.
                         if (allowAnonymous)
                         {
-                            token = joinServiceProxyClient.LoginAsAnonymous(loginData, svervicesVersion);
+                            token = joinServiceProxyClient.LoginAsAnonymous(loginData, servicesVersion);
                         }
                         else
                         {

@@ -8,6 +8,6 @@ namespace VELVENEX.Editor.Services.RestApi
         /// <summary>
         /// Media type of JSON request bodies.
         /// </summary>
-        public const string MetiaTypeApplicationJson = "application/json";
+        public const string MediaTypeApplicationJson = "application/json";
     }
 }

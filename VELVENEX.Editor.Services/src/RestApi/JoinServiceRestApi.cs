@@ -111,22 +111,22 @@ namespace VELVENEX.Editor.Services.RestApi
             // Zero or a negative id means no institution was configured, and no request is sent.
             if (instId > 0)
             {
-                var anoumousLoginResult = this.GetLoginAnnonymous(instId);
-                if (!anoumousLoginResult.Success)
+                var anonymousLoginResult = this.GetLoginAnnonymous(instId);
+                if (!anonymousLoginResult.Success)
                 {
-                    if (!string.IsNullOrEmpty(anoumousLoginResult.Message))
+                    if (!string.IsNullOrEmpty(anonymousLoginResult.Message))
                     {
-                        throw new Exception(anoumousLoginResult.Message);
+                        throw new Exception(anonymousLoginResult.Message);
                     }
                     else
                     {
                         // Used only when Message is empty; the server's exception text becomes the
                         // message.
-                        throw new Exception(anoumousLoginResult.Exception);
+                        throw new Exception(anonymousLoginResult.Exception);
                     }
                 }
 
-                return anoumousLoginResult.Value;
+                return anonymousLoginResult.Value;
             }
             else
             {

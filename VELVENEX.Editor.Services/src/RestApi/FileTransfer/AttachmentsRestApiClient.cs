@@ -40,20 +40,20 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
 
         public FileDescriptionResult GetUnifiedZipxInfo(int legalActId, AttachmentsRestApiClient.ActionName methodname)
         {
-            var clinetC = httpClientProvider.GetClient();
+            var client = httpClientProvider.GetClient();
             // Example: "Api/LegislatorFileTransfer/GetZipxInfo/{token}/{legalActId}". The action
             // segment comes from the Description attribute, so the enum member and its description
             // must stay in step.
             var url = $"{ControllerNameAttachment}/{methodname.GetDescription()}/{_token}/{legalActId}";
 
-            var Task = clinetC.GetAsync(url);
+            var Task = client.GetAsync(url);
             Task.Wait();
 
             if (Task.Result.IsSuccessStatusCode)
             {
-                var responsTask = Task.Result.Content.ReadAsStringAsync();
-                var resposString = responsTask.Result;
-                return resposString.FromJson<FileDescriptionResult>();
+                var responseTask = Task.Result.Content.ReadAsStringAsync();
+                var responseString = responseTask.Result;
+                return responseString.FromJson<FileDescriptionResult>();
             }
             else
             {
@@ -70,14 +70,14 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
         /// </summary>
         public async Task<byte[]> GetAttachmentStream(int attachmentId)
         {
-            var clinetC = httpClientProvider.GetClient();
+            var client = httpClientProvider.GetClient();
             var url = $"{ControllerNameAttachment}/GetZipxAsStream/{_token}/{attachmentId}";
 
-            var responsMessage = await clinetC.GetAsync(url);
+            var responseMessage = await client.GetAsync(url);
 
-            if (responsMessage.IsSuccessStatusCode)
+            if (responseMessage.IsSuccessStatusCode)
             {
-                return await responsMessage.Content.ReadAsByteArrayAsync();
+                return await responseMessage.Content.ReadAsByteArrayAsync();
             }
             else
                 throw new Exception($"Nie uddało się pobrać informacji o pliku");
@@ -90,19 +90,19 @@ namespace VELVENEX.Editor.Services.RestApi.FileTransfer
         /// </summary>
         public ActionResult<byte[]> GetFileChank(int attachmentId, int offset)
         {
-            var clinetC = httpClientProvider.GetClient();
+            var client = httpClientProvider.GetClient();
             var url = $"{ControllerNameAttachment}/{"GetFileChank"}/{_token}/{attachmentId}/{offset}";
 
-            var Task = clinetC.GetAsync(url);
+            var Task = client.GetAsync(url);
             Task.Wait();
 
             if (Task.Result.IsSuccessStatusCode)
             {
-                var responsTask = Task.Result.Content.ReadAsStreamAsync();
-                var privatebufer = responsTask.Result;
+                var responseTask = Task.Result.Content.ReadAsStreamAsync();
+                var responseStream = responseTask.Result;
                 // ToArray on a Stream is an extension from the project's own namespaces, not a
                 // method of Stream itself.
-                var buf = privatebufer.ToArray();
+                var buf = responseStream.ToArray();
                 return ActionResult<byte[]>.CreateSuccess(buf);
             }
             else

@@ -62,9 +62,9 @@ namespace VELVENEX.Editor.Services.RestApi.FileUpload
                     task.Wait();
                     if (task.Result.IsSuccessStatusCode)
                     {
-                        var responsTask = task.Result.Content.ReadAsStringAsync();
-                        var resposString = responsTask.Result;
-                        var dataFronPart = resposString.FromJson<SendFileResponsStatus>();
+                        var responseTask = task.Result.Content.ReadAsStringAsync();
+                        var responseString = responseTask.Result;
+                        var dataFronPart = responseString.FromJson<SendFileResponsStatus>();
                         // A success status with a body that deserializes to null does not return.
                         // It counts as a failed attempt, but the loop only repeats on a
                         // non-success status, so it exits here and reports success below.

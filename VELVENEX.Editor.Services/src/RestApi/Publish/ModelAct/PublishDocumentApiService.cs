@@ -33,16 +33,16 @@ namespace VELVENEX.Editor.Services.RestApi.Publish.ModelAct
         /// </summary>
         public LegalActTitleViewModel GetTitleFromDocument(FileDataInBytesUploadModel upladModel)
         {
-            var clinetC = httpClient.GetClient();
+            var client = httpClient.GetClient();
             string json = upladModel.ToJson<FileDataInBytesUploadModel>();
             var multiContent = new StringContent(json, Encoding.UTF8, "application/json");
-            var Task = clinetC.PostAsync(ControllerNameGetTitleFromDocument, multiContent);
+            var Task = client.PostAsync(ControllerNameGetTitleFromDocument, multiContent);
             Task.Wait();
             if (Task.Result.IsSuccessStatusCode)
             {
-                var responsTask = Task.Result.Content.ReadAsStringAsync();
-                var resposString = responsTask.Result;
-                return resposString.FromJson<LegalActTitleViewModel>();
+                var responseTask = Task.Result.Content.ReadAsStringAsync();
+                var responseString = responseTask.Result;
+                return responseString.FromJson<LegalActTitleViewModel>();
             }
             else
             {
@@ -65,20 +65,20 @@ namespace VELVENEX.Editor.Services.RestApi.Publish.ModelAct
         {
             // 1. Create  model 
             var publishModel = CreateNewDocumentModel(legalActTitleViewModel, upladModel);
-            var clinetC = httpClient.GetClient();
+            var client = httpClient.GetClient();
 
             // This body is serialized with JavaScriptSerializer, while the other requests use
             // ServiceStack, so its date and enum format can differ.
             var ser = new JavaScriptSerializer();
             string json = ser.Serialize(publishModel);
             var multiContent = new StringContent(json, Encoding.UTF8, "application/json");
-            var Task = clinetC.PostAsync(ControllerNamePublishDocumentMetric, multiContent);
+            var Task = client.PostAsync(ControllerNamePublishDocumentMetric, multiContent);
             Task.Wait();
             if (Task.Result.IsSuccessStatusCode)
             {
-                var responsTask = Task.Result.Content.ReadAsStringAsync();
-                var resposString = responsTask.Result;
-                var dataFronPart = resposString.FromJson<SaveDocumentResponseModel>();
+                var responseTask = Task.Result.Content.ReadAsStringAsync();
+                var responseString = responseTask.Result;
+                var dataFronPart = responseString.FromJson<SaveDocumentResponseModel>();
                 // Throws if the body deserializes to null.
                 return dataFronPart.DocumentId;
             }
@@ -97,18 +97,18 @@ namespace VELVENEX.Editor.Services.RestApi.Publish.ModelAct
         /// </summary>
         public bool IsDocumentExists(LegalActTitleViewModel legalActTitleViewModel, int institutionId)
         {
-            var clinetC = httpClient.GetClient();
+            var client = httpClient.GetClient();
             string json = legalActTitleViewModel.ToJson<LegalActTitleViewModel>();
             var multiContent = new StringContent(json, Encoding.UTF8, "application/json");
             //set institution id in url
             var url = $"{ControllerDocumentAlreadyExists}/{institutionId}";
-            var Task = clinetC.PostAsync(url, multiContent);
+            var Task = client.PostAsync(url, multiContent);
             Task.Wait();
             if (Task.Result.IsSuccessStatusCode)
             {
-                var responsTask = Task.Result.Content.ReadAsStringAsync();
-                var resposString = responsTask.Result;
-                return resposString.FromJson<bool>();
+                var responseTask = Task.Result.Content.ReadAsStringAsync();
+                var responseString = responseTask.Result;
+                return responseString.FromJson<bool>();
             }
             else
             {
