@@ -16,7 +16,7 @@ namespace VELVENEX.Project.Bestia.Documents
         public string Title { get; set; }
         public Image SourceImg { get; set; }
         public bool ImportImage { get; set; }
-        private int RotateEngel { get; set; }
+        private int RotateAngle { get; set; }
         public Image DestinationImg { get; set; }
         public string FileIdentifier { get; private set; }
         public FileInfo fileinfo { get; set; }
@@ -24,7 +24,7 @@ namespace VELVENEX.Project.Bestia.Documents
         public ImageSettings()
         {
             ImportImage = true;
-            RotateEngel = 0;
+            RotateAngle = 0;
             // The identifier is made once per instance; the attachment link and the packaged file
             // name both use it, so they always match.
             FileIdentifier = string.Empty.GenerateId();
@@ -57,29 +57,29 @@ namespace VELVENEX.Project.Bestia.Documents
             }
         }
 
-        internal void RoatateL()
+        internal void RotateL()
         {
             // The angle steps down by 90 and wraps from -360 to 0, so it stays within 0, -90, -180
             // and -270.
-            RotateEngel -= 90;
-            if (RotateEngel < -270)
+            RotateAngle -= 90;
+            if (RotateAngle < -270)
             {
-                RotateEngel = 0;
+                RotateAngle = 0;
             }
             // The source is always rotated by the total angle, never the previous result, so
             // repeated turns do not add resampling loss.
-            DestinationImg = ImageExtension.RotateImage2(SourceImg, RotateEngel);
+            DestinationImg = ImageExtension.RotateImage2(SourceImg, RotateAngle);
         }
 
-        internal void RoatateR()
+        internal void RotateR()
         {
             // Steps up by 90 and wraps at 360, giving 0 to 270.
-            RotateEngel += 90;
-            if (RotateEngel == 360)
+            RotateAngle += 90;
+            if (RotateAngle == 360)
             {
-                RotateEngel = 0;
+                RotateAngle = 0;
             }
-            DestinationImg = ImageExtension.RotateImage2(SourceImg, RotateEngel);
+            DestinationImg = ImageExtension.RotateImage2(SourceImg, RotateAngle);
         }
 
         public XElement GetAttachmentXml

@@ -277,7 +277,7 @@ namespace VELVENEX.Project.Bestia.Documents
 
             foreach (var division in divisions)
             {
-                parentGroup = new PlanningDocumentGroup() { GropuName = division.Key, GroupType = "Division" };
+                parentGroup = new PlanningDocumentGroup() { GroupName = division.Key, GroupType = "Division" };
 
                 foreach (var c in division)
                 {
@@ -308,26 +308,26 @@ namespace VELVENEX.Project.Bestia.Documents
 
                 foreach (var chapter in chapters)
                 {
-                    var chanpterGroup = new PlanningDocumentGroup() { ParentGroup = parentGroup, GropuName = chapter.Key, GroupType = "Chapter" };
+                    var chapterGroup = new PlanningDocumentGroup() { ParentGroup = parentGroup, GroupName = chapter.Key, GroupType = "Chapter" };
 
                     foreach (var c in chapter)
                     {
-                        chanpterGroup.PlaningDocumentPositions.Add(c);
+                        chapterGroup.PlaningDocumentPositions.Add(c);
 
-                        if (chanpterGroup.ColumnListDictionary.Count == 0)
+                        if (chapterGroup.ColumnListDictionary.Count == 0)
                         {
                             if (PlanningDocumentPosition.FirstColumnListDictionary != null)
                             {
-                                chanpterGroup.ColumnListDictionary = PlanningDocumentPosition.FirstColumnListDictionary;
+                                chapterGroup.ColumnListDictionary = PlanningDocumentPosition.FirstColumnListDictionary;
                             }
                             else
                             {
-                                chanpterGroup.ColumnListDictionary = c.GetColumnList();
+                                chapterGroup.ColumnListDictionary = c.GetColumnList();
                             }
                         }
                     }
 
-                    parentGroup.PlaningDocumentGroups.Add(chanpterGroup);
+                    parentGroup.PlaningDocumentGroups.Add(chapterGroup);
                 }
 
                 result.Add(parentGroup);

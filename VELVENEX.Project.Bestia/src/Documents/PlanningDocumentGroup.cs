@@ -34,7 +34,7 @@ namespace VELVENEX.Project.Bestia.Documents
         /// <summary>
         /// nazwa grupy
         /// </summary>
-        public string GropuName { get; set; }
+        public string GroupName { get; set; }
 
         /// <summary>
         /// Maps a column key to its header text; AddTableRow emits one cell per entry, so it must
@@ -100,12 +100,12 @@ namespace VELVENEX.Project.Bestia.Documents
                 if (this.GroupType.Equals("Division") && nazwakolumny.Equals("Dział"))
                 {
                     element.Add(new System.Xml.Linq.XElement(Komorka, new System.Xml.Linq.XAttribute("wyrownanie", "do-lewej"),
-                                                                      new System.Xml.Linq.XAttribute("wyrownanie-w-pionie", "do-gory"), new System.Xml.Linq.XText(GropuName)));
+                                                                      new System.Xml.Linq.XAttribute("wyrownanie-w-pionie", "do-gory"), new System.Xml.Linq.XText(GroupName)));
                 }
                 else if (this.GroupType.Equals("Chapter") && nazwakolumny.Equals("Rozdział"))
                 {
                     element.Add(new System.Xml.Linq.XElement(Komorka, new System.Xml.Linq.XAttribute("wyrownanie", "do-lewej"),
-                                                                      new System.Xml.Linq.XAttribute("wyrownanie-w-pionie", "do-gory"), new System.Xml.Linq.XText(GropuName)));
+                                                                      new System.Xml.Linq.XAttribute("wyrownanie-w-pionie", "do-gory"), new System.Xml.Linq.XText(GroupName)));
                 }
                 else if (kvp.Key.Equals("Topic"))
                 {
@@ -113,9 +113,9 @@ namespace VELVENEX.Project.Bestia.Documents
                     // for other group types the value already set on Topic is written as it
                     // stands.
                     if (this.GroupType.Equals("Division"))
-                        Topic = DictionaryData.GetDescription(DictionaryReplacementType.Division, GropuName);
+                        Topic = DictionaryData.GetDescription(DictionaryReplacementType.Division, GroupName);
                     if (this.GroupType.Equals("Chapter"))
-                        Topic = DictionaryData.GetDescription (DictionaryReplacementType.Chapter,GropuName);
+                        Topic = DictionaryData.GetDescription (DictionaryReplacementType.Chapter,GroupName);
 
                     element.Add(new System.Xml.Linq.XElement(Komorka, new System.Xml.Linq.XAttribute("wyrownanie", "do-lewej"),
                                                                       new System.Xml.Linq.XAttribute("wyrownanie-w-pionie", "do-gory"), new System.Xml.Linq.XText(Topic)));  

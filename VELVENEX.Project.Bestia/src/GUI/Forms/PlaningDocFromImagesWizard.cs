@@ -61,8 +61,8 @@ namespace VELVENEX.Project.Bestia.GUI.Forms
             var btnCancel = new SimpleButton { Text = "Anuluj", DialogResult = DialogResult.Cancel };
             var btnOk = new SimpleButton { Text = "Zakończ", DialogResult = DialogResult.OK };
             buttons.Controls.AddRange(new Control[] { btnCancel, btnOk,
-                Button("Obróć w prawo", (s, e) => { if (current != null) { current.RoatateR(); ShowImage(current); } }),
-                Button("Obróć w lewo", (s, e) => { if (current != null) { current.RoatateL(); ShowImage(current); } }),
+                Button("Obróć w prawo", (s, e) => { if (current != null) { current.RotateR(); ShowImage(current); } }),
+                Button("Obróć w lewo", (s, e) => { if (current != null) { current.RotateL(); ShowImage(current); } }),
                 Button("Następny", (s, e) => ShowImage(images.GetNextImage ?? images.GetLastImage)),
                 Button("Poprzedni", (s, e) => ShowImage(images.GetPrevImage ?? images.GetFirstImage)) });
             AcceptButton = btnOk;
