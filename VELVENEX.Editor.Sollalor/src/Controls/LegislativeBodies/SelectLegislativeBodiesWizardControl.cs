@@ -59,7 +59,7 @@ namespace VELVENEX.Editor.Sollalor.Controls.LegislativeBodies
         /// <summary>
         /// Metoda służąca do konfiguracji formularza
         /// </summary>
-        public void Initiazlie(ReadOnlyCollection<LegislativeBody> legislativeBodies)
+        public void Initialize(ReadOnlyCollection<LegislativeBody> legislativeBodies)
         {
             this.legislativeBodies = legislativeBodies;
 

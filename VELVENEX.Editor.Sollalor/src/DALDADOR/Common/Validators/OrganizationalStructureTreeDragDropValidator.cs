@@ -32,10 +32,10 @@ namespace DALDADOR.Common.Validators
                 // Throws on failure, so later checks run only after every earlier one has passed.
                 ProcessResult(result);
 
-                result = IsSoreceElementMovingToOwnChild(sourceElement, destinationElement);
+                result = IsSourceElementMovingToOwnChild(sourceElement, destinationElement);
                 ProcessResult(result);
 
-                result = AreSameInstitutitons(sourceElement, destinationElement);
+                result = AreSameInstitutions(sourceElement, destinationElement);
                 ProcessResult(result);
 
                 return result;
@@ -49,18 +49,18 @@ namespace DALDADOR.Common.Validators
 
         }
 
-        private ActionResult<string> AreSameInstitutitons(ITree<OrganizationalStructureTreeElement, TreeElementPreview> sourceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
+        private ActionResult<string> AreSameInstitutions(ITree<OrganizationalStructureTreeElement, TreeElementPreview> sourceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
         {
             if (sourceElement.Tag.InstitutionId != destinationElement.Tag.InstitutionId)
                 return ActionResult<string>.CreateError("Nie możesz przenosić elementów pomiędzy instytucjami");
             return ActionResult<string>.CreateSuccess();
         }
 
-        private ActionResult<string> IsSoreceElementMovingToOwnChild(ITree<OrganizationalStructureTreeElement, TreeElementPreview> soureceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
+        private ActionResult<string> IsSourceElementMovingToOwnChild(ITree<OrganizationalStructureTreeElement, TreeElementPreview> sourceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
         {
-            if (destinationElement.Tag.Id == soureceElement.Tag.Id)
+            if (destinationElement.Tag.Id == sourceElement.Tag.Id)
                 return ActionResult<string>.CreateError("Nie możesz przenieść elementu nadrzędnego do jego dziecka");
-            var sourceChildren = soureceElement.GetChildren;
+            var sourceChildren = sourceElement.GetChildren;
             bool isChildren = false;
             // The source itself and its descendants, down to any depth, are searched, and nodes are
             // compared by Id.
@@ -76,15 +76,15 @@ namespace DALDADOR.Common.Validators
         /// <summary>
         /// Depth-first search: true if the destination Id matches this child or anything below it.
         /// </summary>
-        private bool IsChild(TreeElementPreview destinstionElement, OrganizationalStructureTreeElement sourceChild)
+        private bool IsChild(TreeElementPreview destinationElement, OrganizationalStructureTreeElement sourceChild)
         {
-            if (destinstionElement.Id == sourceChild.Tag.Id)
+            if (destinationElement.Id == sourceChild.Tag.Id)
                 return true;
 
             var sourceChildren = sourceChild.GetChildren;
             foreach (OrganizationalStructureTreeElement sourceChildChild in sourceChildren)
             {
-                var isChild = IsChild(destinstionElement, sourceChildChild);
+                var isChild = IsChild(destinationElement, sourceChildChild);
 
                 if (isChild)
                     return true;
@@ -103,9 +103,9 @@ namespace DALDADOR.Common.Validators
                 throw new Exception(result.Message);
         }
 
-        private ActionResult<string> AreTypesValid(ITree<OrganizationalStructureTreeElement, TreeElementPreview> soureceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
+        private ActionResult<string> AreTypesValid(ITree<OrganizationalStructureTreeElement, TreeElementPreview> sourceElement, ITree<OrganizationalStructureTreeElement, TreeElementPreview> destinationElement)
         {
-            var sourceType = soureceElement.Tag.Type;
+            var sourceType = sourceElement.Tag.Type;
             var destinationType = destinationElement.Tag.Type;
             var sourceElementType = sourceType.ToCommonType();
             var destinationElementType = destinationType.ToCommonType();
