@@ -393,8 +393,8 @@ namespace DALDADOR.Common.LegalActs
         public LegalActStatus GetStatus()
         {
             // A project flag on the root wins over every date-based rule.
-            var isProejct = Xml.Attribute("is-project").Value();
-            if (!String.IsNullOrEmpty(isProejct) && isProejct.ToBool())
+            var isProject = Xml.Attribute("is-project").Value();
+            if (!String.IsNullOrEmpty(isProject) && isProject.ToBool())
             {
                 return LegalActStatus.Project;
             }
