@@ -1,4 +1,5 @@
-// Joins 048 to ElementNameAttribute and the System extension methods, which live in 001.
+// Joins VELVENEX.Editor.Jaltavel.DocBuilder to ElementNameAttribute and the System extension
+// methods, which live in Solmeren.Common.
 global using Solmeren.Common.Attributes;
 global using System;
 global using System.Xml.Linq;

@@ -5,7 +5,8 @@ using VELVENEX.Editor.Jaltavel.DocBuilder.Common;
 namespace VELVENEX.Editor.Jaltavel.DocBuilder.Extensions
 {
     /// <summary>
-    /// The members of 048's XElementExtensions that 001's System.Xml.Linq.XElementExtensions lacks.
+    /// The members of this project's XElementExtensions that Solmeren.Common's
+    /// System.Xml.Linq.XElementExtensions lacks.
     /// </summary>
     internal static class JaltavelXElementExtensions
     {

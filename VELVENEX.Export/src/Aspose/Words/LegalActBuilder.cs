@@ -769,7 +769,7 @@ namespace Aspose.Words
             {
                 // Metadata is set only when Xml was given, so with a null Xml these getters throw
                 // before reaching the fallback.
-                // The act type of the mark (001) is read as the CommonShared type of the same name.
+                // The act type of the mark (Solmeren.Common) is read as the CommonShared type of the same name.
                 if (Metadata.Mark.IsNotNull() && Enum.TryParse(Metadata.Mark.Type.ToString(), true, out LegalActType markType))
                     return markType;
                 return LegalActType.Act;

@@ -20,7 +20,8 @@ namespace VELVENEX.Export.DocumentElements.AmendmentsUnits
         [Description("")]
         [Category("")]
         None,
-        // The status 038 AmendmentSaveController writes on an amendment footnote it turns off.
+        // The status VELVENEX.Editor.ZALNOLIO's AmendmentSaveController writes on an amendment
+        // footnote it turns off.
         [Description("nieaktywny")]
         [Category("Nieaktywny")]
         Nieaktywny
