@@ -259,10 +259,10 @@ namespace VELVENEX.Export
         private int GetScale(double rowWidth, double pageWidth, out double multiplier)
         {
             int percent = 100;
-            multiplier = (double)rowWidth / (double)pageWidth;
+            multiplier = rowWidth / pageWidth;
             if (multiplier < 1)
                 multiplier = 1;
-            percent = ((pageWidth * 100) / (double)rowWidth).ToInt() - percentLessIfScaling;
+            percent = ((pageWidth * 100) / rowWidth).ToInt() - percentLessIfScaling;
             if (percent > 100)
                 percent = 100;
 
@@ -525,7 +525,7 @@ namespace VELVENEX.Export
                             // This assumes the inserted HTML produced the last table in the body.
                             // Cells are set to wrap rather than shrink text, and the table is
                             // fitted to the page width.
-                            var doc1Table = (Aspose.Words.Tables.Table)builder.Document.LastSection.Body.Tables[builder.Document.LastSection.Body.Tables.Count - 1];
+                            var doc1Table = builder.Document.LastSection.Body.Tables[builder.Document.LastSection.Body.Tables.Count - 1];
                             foreach (Aspose.Words.Tables.Row row in doc1Table.Rows)
                             {
                                 foreach (Aspose.Words.Tables.Cell cell in row.Cells)

@@ -1487,7 +1487,7 @@ namespace VELVENEX.Export.DocumentElements
 
             if (width < totalwidth)
             {
-                double ratio = (double)(width / totalwidth);
+                double ratio = width / totalwidth;
 
                 foreach (Row r in tab.Rows)
                 {

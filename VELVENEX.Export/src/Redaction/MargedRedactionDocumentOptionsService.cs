@@ -57,7 +57,7 @@ namespace VELVENEX.Export.Redaction
                 result.LegalActHeader.Date.ShowAlways = source.LegalActHeader.Date.ShowAlways;
                 result.LegalActHeader.Stamp = source.LegalActHeader.Stamp;
                 result.Uzasadnienie.GenerateJustificationWithMainDocument = source.Uzasadnienie.GenerateJustificationWithMainDocument;
-                ((AttachmentElementFormatting)result.Uzasadnienie).StartFromNewPage = ((AttachmentElementFormatting)source.Uzasadnienie).StartFromNewPage;
+                result.Uzasadnienie.StartFromNewPage = source.Uzasadnienie.StartFromNewPage;
                 // The merged result always has its footer turned off, whatever the source or
                 // destination had.
                 result.Footer.Visible = false;

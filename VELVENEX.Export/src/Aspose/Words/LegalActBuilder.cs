@@ -98,7 +98,7 @@ namespace Aspose.Words
                         name = "Zalacznik " + Xml.Attribute("nr").Value();
                     }
                     else
-                        name = ((string)Xml.Name.LocalName).ToLegalActType().GetDescription();
+                        name = Xml.Name.LocalName.ToLegalActType().GetDescription();
                 }
 
                 // The bookmark is started and ended at the same place, so it marks a position and

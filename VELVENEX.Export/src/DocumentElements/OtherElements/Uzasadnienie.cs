@@ -102,10 +102,8 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             {
                 ExecuteStandardHeader();
             }
-            // The casts assume the justification formatting derives from
-            // AttachmentElementFormatting; the body font is set after the header so the header
-            // keeps its own font.
-            SetDifferentFont(((AttachmentElementFormatting)Format).FontFamily, ((AttachmentElementFormatting)Format).FontSize);
+            // The body font is set after the header so the header keeps its own font.
+            SetDifferentFont(Format.FontFamily, Format.FontSize);
             ExecuteNodes();
             return this;
         }
@@ -168,8 +166,8 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             run.Font.Bold = Format.IsBold;
             run.Font.Scaling = 100;
             run.Font.Spacing = Format.LetterSpacing.ToInt();
-            run.Font.Name = ((AttachmentElementFormatting)Format).HeaderFontFamily;
-            run.Font.Size = ((AttachmentElementFormatting)Format).HeaderFontSize;
+            run.Font.Name = Format.HeaderFontFamily;
+            run.Font.Size = Format.HeaderFontSize;
             paragraph.Runs.Add(run);
             Builder.InsertBreak(BreakType.ParagraphBreak);
             // Clearing the new paragraph's format stops the centred, zero-indent header format
@@ -182,7 +180,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
         /// </summary>
         private void ExecuteHeaderLikeAttachment()
         {
-            SetOneColumn(!((AttachmentElementFormatting)Format).StartFromNewPage);
+            SetOneColumn(!Format.StartFromNewPage);
             ApplyLikeAttachmentFormatting();
             this.ExecuteJustificationHeader(Builder.CurrentParagraph);
             // Moving to the document end before clearing formatting ensures the body starts after
@@ -203,7 +201,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
         void applyParagraphFormat(ParagraphFormat pf)
         {
-            switch (((AttachmentElementFormatting)Format).Alignment)
+            switch (Format.Alignment)
             {
                 case TextAlignment.Left:
                     pf.Alignment = ParagraphAlignment.Left;
@@ -218,11 +216,11 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
                     pf.Alignment = ParagraphAlignment.Justify;
                     break;
             }
-            pf.RightIndent = ((AttachmentElementFormatting)Format).RightIndent.CentimetersToPoints();
-            pf.LeftIndent = ((AttachmentElementFormatting)Format).LeftIndent.CentimetersToPoints();
-            pf.SpaceAfter = ((AttachmentElementFormatting)Format).SpaceAfter;
-            pf.SpaceBefore = ((AttachmentElementFormatting)Format).SpaceBefore;
-            pf.LineSpacing = GetLineSpacing(((AttachmentElementFormatting)Format).LineSpacing);
+            pf.RightIndent = Format.RightIndent.CentimetersToPoints();
+            pf.LeftIndent = Format.LeftIndent.CentimetersToPoints();
+            pf.SpaceAfter = Format.SpaceAfter;
+            pf.SpaceBefore = Format.SpaceBefore;
+            pf.LineSpacing = GetLineSpacing(Format.LineSpacing);
         }
 
         private void SetElementFormatting()

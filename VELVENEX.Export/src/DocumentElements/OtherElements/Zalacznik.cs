@@ -422,7 +422,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
                 if (Builder.Metadata.IsNotNull() && Builder.Metadata.Mark.IsNotNull())
                 {
-                    Builder.Write("do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? ((LegalActType)Builder.LegalActType).GetCategory() : ((LegalActType)Builder.LegalActType).GetGenitiveName()));
+                    Builder.Write("do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? Builder.LegalActType.GetCategory() : Builder.LegalActType.GetGenitiveName()));
 
                     if (Builder.Metadata.Mark.Number.IsNotNullOrEmpty())
                         Builder.Write(" nr " + Builder.Metadata.Mark.Number);
@@ -510,13 +510,13 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
             }
             if (one)
             {
-                text = "Załącznik do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? ((LegalActType)Builder.LegalActType).GetCategory() : ((LegalActType)Builder.LegalActType).GetGenitiveName());
+                text = "Załącznik do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? Builder.LegalActType.GetCategory() : Builder.LegalActType.GetGenitiveName());
             }
             else
             {
                 if (first == true)
                 {
-                    text = "Załączniki do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? ((LegalActType)Builder.LegalActType).GetCategory() : ((LegalActType)Builder.LegalActType).GetGenitiveName());
+                    text = "Załączniki do " + (Builder.Options.Zalacznik.UpperFirstLetterLegalActType ? Builder.LegalActType.GetCategory() : Builder.LegalActType.GetGenitiveName());
                 }
             }
             addStartComparativeChar(p);

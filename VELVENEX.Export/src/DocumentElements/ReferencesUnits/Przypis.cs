@@ -326,11 +326,11 @@ namespace VELVENEX.Export.DocumentElements.ReferencesUnits
             // paragraph, emptying the current one.
             if (paragraphWithFootnoteNumber.IsNotNull())
             {
-                while (((CompositeNode)builder.CurrentParagraph).ChildNodes.Count > 0)
+                while (builder.CurrentParagraph.ChildNodes.Count > 0)
                 {
-                    Node foundChildNode = ((CompositeNode)builder.CurrentParagraph).FirstChild;
+                    Node foundChildNode = builder.CurrentParagraph.FirstChild;
                     foundChildNode.Remove();
-                    ((CompositeNode)paragraphWithFootnoteNumber).AppendChild(foundChildNode);
+                    paragraphWithFootnoteNumber.AppendChild(foundChildNode);
                 }
             }
         }

@@ -195,7 +195,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
                         var cell = proxyMatrix[rowIndex, colIndex] as TableMatrixCell;
                         // A nonzero entry is a width given by the user and overrides the measured
                         // text width for every cell of that column.
-                        double colWidth = (double)columnsWidth[colIndex];
+                        double colWidth = columnsWidth[colIndex];
 
                         if (cell.IsNotNull())
                         {
