@@ -593,7 +593,7 @@ namespace VELVENEX.Export
                                     generatedFiles.Add(destFilePath);
                             }
                         }
-                        else if (format == ExportSaveFormat.Pdf || (int)format == 201)
+                        else if (format == ExportSaveFormat.Pdf || format == ExportSaveFormat.PdfA1)
                         {
                             var pdfOpts = GetPdfSaveOptions();
                             UpdateDocumentsBuildInProperties(_redactionSettings, doc.Document);
@@ -665,7 +665,7 @@ namespace VELVENEX.Export
 
                 Aspose.Words.Document doc = new Aspose.Words.Document();
 
-                LegalActBuilder builder = new LegalActBuilder(zipxConf, doc, xml, basePath, (int)format == 201 || format == ExportSaveFormat.Pdf)
+                LegalActBuilder builder = new LegalActBuilder(zipxConf, doc, xml, basePath, format == ExportSaveFormat.PdfA1 || format == ExportSaveFormat.Pdf)
                 {
                     LandscapeSupport = landscapeSupport,
                     ViewType = viewType,
@@ -1394,7 +1394,7 @@ namespace VELVENEX.Export
             IRedactionSettings redactionSettings)
         {
             Aspose.Words.Document doc = new Aspose.Words.Document();
-            bool aapwPdf = (int)format == 201 || format == ExportSaveFormat.Pdf;
+            bool aapwPdf = format == ExportSaveFormat.PdfA1 || format == ExportSaveFormat.Pdf;
 
             LegalActBuilder builder = new LegalActBuilder(zipxConf, doc, xml, basePath, aapwPdf)
             {

@@ -33,7 +33,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
 							// Assumes the row indexer maps a column index to the cell at that
 							// position; a cell's ColumnIndex must be valid for row[colIndex - 1].
 							TableMatrixCell prevCell = row[colIndex - 1];
-							if ((int)prevCell.ColumnSpan == 0 && (int)prevCell.RowSpan == 0 && cell.RowSpan == TableMatrixCellSpan.None)
+							if (prevCell.ColumnSpan == TableMatrixCellSpan.SpanStart && prevCell.RowSpan == TableMatrixCellSpan.SpanStart && cell.RowSpan == TableMatrixCellSpan.None)
 							{
 								cell.RowSpan = TableMatrixCellSpan.SpanStart;
 
