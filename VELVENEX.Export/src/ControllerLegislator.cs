@@ -2732,10 +2732,10 @@ namespace VELVENEX.Export
                     }
                     if (encrypting && confLegislator.IsNotNull())
                     {
-                        var doc1 = confLegislator.Descendants().Where(x => x.Name.LocalName == "SecurePdfFiles").FirstOrDefault();
-                        if (doc1.IsNotNull())
+                        var securePdfFiles = confLegislator.Descendants().Where(x => x.Name.LocalName == "SecurePdfFiles").FirstOrDefault();
+                        if (securePdfFiles.IsNotNull())
                         {
-                            encrypting = doc1.Value.ToBool();
+                            encrypting = securePdfFiles.Value.ToBool();
                         }
                         else encrypting = false;
                     }

@@ -275,8 +275,8 @@ namespace VELVENEX.Export
         /// </summary>
         private string ToTitleCase(string text)
         {
-            TextInfo text1 = new CultureInfo("pl-PL", false).TextInfo;
-            return text1.ToTitleCase(text.ToLower());
+            TextInfo textInfo = new CultureInfo("pl-PL", false).TextInfo;
+            return textInfo.ToTitleCase(text.ToLower());
         }
 
         private List<DocumentInfo> GetWordDocumentParts(string filePath)

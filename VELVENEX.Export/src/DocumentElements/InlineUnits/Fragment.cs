@@ -62,27 +62,27 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
         /// </summary>
         private bool DoExecuteNodes()
         {
-            bool flag = true;
+            bool executeNodes = true;
             // A footnote counts only when its "odsylacz" attribute is not true, checked on the
             // previous element, the parent, or the last child of the parent's previous sibling.
             if (((base.Element.Value().Trim() == ")") && base.Element.Attribute("indeks-gorny").Value().ToBool()) && ((base.PreviousElementLocalName == "przypis") || ((base.Parent != null) && (base.Parent.ElementName == "przypis") && !base.Parent.Element.Attribute("odsylacz").Value().Equals(FootnoteReferenceAttribute.GetValue(BooleanValues.True))) || ((base.Parent != null) && (base.Parent.Previous != null) && (base.Parent.Previous.ChildNodes != null) && base.Parent.Previous.ChildNodes.LastOrDefault<DocumentElement>().IsNotNull() && (base.Parent.Previous.ChildNodes.LastOrDefault<DocumentElement>().ElementName == "przypis") && !base.Parent.Previous.ChildNodes.LastOrDefault<DocumentElement>().Element.Attribute("odsylacz").Value().Equals(FootnoteReferenceAttribute.GetValue(BooleanValues.True)))))
             {
-                flag = false;
+                executeNodes = false;
             }
             else if (((((base.Element.Value().Trim() == ")") && base.Element.Attribute("indeks-gorny").Value().ToBool()) && (((base.Element.Parent != null) && base.Element.Parent.FirstElement().Equals(base.Element)) && base.Element.Parent.Name.LocalName.Equals("tresc-przypisu")))))
             {
-                flag = false;
+                executeNodes = false;
             }
-            return flag;
+            return executeNodes;
         }
 
         private string SetFontName()
         {
             string name = base.Builder.Font.Name;
-            string str2 = base.Element.Attribute("rodzaj-czcionki").Value();
-            if (str2.IsNotNullOrEmpty())
+            string fontName = base.Element.Attribute("rodzaj-czcionki").Value();
+            if (fontName.IsNotNullOrEmpty())
             {
-                base.Builder.Font.Name = str2;
+                base.Builder.Font.Name = fontName;
             }
             return name;
         }

@@ -34,7 +34,7 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
                 Builder.Font.Superscript = true;
             }
 
-            bool flag = true;
+            bool executeNodes = true;
             // A lone ")" in superscript is not written when it follows a footnote ("przypis") that
             // is not a reference. The footnote rendering is expected to supply that marker.
             if (Element.Value().Trim().Equals(")"))
@@ -46,10 +46,10 @@ namespace VELVENEX.Export.DocumentElements.InlineUnits
                    (Parent.IsNotNull() && Parent.Previous.IsNotNull() && Parent.Previous.ChildNodes.IsNotNull() && Parent.Previous.ChildNodes.LastOrDefault().IsNotNull() &&
                      Parent.Previous.ChildNodes.LastOrDefault().ElementName == "przypis" && Parent.Previous.ChildNodes.LastOrDefault().Element.Attribute("odsylacz").Value() != FootnoteReferenceAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True)))
                 {
-                    flag = false;
+                    executeNodes = false;
                 }
             }
-            if (flag)
+            if (executeNodes)
             {
                 ExecuteNodes();
             }

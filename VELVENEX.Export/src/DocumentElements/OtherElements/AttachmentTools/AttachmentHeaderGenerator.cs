@@ -22,7 +22,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
         /// </summary>
         public void AddStartComparativeChar(Paragraph p, AttachmentDataModel model)
         {
-            string str = string.Empty;
+            string marker = string.Empty;
             if ((this.builder.ViewType == Solmeren.ProjectsCommon.Sute.SuteViewType.Synoptic) || (this.builder.ViewType == Solmeren.ProjectsCommon.Sute.SuteViewType.Analitic))
             {
                 if (model.isHistirical)
@@ -30,19 +30,19 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
                     AmendmentStatus status = model.status;
                     if ((status != AmendmentStatus.Add) && ((status == AmendmentStatus.Change) || (status == AmendmentStatus.Delete)))
                     {
-                        str = "[";
+                        marker = "[";
                     }
                 }
                 else if (model.HasAmendmentFootnote)
                 {
-                    str = "<";
+                    marker = "<";
                 }
             }
             // The marker is followed by a space so it stays separated from the header text.
-            if (str.IsNotNullOrEmpty())
+            if (marker.IsNotNullOrEmpty())
             {
                 Run node = new Run(this.builder.Document) {
-                    Text = str + " "
+                    Text = marker + " "
                 };
                 p.Runs.Add(node);
             }
@@ -53,11 +53,11 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
             // In legislator formatting mode nothing is written, leaving the header to the author.
             if (!this.builder.IsLegislatorApplyFormatingMode)
             {
-                string str = atachmentModel.AttachmentNummer;
+                string number = atachmentModel.AttachmentNummer;
                 this.AddStartComparativeChar(paragraph, atachmentModel);
                 // Example: number "2" and genitive "ustawy" give "Załącznik Nr 2 do ustawy"; an
                 // empty number drops the " Nr " part.
-                string text = "Załącznik" + ((str != string.Empty) ? (" Nr " + str) : string.Empty) + " do " + atachmentModel.LegalActTypeGenetive;
+                string text = "Załącznik" + ((number != string.Empty) ? (" Nr " + number) : string.Empty) + " do " + atachmentModel.LegalActTypeGenetive;
                 Run node = new Run(this.builder.Document, text);
                 paragraph.Runs.Add(node);
                 if (!string.IsNullOrEmpty(atachmentModel.DocumentNumber))

@@ -30,11 +30,11 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
         {
             if (titleElement.IsNotNull())
             {
-                string str = titleElement.Value().Trim();
+                string title = titleElement.Value().Trim();
                 // Header font is set before the emptiness check, so it applies even when the title
                 // text is empty.
                 this.SetDifferentFont(this.builder.Options.Zalacznik.HeaderFontFamily, this.builder.Options.Zalacznik.HeaderFontSize);
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(title))
                 {
                     XElement previousElement = titleElement.ElementPrevious();
                     // A title right after another title stays in the same paragraph, separated

@@ -19,21 +19,21 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
         /// </summary>
         public double GetLeftIdentInPoints(double width, double height, DocumentOptionsData formattingOptions)
         {
-            double num = 0.0;
+            double leftIndent = 0.0;
             if (!formattingOptions.Zalacznik.MinistryAutoHeader)
             {
-                double num2 = 0.0;
+                double landscapeDifference = 0.0;
                 Solmeren.Common.Attributes.PaperKindSizeAttribute paperKindSizeBySizeInPoints = Solmeren.Common.Enumerations.PaperSizeAttributeExtensions.GetPaperKindSizeBySizeInPoints(width, height);
                 if (paperKindSizeBySizeInPoints.Orientation == CommonShared.Enumerations.PageOrientationOptions.Landscape)
                 {
                     // On landscape paper the width-minus-height difference is added to shift the
                     // indent right.
-                    num2 = paperKindSizeBySizeInPoints.Width - paperKindSizeBySizeInPoints.Height;
+                    landscapeDifference = paperKindSizeBySizeInPoints.Width - paperKindSizeBySizeInPoints.Height;
                 }
                 AttachmentElementFormatting zalacznik = formattingOptions.Zalacznik;
-                num = ((num2 + paperKindSizeBySizeInPoints.GetDiffrenceBetweenA4WidthAndPaperKindWidth()) + zalacznik.LeftIndent) + formattingOptions.PageSetup.Margins.Left;
+                leftIndent = ((landscapeDifference + paperKindSizeBySizeInPoints.GetDiffrenceBetweenA4WidthAndPaperKindWidth()) + zalacznik.LeftIndent) + formattingOptions.PageSetup.Margins.Left;
             }
-            return num.CentimetersToPoints();
+            return leftIndent.CentimetersToPoints();
         }
     }
 }

@@ -94,15 +94,15 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
                     builder.Options.Zalacznik.HeaderFontFamily = builder.Options.LegalActFormatting.FontFamily;
                 }
                 // Usable text width is the paper width minus both section margins.
-                double num = attribute.Width.CentimetersToPoints() - (builder.CurrentSection.PageSetup.LeftMargin + builder.CurrentSection.PageSetup.RightMargin);
+                double textWidth = attribute.Width.CentimetersToPoints() - (builder.CurrentSection.PageSetup.LeftMargin + builder.CurrentSection.PageSetup.RightMargin);
                 TextToLinesSpliter spliter = new TextToLinesSpliter();
-                List<string> tmp = new List<string>();
-                bool flag = false;
-                this.AnalyzeAttachmentHeaderNodes(childElement, ref tmp, out flag);
-                double maxTextLineWidth = spliter.GetMaxTextLineWidth(spliter.GetFont(builder.Options.Zalacznik.HeaderFontFamily), tmp.ToArray(), builder.Options.Zalacznik.HeaderFontSize);
+                List<string> headerLines = new List<string>();
+                bool addToPrevious = false;
+                this.AnalyzeAttachmentHeaderNodes(childElement, ref headerLines, out addToPrevious);
+                double maxTextLineWidth = spliter.GetMaxTextLineWidth(spliter.GetFont(builder.Options.Zalacznik.HeaderFontFamily), headerLines.ToArray(), builder.Options.Zalacznik.HeaderFontSize);
                 // Indent places the widest header line at the right edge with a 40-point gap;
                 // example: 450 pt usable, 200 pt line gives 210 pt indent.
-                format.LeftIndent = num - (maxTextLineWidth + 40.0);
+                format.LeftIndent = textWidth - (maxTextLineWidth + 40.0);
             }
             format.RightIndent = builder.Options.Zalacznik.RightIndent.CentimetersToPoints();
             format.LineSpacing = DocumentElement.GetLineSpacing(builder.Options.Zalacznik.LineSpacing);
@@ -183,7 +183,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
 
         private void SetHeaderLeftIndent(ref ParagraphFormat format, ref bool _leftIndent, string orientation, AttachmentElementFormatting atElementFormating)
         {
-            double num = 0.0;
+            double sizeDifference = 0.0;
             if (this.Builder.CurrentSection.PageSetup.Orientation == Orientation.Landscape)
             {
                 // A portrait attachment on a landscape section uses just the configured indent.
@@ -193,7 +193,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
                     _leftIndent = false;
                     return;
                 }
-                num = this.Builder.CurrentSection.PageSetup.PageWidth - this.Builder.CurrentSection.PageSetup.PageHeight;
+                sizeDifference = this.Builder.CurrentSection.PageSetup.PageWidth - this.Builder.CurrentSection.PageSetup.PageHeight;
             }
             else
             {
@@ -205,9 +205,9 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.AttachmentTools
                     return;
                 }
                 // Otherwise on a portrait section the height-minus-width difference is added.
-                num = this.Builder.CurrentSection.PageSetup.PageHeight - this.Builder.CurrentSection.PageSetup.PageWidth;
+                sizeDifference = this.Builder.CurrentSection.PageSetup.PageHeight - this.Builder.CurrentSection.PageSetup.PageWidth;
             }
-            format.LeftIndent = num + atElementFormating.LeftIndent.CentimetersToPoints();
+            format.LeftIndent = sizeDifference + atElementFormating.LeftIndent.CentimetersToPoints();
             _leftIndent = false;
         }
     }
