@@ -2510,9 +2510,8 @@ namespace VELVENEX.Export.DocumentElements
         {
             if(ControllerLegislator.DisableRemovingOrphansAndWidows)
             {
-                var t2 = text;
-                if (t2.Contains(HARD_SPACE_REPLACEMENT))
-                    return t2.Replace(HARD_SPACE_REPLACEMENT, HARD_SPACE);
+                if (text.Contains(HARD_SPACE_REPLACEMENT))
+                    return text.Replace(HARD_SPACE_REPLACEMENT, HARD_SPACE);
                 return text;
             }
 

@@ -61,17 +61,15 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.ReferencesUnits
                 {
                     if (img.IsNotNull())
                     {
-                        var creasedImage = img;
-
                         Builder.Writeln(string.Empty);
 
-                        var shape = Builder.InsertImage(creasedImage);
+                        var shape = Builder.InsertImage(img);
                         if (shape.IsNotNull())
                         {
                             shape.ImageData.SourceFullName = imgFileName;
                             shape.HorizontalAlignment = Aspose.Words.Drawing.HorizontalAlignment.Center;
 
-                            scaleImage(creasedImage, ref shape, width, height);
+                            scaleImage(img, ref shape, width, height);
                         }
                     }
                 }
