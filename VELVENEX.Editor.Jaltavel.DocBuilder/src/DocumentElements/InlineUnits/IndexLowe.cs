@@ -16,13 +16,13 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.InlineUnits {
         public override DocumentElement Execute() {
             // Remembers whether subscript was already on, so a nested element does not switch it
             // off for the enclosing one.
-            bool underscore = Builder.Font.Subscript;
-            if (!underscore)
+            bool styleSubscript = Builder.Font.Subscript;
+            if (!styleSubscript)
                 Builder.Font.Subscript = true;
 
             ExecuteNodes();
 
-            if (!underscore)
+            if (!styleSubscript)
                 Builder.Font.Subscript = false;
 
             return this;

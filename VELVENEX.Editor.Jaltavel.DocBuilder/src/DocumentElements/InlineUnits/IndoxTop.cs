@@ -14,13 +14,13 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.InlineUnits {
         public override DocumentElement Execute() {
             // Remembers whether superscript was already on, so a nested element does not switch it
             // off for the enclosing one.
-            bool underscore = Builder.Font.Superscript;
-            if (!underscore)
+            bool styleSuperscript = Builder.Font.Superscript;
+            if (!styleSuperscript)
                 Builder.Font.Superscript = true;
 
             ExecuteNodes();
 
-            if (!underscore)
+            if (!styleSuperscript)
                 Builder.Font.Superscript = false;
 
             return this;
