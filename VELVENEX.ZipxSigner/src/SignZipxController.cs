@@ -1058,10 +1058,10 @@ namespace VELVENEX.ZipxSigner
 
         public static bool CreatePdfFooterAPI(string zipxFilePath, string pdfFilePath, bool saveToZipx)
         {
-            var mnr = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().ConfigFile.Formatting;
+            var formatting = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>().ConfigFile.Formatting;
             using (ControllerLegislator controllerLegislator = new ControllerLegislator())
             {
-                return controllerLegislator.CreatePdfFooterAPI(zipxFilePath, pdfFilePath, saveToZipx, mnr);
+                return controllerLegislator.CreatePdfFooterAPI(zipxFilePath, pdfFilePath, saveToZipx, formatting);
             }
         }
 
@@ -1205,8 +1205,8 @@ namespace VELVENEX.ZipxSigner
                 {
                     if (zipxConf.IsNull())
                     {
-                        var lego = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
-                        zipxConf = lego.LoadZipxConf(lapxFile);
+                        var zipxConfigurationController = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>();
+                        zipxConf = zipxConfigurationController.LoadZipxConf(lapxFile);
                     }
 
                     zipxConf.SetId(lapxFile);
