@@ -328,12 +328,12 @@ namespace VELVENEX.Export
                             BeginNewSection(documents, originalDoc, ref builder, ref insertAfterNode, ref dstStory, ref importer, originalSection, ref sectionChanged, DocumentType.Justification);
                             beginNewSection = true;
                         }
-                        else if (!sectionChanged && (object)originalSection != (object)originalDoc.FirstSection && text.TrimStartSpaces().IsNotNullOrEmpty() && documents.Last().Document.FirstSection.Body.Paragraphs.Count > 1)
+                        else if (!sectionChanged && originalSection != originalDoc.FirstSection && text.TrimStartSpaces().IsNotNullOrEmpty() && documents.Last().Document.FirstSection.Body.Paragraphs.Count > 1)
                         {
                             InsertSectionPageBreak(builder, ref insertAfterNode, ref dstStory, originalSection, ref sectionChanged);
                         }
                     }
-                    else if (!sectionChanged && n.NodeType == NodeType.Table && (object)originalSection != (object)originalDoc.FirstSection && documents.Last().Document.FirstSection.Body.Paragraphs.Count > 1)
+                    else if (!sectionChanged && n.NodeType == NodeType.Table && originalSection != originalDoc.FirstSection && documents.Last().Document.FirstSection.Body.Paragraphs.Count > 1)
                     {
                         InsertSectionPageBreak(builder, ref insertAfterNode, ref dstStory, originalSection, ref sectionChanged);
                     }
