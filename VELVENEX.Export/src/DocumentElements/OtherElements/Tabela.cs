@@ -253,54 +253,54 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 		/// </summary>
 		private void GenerateFragment(Paragraph lastPar, XElement element)
 		{
-			var r1 = new Run(Builder.Document, element.Value());
-			var f1 = r1.Font;
+			var run = new Run(Builder.Document, element.Value());
+			var font = run.Font;
 			if (element.Attribute("indeks-gorny") != null)
 			{
-				f1.Superscript = true;
+				font.Superscript = true;
 			}
 			if (element.Attribute("indeks-dolny") != null)
 			{
-				f1.Subscript = true;
+				font.Subscript = true;
 			}
 			if (element.Attribute("wytluszczenie") != null)
 			{
-				f1.Bold = true;
+				font.Bold = true;
 			}
 			if (element.Attribute("kursywa") != null)
 			{
-				f1.Italic = true;
+				font.Italic = true;
 			}
 			if (element.Attribute("podkreslenie") != null)
 			{
-				f1.Underline = Underline.Single;
+				font.Underline = Underline.Single;
 			}
 			if (element.Attribute("skreslenie") != null)
 			{
-				f1.StrikeThrough = true;
+				font.StrikeThrough = true;
 			}
 			if (element.Attribute("rozmiar-czcionki") != null)
 			{
 				// The attribute text is parsed as a number and used as the point size.
-				f1.Size = element.Attribute("rozmiar-czcionki").Value.ToDouble();
+				font.Size = element.Attribute("rozmiar-czcionki").Value.ToDouble();
 			}
 			// Added text gets the colour from "kolor" and an underline; deleted text below gets
 			// the colour and a strikethrough. These override the plain flags set above.
 			if (element.Attribute("tekst-dodany") != null)
 			{
-				f1.Color = GetColor("kolor", element);
-				f1.Underline = Underline.Single;
+				font.Color = GetColor("kolor", element);
+				font.Underline = Underline.Single;
 			}
 			if (element.Attribute("tekst-skreslony") != null)
 			{
-				f1.Color = GetColor("kolor", element);
-				f1.StrikeThrough = true;
+				font.Color = GetColor("kolor", element);
+				font.StrikeThrough = true;
 			}
 			if (element.Attribute("kolor-podkreslenia") != null)
 			{
-				f1.UnderlineColor = GetColor("kolor-podkreslenia", element);
+				font.UnderlineColor = GetColor("kolor-podkreslenia", element);
 			}
-			lastPar.AppendChild(r1);
+			lastPar.AppendChild(run);
 		}
 
 		private bool IsSignatureTable()
