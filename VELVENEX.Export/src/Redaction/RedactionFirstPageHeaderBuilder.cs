@@ -134,7 +134,7 @@ namespace VELVENEX.Export.Redaction
 
                 var flags = System.Windows.Forms.TextFormatFlags.NoPrefix | System.Windows.Forms.TextFormatFlags.PreserveGraphicsClipping | System.Windows.Forms.TextFormatFlags.NoPadding;
                 // A 32767 x 32767 bound leaves the text room so it is measured on one unbroken line.
-                var textSize = System.Windows.Forms.TextRenderer.MeasureText(g, text, font, new Size(32767, 32767), flags);
+                var textSize = System.Windows.Forms.TextRenderer.MeasureText(g, text, font, new Size(short.MaxValue, short.MaxValue), flags);
 
                 // Pixels are converted to points with the device DPI. At 96 DPI, 128 pixels gives 96
                 // points.

@@ -219,7 +219,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
                         Size s = TextRenderer.MeasureText(
                                     pattern,
                                     new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
-                                    new Size(32767, 32767),
+                                    new Size(short.MaxValue, short.MaxValue),
                                     flags);
                         
                         MinimumWidth = (((s.Width + MARGIN).ToDouble()) * 72) / 96;
@@ -264,7 +264,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
                     Size s1 = TextRenderer.MeasureText(
                                     text,
                                     new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
-                                    new Size(32767, 32767),
+                                    new Size(short.MaxValue, short.MaxValue),
                                     flags);
                         
                     return (((s1.Width + MARGIN).ToDouble()) * 72) / 96;
@@ -303,7 +303,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
                         Size s = TextRenderer.MeasureText(
                                     pattern,
                                     new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
-                                    new Size(32767, 32767),
+                                    new Size(short.MaxValue, short.MaxValue),
                                     flags);
                         
                         MinimumWidth = (((s.Width + MARGIN).ToDouble()) * 72) / 96;
@@ -353,7 +353,7 @@ namespace VELVENEX.Export.DocumentElements.OtherElements.TableElements
                     Size s1 = TextRenderer.MeasureText(
                                     text,
                                     new System.Drawing.Font(format.FontFamily, (float)format.FontSize),
-                                    new Size(32767, 32767),
+                                    new Size(short.MaxValue, short.MaxValue),
                                     flags);
                       
                     // A width that is already set is kept. Measured text only fills in a width of
