@@ -66,13 +66,5 @@ namespace Solmeren.OfficeMailbox.Request
         {
             return e != null ? e.Attribute(name) : null;
         }
-
-        protected bool ee(XElement e, XName name) { return this.HasElement(e, name); }
-
-        protected XElement ge(XElement e, XName name) { return this.GetElement(e, name); }
-
-        protected bool ea(XElement e, XName name) { return this.HasAttribute(e, name); }
-
-        protected XAttribute ga(XElement e, XName name) { return this.GetAttribute(e, name); }
     }
 }

@@ -48,26 +48,26 @@ namespace Solmeren.OfficeMailbox.Request.Content
         public BaseElement SetXml(XElement e)
         {
             XAttachmentFormat format;
-            if (ea(e, "format") && Enum.TryParse(ga(e, "format").Value(), out format))
+            if (HasAttribute(e, "format") && Enum.TryParse(GetAttribute(e, "format").Value(), out format))
             {
                 this.Format = format;
             }
             XAttachmentEncoding encoding;
-            if (ea(e, "kodowanie") && Enum.TryParse(ga(e, "kodowanie").Value(), out encoding))
+            if (HasAttribute(e, "kodowanie") && Enum.TryParse(GetAttribute(e, "kodowanie").Value(), out encoding))
             {
                 this.Encoding = encoding;
             }
             LegalActType kind;
-            if (ea(e, "rodzaj") && Enum.TryParse(ga(e, "rodzaj").Value(), out kind))
+            if (HasAttribute(e, "rodzaj") && Enum.TryParse(GetAttribute(e, "rodzaj").Value(), out kind))
             {
                 this.Kind = kind;
             }
-            this.FileName = ga(e, "nazwaPliku").Value();
-            if (ee(e, S("OpisZalacznika")))
+            this.FileName = GetAttribute(e, "nazwaPliku").Value();
+            if (HasElement(e, S("OpisZalacznika")))
             {
-                this.Description = new XAttachmentDesctiption().SetXml(ge(e, S("OpisZalacznika"))) as XAttachmentDesctiption;
+                this.Description = new XAttachmentDesctiption().SetXml(GetElement(e, S("OpisZalacznika"))) as XAttachmentDesctiption;
             }
-            this.FileData = ge(e, S("DaneZalacznika")).Value();
+            this.FileData = GetElement(e, S("DaneZalacznika")).Value();
             return this;
         }
     }

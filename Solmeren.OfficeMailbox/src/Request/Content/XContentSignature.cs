@@ -31,9 +31,9 @@ namespace Solmeren.OfficeMailbox.Request.Content
 
         public BaseElement SetXml(XElement e)
         {
-            if (ee(e, W("ZUpowaznienia")))
+            if (HasElement(e, W("ZUpowaznienia")))
             {
-                this.UnderTheAuthorityOf = ge(e, W("ZUpowaznienia")).Value();
+                this.UnderTheAuthorityOf = GetElement(e, W("ZUpowaznienia")).Value();
             }
             return this;
         }

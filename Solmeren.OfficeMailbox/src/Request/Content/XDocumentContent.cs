@@ -90,12 +90,12 @@ namespace Solmeren.OfficeMailbox.Request.Content
 
         public BaseElement SetXml(XElement e)
         {
-            if (ea(e, "rodzaj"))
+            if (HasAttribute(e, "rodzaj"))
             {
                 // An unrecognised rodzaj falls back to wniosek instead of failing the whole read.
                 try
                 {
-                    this.Kind = (XDocumentContentKind) typeof(XDocumentContentKind).GetEnumByName(ga(e, "rodzaj").Value("wniosek"));
+                    this.Kind = (XDocumentContentKind) typeof(XDocumentContentKind).GetEnumByName(GetAttribute(e, "rodzaj").Value("wniosek"));
                 }
                 catch
                 {
@@ -106,51 +106,51 @@ namespace Solmeren.OfficeMailbox.Request.Content
             {
                 this.Kind = XDocumentContentKind.wniosek;
             }
-            if (ea(e, "format"))
+            if (HasAttribute(e, "format"))
             {
-                this.Format = ga(e, "format").Value();
+                this.Format = GetAttribute(e, "format").Value();
             }
-            if (ea(e, "kodowanie"))
+            if (HasAttribute(e, "kodowanie"))
             {
                 // An unrecognised kodowanie falls back to XML.
                 try
                 {
-                    this.Encoding = (XDocumentContentEncoding) typeof(XDocumentContentEncoding).GetEnumByName(ga(e, "kodowanie").Value("XML"));
+                    this.Encoding = (XDocumentContentEncoding) typeof(XDocumentContentEncoding).GetEnumByName(GetAttribute(e, "kodowanie").Value("XML"));
                 }
                 catch
                 {
                     this.Encoding = XDocumentContentEncoding.XML;
                 }
             }
-            if (ee(e, W("MiejscowoscDokumentu")))
+            if (HasElement(e, W("MiejscowoscDokumentu")))
             {
-                this.City = ge(e, W("MiejscowoscDokumentu")).Value();
+                this.City = GetElement(e, W("MiejscowoscDokumentu")).Value();
             }
-            if (ee(e, W("Informacje")))
+            if (HasElement(e, W("Informacje")))
             {
-                this.Information = new XInformation().SetXml(ge(e, W("Informacje"))) as XInformation;
+                this.Information = new XInformation().SetXml(GetElement(e, W("Informacje"))) as XInformation;
             }
-            if (ee(e, W("Oswiadczenia")))
+            if (HasElement(e, W("Oswiadczenia")))
             {
-                this.Statement = new XStatements().SetXml(ge(e, W("Oswiadczenia"))) as XStatements;
+                this.Statement = new XStatements().SetXml(GetElement(e, W("Oswiadczenia"))) as XStatements;
             }
-            if (ee(e, W("InformacjeDodatkowe")))
+            if (HasElement(e, W("InformacjeDodatkowe")))
             {
-                this.AdditionalInformation = new XAdditionalInformation().SetXml(ge(e, W("InformacjeDodatkowe"))) as XAdditionalInformation;
+                this.AdditionalInformation = new XAdditionalInformation().SetXml(GetElement(e, W("InformacjeDodatkowe"))) as XAdditionalInformation;
             }
-            if (ee(e, W("Podpis")))
+            if (HasElement(e, W("Podpis")))
             {
-                this.Signature = new XContentSignature().SetXml(ge(e, W("Podpis"))) as XContentSignature;
+                this.Signature = new XContentSignature().SetXml(GetElement(e, W("Podpis"))) as XContentSignature;
             }
-            if (ee(e, W("DoWiadomosci")))
+            if (HasElement(e, W("DoWiadomosci")))
             {
-                this.ToReceiveMessages = new XToReceiveMessages().SetXml(ge(e, W("DoWiadomosci"))) as XToReceiveMessages;
+                this.ToReceiveMessages = new XToReceiveMessages().SetXml(GetElement(e, W("DoWiadomosci"))) as XToReceiveMessages;
             }
             // Attachments are looked up in the S namespace, unlike the other sections, which use
             // W; this matches GetXml of XAttachments.
-            if (ee(e, S("Zalaczniki")))
+            if (HasElement(e, S("Zalaczniki")))
             {
-                this.Attachments = new XAttachments().SetXml(ge(e, S("Zalaczniki"))) as XAttachments;
+                this.Attachments = new XAttachments().SetXml(GetElement(e, S("Zalaczniki"))) as XAttachments;
             }
             return this;
         }

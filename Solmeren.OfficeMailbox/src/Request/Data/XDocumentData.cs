@@ -59,25 +59,25 @@ namespace Solmeren.OfficeMailbox.Request.Data
         /// </summary>
         public BaseElement SetXml(XElement e)
         {
-            if (ee(e, S("Naglowek")))
+            if (HasElement(e, S("Naglowek")))
             {
-                this.Header = new XDocumentHeader().SetXml(ge(e, S("Naglowek"))) as XDocumentHeader;
+                this.Header = new XDocumentHeader().SetXml(GetElement(e, S("Naglowek"))) as XDocumentHeader;
             }
-            if (ee(e, M("Data")))
+            if (HasElement(e, M("Data")))
             {
-                this.Date = new XDate().SetXml(ge(e, M("Data"))) as XDate;
+                this.Date = new XDate().SetXml(GetElement(e, M("Data"))) as XDate;
             }
-            if (ee(e, S("Adresaci")))
+            if (HasElement(e, S("Adresaci")))
             {
-                this.Recipients = new XRecipients().SetXml(ge(e, S("Adresaci"))) as XRecipients;
+                this.Recipients = new XRecipients().SetXml(GetElement(e, S("Adresaci"))) as XRecipients;
             }
-            if (ee(e, M("Tworcy")))
+            if (HasElement(e, M("Tworcy")))
             {
-                this.Creators = new XCreators().SetXml(ge(e, M("Tworcy"))) as XCreators;
+                this.Creators = new XCreators().SetXml(GetElement(e, M("Tworcy"))) as XCreators;
             }
-            if (ee(e, S("Nadawcy")))
+            if (HasElement(e, S("Nadawcy")))
             {
-                this.Sender = new XSender().SetXml(ge(e, S("Nadawcy"))) as XSender;
+                this.Sender = new XSender().SetXml(GetElement(e, S("Nadawcy"))) as XSender;
             }
             return this;
         }

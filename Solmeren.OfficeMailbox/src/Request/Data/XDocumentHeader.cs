@@ -69,9 +69,9 @@ namespace Solmeren.OfficeMailbox.Request.Data
         /// </summary>
         public BaseElement SetXml(XElement e)
         {
-            if (ee(e, S("NazwaDokumentu")))
+            if (HasElement(e, S("NazwaDokumentu")))
             {
-                this.Name = ge(e, S("NazwaDokumentu")).Value();
+                this.Name = GetElement(e, S("NazwaDokumentu")).Value();
             }
             this.Identifier = new List<global::Solmeren.OfficeMailbox.Request.Meta.XIdentifier>();
             foreach (XElement element in e.Elements(M("Identyfikator")))

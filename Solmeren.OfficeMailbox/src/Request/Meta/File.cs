@@ -59,24 +59,24 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 		/// </summary>
 		public BaseElement SetXml(XElement e)
 		{
-			if(ee(e, A("KodPocztowy"))) PostalCode = ge(e, A("KodPocztowy")).Value();
-			if(ee(e, A("Poczta"))) Post = ge(e, A("Poczta")).Value();
-			if(ee(e, A("Miejscowosc"))) City = ge(e, A("Miejscowosc")).Value();
-			if(ee(e, A("Ulica"))) Street = new XAddressStreet().SetXml(ge(e, A("Ulica"))) as XAddressStreet;
+			if(HasElement(e, A("KodPocztowy"))) PostalCode = GetElement(e, A("KodPocztowy")).Value();
+			if(HasElement(e, A("Poczta"))) Post = GetElement(e, A("Poczta")).Value();
+			if(HasElement(e, A("Miejscowosc"))) City = GetElement(e, A("Miejscowosc")).Value();
+			if(HasElement(e, A("Ulica"))) Street = new XAddressStreet().SetXml(GetElement(e, A("Ulica"))) as XAddressStreet;
 
-			if(ee(e, A("Budynek"))) Building = ge(e, A("Budynek")).Value();
-			if(ee(e, A("Lokal"))) Appartment = ge(e, A("Lokal")).Value();
-			if(ee(e, A("SkrytkaPocztowa"))) POBox = ge(e, A("SkrytkaPocztowa")).Value();
-			if(ee(e, A("Kraj"))) Country = ge(e, A("Kraj")).Value();
+			if(HasElement(e, A("Budynek"))) Building = GetElement(e, A("Budynek")).Value();
+			if(HasElement(e, A("Lokal"))) Appartment = GetElement(e, A("Lokal")).Value();
+			if(HasElement(e, A("SkrytkaPocztowa"))) POBox = GetElement(e, A("SkrytkaPocztowa")).Value();
+			if(HasElement(e, A("Kraj"))) Country = GetElement(e, A("Kraj")).Value();
 
-			if(ee(e, A("TERC"))) TERC = ge(e, A("TERC")).Value();
-			if(ee(e, A("SIMC"))) SIMC = ge(e, A("SIMC")).Value();
-			if(ee(e, A("ULIC"))) ULIC = ge(e, A("ULIC")).Value();
+			if(HasElement(e, A("TERC"))) TERC = GetElement(e, A("TERC")).Value();
+			if(HasElement(e, A("SIMC"))) SIMC = GetElement(e, A("SIMC")).Value();
+			if(HasElement(e, A("ULIC"))) ULIC = GetElement(e, A("ULIC")).Value();
 
-			if(ee(e, A("Wojewodztwo"))) Province = ge(e, A("Wojewodztwo")).Value();
-			if(ee(e, A("Powiat"))) District = ge(e, A("Powiat")).Value();
-			if(ee(e, A("Gmina"))) Community = ge(e, A("Gmina")).Value();
-			if(ee(e, A("Uwagi"))) Description = ge(e, A("Uwagi")).Value();
+			if(HasElement(e, A("Wojewodztwo"))) Province = GetElement(e, A("Wojewodztwo")).Value();
+			if(HasElement(e, A("Powiat"))) District = GetElement(e, A("Powiat")).Value();
+			if(HasElement(e, A("Gmina"))) Community = GetElement(e, A("Gmina")).Value();
+			if(HasElement(e, A("Uwagi"))) Description = GetElement(e, A("Uwagi")).Value();
 
 			return this;
 		}
@@ -141,8 +141,8 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 		{
 			// An unrecognised rodzajUlicy name falls back to rondo instead of failing the whole
 			// read. A missing attribute leaves Type untouched.
-			if(ea(e, "rodzajUlicy"))
-				try { Type = (Services.OfficeMailboxService.StreetSymbol)TypeExtensions.GetEnumByName(typeof(Services.OfficeMailboxService.StreetSymbol), ga(e, "rodzajUlicy").Value(Services.OfficeMailboxService.StreetSymbol.rondo.ToString())); }
+			if(HasAttribute(e, "rodzajUlicy"))
+				try { Type = (Services.OfficeMailboxService.StreetSymbol)TypeExtensions.GetEnumByName(typeof(Services.OfficeMailboxService.StreetSymbol), GetAttribute(e, "rodzajUlicy").Value(Services.OfficeMailboxService.StreetSymbol.rondo.ToString())); }
 				catch { Type = Services.OfficeMailboxService.StreetSymbol.rondo; }
 			
 			// The whole text content of the element becomes the street name, whatever kind was
@@ -329,8 +329,8 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 
 		public BaseElement SetXml(XElement e)
 		{
-			if(ee(e, M("Funkcja"))) Function = ge(e, M("Funkcja")).Value();
-			if(ee(e, M("Podmiot"))) Entity = new XEntity().SetXml(ge(e, M("Podmiot"))) as XEntity;
+			if(HasElement(e, M("Funkcja"))) Function = GetElement(e, M("Funkcja")).Value();
+			if(HasElement(e, M("Podmiot"))) Entity = new XEntity().SetXml(GetElement(e, M("Podmiot"))) as XEntity;
 			return this;
 		}
 		#endregion
@@ -362,18 +362,18 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 		{
 			// An unknown typDaty name falls back to inna. When the attribute is absent, Type keeps
 			// its current value.
-			if(ea(e, "typDaty"))
-				try { Type = (XDateType)TypeExtensions.GetEnumByName(typeof(XDateType), ga(e, "typDaty").Value(XDateType.inna.ToString())); }
+			if(HasAttribute(e, "typDaty"))
+				try { Type = (XDateType)TypeExtensions.GetEnumByName(typeof(XDateType), GetAttribute(e, "typDaty").Value(XDateType.inna.ToString())); }
 				catch { Type = XDateType.inna;}
 
-			if(ea(e, "typDatyUzupelnienie")) TypeEx = ga(e, "typDatyUzupelnienie").Value();
+			if(HasAttribute(e, "typDatyUzupelnienie")) TypeEx = GetAttribute(e, "typDatyUzupelnienie").Value();
 
 			// A Czas child selects a single point in time. Anything else is read as a range, so a
 			// Data element with neither Czas nor Od/Do still yields an XDateTimeRange.
-			if(ee(e, M("Czas")))
-				Value = new XDateTime().SetXml(ge(e, M("Czas"))) as XDateTime;
+			if(HasElement(e, M("Czas")))
+				Value = new XDateTime().SetXml(GetElement(e, M("Czas"))) as XDateTime;
 			else
-				Value = new XDateTimeRange { From = ge(e, M("Od")).Value(), To = ge(e, M("Do")).Value() };
+				Value = new XDateTimeRange { From = GetElement(e, M("Od")).Value(), To = GetElement(e, M("Do")).Value() };
 
 			return this;
 		}
@@ -427,8 +427,8 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 
 		public BaseElement SetXml(XElement e)
 		{
-			if(ee(e, M("Od"))) From = ge(e, M("Od")).Value();
-			if(ee(e, M("Do"))) To = ge(e, M("Do")).Value();
+			if(HasElement(e, M("Od"))) From = GetElement(e, M("Od")).Value();
+			if(HasElement(e, M("Do"))) To = GetElement(e, M("Do")).Value();
 			return this;
 		}
 		#endregion
@@ -585,11 +585,11 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 		public BaseElement SetXml(XElement e)
 		{
 			// An unknown category name falls back to tekst so that reading does not throw.
-			if(ee(e, M("Kategoria")))
-				try { Category = (XDocumentKindCategory)TypeExtensions.GetEnumByName(typeof(XDocumentKindCategory), ge(e, M("Kategoria")).Value()); }
+			if(HasElement(e, M("Kategoria")))
+				try { Category = (XDocumentKindCategory)TypeExtensions.GetEnumByName(typeof(XDocumentKindCategory), GetElement(e, M("Kategoria")).Value()); }
 				catch { Category = XDocumentKindCategory.tekst; }
 
-			if(ee(e, M("RodzajKategorii"))) CategoryKind = ge(e, M("RodzajKategorii")).Value();
+			if(HasElement(e, M("RodzajKategorii"))) CategoryKind = GetElement(e, M("RodzajKategorii")).Value();
 
 			return this;
 		}
@@ -650,8 +650,8 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 
 		public BaseElement SetXml(XElement e)
 		{
-			if(ee(e, O("IdOsoby"))) Id = new XPersonId().SetXml(ge(e, O("IdOsoby"))) as XPersonId;
-			if(ee(e, O("Imie"))) FirstName = ge(e, O("Imie")).Value();
+			if(HasElement(e, O("IdOsoby"))) Id = new XPersonId().SetXml(GetElement(e, O("IdOsoby"))) as XPersonId;
+			if(HasElement(e, O("Imie"))) FirstName = GetElement(e, O("Imie")).Value();
 
 			// Surnames are replaced, not appended. The other fields are overwritten only when
 			// their element is present.
@@ -660,9 +660,9 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 
 			// Contact is looked up under the A namespace, which matches the namespace that
 			// XContact.GetXml writes.
-			if(ee(e, A("Kontakt"))) Contact = new XContact().SetXml(ge(e, A("Kontakt"))) as XContact;
+			if(HasElement(e, A("Kontakt"))) Contact = new XContact().SetXml(GetElement(e, A("Kontakt"))) as XContact;
 
-			if(ee(e, I("Funkcja"))) Function = ge(e, I("Funkcja")).Value();
+			if(HasElement(e, I("Funkcja"))) Function = GetElement(e, I("Funkcja")).Value();
 
 			return this;
 		}
@@ -690,12 +690,12 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 		public BaseElement SetXml(XElement e)
 		{
 			// The entity type is kept as free text and is written back only when non-empty.
-			if(ea(e, "typPodmiotu")) Type = ga(e, "typPodmiotu").Value();
+			if(HasAttribute(e, "typPodmiotu")) Type = GetAttribute(e, "typPodmiotu").Value();
 
 			// If both Instytucja and Osoba are present, the person read second overwrites the
 			// institution.
-			if(ee(e, I("Instytucja"))) Value = new XInstitution().SetXml(ge(e, I("Instytucja"))) as XInstitution;
-			if(ee(e, O("Osoba"))) Value = new XPerson().SetXml(ge(e, O("Osoba"))) as XPerson;
+			if(HasElement(e, I("Instytucja"))) Value = new XInstitution().SetXml(GetElement(e, I("Instytucja"))) as XInstitution;
+			if(HasElement(e, O("Osoba"))) Value = new XPerson().SetXml(GetElement(e, O("Osoba"))) as XPerson;
 
 			return this;
 		}

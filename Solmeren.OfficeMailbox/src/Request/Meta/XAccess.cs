@@ -34,13 +34,13 @@ namespace Solmeren.OfficeMailbox.Request.Meta
 
         public BaseElement SetXml(XElement e)
         {
-            if (ee(e, M("Dostepnosc")))
+            if (HasElement(e, M("Dostepnosc")))
             {
                 try
                 {
                     // An unparsable Dostepnosc falls back to wszystko. When the element is
                     // missing, Kind keeps its current value.
-                    this.Kind = (XAccessKind) typeof(XAccessKind).GetEnumByName(ge(e, M("Dostepnosc")).Value());
+                    this.Kind = (XAccessKind) typeof(XAccessKind).GetEnumByName(GetElement(e, M("Dostepnosc")).Value());
                 }
                 catch
                 {
@@ -48,9 +48,9 @@ namespace Solmeren.OfficeMailbox.Request.Meta
                 }
             }
             // The date child is written in GetXml but is not read back here.
-            if (ee(e, M("Uwagi")))
+            if (HasElement(e, M("Uwagi")))
             {
-                this.Description = ge(e, M("Uwagi")).Value();
+                this.Description = GetElement(e, M("Uwagi")).Value();
             }
             return this;
         }
