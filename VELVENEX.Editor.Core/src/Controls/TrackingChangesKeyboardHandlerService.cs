@@ -157,7 +157,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                 {
                     // Errors here are ignored, so a failed lookup leaves currentParIndex
                     // unchanged.
-                    currentParIndex = ((SubDocument)control.Document).GetParagraph(control.Document.CaretPosition).Index;
+                    currentParIndex = control.Document.GetParagraph(control.Document.CaretPosition).Index;
                 }
             }
             catch
@@ -360,14 +360,14 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                     {
                         var len = lastPos - start;
 
-                        range = ((SubDocument)control.Document).CreateRange(start, len);
+                        range = control.Document.CreateRange(start, len);
                     }
                     else
                     {
-                        range = ((SubDocument)control.Document).CreateRange(start, 1);
+                        range = control.Document.CreateRange(start, 1);
                     }
 
-                    CharacterProperties cp = ((SubDocument)control.Document).BeginUpdateCharacters(range);
+                    CharacterProperties cp = control.Document.BeginUpdateCharacters(range);
 
                     // A null ForeColor means the range has mixed colours, and then nothing is
                     // recoloured.
@@ -382,7 +382,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                         }
                     }
 
-                    ((SubDocument)control.Document).EndUpdateCharacters(cp);
+                    control.Document.EndUpdateCharacters(cp);
                 }
 
                 System.Windows.Forms.Application.DoEvents();
@@ -435,9 +435,9 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             // Create a range to remove
             var s = forward ? position.ToInt() : position.ToInt() - 1;
 
-            DocumentRange range = ((SubDocument)control.Document).CreateRange(s, 1);
+            DocumentRange range = control.Document.CreateRange(s, 1);
 
-            var cp = ((SubDocument)control.Document).BeginUpdateCharacters(range);
+            var cp = control.Document.BeginUpdateCharacters(range);
 
             if (cp.ForeColor != null)
             {
@@ -455,22 +455,22 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
                     if (forward)
                     {
-                        control.Document.CaretPosition = ((SubDocument)control.Document).CreatePosition(position.ToInt() + 1);
+                        control.Document.CaretPosition = control.Document.CreatePosition(position.ToInt() + 1);
                     }
                     else
                     {
-                        control.Document.CaretPosition = ((SubDocument)control.Document).CreatePosition(position.ToInt() - 1);
+                        control.Document.CaretPosition = control.Document.CreatePosition(position.ToInt() - 1);
                     }
                 }
                 else
                 {
                     // Delete our added character, since it's in our colour and underlined,
                     // that means it was added and never part of the original text...
-                    ((SubDocument)control.Document).Delete(range);
+                    control.Document.Delete(range);
                 }
             }
 
-            ((SubDocument)control.Document).EndUpdateCharacters(cp);
+            control.Document.EndUpdateCharacters(cp);
         }
 
         // Remove the selected words.
@@ -489,9 +489,9 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             var list = new List<RangeInfo>();
             for (int i = 0; i < len; i++)
             {
-                DocumentRange range = ((SubDocument)control.Document).CreateRange(st + i, 1);
+                DocumentRange range = control.Document.CreateRange(st + i, 1);
 
-                var cp1 = ((SubDocument)control.Document).BeginUpdateCharacters(range);
+                var cp1 = control.Document.BeginUpdateCharacters(range);
 
                 // Each single-character range has one colour, so a null colour is unexpected here.
                 // Such characters are skipped and never deleted; so are those the user did not add.
@@ -504,18 +504,18 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                         ForeColor = cp1.ForeColor.Value
                     });
                 }
-                ((SubDocument)control.Document).EndUpdateCharacters(cp1);
+                control.Document.EndUpdateCharacters(cp1);
             }
 
             // Flag our selected characters as deleted...
-            var cp = ((SubDocument)control.Document).BeginUpdateCharacters(selection);
+            var cp = control.Document.BeginUpdateCharacters(selection);
 
             // The whole selection is marked first, and the ones the user added are then
             // removed from it.
             cp.ForeColor = control.GetUserColor();
             cp.Strikeout = StrikeoutType.Single;
 
-            ((SubDocument)control.Document).EndUpdateCharacters(cp);
+            control.Document.EndUpdateCharacters(cp);
 
             // Delete all the added chars
 
@@ -528,11 +528,11 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
             {
                 foreach(var x in listToDelete)
                 {
-                    var doc = ((SubDocument)control.Document).CreateRange(x.Start, x.Length);
+                    var doc = control.Document.CreateRange(x.Start, x.Length);
 
                     if(doc != null)
                     {
-                        ((SubDocument)control.Document).Delete(doc);
+                        control.Document.Delete(doc);
                     }
                 }
             }
@@ -553,15 +553,15 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
 
                     ((SubDocument)rec.Document).SelectAll();
 
-                    var range = ((SubDocument)rec.Document).Range;
+                    var range = rec.Document.Range;
 
-                    var cp = ((SubDocument)rec.Document).BeginUpdateCharacters(range);
+                    var cp = rec.Document.BeginUpdateCharacters(range);
 
                     cp.ForeColor = control.GetUserColor();
                     cp.Underline = UnderlineType.Single;
                     cp.Strikeout = StrikeoutType.None;
 
-                    ((SubDocument)rec.Document).EndUpdateCharacters(cp);
+                    rec.Document.EndUpdateCharacters(cp);
 
                     ((SubDocument)rec.Document).SelectAll();
                     // Replaces the clipboard content with the marked copy.
@@ -576,7 +576,7 @@ public class TrackingChangesKeyboardHandlerService : KeyboardHandlerServiceWrapp
                     var end = control.Document.Selection.End;
 
                     control.Document.CaretPosition = end;
-                    control.Document.Selection = ((SubDocument)control.Document).CreateRange(end, 0);
+                    control.Document.Selection = control.Document.CreateRange(end, 0);
                 }
 
                 control.Document.Paste();

@@ -62,7 +62,7 @@ namespace VELVENEX.Editor.Core.Commands.Controls
                     var caretPosition = Control.Document.CaretPosition.ToInt();
                     // Picks the first hyperlink whose range contains the caret, ends included;
                     // when none does, only the generic removal below runs.
-                    var hyperlink = ((SubDocument) Control.Document)
+                    var hyperlink = Control.Document
                         .Hyperlinks.Where(x => x.Range.Start.ToInt() <= caretPosition && x.Range.End.ToInt() >= caretPosition)
                         .FirstOrDefault();
                     

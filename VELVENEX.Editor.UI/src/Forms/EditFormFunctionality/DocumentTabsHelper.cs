@@ -1444,7 +1444,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                     {
                         // Mark hyperlinks inside the old header are captured with their centring
                         // before the header is deleted, so the rebuild command can put them back.
-                        foreach (Hyperlink hyperlink in ((SubDocument)editor.Document).Hyperlinks.Where(f => f.Range.Start >= docRange.Start && f.Range.End <= docRange.End && f.NavigateUri.StartsWith(HyperlinkType.Footnote.GetDescription())))
+                        foreach (Hyperlink hyperlink in editor.Document.Hyperlinks.Where(f => f.Range.Start >= docRange.Start && f.Range.End <= docRange.End && f.NavigateUri.StartsWith(HyperlinkType.Footnote.GetDescription())))
                         {
                             isCenter = false;
                             Paragraph par = editor.Document.Paragraphs.Get(hyperlink.Range.Start);
@@ -1456,7 +1456,7 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             hyperlinks.Add(new HyperlinkInfo(hyperlink, editor.Document, isCenter));
                         }
 
-                        ((SubDocument)editor.Document).Delete(docRange);
+                        editor.Document.Delete(docRange);
                     }
 
                     // The title is taken from the document mark only on request, for example for
@@ -1485,13 +1485,13 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                             DocumentRange paragraphRange = editor.Document.Paragraphs.Get(editor.Document.CaretPosition).Range;
                             if (paragraphRange.IsNotNull())
                             {
-                                string text = ((SubDocument)editor.Document).GetText(paragraphRange);
+                                string text = editor.Document.GetText(paragraphRange);
                                 if (!text.Trim().IsNullOrEmpty())
                                 {
                                     break;
                                 }
-                                editor.Document.CaretPosition = ((SubDocument)editor.Document).CreatePosition(paragraphRange.Start.ToInt() - 1);
-                                ((SubDocument)editor.Document).Delete(paragraphRange);
+                                editor.Document.CaretPosition = editor.Document.CreatePosition(paragraphRange.Start.ToInt() - 1);
+                                editor.Document.Delete(paragraphRange);
                             }
                             else
                             {

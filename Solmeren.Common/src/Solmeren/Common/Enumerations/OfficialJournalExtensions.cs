@@ -105,7 +105,7 @@ namespace Solmeren.Common.Enumerations
 
                 if (attributes != null && attributes.Length > 0)
                 {
-                    return ((SymbolAttribute)attributes[0]).Symbol;
+                    return attributes[0].Symbol;
                 }
             }
             catch
@@ -276,7 +276,7 @@ namespace Solmeren.Common.Enumerations
                 JournalNameAttribute[] attributes = (JournalNameAttribute[])fi.GetCustomAttributes(typeof(JournalNameAttribute), false);
                 if (attributes != null && attributes.Length > 0)
                 {
-                    return ((JournalNameAttribute)attributes[0]).Name;
+                    return attributes[0].Name;
                 }
             }
             catch
@@ -295,7 +295,7 @@ namespace Solmeren.Common.Enumerations
 
                 if (attributes != null && attributes.Length > 0)
                 {
-                    return ((PublishAddressAttribute)attributes[0]).PublishAddress;
+                    return attributes[0].PublishAddress;
                 }
             }
             catch

@@ -41,11 +41,11 @@ namespace DevExpress.XtraBars.Ribbon
                     // lblProgress is never disabled, so the progress label keeps its state while
                     // everything else is off.
                     if (barItem.Name != "lblProgress")
-                        ((BarItem)barItem).Enabled = false;
+                        barItem.Enabled = false;
                 }
                 else
                 {
-                    disableRibbon((BarItem)barItem);
+                    disableRibbon(barItem);
                 }
             }
             // Pumps pending window messages so the ribbon repaints in its new state before the

@@ -150,7 +150,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl {
                     }
                     // The paragraph is located in the API paragraph collection so that its
                     // predecessor can be inspected.
-                    var paragraphs = (((RichEditControl)this.DocumentElement.Document.Control).Document as SubDocument).Paragraphs;
+                    var paragraphs = (this.DocumentElement.Document.Control.Document as SubDocument).Paragraphs;
                     bool isPreviousParagrapCenter = false;
 
                     for (int i = 0; i < paragraphs.Count; i++) {
@@ -162,7 +162,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl {
                             }
                             var previousParagraph = paragraphs[i - 1];
                             if (previousParagraph.Alignment == DevExpress.XtraRichEdit.API.Native.ParagraphAlignment.Center) {
-                                var subDocument = ((RichEditControl)this.DocumentElement.Document.Control).Document as SubDocument;
+                                var subDocument = this.DocumentElement.Document.Control.Document as SubDocument;
                                 var previousProperties = subDocument.BeginUpdateCharacters(previousParagraph.Range);
                                 try {
                                     if (!isPreviousParagrapCenter) {

@@ -85,22 +85,22 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                      cellIndex == 0 ? HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Left) : HorizontalJustificationAttribute.GetValue(HorizontalJustificationValues.Right)
                  ));
 
-               Field lbNameField = cell.Table.GetTableFields(lbName + "FIRSTNAME", ((RichEditControl)Control).Document).FirstOrDefault();
+               Field lbNameField = cell.Table.GetTableFields(lbName + "FIRSTNAME", Control.Document).FirstOrDefault();
                if(lbNameField.IsNotNull())
-                  signature.Add(new XAttribute("imie", lbNameField.ResultRange.ToString(((RichEditControl)Control).Document)));
+                  signature.Add(new XAttribute("imie", lbNameField.ResultRange.ToString(Control.Document)));
 
-               Field lbLastNameField = cell.Table.GetTableFields(lbName + "LASTNAME", ((RichEditControl)Control).Document).FirstOrDefault();
+               Field lbLastNameField = cell.Table.GetTableFields(lbName + "LASTNAME", Control.Document).FirstOrDefault();
                if(lbLastNameField.IsNotNull())
-                  signature.Add(new XAttribute("nazwisko", lbLastNameField.ResultRange.ToString(((RichEditControl)Control).Document)));
+                  signature.Add(new XAttribute("nazwisko", lbLastNameField.ResultRange.ToString(Control.Document)));
 
-               Field lbDegreeField = cell.Table.GetTableFields(lbName + "DEGREE", ((RichEditControl)Control).Document).FirstOrDefault();
+               Field lbDegreeField = cell.Table.GetTableFields(lbName + "DEGREE", Control.Document).FirstOrDefault();
                if(lbDegreeField.IsNotNull())
-                  signature.Add(new XAttribute("tytul", lbDegreeField.ResultRange.ToString(((RichEditControl)Control).Document)));
+                  signature.Add(new XAttribute("tytul", lbDegreeField.ResultRange.ToString(Control.Document)));
 
-               Field lbFunctionField = cell.Table.GetTableFields(lbName + "FUNCTION", ((RichEditControl)Control).Document).FirstOrDefault();
+               Field lbFunctionField = cell.Table.GetTableFields(lbName + "FUNCTION", Control.Document).FirstOrDefault();
                if(lbFunctionField.IsNotNull())
                {
-                  string function = lbFunctionField.ResultRange.ToString(((RichEditControl)Control).Document);
+                  string function = lbFunctionField.ResultRange.ToString(Control.Document);
                   signature.Add(new XAttribute("funkcja", function));
                   signature.Add(new XElement(N("funkcja"),
                      new XAttribute("id", String.Empty.GenerateId()),
@@ -130,10 +130,10 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
       {
          // A table counts as a certifying-body table when any field inside its range has
          // "LEGISLATIVEBODY_" in its code text. Without such a field this returns null.
-         IEnumerable<Field> lbFields = ((SubDocument)((RichEditControl)Control).Document).Fields.Where(xe =>
+         IEnumerable<Field> lbFields = Control.Document.Fields.Where(xe =>
             xe.Range.Start > nativeTable.Range.Start &&
             xe.Range.Start < nativeTable.Range.End &&
-            xe.CodeRange.ToString(((RichEditControl)Control).Document).Contains("LEGISLATIVEBODY_"));
+            xe.CodeRange.ToString(Control.Document).Contains("LEGISLATIVEBODY_"));
 
          if(lbFields.Count() > 0)
          {
@@ -142,13 +142,13 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             // runs.
             XLegislativeBodyList = new XElement(N("organ-poswiadczajacy"), new XAttribute("id", String.Empty.GenerateId()));
 
-            Field lbNameField = nativeTable.GetTableFields("LEGISLATIVEBODY_NAME", ((RichEditControl)Control).Document).FirstOrDefault();
+            Field lbNameField = nativeTable.GetTableFields("LEGISLATIVEBODY_NAME", Control.Document).FirstOrDefault();
             if(lbNameField.IsNotNull())
-               XLegislativeBodyList.Add(new XAttribute("organ", lbNameField.ResultRange.ToString(((RichEditControl)Control).Document)));
+               XLegislativeBodyList.Add(new XAttribute("organ", lbNameField.ResultRange.ToString(Control.Document)));
 
-            Field lbDateField = nativeTable.GetTableFields("LEGISLATIVEBODY_DATE", ((RichEditControl)Control).Document).FirstOrDefault();
+            Field lbDateField = nativeTable.GetTableFields("LEGISLATIVEBODY_DATE", Control.Document).FirstOrDefault();
             if(lbDateField.IsNotNull())
-               XLegislativeBodyList.Add(new XAttribute("data", lbDateField.ResultRange.ToString(((RichEditControl)Control).Document)));
+               XLegislativeBodyList.Add(new XAttribute("data", lbDateField.ResultRange.ToString(Control.Document)));
 
             nativeTable.ForEachCell(ReadDataProcessorMethod);
 
@@ -160,20 +160,20 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
       private Boolean IsManuallyFormattedSignatureTable(NativeTable nativeTable)
       {
-         return ((SubDocument)((RichEditControl)Control).Document).Fields.Where(xe =>
+         return Control.Document.Fields.Where(xe =>
             xe.Range.Start > nativeTable.Range.Start &&
             xe.Range.Start < nativeTable.Range.End &&
-            xe.CodeRange.ToString(((RichEditControl)Control).Document).Contains("MANUALLY_FORMATTED_SIGNATURE_")).Any();
+            xe.CodeRange.ToString(Control.Document).Contains("MANUALLY_FORMATTED_SIGNATURE_")).Any();
       }
 
       private XElement GetSignatureTableXml(NativeTable nativeTable)
       {
          // A table counts as a signature table when any field that starts strictly inside the
          // table range has "SIGNATURE_" in its code text.
-         Boolean isSignatureTable = ((SubDocument)((RichEditControl)Control).Document).Fields.Where(xe =>
+         Boolean isSignatureTable = Control.Document.Fields.Where(xe =>
             xe.Range.Start > nativeTable.Range.Start &&
             xe.Range.Start < nativeTable.Range.End &&
-            xe.CodeRange.ToString(((RichEditControl)Control).Document).Contains("SIGNATURE_")).Any();
+            xe.CodeRange.ToString(Control.Document).Contains("SIGNATURE_")).Any();
 
          if(isSignatureTable)
          {
@@ -183,7 +183,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
             {
                foreach(NativeTableCell cell in row.Cells)
                {
-                  IEnumerable<Field> cellFields = cell.GetCellFields(((RichEditControl)Control).Document);
+                  IEnumerable<Field> cellFields = cell.GetCellFields(Control.Document);
 
                   // Only cells that hold fields produce a signature. The first cell of a row is
                   // aligned left and every other cell right.
@@ -197,8 +197,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
 
                      foreach(Field cellField in cellFields)
                      {
-                        string fieldName = cellField.CodeRange.ToString(((RichEditControl)Control).Document);
-                        String resultRange = cellField.ResultRange.ToString(((RichEditControl)Control).Document);
+                        string fieldName = cellField.CodeRange.ToString(Control.Document);
+                        String resultRange = cellField.ResultRange.ToString(Control.Document);
 
                         // Each check is a substring test, so its order matters: a code containing
                         // both "FUNCTION" and "TITLE" is handled only as a function. For every
@@ -321,9 +321,9 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
                // The signature and certifying-body checks only run when the document has at least
                // one field. A table in a document with no fields always goes straight to the
                // generic table markup.
-               if(((SubDocument)((RichEditControl)Control).Document).Fields.Count() > 0)
+               if(Control.Document.Fields.Count() > 0)
                {
-                  NativeTable nativeTable = innerTable.GetNativeTable(((RichEditControl)Control).Document);
+                  NativeTable nativeTable = innerTable.GetNativeTable(Control.Document);
                   if(nativeTable.IsNotNull())
                   {
                      // The checks run in a fixed order. Manually formatted signature tables only
