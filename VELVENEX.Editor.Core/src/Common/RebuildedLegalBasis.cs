@@ -207,8 +207,8 @@ namespace VELVENEX.Editor.Core.Common
                         // A trailing space is stepped back over so that the ", ..." of the closing
                         // phrase follows the text directly; the space itself stays and ends up
                         // after the phrase.
-                        var test = control.Document.GetText(control.Document.CreateRange(control.Document.CaretPosition.ToInt() - 1, 1));
-                        if (test == " ")
+                        var previousCharacter = control.Document.GetText(control.Document.CreateRange(control.Document.CaretPosition.ToInt() - 1, 1));
+                        if (previousCharacter == " ")
                         {
                             control.Document.CaretPosition = control.Document.CreatePosition(control.Document.CaretPosition.ToInt() - 1);
                         }

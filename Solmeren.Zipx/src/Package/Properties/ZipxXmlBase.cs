@@ -68,14 +68,14 @@ namespace Solmeren.Zipx.Package.Properties
                     var enumberable = this as System.Collections.IEnumerable;
                     if (enumberable != null)
                     {
-                        foreach (var zz in enumberable)
+                        foreach (var item in enumberable)
                         {
-                            var itemZz = zz as ZipxXmlBase;
-                            if (itemZz != null)
+                            var zipxItem = item as ZipxXmlBase;
+                            if (zipxItem != null)
                             {
                                 // Drilling passes true, so every list item writes its own Id and
                                 // ModifiedDate.
-                                var element = itemZz.GetXml(true);
+                                var element = zipxItem.GetXml(true);
                                 // Each item is renamed to "Item" in the list's namespace, so the
                                 // item type name never shows in the output.
                                 element.Name = XName.Get("Item", xElement.Name.NamespaceName);
@@ -119,12 +119,12 @@ namespace Solmeren.Zipx.Package.Properties
                                 xEl.Name = XName.Get(property.Name, xEl.Name.NamespaceName);
                                 if (valueList != null)
                                 {
-                                    foreach (var zz in valueList)
+                                    foreach (var item in valueList)
                                     {
-                                        var itemZz = zz as ZipxXmlBase;
-                                        if (itemZz != null)
+                                        var zipxItem = item as ZipxXmlBase;
+                                        if (zipxItem != null)
                                         {
-                                            var element = itemZz.GetXml();
+                                            var element = zipxItem.GetXml();
                                             element.Name = XName.Get("Item", xEl.Name.NamespaceName);
                                             xEl.Add(element);
                                         }

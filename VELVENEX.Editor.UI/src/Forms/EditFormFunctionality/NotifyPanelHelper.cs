@@ -169,9 +169,9 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
             {
               // A plain editable document with the standard metric uses the skin colour, with text
               // in a colour that contrasts with it.
-              var cc = VELVENEX.VelvenexBaseFormHelper.GetSkinColor(panel);
-              panel.Appearance.ForeColor = VELVENEX.VelvenexBaseFormHelper.GetContrastedColor(cc);
-              panel.Appearance.BackColor = cc;
+              var skinColor = VELVENEX.VelvenexBaseFormHelper.GetSkinColor(panel);
+              panel.Appearance.ForeColor = VELVENEX.VelvenexBaseFormHelper.GetContrastedColor(skinColor);
+              panel.Appearance.BackColor = skinColor;
             }
           }
         }

@@ -51,10 +51,10 @@ namespace VELVENEX.Project.Xml.DocumentElements.BlockLevelElements
             if (parent == null)
             {
                 parent = new XElement(this.N("podpisy"), new XAttribute("id", "".GenerateId()));
-                XElement tmp2 = this.FindParentXElement();
-                if (tmp2 != null)
+                XElement parentElement = this.FindParentXElement();
+                if (parentElement != null)
                 {
-                    tmp2.Add(parent);
+                    parentElement.Add(parent);
                 }
             }
             if (parent != null)
