@@ -38,9 +38,8 @@ namespace VELVENEX.Project.Bestia
                         WaitForm.Show();
                     try
                     {
-                        // Replaces every ".xml" in the whole path, not only the extension; a
-                        // folder named "a.xml" is changed too.
-                        OutputFileName = od.FileName.Replace(".xml", ".zipx");
+                        // Only the file's extension is changed; the folder path is kept as it is.
+                        OutputFileName = System.IO.Path.ChangeExtension(od.FileName, ".zipx");
                         var element = System.Xml.Linq.XElement.Load(od.FileName);
                         // The root element name picks the converter; only "DokumentPlanistyczny"
                         // is handled, any other root raises an error that the catch below shows.
