@@ -159,8 +159,9 @@ namespace Tests.SpellCheck
             controller.Save();
 
             var items = XElement.Load(file).Elements("item").ToList();
-            Assert.Single(items);
+            Assert.Equal(2, items.Count);
             Assert.Equal("wedle", items[0].Element("replace-with").Value);
+            Assert.Equal("na przykład", items[1].Element("replace-with").Value);
         }
     }
 }

@@ -102,8 +102,8 @@ namespace VELVENEX.Editor.SpellCheck {
         }
 
         /// <summary>
-        /// Only updates the replacement of an existing entry with the same text; when no entry
-        /// matches, nothing is added.
+        /// Updates the replacement of an existing entry with the same text; when no entry
+        /// matches, a new entry is added.
         /// </summary>
         public void AddItem(string text, string replaceWith) {
             var query = from xe in _list 
@@ -114,6 +114,9 @@ namespace VELVENEX.Editor.SpellCheck {
                 // here and the assignment throws.
                 var item = query.First() as AutoCorrectItem;
                 item.ReplaceWith = replaceWith;
+            }
+            else {
+                _list.Add(new AutoCorrectItem() { Text = text, ReplaceWith = replaceWith });
             }
         }
 
