@@ -86,12 +86,12 @@ namespace VELVENEX.Editor.UI.Forms.EditFormFunctionality
                         }
                     }
                 }
-            }
-            else
-            {
-                foreach (var control in controls)
+                else
                 {
-                    control.SpellChecker = null;
+                    foreach (var control in controls)
+                    {
+                        control.SpellChecker = null;
+                    }
                 }
             }
         }
