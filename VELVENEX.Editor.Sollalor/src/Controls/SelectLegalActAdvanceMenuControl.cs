@@ -266,11 +266,11 @@ namespace VELVENEX.Editor.Sollalor.Controls
         {
             if (cbxStatus.EditValue == null)
             {
-                // Clearing the status also clears the collection list and choice;
-                // currentCollectionsType stays as it was, so the next status still compares
-                // against the last kind shown.
+                // Clearing the status also clears the collection list, its choice and the kind
+                // shown, so the next status assigns its list again.
                 cbxCollections.Properties.DataSource = null;
                 cbxCollections.EditValue = null;
+                currentCollectionsType = null;
             }
             else if (cbxStatus.EditValue.ToInt() == ((int)LegalActStatus.Project))
             {
