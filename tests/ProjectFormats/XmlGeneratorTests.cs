@@ -89,6 +89,14 @@ namespace Tests.ProjectFormats
         }
 
         [Fact]
+        public void AmpersandAndLessThanBeforeALetterAreKeptAsText()
+        {
+            var x = Act(Header + "<div class=\"paragraf\" id=\"p1\"><span class=\"nr\">§ 1.</span><div class=\"text\">AT&amp;T i x&lt;y</div></div>");
+
+            Assert.Equal("AT&T i x<y", x.Descendants(N + "paragraf").Single().Value);
+        }
+
+        [Fact]
         public void HardSpaceBesideEscapedAmpersandOrBracketsIsConverted()
         {
             var x = Act(Header + "<div class=\"paragraf\" id=\"p1\"><span class=\"nr\">§ 1.</span><div class=\"text\">A &amp;amp; B[]C &lt;&gt;</div></div>");
@@ -183,7 +191,7 @@ namespace Tests.ProjectFormats
         public void BadMarkupIsReturnedAsExceptionNamingTheUnit()
         {
             var result = Generate("<body class=\"uchwala\">" + Header +
-                "<div class=\"artykul\" id=\"a1\"><span class=\"nr\">Art. 7.</span><div class=\"text\">a &lt;b</div></div></body>");
+                "<div class=\"artykul\" id=\"a1\"><span class=\"nr\">Art. 7.</span><div class=\"text\">a &amp;#0; b</div></div></body>");
 
             var e = Assert.IsType<Exception>(result);
             Assert.StartsWith("Błąd podczas tworzenia struktury XML aktu prawnego.", e.Message);

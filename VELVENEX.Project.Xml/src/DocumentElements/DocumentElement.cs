@@ -239,8 +239,8 @@ namespace VELVENEX.Project.Xml.DocumentElements
         protected void ExecuteNodes(XElement e, XElement parent)
         {
             // Text is turned into markup before parsing. For example, "a|b" becomes "a<br/>b" and
-            // yields a br element. Bare "<" in the forms "<>", "<<" and "< " is escaped so that
-            // Parse does not read it as a tag.
+            // yields a br element. Every "<" and every "&" that starts no character reference is
+            // escaped first so that Parse keeps it as text.
             List<XNode> nodes = DocumentElement.ExtractNodes(e);
             foreach (XNode node in nodes)
             {
@@ -250,9 +250,7 @@ namespace VELVENEX.Project.Xml.DocumentElements
                     // The short marker "[Podział strony]" is replaced first. The longer
                     // orientation markers start with that same text, so after this step they no
                     // longer match exactly as written.
-                    value = value.Replace("|", "<br/>").Replace("[Podział strony]", "<page-break/>").Replace("[Podział strony (Orientacja pozioma)]", "<page-break orientacja=\"pozioma\"/>").Replace("[Podział strony (Orientacja pionowa)]", "<page-break orientacja=\"pionowa\"/>").Replace("<>", "&lt;&gt;").Replace("<<", "&lt;&lt;").Replace("< ", "&lt; ").Remove("&nbsp;");
-                    // Parse throws on any leftover "<" that starts no valid name.
-                    // ThrowXmlException turns that message into a hint for the user.
+                    value = System.Text.RegularExpressions.Regex.Replace(value.Remove("&nbsp;"), "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;").Replace("<", "&lt;").Replace("|", "<br/>").Replace("[Podział strony]", "<page-break/>").Replace("[Podział strony (Orientacja pozioma)]", "<page-break orientacja=\"pozioma\"/>").Replace("[Podział strony (Orientacja pionowa)]", "<page-break orientacja=\"pionowa\"/>").Replace("<>", "&lt;&gt;").Replace("<<", "&lt;&lt;").Replace("< ", "&lt; ");
                     var tmp = XElement.Parse("<opakowanie>" + value + "</opakowanie>");
                     if (tmp.HasElements)
                     {
