@@ -4,6 +4,7 @@ using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 using DebtForecast = VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.Debt.Attachment;
+using PlanningHeader = VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Header;
 using Rb28sParagraph = VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s.Paragraph;
 
 namespace Tests.Import
@@ -39,6 +40,17 @@ namespace Tests.Import
             debt.LoadXML(new XElement("PrognozaDlugu", new XAttribute("RokDo", "2014"),
                 new XElement("Wyszczegolnienie", new XAttribute("Kod", "1"), new XAttribute("Nazwa", "Kwota długu"))));
             Assert.All(debt.RenderHTML().Descendants("tr"), row => Assert.Equal(2, row.Elements("td").Count()));
+        }
+
+        [Fact]
+        public void HeaderReadsTheLastForecastDebtYearFromItsOwnElement()
+        {
+            var header = new PlanningHeader();
+            header.LoadXML(new XElement("Naglowek", new XElement("Jednostka"), new XElement("Kategoria", "wpf"), new XElement("RokBudzetowy", "2024"),
+                new XElement("Numer", "1"), new XElement("DataPodjecia", "2024-01-15"), new XElement("OrganPodejmujacy", "RG"),
+                new XElement("OstRokLimituWydatkowWPF", "2027"), new XElement("OstRokPrognozyDluguWPF", "2035")));
+            Assert.Equal("2027", header.WPF_LastYearSpendingLimit);
+            Assert.Equal("2035", header.WPF_LastYearForecastDebt);
         }
     }
 }

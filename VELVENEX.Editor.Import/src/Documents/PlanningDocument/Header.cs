@@ -67,9 +67,9 @@ namespace VELVENEX.Editor.Import.Budget.Documents.PlanningDocument
             BudgetYear = element.Element("RokBudzetowy").Value.ToInt();
             Number = element.Element("Numer").Value;
             Date = element.Element("DataPodjecia").Value;
-            if (element.Element("OstRokLimituWydatkowWPF") != null)
+            if (element.Element("OstRokPrognozyDluguWPF") != null)
             {
-                WPF_LastYearForecastDebt = element.Element("OstRokLimituWydatkowWPF").Value;
+                WPF_LastYearForecastDebt = element.Element("OstRokPrognozyDluguWPF").Value;
             }
             if (element.Element("OstRokLimituWydatkowWPF") != null)
             {
