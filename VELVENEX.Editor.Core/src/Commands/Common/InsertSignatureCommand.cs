@@ -287,9 +287,8 @@ namespace VELVENEX.Editor.Core.Commands.Common
                 {
                     DocumentPosition titleFieldPosition = Control.Document.CaretPosition;
 
-                    // The title, first name and last name fields are all created at the start of
-                    // this new paragraph. They share titleFieldPosition, which is set once and not
-                    // moved.
+                    // The title, first name and last name fields are created in this new paragraph,
+                    // each after the previous one and the space that follows it.
                     var paragraph = Control.Document.Paragraphs.Insert(Control.Document.CaretPosition);
                     titleFieldPosition = paragraph.Range.Start;
 
@@ -308,7 +307,7 @@ namespace VELVENEX.Editor.Core.Commands.Common
                                 Control.Document.Selection = textRange;
                                 Control.ExecuteCommand(RichEditCommandId.ToggleFontBold);
                             }
-                            Control.Document.InsertText(Control.Document.CaretPosition, " ");
+                            titleFieldPosition = Control.Document.InsertText(titleField.Range.End, " ").End;
                         }
                     }
 
@@ -324,7 +323,7 @@ namespace VELVENEX.Editor.Core.Commands.Common
                                 Control.Document.Selection = textRange;
                                 Control.ExecuteCommand(RichEditCommandId.ToggleFontBold);
                             }
-                            Control.Document.InsertText(Control.Document.CaretPosition, " ");
+                            titleFieldPosition = Control.Document.InsertText(firstNameField.Range.End, " ").End;
                         }
                     }
                     if (!String.IsNullOrEmpty(data.LastName))
