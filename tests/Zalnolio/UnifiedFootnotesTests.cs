@@ -36,5 +36,14 @@ namespace Tests.Zalnolio
 
             Assert.Contains("w sprawie opłat & podatków", act.Descendants(NamespaceHelper.N("tresc-przypisu")).Single().Value);
         }
+
+        [Fact]
+        public void CopyFootnotesInCitationElements_LeavesTheActAsItIsForAFolderTheAmendmentDoesNotHave()
+        {
+            var amendment = new ZipxConfiguration { WorkingFolder = new AmendmentWorkingFolder() };
+            var act = new XElement(NamespaceHelper.N("akt"), new XElement(NamespaceHelper.N("artykul"), new XAttribute("id", "A1"), "tekst"));
+
+            Assert.Same(act, new UnifiedFootnotesController().CopyFootnotesInCitationElements(act, new XElement(NamespaceHelper.N("akt")), amendment, new ZipxConfiguration(), "K1"));
+        }
     }
 }

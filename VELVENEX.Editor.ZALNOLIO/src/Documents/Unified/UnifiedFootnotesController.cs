@@ -196,9 +196,13 @@ namespace VELVENEX.Editor.ZALNOLIO.Documents.Unified
         public XElement CopyFootnotesInCitationElements(XElement unifiedXml, XElement amendmentXML,
             IZipxConfiguration amendmentZipxConf, IZipxConfiguration unifiedZipxConf, string folderId)
         {
-            // The folder id is compared without regard to case. If no folder matches,
-            // amendmentSubfolder is null.
+            // The folder id is compared without regard to case. If no folder matches, there are no
+            // citations to copy from.
             var amendmentSubfolder = amendmentZipxConf.WorkingFolder.FirstOrDefault(x => x.Id.ToLower() == folderId.ToLower());
+            if (amendmentSubfolder.IsNull())
+            {
+                return unifiedXml;
+            }
             foreach (AmendmentsItem item in amendmentSubfolder)
             {
                 if (!item.CitationElement.IsNull())
