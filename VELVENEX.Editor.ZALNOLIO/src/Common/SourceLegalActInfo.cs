@@ -248,5 +248,16 @@ namespace VELVENEX.Editor.ZALNOLIO.Common
             }
         }
         #endregion
+
+        #region public void ClearExceptions()
+        /// <summary>
+        /// Forgets the excluded elements and the tree control they were chosen in.
+        /// </summary>
+        public void ClearExceptions()
+        {
+            exceptions.Clear();
+            Control = null;
+        }
+        #endregion
     }
 }

@@ -158,6 +158,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
       {
         // Every preview tab's checked elements are copied onto the document with the same act id.
         // Each tab holds exactly one SourceDocumentPreviewControl, created in AddTab.
+        foreach (SourceLegalActInfo document in Documents)
+          document.ClearExceptions();
         foreach(XtraTabPage xtp in tabs.TabPages)
         {
           foreach(var control in xtp.Controls)
@@ -175,8 +177,8 @@ namespace VELVENEX.Editor.ZALNOLIO.Forms
                   {
                     if (document.LegalAct.Id == sdpcDocument.LegalAct.Id)
                     {
-                      // Only the first table-of-contents control seen for a document is kept.
-                      // Later passes only add exceptions.
+                      // Only the first table-of-contents control seen for a document in this
+                      // pass is kept.
                       if (document.Control.IsNull())
                         document.Control = sdpc.TableOfContentControl;
                       document.AddException(element);
