@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Xunit;
 using DebtForecast = VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Attachments.Debt.Attachment;
 using PlanningHeader = VELVENEX.Editor.Import.Budget.Documents.PlanningDocument.Header;
+using ReportsPackage = VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.ReportsPackage;
 using Rb28sParagraph = VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s.Paragraph;
 
 namespace Tests.Import
@@ -51,6 +52,14 @@ namespace Tests.Import
                 new XElement("OstRokLimituWydatkowWPF", "2027"), new XElement("OstRokPrognozyDluguWPF", "2035")));
             Assert.Equal("2027", header.WPF_LastYearSpendingLimit);
             Assert.Equal("2035", header.WPF_LastYearForecastDebt);
+        }
+
+        [Fact]
+        public void ReportsPackageKeepsThePeriodNumber()
+        {
+            var pack = ReportsPackage.Parse(new XDocument(new XElement("Paczka",
+                new XElement("Okres", new XElement("Rok", "2024"), new XElement("TypOkresu", "M"), new XElement("Numer", "12")))));
+            Assert.Equal("12", pack.Period.Number);
         }
     }
 }

@@ -37,9 +37,8 @@ namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage
                 this.Year = element.Element( "Rok" ).Value;
             if( element.Element( "TypOkresu" ) != null )
                 this.Type = element.Element( "TypOkresu" ).Value;
-            // Read from an element named Number, unlike the other Polish element names.
-            if( element.Element( "Number" ) != null )
-                this.Number = element.Element( "Number" ).Value;
+            if( element.Element( "Numer" ) != null )
+                this.Number = element.Element( "Numer" ).Value;
         }
     }
 }
