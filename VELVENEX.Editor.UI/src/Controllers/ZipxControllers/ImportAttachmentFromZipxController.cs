@@ -199,8 +199,9 @@ namespace VELVENEX.Editor.UI.Controllers.ZipxControllers
 
         /// <summary>
         /// Each inline attachment is copied under a new name numbered after the destination's
-        /// existing inline attachments, and the hyperlink is pointed at it. With 2 present, two
-        /// links become Wyspa3 and Wyspa4 with their original extensions.
+        /// existing inline attachments, skipping names already registered, and the hyperlink is
+        /// pointed at it. With 2 present, two links become Wyspa3 and Wyspa4 with their original
+        /// extensions; each copy is registered as an inline attachment relation.
         /// </summary>
         private bool CopyInlineAttachmentsBetweenZipxFiles(IZipxFileController destZipx, IZipxFileController sourceZipx, InternalRelation newRelation, bool result, string tempFileName, RichEditDocumentServer richEdit)
         {
@@ -208,14 +209,21 @@ namespace VELVENEX.Editor.UI.Controllers.ZipxControllers
             if (inlineAttachmentsReferences.IsNotNull() && inlineAttachmentsReferences.Count() > 0)
             {
                 int nextNumber = GetNextNumber(destZipx, InternalRelationType.InlineAttachment);
+                InternalRelations destRelations = destZipx.GetConfigFile<InternalRelations>();
                 foreach (var reference in inlineAttachmentsReferences)
                 {
                     string fileName = reference.NavigateUri.Remove(HyperlinkType.InlineAttachment.GetDescription());
+                    while (destRelations.ExistsByFileName($"Wyspa{nextNumber}.{fileName.FileGetExt(true)}"))
+                    {
+                        nextNumber++;
+                    }
                     string attacmentName = $"Wyspa{nextNumber}.{fileName.FileGetExt(true)}";
                     destZipx.Save(attacmentName, sourceZipx.GetFileData(fileName));
+                    destRelations.Add(Solmeren.Common.Enumerations.SuperiorityType.Master, InternalRelationType.InlineAttachment, string.Empty.GenerateId(), attacmentName, nextNumber.ToString(), string.Empty, string.Empty, string.Empty);
                     reference.NavigateUri = HyperlinkType.InlineAttachment.GetDescription() + attacmentName;
                     nextNumber++;
                 }
+                destZipx.SaveConfig(destRelations);
 
                 // The hyperlinks were changed in memory, so the document is saved back to the temp
                 // file and that file is stored as the attachment content.
