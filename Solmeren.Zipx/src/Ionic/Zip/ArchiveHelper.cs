@@ -565,6 +565,13 @@ namespace Ionic.Zip
                 {
                     try
                     {
+                        // An entry name that resolves outside targetDirectory stops the whole
+                        // extraction, so the loop below reports it as a failure and skips it.
+                        if (zip.Any(ze => !isInsideDirectory(targetDirectory, Path.Combine(targetDirectory, ze.FileName.Replace(ArchiveHelper.WINDOWS_SEPARATOR, ArchiveHelper.INTERNAL_SEPARATOR)))))
+                        {
+                            throw new IOException("Archiwum zawiera pozycje wskazujące ścieżkę poza katalogiem docelowym");
+                        }
+
                         //Wypakowuję całe archiwum
                         zip.ExtractAll(targetDirectory, ExtractExistingFileAction.OverwriteSilently);
                     }
@@ -575,6 +582,11 @@ namespace Ionic.Zip
                         {
                             try
                             {
+                                if (!isInsideDirectory(targetDirectory, Path.Combine(targetDirectory, ze.FileName.Replace(ArchiveHelper.WINDOWS_SEPARATOR, ArchiveHelper.INTERNAL_SEPARATOR))))
+                                {
+                                    throw new IOException(string.Format("Pozycja '{0}' wskazuje ścieżkę poza katalogiem docelowym", ze.FileName));
+                                }
+
                                 // This call uses the library's default behaviour for existing
                                 // files, so entries that already exist may be reported as
                                 // failures.
