@@ -175,5 +175,21 @@ namespace Tests.Zipx
                 Assert.False(zipx.IsLocked());
             }
         }
+
+        [Fact]
+        public void ExtractingAFolderSkipsItsFolderEntries()
+        {
+            string zipPath = Path.Combine(dir, "paczka.zip"), target = Path.Combine(dir, "cel");
+            using (var zip = new ZipFile())
+            {
+                zip.AddDirectoryByName("Zalaczniki/Mapy");
+                zip.AddEntry("Zalaczniki/Mapy/mapa.txt", "m");
+                zip.Save(zipPath);
+            }
+
+            ArchiveHelper.ExtractArchive(zipPath, target, "Zalaczniki");
+
+            Assert.Equal("m", File.ReadAllText(Path.Combine(target, "Mapy", "mapa.txt")));
+        }
     }
 }

@@ -613,8 +613,9 @@ namespace Ionic.Zip
                     foreach (ZipEntry ze in zip)
                     {
                         // Matches by substring anywhere in the name, not only by prefix, so "doc"
-                        // also matches "mydocs/x.txt".
-                        if (ze.FileName.Contains(internalPath))
+                        // also matches "mydocs/x.txt". Folder entries are skipped, since each
+                        // file's folder is created below.
+                        if (ze.FileName.Contains(internalPath) && !ze.IsDirectory)
                         {
                             //Usuluję z nazwy pliku fragment internalPath 
                             string filePath = ze.FileName
@@ -660,9 +661,6 @@ namespace Ionic.Zip
                             //Tworzę nowy plik z Zip'a
                             using (var stream = new FileStream(outputFile, FileMode.CreateNew, FileAccess.Write))
                             {
-                                // A directory entry whose name turns into an empty relative path
-                                // ends up pointing at targetDirectory itself, and opening a stream
-                                // on it fails.
                                 ze.Extract(stream);
                                 stream.Close();
                             }                            
