@@ -33,6 +33,13 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void NoteAndReferenceRelationsKeepTheirOwnNames()
+        {
+            Assert.Equal("Jest uwagą do", LegalActRelationType.Note.GetMasterName());
+            Assert.Equal("Odnosi się do", LegalActRelationType.Reference.GetMasterName());
+        }
+
+        [Fact]
         public void ContentTypeFallsBackForFormatsWithoutOne()
         {
             Assert.Equal("text/xml", FileFormats.Xml.GetContentType());

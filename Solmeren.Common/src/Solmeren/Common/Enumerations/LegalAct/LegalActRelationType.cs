@@ -118,22 +118,17 @@ namespace Solmeren.Common.Enumerations.LegalAct
          Description("Orzeczenie (unieważnia w części)")]
         PartialStatement = 19,
 
-        /// <summary>
-        /// Reference and Note share the value 20, so they compare equal. Converting 20 back yields
-        /// only one of them, and a stored 20 cannot tell them apart. Each still has its own
-        /// ElementName and Description.
-        /// </summary>
         [RelationKind(LegalActRelationKind.Complement), MasterName("Odnosi się do"), SlaveName("Ma odnośnik"),
          ElementName("OdnosiSieDo"), Description("Odnośnik")]
         Reference = 20,
 
         /// <summary>
-        /// Any attribute lookup that starts from the value 20 may return Reference's attributes in
-        /// place of these.
+        /// Note takes the first free value after ActInPackage. Relations are stored by member
+        /// name, so a stored "Note" or "Reference" reads back as the member of that name.
         /// </summary>
         [RelationKind(LegalActRelationKind.Complement), MasterName("Jest uwagą do"), SlaveName("Ma uwagi"),
          ElementName("JestUwagaDo"), Description("Uwaga")]
-        Note = 20,
+        Note = 23,
 
         /// <summary>
         /// From Anonymisation's side, MasterName is the anonymised text and SlaveName is the
