@@ -112,6 +112,27 @@ namespace Tests.ProjectsCommon
         }
 
         [Fact]
+        public void ExtractedPackageIsWrittenAgainWithItsDocuments()
+        {
+            string document = Write("Uchwala.xml", "<akt/>"), metadata = Write("Uchwala.xml.xml", "<m/>");
+            string package = Path.Combine(dir, "paczka.zip");
+            using (var writer = new ArchivePackage(package, dir))
+            {
+                writer.AddDocument(new ArchivePackageDocument("Uchwala", new List<string> { metadata }, null, new List<string> { document }));
+                writer.CreatePackage();
+            }
+
+            using (var reader = ArchivePackage.ExtractPackage(package, dir))
+                reader.CreatePackage();
+
+            using (var zip = ZipFile.Read(package))
+            {
+                Assert.NotNull(zip["Dokumenty/Uchwala.xml"]);
+                Assert.NotNull(zip["Metadane/Uchwala.xml.xml"]);
+            }
+        }
+
+        [Fact]
         public void FileWithoutAnExtensionIsReadAsADocument()
         {
             string package = Path.Combine(dir, "paczka.zip");

@@ -41,6 +41,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
 
         private FileInfo destinationPath;
         private DirectoryInfo tmpPath;
+        private DirectoryInfo sourcePath;
         private Dictionary<MainDirectoriesName, List<FileInfo>> dic;
         private Dictionary<string, ArchivePackageDocument> docs;
 
@@ -205,11 +206,17 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
         }
 
         /// <summary>
-        /// The staging folders are cleared first, so files left from an extraction are replaced by
-        /// copies made from the documents.
+        /// Files left from an extraction are the documents' sources, so the package is then staged
+        /// in a new folder beside them, and Dispose removes both.
         /// </summary>
         public virtual void CreatePackage()
         {
+            if( this.tmpPath.Exists && this.sourcePath == null )
+            {
+                this.sourcePath = this.tmpPath;
+                this.tmpPath = new DirectoryInfo(Path.Combine(this.sourcePath.Parent.FullName, Guid.NewGuid().ToString()));
+                this.CreatePathDictionary();
+            }
             this.CreateDirectories();
             foreach( KeyValuePair< string , ArchivePackageDocument > kvp in this.docs )
             {
@@ -345,6 +352,8 @@ namespace Solmeren.ProjectsCommon.ArchivePackages
             try
             {
                 this.tmpPath.Delete(true);
+                if( this.sourcePath != null )
+                    this.sourcePath.Delete(true);
             }
             catch{}
         }
