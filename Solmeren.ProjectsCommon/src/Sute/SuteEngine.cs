@@ -283,12 +283,12 @@ namespace Solmeren.ProjectsCommon.Sute
 
             foreach (var item in list)
             {
-                act.RegulationId = item.Attribute("oid", "id").Value;
-
                 // The repeated name check in both add paths means an amendment only inserts units
                 // of the same kind as the anchor.
                 if (baseLastElement != null && item.Name == baseLastElement.Name)
                 {
+                    act.RegulationId = item.Attribute("oid", "id").Value;
+
                     if (viewType == SuteViewType.Unified)
                         AddAmendment(item, act, "dodaj");
                     else
