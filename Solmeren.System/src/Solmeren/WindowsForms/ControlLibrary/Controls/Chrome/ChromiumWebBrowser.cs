@@ -623,7 +623,7 @@ namespace Solmeren.WindowsForms.ControlLibrary.Controls.Chrome {
                     if (browser.IsNotNull()) {
                         browser.IsDownloading = false;
                         string path = e.UserState.ToString();
-                        if (path.FileExists()) {
+                        if (path.FileExists() && DevExpress.XtraEditors.SolmerenMessageBox.ShowQuestion("Pobrano plik " + Path.GetFileName(path) + ". Czy otworzyć go teraz?") == DialogResult.Yes) {
                             try {
                                 Process.Start(path);
                             } catch (Exception ex) {
