@@ -250,7 +250,7 @@ namespace VELVENEX.Project.Xml.DocumentElements
                     // The short marker "[Podział strony]" is replaced first. The longer
                     // orientation markers start with that same text, so after this step they no
                     // longer match exactly as written.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.Remove("&nbsp;"), "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;").Replace("<", "&lt;").Replace("|", "<br/>").Replace("[Podział strony]", "<page-break/>").Replace("[Podział strony (Orientacja pozioma)]", "<page-break orientacja=\"pozioma\"/>").Replace("[Podział strony (Orientacja pionowa)]", "<page-break orientacja=\"pionowa\"/>").Replace("<>", "&lt;&gt;").Replace("<<", "&lt;&lt;").Replace("< ", "&lt; ");
+                    value = System.Text.RegularExpressions.Regex.Replace(value.Remove("&nbsp;"), "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;").Replace("<", "&lt;").Replace("|", "<br/>").Replace("[Podział strony]", "<page-break/>").Replace("[Podział strony (Orientacja pozioma)]", "<page-break orientacja=\"pozioma\"/>").Replace("[Podział strony (Orientacja pionowa)]", "<page-break orientacja=\"pionowa\"/>");
                     var tmp = XElement.Parse("<opakowanie>" + value + "</opakowanie>");
                     if (tmp.HasElements)
                     {
