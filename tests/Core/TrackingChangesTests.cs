@@ -597,5 +597,24 @@ namespace Tests.Core
                 Close(form);
             }
         }
+
+        [Fact]
+        public void AParagraphUnitInsertedBetweenTwoParagraphUnitsGetsALetteredNumber()
+        {
+            ZipxConfiguration conf;
+            using (var editor = OpenTrackedAct(Path.Combine(dir, "akt.zipx"), out conf))
+            {
+                // units are numbered as the options set them
+                conf.DocumentOptions = config.Formatting;
+                // a new empty line after the last subparagraph of § 1, right before § 2, with the caret in it
+                editor.Document.Paragraphs.Insert(editor.Document.FindAll("ogłoszeniu.", SearchOptions.None)[0].End);
+                editor.Document.CaretPosition = editor.Document.Paragraphs[3].Range.Start;
+                editor.ExecuteCommand(VELVENEX.Editor.Common.Commands.EditorCommandId.AppendParagraphUnitEditorCommandId);
+
+                string[] paragraphs = editor.Document.Paragraphs.Select(x => editor.Document.GetText(x.Range).Replace('\u00A0', ' ').Trim()).ToArray();
+                Assert.Contains(paragraphs, x => x.StartsWith("§ 1a."));
+                Assert.Single(paragraphs, x => x.StartsWith("§ 2."));
+            }
+        }
     }
 }

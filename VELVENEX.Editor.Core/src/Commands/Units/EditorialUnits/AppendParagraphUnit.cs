@@ -83,16 +83,17 @@ namespace VELVENEX.Editor.Core.Commands.Units.EditorialUnits
                         {
                             Paragraph nextParagraph = Control.Document.Paragraphs[currentParagraphIndex + 1];
                             ParagraphElement nextParagraphElement = new ParagraphElement(new ModelDocument(Control, false), nextParagraph);
-                            // If the next paragraph is itself a paragraph unit, the plain next
-                            // number is returned.
-                            if (nextParagraphElement.IsNotNull() && CheckMethod(nextParagraphElement.GetText()) == CheckMethodResult.True)
+                            // If the next paragraph is not a paragraph unit, no unit follows the
+                            // new one and the plain next number is returned.
+                            if (nextParagraphElement.IsNotNull() && CheckMethod(nextParagraphElement.GetText()) != CheckMethodResult.True)
                             {
                                 return (s.ToInt() + 1).ToString();
                             }
                         }
                         else
                             return (s.ToInt() + 1).ToString();
-                        // Otherwise a letter is added, e.g. "3" becomes "3a".
+                        // Otherwise the new unit sits before an existing one and a letter is added,
+                        // e.g. "3" becomes "3a".
                         return s + "a";
                     }
                     return (s.ToInt() + 1).ToString();
