@@ -114,5 +114,22 @@ namespace Tests.Core
                 Assert.EndsWith("ogłoszenia.", editor.Document.GetText(editor.Document.Paragraphs[2].Range).TrimEnd());
             }
         }
+
+        [Fact]
+        public void OsrHeadingWrittenWithSpacedOutLettersStartsTheOsrUnit()
+        {
+            using (var editor = CreateEditor(
+                "o zmianie ustawy o samorządzie gminnym",
+                "Art. 1. Ustawa wchodzi w życie po upływie 14 dni od dnia ogłoszenia.",
+                "o s r",
+                "Projekt nie wywołuje skutków finansowych."))
+            {
+                XElement xml = editor.GetXml(false);
+
+                Assert.Single(xml.Descendants().Where(x => x.Name.LocalName == "osr"));
+                Assert.DoesNotContain(xml.Descendants().Where(x => x.Name.LocalName == "akapit"), x => x.Value == "o s r");
+            }
+        }
+
     }
 }

@@ -11,7 +11,7 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements.LogicElementsImpl.Uni
         /// The pattern is anchored at both ends, so only the whole text "osr" or the spaced-out
         /// letter form matches, never a longer line starting with them.
         /// </summary>
-        private const string RE = "(^osr$|^u\\sz\\sa\\ss\\sa\\sd\\sn\\si\\se\\sn\\si\\se$)";
+        private const string RE = "(^osr$|^o\\ss\\sr$)";
 
         /// <summary>
         /// The extra true argument is passed only here and in GetStartText, where the legal basis
