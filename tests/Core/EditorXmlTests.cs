@@ -131,5 +131,23 @@ namespace Tests.Core
             }
         }
 
+        [Fact]
+        public void TheTextOfALinkToABookmarkStaysInTheArticle()
+        {
+            using (var editor = CreateEditor(
+                "o zmianie ustawy o samorządzie gminnym",
+                "Art. 1. Ustawa wchodzi w życie po upływie 14 dni od dnia ogłoszenia."))
+            {
+                // "14 dni" becomes the text of a Word link to a bookmark of the document
+                DocumentRange at = editor.Document.FindAll("14 dni", SearchOptions.None)[0];
+                editor.Document.Delete(at);
+                editor.Document.InsertRtfText(at.Start, @"{\rtf1{\field{\*\fldinst HYPERLINK \\l ""zakladka""}{\fldrslt 14 dni}}}");
+                XElement xml = editor.GetXml(false);
+
+                var article = xml.Descendants().Single(x => x.Name.LocalName == "artykul");
+                Assert.Equal("Ustawa wchodzi w życie po upływie 14 dni od dnia ogłoszenia.", article.Value.Trim());
+                Assert.Equal("14 dni", article.Elements().Single(x => x.Name.LocalName == "link").Value);
+            }
+        }
     }
 }

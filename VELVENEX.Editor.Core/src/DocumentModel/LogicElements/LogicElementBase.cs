@@ -411,6 +411,9 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
                     if (lastInLink)
                     {
                         lastInLink = false;
+                        // Only the single run right after the field end becomes the link's
+                        // text. Later runs go to the parent as usual.
+                        AddRunsContent(link, run, text, false, documentElement);
                         // A hidden link with no target and no text is dropped rather than emitted
                         // empty.
                         if (link.Attribute("typ").Value() == TypeAttribute.GetValue(LinkTypeValues.Hidden) && link.Attribute("cel").Value().IsNullOrEmpty() && link.Value().IsNullOrEmpty())
@@ -418,9 +421,6 @@ namespace VELVENEX.Editor.Core.DocumentModel.LogicElements
 
                         if (link.IsNotNull())
                         {
-                            // Only the single run right after the field end becomes the link's
-                            // text. Later runs go to the parent as usual.
-                            AddRunsContent(link, run, text, false, documentElement);
                             parent.Add(link);
                         }
                     }
