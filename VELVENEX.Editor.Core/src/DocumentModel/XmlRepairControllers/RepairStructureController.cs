@@ -56,8 +56,8 @@ namespace VELVENEX.Editor.Core.DocumentModel.XmlRepairControllers
                     if (nextNode != null)
                     {
                         // Only the single element right after the metadata is removed, and only
-                        // when it is a title or page break.
-                        if (nextNode.Name.LocalName == Solmeren.Common.LegalActXml.CommonNodeNames.TitleCommonNode || nextNode.Name.LocalName == Solmeren.Common.LegalActXml.CommonNodeNames.PageBreakCommonNode)
+                        // when it is a page break; a title there is kept.
+                        if (nextNode.Name.LocalName == Solmeren.Common.LegalActXml.CommonNodeNames.PageBreakCommonNode)
                         {
                             // <podzial-strony> już na pewno usuwam
                             nextNode.Remove();
