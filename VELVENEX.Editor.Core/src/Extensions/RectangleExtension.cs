@@ -80,10 +80,10 @@ namespace VELVENEX.Editor.Core.Extensions
     }
 
     /// <summary>
-    /// Rectangle is passed by value and nothing is returned, so the caller's rectangle stays
-    /// unchanged.
+    /// Rectangle is a struct, so the changes apply to the local copy and the result must be taken
+    /// from the return value.
     /// </summary>
-    public static void ChangeCoordinate(this Rectangle rect, int value, RectangleCoordinate coordinate)
+    public static Rectangle ChangeCoordinate(this Rectangle rect, int value, RectangleCoordinate coordinate)
     {
       if ((coordinate & RectangleCoordinate.X) == RectangleCoordinate.X)
         rect.X = value;
@@ -96,6 +96,8 @@ namespace VELVENEX.Editor.Core.Extensions
 
       if ((coordinate & RectangleCoordinate.HEIGHT) == RectangleCoordinate.HEIGHT)
         rect.Height = value;
+
+      return rect;
     }
 
     /// <summary>
