@@ -5,6 +5,7 @@ using Solmeren.Common.Enumerations.LegalAct;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
+using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
@@ -121,6 +122,21 @@ namespace Tests.Zipx
             Assert.Equal("A", binary.ParentId);
             Assert.Equal(new[] { "1", "2" }, act.AllAttachments.Select(a => a.Number).ToArray());
             Assert.True(act.HasAttachments);
+        }
+
+        [Fact]
+        public void FormattingReplacesAnEmptyPlaceholderInTheConfiguration()
+        {
+            var config = new XElement("Konfiguracja", new XElement("DocumentOptionsData"));
+            var options = DocumentOptionsData.Default;
+            options.PageSetup.Columns = 2;
+
+            options.SaveAsNode(config, DocumentOptionsData.DEFAULT_USER_NAME);
+
+            var back = new DocumentOptionsData();
+            Assert.True(back.LoadNode(config));
+            Assert.Equal(2, back.PageSetup.Columns);
+            Assert.Single(config.Elements());
         }
     }
 }

@@ -116,10 +116,10 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
                 var doc = from xe in configFile.DescendantsAndSelf() where xe.Name.LocalName == "DocumentOptionsData" select xe;
                 if (doc.Count() > 0)
                 {
-                    // An existing element with no children is left in place and nothing is
-                    // replaced; the serialized node is still returned but is not attached to
-                    // configFile.
-                    if (doc.First().HasElements)
+                    // An existing element is replaced, an empty placeholder too; only configFile
+                    // itself, having no parent, is left in place, and the serialized node is then
+                    // returned without being attached.
+                    if (doc.First().Parent != null)
                     {
                         doc.First().ReplaceWith(serializer.SerializedObject);
                     }
