@@ -88,28 +88,21 @@ namespace Solmeren.Zipx
             zipx.AppendMetadata(zipx.GetTemporaryMetadataXml());
             if(createXmlFile)
             {
-                // Any failure while building the act is swallowed, so the package is still
-                // returned without akt.xml. The First legislative body must exist, or this path
-                // ends without XML.
-                try
-                {
-                    // Ulatwiony tryb utworzenia aktu prawnego
-                    var legalActMark = zipxConfiguration.Mark;
-                    var legalActMarkFull = LegalActController.CreateLegalActMark(legalActMark.FullTitle.Type,
-                        legalActMark.Status,
-                        legalActMark.FullTitle.Date, legalActMark.FullTitle.Numbers.GetNumberText(),
-                        legalActMark.FullTitle.LegislativeBodies.First.Nominative,
-                        legalActMark.FullTitle.LegislativeBodies.First.Genetive,
-                        legalActMark.FullTitle.Title,
-                        legalActMark.FullTitle.Visible);
-                                        
+                // A failure while building the act reaches the caller, so no package is returned
+                // without akt.xml. The First legislative body must exist.
+                // Ulatwiony tryb utworzenia aktu prawnego
+                var legalActMark = zipxConfiguration.Mark;
+                var legalActMarkFull = LegalActController.CreateLegalActMark(legalActMark.FullTitle.Type,
+                    legalActMark.Status,
+                    legalActMark.FullTitle.Date, legalActMark.FullTitle.Numbers.GetNumberText(),
+                    legalActMark.FullTitle.LegislativeBodies.First.Nominative,
+                    legalActMark.FullTitle.LegislativeBodies.First.Genetive,
+                    legalActMark.FullTitle.Title,
+                    legalActMark.FullTitle.Visible);
+                                    
 
-                    var legalAct = LegalActController.CreateLegalAct(legalActMarkFull);
-                    zipx.AppendXml(legalAct.XmlDocument);
-                }
-                catch
-                {
-                }
+                var legalAct = LegalActController.CreateLegalAct(legalActMarkFull);
+                zipx.AppendXml(legalAct.XmlDocument);
             }
             return zipx;
         }

@@ -141,6 +141,16 @@ namespace Tests.ZipxApi
         }
 
         [Fact]
+        public void CreateFromConfiguration_ReportsAnActThatCannotBeBuilt()
+        {
+            var mark = new Mark(LegalActType.uchwala, LegalActStatus.Project, new DateTime(2024, 3, 5),
+                "XII/45/2024", "Rada Gminy Testowo", "Rady Gminy Testowo", "w sprawie budżetu", true);
+            mark.FullTitle.LegislativeBodies = null;
+
+            Assert.ThrowsAny<Exception>(() => ZipxFileController.Create(new Solmeren.Zipx.Package.Properties.ZipxConfiguration { Mark = mark }));
+        }
+
+        [Fact]
         public void FileDelete_RemovesPartFromPackageAndWorkingFolder()
         {
             string path = NewPackage();
