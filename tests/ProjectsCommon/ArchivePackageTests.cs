@@ -196,6 +196,13 @@ namespace Tests.ProjectsCommon
         }
 
         [Fact]
+        public void DateWhoseTimeCannotBeReadIsNotWrittenWithAnEmptyTime()
+        {
+            // As the office mailbox gives an attachment's description date to its metadata.
+            Assert.Throws<FormatException>(() => new DateElement { Type = new TypeOfDateElement { Type = TypeOfDateElement.Types.Sent }, Time = new TimeElement { Value = "45.13.2024" } }.GetXml());
+        }
+
+        [Fact]
         public void DictionaryValuesAreReadWithoutRegardToCaseAndUnknownOnesAreRefused()
         {
             var access = new AccessElement(XElement.Parse("<dostep><dostepnosc>WSZYSTKO</dostepnosc></dostep>"));

@@ -24,16 +24,8 @@ namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata
             }
             set
             {
-                try
-                {
-                    // Any text that cannot be parsed as a date clears Date instead of throwing, so
-                    // a bad value is lost silently.
-                    Date = DateTime.Parse(value, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
-                }
-                catch
-                {
-                    Date = null;
-                }
+                // Text that cannot be parsed as a date throws, so a bad value is not lost silently.
+                Date = DateTime.Parse(value, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
             }
         }
 
