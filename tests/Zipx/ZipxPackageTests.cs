@@ -191,5 +191,20 @@ namespace Tests.Zipx
 
             Assert.Equal("m", File.ReadAllText(Path.Combine(target, "Mapy", "mapa.txt")));
         }
+
+        [Fact]
+        public void ExtractingAFolderKeepsItsNameInsideTheFileNames()
+        {
+            string zipPath = Path.Combine(dir, "paczka.zip"), target = Path.Combine(dir, "cel");
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("Zalaczniki/Mapy/Zalaczniki_spis.txt", "s");
+                zip.Save(zipPath);
+            }
+
+            ArchiveHelper.ExtractArchive(zipPath, target, "Zalaczniki");
+
+            Assert.Equal("s", File.ReadAllText(Path.Combine(target, "Mapy", "Zalaczniki_spis.txt")));
+        }
     }
 }

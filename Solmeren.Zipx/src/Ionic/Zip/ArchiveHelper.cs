@@ -612,14 +612,13 @@ namespace Ionic.Zip
                 {
                     foreach (ZipEntry ze in zip)
                     {
-                        // Matches by substring anywhere in the name, not only by prefix, so "doc"
-                        // also matches "mydocs/x.txt". Folder entries are skipped, since each
-                        // file's folder is created below.
-                        if (ze.FileName.Contains(internalPath) && !ze.IsDirectory)
+                        // Matches by prefix, so "doc" does not match "mydocs/x.txt". Folder entries
+                        // are skipped, since each file's folder is created below.
+                        if (ze.FileName.StartsWith(internalPath) && !ze.IsDirectory)
                         {
                             //Usuluję z nazwy pliku fragment internalPath 
                             string filePath = ze.FileName
-                                .Replace(internalPath, string.Empty)
+                                .Substring(internalPath.Length)
                                 //Zamiana / na \
                                 .Replace(ArchiveHelper.INTERNAL_SEPARATOR, ArchiveHelper.WINDOWS_SEPARATOR);
 
