@@ -206,5 +206,25 @@ namespace Tests.Zipx
 
             Assert.Equal("s", File.ReadAllText(Path.Combine(target, "Mapy", "Zalaczniki_spis.txt")));
         }
+
+        [Fact]
+        public void RemovingAFolderLeavesAFolderOfTheSameNameElsewhere()
+        {
+            string zipPath = Path.Combine(dir, "paczka.zip");
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("img/a.png", "a");
+                zip.AddEntry("Zalaczniki/img/b.png", "b");
+                zip.Save(zipPath);
+            }
+
+            ArchiveHelper.RemoveDirectory(zipPath, "img");
+
+            using (var zip = ZipFile.Read(zipPath))
+            {
+                Assert.Null(zip["img/a.png"]);
+                Assert.NotNull(zip["Zalaczniki/img/b.png"]);
+            }
+        }
     }
 }

@@ -1032,16 +1032,16 @@ namespace Ionic.Zip
                 }
             }
 
-            // Matching uses Contains, so "img/" also removes entries under "other/img/".
+            // Matching uses the prefix, so "img/" does not remove entries under "other/img/".
             using (var zip = new ZipFile(zipFilePath))
             {
                 //Jako pierwsze usuwam pliki (separator '/' nie może być na końcu ścieżki). Dzięki temu najpierw usuwane
                 //są pliki, katalogi dopiero później.
-                var q = zip.Where(xe => xe.FileName.Contains(internalPath) && !xe.IsDirectory);
+                var q = zip.Where(xe => xe.FileName.StartsWith(internalPath) && !xe.IsDirectory);
                 removeEntries(zip, q, true);
 
                 //Usuwam puste katalogi (separator '/' MUSI być na końcu ścieżki
-                q = zip.Where(xe => (xe.FileName.Contains(internalPath) && xe.IsDirectory));
+                q = zip.Where(xe => (xe.FileName.StartsWith(internalPath) && xe.IsDirectory));
                 removeEntries(zip, q, true);
             }
         }
@@ -1066,11 +1066,11 @@ namespace Ionic.Zip
 
             //Jako pierwsze usuwam pliki (separator '/' nie może być na końcu ścieżki). Dzięki temu najpierw usuwane
             //są pliki, katalogi dopiero później.
-            var q = zip.Where(xe => xe.FileName.Contains(internalPath) && !xe.IsDirectory);
+            var q = zip.Where(xe => xe.FileName.StartsWith(internalPath) && !xe.IsDirectory);
             removeEntries(zip, q, false);
 
             //Usuwam puste katalogi (separator '/' MUSI być na końcu ścieżki
-            q = zip.Where(xe => (xe.FileName.Contains(internalPath) && xe.IsDirectory));
+            q = zip.Where(xe => (xe.FileName.StartsWith(internalPath) && xe.IsDirectory));
             removeEntries(zip, q, false);
         }
         #endregion
