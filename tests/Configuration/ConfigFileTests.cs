@@ -98,6 +98,18 @@ namespace Tests.Configuration
         }
 
         [Fact]
+        public void LoginIsSavedIntoAFileWithoutAnAutologinElement()
+        {
+            StartWith("VELVENEX.Data.conf");
+            ConfigFile.SetAutoLoginData(new AutoLoginData { Login = "jan", Password = "haslo", UseAutologin = true, UseLogin = true });
+
+            var back = ConfigFile.GetAutoLoginData();
+            Assert.Equal("jan", back.Login);
+            Assert.Equal("haslo", back.Password);
+            Assert.True(back.UseAutologin);
+        }
+
+        [Fact]
         public void DefaultLegislativeBodyFallsBackToOurBodyWithBothNames()
         {
             StartWith("VELVENEX.Data.conf");

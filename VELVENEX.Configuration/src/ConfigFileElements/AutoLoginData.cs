@@ -51,6 +51,11 @@ namespace VELVENEX.Configuration.ConfigFileElements
                 {
                     var xe = xdoc.DescendantsAndSelf().Where(xe1 => xe1.Name.LocalName == NAME);
 
+                    if (xe.Count() == 0)
+                    {
+                        xdoc.Add(new XElement(NAME));
+                    }
+
                     if (xe.Count() > 0)
                     {
                         XElement xAutologin = xe.First();
