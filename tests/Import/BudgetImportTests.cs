@@ -61,5 +61,16 @@ namespace Tests.Import
                 new XElement("Okres", new XElement("Rok", "2024"), new XElement("TypOkresu", "M"), new XElement("Numer", "12")))));
             Assert.Equal("12", pack.Period.Number);
         }
+
+        [Fact]
+        public void ReportKeepsPositionsOfOneParagraphThatDifferInTheFourthDigit()
+        {
+            var pack = ReportsPackage.Parse(new XDocument(new XElement("Paczka",
+                new XElement("Jednostki", new XElement("Jednostka", new XElement("Sprawozdania", new XElement("Rb-28s", new XElement("Pozycje",
+                    new XElement("Pozycja", new XElement("Dzial", "801"), new XElement("Rozdzial", "80101"), new XElement("Paragraf", "401"), new XElement("P4", "7"), new XElement("PL", "1000")),
+                    new XElement("Pozycja", new XElement("Dzial", "801"), new XElement("Rozdzial", "80101"), new XElement("Paragraf", "401"), new XElement("P4", "9"), new XElement("PL", "250"))))))))));
+            var report = Assert.IsType<VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s.Rb_28s>(pack.Units.Single().Reports.Single());
+            Assert.Equal(1250f, report.PositionsDepartment.Single().GetSumPL());
+        }
     }
 }

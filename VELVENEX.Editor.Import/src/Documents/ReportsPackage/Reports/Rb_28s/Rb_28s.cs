@@ -100,10 +100,10 @@ namespace VELVENEX.Editor.Import.Budget.Documents.ReportsPackage.Reports.Rb_28s
                             string paragraphSymbol = deparmentElement.Element("Paragraf").Value;
                             if (!String.IsNullOrEmpty(paragraphSymbol))
                             {
-                                paragraph = chapter.Paragraphs.Where(c => c.Symbol == paragraphSymbol).SingleOrDefault();
-                                // Only the first position with a given paragraph symbol in a
-                                // chapter is loaded; later duplicates are ignored, not added to
-                                // it.
+                                // A paragraph is keyed by its symbol and the fourth digit P4,
+                                // so positions that differ only in P4 are each loaded.
+                                string p4 = deparmentElement.Element("P4").Value();
+                                paragraph = chapter.Paragraphs.Where(c => c.Symbol == paragraphSymbol && c.P4 == p4).SingleOrDefault();
                                 if (paragraph == null)
                                 {
                                     paragraph = new Paragraph();
