@@ -303,5 +303,35 @@ namespace Tests.EditorServices
                 Assert.Equal("organ 2", listed.Single().LegislativeBodyName);
             }
         }
+
+        [Fact]
+        public void TheProjectsOnlySearchListsOnlyProjectsAfterTheFieldsAreCleared()
+        {
+            // a project and an adopted act with the same words in the title
+            foreach (var act in new[] { new { Id = "p", IsProject = true, Title = "projekt w sprawie budżetu" }, new { Id = "v", IsProject = false, Title = "uchwała w sprawie budżetu" } })
+            {
+                server.Store.SavePart(act.Id, 1, new byte[] { 1 });
+                server.Store.Merge(act.Id, act.Id + ".zipx");
+                server.Store.SaveDocument(new Dictionary<string, object> { { "InstitutionId", 55 },
+                    { "DocumentMetric", new Dictionary<string, object> { { "Subject", act.Title }, { "Number", "1/2024" }, { "IsProject", act.IsProject } } },
+                    { "FileModels", new System.Collections.ArrayList { new Dictionary<string, object> { { "Name", act.Id + ".zipx" }, { "FileIdentiefier", act.Id }, { "IsZipxAttachment", false } } } } });
+            }
+            ServicesProvider.Connect("jan.kowalski", CryptographyProvider.Encrypt("Tajne#2026"), false);
+
+            using (var form = new Form())
+            {
+                form.Controls.Add(new SelectLegalActControl(LegalActsSearchMode.Advanced, false, false, LegalActRole.Metric, true) { Dock = DockStyle.Fill });
+                form.Show();
+                var menu = Tests.SystemPart.Ui.Find<SelectLegalActAdvanceMenuControl>(form);
+                menu.Focus();
+                Application.DoEvents();
+                Tests.SystemPart.Ui.Find<SimpleButton>(menu, b => b.Text == "Wyczyść").PerformClick();
+                Tests.SystemPart.Ui.Find<TextEdit>(menu, t => t.Name == "txtTitle").Text = "budżetu";
+                Tests.SystemPart.Ui.Find<SimpleButton>(menu, b => b.Text == "Wyszukaj").PerformClick();
+
+                var listed = (IEnumerable<LegalActPreview>)Tests.SystemPart.Ui.Find<DevExpress.XtraGrid.GridControl>(form).DataSource;
+                Assert.Equal(new[] { "projekt w sprawie budżetu" }, listed.Select(a => a.Title));
+            }
+        }
     }
 }

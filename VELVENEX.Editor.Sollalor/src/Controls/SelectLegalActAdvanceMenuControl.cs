@@ -31,6 +31,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
         private List<LegalActCollection> projectCollections;
         private List<LegalActCollection> joinCollections;
         private LegalActCollectionType? currentCollectionsType;
+        private bool onlyProjects;
         #endregion
 
         #region Properties
@@ -124,6 +125,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
         {
             _requiredRole = role;
             _isAdministrationManage = isAdministrationManage;
+            this.onlyProjects = onlyProjects;
             if (onlyProjects)
             {
                 cbxStatus.EditValue = LegalActStatus.Project;
@@ -199,6 +201,7 @@ namespace VELVENEX.Editor.Sollalor.Controls
                 {
                     control.Enabled = true;
                 }
+                cbxStatus.Enabled = !onlyProjects;
 
                 // WaitForm is hidden on every exit path, including when the user declines the
                 // empty-filter question.
@@ -320,9 +323,10 @@ namespace VELVENEX.Editor.Sollalor.Controls
         private void btnClearTextBoxes_Click(object sender, System.EventArgs e)
         {
             // Setting every editor to null also clears cbxStatus, which in turn empties the
-            // collection list; a status locked by onlyProjects is cleared too.
+            // collection list; only a status locked by onlyProjects is kept.
             foreach (BaseEdit item in this.GetControls<BaseEdit>())
             {
+                if (onlyProjects && item == cbxStatus) continue;
                 item.EditValue = null;
             }
         }
