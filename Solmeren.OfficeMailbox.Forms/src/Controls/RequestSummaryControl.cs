@@ -128,8 +128,8 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
         /// <param name="proxy">Ewentualne ustawienia proxy</param>
         public void SignRequestAsync(string requestPath, ProxySettings proxy)
         {
-            // Any exception from signing is logged as critical and swallowed. The caller never
-            // sees it, and SignCompleted is raised only if the helper raises Signed.
+            // Any exception from signing is logged as critical and reported through SignCompleted
+            // as an error, just like a failure the helper reports through Signed.
             try
             {
                 // Skins are initialized again only when this runs on a background thread.
@@ -146,6 +146,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
             catch (Exception ex)
             {
                 SolmerenLogger.Log(ErrorLevels.Critical, ex);
+                signingHelper_Signed(this, new EventArgs<ActionResult>(ActionResult.CreateError(ex.Message)));
             }
         }
 
