@@ -191,5 +191,40 @@ namespace Tests.Zipx
 
             Assert.Equal("m", File.ReadAllText(Path.Combine(target, "Mapy", "mapa.txt")));
         }
+
+        [Fact]
+        public void ExtractingAFolderKeepsItsNameInsideTheFileNames()
+        {
+            string zipPath = Path.Combine(dir, "paczka.zip"), target = Path.Combine(dir, "cel");
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("Zalaczniki/Mapy/Zalaczniki_spis.txt", "s");
+                zip.Save(zipPath);
+            }
+
+            ArchiveHelper.ExtractArchive(zipPath, target, "Zalaczniki");
+
+            Assert.Equal("s", File.ReadAllText(Path.Combine(target, "Mapy", "Zalaczniki_spis.txt")));
+        }
+
+        [Fact]
+        public void RemovingAFolderLeavesAFolderOfTheSameNameElsewhere()
+        {
+            string zipPath = Path.Combine(dir, "paczka.zip");
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("img/a.png", "a");
+                zip.AddEntry("Zalaczniki/img/b.png", "b");
+                zip.Save(zipPath);
+            }
+
+            ArchiveHelper.RemoveDirectory(zipPath, "img");
+
+            using (var zip = ZipFile.Read(zipPath))
+            {
+                Assert.Null(zip["img/a.png"]);
+                Assert.NotNull(zip["Zalaczniki/img/b.png"]);
+            }
+        }
     }
 }
