@@ -60,5 +60,14 @@ namespace Tests.PluginsCore
                 Assert.False(invoker.SetPropertyValue(new Target(), "Missing", 1));
             }
         }
+
+        [Fact]
+        public void AControllerRefusedForAWrongFolderIsNotHandedOutLater()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brak-legislatora-" + System.Guid.NewGuid().ToString("N"));
+
+            Assert.ThrowsAny<System.Exception>(() => LegislatorController.CreateController(folder));
+            Assert.ThrowsAny<System.Exception>(() => LegislatorController.CreateController(folder));
+        }
     }
 }

@@ -117,7 +117,6 @@ namespace VELVENEX.Editor.Plugins.Core.API
 
         private Controller(string legislatorPath)
         {
-            m_PluginInstance = this;
             if (string.IsNullOrEmpty(legislatorPath))
             {
                 throw new Exception("Nie przekazano ścieżki do programu Legislator!");
@@ -131,6 +130,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
             {
                 throw new Exception("We wskazanym katalogu nie znajdują się pliki programu Legislator!");
             }
+            m_PluginInstance = this;
             LegislatorPath = legislatorPath;
             Invoker = new Invoker(legislatorPath);
             isRegistered = CopyConfigFile();
