@@ -568,7 +568,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
             if (legislatorForm != null)
             {
                 var evInfo = legislatorForm.GetType().GetEvent("ZipxLoadedCompleted");
-                var medInfo = this.GetType().GetMethod("DoDocumentSaved", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                var medInfo = this.GetType().GetMethod("DoZipxWasOpened", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 var del = Delegate.CreateDelegate(evInfo.EventHandlerType, this, medInfo);
                 evInfo.AddEventHandler(legislatorForm, del);
                 GetLegislatorApiController().OpenFile(legislatorForm, zipxFilePath);
