@@ -60,6 +60,15 @@ namespace Tests.SystemPart
         }
 
         [Fact]
+        public void AUnitIsFoundByTheIdTheDocumentGives()
+        {
+            var tree = new TreeView();
+            TreeViewUtils.BuildTree(tree, Act, Images(), Color.Black, Color.Silver);
+
+            Assert.Same(tree.Nodes[0].Nodes[0].Nodes[0], tree.FindNode("u1"));
+        }
+
+        [Fact]
         public void RebuildingATreeWhoseNodesShareANameWorks()
         {
             var tree = new TreeView();

@@ -102,7 +102,7 @@ namespace System.Windows.Forms
         /// <param name="tv">Element drzewa.</param>
         /// <param name="tag">Obiekt reprezentujący Tag.</param>
         /// <returns>Odnaleziony element.</returns>
-        public static TreeNode FindNode<T>(this TreeView tv, T tag)
+        public static TreeNode FindNode<T>(this TreeView tv, T tag) where T : class, new()
         {
             var nodes = new System.Collections.ObjectModel.Collection<TreeNode>();
             foreach (TreeNode tn in tv.Nodes)
@@ -112,7 +112,8 @@ namespace System.Windows.Forms
             }
 
             // Only tags of type T that are Equal to tag match. Returns the first in depth-first
-            // order, or null when none matches.
+            // order, or null when none matches. The constraint on T leaves string and int ids to
+            // the overload below, which matches them against TreeNodeTag.Id.
             return nodes.Where(x => x.Tag.IsNotNull() && x.Tag is T &&
                 x.Tag.Equals(tag)).FirstOrDefault();
         }
