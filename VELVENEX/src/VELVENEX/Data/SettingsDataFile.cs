@@ -75,7 +75,7 @@ namespace VELVENEX.Data
                 // missing.
                 if (ApplicationStartFromNetworkShare)
                 {
-                    copyGlobalSettingsDataFile(
+                    copyGlobalSettingsDataFile(filePath,
                         withUserData: false);
                     return true;
                 }
@@ -83,7 +83,7 @@ namespace VELVENEX.Data
                 {
                     if (File.Exists(filePath) == false)
                     {
-                        copyGlobalSettingsDataFile(
+                        copyGlobalSettingsDataFile(filePath,
                             withUserData: true);
                         return true;
                     }
@@ -107,7 +107,7 @@ namespace VELVENEX.Data
         /// With withUserData false, an existing settings file is replaced while its autologin,
         /// proxy credentials and skin are carried over; with no existing file, it is simply copied.
         /// </summary>
-        private static void copyGlobalSettingsDataFile(bool withUserData)
+        private static void copyGlobalSettingsDataFile(string filePath, bool withUserData)
         {
             var adm = ConfigFile.GetAdministrativeData();
             string sourcePath = string.Empty;
@@ -141,7 +141,7 @@ namespace VELVENEX.Data
             {
                 if (withUserData == false)
                 {
-                    if (File.Exists(ConfigFile.DEFAULT_FILE_PATH) == false)
+                    if (File.Exists(filePath) == false)
                     {
                         // With no existing file there is nothing to keep, so a plain copy follows.
                         withUserData = true;
@@ -149,16 +149,16 @@ namespace VELVENEX.Data
                     else
                     {
                         // Backup istniejącego pliku
-                        string oldVelvenexSettings = ConfigFile.ToString();
+                        string oldVelvenexSettings = ConfigFile.ToString(filePath);
 
                         // Skopiowanie pliku ustawień
-                        File.Copy(sourcePath, ConfigFile.DEFAULT_FILE_PATH, true);
+                        File.Copy(sourcePath, filePath, true);
 
                         try
                         {
-                            if (File.Exists(ConfigFile.DEFAULT_FILE_PATH))
+                            if (File.Exists(filePath))
                             {
-                                File.SetAttributes(ConfigFile.DEFAULT_FILE_PATH, FileAttributes.Archive);
+                                File.SetAttributes(filePath, FileAttributes.Archive);
                             }
                         }
                         catch
@@ -182,7 +182,7 @@ namespace VELVENEX.Data
 
                             if (aLogin != null)
                             {
-                                AutoLoginData autologin = ConfigFile.GetAutoLoginData();
+                                AutoLoginData autologin = ConfigFile.GetAutoLoginData(filePath);
 
                                 autologin.Login = (string)aLogin.Attribute("Login") ?? "";
                                 // Stored passwords are decrypted here, assuming SetAutoLoginData
@@ -190,7 +190,7 @@ namespace VELVENEX.Data
                                 autologin.Password = CryptographyProvider.Decrypt(
                                     (string)aLogin.Attribute("Password") ?? "");
 
-                                ConfigFile.SetAutoLoginData(autologin);
+                                ConfigFile.SetAutoLoginData(filePath, autologin);
                             }
                         }
 
@@ -205,12 +205,12 @@ namespace VELVENEX.Data
                         if (lProxy.Count() > 0)
                         {
                             XElement aProxy = lProxy.FirstOrDefault();
-                            ProxyData proxyData = ConfigFile.GetProxyData();
+                            ProxyData proxyData = ConfigFile.GetProxyData(filePath);
 
                             proxyData.UserName = (string)aProxy.Attribute("UserName") ?? "";
                             proxyData.Password = CryptographyProvider.Decrypt((string)aProxy.Attribute("Password") ?? "");
 
-                            ConfigFile.SetProxyData(proxyData);
+                            ConfigFile.SetProxyData(filePath, proxyData);
                         }
 
                         #endregion // Odczytanie danych - Proxy
@@ -227,10 +227,10 @@ namespace VELVENEX.Data
 
                             if (aRegister != null)
                             {
-                                RegistrationData reg = ConfigFile.GetRegistrationData();
+                                RegistrationData reg = ConfigFile.GetRegistrationData(filePath);
 
                                 reg.Skin = (string)aRegister.Attribute("Skin") ?? Controller.DEFAULT_SKIN;
-                                ConfigFile.SetRegistrationData(reg);
+                                ConfigFile.SetRegistrationData(filePath, reg);
                             }
                         }
 
@@ -241,7 +241,7 @@ namespace VELVENEX.Data
                 // This also runs when the flag was switched to true above.
                 if (withUserData) // nowy plik
                 {
-                    File.Copy(sourcePath, ConfigFile.DEFAULT_FILE_PATH, true);
+                    File.Copy(sourcePath, filePath, true);
                 }
             }
         }
