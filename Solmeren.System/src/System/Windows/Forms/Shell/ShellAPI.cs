@@ -175,10 +175,11 @@ namespace System.Windows.Forms.Shell
     #region Recycle Bin
     
     /// <summary>
-    /// Pack = 1 leaves no padding after cbSize, so Marshal.SizeOf gives 4 + 8 + 8 = 20 bytes. Field
-    /// order and types must follow the native layout.
+    /// Default packing starts both 64-bit fields on an 8-byte boundary, as the 64-bit shell does, so
+    /// Marshal.SizeOf gives 4 + 4 (padding) + 8 + 8 = 24 bytes. Field order and types must follow the
+    /// native layout.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [StructLayout(LayoutKind.Sequential)]
     public struct SHQUERYRBINFO
     {
         /// <summary>
