@@ -61,13 +61,39 @@ namespace Tests.PluginsCore
             }
         }
 
+        // The controller is shared by the whole process, so both requests run in a domain of their own.
         [Fact]
         public void AControllerRefusedForAWrongFolderIsNotHandedOutLater()
         {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brak-legislatora-" + System.Guid.NewGuid().ToString("N"));
+            var domain = System.AppDomain.CreateDomain("kontroler", null, System.AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("folder", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brak-legislatora-" + System.Guid.NewGuid().ToString("N")));
+                domain.DoCallBack(RequestAControllerTwice);
+                Assert.Equal(2, domain.GetData("refused"));
+            }
+            finally
+            {
+                System.AppDomain.Unload(domain);
+            }
+        }
 
-            Assert.ThrowsAny<System.Exception>(() => LegislatorController.CreateController(folder));
-            Assert.ThrowsAny<System.Exception>(() => LegislatorController.CreateController(folder));
+        private static void RequestAControllerTwice()
+        {
+            string folder = (string)System.AppDomain.CurrentDomain.GetData("folder");
+            int refused = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                try
+                {
+                    LegislatorController.CreateController(folder);
+                }
+                catch (System.Exception)
+                {
+                    refused++;
+                }
+            }
+            System.AppDomain.CurrentDomain.SetData("refused", refused);
         }
     }
 }
