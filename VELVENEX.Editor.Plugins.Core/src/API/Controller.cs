@@ -117,7 +117,6 @@ namespace VELVENEX.Editor.Plugins.Core.API
 
         private Controller(string legislatorPath)
         {
-            m_PluginInstance = this;
             if (string.IsNullOrEmpty(legislatorPath))
             {
                 throw new Exception("Nie przekazano ścieżki do programu Legislator!");
@@ -131,6 +130,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
             {
                 throw new Exception("We wskazanym katalogu nie znajdują się pliki programu Legislator!");
             }
+            m_PluginInstance = this;
             LegislatorPath = legislatorPath;
             Invoker = new Invoker(legislatorPath);
             isRegistered = CopyConfigFile();
@@ -568,7 +568,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
             if (legislatorForm != null)
             {
                 var evInfo = legislatorForm.GetType().GetEvent("ZipxLoadedCompleted");
-                var medInfo = this.GetType().GetMethod("DoDocumentSaved", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                var medInfo = this.GetType().GetMethod("DoZipxWasOpened", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 var del = Delegate.CreateDelegate(evInfo.EventHandlerType, this, medInfo);
                 evInfo.AddEventHandler(legislatorForm, del);
                 GetLegislatorApiController().OpenFile(legislatorForm, zipxFilePath);
