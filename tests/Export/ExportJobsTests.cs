@@ -213,5 +213,17 @@ namespace Tests.Export
             Assert.Equal(ParagraphAlignment.Justify, paragraphs.First(p => p.GetText().Contains("C.")).ParagraphFormat.Alignment);
             Assert.Equal(ParagraphAlignment.Justify, paragraphs.First(p => p.GetText().Contains("E.")).ParagraphFormat.Alignment);
         }
+
+        [Fact]
+        public void EachSignatureGetsItsOwnFunctionFieldWhenTheFunctionIsWrittenBelowTheName()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><akapit>Tekst.</akapit></paragraf><podpisy>"
+                + "<podpis wyrownanie=\"do-lewej\" imie=\"Jan\" nazwisko=\"Kowalski\" funkcja=\"Przewodniczący\"/>"
+                + "<podpis wyrownanie=\"do-lewej\" imie=\"Anna\" nazwisko=\"Nowak\" funkcja=\"Sekretarz\"/></podpisy>",
+                b => { b.IsLegislatorApplyFormatingMode = true; b.Options.Podpisy.SignatureFunctionBottom = true; });
+
+            var codes = System.Text.RegularExpressions.Regex.Matches(doc.GetText(), @"SIGNATURE_0_\d+_+(FUNCTION|LASTNAME)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).ToArray();
+            Assert.Equal(new[] { "SIGNATURE_0_0_LASTNAME", "SIGNATURE_0_0__FUNCTION", "SIGNATURE_0_1_LASTNAME", "SIGNATURE_0_1__FUNCTION" }, codes);
+        }
     }
 }

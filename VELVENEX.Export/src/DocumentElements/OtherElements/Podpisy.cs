@@ -1333,7 +1333,7 @@ cellpadding='0' cellspacing='0' width='100%'>
 
           if(Format.SignatureFunctionBottom)
           {
-            insertSignatureFunction(element, paragraph, true, funcIsBold, 1);
+            insertSignatureFunction(element, paragraph, true, funcIsBold, i);
           }
         }
 
