@@ -264,7 +264,10 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
         parent.AppendChild(rootSdt);
 
-        Builder.MoveToDocumentEnd();
+        if(parent is Body)
+        {
+            Builder.MoveToDocumentEnd();
+        }
     }
 
     void keepWithNextBeforeTable(Node node)
