@@ -225,5 +225,18 @@ namespace Tests.Export
             var codes = System.Text.RegularExpressions.Regex.Matches(doc.GetText(), @"SIGNATURE_0_\d+_+(FUNCTION|LASTNAME)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).ToArray();
             Assert.Equal(new[] { "SIGNATURE_0_0_LASTNAME", "SIGNATURE_0_0__FUNCTION", "SIGNATURE_0_1_LASTNAME", "SIGNATURE_0_1__FUNCTION" }, codes);
         }
+
+        [Fact]
+        public void ATableWithACellThatCannotBeBuiltIsWrittenOnceAsHtml()
+        {
+            var doc = BuildAct("<paragraf nr=\"1\" id=\"p1\"><akapit>Tekst.</akapit></paragraf>"
+                + "<tabela podpisy=\"tak\"><wiersz><komorka><wyspa typ=\"latex\">x^2</wyspa></komorka><komorka>10 zł</komorka></wiersz></tabela>");
+
+            var tables = doc.GetChildNodes(NodeType.Table, true).Cast<Aspose.Words.Tables.Table>().ToList();
+            Assert.Single(tables);
+            Assert.Equal(NodeType.Body, tables[0].ParentNode.NodeType);
+            Assert.Contains("zł", tables[0].GetText());
+            Assert.Empty(doc.GetChildNodes(NodeType.BookmarkStart, true).Cast<BookmarkStart>().Where(b => b.Name == "SINGATURE_TABLE_CUSTOM_MARK"));
+        }
     }
 }

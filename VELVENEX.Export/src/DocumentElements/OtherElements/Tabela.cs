@@ -128,6 +128,18 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 						}
 						catch
 						{
+							// A table the failed attempt left open, and the start of its signature
+							// bookmark, are removed first, so the HTML table is written only once
+							// and outside them.
+							if (Builder.CurrentParagraph.GetAncestor(NodeType.Table).IsNotNull())
+							{
+								Builder.EndRow();
+								Builder.EndTable().Remove();
+								if (IsSignatureTable())
+								{
+									Builder.Document.GetChildNodes(NodeType.BookmarkStart, true).Cast<BookmarkStart>().LastOrDefault(b => b.Name == signatureBookmarkName)?.Remove();
+								}
+							}
 							createHtmlTable(autoFit: true);
 						}
 					}
