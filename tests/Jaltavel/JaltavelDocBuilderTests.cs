@@ -112,6 +112,17 @@ namespace Tests.Jaltavel
             Assert.Equal(new[] { "Opłata", "10 zł" }, paragraphs.Where(p => p.InTable && p.Text != "").Select(p => p.Text).ToArray());
         }
 
+        // a cell holding an island whose file is not beside the act stops the table; the text after it stays out of the table
+        [Fact]
+        public void TextAfterATableWhoseCellCannotBeWrittenIsNotPutIntoTheTable()
+        {
+            var paragraphs = Build(@"<akt><metryka opis-typu='Uchwała' data='2024-03-14T00:00:00Z'><tytul>w sprawie opłat</tytul></metryka>
+  <tabela><wiersz><komorka><wyspa nazwa='brak.docx'/></komorka><komorka>10 zł</komorka></wiersz></tabela>
+  <artykul nr='2'>Uchwała wchodzi w życie po upływie 14 dni od dnia ogłoszenia.</artykul></akt>");
+
+            Assert.Contains(paragraphs, p => p.Text == "Art.\u00A02.\u00A0Uchwała wchodzi w życie po upływie 14 dni od dnia ogłoszenia." && !p.InTable);
+        }
+
         [Fact]
         public void BuilderRefusesMissingActXml()
         {

@@ -47,6 +47,7 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
             // Marks this as the current table while its cell contents run; the finally block
             // clears it even after the fallback.
             BeforeStartExecutinElement();
+            var enclosingTable = Builder.CurrentParagraph.GetAncestor(NodeType.Table);
             try
             {
                 var matrix = createTableMatrix();
@@ -61,8 +62,13 @@ namespace VELVENEX.Editor.Jaltavel.DocBuilder.DocumentElements.Implementations.T
             }
             catch
             {
-                // The failed attempt may already have written part of a table into the document
-                // before the HTML table is inserted.
+                // A table the failed attempt left open is ended and removed first, so the HTML
+                // table and the content after it are not written into it.
+                if (Builder.CurrentParagraph.GetAncestor(NodeType.Table) != enclosingTable)
+                {
+                    Builder.EndRow();
+                    Builder.EndTable().Remove();
+                }
                 createHtmlTable();
             }
             finally
