@@ -264,7 +264,10 @@ namespace VELVENEX.Export.DocumentElements.OtherElements
 
         parent.AppendChild(rootSdt);
 
-        Builder.MoveToDocumentEnd();
+        if(parent is Body)
+        {
+            Builder.MoveToDocumentEnd();
+        }
     }
 
     void keepWithNextBeforeTable(Node node)
@@ -1333,7 +1336,7 @@ cellpadding='0' cellspacing='0' width='100%'>
 
           if(Format.SignatureFunctionBottom)
           {
-            insertSignatureFunction(element, paragraph, true, funcIsBold, 1);
+            insertSignatureFunction(element, paragraph, true, funcIsBold, i);
           }
         }
 
