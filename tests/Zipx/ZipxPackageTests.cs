@@ -177,33 +177,20 @@ namespace Tests.Zipx
         }
 
         [Fact]
-        public void ExtractingAFolderSkipsItsFolderEntries()
+        public void ExtractingAFolderSkipsItsFolderEntriesAndKeepsItsNameInsideFileNames()
         {
             string zipPath = Path.Combine(dir, "paczka.zip"), target = Path.Combine(dir, "cel");
             using (var zip = new ZipFile())
             {
                 zip.AddDirectoryByName("Zalaczniki/Mapy");
                 zip.AddEntry("Zalaczniki/Mapy/mapa.txt", "m");
-                zip.Save(zipPath);
-            }
-
-            ArchiveHelper.ExtractArchive(zipPath, target, "Zalaczniki");
-
-            Assert.Equal("m", File.ReadAllText(Path.Combine(target, "Mapy", "mapa.txt")));
-        }
-
-        [Fact]
-        public void ExtractingAFolderKeepsItsNameInsideTheFileNames()
-        {
-            string zipPath = Path.Combine(dir, "paczka.zip"), target = Path.Combine(dir, "cel");
-            using (var zip = new ZipFile())
-            {
                 zip.AddEntry("Zalaczniki/Mapy/Zalaczniki_spis.txt", "s");
                 zip.Save(zipPath);
             }
 
             ArchiveHelper.ExtractArchive(zipPath, target, "Zalaczniki");
 
+            Assert.Equal("m", File.ReadAllText(Path.Combine(target, "Mapy", "mapa.txt")));
             Assert.Equal("s", File.ReadAllText(Path.Combine(target, "Mapy", "Zalaczniki_spis.txt")));
         }
 
