@@ -61,6 +61,28 @@ namespace Tests.PluginsCore
             }
         }
 
+        // The named-class invoker resolves assemblies for the whole domain, so it runs in a domain of its own.
+        [Fact]
+        public void AMethodOfANewInstanceCalledByClassNameGivesItsResult()
+        {
+            var domain = System.AppDomain.CreateDomain("invoker", null, System.AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(CallAMethodOfANewTarget);
+                Assert.Equal("string:a", domain.GetData("result"));
+            }
+            finally
+            {
+                System.AppDomain.Unload(domain);
+            }
+        }
+
+        private static void CallAMethodOfANewTarget()
+        {
+            var invoker = new Invoker(System.AppDomain.CurrentDomain.BaseDirectory);
+            System.AppDomain.CurrentDomain.SetData("result", invoker.InvokeMethod("Tests", "Target", false, "Call", "a"));
+        }
+
         // The controller is shared by the whole process, so both requests run in a domain of their own.
         [Fact]
         public void AControllerRefusedForAWrongFolderIsNotHandedOutLater()

@@ -98,8 +98,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
         }
 
         /// <summary>
-        /// A null result, including the null that the instance branch always returns, becomes
-        /// default(T), for example 0 for int.
+        /// A null result becomes default(T), for example 0 for int.
         /// </summary>
         public T InvokeMethod<T>(string assemblyName, string className, bool isStaticClass, string methodName, params object[] parameters) where T : struct
         {
@@ -129,7 +128,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
         /// <summary>
         /// Static case: the first public static method whose name matches and whose arguments fit
         /// is invoked and its result is returned. Instance case: a new instance made with the
-        /// parameterless constructor is called, and null is always returned.
+        /// parameterless constructor is called, and its result is returned.
         /// </summary>
         public object InvokeMethod(string assemblyName, string className, bool isStaticClass, string methodName, params object[] parameters)
         {
@@ -265,7 +264,7 @@ namespace VELVENEX.Editor.Plugins.Core.API
                 {
                     // Uses the parameterless constructor; a type without one fails here.
                     object obj = a.CreateInstance(type.FullName, false, BindingFlags.CreateInstance, null, null, null, null);
-                    this.InvokeMethod(obj, methodName, parameters);
+                    return this.InvokeMethod(obj, methodName, parameters);
                 }
                 else
                     throw new Exception(string.Format("Nie znaleziono typu {0}!", className));
