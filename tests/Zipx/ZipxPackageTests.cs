@@ -71,6 +71,21 @@ namespace Tests.Zipx
         }
 
         [Fact]
+        public void UnpackingKeepsAFileInTheFolderThatThePackageDoesNotHold()
+        {
+            var path = Path.Combine(dir, "a.zipx");
+            var target = Directory.CreateDirectory(Path.Combine(dir, "projekt")).FullName;
+            ZipxController.Create(NewMark(), path).Dispose();
+            File.WriteAllText(Path.Combine(target, ZipxFiles.PRINTABLE.FileName), "wydruk");
+
+            using (var zipx = ZipxController.Open(path))
+                zipx.Extract(target);
+
+            Assert.True(File.Exists(Path.Combine(target, ZipxFiles.XML.FileName)));
+            Assert.Equal("wydruk", File.ReadAllText(Path.Combine(target, ZipxFiles.PRINTABLE.FileName)));
+        }
+
+        [Fact]
         public void LapxIsConvertedWithMarkAndRelationsFromItsActXml()
         {
             var lapx = NewLapx();

@@ -674,6 +674,7 @@ namespace Ionic.Zip
         /// <summary>
         /// Wypakowywuje plik o nazwie i ścieżce internalPath, do katalogu targetDirectory
         /// W przypadku gdy internalPath nie zawiera nazwy pliku, ścieżka targetDirectory musi wskazywać nazwę docelową pliku
+        /// Returns null, and leaves an existing file in place, when the archive has no such entry.
         /// </summary>
         public static string ExtractEntry(string zipFilePath, string targetDirectory, string internalPath)
         {
@@ -695,14 +696,6 @@ namespace Ionic.Zip
 
             //Tworzę pełną nazwę pliku wyjściowego
             string outputFile = Path.Combine(targetDirectory, Path.GetFileName(internalPath));
-            //Czyszczę istniejący plik docelowy
-            try
-            {
-                // A failed delete is ignored; the CreateNew below then throws because the file
-                // still exists.
-                if (File.Exists(outputFile)) { File.Delete(outputFile); }
-            }
-            catch { }
 
             using (var zip = new ZipFile(zipFilePath))
             {
@@ -710,6 +703,15 @@ namespace Ionic.Zip
                 ZipEntry zipEntry = zip[internalPath];
                 if (zipEntry != null)
                 {
+                    //Czyszczę istniejący plik docelowy
+                    try
+                    {
+                        // A failed delete is ignored; the CreateNew below then throws because the file
+                        // still exists.
+                        if (File.Exists(outputFile)) { File.Delete(outputFile); }
+                    }
+                    catch { }
+
                     //Tworzę nowy plik z załącznika Zip
                     using (var stream = new FileStream(outputFile, FileMode.CreateNew, FileAccess.Write))
                     {
@@ -717,6 +719,8 @@ namespace Ionic.Zip
                         stream.Close();
                     }
                 }
+                else
+                    return null;
             }
 
             //Zwracam informację o pliku wyjściowym.
