@@ -39,13 +39,18 @@ namespace VELVENEX.Export
         }
 
         /// <summary>
-        /// This overload sets no margins, so they stay 0 and the positions fall on the page edges.
+        /// The top and bottom margins are the given percent of the page height, and each side
+        /// margin the given percent of the page width.
         /// </summary>
         public PageHaderDrawingHelper( PageSize size, int tomMarginProcent, int leftRightMarginPercent )
         {
             pSize = size;
             topMarginPercent = tomMarginProcent;
             widthMarginPercent = leftRightMarginPercent;
+
+            marginTop = pSize.Height * topMarginPercent / 100;
+            marginBottom = marginTop;
+            marginSide = pSize.Width * widthMarginPercent / 100;
         }
 
         public PointF getDrawingBottomLine()
