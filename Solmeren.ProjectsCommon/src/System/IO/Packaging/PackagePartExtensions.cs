@@ -7,8 +7,11 @@ namespace System.IO.Packaging
 	{
 		public static void Append(this PackagePart part, Stream stream)
 		{
-			// Closes the source stream but not the part stream obtained here.
-			PackagePartExtensions.CopyStream(stream, part.GetStream());
+			// Writes after the part's existing content. Closes the source stream but not the
+			// part stream obtained here.
+			Stream target = part.GetStream();
+			target.Seek(0L, SeekOrigin.End);
+			PackagePartExtensions.CopyStream(stream, target);
 			stream.Close();
 		}
 		public static void CopyStream(Stream source, Stream target)
