@@ -1596,17 +1596,17 @@ namespace System.Xml.Linq
 
                         try
                         {
-                            // Without a parent, ReplaceWith throws and the rebuilt element is
-                            // returned instead.
+                            // Without a parent, ReplaceWith throws; the rebuilt element is
+                            // returned either way.
                             x.ReplaceWith(result);
+                            return result;
                         }
                         catch { return result; }
                     }
                 }
             }
 
-            // Returns the original, now detached, element rather than the replacement placed in
-            // the tree, so callers must read the result from the parent.
+            // Nothing to unwrap: the element itself is returned unchanged.
             return x;
         }
 
